@@ -1,0 +1,13 @@
+using CyviNix.SyveVio;
+
+/// <summary>
+/// Plain field holder with no checks; Position is not range-checked.
+/// </summary>
+internal class ConstraintInfo
+{
+	public AstTokenIdentifier Owner;
+	public AstTokenIdentifier Name;
+	public AstTokenIdentifier TableName;
+	public AstTokenIdentifier ColumnName;
+	public int Position;
+}

@@ -1,0 +1,436 @@
+using System;
+using System.Drawing;
+using System.Collections;
+using System.ComponentModel;
+
+namespace CyviNix.SyveVio
+{
+	[ToolboxBitmap(typeof(CNXSyntaxProvider), "Syntax.CNXSyntaxProvider.bmp")]
+	[ToolboxItem(true)]
+	public class CNXSyntaxProvider : BaseSyntaxProvider
+	{
+		private SQLQualifiedName fDefaultDatabaseName;
+		private IdentCaseSensitivity fIdentCaseSens;
+		private bool fUseInformationSchema;
+
+		#region " Design "
+		[DefaultValue(IdentCaseSensitivity.Insensitive)]
+		public IdentCaseSensitivity IdentCaseSens
+		{
+			get
+			{
+				return this.GetIdentCaseSens();
+			}
+			set
+			{
+				this.SetIdentCaseSens(value);
+			}
+		}
+
+		
+		[DefaultValue(false)]
+		public bool UseInformationSchema
+		{
+			get
+			{
+				return this.fUseInformationSchema;
+			}
+			set
+			{
+				this.fUseInformationSchema = value;
+			}
+		}
+		#endregion
+
+		#region " Construction "
+		public CNXSyntaxProvider()
+		{
+			this.fIdentCaseSens = IdentCaseSensitivity.Insensitive;
+			this.fUseInformationSchema = false;
+		}
+
+		/// <summary>
+		/// Registering with the container lets the designer dispose this component along with the
+		/// form.
+		/// </summary>
+		public CNXSyntaxProvider(IContainer container) : this()
+		{
+			container.Add(this);
+		}
+
+		/// <summary>
+		/// The cached default database name is disposed here, before base disposal.
+		/// </summary>
+		protected override void Dispose(bool disposing)
+		{
+			if (this.fDefaultDatabaseName != null)
+			{
+				this.fDefaultDatabaseName.Dispose();
+				this.fDefaultDatabaseName = null;
+			}
+
+			base.Dispose(disposing);
+		}
+
+		/// <summary>
+		/// Copies the case rule and the information schema setting onto the clone that the base
+		/// class creates.
+		/// </summary>
+		public override BaseSyntaxProvider Clone()
+		{
+			CNXSyntaxProvider obj = (CNXSyntaxProvider)base.Clone();
+			obj.fIdentCaseSens = this.IdentCaseSens;
+			obj.fUseInformationSchema = this.UseInformationSchema;
+			return obj;
+		}
+
+		protected override Type GetScannerClass()
+		{
+			return typeof(CNXScanner);
+		}
+
+		protected override Type GetParserClass()
+		{
+			return typeof(CNXParser);
+		}
+		#endregion
+
+		#region " Override methods "
+		protected override IdentCaseSensitivity GetIdentCaseSens()
+		{
+			return this.fIdentCaseSens;
+		}
+
+		/// <summary>
+		/// Notifications are sent only when the value actually changes, so setting the same value
+		/// again raises nothing.
+		/// </summary>
+		protected override void SetIdentCaseSens(IdentCaseSensitivity Value)
+		{
+			if (this.IdentCaseSens != Value)
+			{
+				this.fIdentCaseSens = Value;
+				this.SendNotifications();
+			}
+		}
+
+		public override bool IsSupportDatabases()
+		{
+			return true;
+		}
+
+		public override bool IsSupportSchemas()
+		{
+			return true;
+		}
+
+		public override string GetSyntaxProviderDescription()
+		{
+			return "CONNX/ANSI SQL-92";
+		}
+
+		/// <summary>
+		/// Except and Intersect are appended after the operators the base class adds.
+		/// </summary>
+		public override void GetUnionOperatorList(IList sl)
+		{
+			base.GetUnionOperatorList(sl);
+			sl.Add("Except");
+			sl.Add("Intersect");
+		}
+
+		public override System.Type GetEditPropsFormClass(object forObj)
+		{
+			if (forObj is Link)
+				return ControlFactory.GetLinkPropertiesFormType();
+
+			if (forObj is DataSource)
+				return ControlFactory.GetDataSourcePropertiesFormType();
+
+			return base.GetEditPropsFormClass(forObj);
+		}
+
+		public override void GetBuiltinFunctionNames(SQLQualifiedNameList names)
+		{
+			base.GetBuiltinFunctionNames(names);
+
+			names.AddBuiltin("Position");
+
+			names.AddBuiltin("Char_Length");
+			names.AddBuiltin("Character_Length");
+			names.AddBuiltin("Octet_Length");
+			names.AddBuiltin("Bit_Length");
+			names.AddBuiltin("Extract");
+			names.AddBuiltin("SubString");
+			names.AddBuiltin("Upper");
+			names.AddBuiltin("Lower");
+			names.AddBuiltin("Convert");
+			names.AddBuiltin("Translate");
+			names.AddBuiltin("Trim");
+
+			names.AddBuiltin("Current_Time");
+			names.AddBuiltin("Current_Timestamp");
+
+			names.AddBuiltin("NullIf");
+			names.AddBuiltin("Coalesce");
+		}
+		#endregion
+
+		#region " InformationSchema "
+		/// <summary>
+		/// Disposes the cached name before clearing it, so the next GetDefaultDatabaseName call
+		/// rebuilds it.
+		/// </summary>
+		internal override void ResetCachedDefaultDatabaseName()
+		{
+			if (this.fDefaultDatabaseName != null)
+				this.fDefaultDatabaseName.Dispose();
+
+			this.fDefaultDatabaseName = null;
+		}
+
+		/// <summary>
+		/// The first result is cached and returned on every later call until
+		/// ResetCachedDefaultDatabaseName or Dispose clears it. With UseInformationSchema on, a
+		/// null from the helper falls back to the base name, so the cached value comes from one of
+		/// the two sources.
+		/// </summary>
+		public override SQLQualifiedName GetDefaultDatabaseName(BaseSQLContext sqlContext)
+		{
+			if (this.fDefaultDatabaseName != null)
+				return this.fDefaultDatabaseName;
+
+			if (this.UseInformationSchema)
+			{
+				this.fDefaultDatabaseName = LoadMetadataHelpers.GetDefaultDatabaseNameCNX(sqlContext);
+				if (this.fDefaultDatabaseName == null)
+					this.fDefaultDatabaseName = base.GetDefaultDatabaseName(sqlContext);
+			}
+			else
+				this.fDefaultDatabaseName = base.GetDefaultDatabaseName(sqlContext);
+
+			return this.fDefaultDatabaseName;
+		}
+
+		/// <summary>
+		/// With UseInformationSchema on, the base loader runs only when the helper returns false.
+		/// With it off, the base loader always runs.
+		/// </summary>
+		public override void LoadMetadataObjects(BaseSQLContext sqlContext, MetadataContainer metadataContainer, MetadataFilter metadataFilter, SQLQualifiedName database)
+		{
+			if (this.UseInformationSchema)
+			{
+				if (!LoadMetadataHelpers.LoadMetadataObjectsCNX(sqlContext,
+					metadataContainer, metadataFilter, database))
+					base.LoadMetadataObjects(sqlContext, metadataContainer, metadataFilter, database);
+			}
+			else
+				base.LoadMetadataObjects(sqlContext, metadataContainer, metadataFilter, database);
+		}
+
+		/// <summary>
+		/// The fallback rules here are the same as in LoadMetadataObjects.
+		/// </summary>
+		public override void LoadMetadataRelations(BaseSQLContext sqlContext, MetadataContainer metadataContainer, MetadataFilter metadataFilter, SQLQualifiedName database)
+		{
+			if (this.UseInformationSchema)
+			{
+				if (!LoadMetadataHelpers.LoadMetadataRelationsCNX(sqlContext,
+					metadataContainer, metadataFilter, database))
+					base.LoadMetadataRelations(sqlContext, metadataContainer, metadataFilter, database);
+			}
+			else
+				base.LoadMetadataRelations(sqlContext, metadataContainer, metadataFilter, database);
+		}
+
+		/// <summary>
+		/// Doubles single quotes so that a name can sit inside a SQL string literal, for example
+		/// a'b becomes a''b. A null input returns null.
+		/// </summary>
+		private static string EscapeLiteral(string value)
+		{
+			return value == null ? null : value.Replace("'", "''");
+		}
+
+		public override void LoadFieldsForObjectFromServer(BaseSQLContext sqlContext, MetadataObject metadataObject)
+		{
+			// Object and schema names are taken without quotes because they go into string
+			// literals below. The database name keeps the server's quoting because it prefixes
+			// view names.
+			string objectName = metadataObject.Name.SimpleSQL(sqlContext.SQLBuilderExpressionForServerWithoutQuotes);
+			string schemaName = metadataObject.Schema.SimpleSQL(sqlContext.SQLBuilderExpressionForServerWithoutQuotes);
+			string database = metadataObject.Database.SimpleSQL(sqlContext.SQLBuilderExpressionForServer);
+
+			string dbName;
+			if (!String.IsNullOrEmpty(database))
+				dbName = database + ".";
+			else
+				dbName = "";
+
+			// The catalog-qualified INFORMATION_SCHEMA views are tried first when the object has a
+			// database, then the unqualified ones. If neither set has all three views, no fields
+			// are loaded and metadataObject.Fields is left as it was.
+			if ((!String.IsNullOrEmpty(database) && sqlContext.IsTableExists(dbName + "INFORMATION_SCHEMA.COLUMNS") &&
+				 sqlContext.IsTableExists(dbName + "INFORMATION_SCHEMA.TABLE_CONSTRAINTS") &&
+				 sqlContext.IsTableExists(dbName + "INFORMATION_SCHEMA.CONSTRAINT_COLUMN_USAGE")) ||
+				(sqlContext.IsTableExists("INFORMATION_SCHEMA.COLUMNS") &&
+				 sqlContext.IsTableExists("INFORMATION_SCHEMA.TABLE_CONSTRAINTS") &&
+				 sqlContext.IsTableExists("INFORMATION_SCHEMA.CONSTRAINT_COLUMN_USAGE")))
+			{
+				MetadataFieldsFetcherFromQuery mdf = new MetadataFieldsFetcherFromQuery(sqlContext);
+				// Without a database the catalog filter is dropped, so only schema and table name
+				// limit the rows.
+				if (!String.IsNullOrEmpty(database))
+					mdf.Query =
+						"select " +
+						"c.TABLE_CATALOG, c.TABLE_SCHEMA, c.TABLE_NAME, c.COLUMN_NAME, c.DATA_TYPE, c.CHARACTER_MAXIMUM_LENGTH, c.NUMERIC_PRECISION, c.IS_NULLABLE, c.COLUMN_DEFAULT, " +
+						"ccu.COLUMN_NAME as PRIMARY_KEY " +
+						"from " +
+						dbName +
+						"INFORMATION_SCHEMA.COLUMNS c " +
+						"left join (" +
+						dbName +
+						"INFORMATION_SCHEMA.TABLE_CONSTRAINTS tc inner join  " +
+						dbName +
+						"INFORMATION_SCHEMA.CONSTRAINT_COLUMN_USAGE ccu on " +
+						"	ccu.CONSTRAINT_NAME=tc.CONSTRAINT_NAME and ccu.CONSTRAINT_SCHEMA=tc.CONSTRAINT_SCHEMA and " +
+						"	ccu.CONSTRAINT_CATALOG=tc.CONSTRAINT_CATALOG and tc.CONSTRAINT_TYPE='PRIMARY KEY') " +
+						"on c.TABLE_NAME=tc.TABLE_NAME and c.TABLE_SCHEMA=tc.TABLE_SCHEMA and " +
+						"c.TABLE_CATALOG=tc.TABLE_CATALOG and c.COLUMN_NAME=ccu.COLUMN_NAME " +
+						"where c.TABLE_CATALOG='" + EscapeLiteral(database) + "' and c.TABLE_SCHEMA='" + EscapeLiteral(schemaName) + "' and c.TABLE_NAME='" + EscapeLiteral(objectName) +
+						"' order by c.ORDINAL_POSITION";
+				else
+					mdf.Query =
+						"select " +
+						"c.TABLE_CATALOG, c.TABLE_SCHEMA, c.TABLE_NAME, c.COLUMN_NAME, c.DATA_TYPE, c.CHARACTER_MAXIMUM_LENGTH, c.NUMERIC_PRECISION, c.IS_NULLABLE, c.COLUMN_DEFAULT, " +
+						"ccu.COLUMN_NAME as PRIMARY_KEY " +
+						"from " +
+						"INFORMATION_SCHEMA.COLUMNS c " +
+						"left join (" +
+						"INFORMATION_SCHEMA.TABLE_CONSTRAINTS tc inner join  " +
+						"INFORMATION_SCHEMA.CONSTRAINT_COLUMN_USAGE ccu on " +
+						"	ccu.CONSTRAINT_NAME=tc.CONSTRAINT_NAME and ccu.CONSTRAINT_SCHEMA=tc.CONSTRAINT_SCHEMA and " +
+						"	ccu.CONSTRAINT_CATALOG=tc.CONSTRAINT_CATALOG and tc.CONSTRAINT_TYPE='PRIMARY KEY') " +
+						"on c.TABLE_NAME=tc.TABLE_NAME and c.TABLE_SCHEMA=tc.TABLE_SCHEMA and " +
+						"c.TABLE_CATALOG=tc.TABLE_CATALOG and c.COLUMN_NAME=ccu.COLUMN_NAME " +
+						"where c.TABLE_SCHEMA='" + EscapeLiteral(schemaName) + "' and c.TABLE_NAME='" + EscapeLiteral(objectName) +
+						"' order by c.ORDINAL_POSITION";
+
+				mdf.NameFieldName = "COLUMN_NAME";
+				mdf.ServerTypeFieldName = "DATA_TYPE";
+				mdf.SizeFieldName = "CHARACTER_MAXIMUM_LENGTH";
+				mdf.PrecisionFieldName = "NUMERIC_PRECISION";
+				mdf.DefaultValueFieldName = "COLUMN_DEFAULT";
+				mdf.NullableFieldName = "IS_NULLABLE";
+				// Null values make the fetcher read a null IS_NULLABLE and a null PRIMARY_KEY as
+				// the negative case. The left join leaves PRIMARY_KEY null for every column
+				// outside the primary key constraint.
+				mdf.NonNullableValue = null;
+				mdf.PrimaryFieldName = "PRIMARY_KEY";
+				mdf.NonPrimaryValue = null;
+
+				mdf.LoadFields(metadataObject.Fields);
+			}
+		}
+
+		/// <summary>
+		/// Returns false only for the character and binary types listed, which take a size, and
+		/// true for every other name. The comparison ignores case, so "VARCHAR" is also treated as
+		/// sized.
+		/// </summary>
+		public override bool IsFixedSizeType(string type)
+		{
+			return String.Compare(type, "char", true) != 0
+					&& String.Compare(type, "character", true) != 0
+					&& String.Compare(type, "nchar", true) != 0
+					&& String.Compare(type, "national char", true) != 0
+					&& String.Compare(type, "national character", true) != 0
+					&& String.Compare(type, "varchar", true) != 0
+					&& String.Compare(type, "char varying", true) != 0
+					&& String.Compare(type, "character varying", true) != 0
+					&& String.Compare(type, "nvarchar", true) != 0
+					&& String.Compare(type, "national char varying", true) != 0
+					&& String.Compare(type, "national character varying", true) != 0
+					&& String.Compare(type, "binary", true) != 0
+					&& String.Compare(type, "varbinary", true) != 0;
+		}
+		#endregion
+	}
+
+	#region " Fetchers, InformationSchema "
+	internal class MetadataFieldsFetcherFromQueryInformix : MetadataFieldsFetcherFromQuery
+	{
+		public MetadataFieldsFetcherFromQueryInformix(BaseSQLContext sqlContext) : base(sqlContext)
+		{
+		}
+
+		/// <summary>
+		/// Returns true when bit 0x100 of the server type code is set, whatever the low 8 bits
+		/// hold. For example 0x102 gives true and 0x002 gives false.
+		/// </summary>
+		protected override object GetNullable()
+		{
+			return (((System.Convert.ToInt32(DataReader[ServerTypeField])) & 0x100) > 0);
+		}
+
+		/// <summary>
+		/// Only the low 8 bits of the type code select the type name, so the 0x100 flag is ignored
+		/// here; for example 258 (0x102) gives 2, "Integer". Codes outside 0 to 21 yield an empty
+		/// string.
+		/// </summary>
+		protected override string CalcTypeOnServer()
+		{
+			int type = System.Convert.ToInt32(DataReader[ServerTypeField]) & 0xFF;
+			switch (type)
+			{
+				case 0:
+					return "Char";
+				case 1:
+					return "Smallint";
+				case 2:
+					return "Integer";
+				case 3:
+					return "Float";
+				case 4:
+					return "Smallfloat";
+				case 5:
+					return "Decimal";
+				case 6:
+					return "Serial";
+				case 7:
+					return "Date";
+				case 8:
+					return "Money";
+				case 9:
+					return "Null";
+				case 10:
+					return "Datetime";
+				case 11:
+					return "Byte";
+				case 12:
+					return "Text";
+				case 13:
+					return "Varchar";
+				case 14:
+					return "Interval";
+				case 15:
+					return "NChar";
+				case 16:
+					return "NVarchar";
+				case 17:
+					return "Int8";
+				case 18:
+					return "Serial8";
+				case 19:
+					return "Set";
+				case 20:
+					return "Multiset";
+				case 21:
+					return "List";
+				default:
+					return "";
+			}
+		}
+	}
+	#endregion
+}

@@ -1,0 +1,8 @@
+namespace CyviNix.SyveVio
+{
+	/// <summary>
+	/// SyveVio event declaration
+	/// </summary>
+	public delegate void CustomizeDatasourceCaptionEventHandler(QueryBuilder sender, UnionSubQuery unionSubQuery, DataSource datasource, ref string caption);
+
+}

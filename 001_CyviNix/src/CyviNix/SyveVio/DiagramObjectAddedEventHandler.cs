@@ -1,0 +1,7 @@
+namespace CyviNix.SyveVio
+{
+	/// <summary>
+	/// SyveVio event declaration
+	/// </summary>
+	public delegate void DiagramObjectAddedEventHandler(UnionSubQuery query, DataSource addedObject);
+}

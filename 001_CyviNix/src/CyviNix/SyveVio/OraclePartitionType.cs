@@ -1,0 +1,17 @@
+namespace CyviNix.SyveVio
+{
+	/// <summary>
+	/// Enumerates Oracle partition kinds.
+	/// </summary>
+	public enum OraclePartitionType
+	{
+		/// <summary>
+		/// PARTITION.
+		/// </summary>
+		Partition,
+		/// <summary>
+		/// SUBPARTITION.
+		/// </summary>
+		SubPartition
+	}
+}

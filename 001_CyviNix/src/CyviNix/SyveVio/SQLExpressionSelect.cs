@@ -1,0 +1,27 @@
+namespace CyviNix.SyveVio
+{
+	public class SQLExpressionSelect : SQLExpressionItem
+	{
+		public SQLSubSelectStatement SubQuery;
+		
+		public SQLExpressionSelect(BaseSQLContext sqlContext) : base(sqlContext)
+		{
+		}
+
+		protected override void GetASTFields(AstFieldList l)
+		{
+			base.GetASTFields(l);
+			
+			l.Add(typeof(SQLExpressionSelect).GetField("SubQuery"));
+		}
+		
+		public override void BuildSQLDirect(SQLBuilder builder, SQLBuilderSelectFormat format)
+		{
+			builder.WriteSymbol("(");
+			
+			this.BuildASTField(this.SubQuery, builder, builder.ExpressionsSubQueryFormat);
+			
+			builder.WriteSymbol(")");
+		}
+	}
+}

@@ -1,0 +1,347 @@
+using System.Reflection;
+
+namespace CyviNix.SyveVio
+{
+    /// <summary>
+    /// Represents a subquery.
+    /// </summary>
+    public class SQLSubQuerySelectExpression : SQLSubQueryExpression
+    {
+        public MetadataFieldList FieldList;
+        public SQLSubQuerySelectMode SelectMode;
+        public SQLSelectItems SelectItems;
+        public SQLFromClause From;
+        public SQLExpressionItem Where;
+        public SQLGroupByList GroupBy;
+        public SQLExpressionItem Having;
+        public SQLOrderByClause OrderBy;
+
+        public SQLSubQuerySelectExpression(BaseSQLContext sqlContext) : base(sqlContext)
+        {
+            FieldList = new MetadataFieldList(null, sqlContext);
+        }
+
+        #region Class Methods
+        public override void Dispose()
+        {
+            FieldList.Dispose();
+            base.Dispose();
+        }
+
+        protected override void GetASTFields(AstFieldList l)
+        {
+            base.GetASTFields(l);
+            l.Add(typeof(SQLSubQuerySelectExpression).GetField(FieldNames.SelectMode, BindingFlags.Public | BindingFlags.Instance));
+            l.Add(typeof(SQLSubQuerySelectExpression).GetField(FieldNames.SelectItems, BindingFlags.Public | BindingFlags.Instance));
+            l.Add(typeof(SQLSubQuerySelectExpression).GetField(FieldNames.From, BindingFlags.Public | BindingFlags.Instance));
+            l.Add(typeof(SQLSubQuerySelectExpression).GetField(FieldNames.Where, BindingFlags.Public | BindingFlags.Instance));
+            l.Add(typeof(SQLSubQuerySelectExpression).GetField(FieldNames.GroupBy, BindingFlags.Public | BindingFlags.Instance));
+            l.Add(typeof(SQLSubQuerySelectExpression).GetField(FieldNames.Having, BindingFlags.Public | BindingFlags.Instance));
+            l.Add(typeof(SQLSubQuerySelectExpression).GetField(FieldNames.OrderBy, BindingFlags.Public | BindingFlags.Instance));
+        }
+
+        private int RevertSelectItemField(SQLSelectItemExpression item, ref int fl_nr)
+        {
+            int result = 0;
+            SQLAliasExpression alias = item.Alias;
+            if (alias != null)
+            {
+                MetadataField fl = FieldList[fl_nr];
+                fl_nr++;
+                {
+                    fl.PrepareStatsCollections();
+                    result += fl.ObjectStats.AddObjects(item.UsedDatabaseObjects);
+                    result += fl.ColumnStats.AddColumns(item.UsedDatabaseObjectColumns);
+                }
+            }
+            else
+            {
+                SQLExpressionItem expr = item.Expression;
+                MetadataField fl;
+                if (expr != null)
+                {
+                    expr = expr.WalkToRealNode();
+                    if (expr != null && expr is SQLExpressionBrackets)
+                    {
+                        fl = FieldList[fl_nr];
+                        fl_nr++;
+                    }
+                    else
+                        fl = null;
+                }
+                else
+                    fl = null;
+
+                if (fl != null)
+                {
+                    fl.PrepareStatsCollections();
+                    result += fl.ObjectStats.AddObjects(item.UsedDatabaseObjects);
+                    result += fl.ColumnStats.AddColumns(item.UsedDatabaseObjectColumns);
+                }
+            }
+
+            return result;
+        }
+
+
+        private int RevertAllTableColumnItemFieldList(SQLSelectItem item, ref int fl_nr, SQLFromSource fs)
+        {
+            int result = 0;
+            for (int i = 0; i < fs.FieldList.Count; i++)
+            {
+                var fl = fs.FieldList[i];
+                MetadataField field;
+                if (!fl.IsVirtualCalculatedField())
+                {
+                    field = FieldList[fl_nr];
+                    fl_nr++;
+                    field.PrepareStatsCollections();
+                    result += field.ObjectStats.AddObjects(fl.ObjectStats);
+                    result += field.ColumnStats.AddColumns(fl.ColumnStats);
+                    result += item.UsedDatabaseObjects.AddObjects(fl.ObjectStats);
+                    result += item.UsedDatabaseObjectColumns.AddColumns(fl.ColumnStats);
+                }
+            }
+
+            return result;
+        }
+
+        private int RevertAllColumnItemFieldList(SQLSelectItem item, ref int fl_nr, SQLFromGroup fsg)
+        {
+            int result = 0;
+            for (int i = 0; i < fsg.Count; i++)
+            {
+                SQLFromSource fs = fsg[i];
+                var fsg1 = fs as SQLFromGroup;
+                if (fsg1 != null)
+                {
+                    result += RevertAllColumnItemFieldList(item, ref fl_nr, fsg1);
+                }
+                else
+                {
+                    result += RevertAllTableColumnItemFieldList(item, ref fl_nr, fs);
+                }
+            }
+
+            return result;
+        }
+
+        protected override int CalcStatistics()
+        {
+            int result = 0;
+            {
+                SQLSelectItems items = SelectItems;
+                if (items != null)
+                {
+                    int fl_nr = 0;
+                    for (int i = 0; i < SelectItems.Count; i++)
+                    {
+                        SQLSelectItem item = SelectItems[i];
+                        if (item is SQLSelectItemExpression)
+                        {
+                            result += RevertSelectItemField((SQLSelectItemExpression)item, ref fl_nr);
+                        }
+                        else if (item is SQLSelectItemAllTableColumns && From != null && ((SQLSelectItemAllTableColumns)item).DatabaseObject != null && ((SQLSelectItemAllTableColumns)item).DatabaseObject.Datasource != null)
+                        {
+                            result += RevertAllTableColumnItemFieldList(item, ref fl_nr, ((SQLSelectItemAllTableColumns)item).DatabaseObject.Datasource);
+                        }
+                        else if (item is SQLSelectItemAllColumns && From != null)
+                        {
+                            result += RevertAllColumnItemFieldList(item, ref fl_nr, From);
+                        }
+                    }
+                }
+            }
+
+            result += base.CalcStatistics();
+
+            return result;
+        }
+
+        public override void BuildSQLDirect(SQLBuilder builder, SQLBuilderSelectFormat format)
+        {
+            BuildSelectList(builder, format);
+            BuildFromClause(builder, format);
+            BuildWhereClause(builder, format);
+            BuildGroupByClause(builder, format);
+            BuildHavingClause(builder, format);
+            BuildOrderByClause(builder, format);
+        }
+
+        /// <summary>
+        /// Builds the SQL SELECT SQL list using formatting options specified.
+        /// </summary>
+        /// <param name="builder">Output SQL</param>
+        /// <param name="format">Formatting options</param>
+        public void BuildSelectList(SQLBuilder builder, SQLBuilderSelectFormat format)
+        {
+            builder.WriteKeyword("SELECT");
+            builder.AddIndent(format.IndentInPart);
+            BuildSelectMode(builder, format);
+            if (format.NewLineAfterPartKeywords)
+                builder.NewLine();
+            BuildSelectListItems(builder, format);
+            builder.EndIndent();
+        }
+
+        /// <summary>
+        /// Builds the items of the SQL SELECT list using formatting options specified.
+        /// </summary>
+        /// <param name="builder">Output SQL</param>
+        /// <param name="format">Formatting options</param>
+        public void BuildSelectListItems(SQLBuilder builder, SQLBuilderSelectFormat format)
+        {
+            SQLSelectItems items = SelectItems;
+            if (items != null && SelectItems.Count > 0)
+            {
+                if (!format.NewLineAfterPartKeywords)
+                    builder.Space();
+
+                AstNodeWithList separator = new AstNodeWithList(SQLContext);
+                try
+                {
+                    if (format.SelectListFormat.NewLineBeforeComma)
+                        separator.AddNewLine();
+                    separator.AddSymbol(",");
+                    if (format.SelectListFormat.NewLineAfterItem)
+                        separator.AddNewLine();
+                    else
+                        separator.AddSpace();
+                    SelectItems.BuildList(builder, format, separator);
+                }
+                finally
+                {
+                    separator.Dispose();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Builds the SQL FROM clause using formatting options specified.
+        /// </summary>
+        /// <param name="builder">Output SQL</param>
+        /// <param name="format">Formatting options</param>
+        public void BuildFromClause(SQLBuilder builder, SQLBuilderSelectFormat format)
+        {
+            SQLFromClause fromClause = From;
+            if (fromClause != null)
+            {
+                builder.NewLineOrSpace(format.MainPartsFromNewLine, 0);
+                builder.WriteKeyword("FROM");
+                builder.AddIndent(format.IndentInPart);
+                builder.NewLineOrSpace(format.NewLineAfterPartKeywords);
+                From.BuildSQL(builder, format);
+                builder.EndIndent();
+            }
+        }
+
+        /// <summary>
+        /// Builds the SQL WHERE clause using formatting options specified.
+        /// </summary>
+        /// <param name="builder">Output SQL</param>
+        /// <param name="format">Formatting options</param>
+        public void BuildWhereClause(SQLBuilder builder, SQLBuilderSelectFormat format)
+        {
+            SQLExpressionItem where = Where;
+            if (where != null)
+            {
+                builder.NewLineOrSpace(format.MainPartsFromNewLine, 0);
+                builder.WriteKeyword("WHERE");
+                builder.AddIndent(format.IndentInPart);
+                builder.NewLineOrSpace(format.NewLineAfterPartKeywords);
+                Where.BuildSQLCosmetic(builder, format, format.WhereFormat, 0, false);
+                builder.EndIndent();
+            }
+        }
+
+        /// <summary>
+        /// Builds the SQL GROUP BY clause using formatting options specified.
+        /// </summary>
+        /// <param name="builder">Output SQL</param>
+        /// <param name="format">Formatting options</param>
+        public void BuildGroupByClause(SQLBuilder builder, SQLBuilderSelectFormat format)
+        {
+            SQLGroupByList groupBy = GroupBy;
+            if (groupBy != null)
+            {
+                builder.NewLineOrSpace(format.MainPartsFromNewLine, 1);
+                GroupBy.BuildGroupByKeywords(builder, format);
+                builder.AddIndent(format.IndentInPart);
+                builder.NewLineOrSpace(format.NewLineAfterPartKeywords);
+                GroupBy.BuildSQL(builder, format);
+                builder.EndIndent();
+            }
+        }
+
+        /// <summary>
+        /// Builds the SQL HAVING clause using formatting options specified.
+        /// </summary>
+        /// <param name="builder">Output SQL</param>
+        /// <param name="format">Formatting options</param>
+        public void BuildHavingClause(SQLBuilder builder, SQLBuilderSelectFormat format)
+        {
+            SQLExpressionItem having = Having;
+            if (having != null)
+            {
+                builder.NewLineOrSpace(format.MainPartsFromNewLine, 1);
+                builder.WriteKeyword("HAVING");
+                builder.AddIndent(format.IndentInPart);
+                builder.NewLineOrSpace(format.NewLineAfterPartKeywords);
+                Having.BuildSQLCosmetic(builder, format, format.HavingFormat, 0, false);
+                builder.EndIndent();
+            }
+        }
+
+        /// <summary>
+        /// Builds the SQL ORDER BY clause using formatting options specified.
+        /// </summary>
+        /// <param name="builder">Output SQL</param>
+        /// <param name="format">Formatting options</param>
+        public void BuildOrderByClause(SQLBuilder builder, SQLBuilderSelectFormat format)
+        {
+            SQLOrderByClause orderBy = OrderBy;
+            if (orderBy != null)
+            {
+                builder.NewLineOrSpace(format.MainPartsFromNewLine, 1);
+                OrderBy.BuildOrderByKeywords(builder, format);
+                builder.AddIndent(format.IndentInPart);
+                builder.NewLineOrSpace(format.NewLineAfterPartKeywords);
+                OrderBy.BuildOrderByList(builder, format, format.OrderByFormat);
+                builder.EndIndent();
+            }
+        }
+
+        private void AddFieldList(SQLFromSource fs)
+        {
+            for (int i = 0; i < fs.FieldList.Count; i++)
+            {
+                MetadataField field = FieldList.Add();
+                field.Assign(fs.FieldList[i]);
+            }
+        }
+
+        private void AddFieldList(SQLFromGroup fg)
+        {
+            for (int i = 0; i < fg.Count; i++)
+            {
+                SQLFromSource fs = fg[i];
+                if (fs is SQLFromGroup)
+                {
+                    AddFieldList((SQLFromGroup)fs);
+                }
+                else
+                    AddFieldList(fs);
+            }
+        }
+
+        public void BuildSelectMode(SQLBuilder builder, SQLBuilderSelectFormat format)
+        {
+            if (SelectMode != null)
+            {
+                builder.Space();
+                SelectMode.BuildSQL(builder, format);
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,29 @@
+using System.Reflection;
+
+namespace CyviNix.SyveVio
+{
+	public class SQLSubQueryTopStartingAt : AstNode
+	{
+		public AstTokenNumber StartingAt;
+
+		public SQLSubQueryTopStartingAt(BaseSQLContext sqlContext)
+			: base(sqlContext)
+		{
+		}
+
+		protected override void GetASTFields(AstFieldList l)
+		{
+			base.GetASTFields(l);
+			l.Add(GetType().GetField("StartingAt", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic));
+		}
+
+		public override void BuildSQLDirect(SQLBuilder Builder, SQLBuilderSelectFormat Format)
+		{
+			Builder.WriteKeyword(SQLTags.SELECT);
+			Builder.Space();
+			Builder.WriteKeyword(SQLTags.TOP);
+			Builder.Space();
+			BuildASTField(StartingAt, Builder, Format);
+		}
+	}
+}

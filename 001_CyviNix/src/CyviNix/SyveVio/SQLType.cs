@@ -1,0 +1,10 @@
+namespace CyviNix.SyveVio
+{
+	public class SQLType : AstNode
+	{		
+		public SQLType(BaseSQLContext sqlContext) : base(sqlContext)
+		{
+
+		}
+	}
+}

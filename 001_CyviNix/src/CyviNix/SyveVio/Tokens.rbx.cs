@@ -1,0 +1,34 @@
+namespace CyviNix.SyveVio
+{
+	public class MySQLastTokenStringExtender : AstExtender
+	{
+		public MySQLastTokenStringExtender(BaseSQLContext sqlContext) : base(sqlContext)
+		{
+		}
+
+		protected override void GetASTFields(AstFieldList l)
+		{
+			base.GetASTFields(l);
+			l.Add(typeof(MySQLastTokenStringExtender).GetField("Charset", Helpers.oib));
+			l.Add(typeof(MySQLastTokenStringExtender).GetField("Collation", Helpers.oib));
+		}
+
+		public AstTokenIdentifier Charset;
+		
+		public AstTokenIdentifier Collation;
+		
+		public override void BuildSQLForNode(AstNode n, SQLBuilder builder, SQLBuilderSelectFormat format)
+		{
+			BuildASTField(this.Charset, builder, format, false);
+			
+			n.BuildSQLDirect(builder, format);
+			if (Collation != null)
+			{
+				builder.Space();
+				builder.WriteKeyword("COLLATE");
+				builder.Space();
+				Collation.BuildSQL(builder, format);
+			}
+		}
+	}
+}

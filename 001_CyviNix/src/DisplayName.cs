@@ -1,0 +1,21 @@
+using CyviNix.SyveVio;
+using CyviNix.SyveVio.Helpers;
+
+internal class DisplayName
+{
+    public SQLQualifiedName Name;
+    public bool IsAliased;
+
+    public DisplayName(SQLQualifiedName name, bool isAliased)
+    {
+        this.Name = name;
+        this.IsAliased = isAliased;
+    }
+
+    public override string ToString()
+    {   if (!IsAliased)
+            return Name.ToString();
+        else
+            return Name.QualifiedName + " (" + Localizer.GetString(StringResolver.Decode("", 62569), StringResolver.Decode("", 61063));
+    }
+}

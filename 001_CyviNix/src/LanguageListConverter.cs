@@ -1,0 +1,19 @@
+using System.ComponentModel;
+
+class LanguageListConverter : StringConverter
+{
+    public override bool GetStandardValuesSupported(ITypeDescriptorContext context)
+    {
+        return true;
+    }
+
+    public override bool GetStandardValuesExclusive(ITypeDescriptorContext context)
+    {
+        return true;
+    }
+
+    public override TypeConverter.StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
+    {
+        return new TypeConverter.StandardValuesCollection(CyviNix.SyveVio.Helpers.Localizer.Languages);
+    }
+}

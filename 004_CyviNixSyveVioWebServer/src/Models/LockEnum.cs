@@ -1,0 +1,11 @@
+namespace CyviNix.SyveVio.Web.Server.Models
+{
+    /// <summary>
+    /// Row lock clause choice.
+    /// </summary>
+    public enum LockEnum
+    {
+        ForUpdate,
+        InShareMode
+    }
+}

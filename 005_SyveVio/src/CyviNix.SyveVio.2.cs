@@ -1,0 +1,4 @@
+internal class SQLBuilderDefault : CyviNix.SyveVio.SQLBuilder {
+public SQLBuilderDefault(CyviNix.SyveVio.UpdatablePersistent parent) : base(parent) {
+}
+}

@@ -1,0 +1,22 @@
+namespace CyviNix.SyveVio
+{
+  using System;
+  using System.ComponentModel;
+  using System.Windows.Forms;
+
+  [ToolboxItem(false)]
+  public class ComboBoxWithButtonEditingControl : DataGridViewComboBoxEditingControl
+  {
+    public event EventHandler ButtonClicked;
+
+    public void FireButtonClickedEvent()
+    {
+      this.Focus();
+
+      if (this.ButtonClicked != null)
+      {
+        this.ButtonClicked(this, EventArgs.Empty);
+      }
+    }
+  }
+}

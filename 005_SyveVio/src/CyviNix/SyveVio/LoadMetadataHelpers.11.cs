@@ -1,0 +1,248 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+
+namespace CyviNix.SyveVio
+{
+    public static partial class LoadMetadataHelpers
+    {
+        public static bool LoadObjectsMySQL(MetadataList objects, MetadataLoadingOptions loadingOptions, IDictionary<string, object> serverProps)
+        {
+            if (!objects.SQLContext.MetadataProvider.CanExecSQL)
+                return false;
+
+            var database = objects.Parent.Database;
+            if (CalcServerVersionMySQL(objects.SQLContext.MetadataProvider) >= 50000)
+            {
+                var databaseName = database != null ? database.Name : string.Empty;
+                new MetadataObjectFetcherFromQuery(objects, loadingOptions)
+                {
+                    Query = "show full tables from " + databaseName + " where (table_type = 'BASE TABLE' or table_type = 'System Versioned' || table_type = 'SYSTEM VIEW')",
+                    NameFieldName = "Tables_in_",
+                    TypeFieldName = "Table_type",
+                    TableType = "BASE TABLE",
+                    SystemTableType = "SYSTEM VERSIONED",
+                    ViewType = "VIEW",
+                    SystemViewType = "SYSTEM VIEW",
+                    DescriptionFieldName = "Table_comment"
+                }.LoadMetadata();
+                return true;
+            }
+
+            var database2 = database != null ? database.GetNameSQL(objects.SQLContext.SQLBuilderExpressionForServer) : string.Empty;
+            var loader = new ObjectFetcherWithoutNameField(objects, loadingOptions, serverProps)
+            {
+                Query = "show databases like '" + database2,
+                DefaultObjectType = MetadataType.Table
+            };
+            loader.LoadMetadata();
+
+            return true;
+        }
+
+        public static bool LoadFieldsMySQL(MetadataList fields, MetadataLoadingOptions loadingOptions, IDictionary<string, object> serverProps)
+        {
+            var database = fields.Parent.Database;
+            var text = (database != null) ? (database.GetNameSQL(fields.SQLContext.SQLBuilderExpressionForServer) + ".") : "";
+            text += fields.Parent.GetNameSQL(fields.SQLContext.SQLBuilderExpressionForServer);
+            new MetadataFieldsFetcherFromQuery(fields.SQLContext)
+            {
+                Query = "show fields from " + text,
+                NameFieldName = "Field",
+                ServerTypeFieldName = "Type",
+                DefaultValueFieldName = "Default",
+                NullableFieldName = "Null",
+                NonNullableValue = "NO",
+                PrimaryFieldName = "Key",
+                PrimaryValue = "PRI"
+            }.LoadFields(fields);
+            return true;
+        }
+
+        public static bool LoadFieldsMySQL5(MetadataList fields, MetadataLoadingOptions loadingOptions, IDictionary<string, object> serverProps)
+        {
+            var metadataObject = fields.Parent.Object;
+            var database = metadataObject.Database;
+            var text = (database == null) ? string.Empty : database.Name;
+            var fetcher = new MetadataFieldsFetcherFromQuery(fields.SQLContext)
+            {
+                Query =
+                    "select COLUMN_NAME as 'Column', DATA_TYPE as 'Type',CHARACTER_MAXIMUM_LENGTH as 'Size',NUMERIC_PRECISION as 'Precision',NUMERIC_SCALE as 'Scale',COLUMN_DEFAULT as 'Default',IS_NULLABLE as 'Nullable',COLUMN_KEY as 'Key' from information_schema.COLUMNS where TABLE_NAME = '" + EscapeSqlLiteral(metadataObject.Name) + "' and TABLE_SCHEMA = '" + EscapeSqlLiteral(text) + "'",
+                NameFieldName = "Column",
+                ServerTypeFieldName = "Type",
+                SizeFieldName = "Size",
+                PrecisionFieldName = "Precision",
+                ScaleFieldName = "Scale",
+                DefaultValueFieldName = "Default",
+                NullableFieldName = "Nullable",
+                NonNullableValue = "NO",
+                PrimaryFieldName = "Key"
+            };
+            fetcher.PrimaryValue = "PRI";
+            fetcher.DescriptionFieldName = "COLUMN_COMMENT";
+            try
+            {
+                fetcher.LoadFields(fields);
+                return true;
+            }
+            catch
+            {
+                return false;
+            }
+        }
+
+        public static bool LoadForeignKeysMySQL(MetadataList foreignKeys, MetadataLoadingOptions loadingOptions, IDictionary<string, object> serverProps)
+        {
+            var name = foreignKeys.Parent.Name;
+            var database = foreignKeys.Parent.Database;
+            var databaseName = database != null ? database.Name : string.Empty;
+            new MetadataForeignKeysFetcherFromQuery(foreignKeys, loadingOptions)
+            {
+                Query = "SELECT TABLE_SCHEMA as 'Database2',TABLE_NAME as 'Table2',COLUMN_NAME as 'Column2',REFERENCED_TABLE_NAME as 'Table1',REFERENCED_COLUMN_NAME as 'Column1',ORDINAL_POSITION as 'Order',CONSTRAINT_NAME as 'Constraint' FROM information_schema.KEY_COLUMN_USAGE WHERE TABLE_NAME = '" + EscapeSqlLiteral(name) + "' AND TABLE_SCHEMA = '" + EscapeSqlLiteral(databaseName) + "'",
+                PkDatabaseFieldName = "Database2",
+                PkNameFieldName = "Table2",
+                PkFieldName = "Column2",
+                FkFieldName = "Column1",
+                OrdinalFieldName = "Order"
+            }.LoadMetadata();
+
+            return true;
+        }
+
+        public static bool LoadReferencingObjectNamesMySql(UpdatableObjectList<MetadataQualifiedName> list, MetadataObject forObject, MetadataLoadingOptions loadingOptions, IDictionary<string, object> serverProps)
+        {
+            var server = forObject.Server;
+            var database = forObject.Database;
+            var schema = forObject.Schema;
+            if (server != null || database == null || schema != null)
+                return false;
+
+            var query = string.Format("select REFERENCED_TABLE_NAME referenced_table_name2, TABLE_NAME as table1, TABLE_SCHEMA AS table_schema2 FROM information_schema.KEY_COLUMN_USAGE WHERE REFERENCED_TABLE_NAME = '{0}' AND TABLE_SCHEMA='{1}'", EscapeSqlLiteral(forObject.Name), EscapeSqlLiteral(database.Name));
+            var dataReader = forObject.SQLContext.MetadataProvider.ExecSQL(query, false);
+            try
+            {
+                var ordinal = dataReader.GetOrdinal("table1");
+                var ordinal2 = dataReader.GetOrdinal("table_schema2");
+                while (dataReader.Read())
+                {
+                    var databaseName = dataReader.GetString(ordinal2);
+                    var tableName = dataReader.GetString(ordinal);
+                    var name = new MetadataQualifiedName();
+                    name.Add(databaseName, MetadataType.Objects);
+                    name.Add(tableName, MetadataType.Database);
+                    list.Add(name);
+                }
+
+                return true;
+            }
+            finally
+            {
+                dataReader?.Dispose();
+            }
+        }
+
+        public static SyntaxSupportsConectedServer IsConnectedServerIsOracle(BaseMetadataProvider metadataProvider)
+        {
+            if (!metadataProvider.CanExecSQL)
+                return SyntaxSupportsConectedServer.Unknown;
+
+            IDataReader dataReader = null;
+            try
+            {
+                dataReader = metadataProvider.ExecSQL("SELECT * FROM DUAL WHERE 1=0", false);
+                while (dataReader != null && dataReader.Read())
+                {
+                    if (dataReader.FieldCount <= 0) break;
+
+                    if (Convert.ToString(dataReader.GetValue(0)).Contains("Dummy"))
+                        return SyntaxSupportsConectedServer.Yes;
+                    break;
+                }
+
+                return SyntaxSupportsConectedServer.Maybe;
+            }
+            catch
+            {
+                return SyntaxSupportsConectedServer.No;
+            }
+            finally
+            {
+                if (dataReader != null && !dataReader.IsClosed)
+                    dataReader.Close();
+            }
+        }
+
+        public static int CalcServerVersionOracle(BaseMetadataProvider metadataProvider)
+        {
+            var result = 12;
+            if (metadataProvider == null || !metadataProvider.CanExecSQL)
+                return 12;
+
+            IDataReader dataReader = null;
+            try
+            {
+                dataReader = metadataProvider.ExecSQL("SELECT * FROM V$VERSION", false);
+                dataReader.Read();
+                var ordinal = dataReader.GetOrdinal("BANNER");
+                if (ordinal == -1) return 12;
+
+                try
+                {
+                    var text = Convert.ToString(dataReader.GetValue(ordinal));
+                    var i = 0;
+                    Helpers.SkipSeparators(text, ref i);
+                    if (int.TryParse(Helpers.GetDigits(text, ref i), out result))
+                    {
+                        if (result < 7) result = 7;
+                        if (result > 12) result = 12;
+                    }
+                    else
+                    {
+                        result = 12;
+                    }
+                }
+                catch
+                {
+                    result = 12;
+                }
+            }
+            catch
+            {
+                result = 12;
+            }
+            finally
+            {
+                if (dataReader != null && !dataReader.IsClosed)
+                    dataReader.Close();
+            }
+
+            return result;
+        }
+
+        public static bool LoadServersOracle(MetadataList servers, MetadataLoadingOptions loadingOptions, IDictionary<string, object> serverProps)
+        {
+            if (servers.Parent.Parent != null)
+                return false;
+
+            using var metadataNamespacesFetcherFromQuery = new MetadataNamespacesFetcherFromQuery(servers, MetadataType.Server, loadingOptions)
+            {
+                Query = "SELECT LOWER(SYS_CONTEXT('USERENV', 'SERVER_HOST')) AS instance",
+                NameFieldName = "instance"
+            };
+            try
+            {
+                metadataNamespacesFetcherFromQuery.LoadMetadata();
+                return true;
+            }
+            catch
+            {
+                return false;
+            }
+        }
+
+        private static string EscapeSqlLiteral(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
+        }
+    }
+}

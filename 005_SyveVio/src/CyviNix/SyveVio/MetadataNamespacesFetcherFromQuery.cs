@@ -1,0 +1,111 @@
+using System;
+using System.Data;
+
+namespace CyviNix.SyveVio
+{
+    /// <summary>
+    /// Metadata namespaces query loader
+    /// </summary>
+    public class MetadataNamespacesFetcherFromQuery : MetadataNamespacesFetcherFromDatatable
+    {
+        /// <summary>
+        /// SQL query to database for receiving namespaces data records
+        /// </summary>
+        private string _query;
+
+        /// <summary>
+        /// Data reader receiving by executing SQL query
+        /// </summary>
+        private IDataReader _DataReader;
+
+        /// <summary>
+        /// Data reader receiving by executing SQL query
+        /// </summary>
+        public IDataReader DataReader
+        {
+            get
+            {
+                return _DataReader;
+            }
+        }
+
+        /// <summary>
+        /// SQL query to database for receiving namespaces data records
+        /// </summary>
+        public string Query
+        {
+            get
+            {
+                return _query;
+            }
+            set
+            {
+                _query = value;
+            }
+        }
+
+        public MetadataNamespacesFetcherFromQuery(MetadataList namespaces, MetadataType namespaceType, MetadataLoadingOptions loadingOptions) 
+            : base(namespaces, namespaceType, loadingOptions)
+        {
+        }
+
+        public override void Init()
+        {
+            if (!this.Namespaces.Parent.SQLContext.MetadataProvider.CanExecSQL)
+                throw new AstException(Helpers.Localizer.GetString(StringEnum.strMetadataProviderCantExecSQL, Constants.strMetadataProviderCantExecSQL));
+            
+            IDataReader metadataReader = Namespaces.Parent.SQLContext.MetadataProvider.ExecSQL(Query, false);
+            _DataReader = metadataReader;
+
+            if (DataReader != null && !string.IsNullOrEmpty(NameFieldName))
+                NameField = _DataReader.GetOrdinal(NameFieldName);
+            else
+                NameField = -1;
+
+            if (DataReader != null && !string.IsNullOrEmpty(DefaultFieldName))
+                DefaultField = DataReader.GetOrdinal(DefaultFieldName);
+            else
+                DefaultField = -1;
+
+            if (DataReader != null && !string.IsNullOrEmpty(SystemFieldName))
+                SystemField = DataReader.GetOrdinal(SystemFieldName);
+            else
+                SystemField = -1;
+
+            if (DataReader != null && !string.IsNullOrEmpty(DescriptionFieldName))
+                DescriptionField = DataReader.GetOrdinal(DescriptionFieldName);
+            else
+                DescriptionField = -1;
+        }
+
+        protected override void Close()
+        {
+            if (DataReader != null)
+            {
+                DataReader.Close();
+                _DataReader = null;
+            }
+        }
+
+        protected override string CalcNamespaceDescription()
+        {
+            if (DescriptionField != -1)
+                return TrimName(Convert.ToString(_DataReader[DescriptionField]));
+            else
+                return "";
+        }
+
+        protected override string CalcNamespaceName()
+        {
+            if (NameField != -1)
+                return TrimName(Convert.ToString(_DataReader[NameField]));
+            else
+                return "";
+        }
+
+        protected override bool NextRecord()
+        {
+            return DataReader != null && DataReader.Read();
+        }
+    }
+}

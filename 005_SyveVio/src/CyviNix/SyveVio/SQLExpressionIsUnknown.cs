@@ -1,0 +1,24 @@
+using System.Windows.Forms;
+using CyviNix.SyveVio;
+using CyviNix.SyveVio.View;
+
+namespace CyviNix.SyveVio
+{
+	public class SQLExpressionIsUnknown : SQLExpressionIs
+	{
+		public SQLExpressionIsUnknown(BaseSQLContext sqlContext) : base(sqlContext)
+		{
+		}
+
+		public SQLExpressionIsUnknown(BaseSQLContext sqlContext, SQLExpressionItem lExpression) : base(sqlContext, lExpression)
+		{
+		}
+        public override void BuildSQLDirect(SQLBuilder builder, SQLBuilderSelectFormat format)
+        {
+            base.BuildSQLDirect(builder, format);
+            builder.Space();
+            builder.WriteKeyword("unknown");
+        }
+	}
+
+}

@@ -1,0 +1,528 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Globalization;
+using System.Linq;
+using System.Xml;
+
+namespace CyviNix.SyveVio
+{
+    /// <summary>
+    /// Metadata field
+    /// </summary>
+    public sealed class MetadataField : MetadataItem
+    {
+        #region Fields
+
+        private string fieldTypeName = "";
+
+        private System.Data.DbType fieldType = System.Data.DbType.Object;
+
+        private long size;
+
+        //8Bytes
+
+        private int precision;
+
+        //4Bytes
+
+        private int scale;
+
+        //4Bytes
+
+        private bool primaryKey;
+        //1Bytes
+
+        private bool nullable = true;
+
+        //1Bytes
+
+        private bool readOnly;
+
+        //1Bytes
+
+        private string expression = "";
+
+        private SQLExpressionItem expressionAST;
+
+        #endregion
+
+        #region PublicProperties
+
+        [Description("Native server data type name")]
+        public string FieldTypeName
+        {
+            get { return this.fieldTypeName; }
+            set { this.SetFieldTypeName(value); }
+        }
+
+        public System.Data.DbType FieldType
+        {
+            get { return this.fieldType; }
+            set { this.SetFieldType(value); }
+        }
+
+        public long Size
+        {
+            get { return this.size; }
+            set { this.SetSize(value); }
+        }
+
+        public int Precision
+        {
+            get { return this.precision; }
+            set { this.SetPrecision(value); }
+        }
+
+        public int Scale
+        {
+            get { return this.scale; }
+            set { this.SetScale(value); }
+        }
+
+        public bool PrimaryKey
+        {
+            get { return this.primaryKey; }
+            set { this.SetPrimaryKey(value); }
+        }
+
+        public bool Nullable
+        {
+            get { return this.nullable; }
+            set { this.SetNullable(value); }
+        }
+
+        public bool ReadOnly
+        {
+            get { return this.readOnly; }
+            set { this.SetReadOnly(value); }
+        }
+
+        public string Expression
+        {
+            get { return this.expression; }
+            set { this.SetExpression(value); }
+        }
+
+        public SQLExpressionItem ExpressionAST
+        {
+            get { return this.expressionAST; }
+        }
+
+        #endregion
+
+        #region Creation
+
+        public MetadataField(MetadataList parentList, MetadataType itemType = MetadataType.Field)
+            : base(parentList, itemType)
+        {
+        }
+
+        public MetadataField(BaseSQLContext sqlContext, MetadataType itemType = MetadataType.Field)
+            : base(sqlContext, itemType)
+        {
+        }
+
+        #endregion
+
+        #region IDispose
+
+        public override void Dispose()
+        {
+            this.NotifyDisposing();
+
+            Helpers.Free(ref this.expressionAST);
+
+            base.Dispose();
+        }
+
+        #endregion
+
+        #region Methods
+
+        public override void Assign(object source)
+        {
+            MetadataField sourceItem = source as MetadataField;
+
+            if (sourceItem != null)
+            {
+                // we assume that we assigned from metadata container itself
+
+                using (this.GetUpdateRegion())
+                {
+                    base.Assign(source);
+
+                    this.FieldTypeName = sourceItem.FieldTypeName;
+                    this.FieldType = sourceItem.FieldType;
+                    this.Size = sourceItem.Size;
+                    this.Precision = sourceItem.Precision;
+                    this.Scale = sourceItem.Scale;
+                    this.PrimaryKey = sourceItem.PrimaryKey;
+                    this.Nullable = sourceItem.Nullable;
+                    this.ReadOnly = sourceItem.ReadOnly;
+                    this.Expression = sourceItem.Expression;
+                }
+            }
+            else
+            {
+                // we assume that we assigned from datarow
+
+                System.Data.DataRow dr = source as DataRow;
+
+                if (dr != null)
+                {
+                    bool isFullSource = false;
+
+                    try
+                    {
+                        if (dr[Constants.dbp] != System.DBNull.Value)
+                            isFullSource = Convert.ToBoolean(dr[Constants.dbp]);
+                    }
+                    catch (ArgumentException)
+                    {
+                    }
+
+                    if (!isFullSource)
+                    {
+                        using (this.GetUpdateRegion())
+                        {
+                            try
+                            {
+                                this.Name = Convert.ToString(dr[Constants.dbm]);
+                            }
+                            catch (ArgumentException)
+                            {
+                            }
+
+                            try
+                            {
+                                this.FieldType = Helpers.TypeToDbType(Type.GetType(Convert.ToString(dr[Constants.dbl]), false));
+                            }
+                            catch (ArgumentException)
+                            {
+                            }
+
+                            try
+                            {
+                                this.Size = Convert.ToInt32(dr[Constants.dbq]);
+                            }
+                            catch (ArgumentException)
+                            {
+                            }
+
+                            try
+                            {
+                                this.Precision = Convert.ToInt32(dr[Constants.dbk]);
+                            }
+                            catch (ArgumentException)
+                            {
+                            }
+
+                            try
+                            {
+                                this.Scale = Convert.ToInt32(dr[Constants.dbo]);
+                            }
+                            catch (ArgumentException)
+                            {
+                            }
+
+                            try
+                            {
+                                this.Nullable = Convert.ToInt32(dr[Constants.dbg]) > 0;
+                            }
+                            catch (ArgumentException)
+                            {
+                            }
+
+                            try
+                            {
+                                this.ReadOnly = Convert.ToInt32(dr[Constants.dbr]) > 0;
+                            }
+                            catch (ArgumentException)
+                            {
+                            }
+
+                            try
+                            {
+                                if (dr.IsNull(Constants.dbn) == false)
+                                    this.PrimaryKey = Convert.ToBoolean(dr[Constants.dbn]);
+                            }
+                            catch (ArgumentException)
+                            {
+                            }
+                        }
+                    }
+                }
+
+                // assigning from some other sources
+                base.Assign(source);
+            }
+        }
+
+        protected override MetadataItem CreateSameMetadataItem(MetadataList parentList)
+        {
+            return new MetadataField(parentList, this.Type);
+        }
+
+        public MetadataField Clone(MetadataList parentList)
+        {
+            MetadataField result = new MetadataField(parentList);
+            result.Assign(this);
+            return result;
+        }
+
+        private void SetExpression(string value)
+        {
+            if (value != this.Expression)
+            {
+                if (String.IsNullOrEmpty(value))
+                {
+                    this.expression = String.Empty;
+
+                    if (this.expressionAST != null)
+                    {
+                        this.expressionAST.Dispose();
+                        this.expressionAST = null;
+                    }
+
+                    return;
+                }
+                else
+                {
+                    // always regenerate expression item
+                    SQLExpressionItem newExpression = this.SQLContext.ParseExpression(value);
+
+                    this.expression = value;
+
+                    if (this.expressionAST != null)
+                        this.expressionAST.Dispose();
+
+                    this.expressionAST = null;
+                    this.expressionAST = newExpression;
+                }
+            }
+        }
+
+        public bool IsVirtual()
+        {
+            return (this.ExpressionAST != null);
+        }
+
+        #endregion
+
+        #region Overrides
+
+        public override string ToString()
+        {
+            return this.Name;
+        }
+
+        #endregion
+
+        #region PrivateMethods
+
+        private void SetFieldType(System.Data.DbType value)
+        {
+            if (this.fieldType != value)
+            {
+                using (this.GetUpdateRegion())
+                {
+                    this.fieldType = value;
+
+                    this.NotifyUpdated();
+                }
+            }
+        }
+
+        private void SetFieldTypeName(string value)
+        {
+            if (this.fieldTypeName != value)
+            {
+                using (this.GetUpdateRegion())
+                {
+                    this.fieldTypeName = value;
+
+                    this.NotifyUpdated();
+                }
+            }
+        }
+
+        private void SetNullable(bool value)
+        {
+            if (this.nullable != value)
+            {
+                using (this.GetUpdateRegion())
+                {
+                    this.nullable = value;
+
+                    this.NotifyUpdated();
+                }
+            }
+        }
+
+        private void SetPrecision(int value)
+        {
+            if (this.precision != value)
+            {
+                using (this.GetUpdateRegion())
+                {
+                    this.precision = value;
+
+                    this.NotifyUpdated();
+                }
+            }
+        }
+
+        private void SetPrimaryKey(bool value)
+        {
+            if (this.primaryKey != value)
+            {
+                using (this.GetUpdateRegion())
+                {
+                    this.primaryKey = value;
+
+                    this.NotifyUpdated();
+                }
+            }
+        }
+
+        private void SetReadOnly(bool value)
+        {
+            if (this.readOnly != value)
+            {
+                using (this.GetUpdateRegion())
+                {
+                    this.readOnly = value;
+
+                    this.NotifyUpdated();
+                }
+            }
+        }
+
+        private void SetScale(int value)
+        {
+            if (this.scale != value)
+            {
+                using (this.GetUpdateRegion())
+                {
+                    this.scale = value;
+
+                    this.NotifyUpdated();
+                }
+            }
+        }
+
+        private void SetSize(long value)
+        {
+            if (this.size != value)
+            {
+                using (this.GetUpdateRegion())
+                {
+                    this.size = value;
+
+                    this.NotifyUpdated();
+                }
+            }
+        }
+
+        #endregion
+
+        #region Serialization
+
+        public override void WriteXMLNode(XmlWriter writer, ICollection<MetadataItem> itemsToSave = null)
+        {
+            writer.WriteStartElement(this.Type.ToString().ToLower());
+
+            writer.WriteAttributeString(Constants.dbx, this.Name);
+
+            if (!String.IsNullOrEmpty(this.AltName))
+                writer.WriteAttributeString(Constants.dby, this.AltName);
+
+            if (this.PrimaryKey)
+                writer.WriteAttributeString(Constants.dcf, this.PrimaryKey.ToString(CultureInfo.InvariantCulture));
+
+            if (!String.IsNullOrEmpty(this.FieldTypeName))
+                writer.WriteAttributeString(Constants.dcc, this.FieldTypeName);
+
+            writer.WriteAttributeString(Constants.dcd, this.FieldType.ToString());
+
+            if (this.Size != 0)
+                writer.WriteAttributeString(Constants.dch, this.Size.ToString(CultureInfo.InvariantCulture));
+
+            if (this.Precision != 0)
+                writer.WriteAttributeString(Constants.dci, this.Precision.ToString(CultureInfo.InvariantCulture));
+
+            if (this.Scale != 0)
+                writer.WriteAttributeString(Constants.dce, this.Scale.ToString(CultureInfo.InvariantCulture));
+
+            if (!this.Nullable)
+                writer.WriteAttributeString(Constants.dcg, this.Nullable.ToString(CultureInfo.InvariantCulture));
+
+            if (this.ReadOnly)
+                writer.WriteAttributeString(Constants.dcj, this.ReadOnly.ToString(CultureInfo.InvariantCulture));
+
+            if (!String.IsNullOrEmpty(this.Expression))
+                writer.WriteElementString(Constants.dck, this.Expression);
+
+            if (!String.IsNullOrEmpty(this.Description))
+                writer.WriteElementString(Constants.dcb, this.Description);
+
+            if (!String.IsNullOrEmpty(this.UserData))
+                writer.WriteElementString(Constants.ddk, this.UserData);
+
+            writer.WriteEndElement();
+        }
+
+        public override void ReadXMLNode(XmlReader reader)
+        {
+            while (reader.MoveToNextAttribute())
+            {
+                if (reader.Name == Constants.dbx)
+                    this.Name = reader.Value;
+                else if (reader.Name == Constants.dby)
+                    this.AltName = reader.Value;
+                else if (reader.Name == Constants.dcf)
+                    this.PrimaryKey = Boolean.Parse(reader.Value);
+                else if (reader.Name == Constants.dcc)
+                    this.FieldTypeName = reader.Value;
+                else if (reader.Name == Constants.dcd)
+                    this.FieldType = (System.Data.DbType)Enum.Parse(typeof(System.Data.DbType), reader.Value);
+                else if (reader.Name == Constants.dch)
+                    this.Size = Int32.Parse(reader.Value);
+                else if (reader.Name == Constants.dci)
+                    this.Precision = Int32.Parse(reader.Value);
+                else if (reader.Name == Constants.dce)
+                    this.Scale = Int32.Parse(reader.Value);
+                else if (reader.Name == Constants.dcg)
+                    this.Nullable = Boolean.Parse(reader.Value);
+                else if (reader.Name == Constants.dcj)
+                    this.ReadOnly = Boolean.Parse(reader.Value);
+            }
+
+            reader.MoveToElement();
+
+            if (!reader.IsEmptyElement)
+            {
+                int baseDepth = reader.Depth;
+
+                while (reader.Read() && reader.Depth > baseDepth)
+                {
+                    if (reader.IsStartElement())
+                    {
+                        string localName = reader.LocalName;
+
+                        if (localName == Constants.dck)
+                            this.Expression = reader.ReadString();
+                        else if (localName == Constants.dcb)
+                            this.Description = reader.ReadString();
+                        else if (localName == Constants.ddk)
+                            this.UserData = reader.ReadString();
+                    }
+                }
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,6 @@
+using System;
+
+internal interface IAssignable : IDisposable
+{
+	void Assign(object source);
+}

@@ -1,0 +1,6 @@
+internal enum JoinSide
+{
+	Left,
+	Right,
+	Both
+}

@@ -1,0 +1,6 @@
+internal enum SubQueryKind
+{
+	SubQuery,
+	Exists,
+	In
+}

@@ -1,0 +1,21 @@
+using System.Windows.Forms;
+using CyviNix.SyveVio;
+
+internal class TextBoxWrapper : TextBox, ICustomTextBox
+{
+    #region BorderStyle
+
+    public bool FlatBorder
+    {
+        get { return BorderStyle == BorderStyle.FixedSingle; }
+        set { BorderStyle = value ? BorderStyle.FixedSingle : BorderStyle.Fixed3D; }
+    }
+
+    #endregion
+
+    public Control GetControl()
+    {
+        return this;
+    }
+
+}

@@ -1,0 +1,1 @@
+internal delegate bool TextEqualityCallback(string first, string second);

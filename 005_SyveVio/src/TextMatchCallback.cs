@@ -1,0 +1,1 @@
+internal delegate bool TextMatchCallback(string text, string value, int index);

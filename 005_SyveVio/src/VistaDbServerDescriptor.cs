@@ -1,0 +1,13 @@
+using CyviNix.SyveVio;
+
+internal class VistaDbServerDescriptor : ServerDescriptor
+{
+    public VistaDbServerDescriptor()
+    {
+        serverType = GenericSyntaxServerType.VistaDB;
+        IdQuotes = GenericSyntaxIdentifierQuotes.SquareBrackets;
+        SupportDatabases = false;
+        SupportSchemas = false;
+        connectedServerCheck = LoadMetadataHelpers.IsConnectedServerIsVistaDB;
+    }
+}

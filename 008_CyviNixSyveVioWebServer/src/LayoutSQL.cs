@@ -1,0 +1,13 @@
+using CyviNix.SyveVio.Web.Server.Models;
+
+namespace CyviNix.SyveVio.Web.Server
+{
+	/// <summary>
+	/// Pairs a query's SQL text with its diagram layout so both travel together.
+	/// </summary>
+	public class LayoutSQL
+	{
+		public string SQL;
+		public LayoutSubqueryDto Layout;
+	}
+}

@@ -1,0 +1,14 @@
+namespace CyviNix.ExpressionEditor
+{
+    internal enum CustomBorderStyle
+    {
+        None,
+        RaisedInner,
+        RaisedOuter,
+        Sunken,
+        Hatch,
+        Flat,
+        FlatTopOnly,
+        Bold
+    }
+}

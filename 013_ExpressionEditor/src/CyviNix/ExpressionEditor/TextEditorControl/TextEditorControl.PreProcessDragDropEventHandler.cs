@@ -1,0 +1,13 @@
+using System.Windows.Forms;
+
+namespace CyviNix.ExpressionEditor.TextEditorControl
+{
+	/// <summary>
+	/// A base class for the events that are raised from the TextEditorControl DragDrop event. 
+	/// Used for custom processing and columns selection.
+	/// </summary>
+	/// <param name="source">The source of the event.</param>
+	/// <param name="eventArgs">A <see cref="System.Windows.Forms.DragEventArgs">DragEventArgs</see> object that contains information about DragDrop event.</param>
+	/// <param name="handled">Used to specify whether event has been handled by user.</param>
+	public delegate void PreProcessDragDropEventHandler(object source, DragEventArgs eventArgs, ref bool handled);
+}

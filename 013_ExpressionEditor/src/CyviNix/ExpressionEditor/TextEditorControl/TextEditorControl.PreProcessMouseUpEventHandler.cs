@@ -1,0 +1,13 @@
+using System.Windows.Forms;
+
+namespace CyviNix.ExpressionEditor.TextEditorControl
+{
+	/// <summary>
+	/// A base class for the events that are raised from the TextEditorControl MouseUp event. 
+	/// Used for custom processing and columns selection.
+	/// </summary>
+	/// <param name="source">The source of the event.</param>
+	/// <param name="eventArgs">A <see cref="System.Windows.Forms.MouseEventArgs">MouseEventArgs</see> object that contains general information about MouseUp event.</param>
+	/// <param name="handled">Used to specify whether event has been handled by user.</param>
+	public delegate void PreProcessMouseUpEventHandler(object source, MouseEventArgs eventArgs, ref bool handled);
+}

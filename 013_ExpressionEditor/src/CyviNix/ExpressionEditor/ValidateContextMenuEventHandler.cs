@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace CyviNix.ExpressionEditor
+{
+	/// <summary>
+	/// A base class for events that are raised from the Expression Editor before displaying the context menu.
+	/// </summary>
+	/// <param name="source">The source of the event.</param>
+	/// <param name="menu">A <see cref="ContextMenuStrip">ContextMenuStrip</see> object to displayed.</param>
+	public delegate void ValidateContextMenuEventHandler(object source, ContextMenuStrip menu);
+}

@@ -1,0 +1,21 @@
+using CyviNix.ExpressionEditor;
+
+internal class SetCaretEdit : IRenderable {
+    private EditorView view;
+    private int targetOffset;
+    private int previousOffset;
+
+    public SetCaretEdit(EditorView te, int caretOffset) {
+        view = te;
+        targetOffset = caretOffset;
+    }
+
+    public void BeginRender() {
+        previousOffset = view.Caret.Offset;
+        view.Caret.Offset = targetOffset;
+    }
+
+    public void Redo() {
+        view.Caret.Offset = previousOffset;
+    }
+}

@@ -1,0 +1,11 @@
+using System.Xml.Serialization;
+
+/// <summary>
+/// One of three alternatives.
+/// </summary>
+internal enum Choice
+{
+	Alpha,
+	Beta,
+	Gamma
+}

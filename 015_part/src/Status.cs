@@ -1,0 +1,8 @@
+/// <summary>
+/// Whether an item is active.
+/// </summary>
+internal enum Status
+{
+	Active,
+	Inactive
+}

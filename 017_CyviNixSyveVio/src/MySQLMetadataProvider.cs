@@ -1,0 +1,424 @@
+using System;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+
+namespace CyviNix.SyveVio
+{
+	/// <summary>
+	///  MySQL Connection-based queries metadata provider
+	/// </summary>
+	/// <remarks>
+	/// <b>Internal connection requirements.</b><br/><br/>
+	/// The MySQLMetadataProvider component provides internal
+	/// <see cref="MySql.Data.MySqlClient.MySqlConnection"/> object by default.<br/>
+	/// To specify <see cref="MySql.Data.MySqlClient.MySqlConnection"/> object placed on the form by other component
+	/// use the <see cref="Connection"/> property.<br/><br/>
+	/// </remarks>
+	[ToolboxItem(true)]
+	[ToolboxBitmap(typeof(MySQLMetadataProvider))]
+	public class MySQLMetadataProvider : BaseMetadataProvider
+	{
+		MySql.Data.MySqlClient.MySqlConnection fConnection;
+		SQLQualifiedName fDefaultDatabases;
+
+		//==========================================================================
+
+		static MySQLMetadataProvider()
+		{
+			//register this metadata provider some global class (help class) available at runtime
+			//to be accessible at design-time for create and use it from metadata providers list editor   
+			Helpers.MetadataProviderList.RegisterMetadataProvider(typeof(MySQLMetadataProvider));
+		}
+
+		public MySQLMetadataProvider() : base()
+		{
+		}
+
+		public MySQLMetadataProvider(System.ComponentModel.IContainer container)
+			: this()
+		{
+			container.Add(this);
+		}
+		protected override void Dispose(bool disposing)
+		{
+			if (fDefaultDatabases != null)
+			{
+				fDefaultDatabases.Dispose();
+				fDefaultDatabases = null;
+			}
+
+			base.Dispose(disposing);
+		}
+
+		//==========================================================================
+
+		/// <summary>
+		/// Defines a connection to a data source
+		/// </summary>
+		[Browsable(true)]
+        public override IDbConnection Connection
+		{
+			get { return fConnection; }
+			set { SetConnection(value); }
+		}
+
+		void SetConnection(IDbConnection conn)
+		{
+			if (fConnection != conn)
+			{
+                fConnection = (MySql.Data.MySqlClient.MySqlConnection)conn;
+			}
+		}
+
+		//==========================================================================
+
+		protected override bool IsConnected()
+		{
+			return ((Connection != null) && ((Connection.State & ConnectionState.Open) == ConnectionState.Open));
+		}
+
+		protected override void DoConnect()
+		{
+
+            while (Connection == null)
+            {
+                CheckConnectionSet();
+                break;
+            }
+            while (Connection != null)
+            {
+                base.DoConnect();
+                Connection.Open();
+                break;
+            }
+        }
+
+		protected override void DoDisconnect()
+		{
+            while (Connection == null)
+            {
+                CheckConnectionSet();
+                break;
+            }
+            while (Connection != null)
+            {
+                base.DoDisconnect();
+                Connection.Close();
+                break;
+            }
+		}
+
+		protected override void CheckConnectionSet()
+		{
+			if (Connection == null)
+				throw(new Exception(string.Format(
+					Helpers.Localizer.GetString("strConnectionIsNotSet", Helpers.strNoConnectionObject), "OleDbConnection")));
+		}
+
+		protected override IDataReader PrepareSQLDatasetInternal(string sql, bool schemaOnly)
+		{
+			
+			try
+			{
+				MySql.Data.MySqlClient.MySqlDataReader reader;
+				while(!Connected )
+				{
+					if (this.NeedForceConnectPerExec)
+					{
+						while (Connection == null)
+						{
+							CheckConnectionSet();
+							break;
+						}
+
+						while (Connection != null)
+						{
+							Connect();
+							break;
+						}
+
+						continue;
+					}
+					else break;
+				}
+
+				//create a command object 
+                MySql.Data.MySqlClient.MySqlCommand cmd = fConnection.CreateCommand();
+				//prepare the command
+				cmd.CommandText = sql;
+                if (schemaOnly)
+                {
+                    // retrieve schema information only.
+                    reader = cmd.ExecuteReader(CommandBehavior.SchemaOnly | CommandBehavior.KeyInfo);
+                }
+
+                else
+				//get the reader object
+
+				reader = cmd.ExecuteReader();
+
+				return reader;
+			}
+			catch (Exception e)
+			{
+				throw(new Exception(string.Format(
+                    Helpers.Localizer.GetString("strErrorExecQuery", Helpers.strErrorExecQuery), sql, e.Message), e));
+			}
+		}
+
+		protected override void ExecSQLInternal(string sql)
+		{
+			try
+			{
+				while(!Connected)
+				{
+					if (this.NeedForceConnectPerExec)
+					{
+					
+						while (Connection == null)
+						{
+							CheckConnectionSet();
+							break;
+						}
+
+						while (Connection != null)
+						{
+							Connect();
+							break;
+						}
+
+						continue;
+					}
+					else break;
+				}
+
+                MySql.Data.MySqlClient.MySqlCommand cmd = fConnection.CreateCommand();
+				cmd.CommandText = sql;
+				//try to execute the query
+				cmd.ExecuteNonQuery();
+			}
+			catch (Exception e)
+			{
+				throw(new Exception(string.Format(
+					Helpers.Localizer.GetString("strErrorExecQuery", Helpers.strErrorExecQuery), sql, e.Message))); 
+			}
+
+          
+		}
+
+		//==========================================================================
+
+        /// <summary>
+        /// Gets the default database on the specified connection from the provided context.
+        /// </summary>
+        /// <param name="sqlContext"> The provided sql context </param> 
+        /// <returns> Returns the default database </returns> 
+        public override SQLQualifiedName GetDefaultDatabaseName(BaseSQLContext sqlContext)
+        {
+            IDataReader dr = null;
+
+            while (fDefaultDatabases != null)
+            {
+                // If the Default Database exists, return result
+                return fDefaultDatabases;
+
+            }
+            fDefaultDatabases = new SQLQualifiedName(sqlContext);
+
+            // Get the default database
+            try
+            {
+                dr = base.ExecSQL("SELECT DATABASE()", false);
+
+                // Fill the list of default databases
+                if (dr.Read())
+                {
+                    while (dr.FieldCount > 0)
+                    {
+                        while (!dr.IsDBNull(0))
+                        {
+                            fDefaultDatabases.AddName(dr.GetString(0), false);
+                            break;
+                        }
+
+                        break;
+                    }
+                }
+            }
+            catch
+            {
+                fDefaultDatabases = null;
+            }
+
+            finally
+            {
+                while (dr != null)
+                {
+                    if (dr.IsClosed == false)
+                        // Close the data reader.
+                        dr.Close();
+
+                    break;
+                }
+            }
+            return fDefaultDatabases;
+        }
+
+		public override void LoadMetadataObjects(BaseSQLContext sqlContext,
+			MetadataContainer metadataContainer, MetadataFilter metadataFilter, SQLQualifiedName database)
+		{
+			//dynamically connect
+			while (!Connected)
+			{
+				Connect();
+				break;
+			}
+
+			try
+			{
+				//load all metadataobjects using schema information
+                DataTable schema = fConnection.GetSchema("Tables");
+
+				{
+					//create the Datatable fetcher
+					MetadataObjectFetcherFromDatatable fetcher = 
+                        new MetadataObjectFetcherFromDatatable(sqlContext);
+
+					DataTable dt = schema;
+					fetcher.SchemaFieldName = "TABLE_SCHEMA";
+
+					fetcher.NameFieldName = "TABLE_NAME";
+					fetcher.TypeFieldName = "TABLE_TYPE";
+                    fetcher.TableType = new string[] { "BASE TABLE" };
+					fetcher.SystemTableType = new string[] { "SYSTEM TABLE" };
+					fetcher.Datatable = dt;
+					fetcher.LoadMetadata(metadataContainer, metadataFilter, database);
+				}
+
+				{
+                    DataTable schema_1 = fConnection.GetSchema("Columns");
+					MetadataObjectFetcherFromDatatable fetcher = 
+                        new MetadataObjectFetcherFromDatatable(sqlContext);
+
+					//create the Datatable fetcher
+					{
+						fetcher.SchemaFieldName = "TABLE_SCHEMA";
+						//set properties
+						fetcher.NameFieldName = "TABLE_NAME";
+						fetcher.Datatable = schema_1;
+						fetcher.DefaultObjectClass = typeof(MetadataView);
+						fetcher.LoadMetadata(metadataContainer, metadataFilter, database);
+					}
+				}
+			}
+			catch(MySql.Data.MySqlClient.MySqlException ex)
+			{
+				throw(ex);
+			}
+			catch(Exception ex)
+			{
+				throw(ex);
+			}
+		}
+
+		public override void LoadMetadataRelations(BaseSQLContext sqlContext,
+			MetadataContainer metadataContainer, MetadataFilter metadataFilter, SQLQualifiedName database)
+		{
+			//dynamically connect
+			while(!Connected)
+			{
+				Connect();
+				break;
+			}
+
+			try
+			{
+				//load all metadata objects using schema information
+                DataTable schema = fConnection.GetSchema("KEYS");
+				{
+					MetadataRelationsFetcherFromDatatable fetcher = 
+                        new MetadataRelationsFetcherFromDatatable(sqlContext);
+					if (sqlContext.SyntaxProvider.IsSupportSchemas())
+					{
+						fetcher.PkSchemaFieldName = "TABLE_SCHEMA";
+						fetcher.FkSchemaFieldName = "TABLE_CATALOG";
+					}
+					else
+					{
+						fetcher.PkDatabaseFieldName = "TABLE_SCHEMA";
+						fetcher.FkDatabaseFieldName = "TABLE_CATALOG";
+					}
+
+					fetcher.PkNameFieldName = "TABLE_NAME";
+					fetcher.PkFieldName = "COLUMN_NAME";
+					fetcher.FkNameFieldName = "REFERENCED_TABLE_NAME";
+					fetcher.FkFieldName = "REFERENCED_COLUMN_NAME";
+					fetcher.OrdinalFieldName = "ORDINAL_POSITION";
+
+					fetcher.Datatable = schema;
+					fetcher.LoadMetadata(metadataContainer, metadataFilter, database);
+				}
+			}
+			catch(MySql.Data.MySqlClient.MySqlException ex)
+			{
+				throw(ex);
+			}
+			catch(Exception ex)
+			{
+				throw(ex);
+			}
+		}
+
+		//==========================================================================
+
+		public override void GetDatabaseList(BaseSQLContext sqlContext, SQLQualifiedNameList databaseList)
+		{
+			if (sqlContext.MetadataProvider != null && sqlContext.MetadataProvider.CanExecSQL)
+			{
+				MetadataDatabasesFetcherFromQuery fetcher =
+					new MetadataDatabasesFetcherFromQuery(sqlContext);
+
+				fetcher.Query = "SHOW DATABASES";
+				fetcher.NameFieldName = "Database";
+
+                if (fetcher.ValidateQuery())
+                {
+                    fetcher.LoadDatabases(databaseList);
+                    return;
+                }
+			}
+			base.GetDatabaseList(sqlContext, databaseList);
+
+		}
+
+		//==========================================================================
+
+		/// <exclude/>
+		public override string GetMetadataProviderDescription()
+		{
+			return "MySQL Connection-based database metadata provider.";
+		}
+
+		/// <exclude/>
+		public override bool CanCreateInternalConnection()
+		{
+			return true;
+		}
+
+		/// <exclude/>
+		public override void CreateAndBindInternalConnectionObj()
+		{
+			base.CreateAndBindInternalConnectionObj();
+            this.Connection = new MySql.Data.MySqlClient.MySqlConnection();
+			AddInternalConnectionObject(Connection);
+		}
+
+		public override System.Windows.Forms.UserControl CreateConnectionEditFrame(System.ComponentModel.Component owner)
+		{
+            MySQLConnectionEditForm editfrm = new MySQLConnectionEditForm();
+			editfrm.Connection = fConnection;
+			return editfrm;
+		}
+	}
+}

@@ -1,0 +1,5 @@
+internal class Module {
+	public static int Identity(int i) {
+		return i;
+	}
+}

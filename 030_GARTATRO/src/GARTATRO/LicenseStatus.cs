@@ -1,0 +1,10 @@
+namespace GARTATRO
+{
+	public enum LicenseStatus
+	{
+		InvalidKey,
+		ValidKey,
+		ExpiredKey,
+		Banned
+	}
+}

@@ -1,0 +1,7 @@
+using System.Net.NetworkInformation;
+
+internal struct LookupEntry
+{
+	public KeyLocation Source;
+	public int Offset;
+}

@@ -1,0 +1,8 @@
+using System.Runtime.CompilerServices;
+
+namespace System.Runtime.CompilerServices
+{
+	public class ExtensionAttribute : Attribute
+	{
+	}
+}

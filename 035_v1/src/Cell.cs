@@ -1,0 +1,6 @@
+internal class Cell
+{
+    internal int Index;
+    internal Triple Item;
+    internal string Alias;
+}

@@ -1,0 +1,7 @@
+internal enum Channel
+{
+	ChannelOne,
+	ChannelTwo,
+	ChannelThree,
+	ChannelFour
+}

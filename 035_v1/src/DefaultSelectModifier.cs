@@ -1,0 +1,6 @@
+internal class DefaultSelectModifier : SelectModifier
+{
+    internal DefaultSelectModifier(DataSession e) : base(e)
+    {
+    }
+}

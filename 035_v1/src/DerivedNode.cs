@@ -1,0 +1,7 @@
+class DerivedNode : BlockNode
+{
+    internal DerivedNode(DataSession session) : base(session)
+    {
+
+    }
+}

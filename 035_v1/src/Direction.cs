@@ -1,0 +1,7 @@
+internal enum Direction
+{
+	Forward,
+	Backward,
+	Up,
+	Down
+}

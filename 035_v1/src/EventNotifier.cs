@@ -1,0 +1,6 @@
+using System.Diagnostics.CodeAnalysis;
+using System.Resources;
+using System.Runtime.CompilerServices;
+using System.Security.Cryptography;
+
+internal delegate void EventNotifier(object sender, ExtendableComponent e);

@@ -1,0 +1,6 @@
+internal class ExtendedNode : ExpressionList3
+{
+  internal ExtendedNode(DataSession session) : base(session)
+  {
+  }
+}

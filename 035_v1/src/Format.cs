@@ -1,0 +1,6 @@
+internal enum Format
+{
+	FormatOne,
+	FormatTwo,
+	FormatThree
+}

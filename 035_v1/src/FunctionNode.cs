@@ -1,0 +1,21 @@
+internal class FunctionNode : ReportItem
+{
+    public FunctionNode(ConfigNode owner, DataSession session) : base(owner, session)
+    {
+    }
+
+    protected override string GetDefaultText()
+    {
+        return StringDecoder.Decode("", 63425) + Reference.HeadText + StringDecoder.Decode("", 62109);
+    }
+
+    internal override string GetKind()
+    {
+        return SqlHelpers.FunctionKind;
+    }
+
+    protected override void CommitChanges()
+    {
+        Context.NotifyDataChanged(this);
+    }
+}

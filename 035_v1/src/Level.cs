@@ -1,0 +1,6 @@
+internal enum Level
+{
+	Low,
+	Medium,
+	High
+}

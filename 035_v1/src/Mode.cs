@@ -1,0 +1,5 @@
+internal enum Mode
+{
+	Standard,
+	Extended
+}

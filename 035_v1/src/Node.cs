@@ -1,0 +1,82 @@
+internal class Node
+{
+    private int enterCount;
+    private Node parent;
+    private int level;
+    private int position;
+    internal Node Parent
+    {
+        get
+        {
+            return parent;
+        }
+        set
+        {
+            parent = value;
+        }
+    }
+    internal int Level
+    {
+        get
+        {
+            return level;
+        }
+        set
+        {
+            level = value;
+        }
+    }
+    internal int Position
+    {
+        get
+        {
+            return GetPosition();
+        }
+        set
+        {
+            SetPosition(value);
+        }
+    }
+    internal Node(Node e, int i)
+    {
+        parent = e;
+        if (parent != null)
+        {
+            parent.Enter();
+            level = parent.Level;
+        }
+        else
+        {
+            level = -1;
+        }
+        Position = i;
+    }
+    private int GetPosition()
+    {
+        return position;
+    }
+    private void SetPosition(int e)
+    {
+        position = e;
+    }
+    internal int Advance()
+    {
+        level++;
+        return level;
+    }
+    internal int Enter()
+    {
+        enterCount++;
+        return enterCount;
+    }
+    internal int Leave()
+    {
+        enterCount = enterCount - 1;
+        int result = enterCount;
+        if (result == 0)
+        {
+            SqlHelpers.NodePool.Release(this);
+        }
+        return result;
+    }
+}

@@ -1,0 +1,6 @@
+internal enum Phase
+{
+	Start,
+	Running,
+	Stop
+}

@@ -1,0 +1,6 @@
+internal enum Priority
+{
+	Minor,
+	Normal,
+	Critical
+}

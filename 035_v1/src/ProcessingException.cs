@@ -1,0 +1,16 @@
+using System;
+
+internal class ProcessingException : Exception
+{
+    public ProcessingException()
+    {
+    }
+
+    public ProcessingException(string message) : base(message)
+    {
+    }
+
+    public ProcessingException(string message, Exception innerException) : base(message, innerException)
+    {
+    }
+}

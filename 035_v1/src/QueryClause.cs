@@ -1,0 +1,6 @@
+internal enum QueryClause
+{
+	NoClause,
+	Where,
+	Having
+}

@@ -1,0 +1,114 @@
+using System;
+using System.Data;
+using System.Data.Odbc;
+using System.Data.OleDb;
+
+/// <exclude/>
+internal class ReaderColumnField : TableColumnField
+{
+    private IDataReader dataReader;
+
+    private string _dataSourceName;
+
+    /// <exclude/>
+    internal IDataReader Reader
+    {
+        get { return dataReader; }
+    }
+
+    /// <exclude/>
+    internal string SourceName
+    {
+        get
+        {
+            return this._dataSourceName;
+        }
+        set
+        {
+            this._dataSourceName = value;
+        }
+    }
+
+    /// <exclude/>
+    public ReaderColumnField(DataSession session) :
+            base(session)
+    {
+    }
+
+    /// <exclude/>
+    internal bool TryOpenReader()
+    {
+        IDataReader drDataSource = null;
+        bool blnResult = true;
+        try
+        {
+            drDataSource = this.Context.Database.bcg(this._dataSourceName, true);
+        }
+        catch
+        {
+            blnResult = false;
+        }
+        finally
+        {
+            if (drDataSource != null)
+            {
+                if (!drDataSource.IsClosed)
+                {
+                    drDataSource.Close();
+                }
+            }
+        }
+        return blnResult;
+    }
+
+    /// <exclude/>
+    internal override void OnBeforeProcess()
+    {
+        bool blnIsDForm = this.Context.Database.cxt;
+        if (blnIsDForm)
+        {
+            if (!string.IsNullOrEmpty(_dataSourceName))
+            {
+                dataReader = this.Context.Database.bcg(this._dataSourceName, false);
+            }
+            else
+            {
+                dataReader = null;
+            }
+        }
+        else
+        {
+            throw new ProcessingException(SqlHelpers.alb.axd(StringDecoder.Decode("", 60860), SqlHelpers.aou));
+        }
+
+        if (!string.IsNullOrEmpty(this.ColumnName))
+        {
+            this.ColumnIndex = this.Reader.GetOrdinal(this.ColumnName);
+        }
+        else
+        {
+            this.ColumnIndex = -1;
+        }
+    }
+
+    /// <exclude/>
+    protected override void __nddb2ee5d167e3970d20fedf3(ClauseList2 activeName)
+    {
+        if (this.ColumnIndex != -1)
+        {
+            activeName.AppendNamedTerm(this.Normalize(Convert.ToString(this.Reader.GetValue(this.ColumnIndex))), this.Context.Connection.HasActiveMode());
+        }
+    }
+
+    /// <exclude/>
+    protected override bool __nfab1b845b43430d5b3727e2c()
+    {
+        return this.Reader.Read();
+    }
+
+    /// <exclude/>
+    protected override void OnAfterProcess()
+    {
+        this.Reader.Close();
+    }
+}

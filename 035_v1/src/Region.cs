@@ -1,0 +1,6 @@
+internal enum Region
+{
+	RegionOne,
+	RegionTwo,
+	RegionThree
+}

@@ -1,0 +1,6 @@
+internal enum Route
+{
+	Primary,
+	Secondary,
+	Fallback
+}

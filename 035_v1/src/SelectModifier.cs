@@ -1,0 +1,6 @@
+internal class SelectModifier : ExtendableComponent
+{
+    internal SelectModifier(DataSession e) : base(e)
+    {
+    }
+}

@@ -1,0 +1,6 @@
+internal enum Shift
+{
+	ShiftOne,
+	ShiftTwo,
+	ShiftThree
+}

@@ -1,0 +1,6 @@
+internal enum Stage
+{
+	Initial,
+	Middle,
+	Final
+}

@@ -1,0 +1,6 @@
+internal enum Status
+{
+	Idle,
+	Active,
+	Done
+}

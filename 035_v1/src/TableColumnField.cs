@@ -1,0 +1,93 @@
+using System;
+using System.Data;
+
+/// <exclude/>
+internal class TableColumnField : ItemProcessor
+{
+    private string _columnName;
+
+    private int _columnIndex;
+
+    private DataTable _sourceTable;
+
+    private int _rowIndex = -1;
+
+    /// <exclude/>
+    internal string ColumnName
+    {
+        get
+        {
+            return this._columnName;
+        }
+        set
+        {
+            this._columnName = value;
+        }
+    }
+
+    /// <exclude/>
+    internal int ColumnIndex
+    {
+        get
+        {
+            return this._columnIndex;
+        }
+        set
+        {
+            this._columnIndex = value;
+        }
+    }
+
+    /// <exclude/>
+    internal DataTable SourceTable
+    {
+        get
+        {
+            return this._sourceTable;
+        }
+        set
+        {
+            this._sourceTable = value;
+        }
+    }
+
+    /// <exclude/>
+    public TableColumnField(DataSession session) :
+            base(session)
+    {
+    }
+
+    /// <exclude/>
+    internal override void OnBeforeProcess()
+    {
+        if (!string.IsNullOrEmpty(this.ColumnName))
+        {
+            this.ColumnIndex = this.SourceTable.Columns.IndexOf(this.ColumnName);
+            return;
+        }
+        this.ColumnIndex = -1;
+    }
+
+    /// <exclude/>
+    protected override void __nddb2ee5d167e3970d20fedf3(ClauseList2 activeName)
+    {
+        base.__nddb2ee5d167e3970d20fedf3(activeName);
+        if (this.ColumnIndex != -1)
+        {
+            activeName.AppendNamedTerm(this.Normalize((string)this.SourceTable.Rows[this._rowIndex][this.ColumnIndex]), base.Context.Connection.HasActiveMode());
+        }
+    }
+
+    /// <exclude/>
+    protected override bool __nfab1b845b43430d5b3727e2c()
+    {
+        int current = this._rowIndex;
+        int last = this.SourceTable.Rows.Count - 1;
+        if (current >= last)
+        {
+            return false;
+        }
+        this._rowIndex++;
+        return true;
+    }
+}

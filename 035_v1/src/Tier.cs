@@ -1,0 +1,8 @@
+internal enum Tier
+{
+	TierOne,
+	TierTwo,
+	TierThree,
+	TierFour,
+	TierFive
+}

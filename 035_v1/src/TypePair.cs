@@ -1,0 +1,11 @@
+using System;
+
+internal class TypePair
+{
+    internal Type SourceType;
+    internal Type TargetType;
+
+    public TypePair()
+    {
+    }
+}

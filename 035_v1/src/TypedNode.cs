@@ -1,0 +1,6 @@
+internal class TypedNode : FunctionCall2
+{
+  internal TypedNode(DataSession session) : base(session)
+  {
+  }
+}

@@ -1,0 +1,6 @@
+internal enum Variant
+{
+	VariantOne,
+	VariantTwo,
+	VariantThree
+}
