@@ -1,3 +1,5 @@
+namespace CyviNix.SyveVio
+{
 #if !SILVERLIGHT&&!TEST_BUILD
 using CyviNix.SyveVio;using CyviNix.SyveVio.Helpers;internal partial class WayPointParser5:BaseParser {
 	protected void ParseLeadingTermAlternatives(WayPointList points){if(points.Count==0){return;}WayPointList saved=WayPointListCache.Get();try{saved.MoveFrom(points);WayPointList results=WayPointListCache.Get();try{points.CopyFrom(saved);if(CheckLAToken(points,new int[]{15,14,143,6,4,117,18,17,98,5,61,16,19})){AddWayNode(points,0);ParseUnaryOperand(points);results.AddFrom(points);}points.CopyFrom(saved);if(CheckLAToken(points,new int[]{8})){AddWayNode(points,1);ParseTerminator(points);results.AddFrom(points);}points.MoveFrom(results);}finally{WayPointListCache.Put(results);}}finally{WayPointListCache.Put(saved);}}
@@ -26,3 +28,4 @@ using CyviNix.SyveVio;using CyviNix.SyveVio.Helpers;internal partial class WayPo
 	protected void ParseOptionalIsNullPrefix(WayPointList points){if(points.Count==0){return;}WayPointList saved=WayPointListCache.Get();try{saved.CopyFrom(points);if(CheckLAToken(saved,new int[]{19,62,61})){AddWayNode(saved,0);}if(CheckLAToken(points,new int[]{58})){AddWayNode(points,1);Expect(points,58);}points.AddFrom(saved);}finally{WayPointListCache.Put(saved);}}
 }
 #endif // !SILVERLIGHT
+}

@@ -1,6 +1,8 @@
 using System.Drawing;
 using System.Windows.Forms;
 using CyviNix.SyveVio.Properties;
+namespace CyviNix.SyveVio
+{
 
 class AboutDialog2 : System.Windows.Forms.Form
 {
@@ -226,4 +228,5 @@ class AboutDialog2 : System.Windows.Forms.Form
         this.ResumeLayout(false);
         this.PerformLayout();
     }
+}
 }

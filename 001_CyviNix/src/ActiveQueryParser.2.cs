@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 internal partial class ActiveQueryParser : BaseParser
 {
@@ -1032,4 +1034,5 @@ internal partial class ActiveQueryParser : BaseParser
             WayPointListCache.Put(savedPoints);
         }
     }
+}
 }

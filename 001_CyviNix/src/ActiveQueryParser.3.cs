@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 internal partial class ActiveQueryParser : BaseParser
 {
@@ -744,4 +746,5 @@ internal partial class ActiveQueryParser : BaseParser
 			WayPointListCache.Put(trace);
 		}
 	}
+}
 }

@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 internal partial class ActiveQueryParser : BaseParser {
     /// <summary>
@@ -693,4 +695,5 @@ internal partial class ActiveQueryParser : BaseParser {
             WayPointListCache.Put(skipped);
         }
     }
+}
 }

@@ -1,3 +1,5 @@
+namespace CyviNix.SyveVio
+{
 internal partial class ActiveQueryParser : CyviNix.SyveVio.BaseParser {
     /// <summary>
     /// Parses a choice among six alternatives; each alternative is tried against a fresh copy of
@@ -739,4 +741,5 @@ internal partial class ActiveQueryParser : CyviNix.SyveVio.BaseParser {
         }
         finally { CyviNix.SyveVio.Helpers.WayPointListCache.Put(skipped); }
     }
+}
 }

@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 
 internal partial class ActiveQueryParser : BaseParser
@@ -402,4 +404,5 @@ internal partial class ActiveQueryParser : BaseParser
       WayPointListCache.Put(tmp);
     }
   }
+}
 }

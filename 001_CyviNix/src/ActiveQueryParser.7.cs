@@ -2,6 +2,8 @@ using System;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class ActiveQueryParser : BaseParser
 {
@@ -511,4 +513,5 @@ internal partial class ActiveQueryParser : BaseParser
 			ParsePrefixExpression(out ((SQLExpressionOperatorBinary)expr).RExpression);
 		}
 	}
+}
 }

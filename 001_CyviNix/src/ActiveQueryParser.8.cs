@@ -1,5 +1,7 @@
 using System;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class ActiveQueryParser : BaseParser
 {
@@ -613,4 +615,5 @@ internal partial class ActiveQueryParser : BaseParser
         };
         Get();
     }
+}
 }

@@ -1,5 +1,7 @@
 using System;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
     internal partial class ActiveQueryParser : BaseParser
     {
@@ -633,3 +635,4 @@ using CyviNix.SyveVio;
 			}
 		}
     }
+}

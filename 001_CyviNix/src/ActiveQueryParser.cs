@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 partial class ActiveQueryParser : BaseParser {
     /// <summary>
@@ -933,4 +935,5 @@ partial class ActiveQueryParser : BaseParser {
             WayPointListCache.Put(tempPoints);
         }
     }
+}
 }

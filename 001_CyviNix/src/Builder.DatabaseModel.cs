@@ -1,3 +1,5 @@
+namespace CyviNix.SyveVio
+{
 internal class TableReference
 {
 	public TableSource Target;
@@ -41,4 +43,5 @@ internal class TableReference
 		this.IsVisible = isVisible;
 		this.Handler = handler;
 	}
+}
 }

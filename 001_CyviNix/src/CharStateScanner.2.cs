@@ -8,6 +8,8 @@ using System.Security.Cryptography;
 using System.Security.Policy;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
+namespace CyviNix.SyveVio
+{
 
 internal class CharStateScanner : BaseScanner
 {
@@ -584,4 +586,5 @@ internal class CharStateScanner : BaseScanner
 		kinds.Add(StringResolver.Decode("", 62297), 581);
 		return kinds;
     }
+}
 }

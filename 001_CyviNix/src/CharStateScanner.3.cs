@@ -1,5 +1,7 @@
 using System.Text;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class CharStateScanner : BaseScanner
 {
@@ -1173,4 +1175,5 @@ internal partial class CharStateScanner : BaseScanner
         valCh = oldValCh;
         return null;
     }
+}
 }

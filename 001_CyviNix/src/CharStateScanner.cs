@@ -1,5 +1,7 @@
 #region namespace inclusion directives
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 #endregion
 
 
@@ -687,3 +689,4 @@ public override void InitInternal()
     #endregion
 }
 #endregion
+}

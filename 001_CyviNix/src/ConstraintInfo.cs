@@ -1,4 +1,6 @@
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 /// <summary>
 /// Plain field holder with no checks; Position is not range-checked.
@@ -10,4 +12,5 @@ internal class ConstraintInfo
 	public AstTokenIdentifier TableName;
 	public AstTokenIdentifier ColumnName;
 	public int Position;
+}
 }

@@ -1,5 +1,7 @@
 using System.Collections;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal class ConstraintList : ArrayList
 {
@@ -30,4 +32,5 @@ internal class ConstraintList : ArrayList
 		}
 		return constraint;
 	}
+}
 }

@@ -4,6 +4,8 @@ using System.Drawing.Design;
 using System.ComponentModel.Design;
 using System.Resources;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 // Синтаксический анализатор
 internal partial class ActiveQueryParser : BaseParser
@@ -459,4 +461,5 @@ internal partial class ActiveQueryParser : BaseParser
     {
         ParseLiteral(ways);
     }
+}
 }

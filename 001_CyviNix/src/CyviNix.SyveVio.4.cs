@@ -1,6 +1,8 @@
 using System;
 using System.Windows.Forms;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class WayPointParser5 : BaseParser
 {
@@ -296,4 +298,5 @@ internal partial class WayPointParser5 : BaseParser
 		ParseIdentifierToken(out part);
 		result.Insert(0, part);
 	}
+}
 }

@@ -1,3 +1,5 @@
+namespace CyviNix.SyveVio
+{
 internal partial class ActiveQueryParser : CyviNix.SyveVio.BaseParser
 {
 	protected void ParseWayPointAlternatives(CyviNix.SyveVio.WayPointList wayPoints)
@@ -775,4 +777,5 @@ internal partial class ActiveQueryParser : CyviNix.SyveVio.BaseParser
 		ParseQueryExpression(wayPoints);
 	}
 	
+}
 }

@@ -1,5 +1,7 @@
 using System.Windows.Forms;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 class DefaultMetadataObjectFetcher : MetadataObjectFetcherFromQuery
 {
@@ -12,4 +14,5 @@ class DefaultMetadataObjectFetcher : MetadataObjectFetcherFromQuery
 		base.Init();
 		this.NameField = 0;
 	}
+}
 }

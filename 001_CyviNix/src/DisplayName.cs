@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 internal class DisplayName
 {
@@ -18,4 +20,5 @@ internal class DisplayName
         else
             return Name.QualifiedName + " (" + Localizer.GetString(StringResolver.Decode("", 62569), StringResolver.Decode("", 61063));
     }
+}
 }

@@ -5,6 +5,8 @@ using System.Drawing.Design;
 using System.Runtime.CompilerServices;
 using System.Security.Permissions;
 using System.Windows.Forms;
+namespace CyviNix.SyveVio
+{
 
 [ToolboxItem(false)]
 internal class DragListBox : ListBox
@@ -23,4 +25,5 @@ internal class DragListBox : ListBox
         }
         base.WndProc(ref msg);
     }
+}
 }

@@ -1,6 +1,8 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+namespace CyviNix.SyveVio
+{
 
     [ToolboxItem(false)]
 	class DropDownFieldControl : UserControl
@@ -119,3 +121,4 @@ using System.Windows.Forms;
 		}
 		#endregion				
 	}
+}

@@ -1,6 +1,8 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+namespace CyviNix.SyveVio
+{
 
     [ToolboxItem(false)]
 	class DropDownOptionControl : UserControl
@@ -113,3 +115,4 @@ using System.Windows.Forms;
 
 		#endregion
 	}
+}

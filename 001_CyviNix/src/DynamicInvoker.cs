@@ -1,6 +1,8 @@
 using System;
 using System.Reflection.Emit;
 using System.Security;
+namespace CyviNix.SyveVio
+{
 
 internal sealed class DynamicInvoker
 {
@@ -29,4 +31,5 @@ internal sealed class DynamicInvoker
 		Delegate @delegate = this.method.CreateDelegate(this.delegateType, target);
 		return @delegate.DynamicInvoke(args);
 	}
+}
 }

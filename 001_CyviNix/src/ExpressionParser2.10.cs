@@ -1,5 +1,7 @@
 using System;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class ExpressionParser2 : BaseParser
 {
@@ -568,4 +570,5 @@ internal partial class ExpressionParser2 : BaseParser
         Get();
         a.Symbol(")");
     }
+}
 }

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class ExpressionParser2 : BaseParser
 {
@@ -476,4 +478,5 @@ internal partial class ExpressionParser2 : BaseParser
 		return result;
 	}
 
+}
 }

@@ -1,6 +1,8 @@
 using System; using System.Collections; 
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 internal partial class ExpressionParser2 : CyviNix.SyveVio.BaseParser
 {
@@ -693,4 +695,5 @@ internal partial class ExpressionParser2 : CyviNix.SyveVio.BaseParser
       WayPointListCache.Put(Save);
     }
   }
+}
 }

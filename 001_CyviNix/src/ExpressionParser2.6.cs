@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 internal partial class ExpressionParser2 : BaseParser
 {
@@ -815,4 +817,5 @@ internal partial class ExpressionParser2 : BaseParser
             WayPointListCache.Put(saved);
         }
     }
+}
 }

@@ -2,7 +2,9 @@ using System;
 using System.Linq;
 
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 internal partial class ExpressionParser2 : BaseParser
 {
@@ -843,4 +845,5 @@ internal partial class ExpressionParser2 : BaseParser
 				ParseOffsetClause(out specificExtender.Offset);
 			}
 		}
+}
 }

@@ -2,6 +2,8 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class ExpressionParser2 : BaseParser
 {
@@ -656,4 +658,5 @@ internal partial class ExpressionParser2 : BaseParser
                 throw new Exception("ParsingException");
         }
     }
+}
 }

@@ -1,6 +1,8 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
 using System.Collections.Generic;
+namespace CyviNix.SyveVio
+{
 
 internal partial class ExpressionParser2 : BaseParser
 {
@@ -949,4 +951,5 @@ internal partial class ExpressionParser2 : BaseParser
             WayPointListCache.Put(collected);
         }
     }
+}
 }

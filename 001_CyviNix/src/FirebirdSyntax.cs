@@ -1,4 +1,6 @@
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal class FirebirdSyntax : QuerySyntaxBase
 {
@@ -51,4 +53,5 @@ internal class FirebirdSyntax : QuerySyntaxBase
     {
         return LoadMetadataHelpers.LoadMetadataRelationsFirebird(sqlContext, metadataContainer, metadataFilter, database);
     }
+}
 }

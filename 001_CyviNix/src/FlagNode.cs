@@ -1,3 +1,5 @@
+namespace CyviNix.SyveVio
+{
 internal class FlagNode : NamedTypeBase
 {
 	public int flags;
@@ -46,4 +48,5 @@ internal class FlagNode : NamedTypeBase
 	public FlagNode(string text) : base(text)
 	{
 	}
+}
 }

@@ -1,4 +1,6 @@
 using System.ComponentModel;
+namespace CyviNix.SyveVio
+{
 
 class LanguageListConverter : StringConverter
 {
@@ -16,4 +18,5 @@ class LanguageListConverter : StringConverter
     {
         return new TypeConverter.StandardValuesCollection(CyviNix.SyveVio.Helpers.Localizer.Languages);
     }
+}
 }

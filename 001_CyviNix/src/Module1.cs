@@ -1,3 +1,5 @@
+namespace CyviNix.SyveVio
+{
 internal static class Module1
 {
     /// <summary>
@@ -7,4 +9,5 @@ internal static class Module1
     {
         return a;
     }
+}
 }

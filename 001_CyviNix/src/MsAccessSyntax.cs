@@ -1,4 +1,6 @@
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal class MsAccessSyntax : QuerySyntaxBase
 {
@@ -71,4 +73,5 @@ internal class MsAccessSyntax : QuerySyntaxBase
     {
         return false;
     }
+}
 }

@@ -1,4 +1,6 @@
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal class MssqlAzureSyntax : QuerySyntaxBase
 {
@@ -73,4 +75,5 @@ internal class MssqlAzureSyntax : QuerySyntaxBase
     {
         return LoadMetadataHelpers.LoadMetadataRelationsMSSQLAzure(sqlContext, metadataContainer, metadataFilter, database);
     }
+}
 }

@@ -1,4 +1,6 @@
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal class MssqlCeSyntax : QuerySyntaxBase
 {
@@ -73,4 +75,5 @@ internal class MssqlCeSyntax : QuerySyntaxBase
     {
         return LoadMetadataHelpers.LoadMetadataRelationsMSSQLCE(sqlContext, metadataContainer, metadataFilter, database);
     }
+}
 }

@@ -1,4 +1,6 @@
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal class MssqlSyntax : QuerySyntaxBase
 {
@@ -63,4 +65,5 @@ internal class MssqlSyntax : QuerySyntaxBase
     {
         return LoadMetadataHelpers.LoadMetadataRelationsMSSQL(sqlContext, metadataContainer, metadataFilter, database);
     }
+}
 }

@@ -1,4 +1,6 @@
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal class MySqlSyntax : QuerySyntaxBase
 {
@@ -58,4 +60,5 @@ internal class MySqlSyntax : QuerySyntaxBase
     {
         return LoadMetadataHelpers.LoadMetadataRelationsMySQL(sqlContext, metadataContainer, metadataFilter, database);
     }
+}
 }

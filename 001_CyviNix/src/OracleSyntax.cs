@@ -1,4 +1,6 @@
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal class OracleSyntax : QuerySyntaxBase
 {
@@ -41,4 +43,5 @@ internal class OracleSyntax : QuerySyntaxBase
     {
         return LoadMetadataHelpers.LoadMetadataRelationsOracle(sqlContext, metadataContainer, metadataFilter, database);
     }
+}
 }

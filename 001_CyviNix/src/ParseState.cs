@@ -1,4 +1,6 @@
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 /// <summary>
 /// Ties a parse node to its owning control and query builder.
@@ -10,4 +12,5 @@ internal class ParseState
 	public AstNode Node;
 
 	public QueryBuilder Builder;
+}
 }

@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 internal partial class SqlExpressionParser : BaseParser
 {
@@ -897,4 +899,5 @@ internal partial class SqlExpressionParser : BaseParser
 			WayPointListCache.Put(tmpStack);
 		}
 	}
+}
 }

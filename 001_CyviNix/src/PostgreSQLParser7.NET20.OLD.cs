@@ -1,6 +1,8 @@
 using System;
 using System.Data;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class ExpressionParser2 : BaseParser
 {
@@ -646,4 +648,5 @@ internal partial class ExpressionParser2 : BaseParser
                 throw new Exception(StringResolver.Decode("", 61205));
         }
     }
+}
 }

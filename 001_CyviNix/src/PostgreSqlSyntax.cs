@@ -1,4 +1,6 @@
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal class PostgreSqlSyntax : QuerySyntaxBase
 {
@@ -41,4 +43,5 @@ internal class PostgreSqlSyntax : QuerySyntaxBase
     {
         return LoadMetadataHelpers.LoadMetadataRelationsPostgreSQL(sqlContext, metadataContainer, metadataFilter, database);
     }
+}
 }

@@ -1,6 +1,8 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+namespace CyviNix.SyveVio
+{
 
     [ToolboxItem(false)]
 	class PreviewPanelControl : UserControl
@@ -116,3 +118,4 @@ using System.Windows.Forms;
 
 		#endregion
 	}
+}

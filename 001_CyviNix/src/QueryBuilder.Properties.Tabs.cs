@@ -7,7 +7,9 @@ using System.Drawing.Design;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 [ToolboxItem(false)]
 internal class AddObjectOptionsControl : System.Windows.Forms.UserControl
@@ -160,4 +162,5 @@ internal class AddObjectOptionsControl : System.Windows.Forms.UserControl
     private System.Windows.Forms.ComboBox cmbObjectsView;
 
 	#endregion
+}
 }

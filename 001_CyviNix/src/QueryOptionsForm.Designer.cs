@@ -1,4 +1,6 @@
 using System.Windows.Forms;
+namespace CyviNix.SyveVio
+{
 
 partial class QueryOptionsForm
 {
@@ -502,4 +504,5 @@ partial class QueryOptionsForm
     }
 
     #endregion
+}
 }

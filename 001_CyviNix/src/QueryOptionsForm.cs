@@ -4,7 +4,9 @@ using System.Drawing;
 using System.Security.Permissions;
 using System.Windows.Forms;
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 internal partial class QueryOptionsForm : Form
 {
@@ -314,4 +316,5 @@ internal partial class QueryOptionsForm : Form
             subqueryFormatPanel.ApplyChanges();
         HasChanges = false;
     }
+}
 }

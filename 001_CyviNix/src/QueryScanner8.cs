@@ -1,5 +1,7 @@
 using System;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal class QueryScanner8 : CyviNix.SyveVio.BaseScanner {
 	public const int CharRangeLimit = 65536;
@@ -545,3 +547,4 @@ internal class QueryScanner8 : CyviNix.SyveVio.BaseScanner {
 		keywords = k;
 	}
 } // end QueryScanner8
+}

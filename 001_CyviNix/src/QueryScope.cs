@@ -2,6 +2,8 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal class QueryScope
 {
@@ -99,4 +101,5 @@ internal class QueryScope
 				AliasedSelectItems.Add(items[i]);
 		}
 	}
+}
 }

@@ -3,7 +3,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 [ToolboxItem(false)]
 internal class QueryStructureOptionsPanel : UserControl
@@ -291,4 +293,5 @@ internal class QueryStructureOptionsPanel : UserControl
         ResumeLayout(false);
         PerformLayout();
     }
+}
 }

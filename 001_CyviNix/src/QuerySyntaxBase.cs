@@ -1,4 +1,6 @@
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal abstract class QuerySyntaxBase
 {
@@ -71,4 +73,5 @@ internal abstract class QuerySyntaxBase
     }
 
     #endregion
+}
 }

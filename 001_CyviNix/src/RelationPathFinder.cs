@@ -2,6 +2,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 /// <summary>
 /// Finds a path between metadata objects along their relations.
@@ -178,4 +180,5 @@ internal static class RelationPathFinder
 
     return result;
   }
+}
 }

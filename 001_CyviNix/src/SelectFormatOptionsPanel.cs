@@ -3,7 +3,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 [System.ComponentModel.ToolboxItem(false)]
 internal class SelectFormatOptionsPanel : UserControl
@@ -711,4 +713,5 @@ internal class SelectFormatOptionsPanel : UserControl
         ((ISupportInitialize)(this.numIndentGlobal)).EndInit();
         this.ResumeLayout(false);
     }
+}
 }

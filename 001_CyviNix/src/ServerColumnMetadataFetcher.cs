@@ -1,4 +1,6 @@
 using System;
+namespace CyviNix.SyveVio
+{
 
 internal class ServerColumnMetadataFetcher : CyviNix.SyveVio.MetadataFieldsFetcherFromQuery
 {
@@ -64,4 +66,5 @@ internal class ServerColumnMetadataFetcher : CyviNix.SyveVio.MetadataFieldsFetch
                 return "";
         }
     }
+}
 }

@@ -1,4 +1,6 @@
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class SqlExpressionParser : BaseParser
 {
@@ -1037,4 +1039,5 @@ internal partial class SqlExpressionParser : BaseParser
             Helpers.WayPointListCache.Put(LTail);
        }
      }
+}
 }

@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 internal partial class SqlExpressionParser : BaseParser {
     protected void ParseSignedGroupPrefix(WayPointList ways) {
@@ -734,4 +736,5 @@ internal partial class SqlExpressionParser : BaseParser {
             WayPointListCache.Put(saved);
         }
     }
+}
 }

@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 internal partial class SqlExpressionParser : BaseParser
 {
@@ -854,4 +856,5 @@ internal partial class SqlExpressionParser : BaseParser
 			WayPointListCache.Put(tca);
 		}
 	}
+}
 }

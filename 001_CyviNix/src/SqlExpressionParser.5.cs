@@ -2,6 +2,8 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class SqlExpressionParser : BaseParser
 {
@@ -1180,4 +1182,5 @@ internal partial class SqlExpressionParser : BaseParser
 	}
 
 	#endregion
+}
 }

@@ -1,4 +1,6 @@
 using System;
+namespace CyviNix.SyveVio
+{
 internal partial class SqlExpressionParser : CyviNix.SyveVio.BaseParser {
 	public void ParseSubQuery2(out CyviNix.SyveVio.SQLSubQueryExpression subQuery) {
 		subQuery = null;
@@ -443,4 +445,5 @@ internal partial class SqlExpressionParser : CyviNix.SyveVio.BaseParser {
 		}
 		expression = new CyviNix.SyveVio.SQLExpressionNot(SQLContext, expression);
 	}
+}
 }

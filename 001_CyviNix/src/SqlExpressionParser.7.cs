@@ -1,5 +1,7 @@
 using System;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class SqlExpressionParser : BaseParser
 {
@@ -423,4 +425,5 @@ internal partial class SqlExpressionParser : BaseParser
                 throw new Exception("");
         }
     }
+}
 }

@@ -1,5 +1,7 @@
 using System;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 class SqlExpressionParser : BaseParser
 {
@@ -398,4 +400,5 @@ class SqlExpressionParser : BaseParser
         Get();
         a = informixSQLCollectionSubquery;
     }
+}
 }

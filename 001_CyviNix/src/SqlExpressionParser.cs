@@ -1,4 +1,6 @@
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class SqlExpressionParser : BaseParser
 {
@@ -933,4 +935,5 @@ internal partial class SqlExpressionParser : BaseParser
 	}
 
 #endregion
+}
 }

@@ -1,6 +1,8 @@
 using System;
 using System.Data;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 /// <summary>
 /// Fetches the object names from a query and marks names with the system prefix as system objects.
@@ -26,4 +28,5 @@ internal class SystemObjectMetadataFetcher : MetadataObjectFetcherFromQuery
 
         return res;
     }
+}
 }

@@ -1,4 +1,6 @@
 using System;
+namespace CyviNix.SyveVio
+{
 
 internal class TableReference
 {
@@ -24,4 +26,5 @@ internal class TableReference
 		else
 			return Table;
 	}
+}
 }

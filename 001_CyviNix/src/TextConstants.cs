@@ -1,4 +1,6 @@
 using System.Runtime;
+namespace CyviNix.SyveVio
+{
 
 internal static class TextConstants
 {
@@ -12,4 +14,5 @@ internal static class TextConstants
 		SecondaryText = "Values";
 		TertiaryText = "You must login to the database to browse database objects";
 	}
+}
 }

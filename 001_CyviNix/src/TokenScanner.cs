@@ -1,6 +1,8 @@
 using System;
 using System.Text;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal class TokenScanner : BaseScanner
 {
@@ -773,4 +775,5 @@ internal class TokenScanner : BaseScanner
 
 		return null;
 	}				
+}
 }

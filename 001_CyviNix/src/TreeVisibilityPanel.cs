@@ -2,7 +2,9 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 [ToolboxItem(false)]
 internal class TreeVisibilityPanel : UserControl
@@ -110,4 +112,5 @@ internal class TreeVisibilityPanel : UserControl
         Size = new System.Drawing.Size(318, 91);
         ResumeLayout(false);
     }
+}
 }

@@ -1,3 +1,5 @@
+namespace CyviNix.SyveVio
+{
 internal partial class WayPointParser5 : CyviNix.SyveVio.BaseParser
 {
 	/// <summary>
@@ -1029,4 +1031,5 @@ internal partial class WayPointParser5 : CyviNix.SyveVio.BaseParser
 			CyviNix.SyveVio.Helpers.WayPointListCache.Put(skipped);
 		}
 	}
+}
 }

@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 #pragma warning disable CS0108
 internal partial class WayPointParser5 : BaseParser 
@@ -584,4 +586,5 @@ internal partial class WayPointParser5 : BaseParser
 			WayPointListCache.Put(tempList146);
 		}
 	}
+}
 }

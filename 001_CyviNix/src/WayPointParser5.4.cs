@@ -1,4 +1,6 @@
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 /// <summary>
 /// Each Parse method takes the set of live parse paths in wayPoints and advances all of them
@@ -793,4 +795,5 @@ internal class WayPointParser5 : CyviNix.SyveVio.BaseParser
             CyviNix.SyveVio.Helpers.WayPointListCache.Put(startPoints);
         }
     }
+}
 }

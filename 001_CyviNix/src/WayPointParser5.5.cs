@@ -1,6 +1,8 @@
 using System;
 using System.Linq;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class WayPointParser5 : BaseParser {
     protected void ParseAlternatives(WayPointList wayPoints) {
@@ -595,4 +597,5 @@ internal partial class WayPointParser5 : BaseParser {
         }
 
     }
+}
 }

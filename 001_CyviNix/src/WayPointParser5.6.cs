@@ -1,5 +1,7 @@
 using System;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class WayPointParser5 : BaseParser
 {
@@ -611,4 +613,5 @@ internal partial class WayPointParser5 : BaseParser
                 throw new Exception(StringResolver.Decode("", 61205));
         }
     }
+}
 }

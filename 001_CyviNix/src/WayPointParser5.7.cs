@@ -1,3 +1,5 @@
+namespace CyviNix.SyveVio
+{
 internal class WayPointParser5 : CyviNix.SyveVio.BaseParser {
     public void SQLType(out CyviNix.SyveVio.SQLType st) {
         switch (GetWayNode().Data) {
@@ -566,4 +568,5 @@ internal class WayPointParser5 : CyviNix.SyveVio.BaseParser {
         return result;
     }
 
+}
 }

@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 internal partial class WayPointParser5: BaseParser
 {
@@ -1068,4 +1070,5 @@ internal partial class WayPointParser5: BaseParser
             WayPointListCache.Put(SavedWayPoints);
         }
     }
+}
 }

@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.Globalization;
+namespace CyviNix.SyveVio
+{
 
 #region Служебные классы
 internal sealed class GenericMethodBinder : Binder
@@ -369,4 +371,5 @@ internal sealed class StringResolver
 	}
 
 	private delegate string ResourceNameProvider();
+}
 }

@@ -1,4 +1,6 @@
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class BaseQueryParser : BaseParser
 {
@@ -635,4 +637,5 @@ internal partial class BaseQueryParser : BaseParser
                 throw new System.Exception(ResourceStrings.GetInternedString("", 63448));
         }
     }
+}
 }

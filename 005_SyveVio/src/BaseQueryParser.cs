@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
 using System;
+namespace CyviNix.SyveVio
+{
 
 internal partial class BaseQueryParser : BaseParser
 {
@@ -633,4 +635,5 @@ internal partial class BaseQueryParser : BaseParser
       fromGroup.Add(fromSource);
     }
   }
+}
 }

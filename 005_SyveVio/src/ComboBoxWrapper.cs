@@ -1,5 +1,7 @@
 using System.Windows.Forms;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal class ComboBoxWrapper : ComboBox, ICustomComboBox
 {
@@ -22,4 +24,5 @@ internal class ComboBoxWrapper : ComboBox, ICustomComboBox
     {
         Items.Clear();
     }
+}
 }

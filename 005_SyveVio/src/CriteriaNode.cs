@@ -2,6 +2,8 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using CyviNix.SyveVio.CriteriaBuilder;
+namespace CyviNix.SyveVio
+{
 
 internal abstract class CriteriaNode : IDisposable
 {
@@ -75,4 +77,5 @@ internal abstract class CriteriaNode : IDisposable
 	public abstract void Draw(Graphics graphics);
 
 	public abstract bool HandleMouseDown(MouseEventArgs e);
+}
 }

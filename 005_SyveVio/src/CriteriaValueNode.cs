@@ -7,6 +7,8 @@ using System.Windows.Forms;
 using CyviNix.SyveVio;
 using CyviNix.SyveVio.CriteriaBuilder;
 using CyviNix.SyveVio.Properties;
+namespace CyviNix.SyveVio
+{
 
 internal class CriteriaValueNode : CriteriaNode
 {
@@ -442,4 +444,5 @@ internal class CriteriaValueNode : CriteriaNode
 
 		public QueryNode Column;
 	}
+}
 }

@@ -3,6 +3,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 #region ContextMenu implementation
 
@@ -250,3 +252,4 @@ class CustomMenuItem : System.Windows.Forms.ToolStripMenuItem, ICustomMenuItem, 
 	#endregion
 }
 #endregion
+}

@@ -1,5 +1,7 @@
 using System;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class SqlQueryParser : CyviNix.SyveVio.BaseParser
 {
@@ -670,4 +672,5 @@ internal partial class SqlQueryParser : CyviNix.SyveVio.BaseParser
       Get();			//')'
       ((CyviNix.SyveVio.SQLExpressionCompWithSet)(expression)).CompareType=compareType;
     }
+}
 }

@@ -4,6 +4,8 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal class RelationEditor : UserControl
 {
@@ -522,4 +524,5 @@ internal class RelationEditor : UserControl
 
 		public int Index;
 	}
+}
 }

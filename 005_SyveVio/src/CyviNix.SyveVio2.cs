@@ -1,4 +1,6 @@
 using System;
+namespace CyviNix.SyveVio
+{
 
 internal partial class SqlQueryParser : CyviNix.SyveVio.BaseParser
 {
@@ -583,4 +585,5 @@ internal partial class SqlQueryParser : CyviNix.SyveVio.BaseParser
 		}
 		Get();
 	}
+}
 }

@@ -1,6 +1,8 @@
 using System;
 using CyviNix;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 /// <summary> 
 /// DB2 parser.
@@ -553,4 +555,5 @@ internal partial class WayPointParser3 : BaseParser
             v.Add(t);
         }
     }
+}
 }

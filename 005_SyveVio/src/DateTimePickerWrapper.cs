@@ -1,5 +1,7 @@
 using System.Windows.Forms;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal class DateTimePickerWrapper : DateTimePicker, ICustomDateTimePicker
 {
@@ -7,4 +9,5 @@ internal class DateTimePickerWrapper : DateTimePicker, ICustomDateTimePicker
     {
         return this;
     }
+}
 }

@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 internal class DefaultUserQueriesView : Panel, IUserQueriesView
 {
@@ -128,4 +130,5 @@ internal class DefaultUserQueriesView : Panel, IUserQueriesView
     {
         return this;
     }
+}
 }

@@ -3,7 +3,9 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using CyviNix.SyveVio;
 
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 internal partial class DelegatingQueryParser : BaseParser {
     /// <summary>
     /// Each alternative is tried against a fresh copy of the incoming ways, not against what
@@ -973,4 +975,5 @@ internal partial class DelegatingQueryParser : BaseParser {
     public void ParseWayPointFinal(WayPointList a) {
 			this.ParseFinalItem(a);
 		}
+}
 }

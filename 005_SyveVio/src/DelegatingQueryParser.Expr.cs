@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 internal partial class DelegatingQueryParser : BaseParser
 {
@@ -1256,4 +1258,5 @@ internal partial class DelegatingQueryParser : BaseParser
         }
     }
 
+}
 }

@@ -1,3 +1,5 @@
+namespace CyviNix.SyveVio
+{
 internal partial class DelegatingQueryParser : CyviNix.SyveVio.BaseParser {
     /// <summary>
     /// Alternative node over four source-item shapes. A position survives only through a branch
@@ -768,4 +770,5 @@ internal partial class DelegatingQueryParser : CyviNix.SyveVio.BaseParser {
             CyviNix.SyveVio.Helpers.WayPointListCache.Put(saved);
         }
     }
+}
 }

@@ -1,7 +1,9 @@
 #pragma warning disable 108
 
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 partial class ExpressionParser : BaseParser {
 protected void ParseConcatenatedTerms(WayPointList a)
@@ -877,4 +879,5 @@ protected void ParseRelationalOperator2(WayPointList a)
   finally { WayPointListCache.Put(wayNodesCopy); }
 }
 
+}
 }

@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 internal partial class ExpressionParser : BaseParser
 {
@@ -1280,4 +1282,5 @@ internal partial class ExpressionParser : BaseParser
 			WayPointListCache.Put(skipList);
 		}
 	}
+}
 }

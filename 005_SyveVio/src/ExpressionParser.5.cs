@@ -1,6 +1,8 @@
 using System.Runtime.CompilerServices;
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 #pragma warning disable 1591
 
@@ -1568,4 +1570,5 @@ internal partial class ExpressionParser : BaseParser
       WayPointListCache.Put(saved);
     }
   }
+}
 }

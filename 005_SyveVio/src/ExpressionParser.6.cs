@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 internal partial class ExpressionParser : BaseParser
 {
@@ -916,4 +918,5 @@ internal partial class ExpressionParser : BaseParser
 		Get();
 		limit.Limit = int.Parse(t.val);
 	}
+}
 }

@@ -1,5 +1,7 @@
 using System;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class ExpressionParser : BaseParser {
 
@@ -612,4 +614,5 @@ internal partial class ExpressionParser : BaseParser {
                 }
         }
     }
+}
 }

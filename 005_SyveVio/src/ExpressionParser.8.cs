@@ -1,5 +1,7 @@
 using System;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class ExpressionParser : BaseParser
 {
@@ -400,4 +402,5 @@ internal partial class ExpressionParser : BaseParser
 		Get();
 		a = tf;
 	}
+}
 }

@@ -1,3 +1,5 @@
+namespace CyviNix.SyveVio
+{
 internal partial class ExpressionParser : CyviNix.SyveVio.BaseParser {
     public ExpressionParser(CyviNix.SyveVio.BaseScanner scanner, CyviNix.SyveVio.BaseSQLContext context) : base(scanner, context) {
     }
@@ -1225,4 +1227,5 @@ internal partial class ExpressionParser : CyviNix.SyveVio.BaseParser {
             CyviNix.SyveVio.Helpers.WayPointListCache.Put(saved);
         }
     }
+}
 }

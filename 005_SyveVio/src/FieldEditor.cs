@@ -6,6 +6,8 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal class FieldEditor : UserControl
 {
@@ -392,4 +394,5 @@ internal class FieldEditor : UserControl
     }
 
     #endregion
+}
 }

@@ -2,6 +2,8 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 /// <summary>
 /// Button that clicks without taking keyboard focus, exposed through IFocuslessButton so callers
@@ -83,4 +85,5 @@ internal class FocuslessButton : Button, IFocuslessButton, IDisposable
 			Click -= value;
 		}
 	}
+}
 }

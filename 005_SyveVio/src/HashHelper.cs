@@ -1,3 +1,5 @@
+namespace CyviNix.SyveVio
+{
 internal sealed class HashHelper
 {
 	internal static uint ComputeHash(string text)
@@ -14,4 +16,5 @@ internal sealed class HashHelper
 		}
 		return result;
 	}
+}
 }

@@ -1,4 +1,6 @@
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal interface IListItemEvents<T> : IDisposeNotification
 {
@@ -9,4 +11,5 @@ internal interface IListItemEvents<T> : IDisposeNotification
 	event ListItemEventHandler<T> ItemRemoving;
 
 	event ListItemMovedEventHandler<T> ItemMoved;
+}
 }

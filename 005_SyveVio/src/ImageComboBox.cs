@@ -1,6 +1,8 @@
 using System.Windows.Forms;
 using System.Drawing;
 using System;
+namespace CyviNix.SyveVio
+{
 
 #region ImageComboBox (special combobox for tab selection in multi-subquery mode)
 
@@ -46,3 +48,4 @@ internal class ImageComboBox : ComboBox
   }
 }
 #endregion
+}

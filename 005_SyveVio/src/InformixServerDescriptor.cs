@@ -1,4 +1,6 @@
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal class InformixServerDescriptor : ServerDescriptor
 {
@@ -12,4 +14,5 @@ internal class InformixServerDescriptor : ServerDescriptor
         LoadFields = LoadMetadataHelpers.LoadFieldsInformix;
         LoadForeignKeys = LoadMetadataHelpers.LoadForeignKeysInformix;
     }
+}
 }

@@ -1,3 +1,5 @@
+namespace CyviNix.SyveVio
+{
 /// <summary>
 /// Finds the shortest chain of foreign-key links that joins a start table to the nearest of a set
 /// of tables already in the query.
@@ -191,4 +193,5 @@ static class JoinPathFinder
         }
         return path;
     }
+}
 }

@@ -1,6 +1,9 @@
+namespace CyviNix.SyveVio
+{
 internal enum JoinSide
 {
 	Left,
 	Right,
 	Both
+}
 }

@@ -2,6 +2,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 /// <summary>
 /// Collects the sources and links of one connected part of a FROM clause. It then orders the
@@ -384,4 +386,5 @@ internal class JoinTreeBuilder
 
         sourceGroup.Dispose();
     }
+}
 }

@@ -1,6 +1,8 @@
 using System;
 using CyviNix.SyveVio;
 using System.Windows.Forms;
+namespace CyviNix.SyveVio
+{
 
 class KeywordScanner : BaseScanner
 {
@@ -394,4 +396,5 @@ class KeywordScanner : BaseScanner
             default: break;
         }
     }
+}
 }

@@ -1,3 +1,5 @@
+namespace CyviNix.SyveVio
+{
 /// <summary>
 /// The KeywordScanner class overrides the base scanner implementation
 /// that we generically provide.
@@ -9,4 +11,5 @@ internal partial class KeywordScanner : CyviNix.SyveVio.BaseScanner {
     public override string[] GetKeywords() {
         return keywords;
     }
+}
 }

@@ -2,6 +2,8 @@ using System.Windows.Forms;
 using System.Data.Common;
 
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 
 internal partial class KeywordScanner : BaseScanner
@@ -84,4 +86,5 @@ internal partial class KeywordScanner : BaseScanner
 		ResourceStrings.GetInternedString("", 62502), ResourceStrings.GetInternedString("", 61869), ResourceStrings.GetInternedString("", 60206), ResourceStrings.GetInternedString("", 61375), ResourceStrings.GetInternedString("", 62996),
 		ResourceStrings.GetInternedString("", 58406), ResourceStrings.GetInternedString("", 62879), ResourceStrings.GetInternedString("", 59976), ResourceStrings.GetInternedString("", 60855), ResourceStrings.GetInternedString("", 59914),
 		ResourceStrings.GetInternedString("", 59565), ResourceStrings.GetInternedString("", 58331), ResourceStrings.GetInternedString("", 61857), ResourceStrings.GetInternedString("", 59706), ResourceStrings.GetInternedString("", 59046) };
+}
 }

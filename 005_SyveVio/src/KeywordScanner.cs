@@ -1,4 +1,6 @@
 using System.Windows.Forms;
+namespace CyviNix.SyveVio
+{
 
 /// <summary>
 /// Scanner tables for SQL text. InitInternal fills the skip set and the first-state map that the
@@ -483,4 +485,5 @@ internal class KeywordScanner : CyviNix.SyveVio.BaseScanner
         start[(object)124] = 0;
         start[(object)125] = 72;
     }
+}
 }

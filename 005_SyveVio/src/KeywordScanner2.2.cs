@@ -1,3 +1,5 @@
+namespace CyviNix.SyveVio
+{
 internal partial class KeywordScanner2 : CyviNix.SyveVio.BaseScanner {
     public override string[] GetKeywords() {
         return Keywords;
@@ -1172,4 +1174,5 @@ internal partial class KeywordScanner2 : CyviNix.SyveVio.BaseScanner {
         valCh = savedValCh;
         return null;
     }
+}
 }

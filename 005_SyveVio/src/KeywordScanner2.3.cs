@@ -1,3 +1,5 @@
+namespace CyviNix.SyveVio
+{
 internal partial class KeywordScanner2 : CyviNix.SyveVio.BaseScanner
 {
 #region Fields
@@ -561,4 +563,5 @@ internal partial class KeywordScanner2 : CyviNix.SyveVio.BaseScanner
 	};
 
 #endregion 
+}
 }

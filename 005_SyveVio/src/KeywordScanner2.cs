@@ -1,3 +1,5 @@
+namespace CyviNix.SyveVio
+{
 /// <summary>
 /// This is a dialect-specific scanner setup. All of its behavior lies in the constants and in the
 /// character tables filled by InitInternal.
@@ -1198,4 +1200,5 @@ internal class KeywordScanner2 : CyviNix.SyveVio.BaseScanner
         this.start[124] = 75;
         this.start[125] = 80;
     }
+}
 }

@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Text;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 internal class KeywordScanner3 : CyviNix.SyveVio.BaseScanner {
 	public const int MaxCharCode = 65536;
 	public const int ErrorKindA = 278;
@@ -1463,4 +1465,5 @@ internal class KeywordScanner3 : CyviNix.SyveVio.BaseScanner {
 		ResourceStrings.GetInternedString("", 63668)
 	};
 	private static readonly Dictionary<string, int> literalKinds = CreateLiteralKinds();
+}
 }

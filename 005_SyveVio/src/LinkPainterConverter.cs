@@ -2,7 +2,9 @@ using System;
 using System.ComponentModel;
 using System.Globalization;
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 /// <summary>
 /// Lets a property grid show and pick a link painter by its friendly name and expand the painter's
@@ -64,4 +66,5 @@ internal class LinkPainterConverter : TypeConverter
 	{
 		return TypeDescriptor.GetProperties(value, attributes);
 	}
+}
 }

@@ -1,4 +1,6 @@
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class LiteralScanner : BaseScanner
 {
@@ -521,4 +523,5 @@ internal partial class LiteralScanner : BaseScanner
 		ResourceStrings.GetInternedString("", 59425),
 		ResourceStrings.GetInternedString("", 63492)
 	};
+}
 }

@@ -1,6 +1,8 @@
 using System.Text;
 
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class LiteralScanner: BaseScanner
 {
@@ -483,4 +485,5 @@ internal partial class LiteralScanner: BaseScanner
 						valCh = oldVal;
 						return null;
 	}
+}
 }

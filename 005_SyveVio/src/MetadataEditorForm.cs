@@ -2,6 +2,8 @@
 using System;
 using System.Windows.Forms;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal sealed partial class MetadataEditorForm : Form
 {
@@ -276,3 +278,4 @@ internal sealed partial class MetadataEditorForm : Form
 	#endregion Load callbacks
 }
 #endif
+}

@@ -3,6 +3,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal class MetadataFilterDialog : UserControl
 {
@@ -86,4 +88,5 @@ internal class MetadataFilterDialog : UserControl
     }
 
     #endregion
+}
 }

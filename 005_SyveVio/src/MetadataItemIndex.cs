@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 class MetadataItemIndex : IDisposable
 {
@@ -110,4 +112,5 @@ class MetadataItemIndex : IDisposable
 
         return result;
     }
+}
 }

@@ -1,7 +1,9 @@
 using System.Drawing;
 using System.Windows.Forms;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 partial class MetadataOfflinePanel
 {
@@ -183,4 +185,5 @@ partial class MetadataOfflinePanel
 	private Label lblPromo;
 	private Panel panel3;
 	private PictureBox iconImage;
+}
 }

@@ -5,8 +5,10 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Text;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 [ToolboxItem(false)]
 partial class MetadataOfflinePanel: UserControl
@@ -147,4 +149,5 @@ partial class MetadataOfflinePanel: UserControl
 		if (QueryBuilder.EditMetadataContainer(FMetadataContainer, FQueryBuilder.MetadataStructure, FQueryBuilder.MetadataLoadingOptions))
 			OfflineMode = true;
 	}
+}
 }

@@ -2,6 +2,8 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal class MetadataPropertiesControl : UserControl
 {
@@ -332,4 +334,5 @@ internal class MetadataPropertiesControl : UserControl
     #endregion
 
     #endregion
+}
 }

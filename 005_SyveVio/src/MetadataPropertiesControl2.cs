@@ -1,3 +1,5 @@
+namespace CyviNix.SyveVio
+{
 internal class MetadataPropertiesControl2 : System.Windows.Forms.UserControl {
     private readonly System.Windows.Forms.TreeNode _treeNode;
     private readonly CyviNix.SyveVio.MetadataObject _metaObject;
@@ -397,4 +399,5 @@ internal class MetadataPropertiesControl2 : System.Windows.Forms.UserControl {
     }
 
     #endregion
+}
 }

@@ -3,6 +3,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal class MetadataTreeComparer : IComparer
 {
@@ -61,4 +63,5 @@ internal class MetadataTreeComparer : IComparer
 
         return 0;
     }
+}
 }

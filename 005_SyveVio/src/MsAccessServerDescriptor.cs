@@ -1,4 +1,6 @@
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal class MsAccessServerDescriptor : ServerDescriptor
 {
@@ -14,4 +16,5 @@ internal class MsAccessServerDescriptor : ServerDescriptor
         QueryToLoadFieldsForObject = ResourceStrings.GetInternedString("", 62453);
         connectedServerCheck = LoadMetadataHelpers.IsConnectedServerIsMSAccess;
     }
+}
 }

@@ -1,4 +1,6 @@
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal class MsSqlAzureServerDescriptor : ServerDescriptor
 {
@@ -14,4 +16,5 @@ internal class MsSqlAzureServerDescriptor : ServerDescriptor
         LoadFields = LoadMetadataHelpers.LoadFieldsMSSQLAzure;
         LoadForeignKeys = LoadMetadataHelpers.LoadForeignKeysMSSQLAzure;
     }
+}
 }

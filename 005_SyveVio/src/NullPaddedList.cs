@@ -1,5 +1,7 @@
 using System;
 using System.Collections;
+namespace CyviNix.SyveVio
+{
 
 /// <summary>
 /// An ArrayList whose Count can be set: setting it pads with nulls or cuts entries from the end.
@@ -56,4 +58,5 @@ internal class NullPaddedList : ArrayList
             RemoveRange(value, base.Count - value);
         }
     }
+}
 }

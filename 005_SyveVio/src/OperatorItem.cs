@@ -4,6 +4,8 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using CyviNix.SyveVio;
 using CyviNix.SyveVio.CriteriaBuilder;
+namespace CyviNix.SyveVio
+{
 
 /// <summary>
 /// Comparison sign of an operator criterion; a click opens a menu listing the other signs.
@@ -108,4 +110,5 @@ internal class OperatorItem : CriteriaNode
 		Builder.RecreateCriteria();
 		Builder.OnChange(this);
 	}
+}
 }

@@ -1,4 +1,6 @@
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal class OracleServerDescriptor : ServerDescriptor
 {
@@ -12,4 +14,5 @@ internal class OracleServerDescriptor : ServerDescriptor
         LoadFields = LoadMetadataHelpers.LoadFieldsOracleQuery;
         LoadForeignKeys = LoadMetadataHelpers.LoadForeignKeysOracleQuery;
     }
+}
 }

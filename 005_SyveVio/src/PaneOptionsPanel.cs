@@ -2,6 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 [System.ComponentModel.ToolboxItem(false)]
 internal class PaneOptionsPanel : UserControl
@@ -207,4 +209,5 @@ internal class PaneOptionsPanel : UserControl
 		this.ResumeLayout(false);
 
 	}
+}
 }

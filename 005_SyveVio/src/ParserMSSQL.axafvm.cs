@@ -1,5 +1,7 @@
 using System;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class WayPointParser3 : BaseParser
 {
@@ -482,4 +484,5 @@ internal partial class WayPointParser3 : BaseParser
 		Get();
 		ParseIdentifier(out second);
 	}
+}
 }

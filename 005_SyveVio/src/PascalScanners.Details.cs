@@ -1,4 +1,6 @@
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 // ReSharper disable CheckNamespace
 internal partial class KeywordScanner : BaseScanner
@@ -224,4 +226,5 @@ internal partial class KeywordScanner : BaseScanner
 
         return null;
     }
+}
 }

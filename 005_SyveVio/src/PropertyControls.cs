@@ -6,7 +6,9 @@ using System.Text;
 using System.Windows.Forms;
 using System.Globalization;
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 [ToolboxItem(false)]
 internal class SchemaTreeOptionsPanel : UserControl
@@ -369,4 +371,5 @@ internal class ViewStylePanel : UserControl
 
 	}
 	#endregion
+}
 }

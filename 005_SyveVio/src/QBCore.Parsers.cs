@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 internal partial class QueryParser : BaseParser
 {
@@ -1037,4 +1039,5 @@ internal partial class QueryParser : BaseParser
 			WayPointListCache.Put(_currentWPList);
 		}
 	}
+}
 }

@@ -2,6 +2,8 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal sealed class QueryBuilderSplitContainer : System.Windows.Forms.SplitContainer, ICustomSplitContainer	
 {
@@ -127,4 +129,5 @@ internal sealed class QueryBuilderSplitContainer : System.Windows.Forms.SplitCon
 	{
 		base.ResumeLayout();
 	}
+}
 }

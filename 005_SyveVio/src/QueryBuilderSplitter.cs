@@ -1,5 +1,7 @@
 using System.Windows.Forms;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal class QueryBuilderSplitter : System.Windows.Forms.Splitter, ICustomSplitter
 {
@@ -39,4 +41,5 @@ internal class QueryBuilderSplitter : System.Windows.Forms.Splitter, ICustomSpli
 		}
 	}
 	#endregion
+}
 }

@@ -1,3 +1,5 @@
+namespace CyviNix.SyveVio
+{
 internal partial class QueryGrammarParser : CyviNix.SyveVio.BaseParser
 {
     /// <summary>
@@ -900,4 +902,5 @@ internal partial class QueryGrammarParser : CyviNix.SyveVio.BaseParser
             CyviNix.SyveVio.Helpers.WayPointListCache.Put(savedWays);
         }
     }
+}
 }

@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 internal partial class QueryGrammarParser : BaseParser
 {
@@ -829,4 +831,5 @@ internal partial class QueryGrammarParser : BaseParser
             WayPointListCache.Put(currNodes2);
         }
     }
+}
 }

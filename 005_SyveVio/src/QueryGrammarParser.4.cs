@@ -1,4 +1,6 @@
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class QueryGrammarParser : BaseParser
 {
@@ -652,4 +654,5 @@ internal partial class QueryGrammarParser : BaseParser
     finally{Helpers.WayPointListCache.Put(start);}
   }
   
+}
 }

@@ -1,5 +1,7 @@
 using System.Xml.Serialization;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class QueryGrammarParser : CyviNix.SyveVio.BaseParser {
         /// <summary>
@@ -905,4 +907,5 @@ internal partial class QueryGrammarParser : CyviNix.SyveVio.BaseParser {
             }
         }
 
+}
 }

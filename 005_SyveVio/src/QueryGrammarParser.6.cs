@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 #pragma warning disable 162, 219, 414
 
@@ -183,4 +185,5 @@ internal partial class QueryGrammarParser : BaseParser
 		ParseWayPointPrimary(a);
 		ParseTableReferenceList(a);
 	}
+}
 }

@@ -1,6 +1,8 @@
 using System;
 using System.Windows.Forms;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class QueryGrammarParser : BaseParser
 {
@@ -581,4 +583,5 @@ internal partial class QueryGrammarParser : BaseParser
             throw new Exception(ResourceStrings.GetInternedString("", 63448));
         }
     }
+}
 }

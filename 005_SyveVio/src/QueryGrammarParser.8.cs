@@ -1,5 +1,7 @@
 using System;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class QueryGrammarParser : BaseParser
 {
@@ -371,4 +373,5 @@ internal partial class QueryGrammarParser : BaseParser
 
 	#endregion
 	#endregion
+}
 }

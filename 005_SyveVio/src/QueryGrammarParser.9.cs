@@ -1,5 +1,7 @@
 using System;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class QueryGrammarParser : BaseParser {
 	public void ParseKeywordQualifiedName(out SQLQualifiedName id) {
@@ -803,4 +805,5 @@ internal partial class QueryGrammarParser : BaseParser {
 		ParseIdentifier(out id);
 		return id;
 	}
+}
 }

@@ -1,3 +1,5 @@
+namespace CyviNix.SyveVio
+{
 internal partial class QueryGrammarParser : CyviNix.SyveVio.BaseParser {
     public QueryGrammarParser(CyviNix.SyveVio.BaseScanner lexer, CyviNix.SyveVio.BaseSQLContext context)
         : base(lexer, context) {
@@ -794,4 +796,5 @@ internal partial class QueryGrammarParser : CyviNix.SyveVio.BaseParser {
       }
     }
 
+}
 }

@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 internal partial class QueryGrammarParser2 : BaseParser
 {
@@ -1082,4 +1084,5 @@ internal partial class QueryGrammarParser2 : BaseParser
       WayPointListCache.Put(saved);
     }
   }
+}
 }

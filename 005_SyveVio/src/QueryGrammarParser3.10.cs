@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 	internal partial class QueryGrammarParser3 : BaseParser
 	{
@@ -756,3 +758,4 @@ using CyviNix.SyveVio.Helpers;
 					}				}
 	
 	}
+}

@@ -1,4 +1,6 @@
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class QueryGrammarParser3 : CyviNix.SyveVio.BaseParser
 {
@@ -400,4 +402,5 @@ internal partial class QueryGrammarParser3 : CyviNix.SyveVio.BaseParser
 		ParseOptionalFrameBound(el);
 		ParseBracketedItems(el);
 	}
+}
 }

@@ -1,5 +1,7 @@
 using System;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class QueryGrammarParser3 : CyviNix.SyveVio.BaseParser
 {
@@ -667,4 +669,5 @@ internal partial class QueryGrammarParser3 : CyviNix.SyveVio.BaseParser
         clause.WaitMode = OracleSQLForUpdateWaitMode.Wait;
         clause.WaitTime = Int32.Parse(t.val);
     }
+}
 }

@@ -1,6 +1,8 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+namespace CyviNix.SyveVio
+{
 
 internal partial class QueryGrammarParser3 : CyviNix.SyveVio.BaseParser
 {
@@ -569,4 +571,5 @@ internal partial class QueryGrammarParser3 : CyviNix.SyveVio.BaseParser
       ParseCellReferenceOptions(out reference.CellReferenceOptions);
     }
   }
+}
 }

@@ -1,5 +1,7 @@
 using System;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class QueryGrammarParser3 : BaseParser
 {
@@ -701,4 +703,5 @@ internal partial class QueryGrammarParser3 : BaseParser
         }
         op = new SQLOperator(SQLContext, CurrentToken.val);
     }
+}
 }

@@ -1,3 +1,5 @@
+namespace CyviNix.SyveVio
+{
 internal partial class QueryGrammarParser3 : CyviNix.SyveVio.BaseParser
 {
     public void ParseComparisonWithSet(out CyviNix.SyveVio.SQLExpressionItem expression)
@@ -544,4 +546,5 @@ internal partial class QueryGrammarParser3 : CyviNix.SyveVio.BaseParser
                 throw new System.Exception(ResourceStrings.GetInternedString("", 63448));
         }
     }
+}
 }

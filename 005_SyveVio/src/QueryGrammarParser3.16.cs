@@ -1,6 +1,8 @@
 using System;
 using System.Data;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class QueryGrammarParser3 : BaseParser
 {
@@ -512,4 +514,5 @@ internal partial class QueryGrammarParser3 : BaseParser
         Get();
         list.Symbol(ResourceStrings.GetInternedString("", 62372));
     }
+}
 }

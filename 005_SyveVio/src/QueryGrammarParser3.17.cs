@@ -1,3 +1,5 @@
+namespace CyviNix.SyveVio
+{
 internal partial class QueryGrammarParser3 : CyviNix.SyveVio.BaseParser {
     public void ParseDateTimeLiteral(out CyviNix.SyveVio.SQLExpressionItem result) {
         CyviNix.SyveVio.SQLExpressionNodeList list =
@@ -487,4 +489,5 @@ internal partial class QueryGrammarParser3 : CyviNix.SyveVio.BaseParser {
             }
         }
     }
+}
 }

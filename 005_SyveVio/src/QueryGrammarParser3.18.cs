@@ -1,4 +1,6 @@
 using SyveVio = CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class QueryGrammarParser3 : SyveVio.BaseParser
 {
@@ -605,4 +607,5 @@ internal partial class QueryGrammarParser3 : SyveVio.BaseParser
                 throw new System.Exception("Syntax error, please contact developers.");
         }
     }
+}
 }

@@ -1,3 +1,5 @@
+namespace CyviNix.SyveVio
+{
 partial class QueryGrammarParser3 : CyviNix.SyveVio.BaseParser
 {
 	public void ParseJoinedFromSource(out CyviNix.SyveVio.SQLFromSource source)
@@ -431,4 +433,5 @@ partial class QueryGrammarParser3 : CyviNix.SyveVio.BaseParser
 		ParseIdentifier( out end);
 		return end;
 	}
+}
 }

@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 internal partial class QueryGrammarParser3 : CyviNix.SyveVio.BaseParser 
 {
@@ -1287,3 +1289,4 @@ internal partial class QueryGrammarParser3 : CyviNix.SyveVio.BaseParser
 	}
 		
 };
+}

@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 internal partial class QueryGrammarParser3 : BaseParser
 {
@@ -900,4 +902,5 @@ internal partial class QueryGrammarParser3 : BaseParser
 		WayPointListCache.Put(backup);
 	}
 	}
+}
 }

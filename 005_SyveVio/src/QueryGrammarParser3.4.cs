@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 internal partial class QueryGrammarParser3: BaseParser {
 	protected void ParseSelectListItems(WayPointList ways)
@@ -661,4 +663,5 @@ internal partial class QueryGrammarParser3: BaseParser {
 		ways.AddFrom(skipped);
 		} finally {WayPointListCache.Put(skipped);}
 	}
+}
 }

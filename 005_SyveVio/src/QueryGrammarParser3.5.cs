@@ -1,6 +1,8 @@
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
 using CyviNix.SyveVio.Parsers;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class QueryGrammarParser3 : BaseParser
 {
@@ -859,4 +861,5 @@ protected void ParseTrailingListItems(WayPointList wpl)
 			WayPointListCache.Put(wpl1);
 		}
 	}
+}
 }

@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 #region QueryGrammarParser3
 internal partial class QueryGrammarParser3 : BaseParser {
@@ -904,3 +906,4 @@ internal partial class QueryGrammarParser3 : BaseParser {
 	}
 }
 #endregion
+}

@@ -1,3 +1,5 @@
+namespace CyviNix.SyveVio
+{
 internal partial class QueryGrammarParser3 : CyviNix.SyveVio.BaseParser {
 
     /// <summary>
@@ -1764,4 +1766,5 @@ internal partial class QueryGrammarParser3 : CyviNix.SyveVio.BaseParser {
             CyviNix.SyveVio.Helpers.WayPointListCache.Put(saved);
         }
     }
+}
 }

@@ -1,3 +1,5 @@
+namespace CyviNix.SyveVio
+{
 internal partial class QueryGrammarParser3 : CyviNix.SyveVio.BaseParser {
     /// <summary>
     /// Offers two alternatives, each a single token. Every alternative restarts from its own copy
@@ -862,4 +864,5 @@ internal partial class QueryGrammarParser3 : CyviNix.SyveVio.BaseParser {
             CyviNix.SyveVio.Helpers.WayPointListCache.Put(savedPoints);
         }
     }
+}
 }

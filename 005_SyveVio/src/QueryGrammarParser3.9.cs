@@ -1,6 +1,8 @@
 using System.Data.Common;
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 internal partial class QueryGrammarParser3 : CyviNix.SyveVio.BaseParser
 {
@@ -1025,4 +1027,5 @@ internal partial class QueryGrammarParser3 : CyviNix.SyveVio.BaseParser
 			}
 		}
 	}
+}
 }

@@ -3,6 +3,8 @@ using System.Windows.Forms;
 using System.Data.Common;
 using System.Drawing.Drawing2D;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class QueryGrammarParser3 : BaseParser {
     public QueryGrammarParser3(BaseScanner scanner, BaseSQLContext context) : base(scanner, context) { }
@@ -817,4 +819,5 @@ internal partial class QueryGrammarParser3 : BaseParser {
             Helpers.WayPointListCache.Put(wps);
         }
     }
+}
 }

@@ -1,3 +1,5 @@
+namespace CyviNix.SyveVio
+{
 internal partial class QueryGrammarParser4 : CyviNix.SyveVio.BaseParser {
     /// <summary>
     /// Optional element. Two sets of paths leave this method: those that skip the element and those
@@ -1233,4 +1235,5 @@ internal partial class QueryGrammarParser4 : CyviNix.SyveVio.BaseParser {
         
     }
 
+}
 }

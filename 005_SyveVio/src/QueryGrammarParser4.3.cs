@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 internal partial class QueryGrammarParser4: BaseParser {
 	protected void ParseSignedWaySuffix( WayPointList ways )  {
@@ -896,4 +898,5 @@ internal partial class QueryGrammarParser4: BaseParser {
 			WayPointListCache.Put(backup);
 		}
 	}
+}
 }

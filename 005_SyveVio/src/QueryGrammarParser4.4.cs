@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 #region Class QueryGrammarParser4
 internal partial class QueryGrammarParser4 : BaseParser
@@ -1138,3 +1140,4 @@ internal partial class QueryGrammarParser4 : BaseParser
 	}
 }
 #endregion
+}

@@ -1,6 +1,8 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
+namespace CyviNix.SyveVio
+{
 
 internal partial class QueryGrammarParser4: CyviNix.SyveVio.BaseParser
 {
@@ -561,4 +563,5 @@ internal partial class QueryGrammarParser4: CyviNix.SyveVio.BaseParser
       throw new Exception(ResourceStrings.GetInternedString("", 63448));
     }
   }
+}
 }

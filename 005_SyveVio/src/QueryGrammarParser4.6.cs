@@ -1,6 +1,8 @@
 using System;
 
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class QueryGrammarParser4 : BaseParser
 {
@@ -779,4 +781,5 @@ internal partial class QueryGrammarParser4 : BaseParser
 	{
 		ParseCastExpression(out result);
 	}
+}
 }

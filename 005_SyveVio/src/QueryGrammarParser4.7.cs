@@ -1,5 +1,7 @@
 using System;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 // ReSharper disable once CheckNamespace
 internal partial class QueryGrammarParser4 : BaseParser
@@ -545,4 +547,5 @@ internal partial class QueryGrammarParser4 : BaseParser
                 throw new Exception("Invalid state");
         }
     }
+}
 }

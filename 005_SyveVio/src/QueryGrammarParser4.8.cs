@@ -1,3 +1,5 @@
+namespace CyviNix.SyveVio
+{
 internal partial class QueryGrammarParser4 : CyviNix.SyveVio.BaseParser {
     public void ParseQualifiedNameInto(out CyviNix.SyveVio.SQLQualifiedName qualifiedName) {
         qualifiedName = new CyviNix.SyveVio.SQLQualifiedName(SQLContext);
@@ -187,4 +189,5 @@ internal partial class QueryGrammarParser4 : CyviNix.SyveVio.BaseParser {
         ParseIdentifier6(out identifier);
         return identifier;
     }
+}
 }

@@ -3,7 +3,9 @@
 
 using System.Diagnostics.CodeAnalysis;
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 partial class QueryGrammarParser4 : BaseParser 
 {
@@ -1055,4 +1057,5 @@ partial class QueryGrammarParser4 : BaseParser
 			WayPointListCache.Put(copyOfWayList);
 		}
 	}
+}
 }

@@ -1,5 +1,7 @@
 using System;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class QueryParser : BaseParser
 {
@@ -595,4 +597,5 @@ internal partial class QueryParser : BaseParser
             throw new Exception(ResourceStrings.GetInternedString("", 63448));
         }
     }
+}
 }

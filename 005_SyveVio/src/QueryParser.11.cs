@@ -1,3 +1,5 @@
+namespace CyviNix.SyveVio
+{
 internal partial class QueryParser : CyviNix.SyveVio.BaseParser {
 
     /// <exception cref="System.Exception" />
@@ -392,4 +394,5 @@ internal partial class QueryParser : CyviNix.SyveVio.BaseParser {
         Get ();
         result = new CyviNix.SyveVio.AstTokenBuiltin (SQLContext, CurrentToken.val);
     }
+}
 }

@@ -1,3 +1,5 @@
+namespace CyviNix.SyveVio
+{
 internal partial class QueryParser : CyviNix.SyveVio.BaseParser
 {
 	/// <summary>
@@ -801,4 +803,5 @@ internal partial class QueryParser : CyviNix.SyveVio.BaseParser
 			CyviNix.SyveVio.Helpers.WayPointListCache.Put(skipPoints);
 		}
 	}
+}
 }

@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 
 internal partial class QueryParser : BaseParser
@@ -1771,4 +1773,5 @@ internal partial class QueryParser : BaseParser
 			WayPointListCache.Put(tmp_wp1);
 		}
 	}
+}
 }

@@ -1,7 +1,9 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
 
 using BaseParser = CyviNix.SyveVio.BaseParser;
+namespace CyviNix.SyveVio
+{
 
 internal partial class QueryParser : BaseParser
 {
@@ -394,3 +396,4 @@ protected void ParseSequenceItems(WayPointList ways) { if (ways.Count == 0) retu
 } finally { WayPointListCache.Put(start); } }
 
 } //internal QueryParser
+}

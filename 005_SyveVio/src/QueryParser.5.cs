@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 partial class QueryParser : BaseParser
 {
@@ -1106,4 +1108,5 @@ partial class QueryParser : BaseParser
             WayPointListCache.Put(source);
         }
     }
+}
 }

@@ -1,4 +1,6 @@
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class QueryParser : BaseParser
 {
@@ -929,4 +931,5 @@ internal partial class QueryParser : BaseParser
 			Helpers.WayPointListCache.Put(saved);
 		}
 	}
+}
 }

@@ -1,4 +1,6 @@
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class QueryParser : BaseParser {
     /// <summary>
@@ -1168,4 +1170,5 @@ internal partial class QueryParser : BaseParser {
         this.ParseUpdateSet(list);
         this.ParseRepeatedKeywordSegment(list);
     }
+}
 }

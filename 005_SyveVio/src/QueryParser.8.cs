@@ -1,3 +1,5 @@
+namespace CyviNix.SyveVio
+{
 internal partial class QueryParser : CyviNix.SyveVio.BaseParser {
     public void ParseScript(CyviNix.SyveVio.WayPointList wayPoints) {
         ParseParenthesizedAlternatives(wayPoints);
@@ -491,4 +493,5 @@ internal partial class QueryParser : CyviNix.SyveVio.BaseParser {
             expression = orExpression;
         }
     }
+}
 }

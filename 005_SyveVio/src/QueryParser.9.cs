@@ -1,5 +1,7 @@
 using System;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 partial class QueryParser : BaseParser
 {
@@ -473,4 +475,5 @@ partial class QueryParser : BaseParser
             default: throw new Exception(ResourceStrings.GetInternedString("MQCBAAIYFRQZFhEGBxZJDxkUBwYZ", 63448));
         }
     }
+}
 }

@@ -1,6 +1,8 @@
 using System.Diagnostics.CodeAnalysis;
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 internal partial class QueryParser : BaseParser
 {
@@ -864,4 +866,5 @@ internal partial class QueryParser : BaseParser
 		}
 	}
 
+}
 }

@@ -2,6 +2,8 @@ using System.Data.Common;
 using System.Security.Permissions;
 using System.Windows.Forms;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 internal partial class QueryParser : CyviNix.SyveVio.BaseParser
 {
 	public QueryParser(CyviNix.SyveVio.BaseScanner scanner, CyviNix.SyveVio.BaseSQLContext context) : base(scanner, context)
@@ -1591,4 +1593,5 @@ internal partial class QueryParser : CyviNix.SyveVio.BaseParser
 			CyviNix.SyveVio.Helpers.WayPointListCache.Put(wayPointList);
 		}
 	}
+}
 }

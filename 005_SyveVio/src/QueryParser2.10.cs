@@ -2,7 +2,9 @@ using System.Drawing.Design;
 using System.Xml.Serialization;
 using System.Windows.Forms;
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 internal partial class QueryParser2 : BaseParser
 {
@@ -684,4 +686,5 @@ internal partial class QueryParser2 : BaseParser
 	}
 
 
+}
 }

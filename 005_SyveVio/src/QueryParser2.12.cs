@@ -1,3 +1,5 @@
+namespace CyviNix.SyveVio
+{
 internal partial class QueryParser2 : CyviNix.SyveVio.BaseParser {
     
     #region Rules
@@ -861,4 +863,5 @@ internal partial class QueryParser2 : CyviNix.SyveVio.BaseParser {
         Expect(waypoint_80, 127);
     }
     #endregion
+}
 }

@@ -1,5 +1,7 @@
 using System;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 partial class QueryParser2 : BaseParser
 {
@@ -572,4 +574,5 @@ partial class QueryParser2 : BaseParser
 		windowItem.Definition = _WPA;
 		Get();
 	}
+}
 }

@@ -1,3 +1,5 @@
+namespace CyviNix.SyveVio
+{
 internal partial class QueryParser2 : CyviNix.SyveVio.BaseParser
 {
 	public void ParseQueryExpression(out CyviNix.SyveVio.AstNodeWithList node)
@@ -624,4 +626,5 @@ internal partial class QueryParser2 : CyviNix.SyveVio.BaseParser
 				throw new System.Exception(ResourceStrings.GetInternedString("", 63448));
 		}
 	}
+}
 }

@@ -1,5 +1,7 @@
 using System;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class QueryParser2 : BaseParser
 {
@@ -597,4 +599,5 @@ internal partial class QueryParser2 : BaseParser
 			}
 		}
 	}
+}
 }

@@ -1,5 +1,7 @@
 using System;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class QueryParser2: BaseParser
 {
@@ -422,5 +424,6 @@ public void ParseStringLiteral(out AstTokenString result) {
 		return;
 	}
 	throw new Exception(ResourceStrings.GetInternedString("", 63448));
+}
 }
 }

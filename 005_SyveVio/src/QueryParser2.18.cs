@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class QueryParser2 : BaseParser
 {
@@ -264,4 +266,5 @@ internal partial class QueryParser2 : BaseParser
         ParseIdentifier2(out identifier);
         return identifier;
     }
+}
 }

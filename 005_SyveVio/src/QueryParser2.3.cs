@@ -1,4 +1,6 @@
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 internal partial class QueryParser2 : CyviNix.SyveVio.BaseParser
 {
@@ -708,4 +710,5 @@ internal partial class QueryParser2 : CyviNix.SyveVio.BaseParser
             WayPointListCache.Put(result);
         }
     }
+}
 }

@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 internal partial class QueryParser2 : BaseParser
 {
@@ -874,4 +876,5 @@ internal partial class QueryParser2 : BaseParser
 				WayPointListCache.Put(currentList);
 			}
 		}
+}
 }

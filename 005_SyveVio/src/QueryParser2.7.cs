@@ -1,3 +1,5 @@
+namespace CyviNix.SyveVio
+{
 internal partial class QueryParser2 : CyviNix.SyveVio.BaseParser {
     protected void ParseJoinChain(CyviNix.SyveVio.WayPointList ways) {
         // An empty reading set means every path has already failed. Returning early keeps a failed
@@ -742,4 +744,5 @@ internal partial class QueryParser2 : CyviNix.SyveVio.BaseParser {
             CyviNix.SyveVio.Helpers.WayPointListCache.Put(saved);
         }
     }
+}
 }

@@ -1,6 +1,8 @@
 using Helpers = CyviNix.SyveVio.Helpers;
 
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 partial class QueryParser2 : BaseParser
 {
@@ -659,4 +661,5 @@ partial class QueryParser2 : BaseParser
 		}
 		finally { Helpers.WayPointListCache.Put( prevList ); }
 	}
+}
 }

@@ -1,4 +1,6 @@
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class QueryParser2 : BaseParser
 				{
@@ -1314,3 +1316,4 @@ internal partial class QueryParser2 : BaseParser
 					#endregion
 
 				}
+}

@@ -1,4 +1,6 @@
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 internal partial class QueryParser3: BaseParser
     {
         public void ParseAliasExpression(SQLAliasExpression a)
@@ -538,3 +540,4 @@ internal partial class QueryParser3: BaseParser
         }
 
     }
+}

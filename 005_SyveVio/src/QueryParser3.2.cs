@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 internal partial class QueryParser3 : BaseParser {
 	/// <summary>
@@ -765,4 +767,5 @@ internal partial class QueryParser3 : BaseParser {
 			WayPointListCache.Put(start);
 		}
 	}
+}
 }

@@ -1,4 +1,6 @@
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class QueryParser3 : CyviNix.SyveVio.BaseParser
 {
@@ -975,4 +977,5 @@ internal partial class QueryParser3 : CyviNix.SyveVio.BaseParser
             CyviNix.SyveVio.Helpers.WayPointListCache.Put(ll);
         }
     }
+}
 }

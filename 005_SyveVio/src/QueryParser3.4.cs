@@ -1,6 +1,8 @@
 using System.Windows.Forms;
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 internal partial class QueryParser3 : BaseParser
 {
@@ -853,4 +855,5 @@ internal partial class QueryParser3 : BaseParser
 			WayPointListCache.Put(start);
 		}
 	}
+}
 }

@@ -1,4 +1,6 @@
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class QueryParser3 : BaseParser
 {
@@ -1161,4 +1163,5 @@ internal partial class QueryParser3 : BaseParser
           Helpers.WayPointListCache.Put(Data);
         }
     }
+}
 }

@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 internal partial class QueryParser3 : BaseParser
 {
@@ -399,4 +401,5 @@ internal partial class QueryParser3 : BaseParser
         ParseHavingClause(ways);
         Expect(ways, 102);
     }
+}
 }

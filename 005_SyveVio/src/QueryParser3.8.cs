@@ -1,6 +1,8 @@
 using System;
 
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 #pragma warning disable 1591
 
@@ -555,3 +557,4 @@ internal partial class QueryParser3 : BaseParser
 	}
 
 #pragma warning restore 1591
+}

@@ -1,6 +1,8 @@
 using CyviNix.SyveVio;
 
 using System;
+namespace CyviNix.SyveVio
+{
 
 internal partial class QueryParser3 : BaseParser {
 	public void ParseWindowClause(AstNodeWithList a) {
@@ -566,4 +568,5 @@ internal partial class QueryParser3 : BaseParser {
 			throw new Exception(ResourceStrings.GetInternedString("", 63448));
 		}
 	}
+}
 }

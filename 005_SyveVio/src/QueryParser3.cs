@@ -1,3 +1,5 @@
+namespace CyviNix.SyveVio
+{
 internal partial class QueryParser3 : CyviNix.SyveVio.BaseParser 
 {
 	public QueryParser3(CyviNix.SyveVio.BaseScanner scanner, CyviNix.SyveVio.BaseSQLContext context) : base(scanner, context)
@@ -1110,4 +1112,5 @@ internal partial class QueryParser3 : CyviNix.SyveVio.BaseParser
 			CyviNix.SyveVio.Helpers.WayPointListCache.Put(saved);
 		}
 	}
+}
 }

@@ -1,6 +1,8 @@
 using System;
 using System.Text;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal class QueryScanner : CyviNix.SyveVio.BaseScanner
 {
@@ -648,3 +650,4 @@ internal class QueryScanner : CyviNix.SyveVio.BaseScanner
     return null;
   }
 } // end scanner
+}

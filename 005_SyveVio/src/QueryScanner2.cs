@@ -2,6 +2,8 @@ using System;
 using System.Text;
 
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal class QueryScanner2 : BaseScanner
 {
@@ -1076,3 +1078,4 @@ internal class QueryScanner2 : BaseScanner
 		return null;
 	}
 } // end Scanner
+}

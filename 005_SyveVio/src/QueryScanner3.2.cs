@@ -2,6 +2,8 @@ using System;
 using System.Text;
 
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 
 internal partial class QueryScanner3 : BaseScanner
@@ -1250,4 +1252,5 @@ internal partial class QueryScanner3 : BaseScanner
     valCh = chValBack;
     return null;
   }
+}
 }

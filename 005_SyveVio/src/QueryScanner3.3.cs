@@ -1,4 +1,6 @@
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 internal partial class QueryScanner3 : CyviNix.SyveVio.BaseScanner
 {
     // Fields
@@ -200,4 +202,5 @@ internal partial class QueryScanner3 : CyviNix.SyveVio.BaseScanner
         ResourceStrings.GetInternedString(@"牀", 62311), ResourceStrings.GetInternedString(@"睈", 61590),
         ResourceStrings.GetInternedString(@"v", 63124), ResourceStrings.GetInternedString(@"禪", 63367)
     };
+}
 }

@@ -1,3 +1,5 @@
+namespace CyviNix.SyveVio
+{
 internal partial class QueryScanner3 : CyviNix.SyveVio.BaseScanner {
     /// <summary>
     /// One more than the highest UTF-16 code unit (0xFFFF), so a table indexed by char needs this
@@ -288,4 +290,5 @@ internal partial class QueryScanner3 : CyviNix.SyveVio.BaseScanner {
         start[125] = 65;
         start[126] = 62;
     }
+}
 }

@@ -1,6 +1,8 @@
 using System;
 using System.Text;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 /// <summary>
 /// The scanner scans the query text and translates character strings into "token" symbols. 
@@ -1145,4 +1147,5 @@ internal class QueryScanner4 : BaseScanner
 		return null;
 	}
 	#endregion
+}
 }

@@ -2,6 +2,8 @@ using System;
 using System.Text;
 
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 #region COCO
 
@@ -1309,3 +1311,4 @@ internal class QueryScanner6 : BaseScanner
 
 
 #endregion // COCO
+}

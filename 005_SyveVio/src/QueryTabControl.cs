@@ -2,6 +2,8 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 #region QueryTabControl (standard tabs)
 
@@ -127,3 +129,4 @@ internal class QueryTabControl : Panel, ICustomTabControl
 }
 
 #endregion
+}

@@ -3,6 +3,8 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 [ToolboxItem(false)]
 internal class QueryTabControl2 : System.Windows.Forms.TabControl, ICustomTabControl
@@ -296,4 +298,5 @@ internal class QueryTabControl2 : System.Windows.Forms.TabControl, ICustomTabCon
 		}
 	}
 	#endregion
+}
 }

@@ -4,6 +4,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal class QueryTreeBinder : IDisposable
 {
@@ -604,3 +606,4 @@ internal class QueryTreeBinder : IDisposable
 	}
 }
 #endif
+}

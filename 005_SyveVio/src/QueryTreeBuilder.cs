@@ -3,6 +3,8 @@ using System.Drawing;
 using System.Collections;
 
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 /// <summary>
 /// Records the positions of data sources in a tree of nested queries and restores them onto a tree
@@ -206,4 +208,5 @@ internal class QueryTreeBuilder
             }
         }
     }
+}
 }

@@ -2,6 +2,8 @@ using System;
 using System.Collections;
 
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 /// <summary>
 /// One snapshot entry; position and name are filled in only for data sources.
@@ -39,4 +41,5 @@ internal class QueryTreeNode : IDisposable
     {
         items.Clear();
     }
+}
 }

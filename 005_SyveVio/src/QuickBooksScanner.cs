@@ -1,6 +1,8 @@
 using System;
 using System.Text;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal class QuickBooksScanner : CyviNix.SyveVio.BaseScanner
 {
@@ -1532,4 +1534,5 @@ internal class QuickBooksScanner : CyviNix.SyveVio.BaseScanner
 		ResourceStrings.GetInternedString("", 61467), ResourceStrings.GetInternedString("", 59853), ResourceStrings.GetInternedString("", 58443)
 	};
 	
+}
 }

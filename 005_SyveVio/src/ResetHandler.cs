@@ -1,1 +1,4 @@
+namespace CyviNix.SyveVio
+{
 internal delegate void ResetHandler();
+}

@@ -1,6 +1,8 @@
 using System.Collections;
 using System.Collections.Generic;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal struct WalkItem
 {
@@ -171,4 +173,5 @@ internal class AstWalker
   {
     this.Walk(node);
   }
+}
 }

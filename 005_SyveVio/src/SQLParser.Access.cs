@@ -1,5 +1,7 @@
 using System;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class QueryGrammarParser : BaseParser
 {
@@ -663,4 +665,5 @@ internal partial class QueryGrammarParser : BaseParser
 			group.Add(source);
 		}
 	}
+}
 }

@@ -1,3 +1,5 @@
+namespace CyviNix.SyveVio
+{
 /// <summary>
 /// ListBox which raises an event when the WM_VSCROLL Windows message is received
 /// </summary>
@@ -20,4 +22,5 @@ internal class ScrollNotifyingListBox : System.Windows.Forms.ListBox {
         }
         base.WndProc(ref msg);
     }
+}
 }

@@ -4,7 +4,9 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 [ToolboxItem(false)]
 internal class SelectFormatEditor : UserControl
@@ -546,4 +548,5 @@ internal class SelectFormatEditor : UserControl
 
     private SectionHeaderLabel havingHeader;
 
+}
 }

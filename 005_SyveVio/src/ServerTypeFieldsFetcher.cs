@@ -1,5 +1,7 @@
 using System;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal class ServerTypeFieldsFetcher : MetadataFieldsFetcherFromQuery
 {
@@ -65,4 +67,5 @@ internal class ServerTypeFieldsFetcher : MetadataFieldsFetcherFromQuery
 				return "";
 		}
 	}
+}
 }

@@ -1,6 +1,8 @@
 using System;
 using System.Xml;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal class SqlAstXmlWriter : AstNodeVisitor
 {
@@ -556,4 +558,5 @@ internal class SqlAstXmlWriter : AstNodeVisitor
 			return string.Empty;
 		}
 	}
+}
 }

@@ -1,5 +1,7 @@
 using System.Runtime;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class SqlGrammarParser : BaseParser
 {
@@ -820,4 +822,5 @@ internal partial class SqlGrammarParser : BaseParser
 			Helpers.WayPointListCache.Put(saved);
 		}
 	}
+}
 }

@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
 using System.Windows.Forms;
+namespace CyviNix.SyveVio
+{
 
 
 internal partial class SqlGrammarParser : BaseParser
@@ -898,4 +900,5 @@ internal partial class SqlGrammarParser : BaseParser
         }
     }
 
+}
 }

@@ -1,6 +1,8 @@
 using System;
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 internal partial class SqlGrammarParser : BaseParser
 {
@@ -532,4 +534,5 @@ internal partial class SqlGrammarParser : BaseParser
             ParseSearchCondition(out select.Having);
         }
     }
+}
 }

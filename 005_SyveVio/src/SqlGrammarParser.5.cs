@@ -1,5 +1,7 @@
 using System;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class SqlGrammarParser : BaseParser
 {
@@ -619,4 +621,5 @@ internal partial class SqlGrammarParser : BaseParser
             ParseOperatorPrefix( out ((SQLExpressionOperatorBinary)result).RExpression );
         }
     }
+}
 }

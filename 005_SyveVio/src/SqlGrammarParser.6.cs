@@ -1,5 +1,7 @@
 using System;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class SqlGrammarParser : BaseParser
 {
@@ -558,4 +560,5 @@ internal partial class SqlGrammarParser : BaseParser
 			throw new System.Exception(ResourceStrings.GetInternedString("", 63448));
 		}
 	}
+}
 }

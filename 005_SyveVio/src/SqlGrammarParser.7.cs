@@ -3,6 +3,8 @@ using System.ComponentModel.Design;
 using System.Drawing.Design;
 using System.Windows.Forms;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class SqlGrammarParser : BaseParser
 {
@@ -123,4 +125,5 @@ internal partial class SqlGrammarParser : BaseParser
         ParseIdentifier5(out result);
         return result;
     }
+}
 }

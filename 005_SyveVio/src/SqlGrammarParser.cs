@@ -1,3 +1,5 @@
+namespace CyviNix.SyveVio
+{
 internal partial class SqlGrammarParser : CyviNix.SyveVio.BaseParser {
     /// <summary>
     /// Optional tail. The skip path stays in the copy, and the copy is merged back after the tail
@@ -720,4 +722,5 @@ internal partial class SqlGrammarParser : CyviNix.SyveVio.BaseParser {
             CyviNix.SyveVio.Helpers.WayPointListCache.Put(saved);
         }
     }
+}
 }

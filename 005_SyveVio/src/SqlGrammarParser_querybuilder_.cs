@@ -1,5 +1,7 @@
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class SqlGrammarParser: BaseParser
 {
@@ -779,6 +781,7 @@ ways.AddFrom(saved);
 finally
 {
 WayPointListCache.Put(saved);
+}
 }
 }
 }

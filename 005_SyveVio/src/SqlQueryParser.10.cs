@@ -1,4 +1,6 @@
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 internal partial class SqlQueryParser:CyviNix.SyveVio.BaseParser {
 public void ParseOptionalKeyword( out CyviNix.SyveVio.AstTokenKeyword a){int e =GetWayNode().Data;switch(e){case 0:{ParseKeywordChoice2( out a);return;}case 1:{Get();a=new CyviNix.SyveVio.AstTokenKeyword(SQLContext,"ABORT");return;}default:{throw (new System.Exception("Invalid parser state! You should never see this exception..."));}}}
 public void ParseKeywordPair( out CyviNix.SyveVio.AstTokenKeyword a){int e =GetWayNode().Data;switch(e){case 0:{Get();a=new CyviNix.SyveVio.AstTokenKeyword(SQLContext,"TRAN");return;}case 1:{Get();a=new CyviNix.SyveVio.AstTokenKeyword(SQLContext,"TRANSACTION");return;}default:{throw (new System.Exception("Invalid parser state! You should never see this exception..."));}}}
@@ -60,4 +62,5 @@ default:{throw (new System.Exception("Invalid parser state! You should never see
 public void ParseNumericList( CyviNix.SyveVio.AstNodeWithList a){Get();a.AddNumber(CurrentToken.val,false,2);
 if (GetWayNode().Data==1){a.AddSpace(2);ParseSymbolOperator(a);}
 if (GetWayNode().Data==1){a.AddSpace(2);ParseNullability(a);}}
+}
 }

@@ -1,5 +1,7 @@
 using System;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class SqlQueryParser : BaseParser
 {
@@ -143,4 +145,5 @@ internal partial class SqlQueryParser : BaseParser
         }
     }
     #endregion
+}
 }

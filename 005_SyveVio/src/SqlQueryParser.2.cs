@@ -1,4 +1,6 @@
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class SqlQueryParser : BaseParser
 {
@@ -1033,4 +1035,5 @@ internal partial class SqlQueryParser : BaseParser
         }
         finally { Helpers.WayPointListCache.Put(p1Clone); }
     }
+}
 }

@@ -1,5 +1,7 @@
 using System.Resources;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 partial class SqlQueryParser : BaseParser
 {
@@ -930,4 +932,5 @@ partial class SqlQueryParser : BaseParser
 			Helpers.WayPointListCache.Put(WayPoints);
 		}
 	}
+}
 }

@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 internal partial class SqlQueryParser : CyviNix.SyveVio.BaseParser
 {
@@ -1047,4 +1049,5 @@ internal partial class SqlQueryParser : CyviNix.SyveVio.BaseParser
             CyviNix.SyveVio.Helpers.WayPointListCache.Put(saved);
         }
     }
+}
 }

@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 internal partial class SqlQueryParser : BaseParser
 {
@@ -1078,5 +1080,6 @@ protected void ParseFunctionCallSuffix(WayPointList wp)
 	}
 	finally
 	{	WayPointListCache.Put(wpCopy); }
+}
 }
 }

@@ -1,4 +1,6 @@
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 internal partial class SqlQueryParser : CyviNix.SyveVio.BaseParser {
     /// <summary>
@@ -1019,4 +1021,5 @@ internal partial class SqlQueryParser : CyviNix.SyveVio.BaseParser {
             WayPointListCache.Put(skipped);
         }
     }
+}
 }

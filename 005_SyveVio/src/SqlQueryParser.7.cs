@@ -1,5 +1,7 @@
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class SqlQueryParser : BaseParser {
   /// <summary>
@@ -833,4 +835,5 @@ internal partial class SqlQueryParser : BaseParser {
     ParseOptionalKeywordGroup(data);
     Expect(data, 105);
   }
+}
 }

@@ -10,6 +10,8 @@ using System.Drawing.Text;
 using System.Data;
 using System.Data.SqlClient;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class SqlQueryParser : BaseParser
 { 
@@ -565,4 +567,5 @@ internal partial class SqlQueryParser : BaseParser
 			groupBy.Add(item);
 		}
 	}
+}
 }

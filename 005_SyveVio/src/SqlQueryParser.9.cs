@@ -1,3 +1,5 @@
+namespace CyviNix.SyveVio
+{
 internal partial class SqlQueryParser : CyviNix.SyveVio.BaseParser
 {
     public void ParseCastExpression(out CyviNix.SyveVio.SQLExpressionItem expression)
@@ -497,4 +499,5 @@ internal partial class SqlQueryParser : CyviNix.SyveVio.BaseParser
                 throw new System.Exception("Invalid alternative");
         }
     }
+}
 }

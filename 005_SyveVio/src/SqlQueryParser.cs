@@ -1,4 +1,6 @@
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class SqlQueryParser : BaseParser
 {
@@ -1186,4 +1188,5 @@ internal partial class SqlQueryParser : BaseParser
 			Helpers.WayPointListCache.Put(savedList);
 		}
 	}
+}
 }

@@ -1,4 +1,6 @@
 using System;
+namespace CyviNix.SyveVio
+{
 
 internal partial class SqlQueryParser2 : CyviNix.SyveVio.BaseParser
 {
@@ -479,4 +481,5 @@ internal partial class SqlQueryParser2 : CyviNix.SyveVio.BaseParser
         throw new Exception(ResourceStrings.GetInternedString("", 63448));
     }
   }
+}
 }

@@ -1,5 +1,7 @@
 using System;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class SqlQueryParser2 : BaseParser
 {
@@ -600,4 +602,5 @@ internal partial class SqlQueryParser2 : BaseParser
 				throw new Exception(ResourceStrings.GetInternedString("", 63448));
 		}
 	}
+}
 }

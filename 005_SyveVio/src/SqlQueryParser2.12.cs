@@ -1,5 +1,7 @@
 using System; 
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 partial class SqlQueryParser2: BaseParser
 {
@@ -777,3 +779,4 @@ partial class SqlQueryParser2: BaseParser
 	}
 
 } // class SqlQueryParser2
+}

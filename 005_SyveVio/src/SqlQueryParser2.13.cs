@@ -1,4 +1,6 @@
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class SqlQueryParser2: BaseParser
 {
@@ -72,4 +74,5 @@ internal partial class SqlQueryParser2: BaseParser
 		ParseIdentifierCore(out result);
 		return result;
 	}
+}
 }

@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 internal partial class SqlQueryParser2 : BaseParser {
     /// <summary>
@@ -860,4 +862,5 @@ internal partial class SqlQueryParser2 : BaseParser {
           WayPointListCache.Put(opList);
         }
     }
+}
 }

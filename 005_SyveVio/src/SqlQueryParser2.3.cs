@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 #region Generated Parser Code DO NOT ALTER
 internal partial class SqlQueryParser2 : BaseParser
@@ -1036,3 +1038,4 @@ internal partial class SqlQueryParser2 : BaseParser
 	#endregion
 }
 #endregion
+}

@@ -4,6 +4,8 @@ using System.Windows.Forms;
 using CyviNix.SyveVio;
 
 using Helpers = CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 internal partial class SqlQueryParser2 : BaseParser
 {
@@ -1212,4 +1214,5 @@ internal partial class SqlQueryParser2 : BaseParser
 			Helpers.WayPointListCache.Put(backupList);
 		}
 	}
+}
 }

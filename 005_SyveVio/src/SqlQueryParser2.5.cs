@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 internal partial class SqlQueryParser2 : BaseParser
 {
 	/// <summary>
@@ -1185,4 +1187,5 @@ internal partial class SqlQueryParser2 : BaseParser
 			WayPointListCache.Put(saved);
 		}
 	}
+}
 }

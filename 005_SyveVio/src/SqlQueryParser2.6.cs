@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 internal partial class SqlQueryParser2 : CyviNix.SyveVio.BaseParser {
     /// <summary>
@@ -772,4 +774,5 @@ internal partial class SqlQueryParser2 : CyviNix.SyveVio.BaseParser {
         wayPoints.AddFrom(savedPoints);
         } finally {WayPointListCache.Put(savedPoints);}
     }
+}
 }

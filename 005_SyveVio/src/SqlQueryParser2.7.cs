@@ -4,7 +4,9 @@ using System.Xml.Serialization;
 using System.Xml.Schema;
 using System.Xml.Serialization.Advanced;
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 internal partial class SqlQueryParser2: CyviNix.SyveVio.BaseParser {
 	/// <summary>
@@ -909,3 +911,4 @@ public  void ParseSubqueryTail( CyviNix.SyveVio.WayPointList backtrackPoint )
 		ParseCallArgs( backtrackPoint);
 }
 } // end SqlQueryParser2
+}

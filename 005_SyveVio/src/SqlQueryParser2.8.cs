@@ -1,5 +1,7 @@
 using System;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class SqlQueryParser2: BaseParser {
 	public void ParseStart(WayPointList wayPoints)
@@ -517,4 +519,5 @@ internal partial class SqlQueryParser2: BaseParser {
 			throw new System.Exception(ResourceStrings.GetInternedString("",63448));
 		}
 	}
+}
 }

@@ -1,5 +1,7 @@
 using System;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class SqlQueryParser2 : BaseParser
 {
@@ -822,4 +824,5 @@ throw new Exception(ResourceStrings.GetInternedString("", 63448));
 }}
 }
 
+}
 }

@@ -1,4 +1,6 @@
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class SqlQueryParser2 : BaseParser
 {
@@ -1106,4 +1108,5 @@ internal partial class SqlQueryParser2 : BaseParser
 			Helpers.WayPointListCache.Put(wayPointList);
 		}
 	}
+}
 }

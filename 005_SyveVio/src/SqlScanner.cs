@@ -1,6 +1,8 @@
 using System;
 using System.Text;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal class SqlScanner : BaseScanner
 {
@@ -1149,3 +1151,4 @@ internal class SqlScanner : BaseScanner
     return null;
   }
 } // end Scanner
+}

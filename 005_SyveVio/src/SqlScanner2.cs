@@ -1,6 +1,8 @@
 using CyviNix.SyveVio;
 using System;
 using System.Text;
+namespace CyviNix.SyveVio
+{
 
 internal class SqlScanner2 : BaseScanner
 {
@@ -2328,4 +2330,5 @@ internal class SqlScanner2 : BaseScanner
     public SqlScanner2()
     {
     }
+}
 }

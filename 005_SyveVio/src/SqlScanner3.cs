@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal class SqlScanner3 : BaseScanner
 {
@@ -984,4 +986,5 @@ internal class SqlScanner3 : BaseScanner
     {
         return (c >= 0 && c <= 38) || (c >= 40 && c <= 91) || (c >= 93 && c <= 65535);
     }
+}
 }

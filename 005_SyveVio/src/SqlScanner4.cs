@@ -5,6 +5,8 @@ using System.Windows.Forms;
 using System.Data.Common;
 using CyviNix.SyveVio;
 using CyviNix.SyveVio.View;
+namespace CyviNix.SyveVio
+{
 
 internal class SqlScanner4 : BaseScanner
 {
@@ -2133,4 +2135,5 @@ internal class SqlScanner4 : BaseScanner
     valCh = savedValCh;
     return null;
   }
+}
 }

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal class SqlScanner5 : BaseScanner
 {
@@ -885,4 +887,5 @@ internal class SqlScanner5 : BaseScanner
 		CheckLiteral(token);
 		return token;
 	}
+}
 }

@@ -1,6 +1,8 @@
 using System;
 using System.Text;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal class SqlScanner6 : BaseScanner
 {
@@ -1245,4 +1247,5 @@ internal class SqlScanner6 : BaseScanner
 
     #endregion NextToken
 
+}
 }

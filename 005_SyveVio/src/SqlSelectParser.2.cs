@@ -1,5 +1,7 @@
 using System;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class SqlSelectParser : BaseParser
 {
@@ -658,4 +660,5 @@ internal partial class SqlSelectParser : BaseParser
 	{
 		ParseSubQuery(out subQuery);
 	}
+}
 }

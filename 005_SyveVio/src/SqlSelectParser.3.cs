@@ -1,5 +1,7 @@
 using System;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class SqlSelectParser : CyviNix.SyveVio.BaseParser
 {
@@ -535,4 +537,5 @@ internal partial class SqlSelectParser : CyviNix.SyveVio.BaseParser
                 throw new Exception(ResourceStrings.GetInternedString("", 63448));
         }
     }
+}
 }

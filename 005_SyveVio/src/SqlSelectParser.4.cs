@@ -3,6 +3,8 @@
 using System;
 using System.Windows.Forms;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 #endregion
 
@@ -625,4 +627,5 @@ internal partial class SqlSelectParser : BaseParser
                 throw new Exception(ResourceStrings.GetInternedString("", 0xF7D8));
         }
     }
+}
 }

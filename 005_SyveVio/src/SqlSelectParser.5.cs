@@ -1,4 +1,6 @@
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class SqlSelectParser : BaseParser
 {
@@ -39,4 +41,5 @@ internal partial class SqlSelectParser : BaseParser
 		ParseIdentifier3(out identifier);
 		return identifier;
 	}
+}
 }

@@ -1,5 +1,7 @@
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class SqlSelectParser: BaseParser
 {
@@ -1070,4 +1072,5 @@ internal partial class SqlSelectParser: BaseParser
 	}
 
 
+}
 }

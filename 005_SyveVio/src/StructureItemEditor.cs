@@ -2,6 +2,8 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class StructureItemEditor : UserControl
 {
@@ -79,4 +81,5 @@ internal partial class StructureItemEditor : UserControl
     {
         FMetadataStructureItem.AllowChildAutoItems = FAllowChildAutoItems.Checked;
     }
+}
 }

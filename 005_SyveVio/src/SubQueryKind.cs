@@ -1,6 +1,9 @@
+namespace CyviNix.SyveVio
+{
 internal enum SubQueryKind
 {
 	SubQuery,
 	Exists,
 	In
+}
 }

@@ -2,6 +2,8 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 #region SubQueryTabPage (tabbed subquery panel)
 
@@ -98,3 +100,4 @@ internal sealed class SubQueryTabPage : Panel, IQueryTabPage
 }
 
 #endregion
+}

@@ -1,4 +1,6 @@
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal class SybaseAsaServerDescriptor : ServerDescriptor
 {
@@ -13,4 +15,5 @@ internal class SybaseAsaServerDescriptor : ServerDescriptor
         LoadFields = LoadMetadataHelpers.LoadFieldsSybaseASA;
         LoadForeignKeys = LoadMetadataHelpers.LoadForeignKeysSybaseASA;
     }
+}
 }

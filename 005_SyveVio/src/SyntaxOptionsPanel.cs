@@ -3,7 +3,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 
 [ToolboxItem(false)]
@@ -684,4 +686,5 @@ internal class SyntaxOptionsPanel : UserControl
 		this.ResumeLayout(false);
 		this.PerformLayout();
 	}
+}
 }

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class KeywordScanner2 : CyviNix.SyveVio.BaseScanner
 {
@@ -585,6 +587,7 @@ Keyword keyword;
 if (Keywords.TryGetValue(hash, out keyword) && literal == ResourceStrings.GetInternedString("", keyword.StringId))
 {
 t.kind = keyword.Kind;
+}
 }
 }
 }

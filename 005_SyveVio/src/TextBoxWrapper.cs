@@ -1,5 +1,7 @@
 using System.Windows.Forms;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal class TextBoxWrapper : TextBox, ICustomTextBox
 {
@@ -18,4 +20,5 @@ internal class TextBoxWrapper : TextBox, ICustomTextBox
         return this;
     }
 
+}
 }

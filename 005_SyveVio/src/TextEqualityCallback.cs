@@ -1,1 +1,4 @@
+namespace CyviNix.SyveVio
+{
 internal delegate bool TextEqualityCallback(string first, string second);
+}

@@ -1,1 +1,4 @@
+namespace CyviNix.SyveVio
+{
 internal delegate bool TextMatchCallback(string text, string value, int index);
+}

@@ -3,6 +3,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using CyviNix.SyveVio;
 using CyviNix.SyveVio.Properties;
+namespace CyviNix.SyveVio
+{
 
 internal sealed class UnionPlusButton : Button, ISimpleButton
 {
@@ -53,4 +55,5 @@ internal sealed class UnionPlusButton : Button, ISimpleButton
         add { Click += value; }
         remove { Click -= value; }
     }
+}
 }

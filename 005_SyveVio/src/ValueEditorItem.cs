@@ -3,6 +3,8 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using CyviNix.SyveVio;
 using CyviNix.SyveVio.CriteriaBuilder;
+namespace CyviNix.SyveVio
+{
 
 /// <summary>
 /// Clickable value in a criterion; a click opens an in-place text box over it, and Enter or a click
@@ -146,4 +148,5 @@ internal class ValueEditorItem : CriteriaNode
 		}
 		Builder.OnChange(this);
 	}
+}
 }

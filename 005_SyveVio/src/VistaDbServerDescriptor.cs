@@ -1,4 +1,6 @@
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal class VistaDbServerDescriptor : ServerDescriptor
 {
@@ -10,4 +12,5 @@ internal class VistaDbServerDescriptor : ServerDescriptor
         SupportSchemas = false;
         connectedServerCheck = LoadMetadataHelpers.IsConnectedServerIsVistaDB;
     }
+}
 }

@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 internal partial class WayPointParser : BaseParser
 {
@@ -1204,4 +1206,5 @@ internal partial class WayPointParser : BaseParser
 		biy(a);
 		Expect(a, 245);
 	}
+}
 }

@@ -1,5 +1,7 @@
 #pragma warning disable 219
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 
 internal partial class WayPointParser2 : BaseParser
@@ -1129,3 +1131,4 @@ internal partial class WayPointParser2 : BaseParser
 	}
 }
 #pragma warning restore 219
+}

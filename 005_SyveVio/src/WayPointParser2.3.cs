@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 	internal partial class WayPointParser2 : BaseParser {
 		/// <summary>
@@ -812,3 +814,4 @@ using CyviNix.SyveVio.Helpers;
 			}
 		}
 	}
+}

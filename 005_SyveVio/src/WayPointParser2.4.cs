@@ -2,6 +2,8 @@ using System;
 using System.Linq;
 
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class WayPointParser2 : BaseParser
 {
@@ -725,4 +727,5 @@ internal partial class WayPointParser2 : BaseParser
 			ParseOrderByClause(out subSelect.OrderBy);
 		}
 	}
+}
 }

@@ -4,6 +4,8 @@ using System.Drawing.Design;
 using System.Drawing.Text;
 using System.Windows.Forms;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class WayPointParser2 : BaseParser
 {
@@ -759,4 +761,5 @@ internal partial class WayPointParser2 : BaseParser
 	}
 
 	#endregion
+}
 }

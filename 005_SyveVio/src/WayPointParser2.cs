@@ -1,3 +1,5 @@
+namespace CyviNix.SyveVio
+{
 internal partial class WayPointParser2 : CyviNix.SyveVio.BaseParser {
     public WayPointParser2(CyviNix.SyveVio.BaseScanner scanner, CyviNix.SyveVio.BaseSQLContext context) : base(scanner, context) {
     }
@@ -894,4 +896,5 @@ internal partial class WayPointParser2 : CyviNix.SyveVio.BaseParser {
             CyviNix.SyveVio.Helpers.WayPointListCache.Put(saved);
         }
     }
+}
 }

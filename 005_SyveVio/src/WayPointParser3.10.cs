@@ -1,5 +1,7 @@
 using System;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class WayPointParser3 : BaseParser
 {
@@ -217,4 +219,5 @@ internal partial class WayPointParser3 : BaseParser
 				default: throw new Exception( "Error in unsigned value expression" );		
 			}
 		}
+}
 }

@@ -1,4 +1,6 @@
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 partial class WayPointParser3 : BaseParser
 {
@@ -514,4 +516,5 @@ partial class WayPointParser3 : BaseParser
         Get();
         list.AddSymbol(ResourceStrings.GetInternedString("", 62372));
     }
+}
 }

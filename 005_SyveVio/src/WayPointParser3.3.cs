@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 internal partial class WayPointParser3 : BaseParser
 {
@@ -538,4 +540,5 @@ internal partial class WayPointParser3 : BaseParser
             WayPointListCache.Put(tmpSequenceMax);
         }
     }
+}
 }

@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 /// <summary>
 /// Each Parse method takes the set of parse positions still possible and leaves in it only those
@@ -504,4 +506,5 @@ internal class WayPointParser3: BaseParser {
         WayPointListCache.Put(saved);
       }
   }
+}
 }

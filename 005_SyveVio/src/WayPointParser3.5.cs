@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 #pragma warning disable 1591
 
@@ -1069,4 +1071,5 @@ internal partial class WayPointParser3: BaseParser
 			}
 			return;
 		}
+}
 }

@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 internal partial class WayPointParser3 : BaseParser
 {
@@ -557,4 +559,5 @@ internal partial class WayPointParser3 : BaseParser
             WayPointListCache.Put(backup);
         }
     }
+}
 }

@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 #region WayPointParser3
 
@@ -883,3 +885,4 @@ internal partial class WayPointParser3: BaseParser
 	}
 }
 #endregion WayPointParser3
+}

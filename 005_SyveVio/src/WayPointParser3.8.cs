@@ -1,5 +1,7 @@
 using System;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class WayPointParser3 : BaseParser
 {
@@ -637,4 +639,5 @@ internal partial class WayPointParser3 : BaseParser
 				throw new System.Exception(ResourceStrings.GetInternedString("", 63448));
 		}
 	}
+}
 }

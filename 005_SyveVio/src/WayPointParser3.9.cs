@@ -2,6 +2,8 @@ using System;
 using CyviNix.SyveVio;
 using CyviNix.SyveVio.View;
 using CyviNix.SyveVio.View.WinControls;
+namespace CyviNix.SyveVio
+{
 
 internal partial class WayPointParser3 : BaseParser 
 {
@@ -698,4 +700,5 @@ internal partial class WayPointParser3 : BaseParser
 		}
 		AST = new SQLOperator (SQLContext, CurrentToken.val);
 	}
+}
 }

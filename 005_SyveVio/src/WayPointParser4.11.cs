@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 internal partial class WayPointParser4: BaseParser {
   	protected void ParseWayPoints(WayPointList wayPoints) {
 		if (wayPoints.Count == 0) return;
@@ -30,4 +32,5 @@ internal partial class WayPointParser4: BaseParser {
 			WayPointListCache.Put(saved);
 		}
 	}
+}
 }

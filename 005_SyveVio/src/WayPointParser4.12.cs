@@ -1,6 +1,8 @@
 using System;
 using System.Data;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class WayPointParser4 : BaseParser
 {
@@ -621,4 +623,5 @@ internal partial class WayPointParser4 : BaseParser
             items.Add(item);
         }
     }
+}
 }

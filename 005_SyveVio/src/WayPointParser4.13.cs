@@ -1,6 +1,8 @@
 using System;
 
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class WayPointParser4 : BaseParser
 {
@@ -557,4 +559,5 @@ internal partial class WayPointParser4 : BaseParser
         }
         this.Get();
     }
+}
 }

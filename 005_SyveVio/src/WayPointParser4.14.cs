@@ -1,4 +1,6 @@
 using System;
+namespace CyviNix.SyveVio
+{
 
 internal partial class WayPointParser4 : CyviNix.SyveVio.BaseParser
 {
@@ -435,4 +437,5 @@ internal partial class WayPointParser4 : CyviNix.SyveVio.BaseParser
                 throw new System.Exception(ResourceStrings.GetInternedString("", 63448));
         }
     }
+}
 }

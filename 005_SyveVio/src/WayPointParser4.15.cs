@@ -1,5 +1,7 @@
 using System;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class WayPointParser4: BaseParser{
 
@@ -1707,4 +1709,5 @@ internal partial class WayPointParser4: BaseParser{
         this.ReadLogicalExpression(out sqlExpressionItem);
         return sqlExpressionItem;
     }
+}
 }

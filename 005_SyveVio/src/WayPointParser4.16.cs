@@ -1,4 +1,6 @@
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class WayPointParser4 : BaseParser
 {
@@ -32,4 +34,5 @@ internal partial class WayPointParser4 : BaseParser
         ReadIdentifier(out res);
         return res;
     }
+}
 }

@@ -1,7 +1,9 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
 using CyviNix.SyveVio.View;
 using CyviNix.SyveVio.View.QueryTransformer;
+namespace CyviNix.SyveVio
+{
 
 internal partial class WayPointParser4 : BaseParser
 {
@@ -939,4 +941,5 @@ internal partial class WayPointParser4 : BaseParser
         }
     }
 
+}
 }

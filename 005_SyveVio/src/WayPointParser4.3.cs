@@ -1,7 +1,9 @@
 #pragma warning disable 108
 
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 internal partial class WayPointParser4 : CyviNix.SyveVio.BaseParser
 {
@@ -699,4 +701,5 @@ internal partial class WayPointParser4 : CyviNix.SyveVio.BaseParser
 			CyviNix.SyveVio.Helpers.WayPointListCache.Put(saved);
 		}
 	}
+}
 }

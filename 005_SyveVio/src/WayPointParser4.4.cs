@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 /// <summary>
 /// Class encapsulates parsing functionality for the generated parser class.
@@ -1300,4 +1302,5 @@ internal partial class WayPointParser4 : BaseParser
             WayPointListCache.Put(local_wpl);
         }
     }
+}
 }

@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 internal partial class WayPointParser4 : BaseParser
 {
@@ -782,4 +784,5 @@ internal partial class WayPointParser4 : BaseParser
 			WayPointListCache.Put(saved);
 		}
 	}
+}
 }

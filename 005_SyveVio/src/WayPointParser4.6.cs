@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 #pragma warning disable 108, 162
 
@@ -659,4 +661,5 @@ internal partial class WayPointParser4 : CyviNix.SyveVio.BaseParser
         WayPointListCache.Put(accWays);
         }
     }
+}
 }

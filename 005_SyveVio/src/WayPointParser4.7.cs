@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 internal partial class WayPointParser4 : BaseParser
 {
@@ -771,4 +773,5 @@ internal partial class WayPointParser4 : BaseParser
 			WayPointListCache.Put(temp);
 		}
 	}
+}
 }

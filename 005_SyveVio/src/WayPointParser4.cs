@@ -1,5 +1,7 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
+namespace CyviNix.SyveVio
+{
 
 internal partial class WayPointParser4 : BaseParser
 {
@@ -1198,4 +1200,5 @@ internal partial class WayPointParser4 : BaseParser
 	}
 
 	#endregion
+}
 }

@@ -2,6 +2,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 partial class StructureItemEditor
 {
@@ -202,4 +204,5 @@ partial class StructureItemEditor
     }
 
     #endregion
+}
 }

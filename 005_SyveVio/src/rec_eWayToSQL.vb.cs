@@ -1,4 +1,6 @@
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 internal partial class WayPointParser4 : CyviNix.SyveVio.BaseParser
 {
@@ -724,4 +726,5 @@ internal partial class WayPointParser4 : CyviNix.SyveVio.BaseParser
         }
         Get();
     }
+}
 }

@@ -1,6 +1,6 @@
 using System;
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
 using System.Windows.Forms;
 
 

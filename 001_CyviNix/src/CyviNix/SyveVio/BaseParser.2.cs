@@ -2,7 +2,7 @@ using System.Data.Common;
 using System.Drawing.Printing;
 using CyviNix.SyveVio;
 using CyviNix.SyveVio.ExceptionHelper;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
 using CyviNix.SyveVio.View;
 using CyviNix.SyveVio.Localization;
 using CyviNix.SyveVio.SyntaxParser;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
 
 namespace CyviNix.SyveVio
 {

@@ -3,7 +3,7 @@
 namespace CyviNix.SyveVio
 {
 	using CyviNix.SyveVio;
-	using CyviNix.SyveVio.Helpers;
+	using static CyviNix.SyveVio.Helpers;
 
 internal partial class ExpressionParser2 : BaseParser
 	{

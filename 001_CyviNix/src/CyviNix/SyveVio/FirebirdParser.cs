@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
 
 namespace CyviNix.SyveVio
 {

@@ -1,5 +1,5 @@
 using System;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
 namespace CyviNix.SyveVio
 {
 	/// <summary>

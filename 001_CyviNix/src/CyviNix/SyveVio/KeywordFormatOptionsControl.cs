@@ -2,7 +2,7 @@
 
 namespace CyviNix.SyveVio
 {
-	using CyviNix.SyveVio.Helpers;
+	using static CyviNix.SyveVio.Helpers;
 	using System;
 	using System.ComponentModel;
 	using System.ComponentModel.Design;

@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using System.Text;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
 namespace CyviNix.SyveVio
 {
 	public class MetadataDatabasesFetcherFromQuery : MetadataDatabasesFetcherFromDatatable

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
 
 namespace CyviNix.SyveVio
 {

@@ -1,6 +1,6 @@
 namespace CyviNix.SyveVio
 {
-	using CyviNix.SyveVio.Helpers;
+	using static CyviNix.SyveVio.Helpers;
 
 	internal partial class SqlExpressionParser : BaseParser
 	{

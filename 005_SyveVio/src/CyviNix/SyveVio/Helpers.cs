@@ -14,7 +14,7 @@ using System.Xml;
 
 namespace CyviNix.SyveVio
 {
-    public static class Helpers
+    public static partial class Helpers
     {
         public static WayPointListsCache WayPointListCache = new WayPointListsCache();
         public static Localizer Localizer = new Localizer();

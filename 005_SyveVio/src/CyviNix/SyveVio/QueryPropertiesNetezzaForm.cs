@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Helpers;
+using static CyviNix.SyveVio.Helpers;
 
 namespace CyviNix.SyveVio
 {

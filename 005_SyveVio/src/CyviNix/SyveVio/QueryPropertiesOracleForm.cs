@@ -2,7 +2,7 @@ using System;
 using System.Security;
 using System.Security.Permissions;
 using System.Windows.Forms;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
 using CyviNix.SyveVio.Extra;
 using CyviNix.SyveVio.View;
 

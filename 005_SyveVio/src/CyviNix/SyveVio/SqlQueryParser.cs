@@ -1,4 +1,4 @@
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
 
 namespace CyviNix.SyveVio
 {
