@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace CyviNix.SyveVio
 {
 
-class KeywordScanner : BaseScanner
+partial class KeywordScanner : BaseScanner
 {
     public override void CheckLiteral(Token t)
     {

@@ -6,7 +6,7 @@ namespace CyviNix.SyveVio
 /// Scanner tables for SQL text. InitInternal fills the skip set and the first-state map that the
 /// base scanner uses to pick a state from the first character of each token.
 /// </summary>
-internal class KeywordScanner : CyviNix.SyveVio.BaseScanner
+internal partial class KeywordScanner : CyviNix.SyveVio.BaseScanner
 {
     /// <summary>
     /// 65536 is one past the largest UTF-16 code unit, so this value cannot collide with any

@@ -4,7 +4,7 @@ namespace CyviNix.SyveVio
 /// This is a dialect-specific scanner setup. All of its behavior lies in the constants and in the
 /// character tables filled by InitInternal.
 /// </summary>
-internal class KeywordScanner2 : CyviNix.SyveVio.BaseScanner
+internal partial class KeywordScanner2 : CyviNix.SyveVio.BaseScanner
 {
     /// <summary>
     /// 65536 is the number of distinct values a .NET char can hold, 0 through 0xFFFF.

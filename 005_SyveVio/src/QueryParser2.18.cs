@@ -6,7 +6,6 @@ namespace CyviNix.SyveVio
 
 internal partial class QueryParser2 : BaseParser
 {
-    private List<string> excludedNames;
 
     public void ParseInPredicate(SQLExpressionItem expression)
     {

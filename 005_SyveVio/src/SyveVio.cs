@@ -19,7 +19,7 @@ Kind = kind;
 }
 }
 
-private static readonly Dictionary<uint, Keyword> Keywords = new Dictionary<uint, Keyword>
+private static readonly Dictionary<uint, Keyword> KeywordTable = new Dictionary<uint, Keyword>
 {
 { 510002283u, new Keyword(57796, 15) },
 { 967958004u, new Keyword(62455, 18) },
@@ -584,7 +584,7 @@ public override void CheckLiteral(CyviNix.SyveVio.Token t)
 string literal = t.val.ToLowerInvariant();
 uint hash = HashHelper.ComputeHash(literal);
 Keyword keyword;
-if (Keywords.TryGetValue(hash, out keyword) && literal == ResourceStrings.GetInternedString("", keyword.StringId))
+if (KeywordTable.TryGetValue(hash, out keyword) && literal == ResourceStrings.GetInternedString("", keyword.StringId))
 {
 t.kind = keyword.Kind;
 }

@@ -8,7 +8,7 @@ namespace CyviNix.SyveVio
 /// that survive this grammar step; a method that gets an empty set returns at once and leaves it
 /// empty.
 /// </summary>
-internal class WayPointParser3: BaseParser {
+internal partial class WayPointParser3: BaseParser {
   protected void ParseLeadingChoice(WayPointList ways) {
       if (ways.Count == 0) {
         return;

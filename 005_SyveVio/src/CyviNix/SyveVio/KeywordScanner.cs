@@ -9,7 +9,7 @@ namespace CyviNix.SyveVio
 /// This scanner is a table-driven state machine. Each case is a state, goto moves to the next state
 /// after a character is appended, and break fixes the token's kind.
 /// </summary>
-internal class KeywordScanner : BaseScanner
+internal partial class KeywordScanner : BaseScanner
 {
 	/// <summary>
 	/// Kind 0 marks end of input.

@@ -130,7 +130,7 @@ namespace CyviNix.SyveVio
         /// <summary>
         /// Repeats comparison operator, optional modifier and statement head while the lookahead is
         /// one of the operator tokens (127, 92, 219). These are the same tokens
-        /// ParseComparisonOperator accepts.
+        /// ParseComparisonChainOperator accepts.
         /// </summary>
         protected void ParseComparisonChain(WayPointList ways)
         {
@@ -148,7 +148,7 @@ namespace CyviNix.SyveVio
                     if (CheckLAToken(ways, new int[] { 127, 92, 219 }))
                     {
                         AddWayNode(ways, 1);
-                        ParseComparisonOperator(ways);
+                        ParseComparisonChainOperator(ways);
                         ParseUnaryModifier(ways);
                         ParseStatementHead(ways);
                         ListAddWithWayNode(saved, ways, 0);
@@ -168,7 +168,7 @@ namespace CyviNix.SyveVio
         /// filtering never affects another. merged collects the ways that survived any case. If no
         /// case matches, ways comes back empty.
         /// </summary>
-        protected void ParseComparisonOperator(WayPointList ways)
+        protected void ParseComparisonChainOperator(WayPointList ways)
         {
             if (ways.Count == 0)
                 return;

@@ -2,7 +2,7 @@ using static CyviNix.SyveVio.Helpers;
 
 namespace CyviNix.SyveVio
 {
-	internal class WayPointParser3 : BaseParser
+	internal partial class WayPointParser3 : BaseParser
 	{
         protected void ParseBooleanExpression(WayPointList parentWayPoints)
         {
