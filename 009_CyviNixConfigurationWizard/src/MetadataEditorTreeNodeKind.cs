@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using CyviNix.SyveVio;
 
-namespace CyviNix.ConfigurationWizard
+namespace CyviNix.SyveVio
 {
 	internal enum MetadataEditorTreeNodeKind
 	{

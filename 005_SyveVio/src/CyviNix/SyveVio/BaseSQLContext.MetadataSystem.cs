@@ -5,7 +5,7 @@ namespace CyviNix.SyveVio
 	/// <summary>
 	/// Contains functions for metadata loading that are shared between QueryBuilder.NET Editions.
 	/// </summary>
-	public static class LoadMetadataHelpers
+	public static partial class LoadMetadataHelpers
 	{
 		static string EscapeSqlLiteral(string value)
 		{

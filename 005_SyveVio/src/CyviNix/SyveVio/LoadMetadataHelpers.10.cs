@@ -5,7 +5,7 @@ using System.Data.Common;
 
 namespace CyviNix.SyveVio
 {
-    public static class LoadMetadataHelpers
+    public static partial class LoadMetadataHelpers
     {
         public static bool LoadFieldsMSSQLAzure(MetadataList fields, MetadataLoadingOptions loadingOptions, IDictionary<string, object> serverProps)
         {
@@ -68,10 +68,6 @@ namespace CyviNix.SyveVio
             }
         }
 
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
 
         public static bool LoadForeignKeysMSSQLAzure(MetadataList foreignKeys, MetadataLoadingOptions loadingOptions, IDictionary<string, object> serverProps)
         {

@@ -240,9 +240,5 @@ namespace CyviNix.SyveVio
             }
         }
 
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

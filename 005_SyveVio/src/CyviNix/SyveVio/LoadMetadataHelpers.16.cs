@@ -257,9 +257,5 @@ namespace CyviNix.SyveVio
 			return false;
 		}
 
-		private static string EscapeSqlLiteral(string value)
-		{
-			return value == null ? null : value.Replace("'", "''");
-		}
 	}
 }

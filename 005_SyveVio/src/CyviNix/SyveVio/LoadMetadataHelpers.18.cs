@@ -4,7 +4,7 @@ using System.Collections.Generic;
  
 namespace CyviNix.SyveVio
 {
-    public static class LoadMetadataHelpers
+    public static partial class LoadMetadataHelpers
     {
         #region PostgreSql
         public static bool LoadForeignKeysPostgreSql(MetadataList foreignKeys, MetadataLoadingOptions loadingOptions,
@@ -124,10 +124,6 @@ AND dc.relname = '{0}' AND dn.nspname = '{1}'",
             }
         }
 
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
 
         #endregion
 

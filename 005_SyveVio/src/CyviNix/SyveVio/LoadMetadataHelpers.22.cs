@@ -223,10 +223,6 @@ namespace CyviNix.SyveVio
             return true;
         }
 
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 
 }

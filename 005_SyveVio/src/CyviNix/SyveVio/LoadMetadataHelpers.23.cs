@@ -5,7 +5,7 @@ using CyviNix.SyveVio;
 
 namespace CyviNix.SyveVio
 {
- public static class LoadMetadataHelpers
+ public static partial class LoadMetadataHelpers
  {
   public static bool LoadForeignKeysSybaseASA(MetadataList foreignKeys, MetadataLoadingOptions loadingOptions, System.Collections.Generic.IDictionary<string, object> serverProps)
   {

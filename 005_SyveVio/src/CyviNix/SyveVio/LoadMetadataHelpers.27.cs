@@ -374,10 +374,6 @@ where foreign_keys.table_name = '" + EscapeSqlLiteral(tableName) + @"'",
 
         }
 
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
 
     }
 }

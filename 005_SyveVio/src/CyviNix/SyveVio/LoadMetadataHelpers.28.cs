@@ -11,7 +11,7 @@ namespace CyviNix.SyveVio
     /// <summary>
     /// Provides a set of static methods for loading metadata.
     /// </summary>
-    public static class LoadMetadataHelpers
+    public static partial class LoadMetadataHelpers
     {
         /// <summary>
         /// Loads the list of Netezza databases.
@@ -431,9 +431,5 @@ namespace CyviNix.SyveVio
 			return true;
 		}
 
-		private static string EscapeSqlLiteral(string value)
-		{
-			return value == null ? null : value.Replace("'", "''");
-		}
 	}
 }

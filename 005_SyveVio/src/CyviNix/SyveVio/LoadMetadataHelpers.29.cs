@@ -7,12 +7,8 @@ using System.Data.Common;
 
 namespace CyviNix.SyveVio
 {
-	public static class LoadMetadataHelpers
+	public static partial class LoadMetadataHelpers
 	{
-		private static string EscapeSqlString(string value)
-		{
-			return value == null ? null : value.Replace("'", "''");
-		}
 
 		public static bool LoadObjectsHana(MetadataList objects, MetadataLoadingOptions loadingOptions, IDictionary<string, object> serverProps)
 		{

@@ -242,9 +242,5 @@ AND s.name = '{1}'
             }
         }
 
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

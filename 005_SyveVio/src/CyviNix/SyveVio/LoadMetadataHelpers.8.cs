@@ -3,7 +3,7 @@ using System.Data;
 
 namespace CyviNix.SyveVio
 {
-    public static class LoadMetadataHelpers
+    public static partial class LoadMetadataHelpers
     {
         public static bool LoadForeignKeysMsSql2000Query(MetadataList foreignKeys, MetadataLoadingOptions loadingOptions, IDictionary<string, object> serverProps)
         {

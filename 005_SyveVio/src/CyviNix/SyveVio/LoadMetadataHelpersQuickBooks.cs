@@ -150,7 +150,7 @@ namespace CyviNix.SyveVio
 
 		}
 
-		private sealed class LoadContext
+		private sealed partial class LoadContext
 		{
 			public MetadataList Metadata;
 			public MetadataLoadingOptions LoadingOptions;
