@@ -35,6 +35,19 @@ namespace CyviNix.SyveVio
         public abstract void ParseSubQueryWayCalc(WayPointList ways);
         public abstract SQLSubSelectStatement ParseSubQuery();
 
+        /// <summary>
+        /// A qualified name is read as an object name unless the dialect has its own rule.
+        /// </summary>
+        public virtual void ParseQualifiedNameWayCalc(WayPointList ways)
+        {
+            ParseObjectNameWayCalc(ways);
+        }
+
+        public virtual SQLQualifiedName ParseQualifiedName()
+        {
+            return ParseObjectName();
+        }
+
         private BaseSQLContext fSQLContext;
 
         public BaseSQLContext SQLContext => fSQLContext;
@@ -47,6 +60,29 @@ namespace CyviNix.SyveVio
         protected bool fAllowBooleanConstants = false;
         protected int tokenNumber = 0;
         protected Token currentToken;
+        protected Token CurrentToken
+        {
+            get => currentToken;
+            set => currentToken = value;
+        }
+
+        protected Token t
+        {
+            get => currentToken;
+            set => currentToken = value;
+        }
+
+        /// <summary>
+        /// Whether a select list may be empty (while a query is being built); ValidateQuery turns it off.
+        /// </summary>
+        [DefaultValue(true)]
+        public bool AllowEmptySelectList { get; set; } = true;
+
+        /// <summary>
+        /// Whether text in double quotes is an identifier rather than a string.
+        /// </summary>
+        [DefaultValue(false)]
+        public bool DoubleQuotedIdentifiers { get; set; }
         public int BadToken => GetBadToken();
         protected int wayPointNumber = 0;
         public int ServerVersion;
@@ -84,7 +120,7 @@ namespace CyviNix.SyveVio
         /// Keeps only the ends whose next non-comment token is one of tokens; comments are skipped.
         /// Returns false when no end is left, including when ends starts empty.
         /// </summary>
-        protected bool CheckLAToken(WayPointList ends, int[] tokens)
+        protected bool CheckLAToken(WayPointList ends, params int[] tokens)
         {
             while (ends.Count > 0)
             {
@@ -122,7 +158,7 @@ namespace CyviNix.SyveVio
         /// <summary>
         /// Drops the ends whose next non-comment token is one of tokens; the other ends stay.
         /// </summary>
-        protected bool CheckLANotToken(WayPointList ends, int[] tokens)
+        protected bool CheckLANotToken(WayPointList ends, params int[] tokens)
         {
             while (ends.Count > 0)
             {
@@ -157,7 +193,7 @@ namespace CyviNix.SyveVio
         /// <summary>
         /// Same as CheckLANotToken, but it compares token text rather than kind.
         /// </summary>
-        protected bool CheckLANotIn(WayPointList ends, string[] strings)
+        protected bool CheckLANotIn(WayPointList ends, params string[] strings)
         {
             while (ends.Count > 0)
             {
@@ -193,7 +229,7 @@ namespace CyviNix.SyveVio
         /// Same as CheckLANotToken, but it starts two tokens ahead, so the token right after the
         /// end is not checked.
         /// </summary>
-        protected bool CheckLA2NotToken(WayPointList ends, int[] tokens)
+        protected bool CheckLA2NotToken(WayPointList ends, params int[] tokens)
         {
             while (ends.Count > 0)
             {

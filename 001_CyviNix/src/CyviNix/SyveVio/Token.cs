@@ -6,6 +6,12 @@ namespace CyviNix.SyveVio
         public Pos pos;       // token position
         public string val;     // token value
         public bool comment;  // true if token is a comment
+
+        public string Text2
+        {
+            get => val;
+            set => val = value;
+        }
     }
 
 }
