@@ -337,9 +337,10 @@ namespace FormDesignerConverter
 			DoReplace("CustomExpressionBuilderColumns.ExpressionColumn", @"AffectedColumns.ExpressionColumn");
 			DoReplace("CustomExpressionBuilderColumns.ConditionColumns", @"AffectedColumns.ConditionColumns");
 			// The C# form with ";" must come before the plain VB form, or the VB CType expression
-			// would be written into C# code.
+			// would be written into C# code. The VB form takes the qualifier with it, since CType
+			// cannot follow one.
 			DoReplace("CustomExpressionBuilderColumns.Both;", @"AffectedColumns.ExpressionColumn | CyviNix.SyveVio.AffectedColumns.ConditionColumns;");
-			DoReplace("CustomExpressionBuilderColumns.Both", @"CType((CyviNix.SyveVio.AffectedColumns.ExpressionColumn Or CyviNix.SyveVio.AffectedColumns.ConditionColumns), CyviNix.SyveVio.AffectedColumns)");
+			DoReplace("[A-z0-9_.]*CustomExpressionBuilderColumns.Both", @"CType((CyviNix.SyveVio.AffectedColumns.ExpressionColumn Or CyviNix.SyveVio.AffectedColumns.ConditionColumns), CyviNix.SyveVio.AffectedColumns)");
 			DoReplace("LinkManipulations.AllowRelationsOnly", @"LinkManipulations.AllowForeignKeysOnly");
 			DoReplace("$1.DiagramObjectAdded", @"$1.DataSourceAdded");
 			DoReplace("$1.DiagramObjectAdding", @"$1.DataSourceAdding");
@@ -373,9 +374,12 @@ namespace FormDesignerConverter
 
 			// Process the list of files found in the directory
 			DirectoryInfo dirInfo = new DirectoryInfo(targetDirectory);
-			FileInfo[] files = dirInfo.GetFiles(mask, SearchOption.AllDirectories);
+			// The mask is matched without regard to case, as on Windows, so Form1.Designer.cs is found on Mono too.
+			string maskPattern = "^" + Regex.Escape(mask).Replace(@"\*", ".*").Replace(@"\?", ".") + "$";
+			FileInfo[] files = dirInfo.GetFiles("*", SearchOption.AllDirectories);
 			foreach (FileInfo file in files)
-				result.Add(file.FullName);
+				if (Regex.IsMatch(file.Name, maskPattern, RegexOptions.IgnoreCase))
+					result.Add(file.FullName);
 
 			return result;
 		}
