@@ -8,9 +8,9 @@ namespace CyviNix.Tests
         const string Program = "VelnoVio.Program, VelnoVio";
 
         [Fact]
-        public void PrintsUsageWithTooFewArguments()
+        public void PrintsUsageWithoutArguments()
         {
-            Assert.Contains("Usage: VelnoVio <ITBXFile> <Validation File>", ProgramRunner.Run(Program, "only-one"));
+            Assert.Contains("Usage: VelnoVio <ITBXFile> <Validation File>", ProgramRunner.Run(Program));
         }
 
         [Fact]
