@@ -189,7 +189,7 @@ sealed class EditorHost : Panel {
         view.Invalidate();
     }
     public void RefreshColors() {
-        BackColor = Document.Highlighter.BackColor;
+        BackColor = Document.Highlighter.BackgroundColor;
         view.ApplyColors();
         UpdateScrollBars();
     }

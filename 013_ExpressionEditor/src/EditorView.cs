@@ -78,7 +78,7 @@ internal sealed class EditorView : Control
         this.Document.Changed += new EventHandler(OnDocumentChanged);
         this.Document.Edited += new ItemEventHandler(Document_Edited);
         this._caretNavigator.PositionChanged += new EventHandler(Caret_PositionChanged);
-        this.Document.Highlighter.HighlightingChanged += new EventHandler(Highlighter_Changed);
+        this.Document.Highlighter.Refreshed += new EventHandler(Highlighter_Changed);
     }
 
     #endregion
@@ -114,7 +114,7 @@ internal sealed class EditorView : Control
                 this._caretNavigator = null;
             }
 
-            this.Document.Highlighter.HighlightingChanged -= new EventHandler(Highlighter_Changed);
+            this.Document.Highlighter.Refreshed -= new EventHandler(Highlighter_Changed);
             this.Document.Changed -= new EventHandler(OnDocumentChanged);
             this.Document.Edited -= new ItemEventHandler(Document_Edited);
             this.Editor.Load -= new EventHandler(Editor_Load);

@@ -165,7 +165,7 @@ internal class FindReplaceForm : System.Windows.Forms.Form, System.Windows.Forms
 			this.textFind.Text = this.findText;
 			this.textReplaceFind.Text = this.findText;
 			this.textReplaceWith.Text = this.replaceText;
-			if (this.activeTab == SortDirection.Ascending)
+			if (this.activeTab == SortDirection.Find)
 			{
 				base.AcceptButton = this.buttonFindNext;
 				this.textFind.Focus();
@@ -261,7 +261,7 @@ internal class FindReplaceForm : System.Windows.Forms.Form, System.Windows.Forms
 	private void OnTabSelectedIndexChanged(object sender, System.EventArgs e)
 	{
 		this.activeTab = (SortDirection)this.tabMain.SelectedIndex;
-		if (this.activeTab == SortDirection.Ascending)
+		if (this.activeTab == SortDirection.Find)
 		{
 			base.AcceptButton = this.buttonFindNext;
 			this.textFind.Focus();

@@ -1,10 +1,10 @@
 #pragma warning disable 1591
 
 /// <summary>
-/// Callers pair each BeginRender with a later EndRender.
+/// BeginRender undoes the edit, Redo does it again; callers pair each BeginRender with a later Redo.
 /// </summary>
 internal interface IRenderable
 {
 	void BeginRender();
-	void EndRender();
+	void Redo();
 }

@@ -217,14 +217,14 @@ static class KeyBindings
 
     static bool FindPrevious(EditorView editor)
     {
-        editor.Editor.FindInternal(false, true);
+        editor.Editor.FindNextMatch(false, true);
 
         return false;
     }
 
     static bool FindNext(EditorView editor, bool useSelection)
     {
-        editor.Editor.FindInternal(useSelection, false);
+        editor.Editor.FindNextMatch(useSelection, false);
 
         return false;
     }
@@ -245,21 +245,21 @@ static class KeyBindings
 
     static bool MoveLeft(EditorView editor)
     {
-        TextPosition position = editor.Caret.Position;
+        TextPosition position = editor.Caret.Location;
 
         if (position.Column > 0)
             position.Column -= 1;
         else if (position.Line > 0)
             position = new TextPosition(position.Line - 1, editor.Lines[position.Line - 1].Width);
 
-        editor.Caret.Position = position;
+        editor.Caret.Location = position;
 
         return true;
     }
 
     static bool MoveRight(EditorView editor)
     {
-        TextPosition position = editor.Caret.Position;
+        TextPosition position = editor.Caret.Location;
         TextSpan2 line = editor.Lines[position.Line];
 
         if (position.Column >= line.Width)
@@ -270,19 +270,19 @@ static class KeyBindings
         else
             position.Column += 1;
 
-        editor.Caret.Position = position;
+        editor.Caret.Location = position;
 
         return true;
     }
 
     static bool MoveUp(EditorView editor)
     {
-        TextPosition position = editor.Caret.Position;
+        TextPosition position = editor.Caret.Location;
 
         if (position.Line > 0)
         {
             position.Line -= 1;
-            editor.Caret.Position = position;
+            editor.Caret.Location = position;
         }
 
         return true;
@@ -290,12 +290,12 @@ static class KeyBindings
 
     static bool MoveDown(EditorView editor)
     {
-        TextPosition position = editor.Caret.Position;
+        TextPosition position = editor.Caret.Location;
 
         if (position.Line < editor.Lines.Count - 1)
         {
             position.Line += 1;
-            editor.Caret.Position = position;
+            editor.Caret.Location = position;
         }
 
         return true;
@@ -303,13 +303,13 @@ static class KeyBindings
 
     static bool MovePageUp(EditorView editor)
     {
-        TextPosition position = editor.Caret.Position;
+        TextPosition position = editor.Caret.Location;
         int line = Math.Max(position.Line - editor.VisibleLineRows, 0);
 
         if (position.Line != line)
         {
             position.Line = line;
-            editor.Caret.Position = position;
+            editor.Caret.Location = position;
         }
 
         return true;
@@ -317,13 +317,13 @@ static class KeyBindings
 
     static bool MovePageDown(EditorView editor)
     {
-        TextPosition position = editor.Caret.Position;
+        TextPosition position = editor.Caret.Location;
         int line = Math.Min(position.Line + editor.VisibleLineRows, editor.Lines.Count - 1);
 
         if (position.Line != line)
         {
             position.Line = line;
-            editor.Caret.Position = position;
+            editor.Caret.Location = position;
         }
 
         return true;
@@ -331,12 +331,12 @@ static class KeyBindings
 
     static bool GotoLineBegin(EditorView editor)
     {
-        TextPosition position = editor.Caret.Position;
+        TextPosition position = editor.Caret.Location;
 
         if (position.Column != 0)
         {
             position.Column = 0;
-            editor.Caret.Position = position;
+            editor.Caret.Location = position;
         }
 
         return true;
@@ -344,13 +344,13 @@ static class KeyBindings
 
     static bool GotoLineEnd(EditorView editor)
     {
-        TextPosition position = editor.Caret.Position;
+        TextPosition position = editor.Caret.Location;
         TextSpan2 line = editor.Lines[position.Line];
 
         if (position.Column != line.Width)
         {
             position.Column = line.Width;
-            editor.Caret.Position = position;
+            editor.Caret.Location = position;
         }
 
         return true;
@@ -358,20 +358,20 @@ static class KeyBindings
 
     static bool MoveWordLeft(EditorView editor)
     {
-        TextPosition position = editor.Caret.Position;
+        TextPosition position = editor.Caret.Location;
 
         if (position.Column == 0)
             return MoveLeft(editor);
 
         int offset = TextHelper.FindPreviousWordStart(editor.Document, editor.GetOffset(position));
-        editor.Caret.Position = editor.GetPosition(offset);
+        editor.Caret.Location = editor.GetPosition(offset);
 
         return true;
     }
 
     static bool MoveWordRight(EditorView editor)
     {
-        TextPosition position = editor.Caret.Position;
+        TextPosition position = editor.Caret.Location;
         TextPosition target;
 
         if (position.Column < editor.Lines[position.Line].Width)
@@ -379,38 +379,38 @@ static class KeyBindings
         else
             target = new TextPosition(position.Line + 1, 0);
 
-        editor.Caret.Position = target;
+        editor.Caret.Location = target;
 
         return true;
     }
 
     static bool GotoFileBegin(EditorView editor)
     {
-        TextPosition position = editor.Caret.Position;
+        TextPosition position = editor.Caret.Location;
 
         if (position.Line != 0 || position.Column != 0)
-            editor.Caret.Position = new TextPosition(0, 0);
+            editor.Caret.Location = new TextPosition(0, 0);
 
         return true;
     }
 
     static bool GotoFileEnd(EditorView editor)
     {
-        TextPosition end = editor.GetPosition(editor.Document.Length);
+        TextPosition end = editor.GetPosition(editor.Document.TextLength);
 
-        if (!object.Equals(end, editor.Caret.Position))
-            editor.Caret.Position = end;
+        if (!object.Equals(end, editor.Caret.Location))
+            editor.Caret.Location = end;
 
         return true;
     }
 
     static bool ExtendSelection(EditorView editor, Func<EditorView, bool> move)
     {
-        TextPosition anchor = editor.Caret.Position;
+        TextPosition anchor = editor.Caret.Location;
 
         move(editor);
         editor.Proceed = false;
-        editor.SetSelectionRange(anchor, editor.Caret.Position);
+        editor.SetSelectionRange(anchor, editor.Caret.Location);
 
         return true;
     }
@@ -445,7 +445,7 @@ static class KeyBindings
 
     static bool NewLine(EditorView editor)
     {
-        TextPosition position = editor.Caret.Position;
+        TextPosition position = editor.Caret.Location;
         string indent = string.Empty;
 
         if (editor.Editor.AutoIndent)

@@ -41,7 +41,7 @@ class LineNumberGutter : Control
         
         int firstLine = this._view.FirstVisibleLine;
         int lastLine = Math.Min(firstLine + this._view.VisibleLineRows, linesCount - 1);
-        int lineNumber = this._view.Document.GetLineIndex(this._view.Lines[firstLine].Source);
+        int lineNumber = this._view.Document.IndexOfLine(this._view.Lines[firstLine].Source);
 
         int lineHeight = _view.Renderer.LineHeight;
         for (int i = firstLine; i <= lastLine; i++)

@@ -1,14 +1,16 @@
 #pragma warning disable 1591
 
 /// <summary>
-/// Leaf is first, so it is the default value.
+/// Colour class of a token; Plain is first, so it is the default value.
 /// </summary>
 internal enum NodeKind
 {
-	Leaf,
-	Branch,
-	Root,
-	Detached,
-	Hidden,
-	Pinned
+	Plain,
+	Keyword,
+	Type,
+	Constant,
+	Comment,
+	String,
+	UserSelectable,
+	DoNotUserSelectable
 }

@@ -1,16 +1,16 @@
 #pragma warning disable 1591
 
 /// <summary>
-/// Eight slots, numbered 0 to 7 in declared order.
+/// Border style of the font picker; None is 0, so it is the default value.
 /// </summary>
 internal enum PaletteIndex
 {
-	Slot0,
-	Slot1,
-	Slot2,
-	Slot3,
-	Slot4,
-	Slot5,
-	Slot6,
-	Slot7
+	None,
+	FixedSingle,
+	FixedSingle3D,
+	FixedDouble,
+	Fixed3D,
+	RaisedOuter,
+	SunkenOuter,
+	WindowFrame
 }

@@ -1,12 +1,12 @@
 #pragma warning disable 1591
 
 /// <summary>
-/// Top is first, so it is the default value.
+/// Layout state of a line; Added is first, so a new line is not yet Measured.
 /// </summary>
 internal enum Placement
 {
-	Top,
-	Bottom,
-	Left,
-	Right
+	Added,
+	Changed,
+	Removed,
+	Measured
 }

@@ -11,11 +11,11 @@ internal class SetCaretEdit : IRenderable {
     }
 
     public void BeginRender() {
-        previousOffset = view.Caret.Offset;
-        view.Caret.Offset = targetOffset;
+        previousOffset = view.Caret.Index;
+        view.Caret.Index = targetOffset;
     }
 
     public void Redo() {
-        view.Caret.Offset = previousOffset;
+        view.Caret.Index = previousOffset;
     }
 }

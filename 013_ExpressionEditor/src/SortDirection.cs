@@ -1,10 +1,10 @@
 #pragma warning disable 1591
 
 /// <summary>
-/// Ascending is 0, so it is the default value.
+/// Tab of the find and replace dialog, equal to the tab index; Find is 0, so it is the default value.
 /// </summary>
 internal enum SortDirection
 {
-	Ascending = 0x0,
-	Descending = 0x1
+	Find = 0x0,
+	Replace = 0x1
 }

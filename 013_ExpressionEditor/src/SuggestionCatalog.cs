@@ -408,7 +408,7 @@ class SuggestionCatalog
 		{
 			return;
 		}
-		if ((EnabledTypes & SuggestionObjectType.UsedTablesWithAliases) == 0)
+		if ((EnabledTypes & SuggestionObjectType.Alias) == 0)
 		{
 			return;
 		}

@@ -212,7 +212,7 @@ internal class EditorPainter
         if (lastLine >= lineCount)
             lastLine = lineCount - 1;
 
-        if (!textBox.MatchingBrackets.IsEmpty() && textBox.Editor.HighlightMatchingParentheses != TextEditorControl.ParenthesesHighlighting.None)
+        if (!textBox.MatchingBrackets.IsEmpty() && textBox.Editor.HighlightMatchingParentheses != TextEditorControl.ParenthesesHighlighting.NoHighlight)
         {
             TextSegment closeParenthesesMarker = textBox.MatchingBrackets;
 

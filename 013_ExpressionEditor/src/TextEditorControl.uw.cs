@@ -9,15 +9,15 @@ internal static class MouseInputHandler
         {
             case MouseButtons.Left:
                 {
-                    TextPosition saveCaretPosition = view.Caret.Position;
+                    TextPosition saveCaretPosition = view.Caret.Location;
 
                     if (e.Clicks == 2)
                     {
                         view.SetCaretAt(e.Location);
-                        int caretOffset = view.Caret.Offset;
+                        int caretOffset = view.Caret.Index;
                         int wordStart = TextHelper.FindLineWordStart(view.Document, caretOffset);
                         int wordEnd = TextHelper.FindLineWordEnd(view.Document, caretOffset);
-                        view.Caret.Position = view.GetPosition(wordEnd);
+                        view.Caret.Location = view.GetPosition(wordEnd);
                         view.Proceed = false;
                         view.Selection = new TextSegment(wordStart, wordEnd - wordStart);
                         view.Invalidate();
@@ -28,7 +28,7 @@ internal static class MouseInputHandler
                     {
                         view.SetCaretAt(e.Location);
                         view.Proceed = false;
-                        view.SetSelectionRange(saveCaretPosition, view.Caret.Position);
+                        view.SetSelectionRange(saveCaretPosition, view.Caret.Location);
                         return;
                     }
 
@@ -37,8 +37,8 @@ internal static class MouseInputHandler
                     if (!view.Selection.Contains(value))
                     {
                         view.DragRectangle = Rectangle.Empty;
-                        view.Caret.Position = position;
-                        view.Selection = new TextSegment(view.Caret.Offset, 0);
+                        view.Caret.Location = position;
+                        view.Selection = new TextSegment(view.Caret.Index, 0);
                         view.Invalidate();
                         return;
                     }
@@ -86,10 +86,10 @@ internal static class MouseInputHandler
             return;
         }
 
-        TextPosition saveCaretPosition = view.Caret.Position;
+        TextPosition saveCaretPosition = view.Caret.Location;
         view.SetCaretAt(e.Location);
         view.Proceed = false;
-        view.SetSelectionRange(saveCaretPosition, view.Caret.Position);
+        view.SetSelectionRange(saveCaretPosition, view.Caret.Location);
     }
 
     public static void HandleMouseUp(EditorView view, MouseEventArgs e)

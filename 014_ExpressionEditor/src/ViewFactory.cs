@@ -14,13 +14,13 @@ internal static class ViewFactory
             {
                 try
                 {
-                    Assembly _ee2 = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CyviNix.ExpressionEditor2.dll"));
+                    Assembly _ee2 = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SyveVio.DevExpressControlFactory.dll"));
                     if (!(_ee2 is null))
-                        _ee2Type = _ee2.GetType("CyviNix.ExpressionEditor2.SQLBuilder");
+                        _ee2Type = _ee2.GetType("CyviNix.SyveVio.DevExpressControlFactory");
                 }
                 catch (Exception ex)
                 {
-                    throw new QueryBuilderException("Failed to load 'CyviNix.ExpressionEditor2.dll'! - " + ex.Message, ex);
+                    throw new QueryBuilderException("Failed to load 'SyveVio.DevExpressControlFactory.dll'! - " + ex.Message, ex);
                 }
             }
 

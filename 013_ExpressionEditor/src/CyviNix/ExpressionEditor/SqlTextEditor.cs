@@ -25,8 +25,8 @@ namespace CyviNix.ExpressionEditor
         {
             suggestionPopup = new SuggestionPopup(this.Core);
             this.Core.MouseDown += new MouseEventHandler(OnCoreMouseDown);
-            this.Document.axm += new ItemEventHandler(OnDocumentChanged);
-            this.View.awg += new MouseCancelEventHandler(OnViewMouseWheel);
+            this.Document.Edited += new ItemEventHandler(OnDocumentChanged);
+            this.View.MouseWheelRequested += new MouseCancelEventHandler(OnViewMouseWheel);
             suggestionPopup.Accepted += new EventHandler(OnSuggestionAccepted);
         }
 
@@ -63,7 +63,7 @@ namespace CyviNix.ExpressionEditor
             #endregion
 
             if (Document != null)
-                Document.axm -= new ItemEventHandler(OnDocumentChanged);
+                Document.Edited -= new ItemEventHandler(OnDocumentChanged);
 
             base.Dispose(disposing);
         }
@@ -244,11 +244,11 @@ namespace CyviNix.ExpressionEditor
         {
             get
             {
-                return this.Document.axg.aus;
+                return this.Document.Highlighter.SelectionColor;
             }
             set
             {
-                this.Document.axg.aus = value;
+                this.Document.Highlighter.SelectionColor = value;
                 this.OptionsChanged();
             }
         }
@@ -271,11 +271,11 @@ namespace CyviNix.ExpressionEditor
         {
             get
             {
-                return this.Document.axg.aut;
+                return this.Document.Highlighter.SelectionTextColor;
             }
             set
             {
-                this.Document.axg.aut = value;
+                this.Document.Highlighter.SelectionTextColor = value;
                 this.OptionsChanged();
             }
         }
@@ -298,11 +298,11 @@ namespace CyviNix.ExpressionEditor
         {
             get
             {
-                return this.Document.axg.auu;
+                return this.Document.Highlighter.InactiveSelectionColor;
             }
             set
             {
-                this.Document.axg.auu = value;
+                this.Document.Highlighter.InactiveSelectionColor = value;
                 this.OptionsChanged();
             }
         }
@@ -325,11 +325,11 @@ namespace CyviNix.ExpressionEditor
         {
             get
             {
-                return this.Document.axg.auv;
+                return this.Document.Highlighter.CommentColor;
             }
             set
             {
-                this.Document.axg.auv = value;
+                this.Document.Highlighter.CommentColor = value;
                 this.OptionsChanged();
             }
         }
@@ -352,11 +352,11 @@ namespace CyviNix.ExpressionEditor
         {
             get
             {
-                return this.Document.axg.auw;
+                return this.Document.Highlighter.StringColor;
             }
             set
             {
-                this.Document.axg.auw = value;
+                this.Document.Highlighter.StringColor = value;
                 this.OptionsChanged();
             }
         }
@@ -379,11 +379,11 @@ namespace CyviNix.ExpressionEditor
         {
             get
             {
-                return this.Document.axg.aux;
+                return this.Document.Highlighter.KeywordColor;
             }
             set
             {
-                this.Document.axg.aux = value;
+                this.Document.Highlighter.KeywordColor = value;
                 this.OptionsChanged();
             }
         }
@@ -406,11 +406,11 @@ namespace CyviNix.ExpressionEditor
         {
             get
             {
-                return this.Document.axg.auy;
+                return this.Document.Highlighter.TypeColor;
             }
             set
             {
-                this.Document.axg.auy = value;
+                this.Document.Highlighter.TypeColor = value;
                 this.OptionsChanged();
             }
         }
@@ -433,11 +433,11 @@ namespace CyviNix.ExpressionEditor
         {
             get
             {
-                return this.Document.axg.auz;
+                return this.Document.Highlighter.ConstantColor;
             }
             set
             {
-                this.Document.axg.auz = value;
+                this.Document.Highlighter.ConstantColor = value;
                 this.OptionsChanged();
             }
         }
@@ -625,9 +625,9 @@ namespace CyviNix.ExpressionEditor
         {
             if (suggestionPopup.Visible)
             {
-                if (this.Core.axa)
+                if (this.Core.IsPrintableKey)
                 {
-                    if (this.Core.awz)
+                    if (this.Core.IsWhitespaceKey)
                         this.HideSuggestionWindow();
                     else
                         this.ShowSuggestions(false);
@@ -678,7 +678,7 @@ namespace CyviNix.ExpressionEditor
             string[] strArray = null;
             this.replaceStart = -1;
 
-            if (explicitRequest || this.Core.awx || this.Core.axa)
+            if (explicitRequest || this.Core.IsNavigationKey || this.Core.IsPrintableKey)
             {
                 int num1 = this.GetFirstCharIndexOfCurrentLine();
                 string strOriginalString = this.Text.Substring(num1,
@@ -703,7 +703,7 @@ namespace CyviNix.ExpressionEditor
                         {
                             str = "";
                             this.replaceStart = strOriginalString.Length;
-                            if (this.Core.awy)
+                            if (this.Core.IsPlainKey)
                                 flag = false;
                         }
                     }
@@ -717,8 +717,8 @@ namespace CyviNix.ExpressionEditor
             {
                 Point location = this.PointToScreen(this.GetCharPos(this.SelectionStart));
                 location.Y += (int)Math.Ceiling((double)this.Font.GetHeight());
-                location.Y -= (this.View.awd.Value * this.Core.awl);
-                location.X -= this.View.awc.Value;
+                location.Y -= (this.View.VerticalScrollBar.Value * this.Core.LineHeight);
+                location.X -= this.View.HorizontalScrollBar.Value;
                 if (location.X + 200 > Screen.FromPoint(location).Bounds.Right)
                     location.X = Screen.FromPoint(location).Bounds.Right - 200;
 
@@ -867,8 +867,8 @@ namespace CyviNix.ExpressionEditor
                                 Regex regex = new Regex(@"\b" + pattern + @"\.", RegexOptions.IgnoreCase);
                                 for (Match match = regex.Match(Text); match.Success; match = match.NextMatch())
                                 {
-                                    int startRegion = this.Document.akm(match.Index).avu;
-                                    int offset = this.Document.axi[startRegion].avm;
+                                    int startRegion = this.Document.GetPosition(match.Index).Line;
+                                    int offset = this.Document.Lines[startRegion].StartOffset;
                                     string xxx = Text.Substring(offset, match.Index - offset);
 
                                     scanner.Init(xxx);

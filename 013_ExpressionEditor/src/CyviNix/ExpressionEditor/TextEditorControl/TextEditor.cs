@@ -135,7 +135,7 @@ namespace CyviNix.ExpressionEditor.TextEditorControl
 		protected override void OnLoad(EventArgs e)
 		{
 			base.OnLoad(e);
-			_control.View.Caret.Initialize();
+			_control.View.Caret.Refresh();
 			_initialized = true;
 		}
 
@@ -271,7 +271,7 @@ namespace CyviNix.ExpressionEditor.TextEditorControl
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public override Color ForeColor
 		{
-			get { return _document.Highlighter.NormalTextColor; }
+			get { return _document.Highlighter.TextColor; }
 			set { }
 		}
 
@@ -282,8 +282,8 @@ namespace CyviNix.ExpressionEditor.TextEditorControl
 		[Category("Text Coloring")]
 		public override Color BackColor
 		{
-			get { return _document.Highlighter.NormalBackColor; }
-			set { _document.Highlighter.NormalBackColor = value; OptionsChanged(); }
+			get { return _document.Highlighter.BackgroundColor; }
+			set { _document.Highlighter.BackgroundColor = value; OptionsChanged(); }
 		}
 
 		private bool ShouldSerializeBackColor()
@@ -307,8 +307,8 @@ namespace CyviNix.ExpressionEditor.TextEditorControl
 		[Browsable(true)]
 		public Color TextColor
 		{
-			get { return Document.Highlighter.NormalTextColor; }
-			set { Document.Highlighter.NormalTextColor = value; OptionsChanged(); }
+			get { return Document.Highlighter.TextColor; }
+			set { Document.Highlighter.TextColor = value; OptionsChanged(); }
 		}
 
 		private bool ShouldSerializeTextColor()
@@ -609,7 +609,7 @@ namespace CyviNix.ExpressionEditor.TextEditorControl
 		/// </summary>
 		public void ClearUndo()
 		{
-			_document.UndoHistory.ClearAll();
+			_document.UndoHistory.Clear();
 		}
 
 		/// <summary>
@@ -643,7 +643,7 @@ namespace CyviNix.ExpressionEditor.TextEditorControl
 				throw new ArgumentOutOfRangeException();
 
 			this._control.View.Selection = new TextSegment(selectionStart, selectionLength);
-			_control.View.Caret.CharIndex = selectionStart + selectionLength;
+			_control.View.Caret.Index = selectionStart + selectionLength;
 			_control.View.Invalidate();
 		}
 
@@ -669,7 +669,7 @@ namespace CyviNix.ExpressionEditor.TextEditorControl
 		public int GetFirstCharIndexOfCurrentLine()
 		{
 			int line = _control.View.GetPosition(_control.View.Selection.Start).Line;
-			return _control.View.Lines[line].Start;
+			return _control.View.Lines[line].Offset;
 		}
 
 		/// <summary>
@@ -697,7 +697,7 @@ namespace CyviNix.ExpressionEditor.TextEditorControl
 
 				Point point = new Point(x, y);
 				if (x == -1 && y == -1)
-					point = _control.View.Caret.Location;
+					point = _control.View.Caret.CaretPoint;
 				else
 					point = PointToClient(point);
 
@@ -954,7 +954,7 @@ namespace CyviNix.ExpressionEditor.TextEditorControl
 				
 			if (!String.IsNullOrEmpty(_searchForText))
 			{
-				int found = IndexOfString(Text, Core.Caret.CharIndex, _searchForText, MatchCase,
+				int found = IndexOfString(Text, Core.Caret.Index, _searchForText, MatchCase,
 				                          WholeWord, searchBackward);
 				if (found != -1)
 				{
@@ -1086,7 +1086,7 @@ namespace CyviNix.ExpressionEditor.TextEditorControl
 
 			if (selection.IsEmpty())
 			{
-				int found = IndexOfString(Text, Core.Caret.CharIndex, _searchForText, MatchCase,
+				int found = IndexOfString(Text, Core.Caret.Index, _searchForText, MatchCase,
 					WholeWord, searchBackward);
 				if (found == -1)
 					return;
@@ -1128,7 +1128,7 @@ namespace CyviNix.ExpressionEditor.TextEditorControl
 			int searchFrom = doSearchSelectionOnly ? selection.Start : 0;
 			int searchLength = doSearchSelectionOnly ? selection.Length : TextLength;
 
-			Document.UndoHistory.BeginAggregateOperations();
+			Document.UndoHistory.BeginGroup();
 			try 
 			{
 				int i = searchFrom + searchLength - _searchForText.Length;
@@ -1146,7 +1146,7 @@ namespace CyviNix.ExpressionEditor.TextEditorControl
 			}
 			finally 
 			{
-				Document.UndoHistory.FinishAggregateOperations();
+				Document.UndoHistory.EndGroup();
 			}
 
 			if (doSearchSelectionOnly)
