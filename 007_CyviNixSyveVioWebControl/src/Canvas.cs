@@ -1,5 +1,4 @@
 using CyviNix.SyveVio.Web.Server;
-using CyviNix.SyveVio.Web.Server.Models;
 using System;
 using System.ComponentModel;
 using System.Web.UI;
@@ -9,6 +8,7 @@ using SessionStore = CyviNix.SyveVio.Web.Server.SessionStore;
 
 namespace CyviNix.SyveVio.Web.Control
 {
+  using CyviNix.SyveVio.Web.Server.Models;
   [ToolboxData("<{0}:Canvas runat=server />")]
   public class Canvas : BaseControl
   {
@@ -16,7 +16,7 @@ namespace CyviNix.SyveVio.Web.Control
     /// The initializer permits all link manipulations, even though the designer DefaultValue
     /// attribute says false.
     /// </summary>
-    private LinkManipulations allowLinkManipulations = LinkManipulations.AllowAll;
+    private LinkManipulations allowLinkManipulations = LinkManipulations.Allow;
 
     private FieldListOptions fieldListOptions = new FieldListOptions();
     /// <summary>
@@ -155,8 +155,8 @@ namespace CyviNix.SyveVio.Web.Control
           CssClass += " RightToLeft";
 
         // The enum is compared for exact equality, so only these two specific values produce a
-        // class. AllowAll and any other value add nothing.
-        if (item.AllowLinkManipulations == LinkManipulations.DenyManipulations)
+        // class. Allow and any other value add nothing.
+        if (item.AllowLinkManipulations == LinkManipulations.Deny)
           CssClass += " DenyLinkManipulations";
 
         if (item.AllowLinkManipulations == LinkManipulations.AllowJoinTypeChanging)

@@ -5,7 +5,6 @@ using System.Web;
 using System.Web.Configuration;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
-using CyviNix.SyveVio.Web.Structures;
 using CyviNix.SyveVio.Web.Server;
 
 namespace CyviNix.SyveVio.Web.Control

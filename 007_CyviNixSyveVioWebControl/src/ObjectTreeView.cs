@@ -7,8 +7,6 @@ using System.Drawing.Design;
 using System.Web.Configuration;
 using System.Web.UI.HtmlControls;
 using CyviNix.SyveVio.Web.Server;
-using CyviNix.SyveVio.Web.Server.Handler;
-using CyviNix.SyveVio.Web.Menu;
 
 namespace CyviNix.SyveVio.Web.Control
 {
@@ -64,14 +62,14 @@ namespace CyviNix.SyveVio.Web.Control
         }
 
 		[Bindable(true)]
-		[DefaultValue(ObjectsSortingType.ByName)]
+		[DefaultValue(ObjectsSortingType.Name)]
 		[Description("Metadata objects sorting.")]
         [Browsable(true)]
 		public ObjectsSortingType SortingType
 		{
             // Without a session store the getter falls back to BySchema, which differs from the
             // declared DefaultValue of ByName.
-            get { return SessionStore.Current != null ? SessionStore.Current.MetadataItemsSortingType : ObjectsSortingType.BySchema; }
+            get { return SessionStore.Current != null ? SessionStore.Current.MetadataItemsSortingType : ObjectsSortingType.Name; }
             set
             {
                 if (SessionStore.Current != null)
@@ -82,12 +80,12 @@ namespace CyviNix.SyveVio.Web.Control
 		}
 
 		[Bindable(true)]
-		[DefaultValue(ObjectsSortingType.ByName)]
+		[DefaultValue(SQLOrderByOrders.Asc)]
 		[Description("Metadata objects sorting order.")]
         [Browsable(true)]
 		public SQLOrderByOrders SortOrder
 		{
-            get { return SessionStore.Current != null ? SessionStore.Current.MetadataItemsSortOrder : SQLOrderByOrders.Ascending; }
+            get { return SessionStore.Current != null ? SessionStore.Current.MetadataItemsSortOrder : SQLOrderByOrders.Asc; }
             set
             {
                 if (SessionStore.Current != null)

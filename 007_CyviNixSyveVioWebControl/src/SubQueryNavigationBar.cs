@@ -6,8 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.Configuration;
 using System.Web.UI.HtmlControls;
 using CyviNix.SyveVio.Web.Server;
-using CyviNix.SyveVio.Web.Server.Handler;
-using CyviNix.SyveVio.Web.Menu;
 
 namespace CyviNix.SyveVio.Web.Control
 {

@@ -1,5 +1,4 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Web.Server.Models;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -7,6 +6,7 @@ using System.Web;
 
 namespace CyviNix.SyveVio.Web.Server
 {
+    using CyviNix.SyveVio.Web.Server.Models;
     class CanvasImporter
     {
         public static bool ImportCanvas(SessionStoreItem current, CanvasDto canvas)

@@ -1,10 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
 
-using CyviNix.SyveVio.Web.Server.Models;
 
 namespace CyviNix.SyveVio.Web.Server
 {
+    using CyviNix.SyveVio.Web.Server.Models;
     /// <summary>
     /// Builds the right-click menus for the design canvas, tables, links, column grid and CTE list
     /// from the current session's query builder and localizer.

@@ -1,8 +1,8 @@
 using System.Collections.Generic;
-using CyviNix.SyveVio.Web.Server.Models;
 
 namespace CyviNix.SyveVio.Web.Server
 {
+    using CyviNix.SyveVio.Web.Server.Models;
     /// <summary>
     /// Applies column grid edits sent by the browser to the active union subquery.
     /// </summary>

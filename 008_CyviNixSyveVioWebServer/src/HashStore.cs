@@ -90,7 +90,7 @@ namespace CyviNix.SyveVio.Web.Server
 		public void Clear(HashStoreType t)
 		{
 			itemsDictionary[t].Clear();
-			if (t == HashStoreType.Metadata)
+			if (t == HashStoreType.MetaData)
 			{
 				// Clearing Metadata also drops the query builder objects, which could otherwise
 				// keep references to old metadata.

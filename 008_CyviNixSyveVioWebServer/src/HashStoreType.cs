@@ -7,6 +7,7 @@ namespace CyviNix.SyveVio.Web.Server
   {
     QueryBuilder,
     QueryBuilderObjects,
-    MetaData
+    MetaData,
+    UserData
   }
 }

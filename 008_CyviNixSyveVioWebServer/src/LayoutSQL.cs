@@ -1,7 +1,7 @@
-using CyviNix.SyveVio.Web.Server.Models;
 
 namespace CyviNix.SyveVio.Web.Server
 {
+	using CyviNix.SyveVio.Web.Server.Models;
 	/// <summary>
 	/// Pairs a query's SQL text with its diagram layout so both travel together.
 	/// </summary>

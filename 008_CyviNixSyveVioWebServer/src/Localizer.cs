@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Text;
 using System.Xml;
 
-using CyviNix.SyveVio.Web.Server.Helpers;
 
 namespace CyviNix.SyveVio.Web.Server
 {

@@ -4,15 +4,14 @@ using System.Collections.Generic;
 namespace CyviNix.SyveVio.Web.Server
 {
   /// <summary>
-  /// Orders tree items by caption, by kind, or by both, and reverses the order when any direction
-  /// other than None is given.
+  /// Orders tree items by caption, or by kind and caption, and reverses the order for Desc.
   /// </summary>
   class MetadataStructureTreeNodeSorter : IComparer<MetadataStructureItem>
   {
     private readonly ObjectsSortingType _sortingType;
     private readonly SQLOrderByOrders _asc;
 
-    public MetadataStructureTreeNodeSorter(ObjectsSortingType sortingType, SQLOrderByOrders asc = SQLOrderByOrders.None)
+    public MetadataStructureTreeNodeSorter(ObjectsSortingType sortingType, SQLOrderByOrders asc = SQLOrderByOrders.Asc)
     {
       _sortingType = sortingType;
       _asc = asc;
@@ -20,22 +19,22 @@ namespace CyviNix.SyveVio.Web.Server
 
     public int Compare(MetadataStructureItem x, MetadataStructureItem y)
     {
-      if (_sortingType == ObjectsSortingType.Name || _sortingType == ObjectsSortingType.NameAndKind)
+      if (_sortingType == ObjectsSortingType.Name || _sortingType == ObjectsSortingType.NameExceptFields)
       {
         // In name-and-kind mode, two datasources count as equal, which keeps their relative order.
-        if (_sortingType == ObjectsSortingType.NameAndKind && x.MetadataItem != null && x.MetadataItem.Type == MetadataType.Datasource && y.MetadataItem != null && y.MetadataItem.Type == MetadataType.Datasource)
+        if (_sortingType == ObjectsSortingType.NameExceptFields && x.MetadataItem != null && x.MetadataItem.Type == MetadataType.Datasource && y.MetadataItem != null && y.MetadataItem.Type == MetadataType.Datasource)
           return ByOrder(0);
 
         return ByOrder(String.Compare(x.GetDisplayCaption(), y.GetDisplayCaption(), StringComparison.OrdinalIgnoreCase));
       }
 
-      if (_sortingType == ObjectsSortingType.Kind || _sortingType == ObjectsSortingType.KindAndName)
+      if (_sortingType == ObjectsSortingType.TypeName || _sortingType == ObjectsSortingType.TypeNameExceptFields)
       {
         MetadataItem metadataItem1 = x.MetadataItem;
         MetadataItem metadataItem2 = y.MetadataItem;
         if (metadataItem1 != null && metadataItem2 != null)
         {
-          if (_sortingType == ObjectsSortingType.KindAndName && metadataItem1.Type == MetadataType.Datasource && metadataItem2.Type == MetadataType.Datasource)
+          if (_sortingType == ObjectsSortingType.TypeNameExceptFields && metadataItem1.Type == MetadataType.Datasource && metadataItem2.Type == MetadataType.Datasource)
             return ByOrder(0);
 
           int compareMetadataItemsTypes = Helpers.CompareMetadataItemsTypes(metadataItem1, metadataItem2);
@@ -59,8 +58,8 @@ namespace CyviNix.SyveVio.Web.Server
     }
     int ByOrder(int comparerResult)
     {
-      // None keeps the result as is; any other value, even one meaning ascending, flips the sign.
-      if (_asc == SQLOrderByOrders.None)
+      // Asc keeps the result as is; Desc flips the sign.
+      if (_asc == SQLOrderByOrders.Asc)
         return comparerResult;
 
       if (comparerResult != 0)

@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Collections;
 using System.Text.RegularExpressions;
-using CyviNix.SyveVio.Web.Server.Models;
 
 namespace CyviNix.SyveVio.Web.Server
 {
+    using CyviNix.SyveVio.Web.Server.Models;
     /// <summary>
     /// Helper class for merging incoming JSON with the server metadata structure
     /// </summary>
@@ -212,12 +212,12 @@ namespace CyviNix.SyveVio.Web.Server
                 // between requests.
                 switch (_current.MetadataItemsSortingType)
                 {
-                    case ObjectsSortingType.BySchema:
-                    case ObjectsSortingType.ByName:
+                    case ObjectsSortingType.Name:
+                    case ObjectsSortingType.NameExceptFields:
                         items.Sort(new SortByNameCompare());
                         break;
-                    case ObjectsSortingType.ByType:
-                    case ObjectsSortingType.BySchemaType:
+                    case ObjectsSortingType.TypeName:
+                    case ObjectsSortingType.TypeNameExceptFields:
                         items.Sort(new SortByTypeNameCompare());
                         break;
                 }

@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
-using CyviNix.SyveVio.Web.Server.Models;
 
 namespace CyviNix.SyveVio.Web.Server
 {
+	using CyviNix.SyveVio.Web.Server.Models;
 	internal class MetadataTreeView
 	{
 		private const int LeafItemTypesMask = 10720;
@@ -132,7 +132,7 @@ namespace CyviNix.SyveVio.Web.Server
 			if (!node.IsChildItemsLoaded)
 			{
 				node.LoadChildItems();
-				if (node.Items != null && sortingType != ObjectsSortingType.Unordered)
+				if (node.Items != null && sortingType != ObjectsSortingType.None)
 					node.Items.Sort(new MetadataStructureTreeNodeSorter(sortingType, order));
 			}
 

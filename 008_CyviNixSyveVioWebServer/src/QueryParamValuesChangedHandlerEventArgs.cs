@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
-using CyviNix.SyveVio.Web.Server.Models;
 
 namespace CyviNix.SyveVio.Web.Server
 {
+	using CyviNix.SyveVio.Web.Server.Models;
 	/// <summary>
 	/// Carries the changed query parameter values to event handlers.
 	/// </summary>

@@ -7,16 +7,13 @@ using System.Linq;
 using System.Web;
 using Newtonsoft.Json;
 using System.Web.UI.WebControls;
-using CyviNix.ActiveDbProvider;
-using CyviNix.SyveVio.Web.Server.Models;
 using CyviNix.SyveVio.Web.Server;
 using CyviNix.SyveVio.QueryTransformer;
-using CyviNix.SyveVio.View;
-using CyviNix.SyveVio.ExternalSQLParser;
 using Logger = CyviNix.SyveVio.Web.Server.Logger;
 
 namespace CyviNix.SyveVio.Web.Server
 {
+    using CyviNix.SyveVio.Web.Server.Models;
     /// <summary>
     /// Per-session state of the query designer. Delegates, the localizer, messages and init flags
     /// are not serialized, so a deserialized item reinitializes on first access.
@@ -318,7 +315,7 @@ namespace CyviNix.SyveVio.Web.Server
 
         public ExchangeObject Exchange = new ExchangeObject();
 
-        public ObjectsSortingType MetadataItemsSortingType = ObjectsSortingType.AlphabeticAscending;
+        public ObjectsSortingType MetadataItemsSortingType = ObjectsSortingType.Name;
         private int _itemsPerPage = 18;
         private int _preloadedPagesCount = 3;
         private bool _showAllItemInGroupingSelectLists = true;

@@ -1,5 +1,4 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Web.Server.Models;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections;
@@ -8,6 +7,7 @@ using System.Xml;
 
 namespace CyviNix.SyveVio.Web.Server.Handlers
 {
+    using CyviNix.SyveVio.Web.Server.Models;
     public class ContextMenuClientData
     {
         public class Position

@@ -5,10 +5,10 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Web.SessionState;
 using Newtonsoft.Json;
-using CyviNix.SyveVio.Web.Server.Models;
 
 namespace CyviNix.SyveVio.Web.Server.Handlers
 {
+    using CyviNix.SyveVio.Web.Server.Models;
     /// <summary>
     /// Data exchange between the visual components and server
     /// </summary>
@@ -18,7 +18,7 @@ namespace CyviNix.SyveVio.Web.Server.Handlers
 	    internal HttpResponse Response;
         
         #region IHttpHandler Members
-        public bool IsReusable => true;
+        public bool IsReusable => false;
 
         public void Init(HttpApplication app)
         {

@@ -74,9 +74,9 @@ namespace CyviNix.SyveVio.Web.Server.Handlers
 		/// <value><c>true</c> if this instance is reusable; otherwise, <c>false</c>.</value>
 		public bool IsReusable
 		{
-			// The handler keeps per-request state in fields, so with reuse enabled one instance
-			// serving overlapping requests would share Request, Response and Session.
-			get { return true; }
+			// The handler keeps per-request state in fields (Request, Response, Session), so an
+			// instance is not shared between requests.
+			get { return false; }
 		}
 
 		/// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using CyviNix.SyveVio.Web.Server.MetadataModels;
 using Newtonsoft.Json;
 
 namespace CyviNix.SyveVio.Web.Server.Models

@@ -176,7 +176,7 @@ namespace CyviNix.SyveVio.Web.Server.Models
         private bool ParseCondition(CriteriaBuilderItemRowDto conditionItem, string condition)
         {
             var expresionItem = QueryTransformer.QueryBuilder.SQLContext.ParseLogicalExpression(condition, true, true);
-            expresionItem = ExpressionRemoveBrackets(expresionItem);
+            expresionItem = Helpers.ExpressionRemoveBrackets(expresionItem);
 
             // *some* = 123
             var expressionOperatorBinary = expresionItem as SQLExpressionOperatorBinary;

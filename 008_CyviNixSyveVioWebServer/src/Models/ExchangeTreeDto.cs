@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web;
-using CyviNix.ActiveDbProvider;
 
 namespace CyviNix.SyveVio.Web.Server.Models
 {

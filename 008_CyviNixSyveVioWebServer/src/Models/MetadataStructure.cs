@@ -89,7 +89,7 @@ namespace CyviNix.SyveVio.Web.Server.Models
                 if (SessionStore.Current != null)
                 {
                     ObjectsSortingType sortOrder = SessionStore.Current.MetadataItemsSortingType;
-                    if (sortOrder != ObjectsSortingType.Unsorted)
+                    if (sortOrder != ObjectsSortingType.None)
                     {
                         // Sorting happens in place on the source items before the DTOs are built,
                         // so later index lookups see the sorted order.

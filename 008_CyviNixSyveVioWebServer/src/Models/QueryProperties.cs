@@ -127,6 +127,38 @@ namespace CyviNix.SyveVio.Web.Server.Models
 			return true;
 		}
 
+		void LoadMySQL(UnionSubQuery usq, SQLSubQuerySelectExpression q)
+		{
+			MySQLSubQuerySelectExpressionExtender extender = (MySQLSubQuerySelectExpressionExtender)q.Extender;
+			HighPriority = (extender.Options & MySQLSubQuerySelectOption.HighPriority) != 0;
+			SQLBigResult = (extender.Options & MySQLSubQuerySelectOption.SQLBigResult) != 0;
+			SQLBufferResult = (extender.Options & MySQLSubQuerySelectOption.SQLBufferResult) != 0;
+			StraightJoin = (extender.Options & MySQLSubQuerySelectOption.StraightJoin) != 0;
+			SQLSmallResult = (extender.Options & MySQLSubQuerySelectOption.SQLSmallResult) != 0;
+			SQLCalcFoundRows = (extender.Options & MySQLSubQuerySelectOption.SQLCalcFoundRows) != 0;
+			SQLCacheOption = (extender.Options & (MySQLSubQuerySelectOption.SQLCache | MySQLSubQuerySelectOption.SQLNoCache)) != 0;
+			SQLCache = (extender.Options & MySQLSubQuerySelectOption.SQLCache) != 0 ? SQLCacheEnum.Cache : SQLCacheEnum.NoCache;
+
+			GroupByWithRollup = ((MySQLGroupByListExtender)usq.QueryColumnList.GroupByAST.Extender).WithRollup;
+
+			FetchLimit = extender.Limit != null;
+			FetchLimitText = extender.Limit != null ? extender.Limit.Limit.ToString() : "";
+			FetchOffset = extender.Limit is SQLOffsetLimit;
+			FetchOffsetText = extender.Limit is SQLOffsetLimit ? ((SQLOffsetLimit)extender.Limit).Offset.ToString() : "";
+
+			Lock = extender.Lock != MySQLSubQueryLockMode.None;
+			LockFor = extender.Lock == MySQLSubQueryLockMode.InShareMode ? LockEnum.InShareMode : LockEnum.ForUpdate;
+		}
+
+		void LoadSQLite(UnionSubQuery usq)
+		{
+			PostgreSQLSubSelectStatementExtender extender = (PostgreSQLSubSelectStatementExtender)usq.RootQuery.SubQueryAST.Extender;
+			FetchLimit = extender.Limit != null;
+			FetchLimitText = extender.Limit != null ? extender.Limit.Limit.ToString() : "";
+			FetchOffset = extender.Limit is SQLOffsetLimit;
+			FetchOffsetText = extender.Limit is SQLOffsetLimit ? ((SQLOffsetLimit)extender.Limit).Offset.ToString() : "";
+		}
+
 		void LoadVistaDB(SQLSubQuerySelectExpression q, BaseSQLContext SQLContext)
 		{
 			MSSQLSubQuerySelectExpressionExtender extender = (MSSQLSubQuerySelectExpressionExtender)q.Extender;

@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using CyviNix.ActiveDbProvider;
-using CyviNix.SyveVio.DesignTime.Action;
 
 namespace CyviNix.SyveVio.Web.Server.Models
 {

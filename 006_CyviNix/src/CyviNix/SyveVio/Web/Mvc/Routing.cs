@@ -42,7 +42,7 @@ namespace CyviNix.SyveVio.Web.Mvc
             // Every call overwrites these static values, so the last route created decides the
             // handler path the client is given.
             SessionStore.MVCMode = true;
-            SessionStore.HandlerPath = CyviNix.SyveVio.Web.Server.Utils.ResolveUrl("~/") + url;
+            SessionStore.HandlerPath = CyviNix.SyveVio.Web.Mvc.Utils.ResolveUrl("~/") + url;
 
             Route route = new Route(url, new MvcRouteHandler())
             {

@@ -55,7 +55,7 @@ namespace CyviNix.SyveVio.Web.Mvc.UI
             // If resolving fails, the unresolved path is used unchanged.
             try
             {
-                path = CyviNix.SyveVio.Web.Server.Utils.ResolveUrl(path);
+                path = CyviNix.SyveVio.Web.Mvc.Utils.ResolveUrl(path);
             }
             catch (Exception)
             {

@@ -45,12 +45,12 @@ namespace CyviNix.SyveVio.Web.Mvc.UI
             if (settings.Direction == ContentDirection.RightToLeft)
                 builder.AddCssClass("RightToLeft");
 
-            // DenyAllChanges and NameOnly each add their own class; any other LinkManipulations
+            // Deny and AllowJoinTypeChanging each add their own class; any other LinkManipulations
             // value adds neither, which leaves link editing unrestricted at this level.
-            if (settings.AllowLinkManipulations == Server.Models.LinkManipulations.DenyAllChanges)
+            if (settings.AllowLinkManipulations == Server.Models.LinkManipulations.Deny)
                 builder.AddCssClass("DenyLinkManipulations");
 
-            if (settings.AllowLinkManipulations == Server.Models.LinkManipulations.NameOnly)
+            if (settings.AllowLinkManipulations == Server.Models.LinkManipulations.AllowJoinTypeChanging)
                 builder.AddCssClass("AllowJoinTypeChanging");
 
             // Each field list column is hidden by adding a class when its Visible flag is false; a

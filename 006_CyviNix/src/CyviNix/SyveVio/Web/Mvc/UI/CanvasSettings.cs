@@ -1,11 +1,11 @@
 using System.ComponentModel;
 using CyviNix.SyveVio.Web.Server;
-using CyviNix.SyveVio.Web.Server.Models;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 
 namespace CyviNix.SyveVio.Web.Mvc.UI
 {
+    using CyviNix.SyveVio.Web.Server.Models;
     /// <summary>
     /// Holds settings of the diagram pane.
     /// </summary>
@@ -26,7 +26,7 @@ namespace CyviNix.SyveVio.Web.Mvc.UI
             get { return allowLinkManipulations; }
             set { allowLinkManipulations = value; }
         }
-        LinkManipulations allowLinkManipulations = LinkManipulations.Modify;
+        LinkManipulations allowLinkManipulations = LinkManipulations.Allow;
 
         ContentDirection _direction = ContentDirection.LeftToRight;
 

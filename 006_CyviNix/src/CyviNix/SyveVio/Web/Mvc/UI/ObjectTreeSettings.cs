@@ -66,7 +66,7 @@ namespace CyviNix.SyveVio.Web.Mvc.UI
 				if (SessionStore.Current != null)
 					return SessionStore.Current.MetadataItemsSortingType;
 				else
-					return ObjectsSortingType.stValue;
+					return ObjectsSortingType.Name;
 			}
 		}
 

@@ -100,12 +100,12 @@ namespace CyviNix.SyveVio.Web.Mvc.UI
 
         /// <summary>
         /// Sorting, sort order and expand level have no backing field and live only in the session.
-        /// Without a session their setters are ignored and their getters return SortByType,
-        /// ascending and 1.
+        /// Without a session their setters are ignored and their getters return TypeName,
+        /// Asc and 1.
         /// </summary>
         public ObjectsSortingType SortingType
         {
-            get { return SessionStore.Current != null ? SessionStore.Current.MetadataItemsSortingType : ObjectsSortingType.SortByType; }
+            get { return SessionStore.Current != null ? SessionStore.Current.MetadataItemsSortingType : ObjectsSortingType.TypeName; }
             set
             {
                 if (SessionStore.Current != null)
@@ -115,7 +115,7 @@ namespace CyviNix.SyveVio.Web.Mvc.UI
 
         public SQLOrderByOrders SortOrder
         {
-            get { return SessionStore.Current != null ? SessionStore.Current.MetadataItemsSortOrder : SQLOrderByOrders.soAscending; }
+            get { return SessionStore.Current != null ? SessionStore.Current.MetadataItemsSortOrder : SQLOrderByOrders.Asc; }
             set
             {
                 if (SessionStore.Current != null)

@@ -2,10 +2,10 @@ using System;
 using System.ComponentModel;
 using System.Web.Mvc;
 using CyviNix.SyveVio.Web.Server;
-using CyviNix.SyveVio.Web.Server.Models;
 
 namespace CyviNix.SyveVio.Web.Mvc.UI
 {
+   using CyviNix.SyveVio.Web.Server.Models;
    public class StatusBarSettings
    {
    }
