@@ -1,7 +1,9 @@
 internal enum Channel
 {
-	ChannelOne,
-	ChannelTwo,
-	ChannelThree,
-	ChannelFour
+	Spaces,
+	Wrapped,
+	Indented,
+	Expanded,
+	BreakTopLevel,
+	BreakAll
 }

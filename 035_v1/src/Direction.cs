@@ -1,7 +1,5 @@
 internal enum Direction
 {
-	Forward,
-	Backward,
-	Up,
-	Down
+	Input,
+	Output
 }

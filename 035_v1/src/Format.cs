@@ -1,6 +1,12 @@
 internal enum Format
 {
-	FormatOne,
-	FormatTwo,
-	FormatThree
+	Default,
+	Raw,
+	Quoted,
+	Plain,
+	Compact,
+	Auto,
+	Always,
+	Never,
+	Pixels
 }

@@ -1,6 +1,5 @@
 internal enum Level
 {
-	Low,
-	Medium,
-	High
+	First,
+	Last
 }

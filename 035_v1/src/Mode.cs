@@ -1,5 +1,5 @@
 internal enum Mode
 {
-	Standard,
-	Extended
+	Ascending,
+	Descending
 }

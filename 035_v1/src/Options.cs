@@ -4,6 +4,6 @@ using System;
 internal enum Options
 {
 	None = 0,
-	OptionOne = 1,
-	OptionTwo = 2
+	Default = 1,
+	Alternate = 2
 }

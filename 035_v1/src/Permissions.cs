@@ -3,8 +3,12 @@ using System;
 [Flags]
 internal enum Permissions
 {
-	Read = 1,
-	Write = 2,
-	Execute = 4,
-	Delete = 8
+	Select = 1,
+	Insert = 2,
+	Update = 4,
+	Delete = 8,
+	Procedures = 16,
+	Functions = 32,
+	Parameters = 64,
+	RecordSets = 128
 }

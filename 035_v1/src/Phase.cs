@@ -1,6 +1,5 @@
 internal enum Phase
 {
-	Start,
-	Running,
-	Stop
+	All,
+	Distinct
 }

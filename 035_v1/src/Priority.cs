@@ -1,6 +1,11 @@
 internal enum Priority
 {
-	Minor,
+	None,
+	One,
+	Many,
 	Normal,
-	Critical
+	High,
+	Alph,
+	Char,
+	Numb
 }

@@ -1,6 +1,8 @@
 internal enum Region
 {
-	RegionOne,
-	RegionTwo,
-	RegionThree
+	None,
+	Default,
+	Short,
+	Partial,
+	Full
 }

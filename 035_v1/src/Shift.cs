@@ -1,6 +1,8 @@
 internal enum Shift
 {
-	ShiftOne,
-	ShiftTwo,
-	ShiftThree
+	None,
+	Default,
+	Always,
+	Single,
+	Double
 }

@@ -1,6 +1,6 @@
 internal enum Stage
 {
-	Initial,
-	Middle,
-	Final
+	First,
+	Second,
+	Third
 }

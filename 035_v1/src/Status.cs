@@ -1,6 +1,6 @@
 internal enum Status
 {
-	Idle,
-	Active,
-	Done
+	Added,
+	Removed,
+	Deleted
 }

@@ -1,8 +1,8 @@
 internal enum Tier
 {
-	TierOne,
-	TierTwo,
-	TierThree,
-	TierFour,
-	TierFive
+	Text,
+	Indent,
+	Break,
+	Push,
+	Pop
 }

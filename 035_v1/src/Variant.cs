@@ -1,6 +1,6 @@
 internal enum Variant
 {
-	VariantOne,
-	VariantTwo,
-	VariantThree
+	Normal,
+	Upper,
+	Lower
 }

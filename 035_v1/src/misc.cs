@@ -777,6 +777,24 @@ internal class ChangeNotifier : IDisposable
     }
 
 
+    internal void BeginUpdate ()
+    {
+        AddSuspension();
+    }
+
+
+    internal void EndUpdate ()
+    {
+        Resume();
+    }
+
+
+    internal void SignalChange ()
+    {
+        Suspend();
+    }
+
+
     internal void AddChangedHandler (EventHandler method)
     {
         Changed += method;

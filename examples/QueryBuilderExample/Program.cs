@@ -1,0 +1,63 @@
+using System;
+using System.Windows.Forms;
+using CyviNix.SyveVio;
+
+namespace QueryBuilderExample
+{
+    // QueryBuilderExample <syntax provider> <metadata.xml> [SQL] [--devexpress]
+    // The syntax provider is named as its class is, without "SyntaxProvider" (MSSQL, MySQL, Oracle, ...).
+    static class Program
+    {
+        [STAThread]
+        static int Main(string[] args)
+        {
+            bool devExpress = Array.IndexOf(args, "--devexpress") >= 0;
+            args = Array.FindAll(args, a => a != "--devexpress");
+            if (args.Length < 2)
+            {
+                Console.WriteLine("Usage: QueryBuilderExample <syntax provider> <metadata.xml> [SQL] [--devexpress]");
+                return 1;
+            }
+            Application.EnableVisualStyles();
+            QueryBuilder.UseDevExpressControls = devExpress;
+            Form form = CreateForm(args[0], args[1], args.Length > 2 ? args[2] : null);
+            Application.Run(form);
+            return 0;
+        }
+
+        public static BaseSyntaxProvider CreateSyntaxProvider(string name)
+        {
+            for (int i = 0; i < Helpers.SyntaxProviderList.Count; i++)
+            {
+                Type type = Helpers.SyntaxProviderList[i];
+                if (string.Equals(type.Name, name + "SyntaxProvider", StringComparison.OrdinalIgnoreCase))
+                    return (BaseSyntaxProvider)Activator.CreateInstance(type);
+            }
+            throw new ArgumentException("Unknown syntax provider: " + name);
+        }
+
+        public static Form CreateForm(string syntaxProvider, string metadataFile, string sql)
+        {
+            Form form = new Form { Text = "Query Builder", Width = 1100, Height = 750 };
+            QueryBuilder queryBuilder = new QueryBuilder { Dock = DockStyle.Fill, Name = "queryBuilder" };
+            queryBuilder.SyntaxProvider = CreateSyntaxProvider(syntaxProvider);
+            queryBuilder.MetadataContainer.ImportFromXML(metadataFile);
+            queryBuilder.OfflineMode = true;
+
+            TextBox sqlText = new TextBox { Dock = DockStyle.Bottom, Multiline = true, Height = 160, ScrollBars = ScrollBars.Vertical, Name = "sqlText" };
+            PlainTextSQLBuilder sqlBuilder = new PlainTextSQLBuilder { QueryBuilder = queryBuilder };
+            sqlBuilder.SQLUpdated += (s, e) => sqlText.Text = sqlBuilder.SQL;
+            sqlText.Validated += (s, e) => { if (sqlText.Text != sqlBuilder.SQL) queryBuilder.SQL = sqlText.Text; };
+
+            form.Controls.Add(queryBuilder);
+            form.Controls.Add(sqlText);
+            form.Load += (s, e) =>
+            {
+                queryBuilder.InitializeDatabaseSchemaTree();
+                if (!string.IsNullOrEmpty(sql))
+                    queryBuilder.SQL = sql;
+            };
+            return form;
+        }
+    }
+}
