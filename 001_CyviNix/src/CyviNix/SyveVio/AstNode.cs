@@ -155,6 +155,16 @@ namespace CyviNix.SyveVio
         }
 
         /// <summary>
+        /// Returns an SQL fragment rendered from the specified branch of AST (the 2.x name of SimpleSQL).
+        /// </summary>
+        /// <param name="sqlBuilder">Use builder to write the rendered fragment.</param>
+        /// <returns>Returns SQL fragment.</returns>
+        public string GetSQL(SQLBuilder sqlBuilder)
+        {
+            return SimpleSQL(sqlBuilder);
+        }
+
+        /// <summary>
         /// <code>
         /// EditProps(object parameter);
         /// </code>

@@ -1,4 +1,3 @@
-using CyviNix.SyveVio.View;
 using System;
 using System.Reflection;
 

@@ -1,5 +1,4 @@
 using System.Collections;
-using CyviNix.SyveVio.View;
 using System;
 
 namespace CyviNix.SyveVio

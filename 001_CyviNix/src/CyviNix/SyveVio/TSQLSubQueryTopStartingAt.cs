@@ -1,5 +1,4 @@
 using System.Reflection;
-using CyviNix.SyveVio.View;
 
 namespace CyviNix.SyveVio
 {

@@ -1,4 +1,3 @@
-using CyviNix.SyveVio.View;
 
 namespace CyviNix.SyveVio
 {

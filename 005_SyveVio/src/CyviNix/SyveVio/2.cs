@@ -5,7 +5,6 @@ using CyviNix.SyveVio.DataProvider;
 using System.Xml.Serialization;
 using CyviNix.ProviderInterface;
 using System.Data;
-using CyviNix.SyveVio.View;
 
 namespace CyviNix.SyveVio
 {

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Collections.Generic;
 using System.Drawing;
-using CyviNix.SyveVio.View;
 
 namespace CyviNix.SyveVio
 {

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
 
-using CyviNix.SyveVio.View;
 
 namespace CyviNix.SyveVio
 {

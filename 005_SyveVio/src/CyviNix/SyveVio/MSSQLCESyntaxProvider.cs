@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using CyviNix.SyveVio.View;
 
 namespace CyviNix.SyveVio
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.View;
 
 namespace CyviNix.SyveVio
 {

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.View;
 
 namespace CyviNix.SyveVio
 {

@@ -1,5 +1,4 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.View;
 
 namespace CyviNix.SyveVio
 {
@@ -46,7 +45,7 @@ namespace CyviNix.SyveVio
 	    }
 
 	    public void BuildOrderByKeywords(CyviNix.SyveVio.SQLBuilder builder,
-	        CyviNix.SyveVio.View.SQLBuilderSelectFormat format)
+	        CyviNix.SyveVio.SQLBuilderSelectFormat format)
 	    {
 	        builder.WriteKeyword("order");
             if (this.Siblings)
@@ -59,8 +58,8 @@ namespace CyviNix.SyveVio
 	    }
 
 	    public void BuildOrderByList(CyviNix.SyveVio.SQLBuilder builder,
-            CyviNix.SyveVio.View.SQLBuilderSelectFormat format,
-            CyviNix.SyveVio.View.SQLBuilderItemListFormat listFormat)
+            CyviNix.SyveVio.SQLBuilderSelectFormat format,
+            CyviNix.SyveVio.SQLBuilderItemListFormat listFormat)
 	    {
 	        using (AstNodeWithList node = new AstNodeWithList(SQLContext))
 	        {
