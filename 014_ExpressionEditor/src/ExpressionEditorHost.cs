@@ -476,7 +476,7 @@ internal class ExpressionEditorHost : IDisposable
         this.view.SplitterPosition = this.SplitterPosition;
         this.view.LeftPaneVisible = this.LeftPaneVisible;
         this.textEditor.Focus();
-        this.textEditor.TextArea.Select();
+        this.textEditor.Core.Select();
     }
 
     private void OnSyntaxProviderChanged(Object sender, EventArgs e)
@@ -737,7 +737,7 @@ internal class ExpressionEditorHost : IDisposable
         List<NodeData> nodeDataList = new List<NodeData>();
         if (this.QueryBuilder != null)
         {
-            foreach (KeyValuePair<String, TextEditorControl.AdvancedKeywordInfo> keyValuePair in this.textEditor.Keywords.qm)
+            foreach (KeyValuePair<String, TextEditorControl.AdvancedKeywordInfo> keyValuePair in this.textEditor.Engine.AdvancedKeywords)
             {
                 NodeData nodeData1;
                 if (flag)
@@ -748,7 +748,7 @@ internal class ExpressionEditorHost : IDisposable
                         {
                             Tag = keyValuePair.Value,
                             ImageIndex = 5,
-                            ToolTipText = WordBoundary.WrapText(keyValuePair.Value.Description, 120)
+                            ToolTipText = TextHelper.WrapText(keyValuePair.Value.Description, 120)
                         };
                         nodeDataList.Add(nodeData2);
                     }
@@ -759,7 +759,7 @@ internal class ExpressionEditorHost : IDisposable
                     {
                         Tag = keyValuePair.Value,
                         ImageIndex = 5,
-                        ToolTipText = WordBoundary.WrapText(keyValuePair.Value.Description, 120)
+                        ToolTipText = TextHelper.WrapText(keyValuePair.Value.Description, 120)
                     };
                     nodeDataList.Add(nodeData1);
                 }
@@ -1381,7 +1381,7 @@ internal class ExpressionEditorHost : IDisposable
 
     private void OnSplitterMouseUp(Object sender, MouseEventArgs e) {
         this.SplitterPosition = this.view.SplitterPosition;
-        this.textEditor.TextArea.Invalidate();
+        this.textEditor.Core.Invalidate();
     }
 
     private void OnCustomizeFunctions(Dictionary<String, TextEditorControl.AdvancedKeywordInfo> items)

@@ -720,9 +720,10 @@ namespace CyviNix.ExpressionEditor.TextEditorControl
 					ContextMenu.Show(this, point);
 					return;
 				}
-				ContextMenuStrip menu = CreateContextMenu();
-				if (menu != null && menu.Items.Count > 0)
+				ICustomContextMenu menu = CreateContextMenu();
+				if (menu != null && menu.ItemCount > 0)
 				{
+					OnValidateContextMenu(menu);
 					menu.Show(this, point);
 					return;
 				}
@@ -733,94 +734,68 @@ namespace CyviNix.ExpressionEditor.TextEditorControl
 		/// <summary>
 		/// Creates a context menu.
 		/// </summary>
-		protected internal virtual ContextMenuStrip CreateContextMenu()
+		protected internal virtual ICustomContextMenu CreateContextMenu()
 		{
-			ContextMenuStrip ctxMenu = new ContextMenuStrip();
-			ToolStripMenuItem menuItem = (ToolStripMenuItem)ctxMenu.Items.Add(GetLocalizedString("TextMenuUndo", "&Undo"), Resources.ResourceBitmap28, UndoMenuItem_Click);
+			ICustomContextMenu ctxMenu = ControlFactory.GetCustomContextMenu();
+			ICustomMenuItem menuItem = ctxMenu.AddItem(GetLocalizedString("TextMenuUndo", "&Undo"), UndoMenuItem_Click, false, CanUndo, Resources.ResourceBitmap28, null);
 			menuItem.ShortcutKeyDisplayString = "Ctrl+Z";
-
-			if (!CanUndo)
-				menuItem.Enabled = false;
 
 			// "Redo" menu item
 			if (CanRedo)
 			{
-				menuItem = (ToolStripMenuItem)ctxMenu.Items.Add(GetLocalizedString("TextMenuRedo", "&Redo"), Resources.ResourceBitmap18, RedoMenuItem_Click);
+				menuItem = ctxMenu.AddItem(GetLocalizedString("TextMenuRedo", "&Redo"), RedoMenuItem_Click, false, true, Resources.ResourceBitmap18, null);
 				menuItem.ShortcutKeyDisplayString = "Ctrl+Y";
 			}
 
 			// Separator
-			ctxMenu.Items.Add(new ToolStripSeparator());
+			ctxMenu.AddSeparator();
 
 			// "Cut" menu item
-			menuItem = (ToolStripMenuItem)ctxMenu.Items.Add(GetLocalizedString("TextMenuCut", "Cu&t"), Resources.ResourceBitmap05, CutMenuItem_Click);
+			menuItem = ctxMenu.AddItem(GetLocalizedString("TextMenuCut", "Cu&t"), CutMenuItem_Click, false, !(SelectionLength == 0 || ReadOnly), Resources.ResourceBitmap05, null);
 			menuItem.ShortcutKeyDisplayString = "Ctrl+X";
-			if (SelectionLength == 0 || ReadOnly)
-				menuItem.Enabled = false;
 
 			// "Copy" menu item
-			menuItem = (ToolStripMenuItem)ctxMenu.Items.Add(GetLocalizedString("TextMenuCopy", "&Copy"), Resources.ResourceBitmap04, CopyMenuItem_Click);
+			menuItem = ctxMenu.AddItem(GetLocalizedString("TextMenuCopy", "&Copy"), CopyMenuItem_Click, false, SelectionLength != 0, Resources.ResourceBitmap04, null);
 			menuItem.ShortcutKeyDisplayString = "Ctrl+C";
-			if (SelectionLength == 0)
-				menuItem.Enabled = false;
 
 			// "Paste" menu item
-			menuItem = (ToolStripMenuItem)ctxMenu.Items.Add(GetLocalizedString("TextMenuPaste", "&Paste"), Resources.ResourceBitmap15, PasteMenuItem_Click);
+			menuItem = ctxMenu.AddItem(GetLocalizedString("TextMenuPaste", "&Paste"), PasteMenuItem_Click, false, !(!CanPaste || ReadOnly), Resources.ResourceBitmap15, null);
 			menuItem.ShortcutKeyDisplayString = "Ctrl+V";
-			if (!CanPaste || ReadOnly)
-				menuItem.Enabled = false;
 
 			// "Delete" menu item
-			menuItem = (ToolStripMenuItem)ctxMenu.Items.Add(GetLocalizedString("TextMenuDelete", "Delete"), Resources.ResourceBitmap07, DeleteMenuItem_Click);
+			menuItem = ctxMenu.AddItem(GetLocalizedString("TextMenuDelete", "Delete"), DeleteMenuItem_Click, false, !(SelectionLength == 0 || ReadOnly), Resources.ResourceBitmap07, null);
 			menuItem.ShortcutKeyDisplayString = "Del";
-			if (SelectionLength == 0 || ReadOnly)
-				menuItem.Enabled = false;
 
 			// Separator
-			ctxMenu.Items.Add(new ToolStripSeparator());
+			ctxMenu.AddSeparator();
 
 			// "Select All" menu item
-			ctxMenu.Items.Add(GetLocalizedString("TextMenuSelectAll","Select All"), null, SelectAllMenuItem_Click); 
+			ctxMenu.AddItem(GetLocalizedString("TextMenuSelectAll","Select All"), SelectAllMenuItem_Click); 
 
 			// Separator
-			ctxMenu.Items.Add(new ToolStripSeparator());
+			ctxMenu.AddSeparator();
 
 			// "Find..." menu item
-			menuItem = (ToolStripMenuItem)ctxMenu.Items.Add(GetLocalizedString("TextMenuFind", "&Find..."), Resources.ResourceBitmap12, FindMenuItem_Click);
+			menuItem = ctxMenu.AddItem(GetLocalizedString("TextMenuFind", "&Find..."), FindMenuItem_Click, false, true, Resources.ResourceBitmap12, null);
 			menuItem.ShortcutKeyDisplayString = "Ctrl+F";
 
 			// "Replace..." menu item
-			menuItem = (ToolStripMenuItem)ctxMenu.Items.Add(GetLocalizedString("TextMenuReplace", "R&eplace..."), Resources.ResourceBitmap12, FindAndReplaceMenuItem_Click);
+			menuItem = ctxMenu.AddItem(GetLocalizedString("TextMenuReplace", "R&eplace..."), FindAndReplaceMenuItem_Click, false, !ReadOnly, Resources.ResourceBitmap12, null);
 			menuItem.ShortcutKeyDisplayString = "Ctrl+H";
-			menuItem.Enabled = !ReadOnly;
 
 			// Separator
-			ctxMenu.Items.Add(new ToolStripSeparator());
+			ctxMenu.AddSeparator();
 
-			ToolStripMenuItem formatMI = new ToolStripMenuItem(GetLocalizedString("TextMenuFormat", "Format"));
+			ICustomSubMenu formatMI = ctxMenu.AddSubMenu(GetLocalizedString("TextMenuFormat", "Format"));
 
 			// "Make Uppercase" menu item
-			menuItem = (ToolStripMenuItem)formatMI.DropDown.Items.Add(GetLocalizedString("TextMenuMakeUppercase","Make &Uppercase"), null, MakeUppercaseMenuItem_Click);
+			menuItem = formatMI.AddItem(GetLocalizedString("TextMenuMakeUppercase","Make &Uppercase"), MakeUppercaseMenuItem_Click, false, !(SelectionLength == 0 || ReadOnly), null, null);
 			menuItem.ShortcutKeyDisplayString = "Alt+Shift+U";
-			if (SelectionLength == 0 || ReadOnly)
-				menuItem.Enabled = false;
 
 			// "Make Lowercase" menu item
-			menuItem = (ToolStripMenuItem)formatMI.DropDown.Items.Add(GetLocalizedString("TextMenuMakeLowercase", "Make &Lowercase"), null, MakeLowercaseMenuItem_Click);
+			menuItem = formatMI.AddItem(GetLocalizedString("TextMenuMakeLowercase", "Make &Lowercase"), MakeLowercaseMenuItem_Click, false, !(SelectionLength == 0 || ReadOnly), null, null);
 			menuItem.ShortcutKeyDisplayString = "Alt+Shift+L";
-			if (SelectionLength == 0 || ReadOnly)
-				menuItem.Enabled = false;
 
-			ctxMenu.Items.Add(formatMI);
-
-			OnValidateContextMenu(ctxMenu);
-
-			// "Help" menu item
-			menuItem = new ToolStripMenuItem(Resources.HelpMenuItem);
-			menuItem.Enabled = false;
-			menuItem.Font = new Font(ctxMenu.Font, FontStyle.Bold);
-			ctxMenu.Items.Insert(0, menuItem);
-			ctxMenu.Items.Insert(1, new ToolStripSeparator());
 			return ctxMenu;
 		}
 
@@ -828,7 +803,7 @@ namespace CyviNix.ExpressionEditor.TextEditorControl
 		/// Event for validation of context menu standard items.
 		/// </summary>
 		/// <param name="menu">Pointer to context menu instance.</param>
-		protected void OnValidateContextMenu(ContextMenuStrip menu)
+		protected void OnValidateContextMenu(ICustomContextMenu menu)
 		{
 			if (ValidateContextMenu != null)
 				ValidateContextMenu(this, menu);

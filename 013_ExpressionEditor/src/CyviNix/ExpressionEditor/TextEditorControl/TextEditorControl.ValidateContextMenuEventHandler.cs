@@ -1,4 +1,4 @@
-using System.Windows.Forms;
+using CyviNix.SyveVio;
 
 namespace CyviNix.ExpressionEditor.TextEditorControl
 {
@@ -6,6 +6,6 @@ namespace CyviNix.ExpressionEditor.TextEditorControl
 	/// A base class for events that are raised from the TextEditorControl before displaying the context menu.
 	/// </summary>
 	/// <param name="source">The source of the event.</param>
-	/// <param name="menu">A <see cref="ContextMenuStrip">ContextMenuStrip</see> object to displayed.</param>
-	public delegate void ValidateContextMenuEventHandler(object source, ContextMenuStrip menu);
+	/// <param name="menu">The context menu (WinForms or DevExpress, from ControlFactory) to be displayed.</param>
+	public delegate void ValidateContextMenuEventHandler(object source, ICustomContextMenu menu);
 }
