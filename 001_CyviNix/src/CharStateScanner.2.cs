@@ -11,7 +11,7 @@ using System.Windows.Forms.Design;
 namespace CyviNix.SyveVio
 {
 
-internal class CharStateScanner : BaseScanner
+internal partial class CharStateScanner : BaseScanner
 {
     private static Dictionary<string, int> literalKinds;
 

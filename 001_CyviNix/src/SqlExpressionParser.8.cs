@@ -3,7 +3,7 @@ using CyviNix.SyveVio;
 namespace CyviNix.SyveVio
 {
 
-class SqlExpressionParser : BaseParser
+partial class SqlExpressionParser : BaseParser
 {
     public void SQLType(out SQLType st)
     {

@@ -8,7 +8,7 @@ namespace CyviNix.SyveVio
 /// records, per path, which numbered branch of the rule was taken. That history lets the designer
 /// follow and complete partial text.
 /// </summary>
-internal class WayPointParser5 : CyviNix.SyveVio.BaseParser
+internal partial class WayPointParser5 : CyviNix.SyveVio.BaseParser
 {
     /// <summary>
     /// One keyword, or one short keyword sequence, out of 35 alternatives. The branch number passed

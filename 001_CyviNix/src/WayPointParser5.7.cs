@@ -1,6 +1,6 @@
 namespace CyviNix.SyveVio
 {
-internal class WayPointParser5 : CyviNix.SyveVio.BaseParser {
+internal partial class WayPointParser5 : CyviNix.SyveVio.BaseParser {
     public void SQLType(out CyviNix.SyveVio.SQLType st) {
         switch (GetWayNode().Data) {
         case 0:

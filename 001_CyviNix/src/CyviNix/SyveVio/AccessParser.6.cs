@@ -1,13 +1,9 @@
 namespace CyviNix.SyveVio
 {
     using System;
-    using CyviNix.SyveVio.ASTCore;
 
-    using CyviNix.SyveVio.SQLStruct;
 
-    using CyviNix.SyveVio.SQLStruct.Expressions;
 
-    using CyviNix.SyveVio.SQLStruct.Sources;
 
 
     internal partial class AccessParser : BaseParser

@@ -16,5 +16,12 @@ namespace CyviNix.SyveVio
         /// The token kind of the end of the text.
         /// </summary>
         public const int eofSym = 0;
+
+        /// <summary>
+        /// The XML attributes of an identifier (AstTokenIdentifier.CreateXmlElement), named as in
+        /// the 2.x layout files.
+        /// </summary>
+        public const string TokenAttributeName = "value";
+        public const string CaseSensitiveAttributeName = "case_sensitive";
     }
 }

@@ -2,7 +2,7 @@ using System;
 
 namespace CyviNix.SyveVio
 {
-    internal class MySQLParser : BaseParser
+    internal partial class MySQLParser : BaseParser
     {
         public void expressionTerm(out SQLExpressionItem ei)
         {

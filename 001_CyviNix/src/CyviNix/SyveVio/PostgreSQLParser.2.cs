@@ -17,13 +17,13 @@ namespace CyviNix.SyveVio
 			}
 			// Pooled lists must always go back through Put in the finally blocks. Skipping that on
 			// an exception would drain WayPointListCache.
-			WayPointList entryEnds = this.Helpers.WayPointListCache.Get();
+			WayPointList entryEnds = Helpers.WayPointListCache.Get();
 			try
 			{			
 				// The incoming ends are moved aside so that every branch below restarts from the
 				// same entry state.
 				entryEnds.MoveFrom(ends);
-				WayPointList endsList = this.Helpers.WayPointListCache.Get();
+				WayPointList endsList = Helpers.WayPointListCache.Get();
 				try
 				{			
 					// Each branch works on a fresh copy of the entry ends, because the calls
@@ -50,12 +50,12 @@ namespace CyviNix.SyveVio
 				}
 				finally
 				{
-					this.Helpers.WayPointListCache.Put(endsList);
+					Helpers.WayPointListCache.Put(endsList);
 				}
 			}
 			finally
 			{
-				this.Helpers.WayPointListCache.Put(entryEnds);
+				Helpers.WayPointListCache.Put(entryEnds);
 			}			
 		}
 		
@@ -70,11 +70,11 @@ namespace CyviNix.SyveVio
 				return;  
 			}
 
-			WayPointList entryEnds = this.Helpers.WayPointListCache.Get();
+			WayPointList entryEnds = Helpers.WayPointListCache.Get();
 			try
 			{			
 				entryEnds.MoveFrom(ends);
-				WayPointList endsList = this.Helpers.WayPointListCache.Get();
+				WayPointList endsList = Helpers.WayPointListCache.Get();
 				try
 				{			
 					ends.CopyFrom(entryEnds);
@@ -95,12 +95,12 @@ namespace CyviNix.SyveVio
 				}
 				finally
 				{
-					this.Helpers.WayPointListCache.Put(endsList);
+					Helpers.WayPointListCache.Put(endsList);
 				}
 			}
 			finally
 			{
-				this.Helpers.WayPointListCache.Put(entryEnds);
+				Helpers.WayPointListCache.Put(entryEnds);
 			}			
 		}
 
@@ -114,7 +114,7 @@ namespace CyviNix.SyveVio
 			{  
 				return;  
 			}
-			WayPointList _iterEnds = this.Helpers.WayPointListCache.Get();
+			WayPointList _iterEnds = Helpers.WayPointListCache.Get();
 			try
 			{			
 				// The entry ends are kept as a valid exit point before any repetition, which makes
@@ -142,7 +142,7 @@ namespace CyviNix.SyveVio
 			}
 			finally
 			{
-				this.Helpers.WayPointListCache.Put(_iterEnds);
+				Helpers.WayPointListCache.Put(_iterEnds);
 			}			
 		}
 		
@@ -159,11 +159,11 @@ namespace CyviNix.SyveVio
 				return;  
 			}
 
-			WayPointList entryEnds = this.Helpers.WayPointListCache.Get();
+			WayPointList entryEnds = Helpers.WayPointListCache.Get();
 			try
 			{			
 				entryEnds.MoveFrom(ends);
-				WayPointList endsList = this.Helpers.WayPointListCache.Get();
+				WayPointList endsList = Helpers.WayPointListCache.Get();
 				try
 				{			
 					ends.CopyFrom(entryEnds);
@@ -199,12 +199,12 @@ namespace CyviNix.SyveVio
 				}
 				finally
 				{
-					this.Helpers.WayPointListCache.Put(endsList);
+					Helpers.WayPointListCache.Put(endsList);
 				}
 			}
 			finally
 			{
-				this.Helpers.WayPointListCache.Put(entryEnds);
+				Helpers.WayPointListCache.Put(entryEnds);
 			}			
 		}
 		
@@ -219,11 +219,11 @@ namespace CyviNix.SyveVio
 				return;  
 			}
 
-			WayPointList entryEnds = this.Helpers.WayPointListCache.Get();
+			WayPointList entryEnds = Helpers.WayPointListCache.Get();
 			try
 			{			
 				entryEnds.MoveFrom(ends);
-				WayPointList endsList = this.Helpers.WayPointListCache.Get();
+				WayPointList endsList = Helpers.WayPointListCache.Get();
 				try
 				{			
 					ends.CopyFrom(entryEnds);
@@ -249,12 +249,12 @@ namespace CyviNix.SyveVio
 				}
 				finally
 				{
-					this.Helpers.WayPointListCache.Put(endsList);
+					Helpers.WayPointListCache.Put(endsList);
 				}
 			}
 			finally
 			{
-				this.Helpers.WayPointListCache.Put(entryEnds);
+				Helpers.WayPointListCache.Put(entryEnds);
 			}			
 		}
 
@@ -268,7 +268,7 @@ namespace CyviNix.SyveVio
 			{  
 				return;  
 			}
-			WayPointList _opt24Ends = this.Helpers.WayPointListCache.Get();
+			WayPointList _opt24Ends = Helpers.WayPointListCache.Get();
 			try
 			{			
 				_opt24Ends.CopyFrom(ends);
@@ -284,7 +284,7 @@ namespace CyviNix.SyveVio
 			}
 			finally
 			{
-				this.Helpers.WayPointListCache.Put(_opt24Ends);
+				Helpers.WayPointListCache.Put(_opt24Ends);
 			}			
 		}
 
@@ -298,7 +298,7 @@ namespace CyviNix.SyveVio
 			{  
 				return;  
 			}
-			WayPointList _opt25Ends = this.Helpers.WayPointListCache.Get();
+			WayPointList _opt25Ends = Helpers.WayPointListCache.Get();
 			try
 			{			
 				_opt25Ends.CopyFrom(ends);
@@ -312,7 +312,7 @@ namespace CyviNix.SyveVio
 			}
 			finally
 			{
-				this.Helpers.WayPointListCache.Put(_opt25Ends);
+				Helpers.WayPointListCache.Put(_opt25Ends);
 			}			
 		}
 
@@ -325,7 +325,7 @@ namespace CyviNix.SyveVio
 			{  
 				return;  
 			}
-			WayPointList _opt26Ends = this.Helpers.WayPointListCache.Get();
+			WayPointList _opt26Ends = Helpers.WayPointListCache.Get();
 			try
 			{			
 				_opt26Ends.CopyFrom(ends);
@@ -339,7 +339,7 @@ namespace CyviNix.SyveVio
 			}
 			finally
 			{
-				this.Helpers.WayPointListCache.Put(_opt26Ends);
+				Helpers.WayPointListCache.Put(_opt26Ends);
 			}			
 		}
 
@@ -354,11 +354,11 @@ namespace CyviNix.SyveVio
 				return;  
 			}
 
-			WayPointList entryEnds = this.Helpers.WayPointListCache.Get();
+			WayPointList entryEnds = Helpers.WayPointListCache.Get();
 			try
 			{			
 				entryEnds.MoveFrom(ends);
-				WayPointList endsList = this.Helpers.WayPointListCache.Get();
+				WayPointList endsList = Helpers.WayPointListCache.Get();
 				try
 				{			
 					ends.CopyFrom(entryEnds);
@@ -399,12 +399,12 @@ namespace CyviNix.SyveVio
 				}
 				finally
 				{
-					this.Helpers.WayPointListCache.Put(endsList);
+					Helpers.WayPointListCache.Put(endsList);
 				}
 			}
 			finally
 			{
-				this.Helpers.WayPointListCache.Put(entryEnds);
+				Helpers.WayPointListCache.Put(entryEnds);
 			}			
 		}
 
@@ -419,11 +419,11 @@ namespace CyviNix.SyveVio
 				return;  
 			}
 
-			WayPointList entryEnds = this.Helpers.WayPointListCache.Get();
+			WayPointList entryEnds = Helpers.WayPointListCache.Get();
 			try
 			{			
 				entryEnds.MoveFrom(ends);
-				WayPointList endsList = this.Helpers.WayPointListCache.Get();
+				WayPointList endsList = Helpers.WayPointListCache.Get();
 				try
 				{			
 					ends.CopyFrom(entryEnds);
@@ -445,12 +445,12 @@ namespace CyviNix.SyveVio
 				}
 				finally
 				{
-					this.Helpers.WayPointListCache.Put(endsList);
+					Helpers.WayPointListCache.Put(endsList);
 				}
 			}
 			finally
 			{
-				this.Helpers.WayPointListCache.Put(entryEnds);
+				Helpers.WayPointListCache.Put(entryEnds);
 			}			
 		}
 
@@ -465,11 +465,11 @@ namespace CyviNix.SyveVio
 				return;  
 			}
 
-			WayPointList entryEnds = this.Helpers.WayPointListCache.Get();
+			WayPointList entryEnds = Helpers.WayPointListCache.Get();
 			try
 			{			
 				entryEnds.MoveFrom(ends);
-				WayPointList endsList = this.Helpers.WayPointListCache.Get();
+				WayPointList endsList = Helpers.WayPointListCache.Get();
 				try
 				{			
 					ends.CopyFrom(entryEnds);
@@ -491,12 +491,12 @@ namespace CyviNix.SyveVio
 				}
 				finally
 				{
-					this.Helpers.WayPointListCache.Put(endsList);
+					Helpers.WayPointListCache.Put(endsList);
 				}
 			}
 			finally
 			{
-				this.Helpers.WayPointListCache.Put(entryEnds);
+				Helpers.WayPointListCache.Put(entryEnds);
 			}			
 		}
 
@@ -510,11 +510,11 @@ namespace CyviNix.SyveVio
 				return;  
 			}
 
-			WayPointList entryEnds = this.Helpers.WayPointListCache.Get();
+			WayPointList entryEnds = Helpers.WayPointListCache.Get();
 			try
 			{			
 				entryEnds.MoveFrom(ends);
-				WayPointList endsList = this.Helpers.WayPointListCache.Get();
+				WayPointList endsList = Helpers.WayPointListCache.Get();
 				try
 				{			
 					ends.CopyFrom(entryEnds);
@@ -542,12 +542,12 @@ namespace CyviNix.SyveVio
 				}
 				finally
 				{
-					this.Helpers.WayPointListCache.Put(endsList);
+					Helpers.WayPointListCache.Put(endsList);
 				}
 			}
 			finally
 			{
-				this.Helpers.WayPointListCache.Put(entryEnds);
+				Helpers.WayPointListCache.Put(entryEnds);
 			}		
 		}
 		
@@ -561,7 +561,7 @@ namespace CyviNix.SyveVio
 			{  
 				return;  
 			}
-			WayPointList _opt27Ends = this.Helpers.WayPointListCache.Get();
+			WayPointList _opt27Ends = Helpers.WayPointListCache.Get();
 			try
 			{			
 				_opt27Ends.CopyFrom(ends);
@@ -578,7 +578,7 @@ namespace CyviNix.SyveVio
 			}
 			finally
 			{
-				this.Helpers.WayPointListCache.Put(_opt27Ends);
+				Helpers.WayPointListCache.Put(_opt27Ends);
 			}			
 		}
 
@@ -592,7 +592,7 @@ namespace CyviNix.SyveVio
 			{  
 				return;  
 			}
-			WayPointList _opt28Ends = this.Helpers.WayPointListCache.Get();
+			WayPointList _opt28Ends = Helpers.WayPointListCache.Get();
 			try
 			{			
 				_opt28Ends.CopyFrom(ends);
@@ -610,7 +610,7 @@ namespace CyviNix.SyveVio
 			}
 			finally
 			{
-				this.Helpers.WayPointListCache.Put(_opt28Ends);
+				Helpers.WayPointListCache.Put(_opt28Ends);
 			}			
 		}
 
@@ -624,7 +624,7 @@ namespace CyviNix.SyveVio
 			{  
 				return;  
 			}
-			WayPointList _iterEnds = this.Helpers.WayPointListCache.Get();
+			WayPointList _iterEnds = Helpers.WayPointListCache.Get();
 			try
 			{			
 				_iterEnds.CopyFrom(ends);
@@ -647,7 +647,7 @@ namespace CyviNix.SyveVio
 			}
 			finally
 			{
-				this.Helpers.WayPointListCache.Put(_iterEnds);
+				Helpers.WayPointListCache.Put(_iterEnds);
 			}			
 		}
 
@@ -662,7 +662,7 @@ namespace CyviNix.SyveVio
 				return;  
 			}
 
-			WayPointList _opt29Ends = this.Helpers.WayPointListCache.Get();
+			WayPointList _opt29Ends = Helpers.WayPointListCache.Get();
 			try
 			{			
 				_opt29Ends.CopyFrom(ends);
@@ -679,7 +679,7 @@ namespace CyviNix.SyveVio
 			}
 			finally
 			{
-				this.Helpers.WayPointListCache.Put(_opt29Ends);
+				Helpers.WayPointListCache.Put(_opt29Ends);
 			}			
 		}
 		
@@ -693,7 +693,7 @@ namespace CyviNix.SyveVio
 			{  
 				return;  
 			}
-			WayPointList _opt30Ends = this.Helpers.WayPointListCache.Get();
+			WayPointList _opt30Ends = Helpers.WayPointListCache.Get();
 			try
 			{			
 				_opt30Ends.CopyFrom(ends);
@@ -708,7 +708,7 @@ namespace CyviNix.SyveVio
 			}
 			finally
 			{
-				this.Helpers.WayPointListCache.Put(_opt30Ends);
+				Helpers.WayPointListCache.Put(_opt30Ends);
 			}			
 		}
 
@@ -722,7 +722,7 @@ namespace CyviNix.SyveVio
 			{  
 				return;  
 			}
-			WayPointList _iterEnds = this.Helpers.WayPointListCache.Get();
+			WayPointList _iterEnds = Helpers.WayPointListCache.Get();
 			try
 			{			
 				_iterEnds.CopyFrom(ends);
@@ -742,7 +742,7 @@ namespace CyviNix.SyveVio
 			}
 			finally
 			{
-				this.Helpers.WayPointListCache.Put(_iterEnds);
+				Helpers.WayPointListCache.Put(_iterEnds);
 			}			
 		}
 
@@ -756,7 +756,7 @@ namespace CyviNix.SyveVio
 			{  
 				return;  
 			}
-			WayPointList _iterEnds = this.Helpers.WayPointListCache.Get();
+			WayPointList _iterEnds = Helpers.WayPointListCache.Get();
 			try
 			{			
 				_iterEnds.CopyFrom(ends);
@@ -776,7 +776,7 @@ namespace CyviNix.SyveVio
 			}
 			finally
 			{
-				this.Helpers.WayPointListCache.Put(_iterEnds);
+				Helpers.WayPointListCache.Put(_iterEnds);
 			}			
 		}
 
@@ -790,11 +790,11 @@ namespace CyviNix.SyveVio
 				return;  
 			}
 
-			WayPointList entryEnds = this.Helpers.WayPointListCache.Get();
+			WayPointList entryEnds = Helpers.WayPointListCache.Get();
 			try
 			{			
 				entryEnds.MoveFrom(ends);
-				WayPointList endsList = this.Helpers.WayPointListCache.Get();
+				WayPointList endsList = Helpers.WayPointListCache.Get();
 				try
 				{			
 					ends.CopyFrom(entryEnds);
@@ -821,12 +821,12 @@ namespace CyviNix.SyveVio
 				}
 				finally
 				{
-					this.Helpers.WayPointListCache.Put(endsList);
+					Helpers.WayPointListCache.Put(endsList);
 				}
 			}
 			finally
 			{
-				this.Helpers.WayPointListCache.Put(entryEnds);
+				Helpers.WayPointListCache.Put(entryEnds);
 			}			
 		}
 
@@ -840,11 +840,11 @@ namespace CyviNix.SyveVio
 			{  
 				return;  
 			}
-			WayPointList entryEnds = this.Helpers.WayPointListCache.Get();
+			WayPointList entryEnds = Helpers.WayPointListCache.Get();
 			try
 			{			
 				entryEnds.MoveFrom(ends);
-				WayPointList endsList = this.Helpers.WayPointListCache.Get();
+				WayPointList endsList = Helpers.WayPointListCache.Get();
 				try
 				{			
 					ends.CopyFrom(entryEnds);
@@ -874,12 +874,12 @@ namespace CyviNix.SyveVio
 				}
 				finally
 				{
-					this.Helpers.WayPointListCache.Put(endsList);
+					Helpers.WayPointListCache.Put(endsList);
 				}
 			}
 			finally
 			{
-				this.Helpers.WayPointListCache.Put(entryEnds);
+				Helpers.WayPointListCache.Put(entryEnds);
 			}			
 		}
 
@@ -894,11 +894,11 @@ namespace CyviNix.SyveVio
 				return;  
 			}
 
-			WayPointList entryEnds = this.Helpers.WayPointListCache.Get();
+			WayPointList entryEnds = Helpers.WayPointListCache.Get();
 			try
 			{			
 				entryEnds.MoveFrom(ends);
-				WayPointList endsList = this.Helpers.WayPointListCache.Get();
+				WayPointList endsList = Helpers.WayPointListCache.Get();
 				try
 				{			
 					ends.CopyFrom(entryEnds);
@@ -919,12 +919,12 @@ namespace CyviNix.SyveVio
 				}
 				finally
 				{
-					this.Helpers.WayPointListCache.Put(endsList);
+					Helpers.WayPointListCache.Put(endsList);
 				}
 			}
 			finally
 			{
-				this.Helpers.WayPointListCache.Put(entryEnds);
+				Helpers.WayPointListCache.Put(entryEnds);
 			}			
 		}
 
@@ -937,7 +937,7 @@ namespace CyviNix.SyveVio
 			{  
 				return;  
 			}
-			WayPointList _opt31Ends = this.Helpers.WayPointListCache.Get();
+			WayPointList _opt31Ends = Helpers.WayPointListCache.Get();
 			try
 			{			
 				_opt31Ends.CopyFrom(ends);
@@ -952,7 +952,7 @@ namespace CyviNix.SyveVio
 			}
 			finally
 			{
-				this.Helpers.WayPointListCache.Put(_opt31Ends);
+				Helpers.WayPointListCache.Put(_opt31Ends);
 			}			
 		}
 
@@ -967,11 +967,11 @@ namespace CyviNix.SyveVio
 				return;  
 			}
 
-			WayPointList entryEnds = this.Helpers.WayPointListCache.Get();
+			WayPointList entryEnds = Helpers.WayPointListCache.Get();
 			try
 			{			
 				entryEnds.MoveFrom(ends);
-				WayPointList endsList = this.Helpers.WayPointListCache.Get();
+				WayPointList endsList = Helpers.WayPointListCache.Get();
 				try
 				{			
 					ends.CopyFrom(entryEnds);
@@ -992,12 +992,12 @@ namespace CyviNix.SyveVio
 				}
 				finally
 				{
-					this.Helpers.WayPointListCache.Put(endsList);
+					Helpers.WayPointListCache.Put(endsList);
 				}
 			}
 			finally
 			{
-				this.Helpers.WayPointListCache.Put(entryEnds);
+				Helpers.WayPointListCache.Put(entryEnds);
 			}		
 		}
 
@@ -1011,11 +1011,11 @@ namespace CyviNix.SyveVio
 				return;  
 			}
 
-			WayPointList entryEnds = this.Helpers.WayPointListCache.Get();
+			WayPointList entryEnds = Helpers.WayPointListCache.Get();
 			try
 			{			
 				entryEnds.MoveFrom(ends);
-				WayPointList endsList = this.Helpers.WayPointListCache.Get();
+				WayPointList endsList = Helpers.WayPointListCache.Get();
 				try
 				{			
 					ends.CopyFrom(entryEnds);
@@ -1043,12 +1043,12 @@ namespace CyviNix.SyveVio
 				}
 				finally
 				{
-					this.Helpers.WayPointListCache.Put(endsList);
+					Helpers.WayPointListCache.Put(endsList);
 				}
 			}
 			finally
 			{
-				this.Helpers.WayPointListCache.Put(entryEnds);
+				Helpers.WayPointListCache.Put(entryEnds);
 			}			
 		}
 
@@ -1062,11 +1062,11 @@ namespace CyviNix.SyveVio
 			{  
 				return;  
 			}
-			WayPointList entryEnds = this.Helpers.WayPointListCache.Get();
+			WayPointList entryEnds = Helpers.WayPointListCache.Get();
 			try
 			{			
 				entryEnds.MoveFrom(ends);
-				WayPointList endsList = this.Helpers.WayPointListCache.Get();
+				WayPointList endsList = Helpers.WayPointListCache.Get();
 				try
 				{			
 					ends.CopyFrom(entryEnds);
@@ -1087,12 +1087,12 @@ namespace CyviNix.SyveVio
 				}
 				finally
 				{
-					this.Helpers.WayPointListCache.Put(endsList);
+					Helpers.WayPointListCache.Put(endsList);
 				}
 			}
 			finally
 			{
-				this.Helpers.WayPointListCache.Put(entryEnds);
+				Helpers.WayPointListCache.Put(entryEnds);
 			}			
 		}
 
@@ -1107,11 +1107,11 @@ namespace CyviNix.SyveVio
 			{  
 				return;  
 			}
-			WayPointList entryEnds = this.Helpers.WayPointListCache.Get();
+			WayPointList entryEnds = Helpers.WayPointListCache.Get();
 			try
 			{			
 				entryEnds.MoveFrom(ends);
-				WayPointList endsList = this.Helpers.WayPointListCache.Get();
+				WayPointList endsList = Helpers.WayPointListCache.Get();
 				try
 				{			
 					ends.CopyFrom(entryEnds);
@@ -1139,12 +1139,12 @@ namespace CyviNix.SyveVio
 				}
 				finally
 				{
-					this.Helpers.WayPointListCache.Put(endsList);
+					Helpers.WayPointListCache.Put(endsList);
 				}
 			}
 			finally
 			{
-				this.Helpers.WayPointListCache.Put(entryEnds);
+				Helpers.WayPointListCache.Put(entryEnds);
 			}			
 		}
 
@@ -1157,11 +1157,11 @@ namespace CyviNix.SyveVio
 			{  
 				return;  
 			}
-			WayPointList entryEnds = this.Helpers.WayPointListCache.Get();
+			WayPointList entryEnds = Helpers.WayPointListCache.Get();
 			try
 			{			
 				entryEnds.MoveFrom(ends);
-				WayPointList endsList = this.Helpers.WayPointListCache.Get();
+				WayPointList endsList = Helpers.WayPointListCache.Get();
 				try
 				{			
 					ends.CopyFrom(entryEnds);
@@ -1182,12 +1182,12 @@ namespace CyviNix.SyveVio
 				}
 				finally
 				{
-					this.Helpers.WayPointListCache.Put(endsList);
+					Helpers.WayPointListCache.Put(endsList);
 				}
 			}
 			finally
 			{
-				this.Helpers.WayPointListCache.Put(entryEnds);
+				Helpers.WayPointListCache.Put(entryEnds);
 			}			
 		}
 	}

@@ -1,5 +1,4 @@
 using System;
-using CyviNix.SyveVio.View;
 
 namespace CyviNix.SyveVio
 {

@@ -2,7 +2,6 @@ namespace CyviNix.SyveVio
 {
 	using System;
 
-using OParser;
 	/// <summary>
 	/// Each grammar rule comes in two halves. The ...WayCalc methods walk the lookahead and record
 	/// which branch every surviving path took at each optional part, alternative and loop. The

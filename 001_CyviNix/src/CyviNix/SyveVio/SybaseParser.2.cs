@@ -2,7 +2,7 @@ using System.Xml.Serialization;
 
 namespace CyviNix.SyveVio
 {
-	internal class SybaseParser : BaseParser
+	internal partial class SybaseParser : BaseParser
 	{
         protected void Alt12(WayPointList ends)
 		{
