@@ -5,7 +5,7 @@ namespace CyviNix.SyveVio
 
 class DefaultMetadataObjectFetcher : MetadataObjectFetcherFromQuery
 {
-	public DefaultMetadataObjectFetcher(BaseSQLContext sqlContext) : base(sqlContext)
+	public DefaultMetadataObjectFetcher(MetadataList objects, MetadataLoadingOptions loadingOptions) : base(objects, loadingOptions)
 	{
 	}
 	

@@ -9,7 +9,7 @@ namespace CyviNix.SyveVio
 /// </summary>
 internal class SystemObjectMetadataFetcher : MetadataObjectFetcherFromQuery
 {
-    public SystemObjectMetadataFetcher(BaseSQLContext sqlContext) : base(sqlContext)
+    public SystemObjectMetadataFetcher(MetadataList objects, MetadataLoadingOptions loadingOptions) : base(objects, loadingOptions)
     {
     }
 

@@ -156,22 +156,13 @@ namespace CyviNix.SyveVio
 					this.DefaultValueField = -1;
 				}
 
-                if (this.DataReader != null && !string.IsNullOrEmpty(this.ShortDescriptionFieldName))
+                if (this.DataReader != null && !string.IsNullOrEmpty(this.DescriptionFieldName))
 				{
-                    this.ShortDescriptionField = this.DataReader.GetOrdinal(this.ShortDescriptionFieldName);
+                    this.DescriptionField = this.DataReader.GetOrdinal(this.DescriptionFieldName);
                 }
 				else
 				{
-					this.ShortDescriptionField = -1;
-				}
-
-				if (this.DataReader != null && !string.IsNullOrEmpty(this.LongDescriptionFieldName))
-				{
-					this.LongDescriptionField = this.DataReader.GetOrdinal(this.LongDescriptionFieldName);
-				}
-				else
-				{
-					this.LongDescriptionField = -1;
+					this.DescriptionField = -1;
 				}
 			}
 			else
@@ -231,20 +222,20 @@ namespace CyviNix.SyveVio
 		/// <summary>
 		/// Returns a field's name.
 		/// </summary>
-		protected override void CalcFieldName(SQLQualifiedName name)
+		protected override string CalcFieldName()
         {
-            name.Clear();
             if (this.NameField != -1)
             {
                 if (this.DataReader[this.NameField] is byte[])
                 {
-                    name.AddName(this.TrimName(System.Text.Encoding.ASCII.GetString((byte[])this.DataReader[this.NameField])), this.SQLContext.SyntaxProvider.IsIdentifiersCaseSensitive());
+                    return this.TrimName(System.Text.Encoding.ASCII.GetString((byte[])this.DataReader[this.NameField]));
                 }
                 else
                 {
-					name.AddName(this.TrimName(System.Convert.ToString(this.DataReader[this.NameField])), this.SQLContext.SyntaxProvider.IsIdentifiersCaseSensitive());
+					return this.TrimName(System.Convert.ToString(this.DataReader[this.NameField]));
                 }
             }
+            return "";
         }
 		/// <summary>
 		/// Returns a field's precision.
@@ -280,13 +271,13 @@ namespace CyviNix.SyveVio
 		/// Returns a field's size.
 		/// </summary>
 		/// <returns></returns>
-		protected override int CalcSize()
+		protected override long CalcSize()
 		{
 			if (this.SizeField != -1)
 			{
 				if (this.DataReader[this.SizeField] != System.DBNull.Value)
 				{
-					return System.Convert.ToInt32(this.DataReader[this.SizeField]);
+					return System.Convert.ToInt64(this.DataReader[this.SizeField]);
 				}
 			}
 			return 0;
@@ -308,26 +299,14 @@ namespace CyviNix.SyveVio
 			return "";
 		}
 		/// <summary>
-		/// Returns a field's short description.
+		/// Returns a field's description.
 		/// </summary>
 		/// <returns></returns>
-		protected override string CalcShortDescription()
+		protected override string CalcDescription()
 		{
-            if (this.ShortDescriptionField != -1)
+            if (this.DescriptionField != -1)
             {
-                return this.TrimName(System.Convert.ToString(this.DataReader[this.ShortDescriptionField]));
-            }
-			return "";
-		}
-		/// <summary>
-		/// Returns a field's long description.
-		/// </summary>
-		/// <returns></returns>
-		protected override string CalcLongDescription()
-		{
-            if (this.LongDescriptionField != -1)
-            {
-                return this.TrimName(System.Convert.ToString(this.DataReader[this.LongDescriptionField]));
+                return this.TrimName(System.Convert.ToString(this.DataReader[this.DescriptionField]));
             }
 			return "";
 		}

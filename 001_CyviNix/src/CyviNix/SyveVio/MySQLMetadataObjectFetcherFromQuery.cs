@@ -2,7 +2,7 @@ namespace CyviNix.SyveVio
 {
     internal class MySQLMetadataObjectFetcherFromQuery : MetadataObjectFetcherFromQuery
     {
-        public MySQLMetadataObjectFetcherFromQuery(BaseSQLContext sqlContext) : base(sqlContext)
+        public MySQLMetadataObjectFetcherFromQuery(MetadataList objects, MetadataLoadingOptions loadingOptions) : base(objects, loadingOptions)
         {
         }
 

@@ -5,7 +5,7 @@ namespace CyviNix.SyveVio
 {
 	internal class PostgreSQLMetadataObjectFetcherFromQuery : MetadataObjectFetcherFromQuery
 	{
-		public PostgreSQLMetadataObjectFetcherFromQuery(BaseSQLContext sqlContext) : base(sqlContext)
+		public PostgreSQLMetadataObjectFetcherFromQuery(MetadataList objects, MetadataLoadingOptions loadingOptions) : base(objects, loadingOptions)
 		{
 		}
 

@@ -18,7 +18,7 @@ namespace CyviNix.SyveVio
         public static bool LoadFieldsSQL92(MetadataList fields, MetadataLoadingOptions loadingOptions, IDictionary<string, object> serverProps)
         {
             // for SQL92 only
-            MetadataObject obj = fields.Parent;
+            MetadataObject obj = fields.Parent.Object;
             string name = obj.Name;
 
             MetadataNamespace schema = obj.Schema;

@@ -153,7 +153,7 @@ namespace CyviNix.SyveVio
                 namespacesFetcherFromQuery.Query = "select distinct (trim(owner)) as \"schema\" from \"informix\".systables";
                 namespacesFetcherFromQuery.NameFieldName = "schema";
                 namespacesFetcherFromQuery.TrimSpaces = true;
-                namespacesFetcherFromQuery.SystemNamespaces.Add((object)"");
+                namespacesFetcherFromQuery.SystemNamespaces.Add("");
                 namespacesFetcherFromQuery.LoadMetadata();
                 return true;
             }

@@ -242,7 +242,7 @@ ORDER BY SCHEMA_NAME, UNQUALIFIED_NAME",
 		public static SyntaxSupportsConectedServer IsConnectedServerIsQuickBooks(BaseMetadataProvider metadataProvider)
 		{
 			if (metadataProvider == null)
-				throw new ArgumentNullException(strings.strMetadataNotLoaded);
+				throw new ArgumentNullException("metadataProvider");
 			if (!metadataProvider.CanExecSQL)
 				return SyntaxSupportsConectedServer.Unknown;
 

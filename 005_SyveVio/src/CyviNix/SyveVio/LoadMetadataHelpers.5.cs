@@ -231,7 +231,7 @@ namespace CyviNix.SyveVio
 			{
 				var dt = new System.Data.DataTable();
 				dt.Load(reader);
-				serverProps.Add(serverName + keySeparator + databaseName + keySeparator + schemaName + keySuffix, dt);
+				serverProps.Add(serverName + ":" + databaseName + "." + schemaName + ResourceStrings.GetInternedString("", 62751), dt);
 			}
 		}
 	}

@@ -6,7 +6,6 @@ using System.Data;
 using System.Data.Common;
 using System.Collections.Generic;
 
-using CyviNix.SyveVio.Utilities.Serialization;
 
 #endregion
 

@@ -232,9 +232,9 @@ namespace CyviNix.SyveVio
 							MetadataType metadataType = (MetadataType)Enum.Parse(typeof(MetadataType), s, true);
 
 							MetadataItem item = null;
-							if (((int)(metadataType & MetadataType.ObjectGroup) > 0))
+							if (((int)(metadataType & MetadataType.Namespaces) > 0))
 								item = new MetadataNamespace(Items, metadataType);
-							else if (((int)(metadataType & MetadataType.FieldGroup) > 0))
+							else if (((int)(metadataType & MetadataType.Objects) > 0))
 								item = new MetadataObject(Items, metadataType);
 
 							if (item != null)

@@ -500,7 +500,7 @@ namespace CyviNix.SyveVio
 
                 MetadataLoadingOptions options = metadataContainer.LoadingOptions;
                 MetadataType notLoadedTypes = loadTypes & ~_loadedTypes;
-                MetadataType loadedTypes = MetadataType.None;
+                MetadataType loadedTypes = 0;
 
                 using (MetadataList loader = new MetadataList(SQLContext, Parent))
                 {
@@ -613,9 +613,9 @@ namespace CyviNix.SyveVio
                     }
 
                     if ((Parent.Type & (MetadataType.Table | MetadataType.View | MetadataType.Procedure |
-                                        MetadataType.Synonym | MetadataType.SystemTable)) > 0)
+                                        MetadataType.Synonym | MetadataType.Objects)) > 0)
                     {
-                        MetadataObject metadataObject = (Parent.Type & MetadataType.SystemTable) > 0
+                        MetadataObject metadataObject = (Parent.Type & MetadataType.Objects) > 0
                                                             ? (MetadataObject) Parent
                                                             : Parent.Object;
 

@@ -97,10 +97,10 @@ namespace CyviNix.SyveVio
                         MetadataType type = (MetadataType)Enum.Parse(typeof(MetadataType), s, true);
                         MetadataItem child = null;
 
-                        if ((type & MetadataType.Container) > 0)
+                        if ((type & MetadataType.Namespaces) > 0)
                             child = new MetadataNamespace(Items, type);
 
-                        else if ((type & (MetadataType.EntityObject | MetadataType.RelatedObject)) > 0)
+                        else if ((type & MetadataType.Objects) > 0)
                             child = new MetadataObject(Items, type);
 
                         else if (type == MetadataType.Aggregate)

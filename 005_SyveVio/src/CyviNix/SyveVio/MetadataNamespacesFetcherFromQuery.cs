@@ -52,7 +52,7 @@ namespace CyviNix.SyveVio
         public override void Init()
         {
             if (!this.Namespaces.Parent.SQLContext.MetadataProvider.CanExecSQL)
-                throw new AstException(Helpers.Localizer.GetString(StringEnum.strMetadataProviderCantExecSQL, Constants.strMetadataProviderCantExecSQL));
+                throw new AstException(Helpers.Localizer.GetString("strMetadataProviderCantExecSQL", Constants.strMetadataProviderCantExecSQL));
             
             IDataReader metadataReader = Namespaces.Parent.SQLContext.MetadataProvider.ExecSQL(Query, false);
             _DataReader = metadataReader;

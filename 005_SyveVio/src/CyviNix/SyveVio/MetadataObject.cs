@@ -2,7 +2,6 @@ using System;
 using System.Xml;
 using System.Collections.Generic;
 using System.Data;
-using CyviNix.SyveVio.Metadata;
 
 namespace CyviNix.SyveVio
 {
@@ -287,13 +286,13 @@ namespace CyviNix.SyveVio
 						var itemType = (MetadataType)Enum.Parse(typeof(MetadataType), localName, true);
 						MetadataItem item = null;
 
-						if ((itemType & CyviNix.SyveVio.MetadataType.Dictionary) > 0)
+						if ((itemType & CyviNix.SyveVio.MetadataType.Namespaces) > 0)
 							item = new MetadataNamespace(Items, itemType);
 					
 						else if ((itemType & CyviNix.SyveVio.MetadataType.Objects) > 0)
 							item = new MetadataObject(Items, itemType);                        
 
-						else if ((itemType & MetadataType.RecordSubitems) > 0)
+						else if ((itemType & MetadataType.ObjectMetadata) > 0)
 						{
                             FReferenceGuessed = true;
 

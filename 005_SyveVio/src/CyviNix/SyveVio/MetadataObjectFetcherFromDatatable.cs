@@ -265,7 +265,7 @@ namespace CyviNix.SyveVio
 			if (ReferencedNameField != -1)
 			{
 				MetadataQualifiedName result = new MetadataQualifiedName();
-				result.Add(TrimName(Convert.ToString(Datatable.Rows[row][ReferencedNameField])), MetadataType.Object);
+				result.Add(TrimName(Convert.ToString(Datatable.Rows[row][ReferencedNameField])), MetadataType.Objects);
 
 				if (ReferencedSchemaField != -1 && Datatable.Rows[row][ReferencedSchemaField] != DBNull.Value)
 					result.Add(TrimName(Convert.ToString(Datatable.Rows[row][ReferencedSchemaField])), MetadataType.Schema);

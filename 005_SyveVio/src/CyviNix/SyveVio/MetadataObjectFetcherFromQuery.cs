@@ -157,7 +157,7 @@ namespace CyviNix.SyveVio
 			if (ReferencedNameField != -1)
 			{
 				MetadataQualifiedName result = new MetadataQualifiedName();
-				result.Add(TrimName(Convert.ToString(_DataReader[ReferencedNameField])), MetadataType.Object);
+				result.Add(TrimName(Convert.ToString(_DataReader[ReferencedNameField])), MetadataType.Objects);
 
 				if (ReferencedSchemaField != -1 && _DataReader[ReferencedSchemaField] != DBNull.Value)
 					result.Add(TrimName(Convert.ToString(_DataReader[ReferencedSchemaField])), MetadataType.Schema);

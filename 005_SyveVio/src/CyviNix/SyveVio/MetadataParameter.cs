@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Globalization;
 using System.Data;
 using System.Xml;
-using CyviNix.SyveVio.Metadata;
 
 namespace CyviNix.SyveVio
 {

@@ -545,7 +545,7 @@ namespace CyviNix.SyveVio
 					tmpP = this.ParentMetadataItem;
 
 				foreach (MetadataItem item in tmpP.FindItems<MetadataItem>(this.MetadataFilter,
-					tmpP is MetadataObject ? MetadataType.Fields | MetadataType.Parameters | MetadataType.ForeignKeys
+					tmpP is MetadataObject ? MetadataType.ObjectMetadata
 					: MetadataType.Objects))
 				{
 					MetadataStructureItem subItem = new MetadataStructureItem(true);
@@ -897,7 +897,7 @@ namespace CyviNix.SyveVio
 					case MetadataType.ForeignKey:
 						return Options.ForeignKeyImageIndex;
 				}
-				if ((this.MetadataItem.Type & MetadataType.List) > 0)
+				if ((this.MetadataItem.Type & (MetadataType.Root | MetadataType.Namespaces | MetadataType.Aggregate)) > 0)
 					return Options.FolderImageIndex;
 				if ((this.MetadataItem.Type & MetadataType.Objects) > 0)
 					return Options.UserTableImageIndex;
@@ -1005,7 +1005,7 @@ namespace CyviNix.SyveVio
 		/// </summary>
 		public bool IsFolder()
 		{
-			return this.MetadataItem == null || ((this.MetadataItem.Type & MetadataType.List) > 0);
+			return this.MetadataItem == null || ((this.MetadataItem.Type & (MetadataType.Root | MetadataType.Namespaces | MetadataType.Aggregate)) > 0);
 		}
 	}
 }

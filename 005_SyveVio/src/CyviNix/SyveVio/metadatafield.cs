@@ -17,7 +17,7 @@ namespace CyviNix.SyveVio
 
         private string fieldTypeName = "";
 
-        private System.Data.DbType fieldType = System.Data.DbType.Object;
+        private global::System.Data.DbType fieldType = global::System.Data.DbType.Object;
 
         private long size;
 
@@ -176,7 +176,7 @@ namespace CyviNix.SyveVio
 
                     try
                     {
-                        if (dr[Constants.dbp] != System.DBNull.Value)
+                        if (dr[Constants.dbp] != global::System.DBNull.Value)
                             isFullSource = Convert.ToBoolean(dr[Constants.dbp]);
                     }
                     catch (ArgumentException)
