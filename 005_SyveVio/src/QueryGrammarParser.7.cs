@@ -185,7 +185,7 @@ internal partial class QueryGrammarParser : BaseParser
         }
     }
 
-    public void ParseOrExpression(out SQLExpressionItem n)
+    public void ParseAndExpression(out SQLExpressionItem n)
     {
         SQLExpressionAnd b = null;
         ParseNotExpression(out n);

@@ -17,7 +17,7 @@ internal partial class QueryGrammarParser : BaseParser
 
 		switch (GetWayNode().Data)
 		{
-			case 0: QualifiedIdentifier(out functionName); break;
+			case 0: ParseKeywordQualifiedName(out functionName); break;
 			case 1: ParseQualifiedName(out functionName); break;
 			default: throw new Exception(ResourceStrings.GetInternedString("", 63448));
 		}
@@ -46,7 +46,7 @@ internal partial class QueryGrammarParser : BaseParser
 				}
 			}
 
-			ParamList(out paramList);
+			ParseExpressionList(out paramList);
 
 			if (SQLContext.IsNameOfPrefixedAggregate(functionName) ||
 				SQLContext.IsNameOfAggregate(functionName) ||

@@ -607,7 +607,7 @@ internal partial class QueryGrammarParser : BaseParser {
 		}
 	}
 
-	public void SkipToken() {
+	public void ParseKeywordIdentifier() {
 		int state = GetWayNode().Data;
 		
 		switch (state) {

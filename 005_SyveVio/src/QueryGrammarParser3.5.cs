@@ -1,5 +1,4 @@
 using static CyviNix.SyveVio.Helpers;
-using CyviNix.SyveVio.Parsers;
 using CyviNix.SyveVio;
 namespace CyviNix.SyveVio
 {

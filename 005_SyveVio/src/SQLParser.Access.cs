@@ -657,11 +657,11 @@ internal partial class QueryGrammarParser : BaseParser
 	public void ParseFromGroup(SQLFromGroup group)
 	{
 		SQLFromSource source;
-		ParseFromSource(out source);
+		ParseFromSource4(out source);
 		group.Add(source);
 		while (GetWayNode().Data == 1)
 		{
-			ParseJoinedFromSource(out source);
+			ParseJoinedSource(out source);
 			group.Add(source);
 		}
 	}

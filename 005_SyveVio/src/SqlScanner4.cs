@@ -4,7 +4,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Data.Common;
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.View;
 namespace CyviNix.SyveVio
 {
 

@@ -1,7 +1,5 @@
 using System;
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.View;
-using CyviNix.SyveVio.View.WinControls;
 namespace CyviNix.SyveVio
 {
 

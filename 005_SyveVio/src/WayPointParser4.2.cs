@@ -1,7 +1,5 @@
 using CyviNix.SyveVio;
 using static CyviNix.SyveVio.Helpers;
-using CyviNix.SyveVio.View;
-using CyviNix.SyveVio.View.QueryTransformer;
 namespace CyviNix.SyveVio
 {
 

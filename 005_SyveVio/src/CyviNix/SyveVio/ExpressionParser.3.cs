@@ -4,9 +4,6 @@ using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using System.Data.SqlClient;
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.View;
-using CyviNix.SyveVio.View.DatabaseSchemaView;
-using CyviNix.SyveVio.View.QueryView;
 namespace CyviNix.SyveVio
 {
 	internal partial class ExpressionParser : BaseParser

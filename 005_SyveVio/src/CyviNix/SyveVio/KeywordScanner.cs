@@ -51,11 +51,11 @@ internal partial class KeywordScanner : BaseScanner
 		if (AllowComments)
 		{
 			Token tmpToken = null;
-			if (ch == 45) 	tmpToken = InlineComment();
+			if (ch == 45) 	tmpToken = ScanDashComment();
 			// A comment is returned as its own token. Blanks after it are skipped on the next
 			// call, not in this one.
 			if (tmpToken != null) return tmpToken;
-			if (ch == 47) 	tmpToken = MultilineComment();
+			if (ch == 47) 	tmpToken = ScanBlockComment();
 
 			if (tmpToken != null) return tmpToken;
 		}
