@@ -192,52 +192,51 @@ class SuggestionCatalog
 			return;
 		}
 
-		bool showSystemTables = _queryBuilder.MetadataTreeOptions.ShowSystemTables;
-		bool showSystemViews = _queryBuilder.MetadataTreeOptions.ShowSystemViews;
-		bool showSystemProcedures = _queryBuilder.MetadataTreeOptions.ShowSystemProcedures;
-		bool showSystemSynonyms = _queryBuilder.MetadataTreeOptions.ShowSystemSynonyms;
-
-		if (_queryBuilder.MetadataContainer == null || _queryBuilder.MetadataContainer.Count <= 0)
+		if (_queryBuilder.MetadataContainer == null || _queryBuilder.MetadataContainer.Items.Count <= 0)
 		{
 			return;
 		}
+
+		bool showSystemTables = _queryBuilder.MetadataContainer.LoadingOptions.LoadSystemObjects;
+		bool showSystemViews = showSystemTables;
+		bool showSystemProcedures = showSystemTables;
+		bool showSystemSynonyms = showSystemTables;
 
 		Dictionary<string, object> openDictionaryOfDatabases1 = new Dictionary<string, object>();
 		Dictionary<string, object> openDictionaryOfDatabases2 = new Dictionary<string, object>();
 
 		string defaultDatabaseStr = String.Empty;
-		string defaultDatabaseStrSignature = _queryBuilder.MetadataContainer.DefaultDatabaseNameStr;
 		bool defaultDatabase = false;
 
 		string defaultSchemaStr = String.Empty;
-		string defaultSchemaStrSignature = _queryBuilder.MetadataContainer.DefaultSchemaNamesStr;
 		bool defaultSchema = false;
 
 		bool supportsDatabases = _queryBuilder.SyntaxProvider.IsSupportDatabases();
 		bool supportsSchemas = _queryBuilder.SyntaxProvider.IsSupportSchemas();
 
-		foreach (MetadataObject metadataItemObj in _queryBuilder.MetadataContainer.Items)
+		foreach (MetadataObject metadataItemObj in _queryBuilder.MetadataContainer.Items.GetItemsRecursive<MetadataObject>(MetadataType.Objects))
 		{
 			if (metadataItemObj.System)
 			{
-				if (metadataItemObj is MetadataTable && !showSystemTables)
+				if (metadataItemObj.Type == MetadataType.Table && !showSystemTables)
 					continue;
 
-				if (metadataItemObj is MetadataView && !showSystemViews)
+				if (metadataItemObj.Type == MetadataType.View && !showSystemViews)
 					continue;
 
-				if (metadataItemObj is MetadataProcedure && !showSystemProcedures)
+				if (metadataItemObj.Type == MetadataType.Procedure && !showSystemProcedures)
 					continue;
 
-				if (metadataItemObj is MetadataSynonym && !showSystemSynonyms)
+				if (metadataItemObj.Type == MetadataType.Synonym && !showSystemSynonyms)
 					continue;
 			}
 
 			if (supportsDatabases)
 			{
-				string database = metadataItemObj.DatabaseStrNotQuoted;
-				defaultDatabaseStr = metadataItemObj.DatabaseStr;
-				defaultDatabase = (defaultDatabaseStr == defaultDatabaseStrSignature);
+				MetadataNamespace databaseItem = metadataItemObj.Database;
+				string database = databaseItem != null ? databaseItem.Name : null;
+				defaultDatabaseStr = databaseItem != null ? databaseItem.GetNameSQL(_queryBuilder.SQLContext.SQLBuilderExpression) : String.Empty;
+				defaultDatabase = databaseItem != null && databaseItem.Default;
 
 				if (!String.IsNullOrEmpty(database))
 				{
@@ -258,9 +257,10 @@ class SuggestionCatalog
 			
 			if (supportsSchemas)
 			{
-				string schema = metadataItemObj.SchemaStrNotQuoted;
-				defaultSchemaStr = metadataItemObj.SchemaStr;
-				defaultSchema = defaultSchemaStrSignature.Contains(defaultSchemaStr);
+				MetadataNamespace schemaItem = metadataItemObj.Schema;
+				string schema = schemaItem != null ? schemaItem.Name : null;
+				defaultSchemaStr = schemaItem != null ? schemaItem.GetNameSQL(_queryBuilder.SQLContext.SQLBuilderExpression) : String.Empty;
+				defaultSchema = schemaItem != null && schemaItem.Default;
 
 				if (!String.IsNullOrEmpty(schema))
 				{
@@ -309,8 +309,8 @@ class SuggestionCatalog
 				}
 				else
 				{
-					string nameObjectTable = metadataItemObj.NameStrNotQuoted;
-					string nameStrTableObj = metadataItemObj.NameStr;
+					string nameObjectTable = metadataItemObj.Name;
+					string nameStrTableObj = metadataItemObj.GetNameSQL(_queryBuilder.SQLContext.SQLBuilderExpression);
 					
 					string originalName;
 					if (supportsDatabases && supportsSchemas)
@@ -436,7 +436,7 @@ class SuggestionCatalog
 			
 			for (int i = 0; i < queryStatisticsByQueryBuilder.OutputColumns.Count; i++)
 			{
-				string outputColumn = queryStatisticsByQueryBuilder.OutputColumns[i].ExpressionAlias;
+				string outputColumn = queryStatisticsByQueryBuilder.OutputColumns[i].ColumnAlias;
 				if (String.IsNullOrEmpty(outputColumn))
 					continue;
 				
@@ -570,7 +570,7 @@ class SuggestionCatalog
 					}
 					else
 					{
-						string nameStrTableObject = metadataTableOrView.NameStr;
+						string nameStrTableObject = metadataTableOrView.GetNameSQL(queryBuilderByQueryBuilder.SQLContext.SQLBuilderExpression);
 
 						returnSuggestList.Add(new MetadataSuggestion(nameStrTableObject.ToLower(),
 							nameStrTableObject, nameStrTableObject, metadataTableOrView));
@@ -597,7 +597,7 @@ class SuggestionCatalog
 
 				for (int i = 0; i < queryStatisticsByQueryBuilder.OutputColumns.Count; i++)
 				{
-					string outputColumn = queryStatisticsByQueryBuilder.OutputColumns[i].ExpressionAlias;
+					string outputColumn = queryStatisticsByQueryBuilder.OutputColumns[i].ColumnAlias;
 					if (String.IsNullOrEmpty(outputColumn))
 						continue;
 

@@ -829,12 +829,12 @@ namespace CyviNix.ExpressionEditor
                                 this.replaceStart = this.SelectionStart - text.Length + prevObjName.Length + 1 - this.GetFirstCharIndexOfCurrentLine();
 
                                 MetadataObject mObject = ((MetadataSuggestion)mObj).Source;
-                                if (!mObject.Fields.Loaded)
-                                    mObject.LoadFields();
+                                if (!mObject.Items.Fields.IsLoaded())
+                                    mObject.Items.Fields.Load();
 
-                                for (int index = 0; index < mObject.Fields.Count; ++index)
+                                for (int index = 0; index < mObject.Items.Fields.Count; ++index)
                                 {
-                                    MetadataField mDetailObj = mObject.Fields[index];
+                                    MetadataField mDetailObj = mObject.Items.Fields[index];
                                     string altName;
                                     string str1;
                                     if (this.UseAltNames && !string.IsNullOrEmpty(mDetailObj.AltName))
@@ -847,8 +847,8 @@ namespace CyviNix.ExpressionEditor
                                     }
                                     else
                                     {
-                                        altName = mDetailObj.NameStrNotQuoted;
-                                        str1 = mDetailObj.NameStr;
+                                        altName = mDetailObj.Name;
+                                        str1 = mDetailObj.GetNameSQL(this.queryBuilder.SQLContext.SQLBuilderExpression);
                                     }
 
                                     if(objNameChunks.Length >= parts.Length || str1.StartsWith(parts[parts.Length - 1], StringComparison.CurrentCultureIgnoreCase))
@@ -899,15 +899,15 @@ namespace CyviNix.ExpressionEditor
                                                             this.catalog.ColumnList.Add(r);
                                                             this.catalog.ColumnList.Sort(new SuggestionComparer());
 
-                                                            if (!mObject.Fields.Loaded)
-                                                                mObject.LoadFields();
+                                                            if (!mObject.Items.Fields.IsLoaded())
+                                                                mObject.Items.Fields.Load();
 
                                                             if (suggestionList == null)
                                                                 suggestionList = new List<Suggestion>();
 
-                                                            for (int jj = 0; jj < mObject.Fields.Count; ++jj)
+                                                            for (int jj = 0; jj < mObject.Items.Fields.Count; ++jj)
                                                             {
-                                                                MetadataField mDetailObj = mObject.Fields[jj];
+                                                                MetadataField mDetailObj = mObject.Items.Fields[jj];
                                                                 string altName;
                                                                 string str1;
                                                                 if (this.UseAltNames && !string.IsNullOrEmpty(mDetailObj.AltName))
@@ -920,8 +920,8 @@ namespace CyviNix.ExpressionEditor
                                                                 }
                                                                 else
                                                                 {
-                                                                    altName = mDetailObj.NameStrNotQuoted;
-                                                                    str1 = mDetailObj.NameStr;
+                                                                    altName = mDetailObj.Name;
+                                                                    str1 = mDetailObj.GetNameSQL(this.queryBuilder.SQLContext.SQLBuilderExpression);
                                                                 }
 
                                                                 suggestionList.Add(new FieldSuggestion(altName.ToLower(), altName, str1, mDetailObj));
