@@ -5,6 +5,6 @@ namespace CyviNix.SyveVio
 	/// <summary>
 	/// SyveVio event declaration
 	/// </summary>
-	public delegate void CustomExpressionBuilderEventHandler(QueryBuilder queryBuilder, CriteriaItem criteriaItem, int conditionIndex, string expression);
+	public delegate void CustomExpressionBuilderEventHandler(QueryColumnListItem queryColumnListItem, int conditionIndex, string expression);
 
 }

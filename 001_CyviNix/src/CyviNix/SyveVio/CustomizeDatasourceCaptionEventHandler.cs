@@ -3,6 +3,6 @@ namespace CyviNix.SyveVio
 	/// <summary>
 	/// SyveVio event declaration
 	/// </summary>
-	public delegate void CustomizeDatasourceCaptionEventHandler(QueryBuilder sender, UnionSubQuery unionSubQuery, DataSource datasource, ref string caption);
+	public delegate void CustomizeDatasourceCaptionEventHandler(DataSource datasource, ref string caption);
 
 }

@@ -3,7 +3,7 @@ namespace CyviNix.SyveVio
 	/// <summary>
 	/// SyveVio event declaration
 	/// </summary>
-	public delegate void CustomizeDatasourceFieldListEventHandler(QueryBuilder queryBuilder, DataSource datasource, MetadataFieldList fieldList);
+	public delegate void CustomizeDatasourceFieldListEventHandler(DataSource datasource, MetadataList fieldList);
 
 
 }

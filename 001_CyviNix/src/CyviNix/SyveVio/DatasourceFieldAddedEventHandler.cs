@@ -3,6 +3,6 @@ namespace CyviNix.SyveVio
 	/// <summary>
 	/// SyveVio event declaration
 	/// </summary>
-	public delegate void DatasourceFieldAddedEventHandler(QueryBuilder sender, UnionSubQuery unionSubQuery, DataSource datasource, MetadataField field, CriteriaItem criteriaItem);
+	public delegate void DatasourceFieldAddedEventHandler(DataSource datasource, MetadataField field, QueryColumnListItem queryColumnListItem);
 
 }

@@ -3,5 +3,5 @@ namespace CyviNix.SyveVio
 	/// <summary>
 	/// SyveVio event declaration
 	/// </summary>
-	public delegate void DatasourceFieldAddingEventHandler(QueryBuilder sender, UnionSubQuery unionSubQuery, DataSource datasource, MetadataField field, ref bool abort);
+	public delegate void DatasourceFieldAddingEventHandler(DataSource datasource, MetadataField field, ref bool abort);
 }

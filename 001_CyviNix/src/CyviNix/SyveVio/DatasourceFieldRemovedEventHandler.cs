@@ -3,6 +3,6 @@ namespace CyviNix.SyveVio
 	/// <summary>
 	/// SyveVio event declaration
 	/// </summary>
-	public delegate void DatasourceFieldRemovedEventHandler(QueryBuilder sender, UnionSubQuery unionSubQuery, DataSource datasource, MetadataField field);
+	public delegate void DatasourceFieldRemovedEventHandler(DataSource datasource, MetadataField field);
 
 }

@@ -3,5 +3,5 @@ namespace CyviNix.SyveVio
 	/// <summary>
 	/// SyveVio event declaration
 	/// </summary>
-	public delegate void GetDiagramObjectWidthEventHandler(QueryBuilder sender, DataSource datasource,ref int width);
+	public delegate void GetDiagramObjectWidthEventHandler(DataSource datasource, ref int width);
 }

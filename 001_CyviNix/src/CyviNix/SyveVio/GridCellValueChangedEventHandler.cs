@@ -3,5 +3,5 @@ namespace CyviNix.SyveVio
 	/// <summary>
 	/// SyveVio event declaration
 	/// </summary>
-	public delegate void GridCellValueChangedEventHandler(QueryBuilder sender, UnionSubQuery unionSubQuery, CriteriaList criteriaList, CriteriaItem criteriaItem, int column, int row, object oldValue, object newValue);
+	public delegate void GridCellValueChangedEventHandler(QueryColumnListItem queryColumnListItem, int column, int row, object oldValue, object newValue);
 }

@@ -75,8 +75,7 @@ namespace CyviNix.SyveVio
 		/// </summary>
 		/// <param name="sqlContext">An instance of sql context with knowledge about database current one belongs to.</param>
 		/// <param name="metadataFields">New field list.</param>
-		/// <remarks>Preserves calls to <see cref="DataSource.ReloadFieldList"/>.</remarks>
-		void ReloadFieldList(BaseSQLContext sqlContext, MetadataFieldList metadataFields);
+		void ReloadMetadata(BaseSQLContext sqlContext, MetadataList metadataFields);
 		/// <summary>
 		/// Updates a caption of the DataSource.
 		/// </summary>
@@ -91,11 +90,10 @@ namespace CyviNix.SyveVio
 		/// <summary>
 		/// Returns a rectangle around the field index.
 		/// </summary>
-		/// <param name="field">Field ID.</param>
+		/// <param name="field">Field name.</param>
 		/// <param name="withWindowFrame">Flag indicating whether to include window frame into the calculated rectangle.</param>
 		/// <returns>Calculated rectangle.</returns>
-		/// <remarks>Preserves calls to <see cref="DataSource.CalcFieldRect"/>.</remarks>
-		Rectangle CalcFieldRect(SQLQualifiedName field, Boolean withWindowFrame);
+		Rectangle CalcFieldRect(String field, Boolean withWindowFrame);
 		/// <summary>
 		/// Expands an object.
 		/// <remarks>Preserves calls to <see cref="DataSource.Expand"/>.</remarks>
@@ -111,5 +109,9 @@ namespace CyviNix.SyveVio
 		/// </summary>
 		/// <remarks>Preserves calls to <see cref="DataSource.Toggle()"/>.</remarks>
 		void Toggle();
+		/// <summary>
+		/// Moves the keyboard focus to the control.
+		/// </summary>
+		void TakeFocus();
 	}
 }

@@ -678,9 +678,10 @@ namespace CyviNix.SyveVio
             set { this.Height = value; }
         }
 
-        void IDataSourceControl.set_Bounds(Rectangle value)
+        Rectangle IDataSourceControl.Bounds
         {
-            this.Bounds = value;
+            get { return this.Bounds; }
+            set { this.Bounds = value; }
         }
 
         Rectangle IDataSourceControl.RectangleToScreen(Rectangle r)

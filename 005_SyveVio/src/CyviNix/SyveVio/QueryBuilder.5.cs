@@ -263,7 +263,7 @@ namespace CyviNix.SyveVio
         public void FireBeforeDatasourceFieldDragEvent(DataSource datasource, MetadataField field, ref bool abort)
         {
             if(beforeDatasourceFieldDragHandler != null)
-                beforeDatasourceFieldDragHandler(datasource, field, ref abort);
+                beforeDatasourceFieldDragHandler(this, datasource.UnionSubQuery, datasource, field, ref abort);
         }
         
         /// <summary>
@@ -303,13 +303,13 @@ namespace CyviNix.SyveVio
         internal void FireBeforePropertiesDialogEvent(ControlOwner sender, ref bool cancel)
         {
             if(beforePropertiesDialogHandler != null)
-                beforePropertiesDialogHandler(sender, ref cancel);
+                beforePropertiesDialogHandler(this, sender, ref cancel);
         }
         
         internal void FireAfterPropertiesDialogEvent(ControlOwner sender)
         {
             if(afterPropertiesDialogHandler != null)
-                afterPropertiesDialogHandler(sender);
+                afterPropertiesDialogHandler(this, sender);
         }
         
         /// <summary>

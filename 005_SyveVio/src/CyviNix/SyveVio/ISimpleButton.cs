@@ -1,0 +1,12 @@
+using System;
+
+namespace CyviNix.SyveVio
+{
+    /// <summary>
+    /// A plain button such as the union "+" button (UnionPlusButton by default).
+    /// </summary>
+    public interface ISimpleButton : IDisposable
+    {
+        System.Windows.Forms.Control GetControl();
+    }
+}
