@@ -137,8 +137,8 @@ namespace CyviNix.SyveVio
             this.m_SyntaxProviders.Add((object) new PostgreSqlSyntax());
             this.m_SyntaxProviders.Add((object) new FirebirdSyntax());
             this.m_SyntaxProviders.Add((object) new Db2SyntaxProvider());
-            this.m_SyntaxProviders.Add((object) new SybaseSyntaxProvider());
-            this.m_SyntaxProviders.Add((object) new InformixSyntaxProvider());
+            this.m_SyntaxProviders.Add((object) new SybaseSyntax());
+            this.m_SyntaxProviders.Add((object) new InformixSyntax());
             this.m_SyntaxProviders.Add((object) new ServerDialectEleven());
             this.m_SyntaxProviders.Add((object) new ServerDialectTwelve());
             this.m_PreferredSyntaxProvider = (object) new FallbackDialect();

@@ -106,7 +106,7 @@ namespace CyviNix.SyveVio
 	#endregion // SyntaxProvider: DB2
 
 	#region SyntaxProvider: Sybase
-	class SybaseSyntaxProvider : QuerySyntaxBase
+	class SybaseSyntax : QuerySyntaxBase
 	{
 		public override UniversalSyntaxServerType GetServerType()
 		{
@@ -215,7 +215,7 @@ namespace CyviNix.SyveVio
 	#endregion // SyntaxProvider: Sybase
 
 	#region SyntaxProvider: Informix
-	class InformixSyntaxProvider : QuerySyntaxBase
+	class InformixSyntax : QuerySyntaxBase
 	{
 		public override UniversalSyntaxServerType GetServerType()
 		{
