@@ -424,7 +424,7 @@ class SuggestionCatalog
 					AstTokenIdentifier token = queryStatisticsByQueryBuilder.UsedDatabaseObjects[i].Aliases[j];
 					if (!openDictionary.ContainsKey(token.Token))
 					{
-						string newSuggestString = token.SimpleSQL(_queryBuilder.SQLContext.SQLBuilderExpression);
+						string newSuggestString = token.GetSQL(_queryBuilder.SQLContext.SQLBuilderExpression);
 						
 						_columnList.Add(new ObjectSuggestion(token.Token.ToLower(), newSuggestString, newSuggestString,
 							queryStatisticsByQueryBuilder.UsedDatabaseObjects[i].MetadataObject));
@@ -582,7 +582,7 @@ class SuggestionCatalog
 						AstTokenIdentifier token = queryStatisticsByQueryBuilder.UsedDatabaseObjects[i].Aliases[j];
 						if (!openDictionary.ContainsKey(token.Token))
 						{
-							string withoutAliasSuggestString = token.SimpleSQL(queryBuilderByQueryBuilder.SQLContext.SQLBuilderExpression);
+							string withoutAliasSuggestString = token.GetSQL(queryBuilderByQueryBuilder.SQLContext.SQLBuilderExpression);
 							returnSuggestList.Add(new ObjectSuggestion(
 								token.Token.ToLower(), withoutAliasSuggestString, withoutAliasSuggestString, queryStatisticsByQueryBuilder.UsedDatabaseObjects[i].MetadataObject));
 

@@ -27,17 +27,17 @@ internal class DefaultExpressionEditorSettingsView : Form, IExpressionEditorSett
 	public DefaultExpressionEditorSettingsView()
 	{
 		InitializeComponent();
-		Localizer.LocalizeForm(this);
+		Helpers.Localizer.LocalizeForm(this);
 
 		cbAutocompletedKeywordsCasing.Items.Clear();
-		cbAutocompletedKeywordsCasing.Items.Add(Localizer.GetString("LowerCase", "Lower case"));
-		cbAutocompletedKeywordsCasing.Items.Add(Localizer.GetString("UpperCase", "UPPER CASE"));
-		cbAutocompletedKeywordsCasing.Items.Add(Localizer.GetString("SourceCase", "sOURCE cASE"));
+		cbAutocompletedKeywordsCasing.Items.Add(Helpers.Localizer.GetString("LowerCase", "Lower case"));
+		cbAutocompletedKeywordsCasing.Items.Add(Helpers.Localizer.GetString("UpperCase", "UPPER CASE"));
+		cbAutocompletedKeywordsCasing.Items.Add(Helpers.Localizer.GetString("SourceCase", "sOURCE cASE"));
 
 		cbHighlightMatchingParenthesises.Items.Clear();
-		cbHighlightMatchingParenthesises.Items.Add(Localizer.GetString("no", "No"));
-		cbHighlightMatchingParenthesises.Items.Add(Localizer.GetString("Simple", "Simple"));
-		cbHighlightMatchingParenthesises.Items.Add(Localizer.GetString("Colored", "Colored"));
+		cbHighlightMatchingParenthesises.Items.Add(Helpers.Localizer.GetString("no", "No"));
+		cbHighlightMatchingParenthesises.Items.Add(Helpers.Localizer.GetString("Simple", "Simple"));
+		cbHighlightMatchingParenthesises.Items.Add(Helpers.Localizer.GetString("Colored", "Colored"));
 	}
 
 	protected override void OnLoad(EventArgs e)

@@ -1114,12 +1114,12 @@ namespace CyviNix.ExpressionEditor
 
         protected internal override string GetLocalizedString(string id, string defaultText)
         {
-            return Localizer.GetString(id, defaultText);
+            return Helpers.Localizer.GetString(id, defaultText);
         }
 
         protected internal override void LocalizeForm(Form form)
         {
-            Localizer.LocalizeForm(form);
+            Helpers.Localizer.LocalizeForm(form);
         }
     }
 }
