@@ -10,7 +10,6 @@ namespace CyviNix.SyveVio
         }
 	}
 	
-#if false // these classes are built from 001 CyviNix.SyveVio.cs (same members, plus the constructors its parsers call)
 	public class SQLExpressionCompWithSetSetOfExpressions : SQLExpressionCompWithSet
 	{
 		public SQLExpressionList Items;
@@ -41,7 +40,6 @@ namespace CyviNix.SyveVio
 			builder.WriteSymbol((string)")");
 		}
 	}
-#endif
 
 	/// <summary>
 	/// Represent conversion of one type into another without specifying of SQL type (used for LINQ generation).
@@ -71,7 +69,6 @@ namespace CyviNix.SyveVio
 		}
 	}
 	
-#if false // these classes are built from 001 CyviNix.SyveVio.cs (same members, plus the constructors its parsers call)
 	public class SQLExpressionExpressionList : SQLExpressionItem
 	{
 		public SQLExpressionList Items;
@@ -184,7 +181,6 @@ namespace CyviNix.SyveVio
 			BuildASTField(MethodCall, builder, format);
 		}
 	}
-#endif
 
 	/// <summary>
 	/// Represents FETCH FIRST <COUNT> ROWS [WITH TIES] query result clause 
