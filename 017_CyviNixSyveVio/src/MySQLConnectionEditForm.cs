@@ -47,7 +47,16 @@ namespace CyviNix.SyveVio
                 fConnection = value;
 
                 if (fConnection != null)
+                {
+                    // The boxes start from the connection's own settings, so binding the form
+                    // keeps them.
+                    MySqlConnectionStringBuilder current = new MySqlConnectionStringBuilder(fConnection.ConnectionString);
+                    leServer.Text = current.Server;
+                    leDBX.Text = current.Database;
+                    leUser.Text = current.UserID;
+                    lePassword.Text = current.Password;
                     EditFormInit();
+                }
             }
         }
 

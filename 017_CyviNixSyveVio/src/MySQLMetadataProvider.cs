@@ -214,7 +214,7 @@ namespace CyviNix.SyveVio
         /// </summary>
         /// <param name="sqlContext"> The provided sql context </param> 
         /// <returns> Returns the default database </returns> 
-        public override SQLQualifiedName GetDefaultDatabaseName(BaseSQLContext sqlContext)
+        public SQLQualifiedName GetDefaultDatabaseName(BaseSQLContext sqlContext)
         {
             IDataReader dr = null;
 
@@ -265,8 +265,7 @@ namespace CyviNix.SyveVio
             return fDefaultDatabases;
         }
 
-		public override void LoadMetadataObjects(BaseSQLContext sqlContext,
-			MetadataContainer metadataContainer, MetadataFilter metadataFilter, SQLQualifiedName database)
+		public override void LoadObjects(MetadataList objects, MetadataLoadingOptions loadingOptions)
 		{
 			//dynamically connect
 			while (!Connected)
@@ -275,40 +274,41 @@ namespace CyviNix.SyveVio
 				break;
 			}
 
+			// objects of the database node being loaded (the connection's database without one)
+			string database = objects.Parent.Database != null ? objects.Parent.Database.Name : fConnection.Database;
+
 			try
 			{
 				//load all metadataobjects using schema information
-                DataTable schema = fConnection.GetSchema("Tables");
+                DataTable schema = fConnection.GetSchema("Tables", new string[] { null, database });
 
 				{
 					//create the Datatable fetcher
 					MetadataObjectFetcherFromDatatable fetcher = 
-                        new MetadataObjectFetcherFromDatatable(sqlContext);
+                        new MetadataObjectFetcherFromDatatable(objects, loadingOptions);
 
 					DataTable dt = schema;
-					fetcher.SchemaFieldName = "TABLE_SCHEMA";
 
 					fetcher.NameFieldName = "TABLE_NAME";
 					fetcher.TypeFieldName = "TABLE_TYPE";
                     fetcher.TableType = new string[] { "BASE TABLE" };
 					fetcher.SystemTableType = new string[] { "SYSTEM TABLE" };
 					fetcher.Datatable = dt;
-					fetcher.LoadMetadata(metadataContainer, metadataFilter, database);
+					fetcher.LoadMetadata();
 				}
 
 				{
-                    DataTable schema_1 = fConnection.GetSchema("Columns");
+                    DataTable schema_1 = fConnection.GetSchema("Views", new string[] { null, database });
 					MetadataObjectFetcherFromDatatable fetcher = 
-                        new MetadataObjectFetcherFromDatatable(sqlContext);
+                        new MetadataObjectFetcherFromDatatable(objects, loadingOptions);
 
 					//create the Datatable fetcher
 					{
-						fetcher.SchemaFieldName = "TABLE_SCHEMA";
 						//set properties
 						fetcher.NameFieldName = "TABLE_NAME";
 						fetcher.Datatable = schema_1;
-						fetcher.DefaultObjectClass = typeof(MetadataView);
-						fetcher.LoadMetadata(metadataContainer, metadataFilter, database);
+						fetcher.DefaultObjectType = MetadataType.View;
+						fetcher.LoadMetadata();
 					}
 				}
 			}
@@ -322,8 +322,7 @@ namespace CyviNix.SyveVio
 			}
 		}
 
-		public override void LoadMetadataRelations(BaseSQLContext sqlContext,
-			MetadataContainer metadataContainer, MetadataFilter metadataFilter, SQLQualifiedName database)
+		public override void LoadForeignKeys(MetadataList foreignKeys, MetadataLoadingOptions loadingOptions)
 		{
 			//dynamically connect
 			while(!Connected)
@@ -332,32 +331,30 @@ namespace CyviNix.SyveVio
 				break;
 			}
 
+			// foreign keys of the table being loaded; MySql.Data names the collection "Foreign Key Columns"
+			MetadataObject table = foreignKeys.Parent.Object;
+			string database = table.Database != null ? table.Database.Name : fConnection.Database;
+
 			try
 			{
 				//load all metadata objects using schema information
-                DataTable schema = fConnection.GetSchema("KEYS");
+                DataTable schema = fConnection.GetSchema("Foreign Key Columns", new string[] { null, database, table.Name });
+				schema.DefaultView.Sort = "CONSTRAINT_NAME, ORDINAL_POSITION";
 				{
-					MetadataRelationsFetcherFromDatatable fetcher = 
-                        new MetadataRelationsFetcherFromDatatable(sqlContext);
-					if (sqlContext.SyntaxProvider.IsSupportSchemas())
-					{
-						fetcher.PkSchemaFieldName = "TABLE_SCHEMA";
-						fetcher.FkSchemaFieldName = "TABLE_CATALOG";
-					}
+					MetadataForeignKeysFetcherFromDatatable fetcher = 
+                        new MetadataForeignKeysFetcherFromDatatable(foreignKeys, loadingOptions);
+					if (foreignKeys.SQLContext.SyntaxProvider.IsSupportSchemas())
+						fetcher.PkSchemaFieldName = "REFERENCED_TABLE_SCHEMA";
 					else
-					{
-						fetcher.PkDatabaseFieldName = "TABLE_SCHEMA";
-						fetcher.FkDatabaseFieldName = "TABLE_CATALOG";
-					}
-
-					fetcher.PkNameFieldName = "TABLE_NAME";
-					fetcher.PkFieldName = "COLUMN_NAME";
-					fetcher.FkNameFieldName = "REFERENCED_TABLE_NAME";
-					fetcher.FkFieldName = "REFERENCED_COLUMN_NAME";
+						fetcher.PkDatabaseFieldName = "REFERENCED_TABLE_SCHEMA";
+					fetcher.PkNameFieldName = "REFERENCED_TABLE_NAME";
+					fetcher.PkFieldName = "REFERENCED_COLUMN_NAME";
+					fetcher.FkFieldName = "COLUMN_NAME";
 					fetcher.OrdinalFieldName = "ORDINAL_POSITION";
+					fetcher.ForeignKeyIdFieldName = "CONSTRAINT_NAME";
 
-					fetcher.Datatable = schema;
-					fetcher.LoadMetadata(metadataContainer, metadataFilter, database);
+					fetcher.Datatable = schema.DefaultView.ToTable();
+					fetcher.LoadMetadata();
 				}
 			}
 			catch(MySql.Data.MySqlClient.MySqlException ex)
@@ -372,23 +369,25 @@ namespace CyviNix.SyveVio
 
 		//==========================================================================
 
-		public override void GetDatabaseList(BaseSQLContext sqlContext, SQLQualifiedNameList databaseList)
+		public override void LoadDatabases(MetadataList databases, MetadataLoadingOptions loadingOptions)
 		{
-			if (sqlContext.MetadataProvider != null && sqlContext.MetadataProvider.CanExecSQL)
+			if (CanExecSQL)
 			{
-				MetadataDatabasesFetcherFromQuery fetcher =
-					new MetadataDatabasesFetcherFromQuery(sqlContext);
+				using (MetadataNamespacesFetcherFromQuery fetcher =
+					new MetadataNamespacesFetcherFromQuery(databases, MetadataType.Database, loadingOptions))
+				{
+					fetcher.Query = "SHOW DATABASES";
+					fetcher.NameFieldName = "Database";
 
-				fetcher.Query = "SHOW DATABASES";
-				fetcher.NameFieldName = "Database";
+					SQLQualifiedName defaultDatabase = GetDefaultDatabaseName(databases.SQLContext);
+					if (defaultDatabase != null)
+						fetcher.DefaultNamespaces.Add(defaultDatabase.QualifiedName);
 
-                if (fetcher.ValidateQuery())
-                {
-                    fetcher.LoadDatabases(databaseList);
-                    return;
-                }
+					fetcher.LoadMetadata();
+					return;
+				}
 			}
-			base.GetDatabaseList(sqlContext, databaseList);
+			base.LoadDatabases(databases, loadingOptions);
 
 		}
 
@@ -407,14 +406,14 @@ namespace CyviNix.SyveVio
 		}
 
 		/// <exclude/>
-		public override void CreateAndBindInternalConnectionObj()
+		protected override void CreateAndBindInternalConnectionObj()
 		{
 			base.CreateAndBindInternalConnectionObj();
             this.Connection = new MySql.Data.MySqlClient.MySqlConnection();
 			AddInternalConnectionObject(Connection);
 		}
 
-		public override System.Windows.Forms.UserControl CreateConnectionEditFrame(System.ComponentModel.Component owner)
+		protected override System.Windows.Forms.UserControl CreateConnectionEditFrame(System.ComponentModel.Component owner)
 		{
             MySQLConnectionEditForm editfrm = new MySQLConnectionEditForm();
 			editfrm.Connection = fConnection;
