@@ -401,6 +401,14 @@ namespace CyviNix.SyveVio
 			}
 		}
 		
+		/// <summary>
+		/// When set, a provider that finds itself disconnected at the time of a statement connects again
+		/// before running it.
+		/// </summary>
+		[Browsable(false)]
+		[DefaultValue(false)]
+		public bool NeedForceConnectPerExec { get; set; }
+
 		public override string ToString()
 		{
 			return GetMetadataProviderDescription();

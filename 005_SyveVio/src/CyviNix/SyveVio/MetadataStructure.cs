@@ -184,7 +184,7 @@ namespace CyviNix.SyveVio
                                 switch (reader.LocalName)
                                 {
                                     case Constants.strMetaFilter:
-                                        MetadataFilter.ReadXML(reader);
+                                        MetadataFilter.ReadXMLNode(reader);
                                         break;
                                     case Constants.strItem:
                                         MetadataStructureItem item = new MetadataStructureItem();

@@ -503,7 +503,7 @@ namespace CyviNix.SyveVio
 			if (!item.MetadataContainer.OfflineMode)
 			{
 				MetadataType loadType = MetadataItem.ExpandMetadataType(type);
-				item.Items.LoadItems(loadType);
+				item.Items.Load(loadType, false);
 			}
 
 			foreach (MetadataItem mi in item.Items)

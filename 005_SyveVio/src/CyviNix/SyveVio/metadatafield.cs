@@ -197,7 +197,7 @@ namespace CyviNix.SyveVio
 
                             try
                             {
-                                this.FieldType = Helpers.TypeToDbType(Type.GetType(Convert.ToString(dr[Constants.dbl]), false));
+                                this.FieldType = Helpers.TypeToDbType(global::System.Type.GetType(Convert.ToString(dr[Constants.dbl]), false));
                             }
                             catch (ArgumentException)
                             {
