@@ -116,21 +116,36 @@ namespace CyviNix.SyveVio
             }
         }
 
-        public override void LoadMetadataObjects(BaseSQLContext sqlContext, MetadataContainer metadataContainer, MetadataFilter metadataFilter, SQLQualifiedName database)
+        public override void LoadSchemas(MetadataList schemas, MetadataLoadingOptions loadingOptions)
+        {
+            if (!Connected)
+                Connect();
+
+            // the schemas are those the tables and views are in
+            using (MetadataNamespacesFetcherFromDatatable schemaFetcher = new MetadataNamespacesFetcherFromDatatable(schemas, MetadataType.Schema, loadingOptions))
+            {
+                schemaFetcher.NameFieldName = "TABLE_SCHEM";
+                schemaFetcher.Datatable = cn.GetSchema("Tables");
+                schemaFetcher.LoadMetadata();
+            }
+        }
+
+        public override void LoadObjects(MetadataList objects, MetadataLoadingOptions loadingOptions)
         {
             if (!Connected)
                 Connect();
 
             string currentDatabase = Connection.Database;
+            MetadataNamespace database = objects.Parent.Database;
+            MetadataNamespace schema = objects.Parent.Schema;
             try
             {
-	            if (!Helpers.IsQualifiedNameEmpty(database))
-	                Connection.ChangeDatabase(database.QualifiedName);
+	            if (database != null && !string.IsNullOrEmpty(database.Name))
+	                Connection.ChangeDatabase(database.Name);
 
                 try
                 {
-                    MetadataObjectFetcherFromDatatable metadataFetcher = new MetadataObjectFetcherFromDatatable(sqlContext);
-                    metadataFetcher.SchemaFieldName = "TABLE_OWNER";
+                    MetadataObjectFetcherFromDatatable metadataFetcher = new MetadataObjectFetcherFromDatatable(objects, loadingOptions);
                     metadataFetcher.NameFieldName = "TABLE_NAME";
                     metadataFetcher.TypeFieldName = "TABLE_TYPE";
                     metadataFetcher.TableType = new string[4] { "TABLE", "BASE TABLE", "LINK", "ALIAS" };
@@ -139,16 +154,16 @@ namespace CyviNix.SyveVio
                     metadataFetcher.SystemViewType = "SYSTEM VIEW";
 
                     // Tables
-                    DataTable dt = cn.GetSchema("Tables");
-                    metadataFetcher.DefaultObjectClass = typeof(MetadataTable);
+                    DataTable dt = SchemaRows(cn.GetSchema("Tables"), schema);
+                    metadataFetcher.DefaultObjectType = MetadataType.Table;
                     metadataFetcher.Datatable = dt;
-                    metadataFetcher.LoadMetadata(metadataContainer, metadataFilter, database);
+                    metadataFetcher.LoadMetadata();
 
                     // Views
-                    dt = cn.GetSchema("Views");
-                    metadataFetcher.DefaultObjectClass = typeof(MetadataView);
+                    dt = SchemaRows(cn.GetSchema("Views"), schema);
+                    metadataFetcher.DefaultObjectType = MetadataType.View;
                     metadataFetcher.Datatable = dt;
-                    metadataFetcher.LoadMetadata(metadataContainer, metadataFilter, database);
+                    metadataFetcher.LoadMetadata();
                 }
                 catch (OdbcException odbcEx)
                 {
@@ -166,6 +181,18 @@ namespace CyviNix.SyveVio
             }
         }
 
+        // The rows of one schema (ODBC's TABLE_SCHEM column); all rows when no schema node is being loaded.
+        private static DataTable SchemaRows(DataTable table, MetadataNamespace schema)
+        {
+            if (schema == null)
+                return table;
+            DataTable result = table.Clone();
+            foreach (DataRow row in table.Rows)
+                if (Convert.ToString(row["TABLE_SCHEM"]) == schema.Name)
+                    result.ImportRow(row);
+            return result;
+        }
+
         public override string GetMetadataProviderDescription()
         {
             return "ODBCMetadataProvider";
@@ -176,7 +203,7 @@ namespace CyviNix.SyveVio
             return true;
         }
 
-        public override void CreateAndBindInternalConnectionObj()
+        protected override void CreateAndBindInternalConnectionObj()
         {
             base.CreateAndBindInternalConnectionObj();
 
@@ -186,7 +213,7 @@ namespace CyviNix.SyveVio
         }
 
 
-        public override System.Windows.Forms.UserControl CreateConnectionEditFrame(Component owner)
+        protected override System.Windows.Forms.UserControl CreateConnectionEditFrame(Component owner)
         {
             ODBCConnectionEditForm f = new ODBCConnectionEditForm();
             f.Connection = cn;
