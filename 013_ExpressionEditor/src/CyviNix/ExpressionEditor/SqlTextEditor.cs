@@ -46,7 +46,7 @@ namespace CyviNix.ExpressionEditor
 
                 if (queryBuilder.MetadataContainer != null)
                 {
-                    ((UpdatablePersistent)queryBuilder.MetadataContainer).Updated -= new EventHandler(this.OnMetadataUpdated);
+                    ((BatchUpdatableBase)queryBuilder.MetadataContainer).Updated -= new EventHandler(this.OnMetadataUpdated);
                 }
 
                 queryBuilder.SQLUpdated -= new EventHandler(this.OnSqlUpdated);
@@ -143,7 +143,7 @@ namespace CyviNix.ExpressionEditor
                     if (queryBuilder != null && !queryBuilder.IsDisposing)
                     {
                         queryBuilder.SQLContext.SyntaxProviderChanged -= new System.EventHandler(OnSyntaxProviderChanged);
-                        ((UpdatablePersistent)queryBuilder.MetadataContainer).Updated -= new System.EventHandler(OnMetadataUpdated);
+                        ((BatchUpdatableBase)queryBuilder.MetadataContainer).Updated -= new System.EventHandler(OnMetadataUpdated);
                         queryBuilder.SQLUpdated -= new EventHandler(OnSqlUpdated);
                     }
 
@@ -162,7 +162,7 @@ namespace CyviNix.ExpressionEditor
                         }
 
                         queryBuilder.SQLContext.SyntaxProviderChanged += new System.EventHandler(OnSyntaxProviderChanged);
-                        ((UpdatablePersistent)queryBuilder.MetadataContainer).Updated += new System.EventHandler(OnMetadataUpdated);
+                        ((BatchUpdatableBase)queryBuilder.MetadataContainer).Updated += new System.EventHandler(OnMetadataUpdated);
                         queryBuilder.SQLUpdated += new EventHandler(OnSqlUpdated);
 
                         if (!queryBuilder.IsDisposing)
