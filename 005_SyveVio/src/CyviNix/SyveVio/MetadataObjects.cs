@@ -378,12 +378,12 @@ namespace CyviNix.SyveVio
 
         internal XmlElement CreateXMLQualifiedNameList(XmlDocument xmlDoc, string elemName, string layoutItemElementName)
         {
-            return Items.CreateXML(xmlDoc, elemName, layoutItemElementName);
+            return Items.ToXmlElement(xmlDoc, elemName, layoutItemElementName);
         }
 
         internal void LoadFromXMLQualifiedNameList(XmlElement element, string layoutItemElementName)
         {
-            Items.LoadFromXML(element, layoutItemElementName);
+            Items.LoadFromXml(element, layoutItemElementName);
         }
 
         public override void Assign(object source)
