@@ -158,7 +158,7 @@ internal partial class WayPointParser5 : BaseParser
 	}
 	public void ParseAggregateOrFunction(out SQLExpressionItem result)
 	{
-		SQLAggregateParamPrefix prefix = SQLAggregateParamPrefix.None;
+		SQLAggregateParamPrefix prefix = SQLAggregateParamPrefix.All;
 		SQLQualifiedName name;
 		ParseQualifiedName(out name);
 		Get();

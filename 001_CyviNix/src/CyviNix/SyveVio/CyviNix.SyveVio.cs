@@ -230,6 +230,9 @@ namespace CyviNix.SyveVio
     }
   }
 
+  // The 1.x copies of these expression classes; 005 builds its own (superset) copies of all of them,
+  // some in 005 SQLExpression.cs beside other classes, so these stay out of the build.
+#if SYVEVIO_V1_EXPRESSIONS
   public class SQLAliasEqualsExpression : SQLAliasExpression
   {
     public SQLAliasEqualsExpression(BaseSQLContext sqlContext) : base(sqlContext) { }
@@ -411,4 +414,5 @@ namespace CyviNix.SyveVio
       BuildASTField(MethodCall, builder, format);
     }
   }
+#endif
 }

@@ -5169,7 +5169,7 @@ internal class FirebirdParser : BaseParser
 				break;
 			case 1:
 				Get();
-				id = new AstTokenIdentifier(SQLContext, Helpers.Helpers.ExtractQuotedIdentifier(t.val, "\"", "\""), true); 
+				id = new AstTokenIdentifier(SQLContext, Helpers.ExtractQuotedIdentifier(t.val, "\"", "\""), true); 
 				break;
 			case 2:
 				keywordAsIdentifier();

@@ -511,7 +511,7 @@ namespace CyviNix.SyveVio
 
 		public void ParseFunctionOrAggregate(out SQLExpressionItem Result)
 		{
-			SQLAggregateParamPrefix prefix = SQLAggregateParamPrefix.None;
+			SQLAggregateParamPrefix prefix = SQLAggregateParamPrefix.All;
 			SQLQualifiedName name;
 			ParseQualifiedName(out name);
 			Get();
