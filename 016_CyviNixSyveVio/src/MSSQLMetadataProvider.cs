@@ -158,7 +158,7 @@ namespace CyviNix.SyveVio
 		/// </summary>
 		/// <param name="sqlContext">Current SQL context.</param>
 		/// <param name="databaseList">Returned list, filled with the parts of database names.</param>
-		public override void GetDatabaseList(BaseSQLContext sqlContext, SQLQualifiedNameList databaseList)
+		public override void LoadDatabases(MetadataList databases, MetadataLoadingOptions loadingOptions)
 		{
 			if (!Connected)
 				Connect();
@@ -167,13 +167,14 @@ namespace CyviNix.SyveVio
 
 				System.Data.DataTable schemaTable = hMyConnection.GetSchema("Databases");
 
-				MetadataDatabasesFetcherFromDatatable databasesFetcher = new MetadataDatabasesFetcherFromDatatable(sqlContext)
+				using (MetadataNamespacesFetcherFromDatatable databasesFetcher = new MetadataNamespacesFetcherFromDatatable(databases, MetadataType.Database, loadingOptions)
 				{
 					Datatable = schemaTable,
 					NameFieldName = "database_name"
-				};
-
-				databasesFetcher.LoadDatabases(databaseList);
+				})
+				{
+					databasesFetcher.LoadMetadata();
+				}
 			}
 			catch
 			{
@@ -184,23 +185,26 @@ namespace CyviNix.SyveVio
 		/// See <see cref="BaseMetadataProvider.LoadMetadataObjects">BaseMetadataProvider.LoadMetadataObjects</see>.
 		/// This method is overriden to provide specific MSSQL capabilities.
 		/// </summary>
-		public override void LoadMetadataObjects(BaseSQLContext sqlContext, MetadataContainer metadataContainer, MetadataFilter metadataFilter, SQLQualifiedName database)
+		public override void LoadObjects(MetadataList objects, MetadataLoadingOptions loadingOptions)
 		{
-			if (!LoadMetadataHelpers.LoadMetadataObjectsMSSQL(sqlContext, metadataContainer, metadataFilter, database))
-				base.LoadMetadataObjects(sqlContext, metadataContainer, metadataFilter, database);
+			if (!LoadMetadataHelpers.LoadObjectsMSSQL(objects, loadingOptions, objects.SQLContext.SyntaxProvider.ServerProps))
+				base.LoadObjects(objects, loadingOptions);
 		}
 
 		/// <summary>
 		/// See <see cref="BaseMetadataProvider.LoadMetadataRelations">BaseMetadataProvider.LoadMetadataRelations</see>.
 		/// This method is overriden to provide specific MSSQL capabilities.
 		/// </summary>
-		public override void LoadMetadataRelations(BaseSQLContext sqlContext, MetadataContainer metadataContainer, MetadataFilter metadataFilter, SQLQualifiedName database)
+		public override void LoadForeignKeys(MetadataList foreignKeys, MetadataLoadingOptions loadingOptions)
 		{
-			if (!LoadMetadataHelpers.LoadMetadataRelationsMSSQL(sqlContext, metadataContainer, metadataFilter, database))
-				base.LoadMetadataRelations(sqlContext, metadataContainer, metadataFilter, database);
+			bool loaded = CalcServerVersion() < MSSQLServerVersion.MSSQL2005
+				? LoadMetadataHelpers.LoadForeignKeysMsSql2000Query(foreignKeys, loadingOptions, foreignKeys.SQLContext.SyntaxProvider.ServerProps)
+				: LoadMetadataHelpers.LoadForeignKeysMsSql2005Query(foreignKeys, loadingOptions, foreignKeys.SQLContext.SyntaxProvider.ServerProps);
+			if (!loaded)
+				base.LoadForeignKeys(foreignKeys, loadingOptions);
 		}
 
-		public override SQLQualifiedName GetDefaultDatabaseName(BaseSQLContext sqlContext)
+		public SQLQualifiedName GetDefaultDatabaseName(BaseSQLContext sqlContext)
 		{
 			System.Data.IDataReader result = null;
 			hCurrentDB = new SQLQualifiedName(sqlContext);
@@ -224,7 +228,7 @@ namespace CyviNix.SyveVio
 			return hCurrentDB;
 		}
 
-		public override void GetDefaultSchemaNames(BaseSQLContext sqlContext, SQLIdentifiersCollection defaultSchemaNames)
+		public void GetDefaultSchemaNames(BaseSQLContext sqlContext, SQLIdentifiersCollection defaultSchemaNames)
 		{
 			try
 			{
@@ -258,7 +262,9 @@ namespace CyviNix.SyveVio
 				try
 				{
 					reader.Read();
-					switch (reader.GetInt32(0))
+					// ProductVersion is text such as "15.0.2000.5"; its first part is the major version.
+					int majorVersion = int.Parse(Convert.ToString(reader.GetValue(0)).Split('.')[0]);
+					switch (majorVersion)
 					{
 						case 7:
 							return MSSQLServerVersion.MSSQL7;
@@ -267,7 +273,7 @@ namespace CyviNix.SyveVio
 						case 9:
 							return MSSQLServerVersion.MSSQL2005;
 						default:
-							if (reader.GetInt32(0) > 9)
+							if (majorVersion > 9)
 								return MSSQLServerVersion.MSSQL2005;
 							else
 								return MSSQLServerVersion.MSSQL7;
@@ -297,7 +303,7 @@ namespace CyviNix.SyveVio
 			return true;
 		}
 
-		public override void CreateAndBindInternalConnectionObj()
+		protected override void CreateAndBindInternalConnectionObj()
 		{
 			base.CreateAndBindInternalConnectionObj();
 
@@ -305,7 +311,7 @@ namespace CyviNix.SyveVio
 			AddInternalConnectionObject(Connection);
 		}
 
-		public override UserControl CreateConnectionEditFrame(Component owner)
+		protected override UserControl CreateConnectionEditFrame(Component owner)
 		{
 			var frame = new MSSQLConnectionEditForm();
 			frame.Connection = hMyConnection;
