@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Data.OracleClient;
 using System.Windows.Forms;
-using Helpers;
 
 namespace CyviNix.SyveVio
 {
@@ -13,7 +12,7 @@ namespace CyviNix.SyveVio
   {
     static OracleMetadataProvider()
     {
-      MetadataProviderList.RegisterMetadataProvider(typeof(OracleMetadataProvider));
+      Helpers.MetadataProviderList.RegisterMetadataProvider(typeof(OracleMetadataProvider));
     }
 
     public OracleMetadataProvider() : base()
@@ -66,7 +65,7 @@ namespace CyviNix.SyveVio
     protected override void CheckConnectionSet()
     {
       if (Connection == null)
-        throw new Exception(string.Format(Localizer.GetString("strNoConnectionObject", Constants.strNoConnectionObject), "Connection"));
+        throw new Exception(string.Format(Helpers.Localizer.GetString("strNoConnectionObject", Constants.strNoConnectionObject), "Connection"));
     }
 
     protected override IDataReader PrepareSQLDatasetInternal(string sql, bool schemaOnly)
@@ -87,7 +86,7 @@ namespace CyviNix.SyveVio
       }
       catch (Exception ex)
       {
-        throw new Exception(string.Format(Localizer.GetString("strErrorExecQuery", Constants.strErrorExecQuery), sql, ex.Message), ex);
+        throw new Exception(string.Format(Helpers.Localizer.GetString("strErrorExecQuery", Constants.strErrorExecQuery), sql, ex.Message), ex);
       }
       return reader;
     }
@@ -105,7 +104,7 @@ namespace CyviNix.SyveVio
       }
       catch (Exception e)
       {
-        throw new Exception(string.Format(Localizer.GetString("strErrorExecQuery", Constants.strErrorExecQuery), sql, e.Message));
+        throw new Exception(string.Format(Helpers.Localizer.GetString("strErrorExecQuery", Constants.strErrorExecQuery), sql, e.Message));
       }
     }
 
