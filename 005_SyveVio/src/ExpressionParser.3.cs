@@ -357,7 +357,7 @@ protected void ParseComparisonTail(WayPointList a)
 		{193, 191, 190, 188, 187, 192, 186, 189, 53}))
       {
         AddWayNode(a, 1);
-        ParseComparisonOperatorToken(a);
+        ParseComparisonOperator(a);
         ParseMultiplicativeTail(a);
         wayNodesResult.AddFrom(a);
       }

@@ -861,7 +861,7 @@ internal partial class ExpressionParser : BaseParser
 	public void ParseUnionList(SQLSubQueryExpressions expressions)
 	{
 		SQLSubQueryExpression expression;
-		kvm(out expression);
+		ParseSubQueryExpression(out expression);
 		if (expression != null)
 		{
 			expressions.Add(expression);
@@ -879,7 +879,7 @@ internal partial class ExpressionParser : BaseParser
 				Get();
 				all = true;
 			}
-			kvm(out expression);
+			ParseSubQueryExpression(out expression);
 			// A null operand is skipped without being added, so its operator and ALL flag are
 			// dropped with it.
 			if (expression == null)
@@ -900,12 +900,12 @@ internal partial class ExpressionParser : BaseParser
 		Get();
 		SQLOrderByItem item;
 		// At least one item is always added; each further item is preceded by one separator token.
-		kvk(out item);
+		ParseOrderByItem(out item);
 		orderBy.Add(item);
 		while (GetWayNode().Data == 1)
 		{
 			Get();
-			kvk(out item);
+			ParseOrderByItem(out item);
 			orderBy.Add(item);
 		}
 	}

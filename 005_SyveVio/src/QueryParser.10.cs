@@ -11,13 +11,13 @@ internal partial class QueryParser : BaseParser
         {
         case 0:
             this.Get();
-            this.ParseSingleSource(out a);
+            this.ParseFromSource6(out a);
             a.JoinKind = null;
             return;
         case 1:
             this.Get();
             this.Get();
-            this.ParseSingleSource(out a);
+            this.ParseFromSource6(out a);
             a.JoinKind = new SQLJoinKindCross(this.SQLContext);
             return;
         case 2:
@@ -67,7 +67,7 @@ internal partial class QueryParser : BaseParser
                 throw new Exception(ResourceStrings.GetInternedString("", 63448));
             }
             this.Get();
-            this.ParseSingleSource(out a);
+            this.ParseFromSource6(out a);
             if (this.GetWayNode().Data == 1)
             {
                 var group = new SQLFromGroup(this.SQLContext);

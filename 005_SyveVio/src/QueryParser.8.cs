@@ -422,7 +422,7 @@ internal partial class QueryParser : CyviNix.SyveVio.BaseParser {
         }
         if (way == 1) {
             CyviNix.SyveVio.AstTokenString stringToken;
-            ParseStringToken(out stringToken);
+            ParseTokenString(out stringToken);
             alias.Alias = stringToken;
             return;
         }

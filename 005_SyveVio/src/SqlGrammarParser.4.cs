@@ -479,7 +479,7 @@ internal partial class SqlGrammarParser : BaseParser
 
     public void ParseExpressionItem(out SQLExpressionItem root)
     {
-        ParseExpression(out root);
+        ParseAdditiveExpression(out root);
     }
 
     public void ParseSubQueryExpression(out SQLSubQueryExpression root)
@@ -520,7 +520,7 @@ internal partial class SqlGrammarParser : BaseParser
         if (GetWayNode().Data == 1)
         {
             Get();
-            ParseSearchCondition(out select.Where);
+            ParseOrExpression(out select.Where);
         }
 
         if (GetWayNode().Data == 1)
@@ -531,7 +531,7 @@ internal partial class SqlGrammarParser : BaseParser
         if (GetWayNode().Data == 1)
         {
             Get();
-            ParseSearchCondition(out select.Having);
+            ParseOrExpression(out select.Having);
         }
     }
 }

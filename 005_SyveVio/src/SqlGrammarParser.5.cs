@@ -5,7 +5,7 @@ namespace CyviNix.SyveVio
 
 internal partial class SqlGrammarParser : BaseParser
 {
-    public void ParseSubQuerySelect( SQLSubQuerySelectExpression selectExpression )
+    public void ParseSelectClause( SQLSubQuerySelectExpression selectExpression )
     {
         for( ; ; )
         {
@@ -65,7 +65,7 @@ internal partial class SqlGrammarParser : BaseParser
         if( lExprOr != null )
             result = lExprOr;
     }
-    public void ParseGroupBy( out SQLGroupByList result )
+    public void ParseGroupByClause( out SQLGroupByList result )
     {
         result = new SQLGroupByList(SQLContext);
         Get();

@@ -397,7 +397,7 @@ namespace CyviNix.SyveVio
 
                 case 3:
                     {
-                        mpl(out a);
+                        ParseExpressionItem(out a);
                         break;
                     }
 
@@ -431,55 +431,55 @@ namespace CyviNix.SyveVio
 
                 case 8:
                     {
-                        mqo(out a);
+                        ParseAggregateOrExpressionList(out a);
                         break;
                     }
 
                 case 9:
                     {
-                        mqp(out a);
+                        ParseCastExpression2(out a);
                         break;
                     }
 
                 case 10:
                     {
-                        mqq(out a);
+                        ParseBetweenPredicate(out a);
                         break;
                     }
 
                 case 11:
                     {
-                        mqr(out a);
+                        ParseFunctionCall(out a);
                         break;
                     }
 
                 case 12:
                     {
-                        mqs(out a);
+                        ParseComparisonExpression(out a);
                         break;
                     }
 
                 case 13:
                     {
-                        mqt(out a);
+                        ParseBuiltinStringList(out a);
                         break;
                     }
 
                 case 14:
                     {
-                        mqu(out a);
+                        ParseStringAssignment(out a);
                         break;
                     }
 
                 case 15:
                     {
-                        mqv(out a);
+                        ParseIdentifierOrFunctionReference(out a);
                         break;
                     }
 
                 case 16:
                     {
-                        mqw(out a);
+                        ParseUnaryPrefixExpression(out a);
                         break;
                     }
 
@@ -491,7 +491,7 @@ namespace CyviNix.SyveVio
 
                 case 18:
                     {
-                        mqx(out a);
+                        ParseNodeListExpression(out a);
                         break;
                     }
 
@@ -574,7 +574,7 @@ namespace CyviNix.SyveVio
                 case 3:
                     {
                         AstTokenString value;
-                        mpn(out value);
+                        ParseTokenString(out value);
                         constant.Add(value);
                         break;
                     }
@@ -590,7 +590,7 @@ namespace CyviNix.SyveVio
                     {
                         Get();
                         AstTokenString value;
-                        mpn(out value);
+                        ParseTokenString(out value);
                         constant.AddKeyword(ResourceStrings.GetInternedString("", 62798));
                         constant.AddSpace();
                         constant.Add(value);
@@ -601,7 +601,7 @@ namespace CyviNix.SyveVio
                     {
                         Get();
                         AstTokenString value;
-                        mpn(out value);
+                        ParseTokenString(out value);
                         constant.AddKeyword(ResourceStrings.GetInternedString("", 59705));
                         constant.AddSpace();
                         constant.Add(value);
@@ -612,7 +612,7 @@ namespace CyviNix.SyveVio
                     {
                         Get();
                         AstTokenString value;
-                        mpn(out value);
+                        ParseTokenString(out value);
                         constant.AddKeyword(ResourceStrings.GetInternedString("", 59636));
                         constant.AddSpace();
                         constant.Add(value);
@@ -621,7 +621,7 @@ namespace CyviNix.SyveVio
 
                 case 8:
                     {
-                        mrc();
+                        SkipFirstGroupToken();
                         constant.AddKeyword(t.val, false, 2);
                         break;
                     }
@@ -779,7 +779,7 @@ namespace CyviNix.SyveVio
             Get();
             b.AddSymbol(ResourceStrings.GetInternedString("", 57973));
             AstTokenKeyword e;
-            mre(out e);
+            ParseKeywordToken(out e);
             b.Add(e);
             b.AddSpace();
             Get();

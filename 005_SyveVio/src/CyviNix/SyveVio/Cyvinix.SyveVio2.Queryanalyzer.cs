@@ -349,7 +349,7 @@ namespace CyviNix.SyveVio
       this.Get();
     }
 
-    public void SkipSecondGroupToken()
+    public void ParseUnreservedKeyword()
     {
       int way = this.GetWayNode().Data;
       if (way < 0 || way > 77)

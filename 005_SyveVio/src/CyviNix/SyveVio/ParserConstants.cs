@@ -60,4 +60,9 @@ namespace CyviNix.SyveVio
 	{
 		public const int DoubleQuote = 2;
 	}
+
+	internal static class MetadataNameType
+	{
+		public const int ntObjectOwner = 2;
+	}
 }
