@@ -678,7 +678,7 @@ namespace CyviNix.ExpressionEditor
             string[] strArray = null;
             this.replaceStart = -1;
 
-            if (explicitRequest || this.Core.IsNavigationKey || this.Core.IsPrintableKey)
+            if (explicitRequest || this.Core.IsPlainKey || this.Core.IsPrintableKey)
             {
                 int num1 = this.GetFirstCharIndexOfCurrentLine();
                 string strOriginalString = this.Text.Substring(num1,
@@ -703,7 +703,7 @@ namespace CyviNix.ExpressionEditor
                         {
                             str = "";
                             this.replaceStart = strOriginalString.Length;
-                            if (this.Core.IsPlainKey)
+                            if (this.Core.IsNavigationKey)
                                 flag = false;
                         }
                     }
