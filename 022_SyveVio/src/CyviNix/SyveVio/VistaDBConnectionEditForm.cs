@@ -1,4 +1,3 @@
-using CyviNix.SyveVio.Helpers;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -42,7 +41,7 @@ namespace CyviNix.SyveVio
 		public VistaDBConnectionEditForm()
 		{
 			this.InitializeComponent();
-			Localizer.LocalizeUserControl(this);
+			Helpers.Localizer.LocalizeUserControl(this);
 		}
 
 		private void SetConnection(VistaDBConnection value)

@@ -8,7 +8,6 @@ using Microsoft.Win32;
 using VistaDB;
 using VistaDB.Diagnostic;
 using VistaDB.Provider;
-using CyviNix.SyveVio.Helpers;
 
 namespace CyviNix.SyveVio
 {
@@ -41,7 +40,7 @@ namespace CyviNix.SyveVio
 		
 		static VistaDBMetadataProvider()
 		{
-			MetadataProviderList.RegisterMetadataProvider(typeof(VistaDBMetadataProvider));
+			Helpers.MetadataProviderList.RegisterMetadataProvider(typeof(VistaDBMetadataProvider));
 		}
 
 		public VistaDBMetadataProvider()
@@ -88,7 +87,7 @@ namespace CyviNix.SyveVio
 			if (this.Connection == null)
 			{
 				throw new Exception(
-					string.Format(Localizer.GetString("MetadataProvider_ConnectionIsNull", Strings.strNoConnectionObject), typeof(VistaDBConnection).Name));
+					string.Format(Helpers.Localizer.GetString("MetadataProvider_ConnectionIsNull", Constants.strNoConnectionObject), typeof(VistaDBConnection).Name));
 			}
 		}
 
@@ -112,7 +111,7 @@ namespace CyviNix.SyveVio
 			}
 			catch (Exception ex)
 			{
-				throw new Exception(string.Format(Localizer.GetString("MetadataProvider_Comm_ErrorExecQuery", Strings.strErrorExecQuery), sql, ex.Message), ex);
+				throw new Exception(string.Format(Helpers.Localizer.GetString("MetadataProvider_Comm_ErrorExecQuery", Constants.strErrorExecQuery), sql, ex.Message), ex);
 			}
 
 			return resultReader;
@@ -132,11 +131,11 @@ namespace CyviNix.SyveVio
 			}
 			catch (Exception ex)
 			{
-				throw new Exception(string.Format(Localizer.GetString("MetadataProvider_Comm_ErrorExecQuery", Strings.strErrorExecQuery), sql, ex.Message));
+				throw new Exception(string.Format(Helpers.Localizer.GetString("MetadataProvider_Comm_ErrorExecQuery", Constants.strErrorExecQuery), sql, ex.Message));
 			}
 		}
 
-		public override void LoadMetadataObjects(BaseSQLContext sqlContext, MetadataContainer metadataContainer, MetadataFilter metadataFilter, SQLQualifiedName database)
+		public override void LoadObjects(MetadataList objects, MetadataLoadingOptions loadingOptions)
 		{
 			bool wasConnected = this.Connected;
 			if (!wasConnected)
@@ -148,22 +147,20 @@ namespace CyviNix.SyveVio
 			{
 				DataTable tables = this.internalConnectionObj.GetSchema("Tables", null);
 
-				MetadataObjectFetcherFromDatatable mainQuery = new MetadataObjectFetcherFromDatatable(sqlContext);
-				mainQuery.SchemaFieldName = "TableSchema";
+				MetadataObjectFetcherFromDatatable mainQuery = new MetadataObjectFetcherFromDatatable(objects, loadingOptions);
 				mainQuery.NameFieldName = "TableName";
 				mainQuery.TypeFieldName = StringDecoder.DecodeString("", 60375);
 				mainQuery.TableType = new string[]{VistaDBConnection.UserTableType};
 				mainQuery.SystemTableType = new string[]{VistaDBConnection.SystemTableType};
 				mainQuery.Datatable = tables;
-				mainQuery.LoadMetadata(metadataContainer, metadataFilter, database);
+				mainQuery.LoadMetadata();
 
 				DataTable views = internalConnectionObj.GetSchema("Views", null);
-				mainQuery = new MetadataObjectFetcherFromDatatable(sqlContext);
-				mainQuery.SchemaFieldName = "TableSchema";
+				mainQuery = new MetadataObjectFetcherFromDatatable(objects, loadingOptions);
 				mainQuery.NameFieldName = "TableName";
 				mainQuery.Datatable = views;
-				mainQuery.DefaultObjectClass = typeof(MetadataView);
-				mainQuery.LoadMetadata(metadataContainer, metadataFilter, database);
+				mainQuery.DefaultObjectType = MetadataType.View;
+				mainQuery.LoadMetadata();
 			}
 			catch (VistaDBException ex)
 			{
@@ -176,7 +173,7 @@ namespace CyviNix.SyveVio
 
 		}
 		
-		public override void LoadMetadataRelations(BaseSQLContext sqlContext, MetadataContainer metadataContainer, MetadataFilter metadataFilter, SQLQualifiedName database)
+		public override void LoadForeignKeys(MetadataList foreignKeys, MetadataLoadingOptions loadingOptions)
 		{
 			bool wasConnected = this.Connected;
 			if (!wasConnected)
@@ -188,17 +185,22 @@ namespace CyviNix.SyveVio
 			{
 				DataTable fkeys = this.internalConnectionObj.GetSchema("ForeignKeys", null);
 
-				MetadataRelationsFetcherFromDatatable mainQuery = new MetadataRelationsFetcherFromDatatable(sqlContext);
+				// the keys of the table being loaded, one key per referenced table
+				DataTable tableKeys = fkeys.Clone();
+				foreach (DataRow row in fkeys.Select("", "TableName"))
+					if (Convert.ToString(row["ForeignKeyTable"]) == foreignKeys.Parent.Object.Name)
+						tableKeys.ImportRow(row);
+
+				MetadataForeignKeysFetcherFromDatatable mainQuery = new MetadataForeignKeysFetcherFromDatatable(foreignKeys, loadingOptions);
 				mainQuery.PkSchemaFieldName = "TableSchema";
 				mainQuery.PkNameFieldName = "TableName";
 				mainQuery.PkFieldName = "PrimaryKeyColumn";
+				mainQuery.ForeignKeyIdFieldName = "TableName";
 
-				mainQuery.FkSchemaFieldName = "ForeignKeySchema";
-				mainQuery.FkNameFieldName = "ForeignKeyTable";
 				mainQuery.FkFieldName = "ForeignKeyColumn";
-				mainQuery.Datatable = fkeys;
+				mainQuery.Datatable = tableKeys;
 
-				mainQuery.LoadMetadata(metadataContainer, metadataFilter, database);
+				mainQuery.LoadMetadata();
 			}
 			catch (VistaDBException ex)
 			{
@@ -220,7 +222,7 @@ namespace CyviNix.SyveVio
 			return true;
 		}
 
-		public override void CreateAndBindInternalConnectionObj()
+		protected override void CreateAndBindInternalConnectionObj()
 		{
 			base.CreateAndBindInternalConnectionObj();
 
@@ -229,7 +231,7 @@ namespace CyviNix.SyveVio
 			base.AddInternalConnectionObject(this.Connection);
 		}
 
-		public override UserControl CreateConnectionEditFrame(System.ComponentModel.Component owner)
+		protected override UserControl CreateConnectionEditFrame(System.ComponentModel.Component owner)
 		{
 			VistaDBConnectionEditForm result = new VistaDBConnectionEditForm();
 			result.Connection = internalConnectionObj;
