@@ -162,7 +162,7 @@ namespace CyviNix.SyveVio
                 int ret;
                 try
                 {
-                    rSystem_SysindexKeys = metadataProvider.ExecSQL("select `VERSION()`;", false);
+                    rSystem_SysindexKeys = metadataProvider.ExecSQL("select VERSION();", false);
                     rSystem_SysindexKeys.Read();
                     if (rSystem_SysindexKeys.FieldCount > 0 && !string.IsNullOrEmpty(Convert.ToString(rSystem_SysindexKeys.GetValue(0))))
                     {

@@ -12,13 +12,15 @@ namespace CyviNix.SyveVio
                 return false;
 
             var database = objects.Parent.Database;
+            if (database == null)
+                return false;
             if (CalcServerVersionMySQL(objects.SQLContext.MetadataProvider) >= 50000)
             {
                 var databaseName = database != null ? database.Name : string.Empty;
                 new MetadataObjectFetcherFromQuery(objects, loadingOptions)
                 {
-                    Query = "show full tables from " + databaseName + " where (table_type = 'BASE TABLE' or table_type = 'System Versioned' || table_type = 'SYSTEM VIEW')",
-                    NameFieldName = "Tables_in_",
+                    Query = "show full tables from " + database.GetNameSQL(objects.SQLContext.SQLBuilderExpressionForServer) + " where (table_type = 'BASE TABLE' or table_type = 'VIEW' or table_type = 'System Versioned' || table_type = 'SYSTEM VIEW')",
+                    NameFieldName = "Tables_in_" + databaseName,
                     TypeFieldName = "Table_type",
                     TableType = "BASE TABLE",
                     SystemTableType = "SYSTEM VERSIONED",
@@ -67,7 +69,7 @@ namespace CyviNix.SyveVio
             var fetcher = new MetadataFieldsFetcherFromQuery(fields.SQLContext)
             {
                 Query =
-                    "select COLUMN_NAME as 'Column', DATA_TYPE as 'Type',CHARACTER_MAXIMUM_LENGTH as 'Size',NUMERIC_PRECISION as 'Precision',NUMERIC_SCALE as 'Scale',COLUMN_DEFAULT as 'Default',IS_NULLABLE as 'Nullable',COLUMN_KEY as 'Key' from information_schema.COLUMNS where TABLE_NAME = '" + EscapeSqlLiteral(metadataObject.Name) + "' and TABLE_SCHEMA = '" + EscapeSqlLiteral(text) + "'",
+                    "select COLUMN_NAME as 'Column', DATA_TYPE as 'Type',CHARACTER_MAXIMUM_LENGTH as 'Size',NUMERIC_PRECISION as 'Precision',NUMERIC_SCALE as 'Scale',COLUMN_DEFAULT as 'Default',IS_NULLABLE as 'Nullable',COLUMN_KEY as 'Key',COLUMN_COMMENT from information_schema.COLUMNS where TABLE_NAME = '" + EscapeSqlLiteral(metadataObject.Name) + "' and TABLE_SCHEMA = '" + EscapeSqlLiteral(text) + "'",
                 NameFieldName = "Column",
                 ServerTypeFieldName = "Type",
                 SizeFieldName = "Size",
@@ -98,11 +100,11 @@ namespace CyviNix.SyveVio
             var databaseName = database != null ? database.Name : string.Empty;
             new MetadataForeignKeysFetcherFromQuery(foreignKeys, loadingOptions)
             {
-                Query = "SELECT TABLE_SCHEMA as 'Database2',TABLE_NAME as 'Table2',COLUMN_NAME as 'Column2',REFERENCED_TABLE_NAME as 'Table1',REFERENCED_COLUMN_NAME as 'Column1',ORDINAL_POSITION as 'Order',CONSTRAINT_NAME as 'Constraint' FROM information_schema.KEY_COLUMN_USAGE WHERE TABLE_NAME = '" + EscapeSqlLiteral(name) + "' AND TABLE_SCHEMA = '" + EscapeSqlLiteral(databaseName) + "'",
+                Query = "SELECT TABLE_SCHEMA as 'Database2',TABLE_NAME as 'Table2',COLUMN_NAME as 'Column2',REFERENCED_TABLE_NAME as 'Table1',REFERENCED_COLUMN_NAME as 'Column1',ORDINAL_POSITION as 'Order',CONSTRAINT_NAME as 'Constraint' FROM information_schema.KEY_COLUMN_USAGE WHERE TABLE_NAME = '" + EscapeSqlLiteral(name) + "' AND TABLE_SCHEMA = '" + EscapeSqlLiteral(databaseName) + "' AND REFERENCED_TABLE_NAME IS NOT NULL",
                 PkDatabaseFieldName = "Database2",
-                PkNameFieldName = "Table2",
-                PkFieldName = "Column2",
-                FkFieldName = "Column1",
+                PkNameFieldName = "Table1",
+                PkFieldName = "Column1",
+                FkFieldName = "Column2",
                 OrdinalFieldName = "Order"
             }.LoadMetadata();
 

@@ -1362,11 +1362,9 @@ namespace CyviNix.SyveVio
                             // than keeping the instance.
                             using (MetadataQualifiedName parentObjectName = this.CalcParentObjectName())
                             {
-                                // A record without a parent object name yields no key.
-                                if (MetadataQualifiedName.IsNullOrEmpty(parentObjectName))
-                                {
-                                    continue;
-                                }
+                                // A record without a parent object name yields no key; its fields are still
+                                // read so that the cursor moves on.
+                                bool hasParent = !MetadataQualifiedName.IsNullOrEmpty(parentObjectName);
                                 this.BeginForeignKey();
                                 try
                                 {
@@ -1412,7 +1410,7 @@ namespace CyviNix.SyveVio
                                 // fields, parent object and referenced fields. Loading the same
                                 // source twice therefore leaves one key per distinct mapping, not
                                 // duplicates.
-                                if (this.ForeignKeys.FindForeignKeys(fields, parentObjectName, referencedFields).Count == 0)
+                                if (hasParent && this.ForeignKeys.FindForeignKeys(fields, parentObjectName, referencedFields).Count == 0)
                                 {
                                     MetadataForeignKey foreignKey = new MetadataForeignKey(this.ForeignKeys);
                                     foreignKey.ReferencedObjectName = parentObjectName;
