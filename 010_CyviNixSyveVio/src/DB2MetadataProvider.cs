@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Drawing.Design;
 using System.Windows;
 using System.Windows.Forms;
-using CyviNix.SyveVio.Helpers;
 using IBM.Data.DB2;
 
 namespace CyviNix.SyveVio {
@@ -37,7 +36,7 @@ namespace CyviNix.SyveVio {
 
 		static DB2MetadataProvider() {
 			// Register this metadata provider on system startup
-			MetadataProviderList.RegisterMetadataProvider(typeof(DB2MetadataProvider));
+			Helpers.MetadataProviderList.RegisterMetadataProvider(typeof(DB2MetadataProvider));
 		}
 
 		public DB2MetadataProvider(): base() {}
@@ -91,7 +90,7 @@ namespace CyviNix.SyveVio {
 		protected override void CheckConnectionSet()
 		{
 			if (Connection == null) {
-				throw new Exception(string.Format(Localizer.GetString("SNoConnectionObject", Helpers.strNoConnectionObject),
+				throw new Exception(string.Format(Helpers.Localizer.GetString("SNoConnectionObject", Helpers.strNoConnectionObject),
 					"DB2"
 				));
 			}
@@ -121,7 +120,7 @@ namespace CyviNix.SyveVio {
 				}
 			} 
 			catch (Exception e) {
-				throw new Exception(string.Format(Localizer.GetString("ErrorExecQuery", Helpers.strErrorExecQuery), sql, e.Message));
+				throw new Exception(string.Format(Helpers.Localizer.GetString("ErrorExecQuery", Helpers.strErrorExecQuery), sql, e.Message));
 			}
 			return reader;
 		}
@@ -145,25 +144,22 @@ namespace CyviNix.SyveVio {
 				}
 			} 
 			catch(Exception e) {
-				throw new Exception(string.Format(Localizer.GetString("ErrorExecQuery", Helpers.strErrorExecQuery), sql, e.Message));
+				throw new Exception(string.Format(Helpers.Localizer.GetString("ErrorExecQuery", Helpers.strErrorExecQuery), sql, e.Message));
 			}
 		}
 
-		public override void LoadMetadataObjects(
-			BaseSQLContext sqlContext,
-			MetadataContainer metadataContainer,
-			MetadataFilter metadataFilter,
-			SQLQualifiedName database)
+		public override void LoadObjects(MetadataList objects, MetadataLoadingOptions loadingOptions)
 		{
 			// ensure connection is open
 			if (!Connected)
 				Connect();
 
 			try {
-				DataTable tables = fConnection.GetSchema(DB2MetaDataCollectionNames.Tables, null);
+				// the tables of the schema being loaded (all tables without a schema node)
+				DataTable tables = RowsOf(fConnection.GetSchema(DB2MetaDataCollectionNames.Tables, null),
+					"OWNER", objects.Parent.Schema != null ? objects.Parent.Schema.Name : null);
 				MetadataObjectFetcherFromDatatable mdFetcher
-					= new MetadataObjectFetcherFromDatatable(sqlContext);
-				mdFetcher.SchemaFieldName = "OWNER";
+					= new MetadataObjectFetcherFromDatatable(objects, loadingOptions);
 				mdFetcher.NameFieldName = "TABLE_NAME";
 				mdFetcher.TypeFieldName = "TYPE";
 				mdFetcher.TableType =  new string[] { "TABLE" } ;
@@ -171,7 +167,7 @@ namespace CyviNix.SyveVio {
 				mdFetcher.ViewType =  new string[] { "VIEW", "SYSTEM VIEW" } ;
 				mdFetcher.SynonymType =  "SYNONYM" ;
 				mdFetcher.Datatable = tables;
-				mdFetcher.LoadMetadata(metadataContainer, metadataFilter, database);
+				mdFetcher.LoadMetadata();
 			}
 			catch (DB2Exception e) {
 				throw e;
@@ -182,30 +178,27 @@ namespace CyviNix.SyveVio {
 			}
 		}
 
-		public override void LoadMetadataRelations(
-			BaseSQLContext sqlContext,
-			MetadataContainer metadataContainer,
-			MetadataFilter metadataFilter,
-			SQLQualifiedName database)
+		public override void LoadForeignKeys(MetadataList foreignKeys, MetadataLoadingOptions loadingOptions)
 		{
 			// ensure connection is open
 			if (!Connected)
 				Connect();
 
 			try {
-				DataTable reader = fConnection.GetSchema(DB2MetaDataCollectionNames.ForeignKeys, null);
-				MetadataRelationsFetcherFromDatatable mdFetcher = new MetadataRelationsFetcherFromDatatable(sqlContext);
-				mdFetcher.FkSchemaFieldName = "FKEY_OWNER" ;
+				// the foreign keys of the table being loaded
+				MetadataObject table = foreignKeys.Parent.Object;
+				DataTable reader = RowsOf(fConnection.GetSchema(DB2MetaDataCollectionNames.ForeignKeys, null), "FKEY_NAME", table.Name);
+				if (table.Schema != null)
+					reader = RowsOf(reader, "FKEY_OWNER", table.Schema.Name);
+				MetadataForeignKeysFetcherFromDatatable mdFetcher = new MetadataForeignKeysFetcherFromDatatable(foreignKeys, loadingOptions);
 				mdFetcher.PkSchemaFieldName = "UNIQUE_OWNER" ;
-				mdFetcher.FkDatabaseFieldName = "FKEY_OWNER" ;
 				mdFetcher.PkDatabaseFieldName = "UNIQUE_OWNER" ;
 				mdFetcher.PkNameFieldName = "UNIQUE_NAME" ;
-				mdFetcher.FkNameFieldName = "FKEY_NAME" ;
 				mdFetcher.PkFieldName = "PK_COLUMN" ;
 				mdFetcher.FkFieldName = "FK_COLUMN" ;
 				mdFetcher.OrdinalFieldName = "ORDINAL" ;
 				mdFetcher.Datatable = reader;
-				mdFetcher.LoadMetadata(metadataContainer, metadataFilter, database);
+				mdFetcher.LoadMetadata();
 			}
 			catch (DB2Exception e) {
 				throw e;
@@ -216,7 +209,19 @@ namespace CyviNix.SyveVio {
 			}
 		}
 
-		public override SQLQualifiedName GetDefaultDatabaseName(BaseSQLContext sqlContext)
+		// The rows whose column has the value; all rows for a null value.
+		private static DataTable RowsOf(DataTable table, string column, string value)
+		{
+			if (value == null)
+				return table;
+			DataTable result = table.Clone();
+			foreach (DataRow row in table.Rows)
+				if (Convert.ToString(row[column]) == value)
+					result.ImportRow(row);
+			return result;
+		}
+
+		public SQLQualifiedName GetDefaultDatabaseName(BaseSQLContext sqlContext)
 		{
 			IDataReader reader = null;
 			if (fDefaultDatabaseName != null) {
@@ -253,14 +258,14 @@ namespace CyviNix.SyveVio {
 			return true;
 		}
 
-		public override void CreateAndBindInternalConnectionObj()
+		protected override void CreateAndBindInternalConnectionObj()
 		{
 			base.CreateAndBindInternalConnectionObj();
 			Connection = new DB2Connection();
 			AddInternalConnectionObject(Connection);
 		}
 
-		public override UserControl CreateConnectionEditFrame(Component owner)
+		protected override UserControl CreateConnectionEditFrame(Component owner)
 		{
 			DB2ConnectionEditForm connectionEditFrame = new DB2ConnectionEditForm();
 			connectionEditFrame.Connection = fConnection;
@@ -295,7 +300,7 @@ namespace CyviNix.SyveVio {
 		public DB2ConnectionEditForm()
 		{
 			InitializeComponent();
-			Localizer.LocalizeUserControl(this);
+			Helpers.Localizer.LocalizeUserControl(this);
 		}
 
 		private void SetConnection(DB2Connection value)
