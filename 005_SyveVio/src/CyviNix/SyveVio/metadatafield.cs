@@ -489,7 +489,7 @@ namespace CyviNix.SyveVio
                 else if (reader.Name == Constants.dcd)
                     this.FieldType = (System.Data.DbType)Enum.Parse(typeof(System.Data.DbType), reader.Value);
                 else if (reader.Name == Constants.dch)
-                    this.Size = Int32.Parse(reader.Value);
+                    this.Size = Int64.Parse(reader.Value);
                 else if (reader.Name == Constants.dci)
                     this.Precision = Int32.Parse(reader.Value);
                 else if (reader.Name == Constants.dce)
