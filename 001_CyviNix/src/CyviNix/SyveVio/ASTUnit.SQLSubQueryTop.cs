@@ -27,7 +27,7 @@ namespace CyviNix.SyveVio
 		{
 			base.GetASTFields(l);
 
-			l.Add(GetType().GetField("WithTies", Helpers.cInstBindFlags));
+			l.Add(GetType().GetField("WithTies", Helpers.ReflectionBindingFlags));
 		}
 		#endregion
 	}
@@ -56,8 +56,8 @@ namespace CyviNix.SyveVio
 		{
 			base.GetASTFields(l);
 
-			l.Add(GetType().GetField("Count", Helpers.cInstBindFlags));
-			l.Add(GetType().GetField("Starting", Helpers.cInstBindFlags));
+			l.Add(GetType().GetField("Count", Helpers.ReflectionBindingFlags));
+			l.Add(GetType().GetField("Starting", Helpers.ReflectionBindingFlags));
 		}
 		#endregion
 

@@ -22,8 +22,8 @@ namespace CyviNix.SyveVio
 		protected override void GetASTFields(AstFieldList l)
 		{
 			base.GetASTFields(l);
-			l.Add(GetType().GetField("Top", Helpers.oib));
-			l.Add(GetType().GetField("Into", Helpers.oib));
+			l.Add(GetType().GetField("Top", Helpers.ReflectionBindingFlags));
+			l.Add(GetType().GetField("Into", Helpers.ReflectionBindingFlags));
 		}
 
 		/// <include file='../../Include/SQLBuilder.xml' path='doc/member[@name="AccessSubQuerySelectExpressionExtender.BuildSQLForNode(AstNode,SQLBuilder,SQLBuilderSelectFormat)"]/*'/>

@@ -299,7 +299,7 @@ namespace CyviNix.SyveVio {
         }
         protected override void GetASTFields(AstFieldList l) {
             base.GetASTFields(l);
-            l.Add(typeof(SQLExpressionTypeCast).GetField("CastToType", Helpers.oib));
+            l.Add(typeof(SQLExpressionTypeCast).GetField("CastToType", Helpers.ReflectionBindingFlags));
         }
     }
     public class SQLExpressionCast : SQLExpressionTypeCast {

@@ -17,7 +17,7 @@ namespace CyviNix.SyveVio
 		protected override void GetASTFields(AstFieldList l)
 		{
 			base.GetASTFields(l);
-			l.Add(GetType().GetField("forClause", Helpers.Public));
+			l.Add(GetType().GetField("forClause", Helpers.ReflectionBindingFlags));
 		}
 
 		public override void BuildSQLForNode(AstNode n, SQLBuilder builder, SQLBuilderSelectFormat format)

@@ -24,7 +24,7 @@ namespace CyviNix.SyveVio
 		protected override void GetASTFields(AstFieldList l)
 		{
 			base.GetASTFields(l);
-			l.Add(GetType().GetField("SelectRowsType", Helpers.Public));
+			l.Add(GetType().GetField("SelectRowsType", Helpers.ReflectionBindingFlags));
 		}
 
 		public override void BuildSQLForNode(AstNode n, SQLBuilder builder, SQLBuilderSelectFormat format)

@@ -36,9 +36,9 @@ public class MSSQLSubSelectStatementExtender : AstExtender
     protected override void GetASTFields(AstFieldList l)
     {
         base.GetASTFields(l);
-        l.Add(typeof(MSSQLSubSelectStatementExtender).GetField("Compute", Helpers.bindingFlags));
-        l.Add(typeof(MSSQLSubSelectStatementExtender).GetField("ForClause", Helpers.bindingFlags));
-        l.Add(typeof(MSSQLSubSelectStatementExtender).GetField("Option", Helpers.bindingFlags));
+        l.Add(typeof(MSSQLSubSelectStatementExtender).GetField("Compute", Helpers.ReflectionBindingFlags));
+        l.Add(typeof(MSSQLSubSelectStatementExtender).GetField("ForClause", Helpers.ReflectionBindingFlags));
+        l.Add(typeof(MSSQLSubSelectStatementExtender).GetField("Option", Helpers.ReflectionBindingFlags));
     }
 
     /// <summary>

@@ -13,7 +13,7 @@ namespace CyviNix.SyveVio
 		protected override void GetASTFields(AstFieldList l)
 		{
 			base.GetASTFields(l);
-			l.Add(typeof(MySQLSelectIntoFile).GetField("FileName", Helpers.oib));
+			l.Add(typeof(MySQLSelectIntoFile).GetField("FileName", Helpers.ReflectionBindingFlags));
 		}
 	}
 	
@@ -46,11 +46,11 @@ namespace CyviNix.SyveVio
 		protected override void GetASTFields(CyviNix.SyveVio.AstFieldList l)
 		{
 			base.GetASTFields(l);
-			l.Add(typeof(MySQLSelectIntoOutfile).GetField("FieldsTerminatedBy", Helpers.oib));
-			l.Add(typeof(MySQLSelectIntoOutfile).GetField("FieldsEnclosedBy", Helpers.oib));
-			l.Add(typeof(MySQLSelectIntoOutfile).GetField("FieldsEscapedBy", Helpers.oib));
-			l.Add(typeof(MySQLSelectIntoOutfile).GetField("LinesStartingBy", Helpers.oib));
-			l.Add(typeof(MySQLSelectIntoOutfile).GetField("LinesTerminatedBy", Helpers.oib));
+			l.Add(typeof(MySQLSelectIntoOutfile).GetField("FieldsTerminatedBy", Helpers.ReflectionBindingFlags));
+			l.Add(typeof(MySQLSelectIntoOutfile).GetField("FieldsEnclosedBy", Helpers.ReflectionBindingFlags));
+			l.Add(typeof(MySQLSelectIntoOutfile).GetField("FieldsEscapedBy", Helpers.ReflectionBindingFlags));
+			l.Add(typeof(MySQLSelectIntoOutfile).GetField("LinesStartingBy", Helpers.ReflectionBindingFlags));
+			l.Add(typeof(MySQLSelectIntoOutfile).GetField("LinesTerminatedBy", Helpers.ReflectionBindingFlags));
 		}
 		
 		public override void BuildSQLDirect(SQLBuilder builder, SQLBuilderSelectFormat format)
@@ -163,9 +163,9 @@ namespace CyviNix.SyveVio
 		protected override void GetASTFields(CyviNix.SyveVio.AstFieldList l)
 		{
 			base.GetASTFields(l);
-			l.Add(typeof(MySQLSubQuerySelectExpressionExtender).GetField("Options", Helpers.oib));
-			l.Add(typeof(MySQLSubQuerySelectExpressionExtender).GetField("IntoFile", Helpers.oib));
-			l.Add(typeof(MySQLSubQuerySelectExpressionExtender).GetField("Lock", Helpers.oib));
+			l.Add(typeof(MySQLSubQuerySelectExpressionExtender).GetField("Options", Helpers.ReflectionBindingFlags));
+			l.Add(typeof(MySQLSubQuerySelectExpressionExtender).GetField("IntoFile", Helpers.ReflectionBindingFlags));
+			l.Add(typeof(MySQLSubQuerySelectExpressionExtender).GetField("Lock", Helpers.ReflectionBindingFlags));
 		}
 
 		public MySQLSubQuerySelectOption Options;

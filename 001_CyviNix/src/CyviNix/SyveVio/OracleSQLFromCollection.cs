@@ -13,7 +13,7 @@ namespace CyviNix.SyveVio
         protected override void GetASTFields(AstFieldList l)
         {
             base.GetASTFields(l);
-            l.Add(GetType().GetField("Expression", Helpers.InstancePublicFlags));
+            l.Add(GetType().GetField("Expression", Helpers.ReflectionBindingFlags));
         }
 
         public override void BuildExpression(SQLBuilder builder, SQLBuilderSelectFormat format)

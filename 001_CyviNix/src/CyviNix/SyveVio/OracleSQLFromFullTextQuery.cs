@@ -17,7 +17,7 @@ namespace CyviNix.SyveVio
         protected override void GetASTFields(AstFieldList l)
         {
             base.GetASTFields(l);
-            l.Add(GetType().GetField("FromCol", Helpers.InstancePublicFlags));
+            l.Add(GetType().GetField("FromCol", Helpers.ReflectionBindingFlags));
         }
 
         public override void Assign(object source)

@@ -12,8 +12,8 @@ namespace CyviNix.SyveVio
 		protected override void GetASTFields(AstFieldList l)
 		{
 			base.GetASTFields(l);
-			l.Add(GetType().GetField("Partition", Helpers.FieldBindingFlags));
-			l.Add(GetType().GetField("Sample", Helpers.FieldBindingFlags));
+			l.Add(GetType().GetField("Partition", Helpers.ReflectionBindingFlags));
+			l.Add(GetType().GetField("Sample", Helpers.ReflectionBindingFlags));
 		}
 
 		public override void BuildSQLForNode(AstNode n, SQLBuilder builder, SQLBuilderSelectFormat format)

@@ -12,7 +12,7 @@ namespace CyviNix.SyveVio
         protected override void GetASTFields(AstFieldList l)
         {
             base.GetASTFields(l);
-            l.Add(GetType().GetField("SubQueryRestriction", Helpers.InstancePublicFlags));
+            l.Add(GetType().GetField("SubQueryRestriction", Helpers.ReflectionBindingFlags));
         }
 
         public override void BuildSQLForNode(AstNode n, SQLBuilder builder, SQLBuilderSelectFormat format)

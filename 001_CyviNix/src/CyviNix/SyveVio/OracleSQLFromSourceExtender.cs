@@ -14,10 +14,10 @@ namespace CyviNix.SyveVio
 		{
 			base.GetASTFields(l);
 
-			l.Add(GetType().GetField("Partition", Helpers.oib));
-			l.Add(GetType().GetField("Sample", Helpers.oib));
+			l.Add(GetType().GetField("Partition", Helpers.ReflectionBindingFlags));
+			l.Add(GetType().GetField("Sample", Helpers.ReflectionBindingFlags));
 
-			l.Add(GetType().GetField("QueryPartition", Helpers.oib));
+			l.Add(GetType().GetField("QueryPartition", Helpers.ReflectionBindingFlags));
 		}
 		
 		public override void BuildSQLForNode(AstNode n, SQLBuilder builder, SQLBuilderSelectFormat format)

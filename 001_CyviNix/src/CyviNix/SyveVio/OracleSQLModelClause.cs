@@ -14,9 +14,9 @@ namespace CyviNix.SyveVio
         protected override void GetASTFields(AstFieldList l)
         {
             base.GetASTFields(l);
-            l.Add(GetType().GetField("MainModel", Helpers.InstancePublicFlags));
-            l.Add(GetType().GetField("ReturnRows", Helpers.InstancePublicFlags));
-            l.Add(GetType().GetField("CellReferenceOptions", Helpers.InstancePublicFlags));
+            l.Add(GetType().GetField("MainModel", Helpers.ReflectionBindingFlags));
+            l.Add(GetType().GetField("ReturnRows", Helpers.ReflectionBindingFlags));
+            l.Add(GetType().GetField("CellReferenceOptions", Helpers.ReflectionBindingFlags));
         }
 
         public override void BuildSQLDirect(SQLBuilder builder, SQLBuilderSelectFormat format)

@@ -14,7 +14,7 @@ namespace CyviNix.SyveVio
         {
             base.GetASTFields(l);
 
-            l.Add(GetType().GetField("Partition", Helpers.InstancePublicFlags));
+            l.Add(GetType().GetField("Partition", Helpers.ReflectionBindingFlags));
         }
 
         public override void Assign(object source)

@@ -12,8 +12,8 @@ namespace CyviNix.SyveVio
         protected override void GetASTFields(AstFieldList l)
         {
             base.GetASTFields(l);
-            l.Add(GetType().GetField("ForUpdate", Helpers.InstancePublicFlags));
-            l.Add(GetType().GetField("SubQueryRestriction", Helpers.InstancePublicFlags));
+            l.Add(GetType().GetField("ForUpdate", Helpers.ReflectionBindingFlags));
+            l.Add(GetType().GetField("SubQueryRestriction", Helpers.ReflectionBindingFlags));
         }
 
         public override void BuildSQLForNode(AstNode n, SQLBuilder builder, SQLBuilderSelectFormat format)

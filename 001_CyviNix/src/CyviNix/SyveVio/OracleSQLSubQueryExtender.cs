@@ -15,8 +15,8 @@ namespace CyviNix.SyveVio
         protected override void GetASTFields(AstFieldList l)
         {
             base.GetASTFields(l);
-            l.Add(GetType().GetField("HierarchicalQueryClause", Helpers.InstancePublicFlags));
-            l.Add(GetType().GetField("ModelClause", Helpers.InstancePublicFlags));
+            l.Add(GetType().GetField("HierarchicalQueryClause", Helpers.ReflectionBindingFlags));
+            l.Add(GetType().GetField("ModelClause", Helpers.ReflectionBindingFlags));
         }
 
         public override void Assign(object source)

@@ -14,7 +14,7 @@ namespace CyviNix.SyveVio
         protected override void GetASTFields(AstFieldList l)
         {
             base.GetASTFields(l);
-            l.Add(GetType().GetField("Constraint", Helpers.InstancePublicFlags));
+            l.Add(GetType().GetField("Constraint", Helpers.ReflectionBindingFlags));
         }
 
         public override void Assign(object source)

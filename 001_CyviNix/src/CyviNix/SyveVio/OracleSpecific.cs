@@ -66,8 +66,8 @@ namespace CyviNix.SyveVio
 		protected override void GetASTFields(AstFieldList l)
 		{
 			base.GetASTFields(l);
-			l.Add(GetType().GetField("StartWith", Helpers.allBindingFlags));
-			l.Add(GetType().GetField("ConnectBy", Helpers.allBindingFlags));
+			l.Add(GetType().GetField("StartWith", Helpers.ReflectionBindingFlags));
+			l.Add(GetType().GetField("ConnectBy", Helpers.ReflectionBindingFlags));
 		}
 
 		public override void Assign(object source)
@@ -128,7 +128,7 @@ namespace CyviNix.SyveVio
 		protected override void GetASTFields(AstFieldList l)
 		{
 			base.GetASTFields(l);
-			l.Add(GetType().GetField("MeasureColumn", Helpers.allBindingFlags));
+			l.Add(GetType().GetField("MeasureColumn", Helpers.ReflectionBindingFlags));
 		}
 
 		public override void BuildSQLDirect(SQLBuilder builder, SQLBuilderSelectFormat format)
@@ -150,9 +150,9 @@ namespace CyviNix.SyveVio
 		protected override void GetASTFields(AstFieldList l)
 		{
 			base.GetASTFields(l);
-			l.Add(GetType().GetField("CellAssignment", Helpers.allBindingFlags));
-			l.Add(GetType().GetField("OrderByClause", Helpers.allBindingFlags));
-			l.Add(GetType().GetField("Expression", Helpers.allBindingFlags));
+			l.Add(GetType().GetField("CellAssignment", Helpers.ReflectionBindingFlags));
+			l.Add(GetType().GetField("OrderByClause", Helpers.ReflectionBindingFlags));
+			l.Add(GetType().GetField("Expression", Helpers.ReflectionBindingFlags));
 		}
 
 		public override void Assign(object source)
@@ -198,8 +198,8 @@ namespace CyviNix.SyveVio
 		protected override void GetASTFields(AstFieldList l)
 		{
 			base.GetASTFields(l);
-			l.Add(GetType().GetField("IterateCount", Helpers.allBindingFlags));
-			l.Add(GetType().GetField("IterateUntil", Helpers.allBindingFlags));
+			l.Add(GetType().GetField("IterateCount", Helpers.ReflectionBindingFlags));
+			l.Add(GetType().GetField("IterateUntil", Helpers.ReflectionBindingFlags));
 		}
 
 		public override void Assign(object source)
@@ -265,8 +265,8 @@ namespace CyviNix.SyveVio
 		protected override void GetASTFields(AstFieldList l)
 		{
 			base.GetASTFields(l);
-			l.Add(GetType().GetField("Expression", Helpers.allBindingFlags));
-			l.Add(GetType().GetField("Alias", Helpers.allBindingFlags));
+			l.Add(GetType().GetField("Expression", Helpers.ReflectionBindingFlags));
+			l.Add(GetType().GetField("Alias", Helpers.ReflectionBindingFlags));
 		}
 
 		public override void BuildSQLDirect(SQLBuilder builder, SQLBuilderSelectFormat format)
@@ -294,10 +294,10 @@ namespace CyviNix.SyveVio
 		protected override void GetASTFields(AstFieldList l)
 		{
 			base.GetASTFields(l);
-			l.Add(GetType().GetField("Partition", Helpers.allBindingFlags));
-			l.Add(GetType().GetField("PartitionAlias", Helpers.allBindingFlags));
-			l.Add(GetType().GetField("Columns1", Helpers.allBindingFlags));
-			l.Add(GetType().GetField("Columns2", Helpers.allBindingFlags));
+			l.Add(GetType().GetField("Partition", Helpers.ReflectionBindingFlags));
+			l.Add(GetType().GetField("PartitionAlias", Helpers.ReflectionBindingFlags));
+			l.Add(GetType().GetField("Columns1", Helpers.ReflectionBindingFlags));
+			l.Add(GetType().GetField("Columns2", Helpers.ReflectionBindingFlags));
 		}
 
 		public override void BuildSQLDirect(SQLBuilder builder, SQLBuilderSelectFormat format)
@@ -395,10 +395,10 @@ namespace CyviNix.SyveVio
 		protected override void GetASTFields(AstFieldList l)
 		{
 			base.GetASTFields(l);
-			l.Add(GetType().GetField("Name", Helpers.allBindingFlags));
-			l.Add(GetType().GetField("SubQuery", Helpers.allBindingFlags));
-			l.Add(GetType().GetField("ColumnClauses", Helpers.allBindingFlags));
-			l.Add(GetType().GetField("CellReferenceOptions", Helpers.allBindingFlags));
+			l.Add(GetType().GetField("Name", Helpers.ReflectionBindingFlags));
+			l.Add(GetType().GetField("SubQuery", Helpers.ReflectionBindingFlags));
+			l.Add(GetType().GetField("ColumnClauses", Helpers.ReflectionBindingFlags));
+			l.Add(GetType().GetField("CellReferenceOptions", Helpers.ReflectionBindingFlags));
 		}
 	}
 
@@ -416,10 +416,10 @@ namespace CyviNix.SyveVio
 		protected override void GetASTFields(AstFieldList l)
 		{
 			base.GetASTFields(l);
-			l.Add(GetType().GetField("Name", Helpers.allBindingFlags));
-			l.Add(GetType().GetField("ColumnClauses", Helpers.allBindingFlags));
-			l.Add(GetType().GetField("CellReferenceOptions", Helpers.allBindingFlags));
-			l.Add(GetType().GetField("RulesClause", Helpers.allBindingFlags));
+			l.Add(GetType().GetField("Name", Helpers.ReflectionBindingFlags));
+			l.Add(GetType().GetField("ColumnClauses", Helpers.ReflectionBindingFlags));
+			l.Add(GetType().GetField("CellReferenceOptions", Helpers.ReflectionBindingFlags));
+			l.Add(GetType().GetField("RulesClause", Helpers.ReflectionBindingFlags));
 		}
 
 		public override void BuildSQLDirect(SQLBuilder builder, SQLBuilderSelectFormat format)

@@ -18,7 +18,7 @@ namespace CyviNix.SyveVio {
 		// RTL
 		protected override void GetASTFields(AstFieldList l) {
 			base.GetASTFields(l);
-			l.Add(typeof(SQLAliasExpression).GetField("Alias", Helpers.oib));
+			l.Add(typeof(SQLAliasExpression).GetField("Alias", Helpers.ReflectionBindingFlags));
 		}
 
 		public override void BuildSQLDirect(SQLBuilder builder, SQLBuilderSelectFormat format) {

@@ -18,7 +18,7 @@ namespace CyviNix.SyveVio
 		protected override void GetASTFields(AstFieldList l)
 		{
 			base.GetASTFields (l);	
-			l.Add(typeof (SQLFromObject).GetField(ResourceStrings.Resolve("FromObj"), Helpers.FieldBindingFlags));
+			l.Add(typeof (SQLFromObject).GetField(ResourceStrings.Resolve("FromObj"), Helpers.ReflectionBindingFlags));
 		}
 
 		public override void Assign(object source)
@@ -208,7 +208,7 @@ namespace CyviNix.SyveVio
 		protected override void GetASTFields(AstFieldList l)
 		{
 			base.GetASTFields (l);	
-			l.Add(typeof (SQLFromQuery).GetField(ResourceStrings.Resolve("SubQuery"), Helpers.FieldBindingFlags));
+			l.Add(typeof (SQLFromQuery).GetField(ResourceStrings.Resolve("SubQuery"), Helpers.ReflectionBindingFlags));
 		}
 
 		public override void BuildExpression(SQLBuilder builder, SQLBuilderSelectFormat format)
@@ -277,7 +277,7 @@ namespace CyviNix.SyveVio
 		protected override void GetASTFields(AstFieldList l)
 		{
 			base.GetASTFields (l);	
-			l.Add(typeof (SQLFromVariable).GetField(ResourceStrings.Resolve("FromVar"), Helpers.FieldBindingFlags));
+			l.Add(typeof (SQLFromVariable).GetField(ResourceStrings.Resolve("FromVar"), Helpers.ReflectionBindingFlags));
 		}
 
 		public override void BuildExpression(SQLBuilder builder, SQLBuilderSelectFormat format)
@@ -404,8 +404,8 @@ namespace CyviNix.SyveVio
 		{
 			base.GetASTFields(l);
 
-			l.Add(typeof (SQLOrderByItem).GetField(ResourceStrings.Resolve("Expression"), Helpers.FieldBindingFlags));
-			l.Add(typeof (SQLOrderByItem).GetField(ResourceStrings.Resolve("PostExpression"), Helpers.FieldBindingFlags));
+			l.Add(typeof (SQLOrderByItem).GetField(ResourceStrings.Resolve("Expression"), Helpers.ReflectionBindingFlags));
+			l.Add(typeof (SQLOrderByItem).GetField(ResourceStrings.Resolve("PostExpression"), Helpers.ReflectionBindingFlags));
 		}
 
 		public override void Assign(object source)
@@ -483,9 +483,9 @@ namespace CyviNix.SyveVio
 		{
 			base.GetASTFields(l);
 
-			l.Add(typeof (SQLWithClauseItem).GetField(ResourceStrings.Resolve("Name"), Helpers.FieldBindingFlags));
-			l.Add(typeof (SQLWithClauseItem).GetField(ResourceStrings.Resolve("ColumnNamesList"), Helpers.FieldBindingFlags));
-			l.Add(typeof (SQLWithClauseItem).GetField(ResourceStrings.Resolve("SubQuery"), Helpers.FieldBindingFlags));
+			l.Add(typeof (SQLWithClauseItem).GetField(ResourceStrings.Resolve("Name"), Helpers.ReflectionBindingFlags));
+			l.Add(typeof (SQLWithClauseItem).GetField(ResourceStrings.Resolve("ColumnNamesList"), Helpers.ReflectionBindingFlags));
+			l.Add(typeof (SQLWithClauseItem).GetField(ResourceStrings.Resolve("SubQuery"), Helpers.ReflectionBindingFlags));
 		}
 
 		public override void BuildSQLDirect(SQLBuilder builder, SQLBuilderSelectFormat format)
@@ -573,7 +573,7 @@ namespace CyviNix.SyveVio
         {
             base.GetASTFields(l);
 
-            l.Add(typeof(SQLWithClause).GetField(ResourceStrings.Resolve("Recursive"), Helpers.FieldBindingFlags));
+            l.Add(typeof(SQLWithClause).GetField(ResourceStrings.Resolve("Recursive"), Helpers.ReflectionBindingFlags));
         }
 
         public override void BuildSQLDirect(SQLBuilder builder, SQLBuilderSelectFormat format)

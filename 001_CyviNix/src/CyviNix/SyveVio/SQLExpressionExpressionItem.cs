@@ -20,7 +20,7 @@ namespace CyviNix.SyveVio {
 		// RTL
 		protected override void GetASTFields(AstFieldList l) {
 			base.GetASTFields(l);
-			l.Add(typeof(SQLExpressionExpressionItem).GetField("LExpression", Helpers.oib));
+			l.Add(typeof(SQLExpressionExpressionItem).GetField("LExpression", Helpers.ReflectionBindingFlags));
 		}
 
 		public override void BuildSQLDirect(SQLBuilder builder, SQLBuilderSelectFormat format) {

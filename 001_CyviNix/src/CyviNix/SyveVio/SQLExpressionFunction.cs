@@ -13,8 +13,8 @@ namespace CyviNix.SyveVio {
 		// RTL
 		protected override void GetASTFields(AstFieldList l) {
 			base.GetASTFields(l);
-			l.Add(typeof(SQLExpressionFunction).GetField("Name", Helpers.oib));
-			l.Add(typeof(SQLExpressionFunction).GetField("Params", Helpers.oib));
+			l.Add(typeof(SQLExpressionFunction).GetField("Name", Helpers.ReflectionBindingFlags));
+			l.Add(typeof(SQLExpressionFunction).GetField("Params", Helpers.ReflectionBindingFlags));
 		}
 
 		// Character cases when names of functions are rewritten

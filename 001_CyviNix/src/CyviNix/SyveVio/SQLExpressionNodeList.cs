@@ -15,7 +15,7 @@ namespace CyviNix.SyveVio {
 		// RTL
 		protected override void GetASTFields(AstFieldList l) {
 			base.GetASTFields(l);
-			l.Add(typeof(SQLExpressionNodeList).GetField("Items", Helpers.oib));
+			l.Add(typeof(SQLExpressionNodeList).GetField("Items", Helpers.ReflectionBindingFlags));
 		}
 
 		public override void BuildSQLDirect(SQLBuilder builder, SQLBuilderSelectFormat format) {

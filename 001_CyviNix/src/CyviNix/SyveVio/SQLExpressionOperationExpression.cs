@@ -13,7 +13,7 @@ namespace CyviNix.SyveVio {
         }
         protected override void GetASTFields(AstFieldList l) {
             base.GetASTFields(l);
-            l.Add(typeof(SQLExpressionOperationExpression).GetField("RExpression", Helpers.oib));
+            l.Add(typeof(SQLExpressionOperationExpression).GetField("RExpression", Helpers.ReflectionBindingFlags));
         }
     }
 }

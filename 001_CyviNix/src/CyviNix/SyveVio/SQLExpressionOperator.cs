@@ -41,7 +41,7 @@ namespace CyviNix.SyveVio {
 		// RTL
 		protected override void GetASTFields(AstFieldList l) {
 			base.GetASTFields(l);
-			l.Add(typeof(SQLExpressionOperator).GetField("OperatorObj", Helpers.oib));
+			l.Add(typeof(SQLExpressionOperator).GetField("OperatorObj", Helpers.ReflectionBindingFlags));
 		}
 	}
 }

@@ -29,7 +29,7 @@ namespace CyviNix.SyveVio
 		protected override void GetASTFields(AstFieldList l)
 		{
 			base.GetASTFields(l);
-			l.Add(typeof(SQLExpressionOverlapsSimple).GetField("RExpression", Helpers.oib)); 
+			l.Add(typeof(SQLExpressionOverlapsSimple).GetField("RExpression", Helpers.ReflectionBindingFlags)); 
 		}
 
 		public override void BuildSQLDirect(SQLBuilder builder, SQLBuilderSelectFormat format)

@@ -66,8 +66,8 @@ namespace CyviNix.SyveVio {
         }
         protected override void GetASTFields(AstFieldList l) {
             base.GetASTFields(l);
-            l.Add(typeof(SQLExpressionParameter).GetField("Symbol", Helpers.oib));
-            l.Add(typeof(SQLExpressionParameter).GetField("Name", Helpers.oib));
+            l.Add(typeof(SQLExpressionParameter).GetField("Symbol", Helpers.ReflectionBindingFlags));
+            l.Add(typeof(SQLExpressionParameter).GetField("Name", Helpers.ReflectionBindingFlags));
         }
         public override void BuildSQLDirect(SQLBuilder builder, SQLBuilderSelectFormat format) {
             BuildASTField(Symbol, builder, format, false);

@@ -7,7 +7,7 @@ namespace CyviNix.SyveVio
     /// </summary>
     public class SQLSubQuerySelectExpression : SQLSubQueryExpression
     {
-        public MetadataFieldList FieldList;
+        public MetadataList Metadata;
         public SQLSubQuerySelectMode SelectMode;
         public SQLSelectItems SelectItems;
         public SQLFromClause From;
@@ -15,29 +15,35 @@ namespace CyviNix.SyveVio
         public SQLGroupByList GroupBy;
         public SQLExpressionItem Having;
         public SQLOrderByClause OrderBy;
+        public SQLWindowClause Window;
+        public SQLResultOffsetClause ResultOffset;
+        public SQLFetchFirstClause FetchFirst;
 
         public SQLSubQuerySelectExpression(BaseSQLContext sqlContext) : base(sqlContext)
         {
-            FieldList = new MetadataFieldList(null, sqlContext);
+            Metadata = new MetadataList(sqlContext);
         }
 
         #region Class Methods
         public override void Dispose()
         {
-            FieldList.Dispose();
+            Metadata.Dispose();
             base.Dispose();
         }
 
         protected override void GetASTFields(AstFieldList l)
         {
             base.GetASTFields(l);
-            l.Add(typeof(SQLSubQuerySelectExpression).GetField(FieldNames.SelectMode, BindingFlags.Public | BindingFlags.Instance));
-            l.Add(typeof(SQLSubQuerySelectExpression).GetField(FieldNames.SelectItems, BindingFlags.Public | BindingFlags.Instance));
-            l.Add(typeof(SQLSubQuerySelectExpression).GetField(FieldNames.From, BindingFlags.Public | BindingFlags.Instance));
-            l.Add(typeof(SQLSubQuerySelectExpression).GetField(FieldNames.Where, BindingFlags.Public | BindingFlags.Instance));
-            l.Add(typeof(SQLSubQuerySelectExpression).GetField(FieldNames.GroupBy, BindingFlags.Public | BindingFlags.Instance));
-            l.Add(typeof(SQLSubQuerySelectExpression).GetField(FieldNames.Having, BindingFlags.Public | BindingFlags.Instance));
-            l.Add(typeof(SQLSubQuerySelectExpression).GetField(FieldNames.OrderBy, BindingFlags.Public | BindingFlags.Instance));
+            l.Add(typeof(SQLSubQuerySelectExpression).GetField("SelectMode", BindingFlags.Public | BindingFlags.Instance));
+            l.Add(typeof(SQLSubQuerySelectExpression).GetField("SelectItems", BindingFlags.Public | BindingFlags.Instance));
+            l.Add(typeof(SQLSubQuerySelectExpression).GetField("From", BindingFlags.Public | BindingFlags.Instance));
+            l.Add(typeof(SQLSubQuerySelectExpression).GetField("Where", BindingFlags.Public | BindingFlags.Instance));
+            l.Add(typeof(SQLSubQuerySelectExpression).GetField("GroupBy", BindingFlags.Public | BindingFlags.Instance));
+            l.Add(typeof(SQLSubQuerySelectExpression).GetField("Having", BindingFlags.Public | BindingFlags.Instance));
+            l.Add(typeof(SQLSubQuerySelectExpression).GetField("OrderBy", BindingFlags.Public | BindingFlags.Instance));
+            l.Add(typeof(SQLSubQuerySelectExpression).GetField("Window", BindingFlags.Public | BindingFlags.Instance));
+            l.Add(typeof(SQLSubQuerySelectExpression).GetField("ResultOffset", BindingFlags.Public | BindingFlags.Instance));
+            l.Add(typeof(SQLSubQuerySelectExpression).GetField("FetchFirst", BindingFlags.Public | BindingFlags.Instance));
         }
 
         private int RevertSelectItemField(SQLSelectItemExpression item, ref int fl_nr)
@@ -46,7 +52,7 @@ namespace CyviNix.SyveVio
             SQLAliasExpression alias = item.Alias;
             if (alias != null)
             {
-                MetadataField fl = FieldList[fl_nr];
+                MetadataField fl = Metadata.Fields[fl_nr];
                 fl_nr++;
                 {
                     fl.PrepareStatsCollections();
@@ -63,7 +69,7 @@ namespace CyviNix.SyveVio
                     expr = expr.WalkToRealNode();
                     if (expr != null && expr is SQLExpressionBrackets)
                     {
-                        fl = FieldList[fl_nr];
+                        fl = Metadata.Fields[fl_nr];
                         fl_nr++;
                     }
                     else
@@ -87,13 +93,13 @@ namespace CyviNix.SyveVio
         private int RevertAllTableColumnItemFieldList(SQLSelectItem item, ref int fl_nr, SQLFromSource fs)
         {
             int result = 0;
-            for (int i = 0; i < fs.FieldList.Count; i++)
+            for (int i = 0; i < fs.Metadata.Fields.Count; i++)
             {
-                var fl = fs.FieldList[i];
+                var fl = fs.Metadata.Fields[i];
                 MetadataField field;
                 if (!fl.IsVirtualCalculatedField())
                 {
-                    field = FieldList[fl_nr];
+                    field = Metadata.Fields[fl_nr];
                     fl_nr++;
                     field.PrepareStatsCollections();
                     result += field.ObjectStats.AddObjects(fl.ObjectStats);
@@ -165,7 +171,32 @@ namespace CyviNix.SyveVio
             BuildWhereClause(builder, format);
             BuildGroupByClause(builder, format);
             BuildHavingClause(builder, format);
+            BuildWindowClause(builder, format);
             BuildOrderByClause(builder, format);
+            if (ResultOffset != null)
+            {
+                builder.NewLineOrSpace(format.MainPartsFromNewLine, 1);
+                ResultOffset.BuildSQL(builder, format);
+            }
+            if (FetchFirst != null)
+            {
+                builder.NewLineOrSpace(format.MainPartsFromNewLine, 1);
+                FetchFirst.BuildSQL(builder, format);
+            }
+        }
+
+        /// <summary>
+        /// Builds the SQL WINDOW clause using formatting options specified.
+        /// </summary>
+        /// <param name="builder">Output SQL</param>
+        /// <param name="format">Formatting options</param>
+        public void BuildWindowClause(SQLBuilder builder, SQLBuilderSelectFormat format)
+        {
+            if (Window != null)
+            {
+                builder.NewLineOrSpace(format.MainPartsFromNewLine, 1);
+                Window.BuildSQL(builder, format);
+            }
         }
 
         /// <summary>
@@ -313,10 +344,11 @@ namespace CyviNix.SyveVio
 
         private void AddFieldList(SQLFromSource fs)
         {
-            for (int i = 0; i < fs.FieldList.Count; i++)
+            for (int i = 0; i < fs.Metadata.Fields.Count; i++)
             {
-                MetadataField field = FieldList.Add();
-                field.Assign(fs.FieldList[i]);
+                MetadataField field = new MetadataField(Metadata, MetadataType.Field);
+                field.Assign(fs.Metadata.Fields[i]);
+                Metadata.Add(field);
             }
         }
 

@@ -357,7 +357,7 @@ namespace CyviNix.SyveVio
         {
             base.GetASTFields(l);
 
-            l.Add(GetType().GetField("Table", Helpers.publicField));
+            l.Add(GetType().GetField("Table", Helpers.ReflectionBindingFlags));
         }
 
         public override void BuildSQLDirect(SQLBuilder builder, SQLBuilderSelectFormat format)
@@ -388,7 +388,7 @@ namespace CyviNix.SyveVio
         {
             base.GetASTFields(l);
 
-            l.Add(GetType().GetField("Collation", Helpers.publicField));
+            l.Add(GetType().GetField("Collation", Helpers.ReflectionBindingFlags));
         }
 
         public override void BuildSQLDirect(SQLBuilder builder, SQLBuilderSelectFormat format)
@@ -415,7 +415,7 @@ namespace CyviNix.SyveVio
         {
             base.GetASTFields(l);
 
-            l.Add(GetType().GetField("Limit", Helpers.publicField));
+            l.Add(GetType().GetField("Limit", Helpers.ReflectionBindingFlags));
         }
 
         // LIMIT
@@ -447,7 +447,7 @@ namespace CyviNix.SyveVio
         {
             base.GetASTFields(l);
 
-            l.Add(GetType().GetField("Collate", Helpers.publicField));
+            l.Add(GetType().GetField("Collate", Helpers.ReflectionBindingFlags));
         }
 
         public override void BuildSQLForNode(AstNode n, SQLBuilder builder, SQLBuilderSelectFormat format)

@@ -15,7 +15,7 @@ namespace CyviNix.SyveVio
         {
             base.GetASTFields(l);
 
-            l.Add(GetType().GetField("Top", Helpers.InstanceFieldsFilter));
+            l.Add(GetType().GetField("Top", Helpers.ReflectionBindingFlags));
         }
 
         public override void BuildSQLForNode(AstNode n, SQLBuilder builder, SQLBuilderSelectFormat format)

@@ -15,7 +15,7 @@ namespace CyviNix.SyveVio
         protected override void GetASTFields(AstFieldList l)
         {
             base.GetASTFields(l);
-            l.Add(GetType().GetField("UEscape", Helpers.FieldBindingFlags));
+            l.Add(GetType().GetField("UEscape", Helpers.ReflectionBindingFlags));
         }
 
         public override void BuildSQLForNode(AstNode n, SQLBuilder builder, SQLBuilderSelectFormat format)

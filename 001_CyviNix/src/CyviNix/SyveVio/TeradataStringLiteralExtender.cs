@@ -17,9 +17,9 @@ namespace CyviNix.SyveVio
         protected override void GetASTFields(AstFieldList l)
         {
             base.GetASTFields(l);
-            l.Add(GetType().GetField("Prefix", Helpers.FieldBindingFlags));
-            l.Add(GetType().GetField("Suffix", Helpers.FieldBindingFlags));
-            l.Add(GetType().GetField("UEscape", Helpers.FieldBindingFlags));
+            l.Add(GetType().GetField("Prefix", Helpers.ReflectionBindingFlags));
+            l.Add(GetType().GetField("Suffix", Helpers.ReflectionBindingFlags));
+            l.Add(GetType().GetField("UEscape", Helpers.ReflectionBindingFlags));
         }
 
         public override void BuildSQLForNode(AstNode n, SQLBuilder builder, SQLBuilderSelectFormat format)

@@ -16,8 +16,8 @@ namespace CyviNix.SyveVio
         protected override void GetASTFields(AstFieldList l)
         {
             base.GetASTFields(l);
-            l.Add(GetType().GetField("Top", Helpers.FieldBindingFlags));
-            l.Add(GetType().GetField("Qualify", Helpers.FieldBindingFlags));
+            l.Add(GetType().GetField("Top", Helpers.ReflectionBindingFlags));
+            l.Add(GetType().GetField("Qualify", Helpers.ReflectionBindingFlags));
         }
 
         public override void BuildSQLForNode(AstNode n, SQLBuilder builder, SQLBuilderSelectFormat format)

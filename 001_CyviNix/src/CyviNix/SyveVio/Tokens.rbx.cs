@@ -9,8 +9,8 @@ namespace CyviNix.SyveVio
 		protected override void GetASTFields(AstFieldList l)
 		{
 			base.GetASTFields(l);
-			l.Add(typeof(MySQLastTokenStringExtender).GetField("Charset", Helpers.oib));
-			l.Add(typeof(MySQLastTokenStringExtender).GetField("Collation", Helpers.oib));
+			l.Add(typeof(MySQLastTokenStringExtender).GetField("Charset", Helpers.ReflectionBindingFlags));
+			l.Add(typeof(MySQLastTokenStringExtender).GetField("Collation", Helpers.ReflectionBindingFlags));
 		}
 
 		public AstTokenIdentifier Charset;

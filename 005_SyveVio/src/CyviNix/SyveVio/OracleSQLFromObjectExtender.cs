@@ -17,8 +17,8 @@ namespace CyviNix.SyveVio
         {
             base.GetASTFields(l);
 
-            l.Add(GetType().GetField("Partition", Helpers.instanceMemberFilter));
-            l.Add(GetType().GetField("Sample", Helpers.instanceMemberFilter));
+            l.Add(GetType().GetField("Partition", Helpers.ReflectionBindingFlags));
+            l.Add(GetType().GetField("Sample", Helpers.ReflectionBindingFlags));
         }
 
 

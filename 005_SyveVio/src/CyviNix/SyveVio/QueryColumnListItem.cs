@@ -988,7 +988,7 @@ namespace CyviNix.SyveVio
                     destSortOrder = 0;
                 if (destSortOrder != curSortOrder)
                 {
-                    Helpers.IListMove(QueryColumnList.OrderByItems, curSortOrder, destSortOrder);
+                    Helpers.IListMove<QueryColumnListItem>(QueryColumnList.OrderByItems, curSortOrder, destSortOrder);
                     NotifySQLUpdated();
                 }
             }
@@ -1052,7 +1052,7 @@ namespace CyviNix.SyveVio
                 int nSortOrder = this.QueryColumnList.OrderByItems.IndexOf(this);
                 if (nSortOrder != sortOrder)
                 {
-                    Helpers.IListMove(this.QueryColumnList.OrderByItems, nSortOrder, sortOrder);
+                    Helpers.IListMove<QueryColumnListItem>(this.QueryColumnList.OrderByItems, nSortOrder, sortOrder);
                     this.NotifySQLUpdated();
                 }
             }

@@ -203,7 +203,7 @@ namespace CyviNix.SyveVio
 					query = ParentQuery.Items[index];
 					query.ParentQuery = this;
 					int i = Items.IndexOf(query);
-					Helpers.IListMove(Items, i, 0);
+					Helpers.IListMove<QueryBase>(Items, i, 0);
 				} while (query != from);
 
 				RootQuery.UpdateUnionSubQueriesOrder();
@@ -232,7 +232,7 @@ namespace CyviNix.SyveVio
 					query = Items[0];
 					query.ParentQuery = ParentQuery;
 					int i = ParentQuery.Items.IndexOf(query);
-					Helpers.IListMove(ParentQuery.Items, i, index + d); d++;
+					Helpers.IListMove<QueryBase>(ParentQuery.Items, i, index + d); d++;
 				} while (query != to);
 
 				RootQuery.UpdateUnionSubQueriesOrder();
@@ -293,7 +293,7 @@ namespace CyviNix.SyveVio
 					query = Items[d];
 					query.ParentQuery = ParentQuery;
 					int i = ParentQuery.Items.IndexOf(query);
-					Helpers.IListMove(ParentQuery.Items, i, index + d);
+					Helpers.IListMove<QueryBase>(ParentQuery.Items, i, index + d);
 					d--;
 				} while (query != from);
 
@@ -554,7 +554,7 @@ namespace CyviNix.SyveVio
 		/// <include file='QueryBuilder.xml' path='doc/public_method[@name="UnionGroup.Move(System.Int32,System.Int32)"]/*'/>
 		public void Move(int curIndex, int newIndex)
 		{
-			Helpers.IListMove(Items, curIndex, newIndex);
+			Helpers.IListMove<QueryBase>(Items, curIndex, newIndex);
 			NotifySQLUpdated();
 		}
 

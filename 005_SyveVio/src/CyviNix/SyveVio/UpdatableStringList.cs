@@ -312,7 +312,7 @@ namespace CyviNix.SyveVio
 		{
 			using (GetUpdateRegion())
 			{
-                CyviNix.SyveVio.Helpers.IListMove(_list, currentIndex, newIndex);
+                CyviNix.SyveVio.Helpers.IListMove<string>(_list, currentIndex, newIndex);
 				NotifyUpdated();
 			}
 		}
