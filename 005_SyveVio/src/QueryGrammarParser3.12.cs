@@ -639,12 +639,12 @@ internal partial class QueryGrammarParser3 : CyviNix.SyveVio.BaseParser
         {
             Get();
             SQLObjectColumn column;
-            ParseForUpdateColumn(out column);
+            ParseObjectColumn(out column);
             clause.Add(column);
             while (GetWayNode().Data == 1)
             {
                 Get();
-                ParseForUpdateColumn(out column);
+                ParseObjectColumn(out column);
                 clause.Add(column);
             }
         }

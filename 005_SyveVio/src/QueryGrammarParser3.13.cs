@@ -112,7 +112,7 @@ internal partial class QueryGrammarParser3 : CyviNix.SyveVio.BaseParser
         identifier = new CyviNix.SyveVio.AstTokenIdentifier(SQLContext, CyviNix.SyveVio.Helpers.ExtractQuotedIdentifier(t.val, ResourceStrings.GetInternedString("", 61008), ResourceStrings.GetInternedString("", 61008)), true);
         break;
       case 2: 
-        nrv();
+        SkipKeyword();
         identifier = new CyviNix.SyveVio.AstTokenIdentifier(SQLContext, t.val, false);
         break;
       default: 
@@ -370,7 +370,7 @@ internal partial class QueryGrammarParser3 : CyviNix.SyveVio.BaseParser
       default: 
         throw new Exception(ResourceStrings.GetInternedString("", 63448));
     }
-    npr(out selectExpression.SelectItems);
+    ParseSelectItems(out selectExpression.SelectItems);
   }
 
   public void ParseFromClause(out CyviNix.SyveVio.SQLFromClause fromClause)
@@ -379,7 +379,7 @@ internal partial class QueryGrammarParser3 : CyviNix.SyveVio.BaseParser
     Get();
     if (GetWayNode().Data == 1)
     {
-      nrn(fromClause);
+      ParseFromGroupItems(fromClause);
     }
   }
 
@@ -387,7 +387,7 @@ internal partial class QueryGrammarParser3 : CyviNix.SyveVio.BaseParser
   {
     CyviNix.SyveVio.SQLExpressionOr orExpression;
     orExpression = null;
-    npt(out expression);
+    ParseAndExpression(out expression);
     while (GetWayNode().Data == 1)
     {
       Get();
@@ -396,7 +396,7 @@ internal partial class QueryGrammarParser3 : CyviNix.SyveVio.BaseParser
         orExpression = new CyviNix.SyveVio.SQLExpressionOr(SQLContext);
         orExpression.Add(expression);
       }
-      npt(out expression);
+      ParseAndExpression(out expression);
       orExpression.Add(expression);
     }
     if (orExpression != null)
@@ -491,7 +491,7 @@ internal partial class QueryGrammarParser3 : CyviNix.SyveVio.BaseParser
       ParseModelReference(out reference);
       clause.Add(reference);
     }
-    nph(out clause.MainModel);
+    ParseModelMain(out clause.MainModel);
   }
 
   public void ParseCellReferenceOptions(out CyviNix.SyveVio.OracleSQLModelCellReferenceOptions options)
@@ -565,7 +565,7 @@ internal partial class QueryGrammarParser3 : CyviNix.SyveVio.BaseParser
     Get();
     ParseSubSelectStatement(out reference.SubQuery);
     Get();
-    npi(out reference.ColumnClauses);
+    ParseModelColumnClauses(out reference.ColumnClauses);
     if (GetWayNode().Data == 1)
     {
       ParseCellReferenceOptions(out reference.CellReferenceOptions);

@@ -32,7 +32,7 @@ internal partial class QueryGrammarParser3 : CyviNix.SyveVio.BaseParser
                 break;
             case 1:
                 expression = new CyviNix.SyveVio.SQLExpressionCompWithSetSetOfExpressions(SQLContext);
-                ParseExpressionSet(out ((CyviNix.SyveVio.SQLExpressionCompWithSetSetOfExpressions)expression).Items);
+                ParseExpressionList2(out ((CyviNix.SyveVio.SQLExpressionCompWithSetSetOfExpressions)expression).Items);
                 break;
             default:
                 throw new System.Exception(ResourceStrings.GetInternedString("", 63448));
@@ -327,7 +327,7 @@ internal partial class QueryGrammarParser3 : CyviNix.SyveVio.BaseParser
                 break;
             case 2:
                 expression = new CyviNix.SyveVio.SQLExpressionColumn(SQLContext);
-                ParseColumnName(out ((CyviNix.SyveVio.SQLExpressionColumn)expression).Column);
+                ParseObjectColumn(out ((CyviNix.SyveVio.SQLExpressionColumn)expression).Column);
                 break;
             case 3:
                 ParseFunctionOrAggregate(out expression);
@@ -445,7 +445,7 @@ internal partial class QueryGrammarParser3 : CyviNix.SyveVio.BaseParser
         switch (GetWayNode().Data)
         {
             case 0:
-                ParseFunctionName(out name);
+                ParseBuiltinQualifiedName(out name);
                 break;
             case 1:
                 name = new CyviNix.SyveVio.SQLQualifiedName(SQLContext);

@@ -70,7 +70,7 @@ internal partial class QueryGrammarParser3 : BaseParser
                 a.DataTypeName = ResourceStrings.GetInternedString("", 59636);
                 break;
             case 8:
-                ParseDateTimeLiteral(a);
+                ParseDateTimeLiteral(out a);
                 a.DataType = DbType.DateTime;
                 a.DataTypeName = ResourceStrings.GetInternedString("", 58985);
                 break;

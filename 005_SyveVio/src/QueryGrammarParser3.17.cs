@@ -453,7 +453,7 @@ internal partial class QueryGrammarParser3 : CyviNix.SyveVio.BaseParser {
         switch (GetWayNode().Data) {
         case 0:
             {
-                ParseBasicKeyword(out result);
+                ParseDateTimeFieldKeyword(out result);
             }
             break;
         case 1:
