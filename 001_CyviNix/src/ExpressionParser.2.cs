@@ -1,4 +1,7 @@
-internal partial class ExpressionParser : CyviNix.SyveVio.BaseParser
+namespace CyviNix.SyveVio
+{
+
+internal partial class UniversalExpressionParser : CyviNix.SyveVio.BaseParser
 {
     /// <summary>
     /// Each alternative is tried on its own copy of the incoming way points, and the survivors of
@@ -973,4 +976,5 @@ internal partial class ExpressionParser : CyviNix.SyveVio.BaseParser
             CyviNix.SyveVio.Helpers.WayPointListCache.Put(list2);
         }
     }
+}
 }

@@ -1,8 +1,11 @@
 using System;
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
 
-internal partial class ExpressionParser : BaseParser
+namespace CyviNix.SyveVio
+{
+
+internal partial class UniversalExpressionParser : BaseParser
 {
 	/// <summary>
 	/// Tries each alternative from the same snapshot and merges every branch that matches, so more
@@ -799,4 +802,5 @@ internal partial class ExpressionParser : BaseParser
 			WayPointListCache.Put(start);
 		}
 	}
+}
 }

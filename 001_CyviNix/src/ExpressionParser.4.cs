@@ -1,6 +1,9 @@
 using CyviNix.SyveVio;
 
-internal partial class ExpressionParser : BaseParser
+namespace CyviNix.SyveVio
+{
+
+internal partial class UniversalExpressionParser : BaseParser
 {
     /// <summary>
     /// Follows every alternative whose lookahead set admits the next token, not just the first
@@ -895,4 +898,5 @@ internal partial class ExpressionParser : BaseParser
             CyviNix.SyveVio.Helpers.WayPointListCache.Put(startPoints);
         }
     }
+}
 }

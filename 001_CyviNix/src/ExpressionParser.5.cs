@@ -1,4 +1,7 @@
-internal partial class ExpressionParser : CyviNix.SyveVio.BaseParser
+namespace CyviNix.SyveVio
+{
+
+internal partial class UniversalExpressionParser : CyviNix.SyveVio.BaseParser
 {
   protected void ParseItemList(CyviNix.SyveVio.WayPointList ctx)
   {
@@ -793,4 +796,5 @@ internal partial class ExpressionParser : CyviNix.SyveVio.BaseParser
       CyviNix.SyveVio.Helpers.WayPointListCache.Put(plus);
     }
   }
+}
 }

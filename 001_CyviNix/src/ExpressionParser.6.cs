@@ -1,4 +1,7 @@
-internal partial class ExpressionParser : CyviNix.SyveVio.BaseParser
+namespace CyviNix.SyveVio
+{
+
+internal partial class UniversalExpressionParser : CyviNix.SyveVio.BaseParser
 {
 
 	protected void ParseKeywordAlternatives(CyviNix.SyveVio.WayPointList a)
@@ -763,4 +766,5 @@ internal partial class ExpressionParser : CyviNix.SyveVio.BaseParser
 		ParseSelectItems(out a.SelectItems);
 	}
 
+}
 }

@@ -1,7 +1,10 @@
 using System;
 using CyviNix.SyveVio;
 
-internal partial class ExpressionParser : BaseParser
+namespace CyviNix.SyveVio
+{
+
+internal partial class UniversalExpressionParser : BaseParser
 {
 	public void ParseFromClause(out SQLFromClause a)
 	{
@@ -604,4 +607,5 @@ internal partial class ExpressionParser : BaseParser
 		}
 		a = new SQLOperator(SQLContext, currentToken.Text2);
 	}
+}
 }

@@ -1,7 +1,10 @@
 using System;
 using CyviNix.SyveVio;
 
-partial class ExpressionParser : BaseParser
+namespace CyviNix.SyveVio
+{
+
+partial class UniversalExpressionParser : BaseParser
 {
 	public void ParseComparisonWithSubQuery(SQLExpressionItem left, SQLOperator op, out SQLExpressionItem result)
 	{
@@ -492,4 +495,5 @@ partial class ExpressionParser : BaseParser
 		ParseIdentifier3(out identifier);
 		name.Insert(0, identifier);
 	}
+}
 }

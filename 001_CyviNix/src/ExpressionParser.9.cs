@@ -2,7 +2,10 @@ using System;
 
 using CyviNix.SyveVio;
 
-internal partial class ExpressionParser : BaseParser
+namespace CyviNix.SyveVio
+{
+
+internal partial class UniversalExpressionParser : BaseParser
 {
 
 	public void SQLType(out SQLType st)
@@ -1286,4 +1289,5 @@ internal partial class ExpressionParser : BaseParser
 		return ss;
 	}
 
+}
 }

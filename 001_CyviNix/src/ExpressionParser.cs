@@ -1,9 +1,12 @@
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
 
-internal partial class ExpressionParser : BaseParser
+namespace CyviNix.SyveVio
 {
-	public ExpressionParser(BaseScanner scanner, BaseSQLContext context)
+
+internal partial class UniversalExpressionParser : BaseParser
+{
+	public UniversalExpressionParser(BaseScanner scanner, BaseSQLContext context)
 		: base(scanner, context)
 	{
 	}
@@ -1123,4 +1126,5 @@ _wpl.MoveFrom(_wpl2);
 			WayPointListCache.Put(_wpl2);
 		}
 	}
+}
 }

@@ -5,7 +5,10 @@ using System.Collections.Generic;
 
 using CyviNix.SyveVio;
 
-internal class QueryTokenScanner : BaseScanner
+namespace CyviNix.SyveVio
+{
+
+internal class UniversalTokenScanner : BaseScanner
 {
     public const int FlagLimit = 65536;
     public const int ErrorKind = 136;
@@ -35,7 +38,7 @@ internal class QueryTokenScanner : BaseScanner
 
     private static string[] keywords;
 
-    static QueryTokenScanner()
+    static UniversalTokenScanner()
     {
         keywords = new string[]
         {
@@ -1647,4 +1650,5 @@ internal class QueryTokenScanner : BaseScanner
 
         return null;
     }
+}
 }
