@@ -679,7 +679,7 @@ namespace CyviNix.SyveVio.Web.Server
                     if (!SessionStore.Locked)
                     {
                         _queryBuilder.DataSourceOptions.KeyFieldsFirst = FieldListOptions.KeyFieldsFirst;
-                        _queryBuilder.DataSourceOptions.SortType = FieldListOptions.SortType;
+                        _queryBuilder.DataSourceOptions.SortType = (CyviNix.SyveVio.FieldListSortType)FieldListOptions.SortType;
                     }
                 }
                 catch (Exception ex)

@@ -1,0 +1,42 @@
+using System;
+using System.Web;
+using System.Web.Mvc;
+using System.Web.Routing;
+using CyviNix.SyveVio;
+using CyviNix.SyveVio.Web.Server;
+
+namespace WebApp
+{
+    /// <summary>
+    /// The application class named by Global.asax: the MVC route of the example view, and each session's
+    /// query builder set up with a syntax provider and the offline metadata shipped in metadata.xml.
+    /// </summary>
+    public class Global : HttpApplication
+    {
+        protected void Application_Start(object sender, EventArgs e)
+        {
+            RouteTable.Routes.MapRoute("Default", "mvc/{action}", new { controller = "Home", action = "Index" });
+        }
+
+        protected void Session_Start(object sender, EventArgs e)
+        {
+            SessionStore.Current.Init += InitQueryBuilder;
+        }
+
+        private static void InitQueryBuilder(object sender, EventArgs e)
+        {
+            QueryBuilder queryBuilder = ((SessionStoreItem)sender).QueryBuilder;
+            queryBuilder.SyntaxProvider = new GenericSyntaxProvider();
+            queryBuilder.OfflineMode = true;
+            queryBuilder.MetadataContainer.ImportFromXML(HttpRuntime.AppDomainAppPath + "metadata.xml");
+        }
+    }
+
+    public class HomeController : Controller
+    {
+        public ActionResult Index()
+        {
+            return View();
+        }
+    }
+}
