@@ -20,7 +20,7 @@ internal partial class SqlQueryParser2: BaseParser
 	public override SQLExpressionItem ParseExpression()
 	{
 		SQLExpressionItem expItem;
-		ParseExpressionCore(out expItem);
+		ParseExpressionItem(out expItem);
 		return expItem;
 	}
 
@@ -32,7 +32,7 @@ internal partial class SqlQueryParser2: BaseParser
 	public override SQLSelectItem ParseSelectItem()
 	{
 		SQLSelectItem result;
-		ParseSelectItemCore(out result);
+		ParseSelectItem(out result);
 		return result;
 	}
 
@@ -44,7 +44,7 @@ internal partial class SqlQueryParser2: BaseParser
 	public override SQLExpressionItem ParseLogicalExpression()
 	{
 		SQLExpressionItem result;
-		ParseLogicalExpressionCore(out result);
+		ParseOrExpression(out result);
 		return result;
 	}
 
@@ -59,7 +59,7 @@ internal partial class SqlQueryParser2: BaseParser
 	public override SQLFromSource ParseFromSource()
 	{
 		SQLFromSource result;
-		ParseFromSourceCore(out result);
+		ParseFromSource(out result);
 		return result;
 	}
 
@@ -71,7 +71,7 @@ internal partial class SqlQueryParser2: BaseParser
 	public override AstTokenIdentifier ParseIdentifier()
 	{
 		AstTokenIdentifier result;
-		ParseIdentifierCore(out result);
+		ParseIdentifier(out result);
 		return result;
 	}
 }
