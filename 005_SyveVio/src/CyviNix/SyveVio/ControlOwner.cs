@@ -332,7 +332,7 @@ namespace CyviNix.SyveVio
 			{
 				controls[i] = CreateControlInternal(i);
 				RestoreControlState(i);
-				QueryBuilder.ControlCreated(this, controls[i]);
+				QueryBuilder.FireControlCreatedEvent(this, controls[i]);
 				// MakeVisible must return false for any slot where CreateControlInternal can
 				// return null, otherwise setting Visible throws.
 				if (MakeVisible(i))
@@ -371,7 +371,7 @@ namespace CyviNix.SyveVio
 				Control ctrl = controls[i];
 				if (ctrl != null)
 				{
-					QueryBuilder.ControlDestroying(this, ctrl);
+					QueryBuilder.FireControlDestroyingEvent(this, ctrl);
 					SaveControlState(i);
 					ctrl.Hide();
 					ctrl.Parent = null;
@@ -1116,8 +1116,8 @@ namespace CyviNix.SyveVio
 			while (provider != null)
 			{
 				bool isBeforeInvoking = false;
-				QueryBuilder.EditingEditProps(this, ref isBeforeInvoking);
-				// A handler of EditingEditProps can set the flag to stop the built-in properties
+				QueryBuilder.FireBeforePropertiesDialogEvent(this, ref isBeforeInvoking);
+				// A handler of BeforePropertiesDialog can set the flag to stop the built-in properties
 				// form from being shown.
 				if (isBeforeInvoking)
 					return;
@@ -1135,7 +1135,7 @@ namespace CyviNix.SyveVio
 						if (form.Edit(this, SQLContext))
 						{
 							NotifySQLUpdated();
-							QueryBuilder.ControlEditPropsAccepted(this);
+							QueryBuilder.FireAfterPropertiesDialogEvent(this);
 						}
 					break;
 				}

@@ -17,10 +17,10 @@ namespace CyviNix.SyveVio
          // Add and remove combine handlers into a multicast delegate field without any locking, so
          // subscribe and unsubscribe on the control's UI thread. Adding a null handler changes
          // nothing.
-         add { syq += value; }
+         add { linkDeletingHandler += value; }
          // Removing a handler that was never added is ignored. Removing the only handler leaves
          // the field null, so it must be null-checked before invoking.
-         remove { syq -= value; }
+         remove { linkDeletingHandler -= value; }
       }
       
       /// <summary>
@@ -28,8 +28,8 @@ namespace CyviNix.SyveVio
       /// </summary>
       public event LinkCreatedEventhandler LinkCreated
       {
-         add { syr += value; }
-         remove { syr -= value; }
+         add { linkCreatedHandler += value; }
+         remove { linkCreatedHandler -= value; }
       }
 
       /// <summary>
@@ -40,8 +40,8 @@ namespace CyviNix.SyveVio
          // This event has the same handler type as LinkCreating but its own field, so a handler
          // added here does not receive LinkCreating. Add it to both events to get both
          // notifications.
-         add { sys += value; }
-         remove { sys -= value; }
+         add { linkCreatingHandler += value; }
+         remove { linkCreatingHandler -= value; }
       }
 
       /// <summary>
@@ -49,8 +49,8 @@ namespace CyviNix.SyveVio
       /// </summary>
       public event LinkChangingEventHandler LinkChanging
       {
-         add { syt += value; }
-         remove { syt -= value; }
+         add { linkChangingHandler += value; }
+         remove { linkChangingHandler -= value; }
       }
 
       /// <summary>
@@ -58,8 +58,8 @@ namespace CyviNix.SyveVio
       /// </summary>
       public event LinkChangedEventHandler LinkChanged
       {
-         add { syu += value; }
-         remove { syu -= value; }
+         add { linkChangedHandler += value; }
+         remove { linkChangedHandler -= value; }
       }
 
       /// <summary>
@@ -67,8 +67,8 @@ namespace CyviNix.SyveVio
       /// </summary>
       public event LinkCreatingEventhandler LinkCreating
       {
-         add { syv += value; }
-         remove { syv -= value; }
+         add { linkCreatingHandler2 += value; }
+         remove { linkCreatingHandler2 -= value; }
       }
 
       /// <summary>
@@ -76,8 +76,8 @@ namespace CyviNix.SyveVio
       /// </summary>
       public event BeforeDatasourceFieldDragEventHandler BeforeDatasourceFieldDrag
       {
-         add { syw += value; }
-         remove { syw -= value; }
+         add { beforeDatasourceFieldDragHandler += value; }
+         remove { beforeDatasourceFieldDragHandler -= value; }
       }
 
       /// <summary>
@@ -87,8 +87,8 @@ namespace CyviNix.SyveVio
       {
          // Adding the same handler twice makes it run twice for each change. Each remove drops
          // only the last occurrence of that handler.
-         add { syx += value; }
-         remove { syx -= value; }
+         add { gridCellValueChangingHandler += value; }
+         remove { gridCellValueChangingHandler -= value; }
       }
 
       /// <summary>
@@ -96,8 +96,8 @@ namespace CyviNix.SyveVio
       /// </summary>
       public event GridCellValueChangedEventHandler GridCellValueChanged
       {
-         add { syy += value; }
-         remove { syy -= value; }
+         add { gridCellValueChangedHandler += value; }
+         remove { gridCellValueChangedHandler -= value; }
       }
 
       /// <summary>
@@ -105,8 +105,8 @@ namespace CyviNix.SyveVio
       /// </summary>
       public event CustomizeDatasourceCaptionEventHandler CustomizeDatasourceCaption
       {
-         add { syz += value; }
-         remove { syz -= value; }
+         add { customizeDatasourceCaptionHandler += value; }
+         remove { customizeDatasourceCaptionHandler -= value; }
       }
 
       /// <summary>
@@ -114,8 +114,8 @@ namespace CyviNix.SyveVio
       /// </summary>
       public event BeforePropertiesDialogEventHandler BeforePropertiesDialog
       {
-         add { sza += value; }
-         remove { sza -= value; }
+         add { beforePropertiesDialogHandler += value; }
+         remove { beforePropertiesDialogHandler -= value; }
       }
 
       /// <summary>
@@ -123,8 +123,8 @@ namespace CyviNix.SyveVio
       /// </summary>
       public event AfterPropertiesDialogEventHandler AfterPropertiesDialog
       {
-         add { szb += value; }
-         remove { szb -= value; }
+         add { afterPropertiesDialogHandler += value; }
+         remove { afterPropertiesDialogHandler -= value; }
       }
 
       /// <summary>
@@ -132,8 +132,8 @@ namespace CyviNix.SyveVio
       /// </summary>
       public event DatasourceFieldAddingEventHandler DatasourceFieldAdding
       {
-         add { szc += value; }
-         remove { szc -= value; }
+         add { datasourceFieldAddingHandler += value; }
+         remove { datasourceFieldAddingHandler -= value; }
       }
 
       /// <summary>
@@ -141,8 +141,8 @@ namespace CyviNix.SyveVio
       /// </summary>
       public event DatasourceFieldAddedEventHandler DatasourceFieldAdded
       {
-         add { szd += value; }
-         remove { szd -= value; }
+         add { datasourceFieldAddedHandler += value; }
+         remove { datasourceFieldAddedHandler -= value; }
       }
 
       /// <summary>
@@ -150,8 +150,8 @@ namespace CyviNix.SyveVio
       /// </summary>
       public event DatasourceFieldRemovingEventHandler DatasourceFieldRemoving
       {
-         add { sze += value; }
-         remove { sze -= value; }
+         add { datasourceFieldRemovingHandler += value; }
+         remove { datasourceFieldRemovingHandler -= value; }
       }
 
       /// <summary>
@@ -159,8 +159,8 @@ namespace CyviNix.SyveVio
       /// </summary>
       public event DatasourceFieldRemovedEventHandler DatasourceFieldRemoved
       {
-         add { szf += value; }
-         remove { szf -= value; }
+         add { datasourceFieldRemovedHandler += value; }
+         remove { datasourceFieldRemovedHandler -= value; }
       }
       
       /// <summary>
@@ -168,8 +168,8 @@ namespace CyviNix.SyveVio
       /// </summary>
       internal event System.EventHandler LayoutChanged
       {
-         add { szg += value; }
-         remove { szg -= value; }
+         add { designPaneLayoutChangedHandler += value; }
+         remove { designPaneLayoutChangedHandler -= value; }
       }
 
       /// <summary>
@@ -177,8 +177,8 @@ namespace CyviNix.SyveVio
       /// </summary>
       internal event System.EventHandler QueryChanged
       {
-         add { szh += value; }
-         remove { szh -= value; }
+         add { metadataLoadedHandler += value; }
+         remove { metadataLoadedHandler -= value; }
       }
       #endregion
    }

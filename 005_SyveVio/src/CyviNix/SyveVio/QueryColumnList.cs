@@ -427,7 +427,7 @@ namespace CyviNix.SyveVio
 
         public void Move(int oldIndex, int newIndex)
         {
-            Helpers.IListMove(Items, oldIndex, newIndex);
+            Helpers.IListMove<QueryColumnListItem>(Items, oldIndex, newIndex);
             NotifySQLUpdated();
         }
 
@@ -1124,7 +1124,7 @@ namespace CyviNix.SyveVio
                         // Only rows above that position move; a cleared row already after it stays
                         // put.
                         if (from < ind)
-                            Helpers.IListMove(Items, from, ind);
+                            Helpers.IListMove<QueryColumnListItem>(Items, from, ind);
                     }
 
                 }
