@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
 #pragma warning disable 108,114
 
 namespace CyviNix.SyveVio

@@ -13,7 +13,7 @@ namespace CyviNix.SyveVio
 		/// that represents the splitter control.
 		/// </summary>
 		/// <returns>An instance of ICustomSplitter interface.</returns>
-		public static ICustomSplitter GetSplitter()
+		public static ICustomSplitter CreateSplitter()
 		{
 			// Every method in this class builds a fresh control on each call; nothing is cached or
 			// shared between calls. Two calls give two independent controls, and each caller owns
@@ -26,7 +26,7 @@ namespace CyviNix.SyveVio
 		/// that represents the split container which contains one or two panels.
 		/// </summary>
 		/// <returns>An instance of ICustomSplitContainer interface.</returns>
-		public static ICustomSplitContainer GetSplitContainer()
+		public static ICustomSplitContainer CreateSplitContainer()
 		{
 			return new DevExpressSplitContainer();
 		}
@@ -37,7 +37,7 @@ namespace CyviNix.SyveVio
 		/// </summary>
 		/// <param name="queryColumnList">A QueryColumnList object containing the columns of the query builder.</param>
 		/// <returns>An instance of IQueryColumnListControl interface.</returns>
-		public static IQueryColumnListControl GetQueryColumnListControl(QueryColumnList queryColumnList)
+		public static IQueryColumnListControl CreateQueryColumnListControl(QueryColumnList queryColumnList)
 		{
 			// The column list is handed straight to the control with no null check here, so any
 			// check on a missing list happens in the control's constructor.
@@ -49,7 +49,7 @@ namespace CyviNix.SyveVio
 		/// that represents the tree control.
 		/// </summary>
 		/// <returns>An instance of ICustomTreeView interface.</returns>
-		public static ICustomTreeView GetCustomTreeView()
+		public static ICustomTreeView CreateCustomTreeView()
 		{
 			return new DevExpressCustomTreeView();
 		}
@@ -60,7 +60,7 @@ namespace CyviNix.SyveVio
 		/// </summary>
 		/// <param name="queryBuilder">The QueryBuilder object containing queries.</param>
 		/// <returns>An instance of ICustomTabControl interface.</returns>
-		public static ICustomTabControl GetTabControl(QueryBuilder queryBuilder)
+		public static ICustomTabControl CreateTabControl(QueryBuilder queryBuilder)
 		{
 			// The query builder passes straight through, so a tab control made here is tied to the
 			// builder given and never to another.
@@ -74,7 +74,7 @@ namespace CyviNix.SyveVio
 		/// <param name="queryBuilder">The QueryBuilder object that contains the query.</param>
 		/// <param name="query">The SubQuery object that belongs to the query tab page.</param>
 		/// <returns>An instance of IQueryTabPage interface.</returns>
-		public static IQueryTabPage GetQueryTabPage(QueryBuilder queryBuilder, SubQuery query)
+		public static IQueryTabPage CreateQueryTabPage(QueryBuilder queryBuilder, SubQuery query)
 		{
 			// Both arguments go to the page unchanged; the page's own constructor decides whether
 			// the query must belong to the builder.
@@ -88,7 +88,7 @@ namespace CyviNix.SyveVio
 		/// <param name="owner">The DataSource object that represents the data source.</param>
 		/// <param name="DesignPane">The IDesignPane object that represents the design pane.</param>
 		/// <returns>An instance of IDataSourceControl interface.</returns>
-		public static IDataSourceControl GetDataSourceControl(DataSource owner, IDesignPane DesignPane)
+		public static IDataSourceControl CreateDataSourceControl(DataSource owner, IDesignPane DesignPane)
 		{
 			// The owner and design pane pass through as given; this method adds no check that the
 			// pane is the one that holds the data source.
@@ -101,7 +101,7 @@ namespace CyviNix.SyveVio
 		/// </summary>
 		/// <param name="unionSubQueryPanel">The UnionSubQueryPanel object that represents the panel which contains a union subquery.</param>
 		/// <returns>An instance of IDesignPane interface.</returns>
-		public static IDesignPane GetDesignPane(UnionSubQueryPanel unionSubQueryPanel)
+		public static IDesignPane CreateDesignPane(UnionSubQueryPanel unionSubQueryPanel)
 		{
 			// A new design pane is made for each panel passed in; calling this twice for one panel
 			// gives two separate panes.
@@ -114,7 +114,7 @@ namespace CyviNix.SyveVio
 		/// </summary>
 		/// <param name="unionSubQuery">The UnionSubQuery object that represents the union subquery.</param>
 		/// <returns>An instance of IUnionButton interface.</returns>
-		public static IUnionButton GetUnionButton(UnionSubQuery unionSubQuery)
+		public static IUnionButton CreateUnionButton(UnionSubQuery unionSubQuery)
 		{
 			// Each union subquery gets its own button instance, made from the subquery passed.
 			return new DevExpressUnionButton(unionSubQuery);
@@ -126,7 +126,7 @@ namespace CyviNix.SyveVio
 		/// </summary>
 		/// <param name="unionNavBar">The UnionNavBar object that represents the navigation bar which panels contain union groups.</param>
 		/// <returns>An instance of ISimpleButton interface.</returns>
-		public static ISimpleButton GetPlusButton(UnionNavBar unionNavBar)
+		public static ISimpleButton CreatePlusButton(UnionNavBar unionNavBar)
 		{
 			// The navigation bar passes straight to the button; this method keeps no reference to
 			// it.
@@ -150,7 +150,7 @@ namespace CyviNix.SyveVio
 		/// </summary>
 		/// <param name="queryBuilder">The QueryBuilder object that contains tables.</param>
 		/// <returns>An instance of IAddObjectForm interface.</returns>
-		public static IAddObjectForm GetAddObjectForm(QueryBuilder queryBuilder)
+		public static IAddObjectForm CreateAddObjectForm(QueryBuilder queryBuilder)
 		{
 			// A new form is built on every call, so a caller that shows it more than once must
 			// keep its own reference instead of asking again.
@@ -162,7 +162,7 @@ namespace CyviNix.SyveVio
 		/// that represents the search box used to search objects.
 		/// </summary>
 		/// <returns>An instance of ISearchBox interface.</returns>
-		public static ISearchBox GetSearchBox()
+		public static ISearchBox CreateSearchBox()
 		{
 			return new DevExpressSearchBox();
 		}
@@ -286,6 +286,25 @@ namespace CyviNix.SyveVio
 		public static Type GetQueryPropertiesSybaseFormType()
 		{
 			return typeof(DevExpressQueryPropertiesSybaseForm);
+		}
+
+		/// <summary>
+		/// Returns a Type of DevExpressQueryPropertiesMSSQLAzureForm which represents the MS SQL Azure Query Properties Form.
+		/// </summary>
+		/// <returns>A Type of DevExpressQueryPropertiesMSSQLAzureForm.</returns>
+		public static Type GetQueryPropertiesMSSQLAzureFormType()
+		{
+			return typeof(DevExpressQueryPropertiesMSSQLAzureForm);
+		}
+
+		/// <summary>
+		/// Returns the Type of the Netezza Query Properties Form. No DevExpress-styled Netezza form
+		/// exists, so the core's form is handed out.
+		/// </summary>
+		/// <returns>A Type of QueryPropertiesNetezzaForm.</returns>
+		public static Type GetQueryPropertiesNetezzaFormType()
+		{
+			return typeof(QueryPropertiesNetezzaForm);
 		}
 
 		/// <summary>
@@ -453,7 +472,7 @@ namespace CyviNix.SyveVio
 		/// Returns an instance of ICustomContextMenu interface.
 		/// </summary>
 		/// <returns>An instance of ICustomContextMenu interface.</returns>
-		public static ICustomContextMenu GetCustomContextMenu()
+		public static ICustomContextMenu CreateContextMenu()
 		{
 			// A new menu is built on each call; items and submenus come from their own methods and
 			// are made as separate objects.
@@ -464,7 +483,7 @@ namespace CyviNix.SyveVio
 		/// Returns an instance of ICustomMenuItem interface.
 		/// </summary>
 		/// <returns>An instance of ICustomMenuItem interface.</returns>
-		public static ICustomMenuItem GetCustomMenuItem()
+		public static ICustomMenuItem CreateMenuItem()
 		{
 			return new DevExpressCustomMenuItem();
 		}
@@ -473,7 +492,7 @@ namespace CyviNix.SyveVio
 		/// Returns an instance of ICustomSubMenu interface.
 		/// </summary>
 		/// <returns>An instance of ICustomSubMenu interface.</returns>
-		public static ICustomSubMenu GetCustomSubMenu()
+		public static ICustomSubMenu CreateSubMenu()
 		{
 			return new DevExpressCustomSubMenu();
 		}

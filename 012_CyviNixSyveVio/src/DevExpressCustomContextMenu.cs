@@ -116,7 +116,7 @@ namespace CyviNix.SyveVio
         /// <param name="itemText">The text of the submenu item</param>
         public ICustomSubMenu AddSubMenu(string itemText)
         {
-            var item = DevExpressControlFactory.GetCustomSubMenu();
+            var item = DevExpressControlFactory.CreateSubMenu();
             item.Text = itemText;
             // The factory result is cast to DXMenuItem; the list holds only that type.
             _contextMenu.Add((DXMenuItem)item);
@@ -131,7 +131,7 @@ namespace CyviNix.SyveVio
         /// <param name="itemText">The text of the submenu item</param>
         public ICustomSubMenu InsertSubMenu(int position, string itemText)
         {
-            var item = DevExpressControlFactory.GetCustomSubMenu();
+            var item = DevExpressControlFactory.CreateSubMenu();
             item.Text = itemText;
             // Position follows List.Insert rules: 0 to ItemCount inclusive, where ItemCount
             // appends.
@@ -151,7 +151,7 @@ namespace CyviNix.SyveVio
         /// <param name="tag">Additional information associated with the item</param>
         public ICustomMenuItem AddItem(string itemText, System.EventHandler eventHandler, bool isChecked, bool isEnabled, System.Drawing.Image image, object tag)
         {
-            var item = DevExpressControlFactory.GetCustomMenuItem();
+            var item = DevExpressControlFactory.CreateMenuItem();
             item.Checked = isChecked;
             item.Enabled = isEnabled;
             item.Image = image;
@@ -186,7 +186,7 @@ namespace CyviNix.SyveVio
         /// <param name="tag">Additional information associated with the item</param>
         public ICustomMenuItem InsertItem(int position, string itemText, System.EventHandler eventHandler, bool isChecked, bool isEnabled, System.Drawing.Image image, object tag)
         {
-            var item = DevExpressControlFactory.GetCustomMenuItem();
+            var item = DevExpressControlFactory.CreateMenuItem();
             item.Checked = isChecked;
             item.Enabled = isEnabled;
             item.Image = image;

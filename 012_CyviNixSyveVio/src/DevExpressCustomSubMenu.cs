@@ -89,7 +89,7 @@ namespace CyviNix.SyveVio
         /// <param name="itemText">The text of the submenu item</param>
         public ICustomSubMenu AddSubMenu(string itemText)
         {
-            var item = DevExpressControlFactory.GetCustomSubMenu();
+            var item = DevExpressControlFactory.CreateSubMenu();
             item.Text = itemText;
             _contextMenu.Add((DXMenuItem)item);
 
@@ -103,7 +103,7 @@ namespace CyviNix.SyveVio
         /// <param name="itemText">The text of the submenu item</param>
         public ICustomSubMenu InsertSubMenu(int position, string itemText)
         {
-            var item = DevExpressControlFactory.GetCustomSubMenu();
+            var item = DevExpressControlFactory.CreateSubMenu();
             item.Text = itemText;
             // Position follows List.Insert rules: 0 to the current count.
             _contextMenu.Insert(position, (DXMenuItem)item);
@@ -122,7 +122,7 @@ namespace CyviNix.SyveVio
         /// <param name="tag">Additional information associated with the item</param>
         public ICustomMenuItem AddItem(string itemText, System.EventHandler eventHandler, bool isChecked, bool isEnabled, System.Drawing.Image image, object tag)
         {
-            var item = DevExpressControlFactory.GetCustomMenuItem();
+            var item = DevExpressControlFactory.CreateMenuItem();
             item.Checked = isChecked;
             item.Enabled = isEnabled;
             item.Image = image;
@@ -156,7 +156,7 @@ namespace CyviNix.SyveVio
         /// <param name="tag">Additional information associated with the item</param>
         public ICustomMenuItem InsertItem(int position, string itemText, System.EventHandler eventHandler, bool isChecked, bool isEnabled, System.Drawing.Image image, object tag)
         {
-            var item = DevExpressControlFactory.GetCustomMenuItem();
+            var item = DevExpressControlFactory.CreateMenuItem();
             item.Checked = isChecked;
             item.Enabled = isEnabled;
             item.Image = image;

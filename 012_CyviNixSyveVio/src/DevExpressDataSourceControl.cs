@@ -502,7 +502,7 @@ namespace CyviNix.SyveVio
         public void ShowLinkedObjectsMenu(Point point)
         {
             QueryBuilder qb = DataSource.QueryBuilder;
-            ICustomContextMenu popupMenu = DevExpressControlFactory.GetCustomContextMenu();
+            ICustomContextMenu popupMenu = DevExpressControlFactory.CreateContextMenu();
             DataSource.FillLinkedObjectsPopupMenu(popupMenu);
             qb.ShowContextMenu(popupMenu, DesignPane.GetControl(), _dataSource, point);
         }

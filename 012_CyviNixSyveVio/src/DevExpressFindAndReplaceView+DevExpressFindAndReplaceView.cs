@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using CyviNix.SyveVio.Helpers;
+using static CyviNix.SyveVio.Helpers;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
 

@@ -571,7 +571,7 @@ namespace CyviNix.SyveVio
             if (currentView.FocusedColumn == columnExpression || andOrColumns.Contains(currentView.FocusedColumn))
             {
                 e.Menu.Items.Clear();
-                ICustomContextMenu popup = DevExpressControlFactory.GetCustomContextMenu();
+                ICustomContextMenu popup = DevExpressControlFactory.CreateContextMenu();
                 if (currentView.FocusedColumn == columnExpression && isCanUseExpressionBuilder
                     || andOrColumns.Contains(currentView.FocusedColumn) && useThirdStateGroupBy)
                     popup.AddItem(Helpers.Localizer.GetString(Constants.ExpressionBuilder, Constants.strExpressionBuilder), Expression_Click);
@@ -704,7 +704,7 @@ namespace CyviNix.SyveVio
                     return;
                 }
 
-                var popup = DevExpressControlFactory.GetCustomContextMenu();
+                var popup = DevExpressControlFactory.CreateContextMenu();
                 popup.AddItem(Helpers.Localizer.GetString(Constants.ExpressionBuilder, Constants.strExpressionBuilder), Expression_Click);
                 popup.AddSeparator();
                 item.FillQueriesMenuItems(popup, subqueryList);

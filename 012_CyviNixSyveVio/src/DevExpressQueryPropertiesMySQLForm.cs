@@ -4,7 +4,7 @@ namespace CyviNix.SyveVio
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
-    using CyviNix.SyveVio.Helpers;
+    using static CyviNix.SyveVio.Helpers;
     using DevExpress.XtraEditors;
     using DevExpress.XtraEditors.Controls;
     using DevExpress.XtraTab;

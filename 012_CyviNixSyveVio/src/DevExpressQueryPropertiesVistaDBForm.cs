@@ -1,6 +1,6 @@
 using System;
 using CyviNix.SyveVio;
-using Helpers;
+using static CyviNix.SyveVio.Helpers;
 
 using DevExpress.XtraEditors;
 

@@ -142,7 +142,7 @@ namespace CyviNix.SyveVio
 				var hi = CalcHitInfo(e.Location);
 				if (hi.Page != null && ((IQueryTabPage)hi.Page).Query.IsSubQueryCTE())
 				{
-					ICustomContextMenu menu = DevExpressControlFactory.GetCustomContextMenu();
+					ICustomContextMenu menu = DevExpressControlFactory.CreateContextMenu();
 					menu.AddItem(Helpers.Localizer.GetString("StrRemove", Constants.strRemove), 
 						new EventHandler(RemoveSubQueryCTE_Click), false, true, (Image) null, hi.Page);
 					menu.AddItem(Helpers.Localizer.GetString("StrRename", Constants.strRename), 

@@ -15,7 +15,8 @@ using DevExpress.XtraEditors.Controls;
 namespace DevExpress.XtraEditors.Controls
 {
 	public enum BorderStyles { NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003, Default }
-	public enum CheckStyles { Standard, Radio, Style1, Style2 }
+	public enum CheckStyles { Standard, Radio, Style1, Style2, Style3 }
+	public enum EditValueChangedFiringMode { Default, Buffered }
 	public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
 	public enum ButtonPredefines { Glyph, Ellipsis, Combo, DropDown, Close, Plus, Minus, Search, Clear, OK, Delete }
 
@@ -50,6 +51,11 @@ namespace DevExpress.XtraEditors.Controls
 		protected override void InsertItem(int index, EditorButton item) { base.InsertItem(index, item); Changed?.Invoke(this, EventArgs.Empty); }
 		protected override void RemoveItem(int index) { base.RemoveItem(index); Changed?.Invoke(this, EventArgs.Empty); }
 		protected override void ClearItems() { base.ClearItems(); Changed?.Invoke(this, EventArgs.Empty); }
+	}
+
+	public class ImageComboBoxItemCollection : ComboBoxItemCollection
+	{
+		public new ImageComboBoxItem this[int index] => (ImageComboBoxItem)base[index];
 	}
 
 	public class ComboBoxItemCollection : Collection<object>
@@ -88,6 +94,25 @@ namespace DevExpress.XtraEditors.Controls
 	}
 
 	public delegate void BeforeShowMenuEventHandler(object sender, BeforeShowMenuEventArgs e);
+
+	public class ClosedEventArgs : EventArgs
+	{
+		public ClosedEventArgs(PopupCloseMode mode) { CloseMode = mode; }
+		public PopupCloseMode CloseMode { get; }
+	}
+
+	public delegate void ClosedEventHandler(object sender, ClosedEventArgs e);
+
+	/// <summary>Raised as a drop-down closes; AcceptValue decides whether Value is taken.</summary>
+	public class CloseUpEventArgs : EventArgs
+	{
+		public CloseUpEventArgs(PopupCloseMode mode, object value, bool acceptValue) { CloseMode = mode; Value = value; AcceptValue = acceptValue; }
+		public PopupCloseMode CloseMode { get; }
+		public object Value { get; set; }
+		public bool AcceptValue { get; set; }
+	}
+
+	public delegate void CloseUpEventHandler(object sender, CloseUpEventArgs e);
 }
 
 namespace DevExpress.XtraEditors.Mask
@@ -110,13 +135,17 @@ namespace DevExpress.XtraEditors.Repository
 		public event EventHandler Enter;
 		public bool ReadOnly { get; set; }
 		public bool AutoHeight { get; set; } = true;
+		public EditValueChangedFiringMode EditValueChangedFiringMode { get; set; }
+		public int EditValueChangedDelay { get; set; }
 		public AppearanceObject Appearance { get; } = new AppearanceObject();
 		public BorderStyles BorderStyle { get; set; }
 		public string Name { get; set; }
 		public object Tag { get; set; }
 		public void BeginInit() { }
 		public void EndInit() { }
-		internal void RaiseEnter(object editor) => Enter?.Invoke(editor, EventArgs.Empty);
+		/// <summary>The grid column's repository item an in-place editor's own settings pass their events to.</summary>
+		internal RepositoryItem forwardTo;
+		internal void RaiseEnter(object editor) { Enter?.Invoke(editor, EventArgs.Empty); forwardTo?.RaiseEnter(editor); }
 	}
 
 	public class RepositoryItemTextEdit : RepositoryItem
@@ -134,9 +163,16 @@ namespace DevExpress.XtraEditors.Repository
 		internal bool RaiseBeforeShowMenu(object editor, Point location, out DXPopupMenu menu)
 		{
 			menu = new DXPopupMenu();
-			if (BeforeShowMenu == null) return false;
-			BeforeShowMenu(editor, new BeforeShowMenuEventArgs(menu, location));
-			return true;
+			var args = new BeforeShowMenuEventArgs(menu, location);
+			BeforeShowMenu?.Invoke(editor, args);
+			bool forwarded = forwardTo is RepositoryItemTextEdit next && next.RaiseBeforeShowMenu(editor, args);
+			return BeforeShowMenu != null || forwarded;
+		}
+
+		private bool RaiseBeforeShowMenu(object editor, BeforeShowMenuEventArgs args)
+		{
+			BeforeShowMenu?.Invoke(editor, args);
+			return BeforeShowMenu != null;
 		}
 	}
 
@@ -146,27 +182,38 @@ namespace DevExpress.XtraEditors.Repository
 		internal RepositoryItemButtonEdit(ButtonEdit owner) : base(owner) { Buttons.Changed += (s, e) => owner.RefreshButtons(); }
 		public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
 		public event ButtonPressedEventHandler ButtonClick;
-		internal void RaiseButtonClick(object editor, ButtonPressedEventArgs e) => ButtonClick?.Invoke(editor, e);
+		internal void RaiseButtonClick(object editor, ButtonPressedEventArgs e) { ButtonClick?.Invoke(editor, e); (forwardTo as RepositoryItemButtonEdit)?.RaiseButtonClick(editor, e); }
 	}
 
 	public class RepositoryItemComboBox : RepositoryItemButtonEdit
 	{
 		public RepositoryItemComboBox() { Buttons.Clear(); Buttons.Add(new EditorButton(ButtonPredefines.Combo)); }
 		internal RepositoryItemComboBox(ComboBoxEdit owner) : base(owner) { }
-		public ComboBoxItemCollection Items { get; } = new ComboBoxItemCollection();
+		private ComboBoxItemCollection items;
+		public ComboBoxItemCollection Items => items ?? (items = CreateItems());
+		protected virtual ComboBoxItemCollection CreateItems() => new ComboBoxItemCollection();
 		public int DropDownRows { get; set; } = 7;
 		public bool PopupSizeable { get; set; }
 		public object SmallImages { get; set; }
 		public HorzAlignment GlyphAlignment { get; set; }
 		public event ListBoxDrawItemEventHandler DrawItem;
 		public event EventHandler SelectedIndexChanged;
-		internal void RaiseDrawItem(object editor, ListBoxDrawItemEventArgs e) => DrawItem?.Invoke(editor, e);
-		internal void RaiseSelectedIndexChanged(object editor) => SelectedIndexChanged?.Invoke(editor, EventArgs.Empty);
+		internal void RaiseDrawItem(object editor, ListBoxDrawItemEventArgs e) { DrawItem?.Invoke(editor, e); (forwardTo as RepositoryItemComboBox)?.RaiseDrawItem(editor, e); }
+		internal void RaiseSelectedIndexChanged(object editor) { SelectedIndexChanged?.Invoke(editor, EventArgs.Empty); (forwardTo as RepositoryItemComboBox)?.RaiseSelectedIndexChanged(editor); }
+	}
+
+	public class RepositoryItemImageComboBox : RepositoryItemComboBox
+	{
+		internal RepositoryItemImageComboBox(ImageComboBoxEdit owner) : base(owner) { }
+		public new ImageComboBoxItemCollection Items => (ImageComboBoxItemCollection)base.Items;
+		protected override ComboBoxItemCollection CreateItems() => new ImageComboBoxItemCollection();
 	}
 
 	public class RepositoryItemTimeEdit : RepositoryItemButtonEdit
 	{
 		internal RepositoryItemTimeEdit(TimeEdit owner) : base(owner) { }
+		public string EditMask { get; set; }
+		public FormatInfo EditFormat { get; } = new FormatInfo();
 	}
 
 	public class RepositoryItemCheckEdit : RepositoryItem
@@ -178,8 +225,9 @@ namespace DevExpress.XtraEditors.Repository
 		public string Caption { get => owner?.Text ?? caption; set { caption = value; if (owner != null) owner.Text = value; } }
 		public CheckStyles CheckStyle { get; set; }
 		public int RadioGroupIndex { get; set; } = -1;
+		public HorzAlignment GlyphAlignment { get; set; }
 		public event EventHandler CheckedChanged;
-		internal void RaiseCheckedChanged(object editor) => CheckedChanged?.Invoke(editor, EventArgs.Empty);
+		internal void RaiseCheckedChanged(object editor) { CheckedChanged?.Invoke(editor, EventArgs.Empty); (forwardTo as RepositoryItemCheckEdit)?.RaiseCheckedChanged(editor); }
 	}
 
 	public class RepositoryItemCollection : Collection<RepositoryItem>

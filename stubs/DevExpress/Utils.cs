@@ -14,6 +14,12 @@ namespace DevExpress.Utils
 	public enum WordWrap { Default, Wrap, NoWrap }
 	public enum FormatType { None, Numeric, DateTime, Custom }
 
+	public class FormatInfo
+	{
+		public FormatType FormatType { get; set; }
+		public string FormatString { get; set; }
+	}
+
 	public class TextOptions
 	{
 		public HorzAlignment HAlignment { get; set; }

@@ -13,7 +13,7 @@ using DevExpress.XtraEditors.Repository;
 namespace DevExpress.XtraEditors
 {
 	public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
-	public enum ImageLocation { Default, MiddleCenter, MiddleLeft, MiddleRight, TopCenter, BottomCenter }
+	public enum ImageLocation { Default, MiddleCenter, MiddleLeft, MiddleRight, TopCenter, TopLeft, BottomCenter }
 	public enum PopupCloseMode { Normal, Immediate, Cancel, ButtonClick, CloseUpKey }
 
 	public class XtraForm : Form
@@ -48,7 +48,23 @@ namespace DevExpress.XtraEditors
 
 	public class GroupControl : GroupBox
 	{
+		private bool showCaption = true;
 		public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
+		/// <summary>False draws the frame without the caption.</summary>
+		public bool ShowCaption { get => showCaption; set { showCaption = value; Invalidate(); } }
+
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			if (showCaption) { base.OnPaint(e); return; }
+			System.Windows.Forms.GroupBoxRenderer.DrawGroupBox(e.Graphics, ClientRectangle, System.Windows.Forms.VisualStyles.GroupBoxState.Normal);
+		}
+	}
+
+	/// <summary>Shows the ToolTip text of the stand-in's buttons and editors.</summary>
+	internal static class ToolTips
+	{
+		private static ToolTip shared;
+		internal static void Set(Control control, string text) => (shared ?? (shared = new ToolTip())).SetToolTip(control, text);
 	}
 
 	public class LabelControl : Label
@@ -72,10 +88,12 @@ namespace DevExpress.XtraEditors
 
 	public class SimpleButton : Button
 	{
+		private string toolTip;
+		public string ToolTip { get => toolTip; set { toolTip = value; ToolTips.Set(this, value); } }
 		public ImageLocation ImageLocation
 		{
-			get => ImageAlign == ContentAlignment.MiddleLeft ? ImageLocation.MiddleLeft : ImageLocation.MiddleCenter;
-			set => ImageAlign = value == ImageLocation.MiddleLeft ? ContentAlignment.MiddleLeft : ContentAlignment.MiddleCenter;
+			get => ImageAlign == ContentAlignment.MiddleLeft ? ImageLocation.MiddleLeft : ImageAlign == ContentAlignment.TopLeft ? ImageLocation.TopLeft : ImageLocation.MiddleCenter;
+			set => ImageAlign = value == ImageLocation.MiddleLeft ? ContentAlignment.MiddleLeft : value == ImageLocation.TopLeft ? ContentAlignment.TopLeft : ContentAlignment.MiddleCenter;
 		}
 		public bool AllowFocus { get => GetStyle(ControlStyles.Selectable); set => SetStyle(ControlStyles.Selectable, value); }
 		public BorderStyles ButtonStyle { get; set; }
@@ -88,6 +106,11 @@ namespace DevExpress.XtraEditors
 	{
 		public CheckButton() { Appearance = System.Windows.Forms.Appearance.Button; TextAlign = ContentAlignment.MiddleCenter; }
 		public int GroupIndex { get; set; }
+		public ImageLocation ImageLocation
+		{
+			get => ImageAlign == ContentAlignment.MiddleLeft ? ImageLocation.MiddleLeft : ImageLocation.MiddleCenter;
+			set => ImageAlign = value == ImageLocation.MiddleLeft ? ContentAlignment.MiddleLeft : ContentAlignment.MiddleCenter;
+		}
 		public bool AllowFocus { get => GetStyle(ControlStyles.Selectable); set => SetStyle(ControlStyles.Selectable, value); }
 		public new System.Windows.Forms.Appearance Appearance { get => base.Appearance; set => base.Appearance = value; }
 	}
@@ -132,6 +155,8 @@ namespace DevExpress.XtraEditors
 		public BorderStyles BorderStyle { get => base.BorderStyle == System.Windows.Forms.BorderStyle.None ? BorderStyles.NoBorder : BorderStyles.Default; set => base.BorderStyle = BorderHelper.ToWinForms(value); }
 		public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
 		public bool IsModified { get => Modified; set => Modified = value; }
+		private string toolTip;
+		public string ToolTip { get => toolTip; set { toolTip = value; ToolTips.Set(this, value); } }
 
 		protected override void OnTextChanged(EventArgs e)
 		{
@@ -207,7 +232,9 @@ namespace DevExpress.XtraEditors
 		protected override RepositoryItemTextEdit CreateProperties() => new RepositoryItemComboBox(this);
 		public event EventHandler SelectedIndexChanged;
 		public event EventHandler Popup;
+		public event CloseUpEventHandler CloseUp;
 		public event ClosedEventHandler Closed;
+		public event ListBoxDrawItemEventHandler DrawItem;
 
 		protected override void OnHandleCreated(EventArgs e)
 		{
@@ -268,11 +295,19 @@ namespace DevExpress.XtraEditors
 			list.SelectedIndex = selectedIndex;
 			list.DrawItem += (s, e) => DrawListItem(e);
 			list.Size = new Size(Width, Math.Max(1, Math.Min(Properties.DropDownRows, list.Items.Count)) * list.ItemHeight + 2);
-			list.MouseClick += (s, e) => { int i = list.IndexFromPoint(e.Location); if (i >= 0) { SelectedIndex = i; ClosePopup(); } };
-			list.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) { SelectedIndex = list.SelectedIndex; ClosePopup(); } else if (e.KeyCode == Keys.Escape) ClosePopup(); };
+			var mode = PopupCloseMode.Normal;
+			list.MouseClick += (s, e) => { if (list.IndexFromPoint(e.Location) >= 0) ClosePopup(); };
+			list.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) ClosePopup(); else if (e.KeyCode == Keys.Escape) { mode = PopupCloseMode.Cancel; ClosePopup(); } };
 			dropDown = new ToolStripDropDown { Padding = Padding.Empty, AutoClose = true };
 			dropDown.Items.Add(new ToolStripControlHost(list) { Padding = Padding.Empty, Margin = Padding.Empty, AutoSize = false, Size = list.Size });
-			dropDown.Closed += (s, e) => Closed?.Invoke(this, new ClosedEventArgs(PopupCloseMode.Normal));
+			dropDown.Closed += (s, e) =>
+			{
+				// The highlighted item is taken unless the list was cancelled or a CloseUp handler refuses it.
+				var closeUp = new CloseUpEventArgs(mode, list.SelectedIndex >= 0 ? list.SelectedItem : null, mode != PopupCloseMode.Cancel && list.SelectedIndex >= 0);
+				CloseUp?.Invoke(this, closeUp);
+				if (closeUp.AcceptValue) SelectedIndex = list.SelectedIndex;
+				Closed?.Invoke(this, new ClosedEventArgs(mode));
+			};
 			Popup?.Invoke(this, EventArgs.Empty);
 			dropDown.Show(this, new Point(0, Height));
 			list.Focus();
@@ -283,6 +318,7 @@ namespace DevExpress.XtraEditors
 			if (e.Index < 0) return;
 			var appearance = new AppearanceObject { BackColor = e.BackColor, ForeColor = e.ForeColor, Font = e.Font };
 			var args = new ListBoxDrawItemEventArgs(e.Graphics, appearance, e.Bounds, Properties.Items[e.Index], e.Index, e.State);
+			DrawItem?.Invoke(this, args);
 			Properties.RaiseDrawItem(this, args);
 			if (args.Handled) return;
 			e.DrawBackground();
@@ -307,8 +343,12 @@ namespace DevExpress.XtraEditors
 		public bool IsPopupOpen => dropDown != null && dropDown.Visible;
 	}
 
-	/// <summary>A combo box whose items carry a value and an image index.</summary>
-	public class ImageComboBoxEdit : ComboBoxEdit { }
+	/// <summary>A combo box whose items (ImageComboBoxItem) carry a value and an image index.</summary>
+	public class ImageComboBoxEdit : ComboBoxEdit
+	{
+		public new RepositoryItemImageComboBox Properties => (RepositoryItemImageComboBox)base.Properties;
+		protected override RepositoryItemTextEdit CreateProperties() => new RepositoryItemImageComboBox(this);
+	}
 
 	/// <summary>A time/date editor; built on the stand-in's TextEdit, Time holds the value.</summary>
 	public class TimeEdit : ButtonEdit
@@ -316,10 +356,11 @@ namespace DevExpress.XtraEditors
 		private DateTime time = DateTime.Now;
 		public new RepositoryItemTimeEdit Properties => (RepositoryItemTimeEdit)base.Properties;
 		protected override RepositoryItemTextEdit CreateProperties() => new RepositoryItemTimeEdit(this);
+		public new object EditValue { get => Time; set => Time = value is DateTime d ? d : DateTime.TryParse(value?.ToString(), out var p) ? p : Time; }
 		public DateTime Time
 		{
 			get => time;
-			set { time = value; Text = value.ToString(string.IsNullOrEmpty(Properties.Mask.EditMask) ? "G" : Properties.Mask.EditMask); }
+			set { time = value; Text = value.ToString(string.IsNullOrEmpty(Properties.EditMask) ? "G" : Properties.EditMask); }
 		}
 
 		protected override void OnValidating(CancelEventArgs e)
@@ -332,7 +373,7 @@ namespace DevExpress.XtraEditors
 	/// <summary>A check list box; items are CheckedListBoxItem objects.</summary>
 	public class CheckedListBoxControl : CheckedListBox
 	{
-		public CheckedListBoxControl() { CheckOnClick = true; }
+		public CheckedListBoxControl() { CheckOnClick = true; DrawMode = DrawMode.OwnerDrawFixed; }
 		public BorderStyles BorderStyle { get => base.BorderStyle == System.Windows.Forms.BorderStyle.None ? BorderStyles.NoBorder : BorderStyles.Default; set => base.BorderStyle = BorderHelper.ToWinForms(value); }
 		public AppearanceObject Appearance { get; } = new AppearanceObject();
 		public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
@@ -357,18 +398,11 @@ namespace DevExpress.XtraEditors
 
 	public delegate void ListBoxDrawItemEventHandler(object sender, ListBoxDrawItemEventArgs e);
 
-	public class ClosedEventArgs : EventArgs
-	{
-		public ClosedEventArgs(PopupCloseMode mode) { CloseMode = mode; }
-		public PopupCloseMode CloseMode { get; }
-	}
-
-	public delegate void ClosedEventHandler(object sender, ClosedEventArgs e);
-
 	/// <summary>Two panels with a splitter between them, on a Windows Forms SplitContainer.
 	/// Horizontal = true puts the panels side by side; SplitterPosition is the size of the fixed panel.</summary>
 	public class SplitContainerControl : SplitContainer
 	{
+		public new BorderStyles BorderStyle { get => base.BorderStyle == System.Windows.Forms.BorderStyle.None ? BorderStyles.NoBorder : BorderStyles.Default; set => base.BorderStyle = BorderHelper.ToWinForms(value); }
 		private SplitCollapsePanel collapsePanel;
 		private bool collapsed;
 		public SplitContainerControl()
@@ -460,6 +494,11 @@ namespace DevExpress.XtraEditors
 	public delegate void SplitGroupPanelCollapsedEventHandler(object sender, EventArgs e);
 
 	public class SplitterControl : Splitter { }
+
+	public class XtraScrollEventArgs : ScrollEventArgs
+	{
+		public XtraScrollEventArgs(ScrollEventType type, int oldValue, int newValue, ScrollOrientation orientation) : base(type, oldValue, newValue, orientation) { }
+	}
 
 	public class VScrollBar : System.Windows.Forms.VScrollBar
 	{

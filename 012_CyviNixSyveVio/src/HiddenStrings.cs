@@ -1,0 +1,22 @@
+namespace CyviNix.SyveVio
+{
+	/// <summary>
+	/// The hidden-string entry points the factory's controls call (j.afx in 012, ResourceText.DecodeString
+	/// in the Teradata form from 011); each hands its call to the existing decoder (ResourceStrings) unchanged.
+	/// </summary>
+	internal static class j
+	{
+		internal static string afx(string text, int seed)
+		{
+			return ResourceStrings.GetInternedString(text, seed);
+		}
+	}
+
+	internal static class ResourceText
+	{
+		internal static string DecodeString(string text, int seed)
+		{
+			return ResourceStrings.GetInternedString(text, seed);
+		}
+	}
+}
