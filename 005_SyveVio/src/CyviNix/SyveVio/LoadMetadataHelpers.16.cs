@@ -193,9 +193,9 @@ namespace CyviNix.SyveVio
 			{
 				using (var databaseFetcher = new MetadataNamespacesFetcherFromQuery(databases, MetadataType.Database, loadingOptions)
 				                             	{
-				                             		Query = "select datname AS schema_name, pg_get_userbyid(datdba) AS schema_owner, '' AS comments from pg_database where false = datistemplate",
+				                             		Query = "select datname AS schema_name, pg_get_userbyid(datdba) AS schema_owner, '' AS comments, datname = current_database() AS is_default from pg_database where false = datistemplate",
 				                             		NameFieldName = "schema_name",
-				                             		DefaultFieldName = "schema_owner"
+				                             		DefaultFieldName = "is_default"
 				                             	})
 
 					try
@@ -235,10 +235,10 @@ namespace CyviNix.SyveVio
 						schemas, MetadataType.Schema, loadingOptions))
 					{
 						schemaFetcher.Query = string.Format(
-							@"select nspname AS schema_name, pg_get_userbyid(nspowner) AS schema_owner, d.description AS comments, nspname LIKE 'pg\_%' OR nspname LIKE 'information\_schema' AS system_object from {0}pg_catalog.pg_namespace LEFT JOIN {0}pg_catalog.pg_description d ON d.objoid = oid",
+							@"select nspname AS schema_name, pg_get_userbyid(nspowner) AS schema_owner, d.description AS comments, nspname LIKE 'pg\_%' OR nspname LIKE 'information\_schema' AS system_object, nspname = current_schema() AS is_default from {0}pg_catalog.pg_namespace LEFT JOIN {0}pg_catalog.pg_description d ON d.objoid = oid",
 							requestedSystemClause);
 						schemaFetcher.NameFieldName = "schema_name";
-						schemaFetcher.DefaultFieldName = "schema_owner";
+						schemaFetcher.DefaultFieldName = "is_default";
 						schemaFetcher.SystemFieldName = "system_object";
 						try
 						{

@@ -34,22 +34,23 @@ namespace CyviNix.SyveVio
             MetadataForeignKeysFetcherFromQuery fetcher = new MetadataForeignKeysFetcherFromQuery(foreignKeys, loadingOptions);
             fetcher.Query = string.Format(
                 "SELECT null AS \"PK_CATALOG (DB)\" " +
-                ", lower(nspname) AS \"PK_SCHEMA\" " +
-                ", lower(conname) AS \"PK_NAME\" " +
-                ", lower(relname) AS \"PK_TABLE\" " +
-                ", lower(attname) AS \"FK_COLUMN\" " +
-                ", pg_get_constraintdef(pg_constraint.oid) AS \"CONSTRAINTDEF\" " +
+                ", rn.nspname AS \"PK_SCHEMA\" " +
+                ", rc.relname AS \"PK_NAME\" " +
+                ", (SELECT string_agg(a.attname, ';' ORDER BY k.i) FROM generate_subscripts(con.confkey, 1) AS k(i) " +
+                "INNER JOIN pg_attribute a ON a.attrelid = con.confrelid AND a.attnum = con.confkey[k.i]) AS \"PK_TABLE\" " +
+                ", (SELECT string_agg(a.attname, ';' ORDER BY k.i) FROM generate_subscripts(con.conkey, 1) AS k(i) " +
+                "INNER JOIN pg_attribute a ON a.attrelid = con.conrelid AND a.attnum = con.conkey[k.i]) AS \"FK_COLUMN\" " +
                 "FROM" +
-                "    pg_constraint " +
-                "    INNER JOIN pg_class ON conrelid=pg_class.oid " +
+                "    pg_constraint con " +
+                "    INNER JOIN pg_class ON con.conrelid=pg_class.oid " +
                 "    INNER JOIN pg_namespace ON pg_namespace.oid=pg_class.relnamespace " +
-                "    INNER JOIN pg_attribute ON pg_attribute.attrelid=pg_class.oid " +
-                "AND pg_attribute.attnum=pg_constraint.conkey[1] " +
+                "    INNER JOIN pg_class rc ON rc.oid=con.confrelid " +
+                "    INNER JOIN pg_namespace rn ON rn.oid=rc.relnamespace " +
                 "WHERE " +
-                "    contype='f' " +
-                "    AND array_upper(conkey, 1)=0 " +
-                "    AND nspname=" + " '{1}' " +
-                "AND relname=" + " '{2}'",
+                "    con.contype='f' " +
+                "    AND pg_namespace.nspname=" + " '{1}' " +
+                "AND pg_class.relname=" + " '{2}' " +
+                "ORDER BY con.conname",
                 serverName, EscapeSqlLiteral(schemaName), EscapeSqlLiteral(tableName));
 
             fetcher.PkDatabaseFieldName = "PK_CATALOG (DB)";

@@ -95,6 +95,33 @@ namespace CyviNix.SyveVio
                 return "";
         }
 
+        protected override bool CalcNamespaceDefault(string name)
+        {
+            if (DefaultField == -1)
+                return base.CalcNamespaceDefault(name);
+
+            return ReadFlag(_DataReader[DefaultField]);
+        }
+
+        protected override bool CalcNamespaceSystem(string name)
+        {
+            if (SystemField == -1)
+                return base.CalcNamespaceSystem(name);
+
+            return ReadFlag(_DataReader[SystemField]);
+        }
+
+        // The flag columns are read as the datatable fetcher reads them: a boolean as is, otherwise
+        // null, empty and zero are false.
+        private static bool ReadFlag(object value)
+        {
+            if (value is bool)
+                return (bool)value;
+            if (value == null || value == DBNull.Value || Convert.ToString(value) == "" || Convert.ToInt32(value) == 0)
+                return false;
+            return true;
+        }
+
         protected override string CalcNamespaceName()
         {
             if (NameField != -1)
