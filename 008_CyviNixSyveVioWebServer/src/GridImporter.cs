@@ -45,7 +45,7 @@ namespace CyviNix.SyveVio.Web.Server
 
 							if (IsColumnNameAlreadyUsed(item))
 							{
-								var messageArgs = new UserMessageEventArgs(UserMessageId.PlainText, current.Localizer.Strings.ColumnNameAlreadyUsed);
+								var messageArgs = new UserMessageEventArgs(UserMessageId.ColumnNameAlreadyUsed, current.Localizer.Strings.ColumnNameAlreadyUsed);
 								current.OnUserMessage(current.QueryBuilder, messageArgs);
 							}
 
@@ -210,7 +210,7 @@ namespace CyviNix.SyveVio.Web.Server
 				{
 					if (!current.QueryBuilder.BehaviorOptions.ResolveColumnNamingConflictsAutomatically)
 					{
-						var messageArgs = new UserMessageEventArgs(UserMessageId.PlainText, current.Localizer.Strings.ColumnNameAlreadyUsed);
+						var messageArgs = new UserMessageEventArgs(UserMessageId.ColumnNameAlreadyUsed, current.Localizer.Strings.ColumnNameAlreadyUsed);
 						current.OnUserMessage(current.QueryBuilder, messageArgs);
 					}
 					else
@@ -221,7 +221,7 @@ namespace CyviNix.SyveVio.Web.Server
 
 						if (row.IsColumnNamesConflict())
 						{
-							var messageArgs = new UserMessageEventArgs(UserMessageId.PlainText, current.Localizer.Strings.ColumnNameAlreadyUsed);
+							var messageArgs = new UserMessageEventArgs(UserMessageId.ColumnNameAlreadyUsed, current.Localizer.Strings.ColumnNameAlreadyUsed);
 							current.OnUserMessage(current.QueryBuilder, messageArgs);
 						}
 					}

@@ -21,8 +21,8 @@ namespace CyviNix.SyveVio.Web.Server
     {
       if (_sortingType == ObjectsSortingType.Name || _sortingType == ObjectsSortingType.NameExceptFields)
       {
-        // In name-and-kind mode, two datasources count as equal, which keeps their relative order.
-        if (_sortingType == ObjectsSortingType.NameExceptFields && x.MetadataItem != null && x.MetadataItem.Type == MetadataType.Datasource && y.MetadataItem != null && y.MetadataItem.Type == MetadataType.Datasource)
+        // In the except-fields mode, two fields count as equal, which keeps their relative order.
+        if (_sortingType == ObjectsSortingType.NameExceptFields && x.MetadataItem != null && x.MetadataItem.Type == MetadataType.Field && y.MetadataItem != null && y.MetadataItem.Type == MetadataType.Field)
           return ByOrder(0);
 
         return ByOrder(String.Compare(x.GetDisplayCaption(), y.GetDisplayCaption(), StringComparison.OrdinalIgnoreCase));
@@ -34,7 +34,7 @@ namespace CyviNix.SyveVio.Web.Server
         MetadataItem metadataItem2 = y.MetadataItem;
         if (metadataItem1 != null && metadataItem2 != null)
         {
-          if (_sortingType == ObjectsSortingType.TypeNameExceptFields && metadataItem1.Type == MetadataType.Datasource && metadataItem2.Type == MetadataType.Datasource)
+          if (_sortingType == ObjectsSortingType.TypeNameExceptFields && metadataItem1.Type == MetadataType.Field && metadataItem2.Type == MetadataType.Field)
             return ByOrder(0);
 
           int compareMetadataItemsTypes = Helpers.CompareMetadataItemsTypes(metadataItem1, metadataItem2);

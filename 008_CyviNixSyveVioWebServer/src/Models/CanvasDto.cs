@@ -299,9 +299,9 @@ namespace CyviNix.SyveVio.Web.Server.Models
 				DataSourceType = DataSourceType.View;
 			}
 
-			if (metadataObject.Type == MetadataType.StoredProcedure)
+			if (metadataObject.Type == MetadataType.Procedure)
 			{
-				DataSourceType = DataSourceType.StoredProcedure;
+				DataSourceType = DataSourceType.StoredProc;
 			}
 
 			// When alt names are on, Name holds the alt name as an SQL identifier and

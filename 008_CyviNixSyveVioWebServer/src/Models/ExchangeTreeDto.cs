@@ -135,9 +135,9 @@ namespace CyviNix.SyveVio.Web.Server.Models
 			if (item.Items.Count > 1)
 			{
 				// "All" is preselected when the setting is on and either "*" was chosen, or this
-				// is a group with nothing chosen.
+				// is a namespace with nothing chosen.
 				bool selected = SessionStore.Current.ShowAllItemInGroupingSelectLists && (selectedValue=="*" ||
-					((item.MetadataItem != null && item.MetadataItem.Type == MetadataType.Group) && String.IsNullOrEmpty(selectedValue)));
+					((item.MetadataItem != null && (item.MetadataItem.Type & MetadataType.Namespaces) != 0) && String.IsNullOrEmpty(selectedValue)));
 
                 // The disabled placeholder is selected only when nothing is chosen and "all" is
                 // not selected.

@@ -58,16 +58,16 @@ namespace CyviNix.SyveVio.Web.Server.Models
                 Name = metadataItem.Name;
                 NameFull = metadataItem.NameFull;
                 Description = metadataItem.Description;
-                IsMetadataObject = (metadataItem.Type & MetadataType.MetadataObjects) != 0;
+                IsMetadataObject = (metadataItem.Type & MetadataType.Objects) != 0;
                 QualifiedName = metadataItem.GetQualifiedNameSQL(null, metadataItem.SQLContext.SQLBuilderExpression);
                 FullQualifiedName = metadataItem.NameFull;
                 MetadataGuid = SessionStore.Current.HashStore.GetGuid(metadataItem, HashStoreType.MetaData);
-                // Only container kinds (datasource, folder, database, catalog, schema) expand by
-                // default; objects expand only when fields are shown.
-                IsExpandable = (metadataItem.Type & (MetadataType.Datasource | MetadataType.Folder | MetadataType.Database | MetadataType.Catalog | MetadataType.Schema)) != 0;
+                // Only namespaces (server, database, schema, package) expand by default; objects
+                // expand only when fields are shown.
+                IsExpandable = (metadataItem.Type & MetadataType.Namespaces) != 0;
             }
 
-            if (metadataItem != null && (metadataItem.Type & MetadataType.MetadataObjects) != 0 && SessionStore.Current != null && SessionStore.Current.ShowFields)
+            if (metadataItem != null && (metadataItem.Type & MetadataType.Objects) != 0 && SessionStore.Current != null && SessionStore.Current.ShowFields)
             {
                 IsExpandable = true;
             }

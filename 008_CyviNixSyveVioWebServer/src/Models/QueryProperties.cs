@@ -147,7 +147,7 @@ namespace CyviNix.SyveVio.Web.Server.Models
 			FetchOffsetText = extender.Limit is SQLOffsetLimit ? ((SQLOffsetLimit)extender.Limit).Offset.ToString() : "";
 
 			Lock = extender.Lock != MySQLSubQueryLockMode.None;
-			LockFor = extender.Lock == MySQLSubQueryLockMode.InShareMode ? LockEnum.InShareMode : LockEnum.ForUpdate;
+			LockFor = extender.Lock == MySQLSubQueryLockMode.LockInShare ? LockEnum.InShareMode : LockEnum.ForUpdate;
 		}
 
 		void LoadSQLite(UnionSubQuery usq)
@@ -937,7 +937,7 @@ namespace CyviNix.SyveVio.Web.Server.Models
 				}
 				else if (LockFor == LockEnum.InShareMode)
 				{
-					extender.Lock = MySQLSubQueryLockMode.InShareMode;
+					extender.Lock = MySQLSubQueryLockMode.LockInShare;
 				}
 			}
 			else
