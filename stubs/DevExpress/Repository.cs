@@ -65,6 +65,16 @@ namespace DevExpress.XtraEditors.Controls
 		public void EndUpdate() { }
 	}
 
+	/// <summary>An item of a CheckedListBoxControl: a value and its check state.</summary>
+	public class CheckedListBoxItem
+	{
+		public CheckedListBoxItem() { }
+		public CheckedListBoxItem(object value) { Value = value; }
+		public object Value { get; set; }
+		public CheckState CheckState { get; set; }
+		public override string ToString() => Value?.ToString() ?? "";
+	}
+
 	/// <summary>An item of an ImageComboBoxEdit: a caption, a value and an image index.</summary>
 	public class ImageComboBoxItem
 	{

@@ -16,6 +16,14 @@ namespace DevExpress.XtraEditors
 	public enum ImageLocation { Default, MiddleCenter, MiddleLeft, MiddleRight, TopCenter, TopLeft, BottomCenter }
 	public enum PopupCloseMode { Normal, Immediate, Cancel, ButtonClick, CloseUpKey }
 
+	/// <summary>What every editor offers (the editors here derive from different Windows Forms controls,
+	/// so their common base is an interface).</summary>
+	public interface BaseEdit
+	{
+		object EditValue { get; set; }
+		void SelectAll();
+	}
+
 	public class XtraForm : Form
 	{
 		public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
@@ -117,12 +125,14 @@ namespace DevExpress.XtraEditors
 
 	/// <summary>A check box; Properties.Caption is its text, Properties.CheckStyle Radio makes it a radio
 	/// button that clears its siblings with the same RadioGroupIndex.</summary>
-	public class CheckEdit : CheckBox
+	public class CheckEdit : CheckBox, BaseEdit
 	{
 		public CheckEdit() { Properties = new RepositoryItemCheckEdit(this); }
 		public RepositoryItemCheckEdit Properties { get; }
 		public object EditValue { get => Checked; set => Checked = value is bool b && b; }
 		public event EventHandler EditValueChanged;
+		/// <summary>A check box has no text to select.</summary>
+		public void SelectAll() { }
 
 		protected override void OnCheckedChanged(EventArgs e)
 		{
@@ -144,7 +154,7 @@ namespace DevExpress.XtraEditors
 	}
 
 	/// <summary>The base of the stand-in's text editors (a TextBox).</summary>
-	public class TextEdit : TextBox
+	public class TextEdit : TextBox, BaseEdit
 	{
 		private RepositoryItemTextEdit properties;
 		public TextEdit() { }
@@ -224,7 +234,7 @@ namespace DevExpress.XtraEditors
 	}
 
 	/// <summary>A text box with a drop-down list of Properties.Items.</summary>
-	public class ComboBoxEdit : ButtonEdit
+	public class ComboBoxEdit : ButtonEdit, BaseEdit
 	{
 		private int selectedIndex = -1;
 		private ToolStripDropDown dropDown;
@@ -351,7 +361,7 @@ namespace DevExpress.XtraEditors
 	}
 
 	/// <summary>A time/date editor; built on the stand-in's TextEdit, Time holds the value.</summary>
-	public class TimeEdit : ButtonEdit
+	public class TimeEdit : ButtonEdit, BaseEdit
 	{
 		private DateTime time = DateTime.Now;
 		public new RepositoryItemTimeEdit Properties => (RepositoryItemTimeEdit)base.Properties;
@@ -370,13 +380,89 @@ namespace DevExpress.XtraEditors
 		}
 	}
 
-	/// <summary>A check list box; items are CheckedListBoxItem objects.</summary>
-	public class CheckedListBoxControl : CheckedListBox
+	/// <summary>A list box with a check box before each item; Items wraps each value in a CheckedListBoxItem.
+	/// The check glyph is drawn by the control, the rest of the item by DrawItem handlers (or as text).</summary>
+	public class CheckedListBoxControl : ListBox
 	{
-		public CheckedListBoxControl() { CheckOnClick = true; DrawMode = DrawMode.OwnerDrawFixed; }
-		public BorderStyles BorderStyle { get => base.BorderStyle == System.Windows.Forms.BorderStyle.None ? BorderStyles.NoBorder : BorderStyles.Default; set => base.BorderStyle = BorderHelper.ToWinForms(value); }
-		public AppearanceObject Appearance { get; } = new AppearanceObject();
+		public CheckedListBoxControl()
+		{
+			DrawMode = DrawMode.OwnerDrawFixed;
+			ItemHeight = 17;
+			IntegralHeight = false;
+			Items = new CheckedListBoxItemCollection(this);
+		}
+
+		public new CheckedListBoxItemCollection Items { get; }
+		public new event ListBoxDrawItemEventHandler DrawItem;
+		public event ItemCheckEventHandler ItemCheck;
+		public bool CheckOnClick { get; set; }
+		public new BorderStyles BorderStyle { get => base.BorderStyle == System.Windows.Forms.BorderStyle.None ? BorderStyles.NoBorder : BorderStyles.Default; set => base.BorderStyle = BorderHelper.ToWinForms(value); }
+		public AppearanceObject Appearance { get; } = new AppearanceObject { BackColor = SystemColors.Window, ForeColor = SystemColors.WindowText };
 		public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
+
+		public CheckState GetItemCheckState(int index) => Items[index].CheckState;
+		public bool GetItemChecked(int index) => Items[index].CheckState != CheckState.Unchecked;
+		public void SetItemChecked(int index, bool value) => SetItemCheckState(index, value ? CheckState.Checked : CheckState.Unchecked);
+
+		public void SetItemCheckState(int index, CheckState value)
+		{
+			var item = Items[index];
+			if (item.CheckState == value) return;
+			var args = new ItemCheckEventArgs(index, value, item.CheckState);
+			ItemCheck?.Invoke(this, args);
+			item.CheckState = args.NewValue;
+			if (index < base.Items.Count) Invalidate(GetItemRectangle(index));
+		}
+
+		/// <summary>Called when the item count or size changes.</summary>
+		protected virtual void UpdateScrollBars() { }
+
+		protected override void OnResize(EventArgs e)
+		{
+			base.OnResize(e);
+			UpdateScrollBars();
+		}
+
+		internal void ItemsChanged() => UpdateScrollBars();
+
+		protected override void OnMouseDown(MouseEventArgs e)
+		{
+			base.OnMouseDown(e);
+			int index = IndexFromPoint(e.Location);
+			if (CheckOnClick && index >= 0 && e.Button == MouseButtons.Left && e.X < GetItemRectangle(index).Left + ItemHeight)
+				SetItemChecked(index, !GetItemChecked(index));
+		}
+
+		protected override void OnDrawItem(DrawItemEventArgs e)
+		{
+			if (e.Index < 0 || e.Index >= Items.Count) { e.DrawBackground(); return; }
+			var glyph = new Rectangle(e.Bounds.X, e.Bounds.Y, e.Bounds.Height, e.Bounds.Height);
+			using (var back = new SolidBrush(BackColor)) e.Graphics.FillRectangle(back, glyph);
+			var painter = new Utils.Drawing.CheckObjectPainter();
+			painter.DrawObject(new Utils.Drawing.CheckObjectInfoArgs(new Utils.Drawing.GraphicsCache(e.Graphics), null) { Bounds = glyph, CheckState = Items[e.Index].CheckState });
+			var bounds = new Rectangle(glyph.Right, e.Bounds.Y, e.Bounds.Width - glyph.Width, e.Bounds.Height);
+			var appearance = new AppearanceObject { BackColor = BackColor, ForeColor = ForeColor, Font = Font };
+			var args = new ListBoxDrawItemEventArgs(e.Graphics, appearance, bounds, Items[e.Index], e.Index, e.State);
+			DrawItem?.Invoke(this, args);
+			if (args.Handled) return;
+			bool selected = (e.State & DrawItemState.Selected) != 0;
+			using (var back = new SolidBrush(selected ? SystemColors.Highlight : BackColor)) e.Graphics.FillRectangle(back, bounds);
+			TextRenderer.DrawText(e.Graphics, Items[e.Index].ToString(), Font, bounds, selected ? SystemColors.HighlightText : ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.NoPrefix);
+		}
+	}
+
+	/// <summary>The items of a CheckedListBoxControl.</summary>
+	public class CheckedListBoxItemCollection : System.Collections.IEnumerable
+	{
+		private readonly CheckedListBoxControl owner;
+		internal CheckedListBoxItemCollection(CheckedListBoxControl owner) { this.owner = owner; }
+		private ListBox.ObjectCollection Inner => ((ListBox)owner).Items;
+		public int Count => Inner.Count;
+		public CheckedListBoxItem this[int index] => (CheckedListBoxItem)Inner[index];
+		public int Add(object value) { int i = Inner.Add(value as CheckedListBoxItem ?? new CheckedListBoxItem(value)); owner.ItemsChanged(); return i; }
+		public void Clear() { Inner.Clear(); owner.ItemsChanged(); }
+		public void RemoveAt(int index) { Inner.RemoveAt(index); owner.ItemsChanged(); }
+		public System.Collections.IEnumerator GetEnumerator() => Inner.GetEnumerator();
 	}
 
 	public class ListBoxDrawItemEventArgs : EventArgs

@@ -496,7 +496,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 		#region in-place editing
 
-		public Control ActiveEditor => activeEditor;
+		public BaseEdit ActiveEditor => activeEditor as BaseEdit;
 		public bool IsEditing => activeEditor != null || (grid?.IsCurrentCellInEditMode ?? false);
 
 		/// <summary>Opens the editor of the focused cell (made from its column's ColumnEdit).</summary>
