@@ -56,7 +56,7 @@ namespace CyviNix.SyveVio
         protected readonly WayPointList CurrentWay = WayPointListCache.Get();
         protected BaseScanner Scanner;
         protected readonly List<Token> ExpectedTokens = new List<Token>();
-        protected int fLastGoodToken = 0;
+        protected int fLastGoodToken = -1;
         protected bool fAllowBooleanConstants = false;
         protected int tokenNumber = 0;
         protected Token currentToken;
