@@ -58,6 +58,7 @@ namespace CyviNix.SyveVio
 			});
 			base.RegisterExtender(typeof(SQLSubSelectStatement), typeof(PostgreSQLSubSelectStatementExtender));
 			base.RegisterExtender(typeof(SQLSubQuerySelectExpression), typeof(PostgreSQLSubQuerySelectExpressionExtender));
+			base.RegisterExtender(typeof(SQLSubQuerySelectModeDistinct), typeof(PostgreSQLSelectModeDistinctExtender));
 		}
 		public PostgreSQLSyntaxProvider(IContainer container) : this()
 		{
