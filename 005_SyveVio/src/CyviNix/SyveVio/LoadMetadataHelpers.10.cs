@@ -210,7 +210,7 @@ namespace CyviNix.SyveVio
                 }
                 using (MetadataNamespacesFetcherFromQuery msdbDef = new MetadataNamespacesFetcherFromQuery(databases, MetadataType.Database, loadingOptions))
                 {
-                    msdbDef.Query = "SELECT COLUMN_DEFAULT Database FROM information_schema.COLUMNS LIMIT 1";
+                    msdbDef.Query = "SELECT DATABASE() AS `Database`";
                     msdbDef.NameFieldName = "Database";
                     msdbDef.AllDefault = true;
                     msdbDef.LoadMetadata();
