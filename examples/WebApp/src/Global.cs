@@ -15,6 +15,8 @@ namespace WebApp
     {
         protected void Application_Start(object sender, EventArgs e)
         {
+            // the handler's requests (SyveVioHandler.axd in any folder) are not MVC actions
+            RouteTable.Routes.IgnoreRoute("{*axd}", new { axd = @".*\.axd(/.*)?" });
             RouteTable.Routes.MapRoute("Default", "mvc/{action}", new { controller = "Home", action = "Index" });
         }
 
