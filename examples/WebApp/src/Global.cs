@@ -1,15 +1,18 @@
 using System;
+using System.Configuration;
 using System.Web;
 using System.Web.Mvc;
 using System.Web.Routing;
 using CyviNix.SyveVio;
 using CyviNix.SyveVio.Web.Server;
+using MySql.Data.MySqlClient;
 
 namespace WebApp
 {
     /// <summary>
     /// The application class named by Global.asax: the MVC route of the example view, and each session's
-    /// query builder set up with a syntax provider and the offline metadata shipped in metadata.xml.
+    /// query builder set up with a syntax provider and the offline metadata shipped in metadata.xml, or with
+    /// the live metadata of the MySQL database named by the MySqlConnectionString setting.
     /// </summary>
     public class Global : HttpApplication
     {
@@ -28,9 +31,19 @@ namespace WebApp
         private static void InitQueryBuilder(object sender, EventArgs e)
         {
             QueryBuilder queryBuilder = ((SessionStoreItem)sender).QueryBuilder;
-            queryBuilder.SyntaxProvider = new GenericSyntaxProvider();
-            queryBuilder.OfflineMode = true;
-            queryBuilder.MetadataContainer.ImportFromXML(HttpRuntime.AppDomainAppPath + "metadata.xml");
+            string connectionString = ConfigurationManager.AppSettings["MySqlConnectionString"];
+            if (string.IsNullOrEmpty(connectionString))
+            {
+                queryBuilder.SyntaxProvider = new GenericSyntaxProvider();
+                queryBuilder.OfflineMode = true;
+                queryBuilder.MetadataContainer.ImportFromXML(HttpRuntime.AppDomainAppPath + "metadata.xml");
+            }
+            else
+            {
+                // live metadata of a MySQL/MariaDB database
+                queryBuilder.SyntaxProvider = new MySQLSyntaxProvider();
+                queryBuilder.MetadataProvider = new MySQLMetadataProvider { Connection = new MySqlConnection(connectionString) };
+            }
         }
     }
 
