@@ -6,12 +6,12 @@ using System.Drawing;
 
 namespace CyviNix.SyveVio
 {
-    // Universal syntax provider type
+    // Generic syntax provider type (1.x name: UniversalSyntaxProvider)
     // There are two operating modes. First mode is when AutoDetectServer is true. In this mode the provider attempts to automatically detect the host
     // Second mode is when AutoDetectServer is false. In this mode the provider is set to a specific host and does not detect it automatically
     [ToolboxItem(true)]
-    [ToolboxBitmap(typeof(UniversalSyntaxProvider), "Syntax.UniversalSyntaxProvider.bmp")]
-    public class UniversalSyntaxProvider : BaseSyntaxProvider
+    [ToolboxBitmap(typeof(GenericSyntaxProvider), "Syntax.UniversalSyntaxProvider.bmp")]
+    public class GenericSyntaxProvider : BaseSyntaxProvider
     {
         private IdentCaseSensitivity m_IdentCaseSens;
         private List<string> m_BuiltinFunctionNames;
@@ -48,7 +48,7 @@ namespace CyviNix.SyveVio
         }
 
         [Browsable(false)]
-        public UniversalSyntaxServerType SyntaxType
+        public GenericSyntaxServerType SyntaxType
         {
             get
             {
@@ -56,8 +56,8 @@ namespace CyviNix.SyveVio
             }
         }
 
-        [DefaultValue(UniversalSyntaxServerType.MSSQL)]
-        public UniversalSyntaxServerType PreferredServer
+        [DefaultValue(GenericSyntaxServerType.MSSQL)]
+        public GenericSyntaxServerType PreferredServer
         {
             get
             {
@@ -83,7 +83,7 @@ namespace CyviNix.SyveVio
         }
 
         [Browsable(false)]
-        public UniversalSyntaxServerType UsedServer
+        public GenericSyntaxServerType UsedServer
         {
             get
             {
@@ -105,7 +105,7 @@ namespace CyviNix.SyveVio
             }
         }
 
-        public UniversalSyntaxProvider() : base()
+        public GenericSyntaxProvider() : base()
         {
             this.m_IdentCaseSens = IdentCaseSensitivity.Insensitive;
             this.m_BuiltinFunctionNames = new List<string>();
@@ -125,28 +125,23 @@ namespace CyviNix.SyveVio
             this.m_BuiltinFunctionNames.Add(StringResolver.Decode("", 0xEFCD));
             this.m_BuiltinFunctionNames.Add(StringResolver.Decode("", 0xE49C));
             this.m_BuiltinFunctionNames.Add(StringResolver.Decode("", 0xF81C));
-            this.m_DefaultSyntaxProvider = (object) new MssqlSyntax();
+            this.m_DefaultSyntaxProvider = (object) new MsSqlServerDescriptor();
             this.m_SyntaxProviders = new ArrayList();
             this.m_SyntaxProviders.Add(this.m_DefaultSyntaxProvider);
-            this.m_SyntaxProviders.Add((object) new MssqlSyntax());
-            this.m_SyntaxProviders.Add((object) new MssqlCeSyntax());
-            this.m_SyntaxProviders.Add((object) new MssqlAzureSyntax());
-            this.m_SyntaxProviders.Add((object) new MsAccessSyntax());
-            this.m_SyntaxProviders.Add((object) new MySqlSyntax());
-            this.m_SyntaxProviders.Add((object) new OracleSyntax());
-            this.m_SyntaxProviders.Add((object) new PostgreSqlSyntax());
-            this.m_SyntaxProviders.Add((object) new FirebirdSyntax());
-            this.m_SyntaxProviders.Add((object) new Db2SyntaxProvider());
-            this.m_SyntaxProviders.Add((object) new SybaseSyntax());
-            this.m_SyntaxProviders.Add((object) new InformixSyntax());
-            this.m_SyntaxProviders.Add((object) new ServerDialectEleven());
-            this.m_SyntaxProviders.Add((object) new ServerDialectTwelve());
-            this.m_PreferredSyntaxProvider = (object) new FallbackDialect();
+            this.m_SyntaxProviders.Add((object) new MsSqlCompactServerDescriptor());
+            this.m_SyntaxProviders.Add((object) new MsSqlAzureServerDescriptor());
+            this.m_SyntaxProviders.Add((object) new MsAccessServerDescriptor());
+            this.m_SyntaxProviders.Add((object) new OracleServerDescriptor());
+            this.m_SyntaxProviders.Add((object) new InformixServerDescriptor());
+            this.m_SyntaxProviders.Add((object) new SybaseAsaServerDescriptor());
+            this.m_SyntaxProviders.Add((object) new VistaDbServerDescriptor());
+            // the server-neutral descriptor, used when no known server is detected
+            this.m_PreferredSyntaxProvider = (object) new ServerDescriptor();
             this.m_UsedSyntaxProvider = this.m_DefaultSyntaxProvider;
             this.fAutoDetectServer = true;
         }
 
-        public UniversalSyntaxProvider(IContainer container) : this()
+        public GenericSyntaxProvider(IContainer container) : this()
         {
             container.Add((IComponent)this);
         }
@@ -163,7 +158,7 @@ namespace CyviNix.SyveVio
 
         public override BaseSyntaxProvider Clone()
         {
-            UniversalSyntaxProvider universalSyntaxProvider = (UniversalSyntaxProvider) base.Clone();
+            GenericSyntaxProvider universalSyntaxProvider = (GenericSyntaxProvider) base.Clone();
             universalSyntaxProvider.m_IdentCaseSens = this.IdentCaseSens;
             return (BaseSyntaxProvider) universalSyntaxProvider;
         }
@@ -202,12 +197,12 @@ namespace CyviNix.SyveVio
 
         public override string GetQuoteBegin()
         {
-            return ((QuerySyntaxBase) this.m_UsedSyntaxProvider).GetQuoteBegin();
+            return ((ServerDescriptor) this.m_UsedSyntaxProvider).IdQuotes == GenericSyntaxIdentifierQuotes.SquareBrackets ? "[" : "\"";
         }
 
         public override string GetQuoteEnd()
         {
-            return ((QuerySyntaxBase) this.m_UsedSyntaxProvider).GetQuoteEnd();
+            return ((ServerDescriptor) this.m_UsedSyntaxProvider).IdQuotes == GenericSyntaxIdentifierQuotes.SquareBrackets ? "]" : "\"";
         }
 
         public override void GetBuiltinFunctionNames(SQLQualifiedNameList names)
@@ -228,7 +223,7 @@ namespace CyviNix.SyveVio
 
         public override bool IsForceBinaryANSIJoins()
         {
-            return ((QuerySyntaxBase) this.m_UsedSyntaxProvider).IsForceBinaryANSIJoins();
+            return ((ServerDescriptor) this.m_UsedSyntaxProvider).ForceBinaryAnsiJoins;
         }
 
         public override bool IsSupportOracleJoins()
@@ -238,12 +233,12 @@ namespace CyviNix.SyveVio
 
         public override bool IsSupportCrossJoin()
         {
-            return ((QuerySyntaxBase) this.m_UsedSyntaxProvider).IsSupportCrossJoin();
+            return ((ServerDescriptor) this.m_UsedSyntaxProvider).SupportCrossJoin;
         }
 
         public override bool IsUniversalExpressions()
         {
-            return ((QuerySyntaxBase) this.m_UsedSyntaxProvider).IsUniversalExpressions();
+            return ((ServerDescriptor) this.m_UsedSyntaxProvider).UniversalExpressions;
         }
 
         public override bool IsSupportAllTableFieldsSelection()
@@ -308,12 +303,12 @@ namespace CyviNix.SyveVio
 
         public override bool IsSupportDatabases()
         {
-            return ((QuerySyntaxBase) this.m_UsedSyntaxProvider).IsSupportDatabases();
+            return ((ServerDescriptor) this.m_UsedSyntaxProvider).SupportDatabases;
         }
 
         public override bool IsSupportSchemas()
         {
-            return ((QuerySyntaxBase) this.m_UsedSyntaxProvider).IsSupportSchemas();
+            return ((ServerDescriptor) this.m_UsedSyntaxProvider).SupportSchemas;
         }
 
         public override string GetUpperCaseFunctionName()
@@ -351,61 +346,66 @@ namespace CyviNix.SyveVio
             return StringResolver.Decode("", 0xE4D3);
         }
 
-        public override void GetDatabaseList(BaseSQLContext sqlContext, SQLQualifiedNameList databaseList)
+        private ServerDescriptor GetServerDescriptor()
         {
-            bool flag = this.AutoDetectServer;
-            if (flag)
-                this.RedetectServer(sqlContext);
-            else
+            if (!this.AutoDetectServer)
                 this.m_UsedSyntaxProvider = this.m_DefaultSyntaxProvider;
-            if (((QuerySyntaxBase) this.m_UsedSyntaxProvider).GetDatabaseList(sqlContext, databaseList))
-                return;
-            base.GetDatabaseList(sqlContext, databaseList);
+            return (ServerDescriptor) this.m_UsedSyntaxProvider;
         }
 
-        public override void LoadMetadataObjects(BaseSQLContext sqlContext, MetadataContainer metadataContainer, MetadataFilter metadataFilter, SQLQualifiedName database)
+        public override void InitializeMetadataLoading(BaseSQLContext sqlContext)
         {
+            base.InitializeMetadataLoading(sqlContext);
             if (this.AutoDetectServer)
                 this.RedetectServer(sqlContext);
-            else
-                this.m_UsedSyntaxProvider = this.m_DefaultSyntaxProvider;
-            if (((QuerySyntaxBase) this.m_UsedSyntaxProvider).LoadMetadataObjects(sqlContext, metadataContainer, metadataFilter, database))
-                return;
-            base.LoadMetadataObjects(sqlContext, metadataContainer, metadataFilter, database);
         }
 
-        public override void LoadMetadataRelations(BaseSQLContext sqlContext, MetadataContainer metadataContainer, MetadataFilter metadataFilter, SQLQualifiedName database)
+        public override bool LoadServers(MetadataList servers, MetadataLoadingOptions loadingOptions)
         {
-            if (((QuerySyntaxBase) this.m_UsedSyntaxProvider).LoadMetadataRelations(sqlContext, metadataContainer, metadataFilter, database))
-                return;
-            base.LoadMetadataRelations(sqlContext, metadataContainer, metadataFilter, database);
+            ServerDescriptor descriptor = GetServerDescriptor();
+            if (descriptor.LoadServers != null && descriptor.LoadServers(servers, loadingOptions, ServerProps))
+                return true;
+            return base.LoadServers(servers, loadingOptions);
         }
 
-        internal override void ResetCachedDefaultDatabaseName()
+        public override bool LoadDatabases(MetadataList databases, MetadataLoadingOptions loadingOptions)
         {
-            if (this.m_CachedSqlQualifiedName != null)
-            {
-                this.m_CachedSqlQualifiedName.Dispose();
-            }
-            this.m_CachedSqlQualifiedName = (SQLQualifiedName)null;
+            ServerDescriptor descriptor = GetServerDescriptor();
+            if (descriptor.LoadDatabases != null && descriptor.LoadDatabases(databases, loadingOptions, ServerProps))
+                return true;
+            return base.LoadDatabases(databases, loadingOptions);
         }
 
-        public override SQLQualifiedName GetDefaultDatabaseName(BaseSQLContext sqlContext)
+        public override bool LoadSchemas(MetadataList schemas, MetadataLoadingOptions loadingOptions)
         {
-            if (this.m_CachedSqlQualifiedName == null)
-            {
-                this.m_CachedSqlQualifiedName = ((QuerySyntaxBase) this.m_UsedSyntaxProvider).GetDefaultDatabaseName(sqlContext);
-                if (this.m_CachedSqlQualifiedName == null)
-                    this.m_CachedSqlQualifiedName = base.GetDefaultDatabaseName(sqlContext);
-            }
-            return this.m_CachedSqlQualifiedName;
+            ServerDescriptor descriptor = GetServerDescriptor();
+            if (descriptor.LoadSchemas != null && descriptor.LoadSchemas(schemas, loadingOptions, ServerProps))
+                return true;
+            return base.LoadSchemas(schemas, loadingOptions);
         }
 
-        public override void GetDefaultSchemaNames(BaseSQLContext sqlContext, SQLIdentifiersCollection defaultSchemaNames)
+        public override bool LoadObjects(MetadataList objects, MetadataLoadingOptions loadingOptions)
         {
-            if (((QuerySyntaxBase) this.m_UsedSyntaxProvider).GetDefaultSchemaNames(sqlContext, defaultSchemaNames))
-                return;
-            base.GetDefaultSchemaNames(sqlContext, defaultSchemaNames);
+            ServerDescriptor descriptor = GetServerDescriptor();
+            if (descriptor.LoadObjects != null && descriptor.LoadObjects(objects, loadingOptions, ServerProps))
+                return true;
+            return base.LoadObjects(objects, loadingOptions);
+        }
+
+        public override bool LoadFields(MetadataList fields, MetadataLoadingOptions loadingOptions)
+        {
+            ServerDescriptor descriptor = GetServerDescriptor();
+            if (descriptor.LoadFields != null && descriptor.LoadFields(fields, loadingOptions, ServerProps))
+                return true;
+            return base.LoadFields(fields, loadingOptions);
+        }
+
+        public override bool LoadForeignKeys(MetadataList foreignKeys, MetadataLoadingOptions loadingOptions)
+        {
+            ServerDescriptor descriptor = GetServerDescriptor();
+            if (descriptor.LoadForeignKeys != null && descriptor.LoadForeignKeys(foreignKeys, loadingOptions, ServerProps))
+                return true;
+            return base.LoadForeignKeys(foreignKeys, loadingOptions);
         }
 
         public override void GetUnionOperatorList(IList sl)
@@ -430,33 +430,38 @@ namespace CyviNix.SyveVio
             if (sqlContext.MetadataProvider == null || !sqlContext.MetadataProvider.CanExecSQL)
                 return this.m_DefaultSyntaxProvider;
 
-            QuerySyntaxBase syntax = (QuerySyntaxBase) this.m_DefaultSyntaxProvider;
-            if (syntax.GetConnectedServerSupport(sqlContext.MetadataProvider) == UniversalSyntaxServerType.ANSI)
+            ServerDescriptor syntax = (ServerDescriptor) this.m_DefaultSyntaxProvider;
+            if (IsConnectedServer(syntax, sqlContext.MetadataProvider))
                 return syntax;
 
-            syntax = (QuerySyntaxBase) this.m_UsedSyntaxProvider;
-            if ((object) syntax != this.m_DefaultSyntaxProvider && syntax.GetConnectedServerSupport(sqlContext.MetadataProvider) == UniversalSyntaxServerType.ANSI)
+            syntax = (ServerDescriptor) this.m_UsedSyntaxProvider;
+            if ((object) syntax != this.m_DefaultSyntaxProvider && IsConnectedServer(syntax, sqlContext.MetadataProvider))
                 return syntax;
 
             int index = 0;
             while (index < this.m_SyntaxProviders.Count)
             {
-                syntax = (QuerySyntaxBase) this.m_SyntaxProviders[index];
-                if ((object) syntax != this.m_DefaultSyntaxProvider && (object) syntax != this.m_UsedSyntaxProvider && syntax.GetConnectedServerSupport(sqlContext.MetadataProvider) == UniversalSyntaxServerType.ANSI)
+                syntax = (ServerDescriptor) this.m_SyntaxProviders[index];
+                if ((object) syntax != this.m_DefaultSyntaxProvider && (object) syntax != this.m_UsedSyntaxProvider && IsConnectedServer(syntax, sqlContext.MetadataProvider))
                     return syntax;
                 ++index;
             }
             return this.m_PreferredSyntaxProvider;
         }
 
-        private UniversalSyntaxServerType GetSyntaxType()
+        private static bool IsConnectedServer(ServerDescriptor descriptor, BaseMetadataProvider metadataProvider)
         {
-            return ((QuerySyntaxBase) this.m_UsedSyntaxProvider).GetServerType();
+            return descriptor.connectedServerCheck != null && descriptor.connectedServerCheck(metadataProvider) == SyntaxSupportsConectedServer.Yes;
         }
 
-        public UniversalSyntaxServerType DetectServer(BaseSQLContext sqlContext)
+        private GenericSyntaxServerType GetSyntaxType()
         {
-            return ((QuerySyntaxBase) this.GetSyntaxByServer(sqlContext)).GetServerType();
+            return ((ServerDescriptor) this.m_UsedSyntaxProvider).serverType;
+        }
+
+        public GenericSyntaxServerType DetectServer(BaseSQLContext sqlContext)
+        {
+            return ((ServerDescriptor) this.GetSyntaxByServer(sqlContext)).serverType;
         }
 
         public void RedetectServer(BaseSQLContext sqlContext)
@@ -464,12 +469,12 @@ namespace CyviNix.SyveVio
             this.m_UsedSyntaxProvider = this.GetSyntaxByServer(sqlContext);
         }
 
-        private UniversalSyntaxServerType GetPreferredServer()
+        private GenericSyntaxServerType GetPreferredServer()
         {
-            return ((QuerySyntaxBase) this.m_DefaultSyntaxProvider).GetServerType();
+            return ((ServerDescriptor) this.m_DefaultSyntaxProvider).serverType;
         }
 
-        private void SetPreferredServer(UniversalSyntaxServerType value)
+        private void SetPreferredServer(GenericSyntaxServerType value)
         {
             if (value != this.PreferredServer)
             {
@@ -477,21 +482,21 @@ namespace CyviNix.SyveVio
             }
         }
 
-        private UniversalSyntaxServerType GetUsedServer()
+        private GenericSyntaxServerType GetUsedServer()
         {
-            return ((QuerySyntaxBase) this.m_UsedSyntaxProvider).GetServerType();
+            return ((ServerDescriptor) this.m_UsedSyntaxProvider).serverType;
         }
 
-        private QuerySyntaxBase GetSyntaxByType(UniversalSyntaxServerType destServer)
+        private ServerDescriptor GetSyntaxByType(GenericSyntaxServerType destServer)
         {
-            QuerySyntaxBase syntax = (QuerySyntaxBase) this.m_PreferredSyntaxProvider;
-            if (syntax.GetServerType() == destServer)
+            ServerDescriptor syntax = (ServerDescriptor) this.m_PreferredSyntaxProvider;
+            if (syntax.serverType == destServer)
                 return syntax;
             int index = 0;
             while (index < this.m_SyntaxProviders.Count)
             {
-                syntax = (QuerySyntaxBase) this.m_SyntaxProviders[index];
-                if (syntax.GetServerType() == destServer)
+                syntax = (ServerDescriptor) this.m_SyntaxProviders[index];
+                if (syntax.serverType == destServer)
                     return syntax;
                 ++index;
             }
@@ -513,6 +518,19 @@ namespace CyviNix.SyveVio
                 || string.Compare(type, StringResolver.Decode("", 0xF886), StringComparison.OrdinalIgnoreCase) == 0
                 || string.Compare(type, StringResolver.Decode("", 0xE14E), StringComparison.OrdinalIgnoreCase) == 0
                 || string.Compare(type, StringResolver.Decode("", 0xF4CE), StringComparison.OrdinalIgnoreCase) == 0);
+        }
+    }
+
+    // The 1.x name of GenericSyntaxProvider, kept for the callers that create it by that name.
+    [ToolboxItem(false)]
+    public class UniversalSyntaxProvider : GenericSyntaxProvider
+    {
+        public UniversalSyntaxProvider() : base()
+        {
+        }
+
+        public UniversalSyntaxProvider(IContainer container) : base(container)
+        {
         }
     }
 }

@@ -3,7 +3,7 @@ namespace CyviNix.SyveVio
 	/// <summary>
 	/// Enumerates server types supported by the universal syntax.
 	/// </summary>
-	public enum UniversalSyntaxServerType
+	public enum GenericSyntaxServerType
 	{
 		/// <summary>
 		/// Microsoft SQL Server.
@@ -46,6 +46,10 @@ namespace CyviNix.SyveVio
 		/// </summary>
 		Sybase,
 		/// <summary>
+		/// Sybase SQL Anywhere.
+		/// </summary>
+		SybaseAsa,
+		/// <summary>
 		/// Informix.
 		/// </summary>
 		Informix,
@@ -65,5 +69,20 @@ namespace CyviNix.SyveVio
 		/// Unknown server.
 		/// </summary>
 		Unknown
+	}
+
+	/// <summary>
+	/// Enumerates the identifier quotes of a server described by a ServerDescriptor.
+	/// </summary>
+	public enum GenericSyntaxIdentifierQuotes
+	{
+		/// <summary>
+		/// "identifier" (ANSI).
+		/// </summary>
+		DoubleQuotes,
+		/// <summary>
+		/// [identifier].
+		/// </summary>
+		SquareBrackets
 	}
 }
