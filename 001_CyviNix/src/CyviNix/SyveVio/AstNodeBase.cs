@@ -105,14 +105,6 @@ namespace CyviNix.SyveVio
         }
 
         /// <summary>
-        /// Called when the node's SQL context has changed (e.g. its syntax provider); nodes that
-        /// cache context-dependent state refresh it here.
-        /// </summary>
-        internal virtual void OnContextSet(object value)
-        {
-        }
-
-        /// <summary>
         /// Checks is the node alive.
         /// </summary>
         /// <returns>True if node alive.</returns>

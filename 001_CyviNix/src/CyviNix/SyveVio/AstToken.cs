@@ -26,6 +26,14 @@ namespace CyviNix.SyveVio
         {
             this.Token = token;
         }
+
+        /// <summary>
+        /// Called when the token's SQL context has changed (e.g. its syntax provider); tokens
+        /// that cache context-dependent state refresh it here.
+        /// </summary>
+        internal virtual void OnContextSet(object value)
+        {
+        }
         
         public override void Dispose()
         {

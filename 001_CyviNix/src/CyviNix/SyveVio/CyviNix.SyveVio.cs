@@ -75,7 +75,7 @@ namespace CyviNix.SyveVio
       }
     }
 
-    public override void GetMyChildren(ArrayList list)
+    public override void GetMyChildren(IList list)
     {
       base.GetMyChildren(list);
       int childIndexForClass = FindFirstChildIndexForClass(typeof (AstNodeWithCollection));
