@@ -53,7 +53,7 @@ namespace CyviNix.SyveVio
 
 		public override SyntaxSupportsConectedServer IsSupportConectedServer(BaseMetadataProvider metadataProvider)
 		{
-			SyntaxSupportsConectedServer isConnectedServerNativeMssql = Helpers.LoadMetadataHelpers.IsConnectedServerIsMSSQLAzure(metadataProvider);
+			SyntaxSupportsConectedServer isConnectedServerNativeMssql = LoadMetadataHelpers.IsConnectedServerIsMSSQLAzure(metadataProvider);
 			if(isConnectedServerNativeMssql != SyntaxSupportsConectedServer.Unknown)
 				return isConnectedServerNativeMssql;
 			return base.IsSupportConectedServer(metadataProvider);
@@ -67,22 +67,22 @@ namespace CyviNix.SyveVio
 
 		public override bool LoadFields(MetadataList fields, MetadataLoadingOptions loadingOptions)
 		{
-            return Helpers.LoadMetadataHelpers.LoadFieldsMSSQLAzure(fields, loadingOptions, ServerProps) || base.LoadFields(fields, loadingOptions);
+            return LoadMetadataHelpers.LoadFieldsMSSQLAzure(fields, loadingOptions, ServerProps) || base.LoadFields(fields, loadingOptions);
 		}
 
 		public override bool  LoadForeignKeys(MetadataList foreignKeys, MetadataLoadingOptions loadingOptions)
 		{
-            return Helpers.LoadMetadataHelpers.LoadForeignKeysMSSQLAzure(foreignKeys, loadingOptions, ServerProps) || base.LoadForeignKeys(foreignKeys, loadingOptions);
+            return LoadMetadataHelpers.LoadForeignKeysMSSQLAzure(foreignKeys, loadingOptions, ServerProps) || base.LoadForeignKeys(foreignKeys, loadingOptions);
 		}
 
 		public override bool LoadObjects(MetadataList objects, MetadataLoadingOptions loadingOptions)
 		{
-            return Helpers.LoadMetadataHelpers.LoadObjectsMSSQLAzure(objects, loadingOptions, ServerProps) || base.LoadObjects(objects, loadingOptions);
+            return LoadMetadataHelpers.LoadObjectsMSSQLAzure(objects, loadingOptions, ServerProps) || base.LoadObjects(objects, loadingOptions);
 		}
 
         public override bool LoadDatabases(MetadataList objects, MetadataLoadingOptions loadingOptions)
         {
-            return Helpers.LoadMetadataHelpers.LoadDatabasesMSSQLAzure(objects, loadingOptions, ServerProps) || base.LoadObjects(objects, loadingOptions);
+            return LoadMetadataHelpers.LoadDatabasesMSSQLAzure(objects, loadingOptions, ServerProps) || base.LoadObjects(objects, loadingOptions);
         }
 
         public override Type GetEditPropsFormClass(object forObj)

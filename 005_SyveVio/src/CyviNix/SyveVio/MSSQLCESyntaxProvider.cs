@@ -63,7 +63,7 @@ namespace CyviNix.SyveVio
 
 		public override SyntaxSupportsConectedServer IsSupportConectedServer(BaseMetadataProvider metadataProvider)
 		{
-			SyntaxSupportsConectedServer isConnectedServerMSSQLCompact = Helpers.LoadMetadataHelpers.IsConnectedServerIsMSSQLCompact(metadataProvider);
+			SyntaxSupportsConectedServer isConnectedServerMSSQLCompact = LoadMetadataHelpers.IsConnectedServerIsMSSQLCompact(metadataProvider);
 			if(isConnectedServerMSSQLCompact != SyntaxSupportsConectedServer.Unknown)
 				return isConnectedServerMSSQLCompact;
 			return base.IsSupportConectedServer(metadataProvider);
@@ -146,22 +146,22 @@ namespace CyviNix.SyveVio
 
         public override bool LoadObjects(MetadataList objects, MetadataLoadingOptions loadingOptions)
         {
-            return Helpers.LoadMetadataHelpers.LoadObjectsMsSqlCompact(objects, loadingOptions, ServerProps) || base.LoadObjects(objects, loadingOptions);
+            return LoadMetadataHelpers.LoadObjectsMsSqlCompact(objects, loadingOptions, ServerProps) || base.LoadObjects(objects, loadingOptions);
         }
         
         public override bool LoadForeignKeys(MetadataList foreignKeys, MetadataLoadingOptions loadingOptions)
         {
-            return Helpers.LoadMetadataHelpers.LoadForeignKeysMsSqlCompact(foreignKeys, loadingOptions, ServerProps) || base.LoadForeignKeys(foreignKeys, loadingOptions);
+            return LoadMetadataHelpers.LoadForeignKeysMsSqlCompact(foreignKeys, loadingOptions, ServerProps) || base.LoadForeignKeys(foreignKeys, loadingOptions);
         }
 
         public override bool LoadFields(MetadataList fields, MetadataLoadingOptions loadingOptions)
         {
-            return Helpers.LoadMetadataHelpers.LoadFieldsMsSqlCompact(fields, loadingOptions, ServerProps) || base.LoadFields(fields, loadingOptions);
+            return LoadMetadataHelpers.LoadFieldsMsSqlCompact(fields, loadingOptions, ServerProps) || base.LoadFields(fields, loadingOptions);
         }
 
         public override bool GetReferencingObjectNames(UpdatableObjectList<MetadataQualifiedName> list, MetadataObject forObject, MetadataLoadingOptions loadingOptions)
         {
-            return Helpers.LoadMetadataHelpers.LoadReferencingObjectNamesMsSqlCompact(list, forObject, loadingOptions, ServerProps);
+            return LoadMetadataHelpers.LoadReferencingObjectNamesMsSqlCompact(list, forObject, loadingOptions, ServerProps);
         }
 
         public override Type GetEditPropsFormClass(object forObj)
