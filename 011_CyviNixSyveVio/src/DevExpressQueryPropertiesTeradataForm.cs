@@ -37,7 +37,7 @@ namespace CyviNix.SyveVio
 		public DevExpressQueryPropertiesTeradataForm()
 		{
 			InitializeComponent();
-			Localizer.LocalizeForm(this);
+			Helpers.Localizer.LocalizeForm(this);
 
 			rb_QueryViewDistinct.CheckedChanged += CheckBoxQueryDistinctClick;
 			cb_QueryTop.CheckedChanged += CheckBoxQueryTopClick;

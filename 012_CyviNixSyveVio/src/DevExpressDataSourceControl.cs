@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -582,10 +583,66 @@ namespace CyviNix.SyveVio
 
         Rectangle IDataSourceControl.Bounds
         {
+            get
+            {
+                return Bounds;
+            }
             set
             {
                 Bounds = value;
             }
+        }
+
+        void IDataSourceControl.UpdateChecks(IList checkedFields)
+        {
+            for (int i = 0; i < FieldList.Items.Count; i++)
+            {
+                FieldList.SetItemChecked(i, checkedFields.Contains(((TextAndObject<MetadataField>)FieldList.Items[i].Value).obj));
+            }
+        }
+
+        /// <summary>
+        /// The rectangle of the named field's row in this control's client coordinates, kept within
+        /// the visible part of the list; with no such field, the caption strip above the client area.
+        /// </summary>
+        Rectangle IDataSourceControl.CalcFieldRect(string fieldName, bool withWindowFrame)
+        {
+            if (_disposed || _dataSource.QueryBuilder.IsDisposing)
+                return Rectangle.Empty;
+
+            int index = -1;
+            if (!string.IsNullOrEmpty(fieldName))
+                for (int i = 0; i < _fieldList.Items.Count; i++)
+                {
+                    MetadataField field = ((TextAndObject<MetadataField>)_fieldList.Items[i].Value).obj;
+                    if (field != null &&
+                        (_dataSource.SQLContext.SyntaxProvider.CompareNames(fieldName, field.Name) == 0 ||
+                         _dataSource.SQLContext.SyntaxProvider.CompareNames(fieldName, field.AltName) == 0))
+                    {
+                        index = i;
+                        break;
+                    }
+                }
+
+            Rectangle result;
+            if (index != -1 && !_collapsed)
+            {
+                Rectangle item = _fieldList.GetItemRectangle(index);
+                int top = Math.Min(Math.Max(item.Top, 0), _fieldList.ClientSize.Height);
+                int bottom = Math.Min(Math.Max(item.Bottom, 0), _fieldList.ClientSize.Height);
+                result = RectangleToClient(_fieldList.RectangleToScreen(Rectangle.FromLTRB(item.Left, top, item.Right, bottom)));
+            }
+            else
+                result = Rectangle.FromLTRB(0, -SystemInformation.ToolWindowCaptionHeight, ClientSize.Width, 0);
+
+            if (withWindowFrame && Parent != null)
+            {
+                Rectangle frame = RectangleToClient(Parent.RectangleToScreen(Bounds));
+                result.X = frame.Left;
+                result.Width = Width;
+            }
+
+            return result;
         }
 
         Rectangle IDataSourceControl.RectangleToScreen(Rectangle r)

@@ -97,7 +97,7 @@ namespace CyviNix.SyveVio
 
         protected override void OnGotFocus(EventArgs e)
         {
-            DataSourceControl.agn.FocusedControl = DataSourceControl;
+            DataSourceControl.DesignPane.FocusedControl = DataSourceControl;
 
 			base.OnGotFocus(e);
         }
@@ -108,8 +108,8 @@ namespace CyviNix.SyveVio
             {
                 DataSourceControl.RequestAlign();
 
-                if (DataSourceControl.agn != null)
-                    DataSourceControl.agn.GetControl().Invalidate();
+                if (DataSourceControl.DesignPane != null)
+                    DataSourceControl.DesignPane.GetControl().Invalidate();
             }
         }
 
@@ -121,8 +121,8 @@ namespace CyviNix.SyveVio
             {
                 DataSourceControl.RequestAlign();
 
-                if (DataSourceControl.agn != null)
-                    DataSourceControl.agn.GetControl().Invalidate();
+                if (DataSourceControl.DesignPane != null)
+                    DataSourceControl.DesignPane.GetControl().Invalidate();
             }
         }
 

@@ -26,6 +26,65 @@ namespace CyviNix.SyveVio
 
 		private const int NewDataSourceOffsetY = 20;
 
+		/// <summary>
+		/// Creates the pane of one union subquery: a scrolling, drop-accepting panel with the
+		/// background image and the home page link in its bottom-left corner.
+		/// </summary>
+		public DevExpressDesignPane(UnionSubQueryPanel unionSubQueryPanel)
+		{
+			this.unionSubQueryPanel = unionSubQueryPanel;
+			unionSubQuery = unionSubQueryPanel.UnionSubQuery;
+			queryBuilder = unionSubQuery.QueryBuilder;
+
+			SuspendLayout();
+			SetStyle(ControlStyles.ContainerControl | ControlStyles.UserPaint | ControlStyles.Selectable |
+				ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
+			Text = "";
+			AllowDrop = true;
+			AutoScroll = true;
+			AutoScrollMargin = new Size(NewDataSourceOffsetY, NewDataSourceOffsetY);
+			Dock = DockStyle.Fill;
+			if (QueryBuilder.OverrideDevExpressThemeColors)
+			{
+				BackColor = queryBuilder.DesignPaneOptions.BackColor;
+			}
+
+			paneImage = Properties.Resources.bg_white;
+
+			linkLabel = new LinkLabel();
+			linkLabel.Text = Properties.Resources.homepage;
+			linkLabel.Links[0].LinkData = Properties.Resources.url_featurematrix;
+			linkLabel.Location = new Point(ClientRectangle.Left + 10, ClientRectangle.Bottom - 25);
+			linkLabel.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+			linkLabel.AutoSize = true;
+			linkLabel.BackColor = Color.Transparent;
+			Controls.Add(linkLabel);
+			linkLabel.SendToBack();
+			linkLabel.LinkClicked += OnLinkLabelClicked;
+
+			Scroll += OnPanelScroll;
+			MouseWheel += OnPaneMouseWheel;
+			queryBuilder.DesignPaneOptions.Updated += OnDesignPaneOptionsChanged;
+			ResumeLayout();
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				linkLabel.LinkClicked -= OnLinkLabelClicked;
+				Scroll -= OnPanelScroll;
+				MouseWheel -= OnPaneMouseWheel;
+				queryBuilder.DesignPaneOptions.Updated -= OnDesignPaneOptionsChanged;
+			}
+			base.Dispose(disposing);
+		}
+
+		private void OnPanelScroll(object sender, ScrollEventArgs e)
+		{
+			OnPaneScroll(sender, new XtraScrollEventArgs(e.Type, e.OldValue, e.NewValue, e.ScrollOrientation));
+		}
+
 		/// <inheritdoc cref="IDesignPane.QueryBuilder" />
 		public QueryBuilder QueryBuilder => queryBuilder;
 

@@ -114,7 +114,7 @@ namespace CyviNix.SyveVio
         {
             InitializeComponent();
 
-            Localizer.LocalizeForm(this);
+            Helpers.Localizer.LocalizeForm(this);
 
             Application.AddMessageFilter(this);
             xtraTabControl1.SelectedPageChanged += XtraTabControl1OnSelectedPageChanged;

@@ -53,7 +53,7 @@ namespace CyviNix.SyveVio
             // Required for Windows Form Designer support
             //
             InitializeComponent();
-            Localizer.LocalizeForm(this);    
+            Helpers.Localizer.LocalizeForm(this);    
         }
 
 
@@ -104,9 +104,9 @@ namespace CyviNix.SyveVio
             if (selectExpression.SelectMode == null)
                 none.Checked = true;
             else if (selectExpression.SelectMode is SQLSubQuerySelectModeAll)
-                distinct.Checked = true;
-            else if (selectExpression.SelectMode is SQLSubQuerySelectModeDistinct)
                 all.Checked = true;
+            else if (selectExpression.SelectMode is SQLSubQuerySelectModeDistinct)
+                distinct.Checked = true;
             else
                 none.Checked = true;
 
@@ -133,6 +133,41 @@ namespace CyviNix.SyveVio
                 txtTopPercentCount.Text = ((SQLSubQueryTopPercent)extender.Top).Count.GetSQL(SQLContext.SQLBuilderExpression);
 
             optTop_CheckedChanged(this, EventArgs.Empty);
+        }
+
+        protected void SaveProps()
+        {
+            if (selectExpression.SelectMode != null)
+            {
+                selectExpression.SelectMode.Dispose();
+                selectExpression.SelectMode = null;
+            }
+
+            if (distinct.Checked)
+                selectExpression.SelectMode = new SQLSubQuerySelectModeDistinct(SQLContext);
+            else if (all.Checked)
+                selectExpression.SelectMode = new SQLSubQuerySelectModeAll(SQLContext);
+
+            if (extender.Top != null)
+            {
+                extender.Top.Dispose();
+                extender.Top = null;
+            }
+
+            if (ckTop.Checked)
+            {
+                var top = new SQLSubQueryTopRows(SQLContext);
+                top.Count = SQLContext.ParseExpression(txtTopCount.Text);
+                if (ckStart.Checked)
+                    top.Start = SQLContext.ParseExpression(txtStart.Text);
+                extender.Top = top;
+            }
+            else if (optTopPercent.Checked)
+            {
+                var top = new SQLSubQueryTopPercent(SQLContext);
+                top.Count = SQLContext.ParseExpression(txtTopPercentCount.Text);
+                extender.Top = top;
+            }
         }
 
         protected void CheckCanClose()

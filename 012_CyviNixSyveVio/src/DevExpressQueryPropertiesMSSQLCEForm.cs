@@ -33,7 +33,7 @@ namespace CyviNix.SyveVio
 		public DevExpressQueryPropertiesMSSQLCEForm()
 		{
 			InitializeComponent();
-			Localizer.LocalizeForm(this);
+			Helpers.Localizer.LocalizeForm(this);
 			this.rbTop.CheckedChanged += new System.EventHandler(this.rbTop_CheckedChanged);
 		}
 

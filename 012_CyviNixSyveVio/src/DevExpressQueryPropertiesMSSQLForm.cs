@@ -30,7 +30,7 @@ namespace CyviNix.SyveVio
         public DevExpressQueryPropertiesMSSQLForm()
         {
             InitializeComponent();
-            Localizer.LocalizeForm(this);
+            Helpers.Localizer.LocalizeForm(this);
             chkTop.CheckedChanged += new EventHandler(chkTop_CheckedChanged);
             chkInto.CheckedChanged += new EventHandler(chkInto_CheckedChanged);
         }

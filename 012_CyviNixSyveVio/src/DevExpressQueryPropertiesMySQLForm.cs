@@ -73,7 +73,7 @@ namespace CyviNix.SyveVio
         public DevExpressQueryPropertiesMySQLForm()
         {
             InitializeComponent();
-            Localizer.LocalizeForm(this);
+            Helpers.Localizer.LocalizeForm(this);
             optQueryCache.CheckedChanged += optQueryCache_CheckedChanged;
             optLinesTerminatedBy.CheckedChanged += optLinesTerminatedBy_CheckedChanged;
             optLinesStartingBy.CheckedChanged += optLinesStartingBy_CheckedChanged;
@@ -138,6 +138,73 @@ namespace CyviNix.SyveVio
             } else {
                 sqlProp = null;
             }
+        }
+
+        /// <summary>The text of a quoted token without its quotes.</summary>
+        private static string TokenText(AstTokenString token)
+        {
+            return token == null ? "" : token.Token.Trim('\'');
+        }
+
+        protected void LoadProps()
+        {
+            subQuery = (UnionSubQuery)unionSubQuery;
+            selectExpression = subQuery.QueryAST;
+            MySqlSelectExpression = (MySQLSubQuerySelectExpressionExtender)selectExpression.Extender;
+            MySqlGroupByList = (MySQLGroupByListExtender)subQuery.QueryColumnList.GroupByAST.Extender;
+
+            var options = MySqlSelectExpression.Options;
+            optHighPriority.Checked = (options & MySQLSubQuerySelectOption.HighPriority) != 0;
+            optBigResult.Checked = (options & MySQLSubQuerySelectOption.BigResult) != 0;
+            optBufferResult.Checked = (options & MySQLSubQuerySelectOption.BufferResult) != 0;
+            optStraightJoin.Checked = (options & MySQLSubQuerySelectOption.StraightJoin) != 0;
+            optSmallResult.Checked = (options & MySQLSubQuerySelectOption.SmallResult) != 0;
+            optCalcFoundRows.Checked = (options & MySQLSubQuerySelectOption.SqlCalcFoundRows) != 0;
+            optSqlCache.Checked = (options & MySQLSubQuerySelectOption.SqlCache) != 0;
+            optSqlNoCache.Checked = (options & MySQLSubQuerySelectOption.SqlNoCache) != 0;
+            optQueryCache.Checked = optSqlCache.Checked || optSqlNoCache.Checked;
+
+            var intoFile = MySqlSelectExpression.IntoFile;
+            tabInto.Enabled = !SQLContext.SyntaxProvider.DenyIntoClause;
+            optSelectInto.Checked = intoFile != null;
+            optSelectOutfile.Checked = intoFile is MySQLSelectIntoOutfile;
+            optSelectDumpfile.Checked = intoFile != null && !(intoFile is MySQLSelectIntoOutfile);
+            txtFileName.Text = intoFile != null ? TokenText(intoFile.FileName) : "";
+            var outfile = intoFile as MySQLSelectIntoOutfile;
+            if (outfile != null)
+            {
+                optFieldsTerminatedBy.Checked = outfile.FieldsTerminatedBy != null;
+                txtFieldsTerminatedBy.Text = TokenText(outfile.FieldsTerminatedBy);
+                optFieldsEnclosedBy.Checked = outfile.FieldsEnclosedBy != null;
+                txtFieldsEnclosedBy.Text = TokenText(outfile.FieldsEnclosedBy);
+                optFieldsEnclosedByOptionally.Checked = outfile.FieldsEnclosedByOptionally;
+                optFieldsEscapedBy.Checked = outfile.FieldsEscapedBy != null;
+                txtFieldsEscapedBy.Text = TokenText(outfile.FieldsEscapedBy);
+                optLinesStartingBy.Checked = outfile.LinesStartingBy != null;
+                txtLinesStartingBy.Text = TokenText(outfile.LinesStartingBy);
+                optLinesTerminatedBy.Checked = outfile.LinesTerminatedBy != null;
+                txtLinesTerminatedBy.Text = TokenText(outfile.LinesTerminatedBy);
+            }
+
+            optWithRollup.Checked = MySqlGroupByList.WithRollup;
+
+            var limit = MySqlSelectExpression.Limit;
+            optLimit.Checked = limit != null;
+            txtLimitTop.Text = limit != null ? limit.Limit.ToString() : "";
+            txtLimitOffset.Checked = limit is SQLLimitOffset || limit is SQLOffsetLimit;
+            if (limit is SQLLimitOffset)
+                txtOffset.Text = ((SQLLimitOffset)limit).Offset.ToString();
+            else if (limit is SQLOffsetLimit)
+                txtOffset.Text = ((SQLOffsetLimit)limit).Offset.ToString();
+
+            optLock.Checked = MySqlSelectExpression.Lock != MySQLSubQueryLockMode.None;
+            optForUpdate.Checked = MySqlSelectExpression.Lock == MySQLSubQueryLockMode.ForUpdate;
+            optLockInShareMode.Checked = MySqlSelectExpression.Lock == MySQLSubQueryLockMode.LockInShareMode;
+
+            optQueryCache_CheckedChanged(this, EventArgs.Empty);
+            optSelectInto_CheckedChanged(this, EventArgs.Empty);
+            optLimit_CheckedChanged(this, EventArgs.Empty);
+            optLock_CheckedChanged(this, EventArgs.Empty);
         }
 
         protected void SaveProps()

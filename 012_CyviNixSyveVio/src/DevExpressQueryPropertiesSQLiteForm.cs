@@ -79,6 +79,36 @@ namespace CyviNix.SyveVio
             }
             base.OnClosing(e);
         }
+        protected void LoadProps()
+        {
+            unionSubQuery = (UnionSubQuery)dataObject;
+            sqlSubQuerySelectExpression = unionSubQuery.QueryAST;
+            subQuery = unionSubQuery.RootQuery;
+            sqlSubSelectStatement = subQuery.SubQueryAST;
+            sqlSubSelectStatementExtender = (SQLiteSubSelectStatementExtender)sqlSubSelectStatement.Extender;
+
+            // Select specifier: the radio buttons map to the modes as SaveProps writes them.
+            if (sqlSubQuerySelectExpression.SelectMode is SQLSubQuerySelectModeAll)
+                radioButton_selectSpecifier_all.Checked = true;
+            else if (sqlSubQuerySelectExpression.SelectMode is SQLSubQuerySelectModeDistinct)
+                radioButton_selectSpecifier_distinctRow.Checked = true;
+            else
+                radioButton_selectSpecifier_distinct.Checked = true;
+
+            // Limit
+            var limit = sqlSubSelectStatementExtender.Limit;
+            checkBox_limit.Checked = limit != null;
+            checkBox_limitOffset.Checked = limit is SQLLimitOffset || limit is SQLOffsetLimit;
+            if (limit != null)
+                numericUpDown_limit.Text = limit.Limit.ToString();
+            if (limit is SQLLimitOffset)
+                numericUpDown_limitOffset.Text = ((SQLLimitOffset)limit).Offset.ToString();
+            else if (limit is SQLOffsetLimit)
+                numericUpDown_limitOffset.Text = ((SQLOffsetLimit)limit).Offset.ToString();
+
+            checkBox_limit_CheckedChanged(this, EventArgs.Empty);
+        }
+
         protected void SaveProps()
         {
             // Limit

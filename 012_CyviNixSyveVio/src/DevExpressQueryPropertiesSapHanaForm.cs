@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using CyviNix.SyveVio;
-using CyviNix.SyveVio.DevExtraNet;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 

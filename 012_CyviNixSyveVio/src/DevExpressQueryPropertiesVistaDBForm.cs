@@ -240,7 +240,7 @@ namespace CyviNix.SyveVio
             //This call is required by the Windows Form Designer.
             InitializeComponent();
             
-            Localizer.LocalizeForm(this);
+            Helpers.Localizer.LocalizeForm(this);
             checkTop.CheckedChanged += CheckControls;
         }
 

@@ -52,6 +52,9 @@ namespace DevExpress.XtraEditors
 		}
 		public AppearanceObject Appearance { get; } = new AppearanceObject();
 		public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
+		/// <summary>False keeps the scroll position when a child control gets the focus.</summary>
+		public bool AlwaysScrollActiveControlIntoView { get; set; }
+		protected override Point ScrollToControl(Control activeControl) => AlwaysScrollActiveControlIntoView ? base.ScrollToControl(activeControl) : AutoScrollPosition;
 	}
 
 	public class GroupControl : GroupBox
