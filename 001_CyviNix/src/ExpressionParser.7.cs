@@ -209,7 +209,7 @@ internal partial class UniversalExpressionParser : BaseParser
 				return;
 			case 2:
 				a = new SQLFromObject(SQLContext);
-				ParseDatabaseObject(out ((SQLFromObject)a).FromObj);
+				ParseDatabaseObject(out ((SQLFromObject)a).Name);
 				if (GetWayNode().Data == 1)
 				{
 					ParseAliasObjectAlias(out a.Alias);

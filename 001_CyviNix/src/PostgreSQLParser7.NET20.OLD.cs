@@ -408,7 +408,7 @@ internal partial class ExpressionParser2 : BaseParser
                 {
                     SQLFromObject fromObject = new SQLFromObject(SQLContext);
                     source = fromObject;
-                    ParseDatabaseObject(out fromObject.FromObj);
+                    ParseDatabaseObject(out fromObject.Name);
                     if (GetWayNode().Data == 1)
                     {
                         ParseObjectAlias(out source.Alias);

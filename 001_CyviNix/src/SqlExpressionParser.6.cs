@@ -287,7 +287,7 @@ internal partial class SqlExpressionParser : CyviNix.SyveVio.BaseParser {
 				return;
 			case 2:
 				source = new CyviNix.SyveVio.SQLFromObject(SQLContext);
-				ParseDatabaseObject(out ((CyviNix.SyveVio.SQLFromObject)source).FromObj);
+				ParseDatabaseObject(out ((CyviNix.SyveVio.SQLFromObject)source).Name);
 				if (GetWayNode().Data == 1) {
 					ParseObjectAlias(out source.Alias);
 				}

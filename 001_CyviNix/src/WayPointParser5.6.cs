@@ -126,7 +126,7 @@ internal partial class WayPointParser5 : BaseParser
                 break;
             case 2: // DatabaseObject [ObjectAlias]
                 AResult = new SQLFromObject(SQLContext);
-                ParseObjectName2(out ((SQLFromObject)AResult).FromObj);
+                ParseObjectName2(out ((SQLFromObject)AResult).Name);
                 if (GetWayNode().Data == 1)
                     ParseObjectAlias(out AResult.Alias);
                 break;

@@ -6893,7 +6893,7 @@ internal class FirebirdParser : BaseParser
 				break;
 			case 2:
 				fs = new SQLFromObject(SQLContext); 
-				dbObject(out (fs as SQLFromObject).FromObj);
+				dbObject(out (fs as SQLFromObject).Name);
 				if (GetWayNode().Data == 1)
 					aliasObject(out fs.Alias);
 				break;

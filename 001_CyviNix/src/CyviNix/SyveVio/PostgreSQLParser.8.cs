@@ -363,7 +363,7 @@ namespace CyviNix.SyveVio {
 				if (GetWayNode().Data == 1) aliasObject(out fs.Alias);
 				break;
 			case 2: fs = new SQLFromObject(SQLContext);
-				dbObject(out ((SQLFromObject)fs).FromObj);
+				dbObject(out ((SQLFromObject)fs).Name);
 				if (GetWayNode().Data == 1) aliasObject(out fs.Alias);
 				break;
 			default: throw new Exception("Inadmissible value.");

@@ -5176,7 +5176,7 @@ namespace CyviNix.SyveVio
 					break;
 				case 2:
 					fs = new SQLFromObject(SQLContext);
-					dbObject(out ((SQLFromObject)fs).FromObj);
+					dbObject(out ((SQLFromObject)fs).Name);
 					if (GetWayNode().Data == 1)
 						aliasObject(out fs.Alias);
 					break;

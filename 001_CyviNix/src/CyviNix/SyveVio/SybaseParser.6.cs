@@ -1566,7 +1566,7 @@ namespace CyviNix.SyveVio
 
                 case 2: // FROMDBObject
                     fs = new SQLFromObject(SQLContext);
-                    dbObject(out (((SQLFromObject)fs).FromObj));                    
+                    dbObject(out (((SQLFromObject)fs).Name));                    
 
 					// SomeAliasObject?
 					int wayAlterTmp4 = GetWayNode().Data;
