@@ -1,14 +1,14 @@
 namespace CyviNix.SyveVio
 {
 	/// <summary>
-	/// Specifies the columns in which the criteria list control should call custom expression builder.
+	/// Specifies the columns of the query column list a setting applies to (custom expression builder, direct editing).
 	/// </summary>
-	public enum CustomExpressionBuilderColumns
+	public enum AffectedColumns
 	{
 		/// <summary>
 		/// The custom expression builder is never called in the criteria list control
 		/// </summary>
-		Nowhere,
+		None,
 
 		/// <summary>
 		/// The custom expression builder is always called in the Expression column in the criteria list control
@@ -23,6 +23,6 @@ namespace CyviNix.SyveVio
 		/// <summary>
 		/// The custom expression builder is always called in any column (Expression and/or Criteria) in the criteria list control
 		/// </summary>
-		Both
+		AllColumns
 	}
 }

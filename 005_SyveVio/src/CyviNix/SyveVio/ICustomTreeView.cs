@@ -44,6 +44,8 @@ namespace CyviNix.SyveVio
         Control GetControl();
         void Clear();
         object PrepareNode();
+        void AddChildFirst(object parentNode, object node);
+        void AddChildLast(object parentNode, object node);
         object AddChildFirst(object parentNode, string nodeCaption, int imageIndex, bool hasChildren);
         object AddChildLast(object parentNode, string nodeCaption, int imageIndex, bool hasChildren, object tag);
         object AddNodeAfter(object node);

@@ -480,7 +480,7 @@ namespace CyviNix.SyveVio
 
 		internal void ExpandTreeNodes(MetadataStructureTreeController qb, object node, int nLevels)
 		{
-			MetadataStructureItem item = qb.GetMetadataItemFromTreeNode(node);
+			MetadataStructureItem item = qb.GetMetadataStructureItemByTreeNode(node);
 
 			if (item == null)
 				return;

@@ -315,6 +315,25 @@ namespace CyviNix.SyveVio
 			this.webSessionId = sessionId;
 		}
 
+		/// <summary>
+		/// Loads the child items of a node's structure item and makes their nodes, nLevels deep.
+		/// </summary>
+		internal void RecursiveFill(MetadataStructureTreeController controller, object node, int nLevels)
+		{
+			MetadataStructureItem item = controller.GetMetadataStructureItemByTreeNode(node);
+			if (item == null)
+				return;
+
+			item.LoadChildItems();
+			controller.FillNode(node);
+
+			if (nLevels <= 1)
+				return;
+
+			for (object child = controller.TreeView.GetNodeFirstChild(node); child != null; child = controller.TreeView.GetNodeNextSibling(child))
+				this.RecursiveFill(controller, child, nLevels - 1);
+		}
+
 		internal void FireQueryColumnListUpdatedEvent()
 		{
 			if (this.queryColumnListUpdatedHandler != null)

@@ -69,16 +69,16 @@ namespace CyviNix.SyveVio
 			_visualOptions = _queryBuilder.VisualOptions;
             _designPane = QueryColumnList.UnionSubQuery.DesignPane;
 
-            if (QueryBuilder.ExpressionEditor != null || (QueryBuilder.QueryColumnListOptions.UseCustomExpressionBuilder & CustomExpressionBuilder.InExpression) > 0)
+            if (QueryBuilder.ExpressionEditor != null || (QueryBuilder.QueryColumnListOptions.UseCustomExpressionBuilder & AffectedColumns.ExpressionColumn) > 0)
                 _hasCustomExpressionBuilder = true;
 
-            if (QueryBuilder.ExpressionEditor != null || (QueryBuilder.QueryColumnListOptions.UseCustomExpressionBuilder & CustomExpressionBuilder.InCondition) > 0)
+            if (QueryBuilder.ExpressionEditor != null || (QueryBuilder.QueryColumnListOptions.UseCustomExpressionBuilder & AffectedColumns.ConditionColumns) > 0)
                 _hasCustomExpressionBuilderForCondition = true;
 
-            if ((_options.DisableDirectEditingIn & DisableDirectEditingInTypes.Expression) > 0)
+            if ((_options.DisableDirectEditingIn & AffectedColumns.ExpressionColumn) > 0)
                 _disableDirectEditingInExpression = true;
 
-            if ((_options.DisableDirectEditingIn & DisableDirectEditingInTypes.Conditions) > 0)
+            if ((_options.DisableDirectEditingIn & AffectedColumns.ConditionColumns) > 0)
                 _disableDirectEditingInCondition = true;
 
 			_dataGridViewCheckBoxColumnOutput = new DataGridViewCheckBoxColumn(true);

@@ -908,6 +908,11 @@ namespace CyviNix.SyveVio
             internal override void HandleItemEvent(object sender, EventArgs e)
             {
             }
+
+            // the user queries view starts its own drag (TreeStartDrag)
+            internal override void HandleStartDrag(object sender, EventArgs e)
+            {
+            }
         }
     }
 }

@@ -82,7 +82,7 @@ namespace CyviNix.SyveVio
         #region quick search
         void AddSelectedObjectToQuery(ICustomTreeView sender, object draggingNode)
         {
-            MetadataStructureItem draggingItem = databaseSchemaTreeController.GetMetadataItemByNode(draggingNode);
+            MetadataStructureItem draggingItem = databaseSchemaTreeController.GetMetadataStructureItemByTreeNode(draggingNode);
             if (draggingItem == null)
                 return;
 
