@@ -5268,12 +5268,15 @@ internal class FirebirdParser : BaseParser
 			ext.First = new SQLSubQueryFirstSkipClause(SQLContext);
 			// After the two Gets, t holds the 1 token Opt20 expects, so its text becomes the
 			// count; the Skip value is taken the same way.
-			ext.First.Count = new AstTokenNumber(SQLContext, t.val);
+			// FIRST and SKIP hold expressions; the number is a numeric constant.
+			ext.First.Count = new SQLExpressionConstant(SQLContext);
+			((SQLExpressionConstant)ext.First.Count).AddNumber(t.val, false, 2);
 			if (GetWayNode().Data == 1)
 			{
 				Get();
 				Get();
-				ext.First.Skip = new AstTokenNumber(SQLContext, t.val);
+				ext.First.Skip = new SQLExpressionConstant(SQLContext);
+				((SQLExpressionConstant)ext.First.Skip).AddNumber(t.val, false, 2);
 			}
 		}
 		switch (GetWayNode().Data)
