@@ -514,7 +514,7 @@ namespace CyviNix.SyveVio
             if (queryBuilder != null && queryBuilder.BehaviorOptions.DeleteUnusedObjects)
             {
                 query.DeleteUnusedObjects();
-                query.UnionPage.via.Invalidate();
+                query.UnionPage.DesignPane.Invalidate();
             }
         }
 
