@@ -71,6 +71,7 @@ namespace DevExpress.XtraGrid
 		}
 
 		internal void SetBoundSource(object source) => base.DataSource = source;
+		internal object BoundSource => base.DataSource;
 
 		protected override bool ProcessDataGridViewKey(KeyEventArgs e)
 		{
@@ -378,7 +379,10 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 		internal void AddGridColumn(GridColumn column)
 		{
-			if (grid != null && column.column == null) grid.Columns.Add(column.CreateColumn());
+			if (grid == null || column.column != null) return;
+			bool wasBound = grid.BoundSource != null;
+			grid.Columns.Add(column.CreateColumn());
+			if (wasBound) RefreshData();
 		}
 
 		private GridColumn ColumnAt(int index) => index >= 0 && grid != null && index < grid.ColumnCount ? grid.Columns[index].Tag as GridColumn : null;
@@ -429,6 +433,12 @@ namespace DevExpress.XtraGrid.Views.Grid
 				grid.SetBoundSource(grid.DataSource);
 				return;
 			}
+			// Unbound columns: the grid asks CustomUnboundColumnData for every cell (virtual mode).
+			if (grid.BoundSource != null) grid.SetBoundSource(null);
+			grid.VirtualMode = true;
+			grid.ReadOnly = true;
+			grid.AllowUserToAddRows = false;
+			grid.AllowUserToDeleteRows = false;
 			if (grid.ColumnCount == 0) return;
 			int count = List?.Count ?? 0;
 			if (grid.RowCount != count) grid.RowCount = count;
