@@ -116,7 +116,7 @@ internal partial class WayPointParser4 : BaseParser
                 break;
             case 1:
                 a = new SQLExpressionColumn(this.SQLContext);
-                this.ParseQualifiedName(out ((SQLExpressionColumn)(a)).Column);
+                this.ParseObjectColumn(out ((SQLExpressionColumn)(a)).Column);
                 if (GetWayNode().Data == 1)
                 {
                     this.ParseCollate(out ((MSSQLExpressionItemExtender)(a.Extender)).Collate);
@@ -139,7 +139,7 @@ internal partial class WayPointParser4 : BaseParser
                         break;
                     case 1:
                         a = new SQLExpressionSelect(this.SQLContext);
-                        this.ParseSubQuery(out ((SQLExpressionSelect)(a)).SubQuery);
+                        this.ParseSubSelectStatement(out ((SQLExpressionSelect)(a)).SubQuery);
                         break;
                     default:
                         throw new System.Exception("");
@@ -147,7 +147,7 @@ internal partial class WayPointParser4 : BaseParser
                 this.Get();
                 break;
             case 1:
-                this.ParseLiteral(out a);
+                this.ParsePrimary(out a);
                 break;
             case 2:
                 this.ParseAggregate(out a);
@@ -331,7 +331,7 @@ internal partial class WayPointParser4 : BaseParser
                 this.ParseQualifiedName2(out qualifiedName);
                 break;
             case 1:
-                this.ParseAggregateName(out qualifiedName);
+                this.ParseQualifiedName(out qualifiedName);
                 break;
             default:
                 throw new System.Exception("");
@@ -484,7 +484,7 @@ internal partial class WayPointParser4 : BaseParser
                 caseItem = new CyviNix.SyveVio.SQLCaseFunctionItem(this.SQLContext);
                 t.Add(caseItem);
                 this.Get();
-                this.ParseSearchCondition(out caseItem.Test);
+                this.ParseWhereCondition(out caseItem.Test);
                 this.Get();
                 this.ParseExpression(out caseItem.Result);
                 while (this.GetWayNode().Data == 1)
@@ -492,7 +492,7 @@ internal partial class WayPointParser4 : BaseParser
                     caseItem = new CyviNix.SyveVio.SQLCaseFunctionItem(this.SQLContext);
                     t.Add(caseItem);
                     this.Get();
-                    this.ParseSearchCondition(out caseItem.Test);
+                    this.ParseWhereCondition(out caseItem.Test);
                     this.Get();
                     this.ParseExpression(out caseItem.Result);
                 }

@@ -54,7 +54,7 @@ internal partial class WayPointParser4 : CyviNix.SyveVio.BaseParser
         while (GetWayNode().Data == 1)
         {
             Get();
-            lkg(out argument);
+            ParseExpression(out argument);
             function.Params.Add(argument);
         }
         Get();
@@ -86,7 +86,7 @@ internal partial class WayPointParser4 : CyviNix.SyveVio.BaseParser
         }
         Get();
         nodes.Symbol(ResourceStrings.GetInternedString("", 57973));
-        lkg(out expression);
+        ParseExpression(out expression);
         nodes.Add(expression);
         nodes.Space();
         Get();
@@ -95,7 +95,7 @@ internal partial class WayPointParser4 : CyviNix.SyveVio.BaseParser
         if (GetWayNode().Data == 1)
         {
             Get();
-            lkg(out expression);
+            ParseExpression(out expression);
             nodes.Space().Keyword(ResourceStrings.GetInternedString("", 59863)).Space().Add(expression);
         }
         Get();
@@ -176,7 +176,7 @@ internal partial class WayPointParser4 : CyviNix.SyveVio.BaseParser
                 nodes.Add(aggregate);
                 break;
             case 1:
-                lkk(out identifier);
+                ParseIdentifier(out identifier);
                 nodes.Add(identifier);
                 break;
             default:
@@ -216,7 +216,7 @@ internal partial class WayPointParser4 : CyviNix.SyveVio.BaseParser
         switch (GetWayNode().Data)
         {
             case 0:
-                lku(out typeName);
+                ParseQualifiedName(out typeName);
                 tokens.Add(typeName);
                 break;
             case 1:
@@ -289,12 +289,12 @@ internal partial class WayPointParser4 : CyviNix.SyveVio.BaseParser
         if (GetWayNode().Data != 1)
             return;
         result = new CyviNix.SyveVio.SQLExpressionList(SQLContext);
-        lkr(out item);
+        ParseExpression(out item);
         result.Add(item);
         while (GetWayNode().Data == 1)
         {
             Get();
-            lkg(out item);
+            ParseExpression(out item);
             result.Add(item);
         }
     }
@@ -404,10 +404,10 @@ internal partial class WayPointParser4 : CyviNix.SyveVio.BaseParser
                 return;
             case 1:
                 alias = new CyviNix.SyveVio.SQLAliasEqualsExpression(SQLContext);
-                lki(alias);
+                ParseAliasClause(alias);
                 Get();
                 result = new CyviNix.SyveVio.SQLSelectItemExpression(SQLContext);
-                lkg(out ((CyviNix.SyveVio.SQLSelectItemExpression)result).Expression);
+                ParseExpression(out ((CyviNix.SyveVio.SQLSelectItemExpression)result).Expression);
                 ((CyviNix.SyveVio.SQLSelectItemExpression)result).Alias = alias;
                 return;
             case 2:
@@ -417,7 +417,7 @@ internal partial class WayPointParser4 : CyviNix.SyveVio.BaseParser
                 return;
             case 3:
                 result = new CyviNix.SyveVio.SQLSelectItemExpression(SQLContext);
-                lkg(out ((CyviNix.SyveVio.SQLSelectItemExpression)result).Expression);
+                ParseExpression(out ((CyviNix.SyveVio.SQLSelectItemExpression)result).Expression);
                 if (GetWayNode().Data != 1)
                     return;
                 alias = new CyviNix.SyveVio.SQLAliasExpressionAlias(SQLContext);
@@ -426,7 +426,7 @@ internal partial class WayPointParser4 : CyviNix.SyveVio.BaseParser
                     Get();
                     ((CyviNix.SyveVio.SQLAliasExpressionAlias)alias).AsKeyword = true;
                 }
-                lki(alias);
+                ParseAliasClause(alias);
                 ((CyviNix.SyveVio.SQLSelectItemExpression)result).Alias = alias;
                 return;
             case 4:

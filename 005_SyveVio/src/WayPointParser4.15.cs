@@ -14,7 +14,7 @@ internal partial class WayPointParser4: BaseParser{
                     switch(this.GetWayNode().Data){
                         case 0:
                             {
-                                this.ReadIdentifier(out astTokenIdentifier);
+                                this.ParseIdentifier(out astTokenIdentifier);
                                 sqlDatabaseObject.Insert(0, astTokenIdentifier);
                                 break;
                             }
@@ -31,7 +31,7 @@ internal partial class WayPointParser4: BaseParser{
                 switch(this.GetWayNode().Data){
                     case 0:
                         {
-                            this.ReadIdentifier(out astTokenIdentifier);
+                            this.ParseIdentifier(out astTokenIdentifier);
                             sqlDatabaseObject.Insert(0, astTokenIdentifier);
                             break;
                         }
@@ -48,7 +48,7 @@ internal partial class WayPointParser4: BaseParser{
             switch(this.GetWayNode().Data){
                 case 0:
                     {
-                        this.ReadIdentifier(out astTokenIdentifier);
+                        this.ParseIdentifier(out astTokenIdentifier);
                         sqlDatabaseObject.Insert(0, astTokenIdentifier);
                         break;
                     }
@@ -62,7 +62,7 @@ internal partial class WayPointParser4: BaseParser{
             }
             this.Get();
         }
-        this.ReadIdentifier(out astTokenIdentifier);
+        this.ParseIdentifier(out astTokenIdentifier);
         sqlDatabaseObject.Insert(0, astTokenIdentifier);
     }
 
@@ -71,7 +71,7 @@ internal partial class WayPointParser4: BaseParser{
         this.Get();
         ((SQLExpressionLocalVarOperation) sqlExpressionItem).LocalVariableName = new AstTokenBuiltin(this.SQLContext, this.t.val);
         this.ReadOperatorSymbol(out ((SQLExpressionLocalVarOperation) sqlExpressionItem).Operation);
-        this.ReadExpression(out ((SQLExpressionLocalVarOperation) sqlExpressionItem).Expression);
+        this.ParseExpression(out ((SQLExpressionLocalVarOperation) sqlExpressionItem).Expression);
     }
 
     public void ReadOperatorSymbol(out AstTokenSymbol astTokenSymbol){
@@ -158,13 +158,13 @@ internal partial class WayPointParser4: BaseParser{
                                     case 1:
                                         {
                                             sqlFromSource = new SQLFromQuery(this.SQLContext);
-                                            this.ReadSubQuery(out ((SQLFromQuery) sqlFromSource).SubQuery);
+                                            this.ParseSubSelectStatement(out ((SQLFromQuery) sqlFromSource).SubQuery);
                                             this.Get();
                                             if(this.GetWayNode().Data == 1)
                                                 this.ReadAlias(out sqlFromSource.Alias);
                                             if(this.GetWayNode().Data == 1){
                                                 this.Get();
-                                                this.ReadColumnNames(out ((SQLFromQuery) sqlFromSource).ColumnNamesList);
+                                                this.ParseAliasExpressions(out ((SQLFromQuery) sqlFromSource).ColumnNamesList);
                                                 this.Get();
                                             }
                                             break;
@@ -185,7 +185,7 @@ internal partial class WayPointParser4: BaseParser{
                                     this.ReadAlias(out sqlFromSource.Alias);
                                 if(this.GetWayNode().Data == 1){
                                     this.Get();
-                                    this.ReadColumnNames(out ((SQLFromFunction) sqlFromSource).ColumnNamesList);
+                                    this.ParseAliasExpressions(out ((SQLFromFunction) sqlFromSource).ColumnNamesList);
                                     this.Get();
                                 }
                                 break;
@@ -226,7 +226,7 @@ internal partial class WayPointParser4: BaseParser{
                                 switch(this.GetWayNode().Data){
                                     case 0:
                                         {
-                                            this.ReadFullTextColumn(out ((MSSQLFromFullTextQuery) sqlFromSource).FromCol);
+                                            this.ParseObjectColumn(out ((MSSQLFromFullTextQuery) sqlFromSource).FromCol);
                                             break;
                                         }
                                     case 1:
@@ -239,7 +239,7 @@ internal partial class WayPointParser4: BaseParser{
                                 }
                                 this.Get();
                                 AstTokenString astTokenString;
-                                this.ReadStringLiteral(out astTokenString);
+                                this.ParseNameToken(out astTokenString);
                                 ((MSSQLFromFullTextQuery) sqlFromSource).What = astTokenString;
                                 if(this.GetWayNode().Data == 1){
                                     this.Get();
@@ -385,7 +385,7 @@ internal partial class WayPointParser4: BaseParser{
                     }
                     sqlFromSource.JoinKind = sqlJoinKind;
                     this.Get();
-                    this.ReadLogicalExpression(out sqlFromSource.JoinOn);
+                    this.ParseWhereCondition(out sqlFromSource.JoinOn);
                     break;
                 }
             default:
@@ -403,7 +403,7 @@ internal partial class WayPointParser4: BaseParser{
                     break;
                 }
         }
-        this.ReadIdentifier(out sqlAliasObjectAlias.Alias);
+        this.ParseIdentifier(out sqlAliasObjectAlias.Alias);
     }
 
     public void ReadTableHintList(out AstNodeWithList astNodeWithList){
@@ -1666,7 +1666,7 @@ internal partial class WayPointParser4: BaseParser{
 
     public override SQLSubSelectStatement ParseSubQuery(){
         SQLSubSelectStatement sqlSubSelectStatement;
-        this.ReadSubQuery(out sqlSubSelectStatement);
+        this.ParseSubSelectStatement(out sqlSubSelectStatement);
         return sqlSubSelectStatement;
     }
 
@@ -1682,7 +1682,7 @@ internal partial class WayPointParser4: BaseParser{
 
     public override SQLQualifiedName ParseQualifiedName(){
         SQLQualifiedName sqlQualifiedName;
-        this.ReadQualifiedName(out sqlQualifiedName);
+        this.ParseQualifiedName(out sqlQualifiedName);
         return sqlQualifiedName;
     }
 
@@ -1690,7 +1690,7 @@ internal partial class WayPointParser4: BaseParser{
 
     public override SQLExpressionItem ParseExpression(){
         SQLExpressionItem sqlExpressionItem;
-        this.ReadExpression(out sqlExpressionItem);
+        this.ParseExpression(out sqlExpressionItem);
         return sqlExpressionItem;
     }
 
@@ -1706,7 +1706,7 @@ internal partial class WayPointParser4: BaseParser{
 
     public override SQLExpressionItem ParseLogicalExpression(){
         SQLExpressionItem sqlExpressionItem;
-        this.ReadLogicalExpression(out sqlExpressionItem);
+        this.ParseWhereCondition(out sqlExpressionItem);
         return sqlExpressionItem;
     }
 }

@@ -31,7 +31,7 @@ internal partial class WayPointParser4 : BaseParser
     public override AstTokenIdentifier ParseIdentifier()
     {
         AstTokenIdentifier res;
-        ReadIdentifier(out res);
+        ParseIdentifier(out res);
         return res;
     }
 }

@@ -258,8 +258,8 @@ internal partial class WayPointParser4 : CyviNix.SyveVio.BaseParser
 
     public void ParseWindowSpec(WayPointList wayPoints)
     {
-        ParseExpressionList(wayPoints);
-        ParseCompareOperator(wayPoints);
+        ParseColumnPrefix(wayPoints);
+        ParseColumnName(wayPoints);
     }
 
     public void ParseOverClause(WayPointList wayPoints)
@@ -477,7 +477,7 @@ internal partial class WayPointParser4 : CyviNix.SyveVio.BaseParser
 
     public void ParseIdentifierWithTail(WayPointList wayPoints)
     {
-        ParseOptionalClause(wayPoints);
+        ParseNamePrefix(wayPoints, 3);
         ParseTerm(wayPoints);
     }
 
@@ -536,7 +536,7 @@ internal partial class WayPointParser4 : CyviNix.SyveVio.BaseParser
 
     public void ParseLockClause(WayPointList wayPoints)
     {
-        ParseLockOption(wayPoints);
+        lgt(wayPoints);
     }
 
     public void ParseSelectStatement()
@@ -592,7 +592,7 @@ internal partial class WayPointParser4 : CyviNix.SyveVio.BaseParser
         }
         if (GetWayNode().Data == 1)
         {
-            ParseOptionClause(out extender.Option);
+            ParseKeywordList(out extender.Option);
         }
         while (GetWayNode().Data == 1)
         {
@@ -683,7 +683,7 @@ internal partial class WayPointParser4 : CyviNix.SyveVio.BaseParser
     {
         resultOffset = new SQLResultOffsetClause(SQLContext);
         Get();
-        ParseCountExpression(out resultOffset.Count);
+        ParseExpression(out resultOffset.Count);
         switch (GetWayNode().Data)
         {
             case 0:
@@ -712,7 +712,7 @@ internal partial class WayPointParser4 : CyviNix.SyveVio.BaseParser
             default:
                 throw new System.Exception(ResourceStrings.GetInternedString("", 63448));
         }
-        ParseCountExpression(out fetchFirst.Count);
+        ParseExpression(out fetchFirst.Count);
         switch (GetWayNode().Data)
         {
             case 0:
