@@ -11,7 +11,7 @@ namespace CyviNix.SyveVio
   /// </summary>
   /// <threadsafety static="true" instance="false"/>
   /// <preliminary/>
-  public class FieldListOptions : UpdatablePersistent
+  public class DataSourceOptions : UpdatablePersistent
   {
     private QueryBuilder fOwner;
 
@@ -25,6 +25,14 @@ namespace CyviNix.SyveVio
     private bool fKeyFieldsFirst = true;
     private bool fShowCollapseExpandButton = true;
     private CollapseExpandButtonLocation fCollapseExpandButtonLocation = CollapseExpandButtonLocation.Bottom;
+    private int fMaxHeight = -1;
+    private bool fShowLinkedObjectsButton = true;
+    private bool fSelectedFieldsCountInCaption;
+    private bool fShowDescriptionTooltips = true;
+    private int fDescriptionTooltipsDelay = 300;
+    private Color fBackgroundColor = SystemColors.Window;
+    private Color fFocusedBackgroundColor = SystemColors.Window;
+    private Font fFont;
 
     #region Methods
 
@@ -148,10 +156,129 @@ namespace CyviNix.SyveVio
     /// </summary>
     [DefaultValue(140)]
     [Localizable(true)]
-    public int DefaultFieldListWidth
+    public int DefaultWidth
     {
       get { return fDefaultFieldListWidth; }
       set { fDefaultFieldListWidth = value; }
+    }
+
+    /// <summary>
+    /// Gets/sets the greatest height of a data source, in pixels; -1 for no limit.
+    /// </summary>
+    [DefaultValue(-1)]
+    public int MaxHeight
+    {
+      get { return fMaxHeight; }
+      set
+      {
+        if (fMaxHeight != value)
+        {
+          fMaxHeight = value;
+          this.NotifyUpdated();
+        }
+      }
+    }
+
+    [DefaultValue(true)]
+    public bool ShowLinkedObjectsButton
+    {
+      get { return fShowLinkedObjectsButton; }
+      set
+      {
+        if (fShowLinkedObjectsButton != value)
+        {
+          fShowLinkedObjectsButton = value;
+          this.NotifyUpdated();
+        }
+      }
+    }
+
+    /// <summary>
+    /// Gets/sets whether the caption of a data source shows how many of its fields are selected.
+    /// </summary>
+    [DefaultValue(false)]
+    public bool SelectedFieldsCountInCaption
+    {
+      get { return fSelectedFieldsCountInCaption; }
+      set
+      {
+        if (fSelectedFieldsCountInCaption != value)
+        {
+          fSelectedFieldsCountInCaption = value;
+          this.NotifyUpdated();
+        }
+      }
+    }
+
+    [DefaultValue(true)]
+    public bool ShowDescriptionTooltips
+    {
+      get { return fShowDescriptionTooltips; }
+      set
+      {
+        if (fShowDescriptionTooltips != value)
+        {
+          fShowDescriptionTooltips = value;
+          this.NotifyUpdated();
+        }
+      }
+    }
+
+    [DefaultValue(300)]
+    public int DescriptionTooltipsDelay
+    {
+      get { return fDescriptionTooltipsDelay; }
+      set
+      {
+        if (fDescriptionTooltipsDelay != value)
+        {
+          fDescriptionTooltipsDelay = value;
+          this.NotifyUpdated();
+        }
+      }
+    }
+
+    public Color BackgroundColor
+    {
+      get { return fBackgroundColor; }
+      set
+      {
+        if (fBackgroundColor != value)
+        {
+          fBackgroundColor = value;
+          this.NotifyUpdated();
+        }
+      }
+    }
+
+    public Color FocusedBackgroundColor
+    {
+      get { return fFocusedBackgroundColor; }
+      set
+      {
+        if (fFocusedBackgroundColor != value)
+        {
+          fFocusedBackgroundColor = value;
+          this.NotifyUpdated();
+        }
+      }
+    }
+
+    /// <summary>
+    /// Gets/sets the font of the field lists; null for the default font.
+    /// </summary>
+    [DefaultValue(null)]
+    public Font Font
+    {
+      get { return fFont; }
+      set
+      {
+        if (fFont != value)
+        {
+          fFont = value;
+          this.NotifyUpdated();
+        }
+      }
     }
 
     [DefaultValue(FieldListSortType.None)]
@@ -200,7 +327,7 @@ namespace CyviNix.SyveVio
 
     #region Construction and Destruction
 
-    public FieldListOptions(QueryBuilder queryBuilder)
+    public DataSourceOptions(QueryBuilder queryBuilder)
       : base(null)
     {
       fOwner = queryBuilder;
@@ -238,12 +365,12 @@ namespace CyviNix.SyveVio
       try
       {
         base.Assign(source);
-        if (source is FieldListOptions)
+        if (source is DataSourceOptions)
         {
-          this.MarkColumnOptions = ((FieldListOptions)source).MarkColumnOptions;
-          this.NameColumnOptions = ((FieldListOptions)source).NameColumnOptions;
-          this.TypeColumnOptions = ((FieldListOptions)source).TypeColumnOptions;
-          this.DescriptionColumnOptions = ((FieldListOptions)source).DescriptionColumnOptions;
+          this.MarkColumnOptions = ((DataSourceOptions)source).MarkColumnOptions;
+          this.NameColumnOptions = ((DataSourceOptions)source).NameColumnOptions;
+          this.TypeColumnOptions = ((DataSourceOptions)source).TypeColumnOptions;
+          this.DescriptionColumnOptions = ((DataSourceOptions)source).DescriptionColumnOptions;
         }
       }
       finally
