@@ -317,6 +317,12 @@ internal sealed class StringResolver
 		return string.Intern(StringResolver.Cipher.Instance.Decrypt(text, seed));
 	}
 
+	// The name some callers use for Decode.
+	public static string Resolve(string text, int seed)
+	{
+		return Decode(text, seed);
+	}
+
 	public static string GetResourceName()
 	{
 		char[] chars = "Ïääéñ".ToCharArray();

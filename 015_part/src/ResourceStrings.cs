@@ -1,4 +1,4 @@
-internal sealed class ResourceStrings
+internal sealed partial class ResourceStrings
 {
 	/// <summary>
 	/// Restores protected strings by XOR with a 16-byte key read from an embedded resource.
