@@ -166,7 +166,7 @@ namespace CyviNix.SyveVio
 			else if (rb_RollupMDX.Checked)
 				_subQuery.CriteriaList.GroupByAST.GroupByType = SQLGroupByType.Rollup;
 			else
-				_subQuery.CriteriaList.GroupByAST.GroupByType = SQLGroupByType.Simple;
+				_subQuery.CriteriaList.GroupByAST.GroupByType = SQLGroupByType.None;
 		}
 
 		void Validate()

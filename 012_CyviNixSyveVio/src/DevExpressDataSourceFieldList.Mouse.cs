@@ -162,7 +162,7 @@ namespace CyviNix.SyveVio
             if (manipulations == LinkManipulations.LinkCompatibleTypesOnly)
                 return sourceField.FieldType == targetField.FieldType;
 
-            return manipulations == LinkManipulations.None ||
+            return manipulations == LinkManipulations.Allow ||
                    (manipulations == LinkManipulations.AllowForeignKeysOnly && foreignKey != null);
         }
 

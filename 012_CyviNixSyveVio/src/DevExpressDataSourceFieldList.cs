@@ -286,13 +286,13 @@ namespace CyviNix.SyveVio
 
 			switch (typeCase)
 			{
-			case FieldTypeCase.UpperCase:
+			case FieldTypeCase.Uppercase:
 				return typeName.ToUpper();
 				
-			case FieldTypeCase.LowerCase:
+			case FieldTypeCase.Lowercase:
 				return typeName.ToLower();
 				
-			case FieldTypeCase.UpperCaseFirstChar:
+			case FieldTypeCase.Capitalize:
 				var firstChar = char.ToUpper(typeName[0]);
 				return string.Concat(firstChar.ToString(), typeName.Substring(1));
 				

@@ -349,7 +349,7 @@ namespace CyviNix.SyveVio
 			DataSource dataSource;
 			try
 			{
-				if (((MetadataItem)metadataObject).Type == MetadataType.DbObject)
+				if (((MetadataItem)metadataObject).Type == MetadataType.Objects)
 				{
 					AstTokenIdentifier tokenAlias = new AstTokenIdentifier(this.QueryBuilder.SQLContext, ((MetadataItem)metadataObject).Name);
 					dataSource = activeUnionSubquery.AddObjectAt(metadataObject, location, tokenAlias);
@@ -749,7 +749,7 @@ namespace CyviNix.SyveVio
 			if (FocusedControl is LinkControl linkControl)
 			{
 				Link link = linkControl.Link;
-				if (link.QueryBuilder.BehaviorOptions.LinkManipulations != LinkManipulations.ReadOnly)
+				if (link.QueryBuilder.BehaviorOptions.LinkManipulations != LinkManipulations.Deny)
 				{
 					link.EditProps();
 					// A link whose expression is cleared in the editor is removed.
@@ -777,7 +777,7 @@ namespace CyviNix.SyveVio
 				{
 					return;
 				}
-				if (link.QueryBuilder.BehaviorOptions.LinkManipulations == LinkManipulations.ReadOnly)
+				if (link.QueryBuilder.BehaviorOptions.LinkManipulations == LinkManipulations.Deny)
 				{
 					return;
 				}

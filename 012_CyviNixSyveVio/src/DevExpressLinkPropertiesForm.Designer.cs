@@ -84,15 +84,15 @@ namespace CyviNix.SyveVio
             {
                 fPseudoTable1 = fLink.LeftDatasource;
                 fPseudoTable2 = fLink.RightDatasource;
-                cbLeftOuter.Checked = fLink.LeftType == LinkSideType.OuterLink;
-                cbRightOuter.Checked = fLink.RightType == LinkSideType.OuterLink;
+                cbLeftOuter.Checked = fLink.LeftType == LinkSideType.Outer;
+                cbRightOuter.Checked = fLink.RightType == LinkSideType.Outer;
             }
             else
             {
                 fPseudoTable1 = fLink.RightDatasource;
                 fPseudoTable2 = fLink.LeftDatasource;
-                cbLeftOuter.Checked = fLink.RightType == LinkSideType.OuterLink;
-                cbRightOuter.Checked = fLink.LeftType == LinkSideType.OuterLink;
+                cbLeftOuter.Checked = fLink.RightType == LinkSideType.Outer;
+                cbRightOuter.Checked = fLink.LeftType == LinkSideType.Outer;
             }
 
             this.edPseudoTable1.Text = fPseudoTable1.DataSourceName;

@@ -789,7 +789,7 @@ namespace CyviNix.SyveVio
                     {
                         string fullFieldName = null;
                         if (QueryBuilder.BehaviorOptions.UseAltNames && !String.IsNullOrEmpty(mdf.AltName))
-                              if ((QueryColumnList.SQLContext.SQLBuilderExpression.QuoteIdentifiers == IdentQuotation.None) || (QueryColumnList.SQLContext.IsValidIdent(mdf.AltName) && (QueryColumnList.SQLContext.SQLBuilderExpression.QuoteIdentifiers != IdentQuotation.IfNecessary)))
+                              if ((QueryColumnList.SQLContext.SQLBuilderExpression.QuoteIdentifiers == IdentQuotation.None) || (QueryColumnList.SQLContext.IsValidIdent(mdf.AltName) && (QueryColumnList.SQLContext.SQLBuilderExpression.QuoteIdentifiers != IdentQuotation.IfNeed)))
                                   fullFieldName = mdf.AltName;
                               else
                                   fullFieldName = QueryColumnList.SQLContext.SyntaxProvider.QuoteBegin + mdf.AltName + QueryColumnList.SQLContext.SyntaxProvider.QuoteEnd;

@@ -122,13 +122,13 @@ namespace CyviNix.SyveVio
 
             switch (_groupByExtender.GroupWith)
             {
-                case MSSQLGroupByWith.gbwCube:
+                case MSSQLGroupByWith.Cube:
                     edtGroupWith.SelectedIndex = 0;
                     break;
-                case MSSQLGroupByWith.gbwRollup:
+                case MSSQLGroupByWith.Rollup:
                     edtGroupWith.SelectedIndex = 1;
                     break;
-                case MSSQLGroupByWith.gbwNone:
+                case MSSQLGroupByWith.None:
                     edtGroupWith.SelectedIndex = 2;
                     break;
                 default:
@@ -217,13 +217,13 @@ namespace CyviNix.SyveVio
 
             switch (edtGroupWith.SelectedIndex)
             {
-                case 0: _groupByExtender.GroupWith = MSSQLGroupByWith.gbwCube;
+                case 0: _groupByExtender.GroupWith = MSSQLGroupByWith.Cube;
                     break;
-                case 1: _groupByExtender.GroupWith = MSSQLGroupByWith.gbwRollup;
+                case 1: _groupByExtender.GroupWith = MSSQLGroupByWith.Rollup;
                     break;
-                case 2: _groupByExtender.GroupWith = MSSQLGroupByWith.gbwNone;
+                case 2: _groupByExtender.GroupWith = MSSQLGroupByWith.None;
                     break;
-                default: _groupByExtender.GroupWith = MSSQLGroupByWith.gbwCube;
+                default: _groupByExtender.GroupWith = MSSQLGroupByWith.Cube;
                     break;
             }
         }

@@ -155,13 +155,13 @@ namespace CyviNix.SyveVio
 
             var options = MySqlSelectExpression.Options;
             optHighPriority.Checked = (options & MySQLSubQuerySelectOption.HighPriority) != 0;
-            optBigResult.Checked = (options & MySQLSubQuerySelectOption.BigResult) != 0;
-            optBufferResult.Checked = (options & MySQLSubQuerySelectOption.BufferResult) != 0;
+            optBigResult.Checked = (options & MySQLSubQuerySelectOption.SQLBigResult) != 0;
+            optBufferResult.Checked = (options & MySQLSubQuerySelectOption.SQLBufferResult) != 0;
             optStraightJoin.Checked = (options & MySQLSubQuerySelectOption.StraightJoin) != 0;
-            optSmallResult.Checked = (options & MySQLSubQuerySelectOption.SmallResult) != 0;
-            optCalcFoundRows.Checked = (options & MySQLSubQuerySelectOption.SqlCalcFoundRows) != 0;
-            optSqlCache.Checked = (options & MySQLSubQuerySelectOption.SqlCache) != 0;
-            optSqlNoCache.Checked = (options & MySQLSubQuerySelectOption.SqlNoCache) != 0;
+            optSmallResult.Checked = (options & MySQLSubQuerySelectOption.SQLSmallResult) != 0;
+            optCalcFoundRows.Checked = (options & MySQLSubQuerySelectOption.SQLCalcFoundRows) != 0;
+            optSqlCache.Checked = (options & MySQLSubQuerySelectOption.SQLCache) != 0;
+            optSqlNoCache.Checked = (options & MySQLSubQuerySelectOption.SQLNoCache) != 0;
             optQueryCache.Checked = optSqlCache.Checked || optSqlNoCache.Checked;
 
             var intoFile = MySqlSelectExpression.IntoFile;
@@ -199,7 +199,7 @@ namespace CyviNix.SyveVio
 
             optLock.Checked = MySqlSelectExpression.Lock != MySQLSubQueryLockMode.None;
             optForUpdate.Checked = MySqlSelectExpression.Lock == MySQLSubQueryLockMode.ForUpdate;
-            optLockInShareMode.Checked = MySqlSelectExpression.Lock == MySQLSubQueryLockMode.LockInShareMode;
+            optLockInShareMode.Checked = MySqlSelectExpression.Lock == MySQLSubQueryLockMode.LockInShare;
 
             optQueryCache_CheckedChanged(this, EventArgs.Empty);
             optSelectInto_CheckedChanged(this, EventArgs.Empty);
@@ -210,20 +210,20 @@ namespace CyviNix.SyveVio
         protected void SaveProps()
         {
             SetOption(optHighPriority.Checked, MySQLSubQuerySelectOption.HighPriority);
-            SetOption(optBigResult.Checked, MySQLSubQuerySelectOption.BigResult);
-            SetOption(optBufferResult.Checked, MySQLSubQuerySelectOption.BufferResult);
+            SetOption(optBigResult.Checked, MySQLSubQuerySelectOption.SQLBigResult);
+            SetOption(optBufferResult.Checked, MySQLSubQuerySelectOption.SQLBufferResult);
 
             SetOption(optStraightJoin.Checked, MySQLSubQuerySelectOption.StraightJoin);
-            SetOption(optSmallResult.Checked, MySQLSubQuerySelectOption.SmallResult);
-            SetOption(optCalcFoundRows.Checked, MySQLSubQuerySelectOption.SqlCalcFoundRows);
+            SetOption(optSmallResult.Checked, MySQLSubQuerySelectOption.SQLSmallResult);
+            SetOption(optCalcFoundRows.Checked, MySQLSubQuerySelectOption.SQLCalcFoundRows);
 
             if (optQueryCache.Checked) {
-                SetOption(optSqlCache.Checked, MySQLSubQuerySelectOption.SqlCache);
-                SetOption(optSqlNoCache.Checked, MySQLSubQuerySelectOption.SqlNoCache);
+                SetOption(optSqlCache.Checked, MySQLSubQuerySelectOption.SQLCache);
+                SetOption(optSqlNoCache.Checked, MySQLSubQuerySelectOption.SQLNoCache);
             }
             else {
-                MySqlSelectExpression.Options &= ~MySQLSubQuerySelectOption.SqlCache;
-                MySqlSelectExpression.Options &= ~MySQLSubQuerySelectOption.SqlNoCache;
+                MySqlSelectExpression.Options &= ~MySQLSubQuerySelectOption.SQLCache;
+                MySqlSelectExpression.Options &= ~MySQLSubQuerySelectOption.SQLNoCache;
             }
 
             if (MySqlSelectExpression.IntoFile != null) {
@@ -283,7 +283,7 @@ namespace CyviNix.SyveVio
                 }
 
                 if (optLockInShareMode.Checked) {
-                    MySqlSelectExpression.Lock = MySQLSubQueryLockMode.LockInShareMode;
+                    MySqlSelectExpression.Lock = MySQLSubQueryLockMode.LockInShare;
                     return;
                 }
 
