@@ -97,9 +97,9 @@ namespace CyviNix.SyveVio
 			}
 			CheckBoxQueryTopClick(this, EventArgs.Empty);
 
-			if (_subQuery.CriteriaList.GroupByAST != null)
+			if (_subQuery.QueryColumnList.GroupByAST != null)
 			{
-				switch (_subQuery.CriteriaList.GroupByAST.GroupByType)
+				switch (_subQuery.QueryColumnList.GroupByAST.GroupByType)
 				{
 					case SQLGroupByType.Cube:
 						rb_CubeMDX.Checked = true;
@@ -162,11 +162,11 @@ namespace CyviNix.SyveVio
                 }
 			
 			if (rb_CubeMDX.Checked)
-				_subQuery.CriteriaList.GroupByAST.GroupByType = SQLGroupByType.Cube;
+				_subQuery.QueryColumnList.GroupByAST.GroupByType = SQLGroupByType.Cube;
 			else if (rb_RollupMDX.Checked)
-				_subQuery.CriteriaList.GroupByAST.GroupByType = SQLGroupByType.Rollup;
+				_subQuery.QueryColumnList.GroupByAST.GroupByType = SQLGroupByType.Rollup;
 			else
-				_subQuery.CriteriaList.GroupByAST.GroupByType = SQLGroupByType.None;
+				_subQuery.QueryColumnList.GroupByAST.GroupByType = SQLGroupByType.None;
 		}
 
 		void Validate()
