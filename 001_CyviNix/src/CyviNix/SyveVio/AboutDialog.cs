@@ -10,7 +10,7 @@ namespace CyviNix.SyveVio
 {
 	internal class AboutDialog : Form
 	{
-	    public static string HomepageUrl = Resources.rkr + Application.ProductName;
+	    public static string HomepageUrl = Resources.url_home + Application.ProductName;
 
 		private IContainer components;
 		private Button okButton;
@@ -64,7 +64,7 @@ namespace CyviNix.SyveVio
 			this.okButton.TabIndex = 0;
 			this.okButton.Text = "OK";
 			this.okButton.UseVisualStyleBackColor = true;
-			this.pictureBox.Image = Resources.rjg;
+			this.pictureBox.Image = Resources.logo;
 			this.pictureBox.Location = new Point(12, 12);
 			this.pictureBox.Name = "m_picImage";
 			this.pictureBox.Size = new Size(162, 77);

@@ -349,7 +349,7 @@ namespace CyviNix.SyveVio
 			}
 			else
 				if (this.IsBuildOutdated())
-					this.ShowAboutBox();
+					ShowAboutBox();
 
 			base.OnLoad(e);
 		}
@@ -822,7 +822,7 @@ namespace CyviNix.SyveVio
 
 		public static void ShowAboutDialog()
 		{
-			using (AboutForm aboutBox = new AboutForm())
+			using (AboutDialog aboutBox = new AboutDialog())
 				aboutBox.ShowDialog();
 		}
 

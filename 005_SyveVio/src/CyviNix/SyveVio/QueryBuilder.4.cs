@@ -327,7 +327,7 @@ namespace CyviNix.SyveVio
 
 		static void ShowAboutBox()
 		{
-			using (AboutBox frm = new AboutBox())
+			using (AboutDialog frm = new AboutDialog())
 			{
 				frm.ShowDialog();
 			}
