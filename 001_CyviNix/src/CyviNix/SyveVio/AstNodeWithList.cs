@@ -101,7 +101,7 @@ namespace CyviNix.SyveVio
 		/// <remarks>
 		/// In this overload sub-select is moved forward (before its subsonditions).
 		/// </remarks>
-		public override void GetMyChildren(ArrayList list)
+		public override void GetMyChildren(IList list)
 		{
 			base.GetMyChildren(list);
 			int i = this.FindFirstChildIndexForClass(typeof(AstNodeWithList));

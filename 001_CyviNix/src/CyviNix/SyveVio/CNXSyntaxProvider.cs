@@ -178,70 +178,34 @@ namespace CyviNix.SyveVio
 
 		#region " InformationSchema "
 		/// <summary>
-		/// Disposes the cached name before clearing it, so the next GetDefaultDatabaseName call
-		/// rebuilds it.
+		/// With UseInformationSchema on, metadata is read from INFORMATION_SCHEMA; the base loader runs
+		/// when it is off or the helper returns false.
 		/// </summary>
-		internal override void ResetCachedDefaultDatabaseName()
+		public override bool LoadDatabases(MetadataList databases, MetadataLoadingOptions loadingOptions)
 		{
-			if (this.fDefaultDatabaseName != null)
-				this.fDefaultDatabaseName.Dispose();
-
-			this.fDefaultDatabaseName = null;
+			return (UseInformationSchema && LoadMetadataHelpers.LoadDatabasesSQL92(databases, loadingOptions, ServerProps)) || base.LoadDatabases(databases, loadingOptions);
 		}
 
-		/// <summary>
-		/// The first result is cached and returned on every later call until
-		/// ResetCachedDefaultDatabaseName or Dispose clears it. With UseInformationSchema on, a
-		/// null from the helper falls back to the base name, so the cached value comes from one of
-		/// the two sources.
-		/// </summary>
-		public override SQLQualifiedName GetDefaultDatabaseName(BaseSQLContext sqlContext)
+		public override bool LoadSchemas(MetadataList schemas, MetadataLoadingOptions loadingOptions)
 		{
-			if (this.fDefaultDatabaseName != null)
-				return this.fDefaultDatabaseName;
-
-			if (this.UseInformationSchema)
-			{
-				this.fDefaultDatabaseName = LoadMetadataHelpers.GetDefaultDatabaseNameCNX(sqlContext);
-				if (this.fDefaultDatabaseName == null)
-					this.fDefaultDatabaseName = base.GetDefaultDatabaseName(sqlContext);
-			}
-			else
-				this.fDefaultDatabaseName = base.GetDefaultDatabaseName(sqlContext);
-
-			return this.fDefaultDatabaseName;
+			return (UseInformationSchema && LoadMetadataHelpers.LoadSchemasSQL92(schemas, loadingOptions, ServerProps)) || base.LoadSchemas(schemas, loadingOptions);
 		}
 
-		/// <summary>
-		/// With UseInformationSchema on, the base loader runs only when the helper returns false.
-		/// With it off, the base loader always runs.
-		/// </summary>
-		public override void LoadMetadataObjects(BaseSQLContext sqlContext, MetadataContainer metadataContainer, MetadataFilter metadataFilter, SQLQualifiedName database)
+		public override bool LoadObjects(MetadataList objects, MetadataLoadingOptions loadingOptions)
 		{
-			if (this.UseInformationSchema)
-			{
-				if (!LoadMetadataHelpers.LoadMetadataObjectsCNX(sqlContext,
-					metadataContainer, metadataFilter, database))
-					base.LoadMetadataObjects(sqlContext, metadataContainer, metadataFilter, database);
-			}
-			else
-				base.LoadMetadataObjects(sqlContext, metadataContainer, metadataFilter, database);
+			return (UseInformationSchema && LoadMetadataHelpers.LoadObjectsSql92(objects, loadingOptions, ServerProps)) || base.LoadObjects(objects, loadingOptions);
 		}
 
-		/// <summary>
-		/// The fallback rules here are the same as in LoadMetadataObjects.
-		/// </summary>
-		public override void LoadMetadataRelations(BaseSQLContext sqlContext, MetadataContainer metadataContainer, MetadataFilter metadataFilter, SQLQualifiedName database)
+		public override bool LoadFields(MetadataList fields, MetadataLoadingOptions loadingOptions)
 		{
-			if (this.UseInformationSchema)
-			{
-				if (!LoadMetadataHelpers.LoadMetadataRelationsCNX(sqlContext,
-					metadataContainer, metadataFilter, database))
-					base.LoadMetadataRelations(sqlContext, metadataContainer, metadataFilter, database);
-			}
-			else
-				base.LoadMetadataRelations(sqlContext, metadataContainer, metadataFilter, database);
+			return (UseInformationSchema && LoadMetadataHelpers.LoadFieldsSQL92(fields, loadingOptions, ServerProps)) || base.LoadFields(fields, loadingOptions);
 		}
+
+		public override bool LoadForeignKeys(MetadataList foreignKeys, MetadataLoadingOptions loadingOptions)
+		{
+			return (UseInformationSchema && LoadMetadataHelpers.LoadForeignKeysSQL92(foreignKeys, loadingOptions, ServerProps)) || base.LoadForeignKeys(foreignKeys, loadingOptions);
+		}
+
 
 		/// <summary>
 		/// Doubles single quotes so that a name can sit inside a SQL string literal, for example
@@ -252,86 +216,6 @@ namespace CyviNix.SyveVio
 			return value == null ? null : value.Replace("'", "''");
 		}
 
-		public override void LoadFieldsForObjectFromServer(BaseSQLContext sqlContext, MetadataObject metadataObject)
-		{
-			// Object and schema names are taken without quotes because they go into string
-			// literals below. The database name keeps the server's quoting because it prefixes
-			// view names.
-			string objectName = metadataObject.Name.SimpleSQL(sqlContext.SQLBuilderExpressionForServerWithoutQuotes);
-			string schemaName = metadataObject.Schema.SimpleSQL(sqlContext.SQLBuilderExpressionForServerWithoutQuotes);
-			string database = metadataObject.Database.SimpleSQL(sqlContext.SQLBuilderExpressionForServer);
-
-			string dbName;
-			if (!String.IsNullOrEmpty(database))
-				dbName = database + ".";
-			else
-				dbName = "";
-
-			// The catalog-qualified INFORMATION_SCHEMA views are tried first when the object has a
-			// database, then the unqualified ones. If neither set has all three views, no fields
-			// are loaded and metadataObject.Fields is left as it was.
-			if ((!String.IsNullOrEmpty(database) && sqlContext.IsTableExists(dbName + "INFORMATION_SCHEMA.COLUMNS") &&
-				 sqlContext.IsTableExists(dbName + "INFORMATION_SCHEMA.TABLE_CONSTRAINTS") &&
-				 sqlContext.IsTableExists(dbName + "INFORMATION_SCHEMA.CONSTRAINT_COLUMN_USAGE")) ||
-				(sqlContext.IsTableExists("INFORMATION_SCHEMA.COLUMNS") &&
-				 sqlContext.IsTableExists("INFORMATION_SCHEMA.TABLE_CONSTRAINTS") &&
-				 sqlContext.IsTableExists("INFORMATION_SCHEMA.CONSTRAINT_COLUMN_USAGE")))
-			{
-				MetadataFieldsFetcherFromQuery mdf = new MetadataFieldsFetcherFromQuery(sqlContext);
-				// Without a database the catalog filter is dropped, so only schema and table name
-				// limit the rows.
-				if (!String.IsNullOrEmpty(database))
-					mdf.Query =
-						"select " +
-						"c.TABLE_CATALOG, c.TABLE_SCHEMA, c.TABLE_NAME, c.COLUMN_NAME, c.DATA_TYPE, c.CHARACTER_MAXIMUM_LENGTH, c.NUMERIC_PRECISION, c.IS_NULLABLE, c.COLUMN_DEFAULT, " +
-						"ccu.COLUMN_NAME as PRIMARY_KEY " +
-						"from " +
-						dbName +
-						"INFORMATION_SCHEMA.COLUMNS c " +
-						"left join (" +
-						dbName +
-						"INFORMATION_SCHEMA.TABLE_CONSTRAINTS tc inner join  " +
-						dbName +
-						"INFORMATION_SCHEMA.CONSTRAINT_COLUMN_USAGE ccu on " +
-						"	ccu.CONSTRAINT_NAME=tc.CONSTRAINT_NAME and ccu.CONSTRAINT_SCHEMA=tc.CONSTRAINT_SCHEMA and " +
-						"	ccu.CONSTRAINT_CATALOG=tc.CONSTRAINT_CATALOG and tc.CONSTRAINT_TYPE='PRIMARY KEY') " +
-						"on c.TABLE_NAME=tc.TABLE_NAME and c.TABLE_SCHEMA=tc.TABLE_SCHEMA and " +
-						"c.TABLE_CATALOG=tc.TABLE_CATALOG and c.COLUMN_NAME=ccu.COLUMN_NAME " +
-						"where c.TABLE_CATALOG='" + EscapeLiteral(database) + "' and c.TABLE_SCHEMA='" + EscapeLiteral(schemaName) + "' and c.TABLE_NAME='" + EscapeLiteral(objectName) +
-						"' order by c.ORDINAL_POSITION";
-				else
-					mdf.Query =
-						"select " +
-						"c.TABLE_CATALOG, c.TABLE_SCHEMA, c.TABLE_NAME, c.COLUMN_NAME, c.DATA_TYPE, c.CHARACTER_MAXIMUM_LENGTH, c.NUMERIC_PRECISION, c.IS_NULLABLE, c.COLUMN_DEFAULT, " +
-						"ccu.COLUMN_NAME as PRIMARY_KEY " +
-						"from " +
-						"INFORMATION_SCHEMA.COLUMNS c " +
-						"left join (" +
-						"INFORMATION_SCHEMA.TABLE_CONSTRAINTS tc inner join  " +
-						"INFORMATION_SCHEMA.CONSTRAINT_COLUMN_USAGE ccu on " +
-						"	ccu.CONSTRAINT_NAME=tc.CONSTRAINT_NAME and ccu.CONSTRAINT_SCHEMA=tc.CONSTRAINT_SCHEMA and " +
-						"	ccu.CONSTRAINT_CATALOG=tc.CONSTRAINT_CATALOG and tc.CONSTRAINT_TYPE='PRIMARY KEY') " +
-						"on c.TABLE_NAME=tc.TABLE_NAME and c.TABLE_SCHEMA=tc.TABLE_SCHEMA and " +
-						"c.TABLE_CATALOG=tc.TABLE_CATALOG and c.COLUMN_NAME=ccu.COLUMN_NAME " +
-						"where c.TABLE_SCHEMA='" + EscapeLiteral(schemaName) + "' and c.TABLE_NAME='" + EscapeLiteral(objectName) +
-						"' order by c.ORDINAL_POSITION";
-
-				mdf.NameFieldName = "COLUMN_NAME";
-				mdf.ServerTypeFieldName = "DATA_TYPE";
-				mdf.SizeFieldName = "CHARACTER_MAXIMUM_LENGTH";
-				mdf.PrecisionFieldName = "NUMERIC_PRECISION";
-				mdf.DefaultValueFieldName = "COLUMN_DEFAULT";
-				mdf.NullableFieldName = "IS_NULLABLE";
-				// Null values make the fetcher read a null IS_NULLABLE and a null PRIMARY_KEY as
-				// the negative case. The left join leaves PRIMARY_KEY null for every column
-				// outside the primary key constraint.
-				mdf.NonNullableValue = null;
-				mdf.PrimaryFieldName = "PRIMARY_KEY";
-				mdf.NonPrimaryValue = null;
-
-				mdf.LoadFields(metadataObject.Fields);
-			}
-		}
 
 		/// <summary>
 		/// Returns false only for the character and binary types listed, which take a size, and

@@ -386,7 +386,7 @@ namespace CyviNix.SyveVio
             }
         }
 
-        public void GetTokensToCompare(System.Collections.ArrayList list)
+        public void GetTokensToCompare(System.Collections.IList list)
         {
             SQLQualifiedName dbLink;
             dbLink = DBLink;
@@ -401,7 +401,7 @@ namespace CyviNix.SyveVio
             }
         }
 
-        public virtual void GetAllTokensToCompare(System.Collections.ArrayList list)
+        public virtual void GetAllTokensToCompare(System.Collections.IList list)
         {
             GetTokensToCompare(list);
         }

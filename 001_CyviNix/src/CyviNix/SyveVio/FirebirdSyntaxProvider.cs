@@ -9,6 +9,34 @@ namespace CyviNix.SyveVio
     [ToolboxItem(true)]
     public class FirebirdSyntaxProvider : BaseSyntaxProvider
     {
+        // the SQL pieces and the description this provider writes
+        private static readonly FirebirdStrings strings = new FirebirdStrings();
+
+        internal FirebirdStrings Strings
+        {
+            get { return strings; }
+        }
+
+        internal sealed class FirebirdStrings
+        {
+            public string FirebirdSyntaxProvider() { return "Firebird"; }
+            public string SQLEqual() { return "="; }
+            public string SQLLess() { return "<"; }
+            public string SQLGreater() { return ">"; }
+            public string SQLNotLess() { return ">="; }
+            public string SQLNotGreater() { return "<="; }
+            public string SQLNotEqual() { return "<>"; }
+            public string SQLLike() { return "LIKE"; }
+            public string SQLIs() { return "IS"; }
+            public string SQLIn() { return "IN"; }
+            public string SQLAVG() { return "AVG"; }
+            public string SQLCOUNT() { return "COUNT"; }
+            public string SQLMAX() { return "MAX"; }
+            public string SQLMIN() { return "MIN"; }
+            public string SQLSUM() { return "SUM"; }
+            public string SQLSTDDEV() { return "STDDEV"; }
+        }
+
         private FirebirdVersion m_Version;
 
         [DefaultValue(FirebirdVersion.Firebird2)]
@@ -64,7 +92,7 @@ namespace CyviNix.SyveVio
             names.Clear();
         }
 
-        public override void GetComparisonOperators(IList sl)
+        public override void GetComparisonOperators(System.Collections.Generic.IList<string> sl)
         {
             sl.Clear();
             sl.Add(this.Strings.SQLEqual());
@@ -280,77 +308,28 @@ namespace CyviNix.SyveVio
             return "SELECT " + fieldNameToUse + " FROM " + objectExpression + " WHERE 1 = 0";
         }
 
-        public override void LoadMetadataObjects(BaseSQLContext sqlContext, MetadataContainer metadataContainer, MetadataFilter metadataFilter, SQLQualifiedName database)
+        public override bool LoadObjects(MetadataList objects, MetadataLoadingOptions loadingOptions)
         {
-            if (!LoadMetadataHelpers.LoadMetadataObjectsFirebird(sqlContext, metadataContainer, metadataFilter, database))
-            {
-                base.LoadMetadataObjects(sqlContext, metadataContainer, metadataFilter, database);
-            }
+            return LoadMetadataHelpers.LoadObjectsFirebird(objects, loadingOptions, ServerProps) || base.LoadObjects(objects, loadingOptions);
         }
 
-        public override void LoadMetadataRelations(BaseSQLContext sqlContext, MetadataContainer metadataContainer, MetadataFilter metadataFilter, SQLQualifiedName database)
+        public override bool LoadFields(MetadataList fields, MetadataLoadingOptions loadingOptions)
         {
-            if (!LoadMetadataHelpers.LoadMetadataRelationsFirebird(sqlContext, metadataContainer, metadataFilter, database))
-            {
-                base.LoadMetadataRelations(sqlContext, metadataContainer, metadataFilter, database);
-            }
+            return LoadMetadataHelpers.LoadFieldsFirebird(fields, loadingOptions, ServerProps) || base.LoadFields(fields, loadingOptions);
         }
 
-        public override void LoadFieldsForObjectFromServer(BaseSQLContext sqlContext, MetadataObject metadataObject)
+        public override bool LoadForeignKeys(MetadataList foreignKeys, MetadataLoadingOptions loadingOptions)
         {
-            if (sqlContext.IsTableExists("SYSTEM.RDB$RELATION_FIELDS")
-                && sqlContext.IsTableExists("SYSTEM.RDB$RELATIONS")
-                && sqlContext.IsTableExists("SYSTEM.RDB$FIELDS")
-                && sqlContext.IsTableExists("SYSTEM.RDB$RELATION_CONSTRAINTS")
-                && sqlContext.IsTableExists("SYSTEM.RDB$INDICES")
-                && sqlContext.IsTableExists("SYSTEM.RDB$INDEX_SEGMENTS"))
-            {
-                string fixedName = metadataObject.Name.SimpleSQL(sqlContext.SQLBuilderExpressionForServerWithoutQuotes);
-                if (fixedName != null)
-                    fixedName = fixedName.Replace("'", "''");
-
-                MetadataFieldsFetcherFromQuery fetcher = new MetadataFieldsFetcherFromQuery(sqlContext);
-                fetcher.Query = @"SELECT RF.RDB$FIELD_NAME,
-          F.RDB$FIELD_TYPE,
-          F.RDB$FIELD_LENGTH,
-          NULL AS P,
-          NULL AS S,
-          RF.RDB$FIELD_POSITION,
-          RF.RDB$DEFAULT_SOURCE,
-          RF.RDB$NULL_FLAG,
-          MAX(CASE RFC.RDB$CONSTRAINT_TYPE WHEN 'PRIMARY KEY' THEN 1 ELSE 0 END)
-        FROM RDB$RELATION_FIELDS RF
-          JOIN RDB$RELATIONS R ON R.RDB$RELATION_NAME = RF.RDB$RELATION_NAME
-          JOIN RDB$FIELDS F ON F.RDB$FIELD_NAME = RF.RDB$FIELD_SOURCE
-          LEFT OUTER JOIN RDB$RELATION_CONSTRAINTS RFC ON RFC.RDB$RELATION_NAME = RF.RDB$RELATION_NAME
-          LEFT OUTER JOIN RDB$INDEX_SEGMENTS RFISEG ON RFISEG.RDB$FIELD_NAME = RF.RDB$FIELD_NAME
-          LEFT OUTER JOIN RDB$INDICES RFI ON RFI.RDB$INDEX_NAME = RFISEG.RDB$INDEX_NAME AND RFI.RDB$RELATION_NAME = RF.RDB$RELATION_NAME
-        WHERE RF.RDB$RELATION_NAME = N'" + fixedName + @"'
-        GROUP BY RF.RDB$FIELD_NAME,
-          F.RDB$CHARACTER_SET_ID,
-          F.RDB$FIELD_TYPE,
-          F.RDB$FIELD_LENGTH,
-          F.RDB$DIMENSIONS,
-          RF.RDB$FIELD_POSITION,
-          RF.RDB$DEFAULT_SOURCE,
-          RF.RDB$NULL_FLAG
-        ORDER BY RF.RDB$FIELD_POSITION";
-                fetcher.NameFieldName = "RDB$FIELD_NAME";
-                fetcher.ServerTypeFieldName = "RDB$FIELD_TYPE";
-                fetcher.SizeFieldName = "RDB$FIELD_LENGTH";
-                fetcher.PrecisionFieldName = "P";
-                fetcher.ScaleFieldName = "S";
-                fetcher.DefaultValueFieldName = "RDB$DEFAULT_SOURCE";
-                fetcher.NullableFieldName = "RDB$NULL_FLAG";
-                fetcher.NonNullableValue = null;
-                fetcher.PrimaryFieldName = ResourceStrings.Resolve("", 61021);
-                fetcher.NonPrimaryValue = null;
-                fetcher.LongDescriptionFieldName = ResourceStrings.Resolve("", 61329);
-                fetcher.TrimSpaces = true;
-
-                fetcher.LoadFields(metadataObject.Fields);
-            }
+            return LoadMetadataHelpers.LoadForeignKeysFirebird(foreignKeys, loadingOptions, ServerProps) || base.LoadForeignKeys(foreignKeys, loadingOptions);
         }
+
+        public override bool GetReferencingObjectNames(UpdatableObjectList<MetadataQualifiedName> list, MetadataObject forObject, MetadataLoadingOptions loadingOptions)
+        {
+            return LoadMetadataHelpers.LoadReferencingObjectNamesFirebird(list, forObject, loadingOptions, ServerProps) || base.GetReferencingObjectNames(list, forObject, loadingOptions);
+        }
+
+
+
 
         public override SyntaxSupportsConectedServer IsSupportConectedServer(BaseMetadataProvider metadataProvider)
         {

@@ -321,7 +321,7 @@ namespace CyviNix.SyveVio
 			names.AddBuiltin("XPATH_EXISTS");
 			names.AddBuiltin("XPATH");
 		}
-		public override void GetComparisonOperators(IList sl)
+		public override void GetComparisonOperators(System.Collections.Generic.IList<string> sl)
 		{
 			using (List<string>.Enumerator enumerator = this.ComparisonOperators.GetEnumerator())
 			{
@@ -387,72 +387,44 @@ namespace CyviNix.SyveVio
 			string text = string.IsNullOrEmpty(fieldName) ? "1" : fieldName;
 			return "SELECT " + text + ", null::integer as odbc_type, null::integer as ia_size, 0 as ia_precision, null as ia_scale, null as ia_default, 1 as ia_nullable, null as ia_aggregate, 0 as ia_primary FROM " + objectExpression + " WHERE 1<>1";
 		}
-		public override void LoadMetadataObjects(BaseSQLContext sqlContext, MetadataContainer metadataContainer, MetadataFilter metadataFilter, SQLQualifiedName database)
+		public override bool LoadDatabases(MetadataList databases, MetadataLoadingOptions loadingOptions)
 		{
-			if (!LoadMetadataHelpers.LoadMetadataObjectsPostgreSQL(sqlContext, metadataContainer, metadataFilter, database))
-			{
-				base.LoadMetadataObjects(sqlContext, metadataContainer, metadataFilter, database);
-			}
+			return LoadMetadataHelpers.LoadDatabasesPostgreSQL(databases, loadingOptions, ServerProps) || base.LoadDatabases(databases, loadingOptions);
 		}
-		public override void LoadMetadataRelations(BaseSQLContext sqlContext, MetadataContainer metadataContainer, MetadataFilter metadataFilter, SQLQualifiedName database)
+
+		public override bool LoadSchemas(MetadataList schemas, MetadataLoadingOptions loadingOptions)
 		{
-			if (!LoadMetadataHelpers.LoadMetadataRelationsPostgreSQL(sqlContext, metadataContainer, metadataFilter, database))
-			{
-				base.LoadMetadataRelations(sqlContext, metadataContainer, metadataFilter, database);
-			}
+			return LoadMetadataHelpers.LoadSchemasPostgreSQL(schemas, loadingOptions, ServerProps) || base.LoadSchemas(schemas, loadingOptions);
 		}
-		public override void LoadFieldsForObjectFromServer(BaseSQLContext sqlContext, MetadataObject metadataObject)
+
+		public override bool LoadObjects(MetadataList objects, MetadataLoadingOptions loadingOptions)
 		{
-			string name = EscapeLiteral(metadataObject.Name.SimpleSQL(sqlContext.SQLBuilderExpressionForServerWithoutQuotes));
-			string schema = EscapeLiteral(metadataObject.Schema.SimpleSQL(sqlContext.SQLBuilderExpressionForServerWithoutQuotes));
-			if (sqlContext.IsTableExists(StringResolver.Decode("", 62583)) && sqlContext.IsTableExists("pg_attribute") && sqlContext.IsTableExists("pg_catalog") && sqlContext.IsTableExists("pg_class") && sqlContext.IsTableExists("pg_catalog") && sqlContext.IsTableExists("pg_attribute") && sqlContext.IsTableExists("pg_type") && sqlContext.IsTableExists("pg_index"))
-			{
-				MetadataFieldsFetcherFromQuery fetcher = new MetadataFieldsFetcherFromQuery(sqlContext);
-				fetcher.Query = "select a.attname as name,a.atttypid as baseid,case when a.atttypmod < 0 then 0 else a.atttypmod end as sizemod,null as precision,not a.attnotnull as isnullable,null as defaultvalue,case when exists (select ix.indexrelid from pg_index ix where ix.indrelid = a.attrelid and ix.indisunique and a.attnum = ANY(string_to_array(replace(ix.indkey::text, ' ', ', '),',')::int2[]) and ix.indpred is null) then case when a.attnum = ANY(string_to_array(replace(ix.indkey::text, ' ', ', '),',')::int2[]) then 0 else 1 end else 1 end as primaryflag ,f.description from pg_attribute a LEFT OUTER JOIN pg_catalog.pg_description f ON f.objoid=(SELECT c.oid FROM pg_catalog.pg_class c WHERE c.relname='" + name + "') and a.attnum=f.objsubid JOIN pg_class t ON t.oid = a.attrelid JOIN pg_namespace n ON n.oid = t.relnamespace JOIN pg_type bt ON bt.oid = a.atttypid where t.relname = '" + name + "' and n.nspname = '" + schema + "' and a.attnum > 0 order by a.atttypid";
-				fetcher.NameFieldName = "name";
-				fetcher.ServerTypeFieldName = "baseid";
-				fetcher.SizeFieldName = "sizemod";
-				fetcher.PrecisionFieldName = "precision";
-				fetcher.ScaleFieldName = "scale";
-				fetcher.DefaultValueFieldName = "defaultvalue";
-				fetcher.NullableFieldName = "isnullable";
-				fetcher.NonNullableValue = true;
-				fetcher.PrimaryFieldName = "primaryflag";
-				fetcher.PrimaryValue = true;
-				fetcher.LongDescriptionFieldName = "description";
-				fetcher.LoadFields(metadataObject.Fields);
-			}
+			return LoadMetadataHelpers.LoadObjectsPostgreSQL(objects, loadingOptions, ServerProps) || base.LoadObjects(objects, loadingOptions);
 		}
+
+		public override bool LoadFields(MetadataList fields, MetadataLoadingOptions loadingOptions)
+		{
+			return LoadMetadataHelpers.LoadFieldsPostgreSQL(fields, loadingOptions, ServerProps) || base.LoadFields(fields, loadingOptions);
+		}
+
+		public override bool LoadForeignKeys(MetadataList foreignKeys, MetadataLoadingOptions loadingOptions)
+		{
+			return LoadMetadataHelpers.LoadForeignKeysPostgreSql(foreignKeys, loadingOptions, ServerProps) || base.LoadForeignKeys(foreignKeys, loadingOptions);
+		}
+
+		public override bool LoadAggregates(MetadataList aggregates, MetadataLoadingOptions loadingOptions)
+		{
+			return LoadMetadataHelpers.LoadAggregatesPostgreSql(aggregates, loadingOptions, ServerProps) || base.LoadAggregates(aggregates, loadingOptions);
+		}
+
+		public override bool GetReferencingObjectNames(UpdatableObjectList<MetadataQualifiedName> list, MetadataObject forObject, MetadataLoadingOptions loadingOptions)
+		{
+			return LoadMetadataHelpers.LoadReferencingObjectNamesPostgreSql(list, forObject, loadingOptions, ServerProps) || base.GetReferencingObjectNames(list, forObject, loadingOptions);
+		}
+
 		private static string EscapeLiteral(string value)
 		{
 			return value == null ? null : value.Replace("'", "''");
-		}
-		internal override void ResetCachedDefaultDatabaseName()
-		{
-			if (this.defaultDatabaseName != null)
-			{
-				this.defaultDatabaseName.Dispose();
-			}
-			this.defaultDatabaseName = null;
-		}
-		public override SQLQualifiedName GetDefaultDatabaseName(BaseSQLContext sqlContext)
-		{
-			if (this.defaultDatabaseName == null)
-			{
-				this.defaultDatabaseName = LoadMetadataHelpers.GetDefaultDatabaseNamePostgreSQL(sqlContext);
-				if (this.defaultDatabaseName == null)
-				{
-					this.defaultDatabaseName = base.GetDefaultDatabaseName(sqlContext);
-				}
-			}
-			return this.defaultDatabaseName;
-		}
-		public override void GetDefaultSchemaNames(BaseSQLContext sqlContext, SQLIdentifiersCollection defaultSchemaNames)
-		{
-			if (!LoadMetadataHelpers.GetDefaultSchemaNamesPostgreSQL(sqlContext, defaultSchemaNames))
-			{
-				base.GetDefaultSchemaNames(sqlContext, defaultSchemaNames);
-			}
 		}
 		public override bool IsFixedSizeType(string type)
 		{
@@ -514,13 +486,6 @@ namespace CyviNix.SyveVio
 				}
 			}
 			return result;
-		}
-		public override void GetSchemaList(BaseSQLContext sqlContext, SQLIdentifiersCollection schemaList, SQLQualifiedName fromDatabase)
-		{
-			if (!LoadMetadataHelpers.GetSchemaListPostgreSQL(sqlContext, schemaList, fromDatabase))
-			{
-				base.GetSchemaList(sqlContext, schemaList, fromDatabase);
-			}
 		}
 	}
 }

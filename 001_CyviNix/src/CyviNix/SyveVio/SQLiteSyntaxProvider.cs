@@ -43,7 +43,7 @@ namespace CyviNix.SyveVio
 
         public override string GetSyntaxProviderDescription()
         {
-            return Localization.Strings["SQLite_SyntaxProvider"];
+            return Helpers.Localizer.GetString("SQLite_SyntaxProvider", "SQLite");
         }
 
         protected override IdentCaseSensitivity GetIdentCaseSens()
@@ -74,7 +74,7 @@ namespace CyviNix.SyveVio
             names.AddIdentifier("total", false);
         }
 
-        public override void GetComparisonOperators(IList sl)
+        public override void GetComparisonOperators(System.Collections.Generic.IList<string> sl)
         {
             sl.Clear();
             sl.Add("=");
@@ -245,61 +245,42 @@ namespace CyviNix.SyveVio
             return result;
         }
 
-        public override void LoadMetadataObjects(BaseSQLContext sqlContext, MetadataContainer metadataContainer, MetadataFilter metadataFilter, SQLQualifiedName database)
+        public override bool LoadDatabases(MetadataList databases, MetadataLoadingOptions loadingOptions)
         {
-            // Try to load metadata objects using statement specific for the database server (SQLite)
-            if (!LoadMetadataHelpers.LoadMetadataObjectsSQLite(sqlContext, metadataContainer, metadataFilter, database))
-                base.LoadMetadataObjects(sqlContext, metadataContainer, metadataFilter, database);
+            return LoadMetadataHelpers.LoadDatabasesSQLite(databases, loadingOptions, ServerProps) || base.LoadDatabases(databases, loadingOptions);
         }
 
-        public override void LoadFieldsForObjectFromServer(BaseSQLContext sqlContext, MetadataObject metadataObject)
+        public override bool LoadObjects(MetadataList objects, MetadataLoadingOptions loadingOptions)
         {
-            Debug.Assert(metadataObject != null);
-            string objectName = metadataObject.Name.SimpleSQL(sqlContext.SQLBuilderExpressionForServer);
-            string sqlDatabaseAndDotPrefix = metadataObject.Database.SimpleSQL(sqlContext.SQLBuilderExpressionForServer);
+            return LoadMetadataHelpers.LoadObjectsSQLite(objects, loadingOptions, ServerProps) || base.LoadObjects(objects, loadingOptions);
+        }
+
+
+
+        public override bool LoadForeignKeys(MetadataList foreignKeys, MetadataLoadingOptions loadingOptions)
+        {
+            BaseSQLContext sqlContext = foreignKeys.SQLContext;
+            if (sqlContext.MetadataProvider == null || !sqlContext.MetadataProvider.CanExecSQL || foreignKeys.Parent == null)
+                return base.LoadForeignKeys(foreignKeys, loadingOptions);
+
+            string tableName = foreignKeys.Parent.GetNameSQL(sqlContext.SQLBuilderExpressionForServer);
+            MetadataNamespace database = foreignKeys.Parent.Database;
+            string sqlDatabaseAndDotPrefix = database != null ? database.GetNameSQL(sqlContext.SQLBuilderExpressionForServer) : "";
             if (!String.IsNullOrEmpty(sqlDatabaseAndDotPrefix))
                 sqlDatabaseAndDotPrefix += ".";
 
-            MetadataFieldsFetcherFromQuery fetcher = new MetadataFieldsFetcherFromQuery(sqlContext);
-            
-            fetcher.Query = "pragma " + sqlDatabaseAndDotPrefix + "table_info(" + objectName + ")";
-            fetcher.NameFieldName = "name";
-            fetcher.ServerTypeFieldName = "type";
-            fetcher.NullableFieldName = "notnull";
-            fetcher.NonNullableValue = 1;
-            fetcher.PrimaryFieldName = "pk";
-            fetcher.PrimaryValue = 1;
+            // obtain foreign key constraint metadata
+            MetadataForeignKeysFetcherFromQuery fetcher = new MetadataForeignKeysFetcherFromQuery(foreignKeys, loadingOptions);
 
-            fetcher.LoadFields(metadataObject.Fields);
-        }
+            fetcher.Query = "pragma " + sqlDatabaseAndDotPrefix + "foreign_key_list(" + tableName + ")";
+            fetcher.PkNameFieldName = "table";
+            fetcher.PkFieldName = "to";
+            fetcher.FkFieldName = "from";
+            fetcher.ForeignKeyIdFieldName = "id";
+            fetcher.OrdinalFieldName = "seq";
 
-        public override void LoadMetadataForTable(BaseSQLContext sqlContext, MetadataTable metadataTable)
-        {
-            base.LoadMetadataForTable(sqlContext, metadataTable);
-
-            if (sqlContext.MetadataProvider.CanExecSQL)
-            {
-                string tableName = metadataTable.Name.SimpleSQL(sqlContext.SQLBuilderExpressionForServer);
-                string sqlDatabaseAndDotPrefix = metadataTable.Database.SimpleSQL(sqlContext.SQLBuilderExpressionForServer);
-                if (!String.IsNullOrEmpty(sqlDatabaseAndDotPrefix))
-                    sqlDatabaseAndDotPrefix += ".";
-
-                // obtain foreign key constraint metadata
-                MetadataRelationsFetcherFromQuery fetcher = new MetadataRelationsFetcherFromQuery(sqlContext);
-
-                fetcher.Query = "pragma " + sqlDatabaseAndDotPrefix + "foreign_key_list(" + tableName + ")";
-                fetcher.PkNameFieldName = "table";
-                fetcher.PkFieldName = "to";
-                fetcher.DefaultChildObjectName = tableName;
-                fetcher.FkFieldName = "from";
-                fetcher.ForeignKeyIdFieldName = "id";
-                fetcher.OrdinalFieldName = "seq";
-                
-                if (!fetcher.ValidateQuery())
-                    return;
-
-                fetcher.LoadMetadata(metadataTable.MetadataContainer, null, metadataTable.Database);
-            }
+            fetcher.LoadMetadata();
+            return true;
         }
 
         public override Type GetEditPropsFormClass(Object forObj)
@@ -321,20 +302,7 @@ namespace CyviNix.SyveVio
             return true; 
         }
 
-        public override void GetDatabaseList(BaseSQLContext sqlContext, SQLQualifiedNameList databaseList)
-        {
-            if (!LoadMetadataHelpers.GetDatabaseListSQLite(sqlContext, databaseList))
-                base.GetDatabaseList(sqlContext, databaseList);
-        }
 
-        public override SQLQualifiedName GetDefaultDatabaseName(BaseSQLContext sqlContext)
-        {
-            SQLQualifiedName result = LoadMetadataHelpers.GetDefaultDatabaseNameSQLite(sqlContext);
-            if (result == null)
-                result = base.GetDefaultDatabaseName(sqlContext);
-
-            return result;
-        }
 
         #endregion
     }

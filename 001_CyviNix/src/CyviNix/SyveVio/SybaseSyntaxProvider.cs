@@ -122,7 +122,7 @@ namespace CyviNix.SyveVio
             names.AddIdentifier(ResourceStrings.Decode("max", 61266), false);
         }
 
-        public override void GetComparisonOperators(IList sl)
+        public override void GetComparisonOperators(System.Collections.Generic.IList<string> sl)
         {
             sl.Clear();
             sl.Add(ResourceStrings.Decode("BETWEEN", 59121));
@@ -394,133 +394,45 @@ namespace CyviNix.SyveVio
             names.AddBuiltin(ResourceStrings.Decode("", 63420));
         }
 
-        public override void GetDatabaseList(BaseSQLContext sqlContext, SQLQualifiedNameList databaseList)
+        public override bool LoadDatabases(MetadataList databases, MetadataLoadingOptions loadingOptions)
         {
-            if (DetectServerVersion)
-                DoDetectServerVersion(sqlContext.MetadataProvider);
-
-            if (!LoadMetadataHelpers.GetDatabaseListSybase(sqlContext, databaseList))
-                base.GetDatabaseList(sqlContext, databaseList);
+            return (ServerVersion == SybaseServerVersion.SybaseASE ? LoadMetadataHelpers.LoadDatabasesSybaseASE(databases, loadingOptions, ServerProps) : LoadMetadataHelpers.LoadDatabasesSybaseASA(databases, loadingOptions, ServerProps)) || base.LoadDatabases(databases, loadingOptions);
         }
 
-        ///<param name="metadataContainer">Contains resulting metadata objects</param>
-        ///<param name="database">Specifies a database name to get list of database objects from. If is a null reference or an empty string then returns all objects </param>
-        public override void LoadMetadataObjects(BaseSQLContext sqlContext, MetadataContainer metadataContainer, MetadataFilter metadataFilter, SQLQualifiedName database)
+        public override bool LoadSchemas(MetadataList schemas, MetadataLoadingOptions loadingOptions)
         {
-            if (DetectServerVersion)
-                DoDetectServerVersion(sqlContext.MetadataProvider);
-
-            if (!LoadMetadataHelpers.LoadMetadataObjectsSybase(sqlContext, metadataContainer, metadataFilter, database))
-                base.LoadMetadataObjects(sqlContext, metadataContainer, metadataFilter, database);
+            return (ServerVersion == SybaseServerVersion.SybaseASE ? LoadMetadataHelpers.LoadSchemasSybaseASE(schemas, loadingOptions, ServerProps) : LoadMetadataHelpers.LoadSchemasSybaseASA(schemas, loadingOptions, ServerProps)) || base.LoadSchemas(schemas, loadingOptions);
         }
 
-        public override void LoadMetadataRelations(BaseSQLContext sqlContext, MetadataContainer metadataContainer, MetadataFilter metadataFilter, SQLQualifiedName database)
+        public override bool LoadObjects(MetadataList objects, MetadataLoadingOptions loadingOptions)
         {
-            if (DetectServerVersion)
-                DoDetectServerVersion(sqlContext.MetadataProvider);
-
-            if (!LoadMetadataHelpers.LoadMetadataRelationsSybase(sqlContext, metadataContainer, metadataFilter, database))
-                base.LoadMetadataRelations(sqlContext, metadataContainer, metadataFilter, database);
+            return (ServerVersion == SybaseServerVersion.SybaseASE ? LoadMetadataHelpers.LoadObjectsSybaseASE(objects, loadingOptions, ServerProps) : LoadMetadataHelpers.LoadObjectsSybaseASA(objects, loadingOptions, ServerProps)) || base.LoadObjects(objects, loadingOptions);
         }
+
+        public override bool LoadFields(MetadataList fields, MetadataLoadingOptions loadingOptions)
+        {
+            return (ServerVersion == SybaseServerVersion.SybaseASE ? LoadMetadataHelpers.LoadFieldsSybaseASE(fields, loadingOptions, ServerProps) : LoadMetadataHelpers.LoadFieldsSybaseASA(fields, loadingOptions, ServerProps)) || base.LoadFields(fields, loadingOptions);
+        }
+
+        public override bool LoadForeignKeys(MetadataList foreignKeys, MetadataLoadingOptions loadingOptions)
+        {
+            return (ServerVersion == SybaseServerVersion.SybaseASE ? LoadMetadataHelpers.LoadForeignKeysSybaseASE(foreignKeys, loadingOptions, ServerProps) : LoadMetadataHelpers.LoadForeignKeysSybaseASA(foreignKeys, loadingOptions, ServerProps)) || base.LoadForeignKeys(foreignKeys, loadingOptions);
+        }
+
+        public override bool GetReferencingObjectNames(UpdatableObjectList<MetadataQualifiedName> list, MetadataObject forObject, MetadataLoadingOptions loadingOptions)
+        {
+            return (ServerVersion == SybaseServerVersion.SybaseASE ? LoadMetadataHelpers.LoadReferencingObjectNamesSybaseASE(list, forObject, loadingOptions, ServerProps) : LoadMetadataHelpers.LoadReferencingObjectNamesSybaseASA(list, forObject, loadingOptions, ServerProps)) || base.GetReferencingObjectNames(list, forObject, loadingOptions);
+        }
+
 
         private static string EscapeLiteral(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }
 
-        public override void LoadFieldsForObjectFromServer(BaseSQLContext sqlContext, MetadataObject metadataObject)
-        {
-            if (DetectServerVersion)
-            {
-                SybaseSyntaxProvider provider = this;
-                BaseMetadataProvider p = sqlContext.MetadataProvider;
-                provider.DoDetectServerVersion(p);
-            }
 
-            var metaObj = metadataObject.Name.SimpleSQL(sqlContext.SQLBuilderExpressionForServerWithoutQuotes);
 
-            var objSchema = metadataObject.Schema.SimpleSQL(sqlContext.SQLBuilderExpressionForServerWithoutQuotes);
 
-            var db = metadataObject.Database.SimpleSQL(sqlContext.SQLBuilderExpressionForServer);
-            var dbname = string.IsNullOrEmpty(db) ? "" : (db + ResourceStrings.Decode(".", 61880));
-
-            if (ServerVersion == SybaseServerVersion.SybaseASA)
-            {
-                if (sqlContext.IsTableExists(ResourceStrings.Decode("sys.syscolumn", 58787)))
-                {
-                    var fetcher = new MetadataFieldsFetcherFromQuery(sqlContext);
-
-                    fetcher.Query = string.Format(ResourceStrings.Decode("select c.column_name as column_name, c.domain_name as server_type, c.width as size, c.\"default\" as default_value, c.nulls as nullable, c.pkey as pkey from sys.syscolumn c join sys.systable t on c.table_id = t.table_id where t.table_name = '{0}' and t.creator = '{1}'", 57538), EscapeLiteral(objSchema), EscapeLiteral(metaObj));
-
-                    fetcher.NameFieldName = ResourceStrings.Decode("column_name", 59229);
-                    fetcher.ServerTypeFieldName = ResourceStrings.Decode("server_type", 59446);
-                    fetcher.SizeFieldName = ResourceStrings.Decode("size", 63266);
-                    fetcher.DefaultValueFieldName = ResourceStrings.Decode("default_value", 62910);
-                    fetcher.NullableFieldName = ResourceStrings.Decode("nullable", 58587);
-                    fetcher.NullableValue = ResourceStrings.Decode("Y", 59400);
-                    fetcher.PrimaryFieldName = ResourceStrings.Decode("pkey", 60436);
-                    fetcher.PrimaryValue = ResourceStrings.Decode("Y", 57401);
-
-                    fetcher.LoadFields(metadataObject.Fields);
-                }
-            }
-            else
-            {
-                if (ServerVersion == SybaseServerVersion.SybaseASE)
-                {
-                    if (sqlContext.IsTableExists(ResourceStrings.Decode("INFORMATION_SCHEMA.COLUMNS", 63262)))
-                    {
-                        var fetcher = new MetadataFieldsFetcherFromQuery(sqlContext);
-
-                        fetcher.Query = string.Format(ResourceStrings.Decode("SELECT COLUMN_NAME, DATA_TYPE, CHARACTER_MAXIMUM_LENGTH, IS_NULLABLE, NUMERIC_PRECISION, NUMERIC_SCALE from {0}INFORMATION_SCHEMA.COLUMNS where TABLE_SCHEMA = '{1}' and TABLE_NAME='{0}{1}.{2}'", 58330), dbname, EscapeLiteral(dbname + objSchema + ResourceStrings.Decode(".", 61880) + metaObj));
-
-                        fetcher.NameFieldName = ResourceStrings.Decode("COLUMN_NAME", 60823);
-                        fetcher.ServerTypeFieldName = ResourceStrings.Decode("DATA_TYPE", 63522);
-                        fetcher.SizeFieldName = ResourceStrings.Decode("CHARACTER_MAXIMUM_LENGTH", 63266);
-                        fetcher.PrecisionFieldName = ResourceStrings.Decode("NUMERIC_PRECISION", 61493);
-                        fetcher.ScaleFieldName = ResourceStrings.Decode("NUMERIC_SCALE", 58039);
-                        fetcher.NullableFieldName = ResourceStrings.Decode("IS_NULLABLE", 58587);
-                        fetcher.NullableValue = ResourceStrings.Decode("YES", 59400);
-
-                        fetcher.LoadFields(metadataObject.Fields);
-                    }
-                }
-            }
-        }
-
-        internal override void ResetCachedDefaultDatabaseName()
-        {
-            while (fDefaultDatabaseName != null)
-            {
-                fDefaultDatabaseName.Dispose();
-                fDefaultDatabaseName = null;
-            }
-        }
-
-        public override SQLQualifiedName GetDefaultDatabaseName(BaseSQLContext sqlContext)
-        {
-            if (fDefaultDatabaseName != null)
-                return fDefaultDatabaseName;
-
-            if (DetectServerVersion)
-                DoDetectServerVersion(sqlContext.MetadataProvider);
-
-            fDefaultDatabaseName = LoadMetadataHelpers.GetDefaultDatabaseNameSybase(sqlContext);
-            if (fDefaultDatabaseName != null)
-                return fDefaultDatabaseName;
-
-            fDefaultDatabaseName = base.GetDefaultDatabaseName(sqlContext);
-            return fDefaultDatabaseName;
-        }
-
-        public override void GetDefaultSchemaNames(BaseSQLContext sqlContext, SQLIdentifiersCollection defaultSchemaNames)
-        {
-            if (DetectServerVersion)
-                DoDetectServerVersion(sqlContext.MetadataProvider);
-
-            if (!LoadMetadataHelpers.GetDefaultSchemaNamesSybase(sqlContext, defaultSchemaNames))
-                base.GetDefaultSchemaNames(sqlContext, defaultSchemaNames);
-        }
 
         public override string GetQueryToLoadFieldsForObject(string fieldName, string objectExpression)
         {
@@ -530,7 +442,9 @@ namespace CyviNix.SyveVio
 
         public override SyntaxSupportsConectedServer IsSupportConectedServer(BaseMetadataProvider metadataProvider)
         {
-            var res = LoadMetadataHelpers.IsConnectedServerIsSybase(metadataProvider);
+            var res = LoadMetadataHelpers.IsConnectedServerIsSybaseASA(metadataProvider);
+            if (res != SyntaxSupportsConectedServer.Yes)
+                res = LoadMetadataHelpers.IsConnectedServerIsSybaseASE(metadataProvider);
             if (res != SyntaxSupportsConectedServer.Unknown)
                 return res;
 
@@ -650,20 +564,12 @@ namespace CyviNix.SyveVio
             return res;
         }
 
-        public override void GetSchemaList(BaseSQLContext sqlContext, SQLIdentifiersCollection schemaList, SQLQualifiedName fromDatabase)
-        {
-            if (DetectServerVersion)
-                DoDetectServerVersion(sqlContext.MetadataProvider);
-
-            if (!LoadMetadataHelpers.GetSchemaListSybase(sqlContext, schemaList, fromDatabase))
-                base.GetSchemaList(sqlContext, schemaList, fromDatabase);
-        }
 
         public override void DoDetectServerVersion(BaseMetadataProvider metadataProvider)
         {
             base.DoDetectServerVersion(metadataProvider);
 
-            if (LoadMetadataHelpers.IsConnectedServerIsSybaseASA(metadataProvider))
+            if (LoadMetadataHelpers.IsConnectedServerIsSybaseASA(metadataProvider) == SyntaxSupportsConectedServer.Yes)
                 ServerVersion = SybaseServerVersion.SybaseASA;
             else
                 ServerVersion = SybaseServerVersion.SybaseASE;

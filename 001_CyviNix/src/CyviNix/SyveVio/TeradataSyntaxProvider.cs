@@ -50,13 +50,31 @@ namespace CyviNix.SyveVio
 			return IdentCaseSensitivity.Insensitive;
 		}
 
-		public override void GetDefaultSchemaNames(BaseSQLContext sqlContext, SQLIdentifiersCollection defaultSchemaNames)
+		public override bool LoadSchemas(MetadataList schemas, MetadataLoadingOptions loadingOptions)
 		{
-			if (!LoadMetadataHelpers.GetDefaultSchemaNamesTeradata(sqlContext, defaultSchemaNames))
-			{
-				base.GetDefaultSchemaNames(sqlContext, defaultSchemaNames);
-			}
+			return LoadMetadataHelpers.LoadSchemasTeradata(schemas, loadingOptions, ServerProps) || base.LoadSchemas(schemas, loadingOptions);
 		}
+
+		public override bool LoadObjects(MetadataList objects, MetadataLoadingOptions loadingOptions)
+		{
+			return LoadMetadataHelpers.LoadObjectsTeradata(objects, loadingOptions, ServerProps) || base.LoadObjects(objects, loadingOptions);
+		}
+
+		public override bool LoadFields(MetadataList fields, MetadataLoadingOptions loadingOptions)
+		{
+			return LoadMetadataHelpers.LoadFieldsTeradata(fields, loadingOptions, ServerProps) || base.LoadFields(fields, loadingOptions);
+		}
+
+		public override bool LoadForeignKeys(MetadataList foreignKeys, MetadataLoadingOptions loadingOptions)
+		{
+			return LoadMetadataHelpers.LoadForeignKeysTeradata(foreignKeys, loadingOptions, ServerProps) || base.LoadForeignKeys(foreignKeys, loadingOptions);
+		}
+
+		public override bool GetReferencingObjectNames(UpdatableObjectList<MetadataQualifiedName> list, MetadataObject forObject, MetadataLoadingOptions loadingOptions)
+		{
+			return LoadMetadataHelpers.LoadReferencingObjectNamesTeradata(list, forObject, loadingOptions, ServerProps) || base.GetReferencingObjectNames(list, forObject, loadingOptions);
+		}
+
 
 		public override void GetStarAggregateNames(SQLQualifiedNameList names)
 		{
@@ -90,7 +108,7 @@ namespace CyviNix.SyveVio
 			names.AddIdentifier("TDFE_HOLM", false);
 		}
 
-		public override void GetComparisonOperators(IList list)
+		public override void GetComparisonOperators(System.Collections.Generic.IList<string> list)
 		{
 			list.Clear();
 			list.Add("=");
@@ -300,81 +318,8 @@ namespace CyviNix.SyveVio
 				"SELECT " + accessName + " FROM " + objectExpression + " sample 0";
 		}
 
-		public override void LoadMetadataObjects(BaseSQLContext sqlContext, MetadataContainer metadataContainer, MetadataFilter metadataFilter, SQLQualifiedName database)
-		{
-			if (DetectServerVersion)
-				DoDetectServerVersion(sqlContext.MetadataProvider);
-
-			if (LoadMetadataHelpers.LoadMetadataObjectsTeradata(sqlContext, metadataContainer, metadataFilter, database))
-				return;
-
-			base.LoadMetadataObjects(sqlContext, metadataContainer, metadataFilter, database);
-		}
-
-		public override void LoadMetadataRelations(BaseSQLContext sqlContext, MetadataContainer metadataContainer, MetadataFilter metadataFilter, SQLQualifiedName database)
-		{
-			if (DetectServerVersion)
-				DoDetectServerVersion(sqlContext.MetadataProvider);
-
-			if (LoadMetadataHelpers.LoadMetadataRelationsTeradata(sqlContext, metadataContainer, metadataFilter, database))
-				return;
-
-			base.LoadMetadataRelations(sqlContext, metadataContainer, metadataFilter, database);
-		}
-
-		public override void LoadFieldsForObjectFromServer(BaseSQLContext sqlContext, MetadataObject metadataObject)
-		{
-			string name = metadataObject.Name.SimpleSQL(sqlContext.SQLBuilderExpressionForServerWithoutQuotes);
-			string schema = metadataObject.Schema.SimpleSQL(sqlContext.SQLBuilderExpressionForServerWithoutQuotes);
-			name = name != null ? name.Replace("'", "''") : name;
-			schema = schema != null ? schema.Replace("'", "''") : schema;
-
-			string fieldsQuery = @"SELECT columnname AS FIELD_NAME,
-       columntype AS FIELD_SQLType,
-       columnlength AS FIELD_Size,
-       decimaltotaldigits AS FIELD_Precision,
-       decimalfractionaldigits AS FIELD_Scale,
-       defaultvalue AS FIELD_Default,
-       nullable AS FIELD_Nullable,
-       columnformat AS FIELD_Format,
-       columntitle AS FIELD_Title,
-       columnconstraint AS FIELD_checkConstraint,
-       columnfalg AS FIELD_columnflag
-	FROM DBC.COLUMNS  
-	WHERE UPPER(DATABASENAME) = UPPER('" + schema + @"') AND UPPER(TABLENAME) = UPPER('" + name + @"') 
-	ORDER BY COLUMNID";
-
-			
-			// read field list(
-			var fieldsFetcher = new MetadataFieldsFetcherFromQuery(sqlContext);
-			fieldsFetcher.Query = fieldsQuery;
-			fieldsFetcher.TrimSpaces = true;
-
-			fieldsFetcher.NameFieldName = "FIELD_NAME";
-			fieldsFetcher.ServerTypeFieldName = "FIELD_SQLType";
-			fieldsFetcher.SizeFieldName = "FIELD_Size";
-			fieldsFetcher.PrecisionFieldName = "FIELD_Precision";
-			fieldsFetcher.ScaleFieldName = "FIELD_Scale";
-			fieldsFetcher.DefaultValueFieldName = "FIELD_Default";
-			fieldsFetcher.NullableFieldName = "FIELD_Nullable";
-			fieldsFetcher.NullableValue = "Y";
-			fieldsFetcher.ShortDescriptionFieldName = "FIELD_Title";
 
 
-			fieldsFetcher.LoadFields(metadataObject.Fields);
-
-			var primaryKeyFetcher = new MetadataFieldsFetcherFromQuery(sqlContext);
-
-			primaryKeyFetcher.Query = @"SELECT i.indexname AS NAME FROM DBC.INDICES i WHERE i.tablename = '" + name + @"' AND i.databasename = '" + schema + @"' AND i.uniqueflag = 'Y'";
-
-			primaryKeyFetcher.TrimSpaces = true;
-			primaryKeyFetcher.NameFieldName = "NAME";
-
-			primaryKeyFetcher.PrimaryFieldName = "NAME";
-			primaryKeyFetcher.NonPrimaryValue = DBNull.Value;
-
-			primaryKeyFetcher.LoadFields(metadataObject.Fields);
-		}
 
 
 		public override SyntaxSupportsConectedServer IsSupportConectedServer(BaseMetadataProvider metadataProvider)
@@ -397,15 +342,5 @@ namespace CyviNix.SyveVio
 			return false;
 		}
 
-		public override void GetSchemaList(BaseSQLContext sqlContext, SQLIdentifiersCollection schemaList, SQLQualifiedName fromDatabase)
-		{
-			if (DetectServerVersion)
-				DoDetectServerVersion(sqlContext.MetadataProvider);
-
-			if (LoadMetadataHelpers.GetSchemaListTeradata(sqlContext, schemaList, fromDatabase))
-				return;
-
-			base.GetSchemaList(sqlContext, schemaList, fromDatabase);
-		}
 	}
 }

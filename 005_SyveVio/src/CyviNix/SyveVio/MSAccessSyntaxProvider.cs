@@ -14,6 +14,26 @@ namespace CyviNix.SyveVio
 	[ToolboxBitmap(typeof(MSAccessSyntaxProvider), "Syntax.MSAccessSyntaxProvider.bmp"), ToolboxItem(true)]
 	public class MSAccessSyntaxProvider : BaseSyntaxProvider
 	{
+		// the SQL pieces and the description this provider writes
+		private static class strings
+		{
+			internal const string MSAccessSyntaxDesc = "MS Access";
+			internal const string Count = "COUNT";
+			internal const string Ucase = "UCASE";
+			internal const string Equal = "=";
+			internal const string NotEqual1 = "<>";
+			internal const string Less = "<";
+			internal const string Greater = ">";
+			internal const string LessOrEqual = "<=";
+			internal const string GreaterOrEqual = ">=";
+			internal const string LeftSquareBracket = "[";
+			internal const string RightSquareBracket = "]";
+			internal const string Star = "*";
+			internal const string Select = "SELECT ";
+			internal const string From = " FROM ";
+			internal const string WhereFalse = " WHERE 1=0";
+		}
+
 		private bool loadQueriesWithParameters;
 		private MSAccessServerVersion serverVersion = MSAccessServerVersion.MSJET4;
 		private bool loadLinkedTables = true;
