@@ -1095,7 +1095,7 @@ internal partial class QueryGrammarParser4 : CyviNix.SyveVio.BaseParser {
     /// Two alternatives with overlapping lookahead (for example 99, 218, 14 and 4 appear in both
     /// sets). Both branches run for those tokens.
     /// </summary>
-    protected void ParseColumnReference(CyviNix.SyveVio.WayPointList wp) {
+    protected void ParseParenthesizedArgsPrefix(CyviNix.SyveVio.WayPointList wp) {
         
         if (wp.Count == 0)
         {

@@ -929,7 +929,7 @@ internal partial class QueryGrammarParser4 : BaseParser
 
 	public void ParseIntervalLiteral(WayPointList points)
 	{
-		ParseIntervalLiteralBody(points);
+		ParseComparisonOperator(points);
 	}
 
 	/// <summary>
@@ -938,7 +938,7 @@ internal partial class QueryGrammarParser4 : BaseParser
 	/// </summary>
 	public void ParseBetweenClause(WayPointList points)
 	{
-		ParseBetweenClausePrefix(points);
+		ParseQuantifierKeyword(points);
 		Expect(points, 243);
 		ParseStatementTail(points);
 		Expect(points, 244);
@@ -947,33 +947,33 @@ internal partial class QueryGrammarParser4 : BaseParser
 	public void ParseAccessPath(WayPointList points)
 	{
 		ParseQualifiedPath(points);
-		ParseAccessPathTail(points);
+		ParseAdditiveChain(points);
 	}
 
 	public void ParseQualifiedPath(WayPointList points)
 	{
 		ParseIdentifierSegment(points);
-		ParseQualifiedPathTail(points);
+		ParseMultiplicativeChain(points);
 	}
 
 	public void ParseIdentifierSegment(WayPointList points)
 	{
-		ParseIdentifierSegmentBody(points);
+		ParseSignedFactor(points);
 	}
 
 	public void ParseCastExpression(WayPointList points)
 	{
-		ParseCastExpressionBody(points);
+		ParsePrimaryExpression(points);
 	}
 
 	public void ParseCaseExpression(WayPointList points)
 	{
-		ParseCaseExpressionBody(points);
+		ParseLiteral(points);
 	}
 
 	public void ParseNestedTerm(WayPointList points)
 	{
-		ParseNestedTermPrefix(points);
+		ParseNamePrefixLevel4(points);
 		ParseNameTerm(points);
 	}
 
@@ -985,7 +985,7 @@ internal partial class QueryGrammarParser4 : BaseParser
 	{
 		ParseParenthesizedArgsPrefix(points);
 		Expect(points, 243);
-		ParseParenthesizedArgsBody(points);
+		ParseSelectItem(points);
 		Expect(points, 244);
 	}
 

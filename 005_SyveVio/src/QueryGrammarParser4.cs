@@ -859,7 +859,7 @@ partial class QueryGrammarParser4 : BaseParser
 					AddWayNode(wayList, 4);
 					// A range test reads operand, 24, operand. Both operands are required, and
 					// there is no skip path here.
-					ParseOptionalNotBeforeRange(wayList); 
+					ParseOptionalModifier(wayList); 
 					Expect(wayList, 33);
 					ParseOperand(wayList);
 					Expect(wayList, 24);
@@ -871,12 +871,12 @@ partial class QueryGrammarParser4 : BaseParser
 					152, 118 })) 
 				{
 					AddWayNode(wayList, 5);
-					ParseOptionalNotBeforeMembership(wayList); 
+					ParseOptionalModifierAlt(wayList); 
 					Expect(wayList, 118);
 					// A membership list must be enclosed in 243 ... 244. An empty 243 244 pair
 					// depends on what ParseMembershipListContents accepts.
 					Expect(wayList, 243);
-					ParseMembershipListContents(wayList);
+					ParseSubqueryOrOperand(wayList);
 					Expect(wayList, 244);
 					result.AddFrom(wayList);
 				}

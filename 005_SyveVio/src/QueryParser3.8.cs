@@ -264,7 +264,7 @@ internal partial class QueryParser3 : BaseParser
 						break;
 						}
 				case 3:{
-						ParseKeywordIdentifier();
+						SkipReservedKeyword();
 						identifier = new AstTokenIdentifier( SQLContext, t.val, ServerVersion < 100);
 						break;
 						}
@@ -296,7 +296,7 @@ internal partial class QueryParser3 : BaseParser
 			}
 	public void ParseExpressionItem(out SQLExpressionItem expression)
 		{
-			ParseExpression(out expression);
+			ParseAdditiveExpression(out expression);
 			}
 	public void ParseSubQueryExpression(out SQLSubQueryExpression expression)
 		{
@@ -393,7 +393,7 @@ internal partial class QueryParser3 : BaseParser
 			fromClause = new SQLFromClause(SQLContext);
 			Get();
 			if(GetWayNode().Data == 1){
-				ParseTableSources(fromClause);
+				ReadFromGroup(fromClause);
 				}
 			}
 	public void ParseOrExpression(out SQLExpressionItem expression)

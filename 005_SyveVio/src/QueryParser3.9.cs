@@ -248,7 +248,7 @@ internal partial class QueryParser3 : BaseParser {
 		case 0:
 		{
 			SQLExpressionItem argument;
-			ParseFunctionArgument(out argument);
+			ParseExpressionItem(out argument);
 			nodes.Add(argument);
 			break;
 		}
@@ -276,7 +276,7 @@ internal partial class QueryParser3 : BaseParser {
 		Get();
 		nodes.Builtin(ResourceStrings.GetInternedString("", 60012)).Space();
 		SQLExpressionItem argument;
-		ParseFunctionArgument(out argument);
+		ParseExpressionItem(out argument);
 		nodes.Add(argument);
 		Get();
 		nodes.Symbol(ResourceStrings.GetInternedString("", 60328));
@@ -532,7 +532,7 @@ internal partial class QueryParser3 : BaseParser {
 		case 1:
 		{
 			SQLAliasExpression alias = new SQLAliasEqualsExpression(SQLContext);
-			ParseAlias(alias);
+			ParseAliasExpression(alias);
 			Get();
 			SQLSelectItemExpression expressionItem = new SQLSelectItemExpression(SQLContext);
 			a = expressionItem;
@@ -544,7 +544,7 @@ internal partial class QueryParser3 : BaseParser {
 		{
 			SQLSelectItemAllTableColumns tableColumns = new SQLSelectItemAllTableColumns(SQLContext);
 			a = tableColumns;
-			ParseDatabaseObjectName(out tableColumns.DatabaseObject);
+			ReadDatabaseObject(out tableColumns.DatabaseObject);
 			Get();
 			return;
 		}
@@ -559,7 +559,7 @@ internal partial class QueryParser3 : BaseParser {
 					Get();
 					alias.AsKeyword = true;
 				}
-				ParseAlias(alias);
+				ParseAliasExpression(alias);
 				expressionItem.Alias = alias;
 			}
 			return;
