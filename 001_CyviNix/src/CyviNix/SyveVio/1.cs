@@ -48,6 +48,9 @@ internal class IntList
     }
 }
 
+// The deflate reader of the hidden resources: nothing calls it, and its code tables (kr, kn, kt) are not in the
+// repository, so it stays out of the build.
+#if SYVEVIO_RESOURCE_INFLATER
 internal sealed class HuffmanNode
 {
     internal bool IsLeaf;
@@ -528,6 +531,7 @@ internal sealed class Inflater
         }
     }
 }
+#endif
 
 internal enum NodeKind
 {
