@@ -86,37 +86,37 @@ internal class DefaultUserQueriesView : Panel, IUserQueriesView
         toolStrip = new ToolStrip();
         toolStrip.GripStyle = ToolStripGripStyle.Hidden;
 
-        newFolderButton = toolStrip.Items.Add(Localizer.GetString("ToolStrip_NewFolder", Constants.strNewFolder));
+        newFolderButton = toolStrip.Items.Add(Helpers.Localizer.GetString("ToolStrip_NewFolder", Constants.strNewFolder));
         newFolderButton.ImageIndex = 0;
         newFolderButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-        newFolderButton.ToolTipText = Localizer.GetString("UserQueries_NewFolderTooltip", Constants.strNewFolderButtonTooltip);
+        newFolderButton.ToolTipText = Helpers.Localizer.GetString("UserQueries_NewFolderTooltip", Constants.strNewFolderButtonTooltip);
 
         toolStrip.Items.Add(new ToolStripSeparator());
 
-        saveNewButton = toolStrip.Items.Add(Localizer.GetString("ToolStrip_SaveNew", Constants.strSaveNew));
+        saveNewButton = toolStrip.Items.Add(Helpers.Localizer.GetString("ToolStrip_SaveNew", Constants.strSaveNew));
         saveNewButton.ImageIndex = 1;
         saveNewButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-        saveNewButton.ToolTipText = Localizer.GetString("UserQueries_SaveNewTooltip", Constants.strSaveNewButtonTooltip);
+        saveNewButton.ToolTipText = Helpers.Localizer.GetString("UserQueries_SaveNewTooltip", Constants.strSaveNewButtonTooltip);
         saveNewButton.Enabled = false;
 
-        saveToSelectedButton = toolStrip.Items.Add(Localizer.GetString("ToolStrip_SaveToSelected", Constants.strSaveToSelected));
+        saveToSelectedButton = toolStrip.Items.Add(Helpers.Localizer.GetString("ToolStrip_SaveToSelected", Constants.strSaveToSelected));
         saveToSelectedButton.ImageIndex = 2;
         saveToSelectedButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-        saveToSelectedButton.ToolTipText = Localizer.GetString("UserQueries_SaveToSelectedTooltip", Constants.strSaveToSelectedButtonTooltip);
+        saveToSelectedButton.ToolTipText = Helpers.Localizer.GetString("UserQueries_SaveToSelectedTooltip", Constants.strSaveToSelectedButtonTooltip);
         saveToSelectedButton.Enabled = false;
 
         toolStrip.Items.Add(new ToolStripSeparator());
 
-        deleteButton = toolStrip.Items.Add(Localizer.GetString("ToolStrip_Delete", Constants.strDelete));
+        deleteButton = toolStrip.Items.Add(Helpers.Localizer.GetString("ToolStrip_Delete", Constants.strDelete));
         deleteButton.ImageIndex = 3;
         deleteButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-        deleteButton.ToolTipText = Localizer.GetString("UserQueries_DeleteTooltip", Constants.strDeleteButtonTooltip);
+        deleteButton.ToolTipText = Helpers.Localizer.GetString("UserQueries_DeleteTooltip", Constants.strDeleteButtonTooltip);
         deleteButton.Enabled = false;
 
         label = new Label();
         label.Dock = DockStyle.Top;
         label.Padding = new Padding(2);
-        label.Text = Localizer.GetString("UserQueries_Caption", Constants.strUserQueriesCaption);
+        label.Text = Helpers.Localizer.GetString("UserQueries_Caption", Constants.strUserQueriesCaption);
         label.AutoSize = true;
         label.ForeColor = SystemColors.InactiveCaptionText;
 

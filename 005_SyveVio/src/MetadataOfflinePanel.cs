@@ -31,7 +31,7 @@ partial class MetadataOfflinePanel: UserControl
 		FSyntaxProvider = ASyntaxProvider;
 
 		InitializeComponent();
-		Localizer.LocalizeUserControl(this);
+		Helpers.Localizer.LocalizeUserControl(this);
 
 		chkOffline.Checked = AQueryBuilder.OfflineMode;
 		UpdateControls();
@@ -122,7 +122,7 @@ partial class MetadataOfflinePanel: UserControl
 			else if (MetadataObject.Type == MetadataType.Synonym)
 				SynonymsCount++;
 		}
-		string sFormat = Localizer.GetString(SR.MD_Statistics, 
+		string sFormat = Helpers.Localizer.GetString(SR.MD_Statistics, 
 			SR.MD_StatisticsDefault);
 		lblLoadStructureInfo.Text = string.Format(sFormat, TablesCount, ViewsCount, ProceduresCount, SynonymsCount);
 	}

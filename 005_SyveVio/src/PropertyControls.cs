@@ -52,7 +52,7 @@ internal class SchemaTreeOptionsPanel : UserControl
 
 		InitializeComponent();
 
-	    Localizer.LocalizeUserControl(this);
+	    Helpers.Localizer.LocalizeUserControl(this);
         
         checkBoxGroupByServers.Checked = builder.MetadataStructure.Options.GroupByServers;
 		checkBoxGroupByDatabases.Checked = builder.MetadataStructure.Options.GroupByDatabases;
@@ -60,11 +60,11 @@ internal class SchemaTreeOptionsPanel : UserControl
         checkBoxGroupByTypes.Checked = builder.MetadataStructure.Options.GroupByTypes;
         checkBoxShowFields.Checked = builder.MetadataStructure.Options.ShowFields;
         
-		comboBoxSortingType.Items.Add(Localizer.GetString("StrSortByName", Constants.strSortByName));
-		comboBoxSortingType.Items.Add(Localizer.GetString("StrSortByTypeName", Constants.strSortByTypeName));
-		comboBoxSortingType.Items.Add(Localizer.GetString("StrSortByNameExceptFields", Constants.strSortByNameExceptFields));
-		comboBoxSortingType.Items.Add(Localizer.GetString("StrSortByTypeNameExceptFields", Constants.strSortByTypeNameExceptFields));
-		comboBoxSortingType.Items.Add(Localizer.GetString("StrNoSorting", Constants.strNoSorting));
+		comboBoxSortingType.Items.Add(Helpers.Localizer.GetString("StrSortByName", Constants.strSortByName));
+		comboBoxSortingType.Items.Add(Helpers.Localizer.GetString("StrSortByTypeName", Constants.strSortByTypeName));
+		comboBoxSortingType.Items.Add(Helpers.Localizer.GetString("StrSortByNameExceptFields", Constants.strSortByNameExceptFields));
+		comboBoxSortingType.Items.Add(Helpers.Localizer.GetString("StrSortByTypeNameExceptFields", Constants.strSortByTypeNameExceptFields));
+		comboBoxSortingType.Items.Add(Helpers.Localizer.GetString("StrNoSorting", Constants.strNoSorting));
 		comboBoxSortingType.SelectedIndex = (int)builder.DatabaseSchemaTreeOptions.SortingType;
 
 		comboBoxExpandLevel.Text = builder.DatabaseSchemaTreeOptions.DefaultExpandLevel.ToString(CultureInfo.InvariantCulture);
@@ -264,17 +264,17 @@ internal class ViewStylePanel : UserControl
 
 		InitializeComponent();
 
-	    Localizer.LocalizeUserControl(this);
+	    Helpers.Localizer.LocalizeUserControl(this);
 		
-		comboBoxDatabaseSchemaViewStyle.Items.Add(Localizer.GetString("StrSimpleStyle", Constants.strSimpleStyle));
-        comboBoxDatabaseSchemaViewStyle.Items.Add(Localizer.GetString("StrMSAccessStyle", Constants.strMSAccessStyle));
-        comboBoxDatabaseSchemaViewStyle.Items.Add(Localizer.GetString("StrSQLServerEnterpiseManagerStyle", Constants.strSQLServerEnterpiseManagerStyle));
+		comboBoxDatabaseSchemaViewStyle.Items.Add(Helpers.Localizer.GetString("StrSimpleStyle", Constants.strSimpleStyle));
+        comboBoxDatabaseSchemaViewStyle.Items.Add(Helpers.Localizer.GetString("StrMSAccessStyle", Constants.strMSAccessStyle));
+        comboBoxDatabaseSchemaViewStyle.Items.Add(Helpers.Localizer.GetString("StrSQLServerEnterpiseManagerStyle", Constants.strSQLServerEnterpiseManagerStyle));
 
-		comboBoxDesignPaneViewStyle.Items.Add(Localizer.GetString("StrLargeIcons", Constants.strLargeIcons));
-		comboBoxDesignPaneViewStyle.Items.Add(Localizer.GetString("StrDetails", Constants.strDetails));
-		comboBoxDesignPaneViewStyle.Items.Add(Localizer.GetString("StrSmallIcons", Constants.strSmallIcons));
-		comboBoxDesignPaneViewStyle.Items.Add(Localizer.GetString("StrList", Constants.strList));
-		comboBoxDesignPaneViewStyle.Items.Add(Localizer.GetString("StrTiles", Constants.strTiles));
+		comboBoxDesignPaneViewStyle.Items.Add(Helpers.Localizer.GetString("StrLargeIcons", Constants.strLargeIcons));
+		comboBoxDesignPaneViewStyle.Items.Add(Helpers.Localizer.GetString("StrDetails", Constants.strDetails));
+		comboBoxDesignPaneViewStyle.Items.Add(Helpers.Localizer.GetString("StrSmallIcons", Constants.strSmallIcons));
+		comboBoxDesignPaneViewStyle.Items.Add(Helpers.Localizer.GetString("StrList", Constants.strList));
+		comboBoxDesignPaneViewStyle.Items.Add(Helpers.Localizer.GetString("StrTiles", Constants.strTiles));
 
 		comboBoxDesignPaneViewStyle.SelectedIndex = (int)builder.AddObjectFormOptions.ListViewStyle;
 

@@ -51,7 +51,7 @@ internal class SelectFormatEditor : UserControl
             selectFormat.Assign(builder.ExpressionSubqueryFormat);
         }
         InitializeComponent();
-        Localizer.LocalizeUserControl(this);
+        Helpers.Localizer.LocalizeUserControl(this);
         mainPartsNewLineCheckBox.Checked = selectFormat.MainPartsFromNewLine;
         keywordsNewLineCheckBox.Checked = selectFormat.NewLineAfterPartKeywords;
         globalIndentUpDown.Value = selectFormat.IndentGlobal;

@@ -50,11 +50,11 @@ internal class SyntaxOptionsPanel : UserControl
 		fSyntaxProvider = syntaxProvider;
 
 		InitializeComponent();
-		Localizer.LocalizeUserControl(this);
+		Helpers.Localizer.LocalizeUserControl(this);
 
-		this.cmbCaseSens.Items.Add(Localizer.GetString(ResourceStrings.GetInternedString("", 62527), ResourceStrings.GetInternedString("", 61442)));
-		this.cmbCaseSens.Items.Add(Localizer.GetString(ResourceStrings.GetInternedString("", 63575), ResourceStrings.GetInternedString("", 62457)));
-		this.cmbCaseSens.Items.Add(Localizer.GetString(ResourceStrings.GetInternedString("", 62919), ResourceStrings.GetInternedString("", 61353)));
+		this.cmbCaseSens.Items.Add(Helpers.Localizer.GetString(ResourceStrings.GetInternedString("", 62527), ResourceStrings.GetInternedString("", 61442)));
+		this.cmbCaseSens.Items.Add(Helpers.Localizer.GetString(ResourceStrings.GetInternedString("", 63575), ResourceStrings.GetInternedString("", 62457)));
+		this.cmbCaseSens.Items.Add(Helpers.Localizer.GetString(ResourceStrings.GetInternedString("", 62919), ResourceStrings.GetInternedString("", 61353)));
 
 		this.cmbCompat.Items.Add(ResourceStrings.GetInternedString("", 57940));
 		this.cmbCompat.Items.Add(ResourceStrings.GetInternedString("", 58364));

@@ -9,7 +9,7 @@ namespace CyviNix.SyveVio
 
 	internal interface IDatasourceControl :  IControl 
 	{
-		void LoadFields(BaseSyntaxProvider SyntaxProvider, MetadataFieldList _metadata);
+		void LoadFields(BaseSyntaxProvider SyntaxProvider, MetadataList _metadata);
 
 		void SetAliases(System.Collections.ArrayList aAliases);
 

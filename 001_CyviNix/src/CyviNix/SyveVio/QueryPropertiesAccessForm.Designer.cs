@@ -16,7 +16,7 @@ namespace CyviNix.SyveVio
 		public QueryPropertiesAccessForm()
 		{
 			InitializeComponent();
-			Localizer.LocalizeForm(this);
+			Helpers.Localizer.LocalizeForm(this);
 
 			qp_cbTopNoName.CheckedChanged += new System.EventHandler(qp_cbTopNoName_CheckedChanged);
 			qp_cbNewTable.CheckedChanged += new System.EventHandler(qp_cbNewTable_CheckedChanged);

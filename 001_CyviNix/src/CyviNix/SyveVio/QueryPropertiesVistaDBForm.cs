@@ -25,7 +25,7 @@ namespace CyviNix.SyveVio
 		public QueryPropertiesVistaDBForm()
 		{
 			InitializeComponent();
-			Localizer.LocalizeForm(this);
+			Helpers.Localizer.LocalizeForm(this);
 			topCheckBox.CheckedChanged += new EventHandler(TopCheckBox_CheckedChanged);
 		}
 		

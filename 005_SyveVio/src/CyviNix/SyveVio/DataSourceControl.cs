@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Collections;
 using System.Windows.Forms;
-using CyviNix.SyveVio.Diagram;
 
 namespace CyviNix.SyveVio
 {

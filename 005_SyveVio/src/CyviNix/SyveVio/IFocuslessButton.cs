@@ -11,7 +11,7 @@ namespace CyviNix.SyveVio
         event EventHandler Click;
 
         Image Image { get; set; }
-        Rectangle Bounds { get; set; }
+        Rectangle Bounds { set; }
         int Left { get; set; }
         int Bottom { get; }
         bool UseVisualStyleBackColor { get; set; }

@@ -7,6 +7,8 @@ namespace CyviNix.SyveVio
     /// </summary>
     public interface ISimpleButton : IDisposable
     {
+        event EventHandler Click;
+
         System.Windows.Forms.Control GetControl();
     }
 }

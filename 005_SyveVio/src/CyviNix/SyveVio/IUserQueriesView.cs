@@ -13,7 +13,7 @@ namespace CyviNix.SyveVio
         event EventHandler SaveToSelectedButtonClick;
         event EventHandler DeleteButtonClick;
 
-        ICustomTreeView TreeView { get; }
+        ICustomTreeView TreeView { get; set; }
         bool ToolbarEnabled { get; set; }
         bool SaveNewButtonEnabled { get; set; }
         bool SaveToSelectedButtonEnabled { get; set; }

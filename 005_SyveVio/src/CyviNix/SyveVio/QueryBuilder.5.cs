@@ -263,7 +263,7 @@ namespace CyviNix.SyveVio
         public void FireBeforeDatasourceFieldDragEvent(DataSource datasource, MetadataField field, ref bool abort)
         {
             if(beforeDatasourceFieldDragHandler != null)
-                beforeDatasourceFieldDragHandler(this, datasource.UnionSubQuery, datasource, field, ref abort);
+                beforeDatasourceFieldDragHandler(this, datasource.Query, datasource, field, ref abort);
         }
         
         /// <summary>

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
-using CyviNix.SyveVio.Controls;
 using static CyviNix.SyveVio.Helpers;
 using CyviNix.SyveVio.Properties;
 
@@ -134,7 +133,7 @@ namespace CyviNix.SyveVio
 			BackgroundColor = _options.EmptySpaceColor;
 			#region Column init
 			_dataGridViewCheckBoxColumnOutput.Name = "Output";
-			_dataGridViewCheckBoxColumnOutput.HeaderText = Localizer.GetString("ColumnOutput", Constants.strCriteriaOutput);
+			_dataGridViewCheckBoxColumnOutput.HeaderText = Helpers.Localizer.GetString("ColumnOutput", Constants.strCriteriaOutput);
 			_dataGridViewCheckBoxColumnOutput.Width = _options.OutputColumnWidth; 
 			_dataGridViewCheckBoxColumnOutput.FlatStyle = FlatStyle.Standard;
 			_dataGridViewCheckBoxColumnOutput.ValueType = typeof(CheckState);
@@ -146,42 +145,42 @@ namespace CyviNix.SyveVio
 			_dataGridViewCheckBoxColumnOutput.DefaultCellStyle.SelectionBackColor = SystemColors.Highlight;
 
 			_dataGridViewColumnExpression.Name = "Expression";
-			_dataGridViewColumnExpression.HeaderText = Localizer.GetString("ColumnExpression", Constants.strCriteriaExpression);
+			_dataGridViewColumnExpression.HeaderText = Helpers.Localizer.GetString("ColumnExpression", Constants.strCriteriaExpression);
 			_dataGridViewColumnExpression.Width = _options.ExpressionColumnWidth;
 			((DataGridViewComboBoxColumn)_dataGridViewColumnExpression).DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing;
 			_dataGridViewColumnExpression.ValueType = typeof(String);
 			_dataGridViewColumnExpression.Visible = (_options.ExpressionColumnWidth > 0);
 
 			_dataGridViewComboBoxColumnAggregate.Name = "Aggregate";
-			_dataGridViewComboBoxColumnAggregate.HeaderText = Localizer.GetString("ColumnAggregate", Constants.strCriteriaAggregate);
+			_dataGridViewComboBoxColumnAggregate.HeaderText = Helpers.Localizer.GetString("ColumnAggregate", Constants.strCriteriaAggregate);
 			_dataGridViewComboBoxColumnAggregate.Width = _options.AggregateColumnWidth;
 			_dataGridViewComboBoxColumnAggregate.DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing;
 			_dataGridViewComboBoxColumnAggregate.ValueType = typeof(String);
 			_dataGridViewComboBoxColumnAggregate.Visible = (_options.AggregateColumnWidth > 0);
 
 			_dataGridViewTextBoxColumnAlias.Name = "Alias";
-			_dataGridViewTextBoxColumnAlias.HeaderText = Localizer.GetString("ColumnAlias", Constants.strCriteriaAlias);
+			_dataGridViewTextBoxColumnAlias.HeaderText = Helpers.Localizer.GetString("ColumnAlias", Constants.strCriteriaAlias);
 			_dataGridViewTextBoxColumnAlias.Width = _options.AliasColumnWidth;
 			_dataGridViewTextBoxColumnAlias.SortMode = DataGridViewColumnSortMode.NotSortable;
 			_dataGridViewTextBoxColumnAlias.ValueType = typeof(String);
 			_dataGridViewTextBoxColumnAlias.Visible = (_options.AliasColumnWidth > 0);
 
 			_dataGridViewComboBoxColumnSortType.Name = "SortType";
-			_dataGridViewComboBoxColumnSortType.HeaderText = Localizer.GetString("ColumnSortType", Constants.strCriteriaSortType);
+			_dataGridViewComboBoxColumnSortType.HeaderText = Helpers.Localizer.GetString("ColumnSortType", Constants.strCriteriaSortType);
 			_dataGridViewComboBoxColumnSortType.Width = _options.SortTypeColumnWidth;
 			_dataGridViewComboBoxColumnSortType.DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing;
 			_dataGridViewComboBoxColumnSortType.ValueType = typeof(String);
 			_dataGridViewComboBoxColumnSortType.Visible = (_options.SortTypeColumnWidth > 0);
 
 			_dataGridViewComboBoxColumnSortOrder.Name = "SortOrder";
-			_dataGridViewComboBoxColumnSortOrder.HeaderText = Localizer.GetString("ColumnSortOrder", Constants.strCriteriaSortOrder);
+			_dataGridViewComboBoxColumnSortOrder.HeaderText = Helpers.Localizer.GetString("ColumnSortOrder", Constants.strCriteriaSortOrder);
 			_dataGridViewComboBoxColumnSortOrder.Width = _options.SortOrderColumnWidth;
 			_dataGridViewComboBoxColumnSortOrder.DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing;
 			_dataGridViewComboBoxColumnSortOrder.ValueType = typeof(String);
 			_dataGridViewComboBoxColumnSortOrder.Visible = (_options.SortOrderColumnWidth > 0);
 
 			_dataGridViewCheckBoxColumnGrouping.Name = "Grouping";
-			_dataGridViewCheckBoxColumnGrouping.HeaderText = Localizer.GetString("ColumnGrouping", Constants.strCriteriaGrouping);
+			_dataGridViewCheckBoxColumnGrouping.HeaderText = Helpers.Localizer.GetString("ColumnGrouping", Constants.strCriteriaGrouping);
 			_dataGridViewCheckBoxColumnGrouping.Width = _options.GroupingColumnWidth;
 			_dataGridViewCheckBoxColumnGrouping.FlatStyle = FlatStyle.Standard;
 			_dataGridViewCheckBoxColumnGrouping.ValueType = typeof(CheckState);
@@ -193,21 +192,21 @@ namespace CyviNix.SyveVio
 			_dataGridViewCheckBoxColumnGrouping.DefaultCellStyle.SelectionBackColor = SystemColors.Highlight;
 
 			_dataGridViewComboBoxColumnGroupingType.Name = "GroupingType";
-			_dataGridViewComboBoxColumnGroupingType.HeaderText = Localizer.GetString("ColumnGroupingType", Constants.strCriteriaGroupBy);
+			_dataGridViewComboBoxColumnGroupingType.HeaderText = Helpers.Localizer.GetString("ColumnGroupingType", Constants.strCriteriaGroupBy);
 			_dataGridViewComboBoxColumnGroupingType.Width = _options.GroupingTypeColumnWidth;
 			_dataGridViewComboBoxColumnGroupingType.DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing;
 			_dataGridViewComboBoxColumnGroupingType.ValueType = typeof(String);
 			_dataGridViewComboBoxColumnGroupingType.Visible = (_options.GroupingTypeColumnWidth > 0);
 
 			_dataGridViewComboBoxColumnConditionType.Name = "ConditionType";
-			_dataGridViewComboBoxColumnConditionType.HeaderText = Localizer.GetString("ColumnConditionType", Constants.strCriteriaCriteriaType);
+			_dataGridViewComboBoxColumnConditionType.HeaderText = Helpers.Localizer.GetString("ColumnConditionType", Constants.strCriteriaCriteriaType);
 			_dataGridViewComboBoxColumnConditionType.Width = _options.ConditionTypeColumnWidth;
 			_dataGridViewComboBoxColumnConditionType.DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing;
 			_dataGridViewComboBoxColumnConditionType.ValueType = typeof(String);
 			_dataGridViewComboBoxColumnConditionType.Visible = (_options.ConditionTypeColumnWidth > 0);
 
 			_dataGridViewOrColumns[0].Name = "Criteria";
-			_dataGridViewOrColumns[0].HeaderText = Localizer.GetString("ColumnCriteria", Constants.strCriteriaCriteria);
+			_dataGridViewOrColumns[0].HeaderText = Helpers.Localizer.GetString("ColumnCriteria", Constants.strCriteriaCriteria);
 			_dataGridViewOrColumns[0].Width = QueryColumnList.QueryBuilder.QueryColumnListOptions.ConditionColumnWidth;
 			_dataGridViewOrColumns[0].SortMode = DataGridViewColumnSortMode.NotSortable;
 			_dataGridViewOrColumns[0].ValueType = typeof(String);
@@ -337,7 +336,7 @@ namespace CyviNix.SyveVio
 			// override context menu
 			if (CurrentCell.OwningColumn == _dataGridViewColumnExpression || _dataGridViewOrColumns.Contains(CurrentCell.OwningColumn))
 			{
-				e.Control.ContextMenu = new ContextMenu();
+				e.Control.ContextMenu = new System.Windows.Forms.ContextMenu();
 				e.Control.MouseUp -= EditingControl_MouseUp;
 				e.Control.MouseUp += EditingControl_MouseUp;
 			}
@@ -422,7 +421,7 @@ namespace CyviNix.SyveVio
 				else
 				{
 					ICustomContextMenu menu = ControlFactory.GetCustomContextMenu();
-					menu.AddItem(Localizer.GetString("MenuExpressionBuilder", Constants.strExpressionBuilder), ShowCustomExpressionDialog, false, true, null, null);
+					menu.AddItem(Helpers.Localizer.GetString("MenuExpressionBuilder", Constants.strExpressionBuilder), ShowCustomExpressionDialog, false, true, null, null);
 					menu.AddSeparator();
 					col.FillQueriesMenuItems(menu, proxies);
 
@@ -448,20 +447,20 @@ namespace CyviNix.SyveVio
 			{
 				ICustomContextMenu menu = ControlFactory.GetCustomContextMenu();
 				if (_hasCustomExpressionBuilder && CurrentCell.OwningColumn == _dataGridViewColumnExpression || _dataGridViewOrColumns.Contains(CurrentCell.OwningColumn) && _hasCustomExpressionBuilderForCondition)
-					menu.AddItem(Localizer.GetString("MenuExpressionBuilder", Constants.strExpressionBuilder), ShowCustomExpressionDialog, false, true, null, null);
-				menu.AddItem(Localizer.GetString("MenuInsertSubquery", Constants.strInsertSubQuery), InsertSubQuery, false, true, null, null);
+					menu.AddItem(Helpers.Localizer.GetString("MenuExpressionBuilder", Constants.strExpressionBuilder), ShowCustomExpressionDialog, false, true, null, null);
+				menu.AddItem(Helpers.Localizer.GetString("MenuInsertSubquery", Constants.strInsertSubQuery), InsertSubQuery, false, true, null, null);
 
 				if (EditingControl is DataGridViewTextBoxEditingControl)
 				{
-					ICustomContextMenuBase editMenu = (ICustomContextMenuBase)menu.AddSubMenu(Localizer.GetString("EditSubMenu", Constants.strEditSubMenu));
-					editMenu.AddItem(Localizer.GetString("menuUndo", Constants.strUndo), EditMenuHandlerUndo, false, ((TextBox)EditingControl).CanUndo, null, null);
+					ICustomContextMenuBase editMenu = (ICustomContextMenuBase)menu.AddSubMenu(Helpers.Localizer.GetString("EditSubMenu", Constants.strEditSubMenu));
+					editMenu.AddItem(Helpers.Localizer.GetString("menuUndo", Constants.strUndo), EditMenuHandlerUndo, false, ((TextBox)EditingControl).CanUndo, null, null);
 					editMenu.AddSeparator();
-					editMenu.AddItem(Localizer.GetString("MenuCut", Constants.strCut), EditMenuHandlerCut, false, ((TextBox)EditingControl).SelectionLength > 0, null, null);
-					editMenu.AddItem(Localizer.GetString("MenuCopy", Constants.strCopy), EditMenuHandlerCopy, false, ((TextBox)EditingControl).SelectionLength > 0, null, null);
-					editMenu.AddItem(Localizer.GetString("MenuPaste", Constants.strPaste), EditMenuHandlerPaste, false, Clipboard.ContainsText(), null, null);
-					editMenu.AddItem(Localizer.GetString("MenuDelete", Constants.strDelete), EditMenuHandlerDelete, false, ((TextBox)EditingControl).SelectionLength > 0, null, null);
+					editMenu.AddItem(Helpers.Localizer.GetString("MenuCut", Constants.strCut), EditMenuHandlerCut, false, ((TextBox)EditingControl).SelectionLength > 0, null, null);
+					editMenu.AddItem(Helpers.Localizer.GetString("MenuCopy", Constants.strCopy), EditMenuHandlerCopy, false, ((TextBox)EditingControl).SelectionLength > 0, null, null);
+					editMenu.AddItem(Helpers.Localizer.GetString("MenuPaste", Constants.strPaste), EditMenuHandlerPaste, false, Clipboard.ContainsText(), null, null);
+					editMenu.AddItem(Helpers.Localizer.GetString("MenuDelete", Constants.strDelete), EditMenuHandlerDelete, false, ((TextBox)EditingControl).SelectionLength > 0, null, null);
 					editMenu.AddSeparator();
-					editMenu.AddItem(Localizer.GetString("MenuSelectAll", Constants.strSelectAll), EditMenuHandlerSelectAll, false, ((TextBox)EditingControl).SelectionLength != EditingControl.Text.Length, null, null);
+					editMenu.AddItem(Helpers.Localizer.GetString("MenuSelectAll", Constants.strSelectAll), EditMenuHandlerSelectAll, false, ((TextBox)EditingControl).SelectionLength != EditingControl.Text.Length, null, null);
 				}
 				QueryBuilder.ShowContextMenu(menu, (Control)sender, this.QueryColumnList[CurrentCell.RowIndex], e.Location);
 			}
@@ -710,7 +709,7 @@ namespace CyviNix.SyveVio
 				}
 				else if (columnIndex == _dataGridViewComboBoxColumnConditionType.Index)
 				{
-					val = Helpers.Helpers.ConditionTypes[(int)item.ConditionType];
+					val = Helpers.ConditionTypes[(int)item.ConditionType];
 				}
 				else
 				{
@@ -801,7 +800,7 @@ namespace CyviNix.SyveVio
 	                    item.GroupingTypeString = value as string;
 	                else if (e.ColumnIndex == _dataGridViewComboBoxColumnConditionType.Index)
 	                {
-	                    if (value as string == Helpers.Helpers.ConditionTypes[1])	// where
+	                    if (value as string == Helpers.ConditionTypes[1])	// where
 	                        item.ConditionTypeUI = ConditionType.Where;
 	                    else	// having
 	                        item.ConditionTypeUI = ConditionType.Having;
@@ -881,7 +880,7 @@ namespace CyviNix.SyveVio
 				new TextBoxWithButtonColumn() : 
 				(DataGridViewColumn)new DataGridViewTextBoxColumn();
 
-			column.HeaderText = Localizer.GetString("ColumnOr", Constants.strCriteriaOr);
+			column.HeaderText = Helpers.Localizer.GetString("ColumnOr", Constants.strCriteriaOr);
 			column.Width = _options.ConditionColumnWidth;
 			column.SortMode = DataGridViewColumnSortMode.NotSortable;
 			column.ValueType = typeof(String);
@@ -949,20 +948,20 @@ namespace CyviNix.SyveVio
             }
             else if (CurrentCell.OwningColumn == _dataGridViewComboBoxColumnSortType)
             {
-                cb.Items.AddRange(Helpers.Helpers.SortTypeNames);
+                cb.Items.AddRange(Helpers.SortTypeNames);
                 if (QueryColumnList.SQLContext.SyntaxProvider != null && QueryColumnList.SQLContext.SyntaxProvider.IsSupportNullOrdering() && _options.NullOrderingInOrderBy)
                 {
-                    cb.Items.Add(Localizer.GetString("MenuSortTypeASC", Constants.strSortTypeAscending) + " NULLS FIRST");
-                    cb.Items.Add(Localizer.GetString("MenuSortTypeASC", Constants.strSortTypeAscending) + " NULLS LAST");
-                    cb.Items.Add(Localizer.GetString("MenuSortTypeDESC", Constants.strSortTypeDescending) + " NULLS FIRST");
-                    cb.Items.Add(Localizer.GetString("MenuSortTypeDESC", Constants.strSortTypeDescending) + " NULLS LAST");
+                    cb.Items.Add(Helpers.Localizer.GetString("MenuSortTypeASC", Constants.strSortTypeAscending) + " NULLS FIRST");
+                    cb.Items.Add(Helpers.Localizer.GetString("MenuSortTypeASC", Constants.strSortTypeAscending) + " NULLS LAST");
+                    cb.Items.Add(Helpers.Localizer.GetString("MenuSortTypeDESC", Constants.strSortTypeDescending) + " NULLS FIRST");
+                    cb.Items.Add(Helpers.Localizer.GetString("MenuSortTypeDESC", Constants.strSortTypeDescending) + " NULLS LAST");
                 }
             }
             else if (CurrentCell.OwningColumn == _dataGridViewComboBoxColumnSortOrder)
             {
                 for (int i = 1; i < QueryColumnList.OrderByItemsCount; i++)
                     cb.Items.Add(i.ToString());
-                if (col.SortType == SortType.NoSort)
+                if (col.SortType == ItemSortType.None)
                     cb.Items.Add((QueryColumnList.OrderByItemsCount + 1).ToString());
             }
             else if (CurrentCell.OwningColumn == _dataGridViewComboBoxColumnGroupingType)
@@ -974,8 +973,8 @@ namespace CyviNix.SyveVio
             }
             else if (CurrentCell.OwningColumn == _dataGridViewComboBoxColumnConditionType)
             {
-                cb.Items.Add(Helpers.Helpers.ConditionTypes[1]);	// where
-                cb.Items.Add(Helpers.Helpers.ConditionTypes[2]);	// having
+                cb.Items.Add(Helpers.ConditionTypes[1]);	// where
+                cb.Items.Add(Helpers.ConditionTypes[2]);	// having
             }
         }
 
@@ -1133,7 +1132,7 @@ namespace CyviNix.SyveVio
 									QueryColumnListItem item = QueryColumnList[counterCol];
 									if (item.IsCanGrouping())
 									{
-										if (item.Select || item.SortType != SortType.NoSort)	// grouping possibility 
+										if (item.Select || item.SortType != ItemSortType.None)	// grouping possibility 
 											if (!item.IsAggregatedExpression())
 												item.Grouping = true;
 									}
@@ -1206,17 +1205,17 @@ namespace CyviNix.SyveVio
 
 		void IQueryColumnListControl.UpdateHeaders()
 		{
-			_dataGridViewCheckBoxColumnOutput.HeaderText = Localizer.GetString("ColumnOutput", Constants.strCriteriaOutput);
-			_dataGridViewColumnExpression.HeaderText = Localizer.GetString("ColumnExpression", Constants.strCriteriaExpression);
-			_dataGridViewComboBoxColumnAggregate.HeaderText = Localizer.GetString("ColumnAggregate", Constants.strCriteriaAggregate);
-			_dataGridViewTextBoxColumnAlias.HeaderText = Localizer.GetString("ColumnAlias", Constants.strCriteriaAlias);
-			_dataGridViewComboBoxColumnSortType.HeaderText = Localizer.GetString("ColumnSortType", Constants.strCriteriaSortType);
-			_dataGridViewComboBoxColumnSortOrder.HeaderText = Localizer.GetString("ColumnSortOrder", Constants.strCriteriaSortOrder);
-			_dataGridViewCheckBoxColumnGrouping.HeaderText = Localizer.GetString("ColumnGrouping", Constants.strCriteriaGrouping);
-			_dataGridViewComboBoxColumnGroupingType.HeaderText = Localizer.GetString("ColumnGroupingType", Constants.strCriteriaGroupBy);
-			_dataGridViewComboBoxColumnConditionType.HeaderText = Localizer.GetString("ColumnConditionType", Constants.strCriteriaCriteriaType);
-			_dataGridViewOrColumns[0].HeaderText = Localizer.GetString("ColumnCriteria", Constants.strCriteriaCriteria);
-			string colOrHeader = Localizer.GetString("ColumnOr", Constants.strCriteriaOr);
+			_dataGridViewCheckBoxColumnOutput.HeaderText = Helpers.Localizer.GetString("ColumnOutput", Constants.strCriteriaOutput);
+			_dataGridViewColumnExpression.HeaderText = Helpers.Localizer.GetString("ColumnExpression", Constants.strCriteriaExpression);
+			_dataGridViewComboBoxColumnAggregate.HeaderText = Helpers.Localizer.GetString("ColumnAggregate", Constants.strCriteriaAggregate);
+			_dataGridViewTextBoxColumnAlias.HeaderText = Helpers.Localizer.GetString("ColumnAlias", Constants.strCriteriaAlias);
+			_dataGridViewComboBoxColumnSortType.HeaderText = Helpers.Localizer.GetString("ColumnSortType", Constants.strCriteriaSortType);
+			_dataGridViewComboBoxColumnSortOrder.HeaderText = Helpers.Localizer.GetString("ColumnSortOrder", Constants.strCriteriaSortOrder);
+			_dataGridViewCheckBoxColumnGrouping.HeaderText = Helpers.Localizer.GetString("ColumnGrouping", Constants.strCriteriaGrouping);
+			_dataGridViewComboBoxColumnGroupingType.HeaderText = Helpers.Localizer.GetString("ColumnGroupingType", Constants.strCriteriaGroupBy);
+			_dataGridViewComboBoxColumnConditionType.HeaderText = Helpers.Localizer.GetString("ColumnConditionType", Constants.strCriteriaCriteriaType);
+			_dataGridViewOrColumns[0].HeaderText = Helpers.Localizer.GetString("ColumnCriteria", Constants.strCriteriaCriteria);
+			string colOrHeader = Helpers.Localizer.GetString("ColumnOr", Constants.strCriteriaOr);
 
 			for (int i = 1; i < _dataGridViewOrColumns.Count; i++)
 			{

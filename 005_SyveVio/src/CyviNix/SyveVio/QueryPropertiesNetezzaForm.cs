@@ -32,7 +32,7 @@ namespace CyviNix.SyveVio
 		{
 			InitializeComponent();
 
-			Localizer.LocalizeForm(this);
+			Helpers.Localizer.LocalizeForm(this);
 
 			limitCheckBox.CheckedChanged += OnLimitCheckedChanged;
 			offsetCheckBox.CheckedChanged += OnOffsetCheckedChanged;

@@ -3,8 +3,6 @@ using System.Security;
 using System.Security.Permissions;
 using System.Windows.Forms;
 using static CyviNix.SyveVio.Helpers;
-using CyviNix.SyveVio.Extra;
-using CyviNix.SyveVio.View;
 
 namespace CyviNix.SyveVio
 {
@@ -31,7 +29,7 @@ namespace CyviNix.SyveVio
 		public QueryPropertiesOracleForm()
 		{
 			InitializeComponent();
-			Localizer.LocalizeForm(this);
+			Helpers.Localizer.LocalizeForm(this);
 		}
 
         protected override void Dispose(bool disposing)

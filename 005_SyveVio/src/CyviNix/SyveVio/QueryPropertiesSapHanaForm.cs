@@ -28,7 +28,7 @@ namespace CyviNix.SyveVio
 		{
 			InitializeComponent();
 
-			Localizer.LocalizeForm(this);
+			Helpers.Localizer.LocalizeForm(this);
 
 			topRowsCheckBox.CheckedChanged += OnTopRowsCheckedChanged;
 		}

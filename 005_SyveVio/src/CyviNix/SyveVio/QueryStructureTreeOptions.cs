@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 
 using CyviNix.SyveVio;
-using CyviNix.DataProvider;
 
 namespace CyviNix.SyveVio
 {
