@@ -117,7 +117,7 @@ internal partial class SqlQueryParser2 : BaseParser
 				{
 					AddWayNode(_wpList, 7);
 					/* rule	*/
-					ParseFieldReference(_wpList);
+					ParseCommaSeparatedList(_wpList);
 					workWPList.AddFrom(_wpList);
 				}
 
@@ -430,7 +430,7 @@ internal partial class SqlQueryParser2 : BaseParser
 				{
 					AddWayNode(_wpList, 0);
 					/* rule	*/
-					ParseKeyword(_wpList);
+					ParseHavingPart(_wpList);
 					workWPList.AddFrom(_wpList);
 				}
 

@@ -484,15 +484,15 @@ internal partial class SqlQueryParser2 : CyviNix.SyveVio.BaseParser {
         wayPoints.CopyFrom(savedPoints);
         if (CheckLAToken(wayPoints,169,302,83,132,165)) {
             AddWayNode(wayPoints,0);
-            oya(wayPoints);
+            ParseClauseSequence(wayPoints);
             Expect(wayPoints,271);
-            oyb(wayPoints);
+            ParseGroupPart(wayPoints);
             mergedPoints.AddFrom(wayPoints);
         }
         wayPoints.CopyFrom(savedPoints);
         if (CheckLAToken(wayPoints,239,132,169,302,165,83)) {
             AddWayNode(wayPoints,1);
-            oxy(wayPoints);
+            ParseSetPart(wayPoints);
             mergedPoints.AddFrom(wayPoints);
         }
         wayPoints.MoveFrom(mergedPoints);
@@ -579,7 +579,7 @@ internal partial class SqlQueryParser2 : CyviNix.SyveVio.BaseParser {
         wayPoints.CopyFrom(savedPoints);
         if (CheckLAToken(wayPoints,169,302,83,132,165)) {
             AddWayNode(wayPoints,0);
-            oxz(wayPoints);
+            ParseWhereCore(wayPoints);
             ParseParenthesizedCountTail(wayPoints);
             mergedPoints.AddFrom(wayPoints);
         }
@@ -740,7 +740,7 @@ internal partial class SqlQueryParser2 : CyviNix.SyveVio.BaseParser {
         wayPoints.CopyFrom(savedPoints);
         if (CheckLAToken(wayPoints,169,302,83,132,165)) {
             AddWayNode(wayPoints,0);
-            oxz(wayPoints);
+            ParseWhereCore(wayPoints);
             mergedPoints.AddFrom(wayPoints);
         }
         wayPoints.CopyFrom(savedPoints);

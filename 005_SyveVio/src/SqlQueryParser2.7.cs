@@ -778,11 +778,11 @@ public  void ParseValueTail( CyviNix.SyveVio.WayPointList backtrackPoint )
 }
 public  void ParseCallArgs( CyviNix.SyveVio.WayPointList backtrackPoint ) 
 {
-		ParseCallArgumentList( backtrackPoint);
+		ParseComparisonOperands( backtrackPoint);
 }
 public  void ParseSetOperand( CyviNix.SyveVio.WayPointList backtrackPoint ) 
 {
-		ParseSetOperandChoice( backtrackPoint);
+		ParsePostfixOperators( backtrackPoint);
 }
 public  void ParseCaseStart( CyviNix.SyveVio.WayPointList backtrackPoint ) 
 {
@@ -796,13 +796,13 @@ public  void ParseCaseExpression( CyviNix.SyveVio.WayPointList backtrackPoint )
 {
 		Expect(backtrackPoint, 212);
 		Expect(backtrackPoint, 306);
-		ParseCaseBody( backtrackPoint);
+		ParseStart( backtrackPoint);
 		Expect(backtrackPoint, 307);
-		ParseCaseTail( backtrackPoint);
+		ParseOptionalIsClause( backtrackPoint);
 }
 public  void ParseExistsClause( CyviNix.SyveVio.WayPointList backtrackPoint ) 
 {
-		ParseExistsBody( backtrackPoint);
+		ParseMemberAccessSuffix( backtrackPoint);
 }
 public  void ParseInValueTail( CyviNix.SyveVio.WayPointList backtrackPoint ) 
 {
@@ -818,15 +818,15 @@ public  void ParseNotInClause( CyviNix.SyveVio.WayPointList backtrackPoint )
 }
 public  void ParseLikeClause( CyviNix.SyveVio.WayPointList backtrackPoint ) 
 {
-		ParseLikeBody( backtrackPoint);
+		ParseQualifiedReference( backtrackPoint);
 }
 public  void ParseBetweenClause( CyviNix.SyveVio.WayPointList backtrackPoint ) 
 {
-		ParseBetweenBody( backtrackPoint);
+		ParseNegatableOperator( backtrackPoint);
 }
 public  void ParseIsClause( CyviNix.SyveVio.WayPointList backtrackPoint ) 
 {
-		ParseIsBody( backtrackPoint);
+		ParseOptionalPredicateSuffix( backtrackPoint);
 }
 /// <summary>
 /// This is a single required token, 35, with nothing after it.
@@ -837,7 +837,7 @@ public  void ParseStarTerm( CyviNix.SyveVio.WayPointList backtrackPoint )
 }
 public  void ParseIntervalStart( CyviNix.SyveVio.WayPointList backtrackPoint ) 
 {
-		ParseIntervalBody( backtrackPoint);
+		ParseSelectItemSuffix2( backtrackPoint);
 }
 public  void ParseCastOperand( CyviNix.SyveVio.WayPointList backtrackPoint ) 
 {
@@ -851,17 +851,17 @@ public  void ParseCastOperand( CyviNix.SyveVio.WayPointList backtrackPoint )
 public  void ParseNumberLiteral( CyviNix.SyveVio.WayPointList backtrackPoint ) 
 {
 		Expect(backtrackPoint, 2);
-		ParseNumberLiteralTail( backtrackPoint);
+		ParseOptionalOrderDirection( backtrackPoint);
 }
 public  void ParseStringLiteral( CyviNix.SyveVio.WayPointList backtrackPoint ) 
 {
-		ParseStringLiteralBody( backtrackPoint);
+		ParseFunctionOrCastSuffix( backtrackPoint);
 }
 public  void ParseTypedLiteral( CyviNix.SyveVio.WayPointList backtrackPoint ) 
 {
 		Expect(backtrackPoint, 2);
-		ParseTypedLiteralBody( backtrackPoint);
-		ParseTypedLiteralTail( backtrackPoint);
+		ParseOptionalMultiplicativeOperator( backtrackPoint);
+		ParseOptionalSortDirection( backtrackPoint);
 }
 public  void ParseDateLiteral( CyviNix.SyveVio.WayPointList backtrackPoint ) 
 {

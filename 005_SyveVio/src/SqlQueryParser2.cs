@@ -485,7 +485,7 @@ internal partial class SqlQueryParser2 : BaseParser
 				if (CheckLAToken(wayPoints, new int[] { 64, 325, 164, 113, 278, 333, 29, 323, 331, 160, 329, 324, 332, 38, 260, 327 }))
 				{
 					AddWayNode(wayPoints, 2);
-					ParseLiteralOperand(wayPoints);
+					ParseTailPart(wayPoints);
 					wayPointList2.AddFrom(wayPoints);
 				}
 				wayPoints.MoveFrom(wayPointList2);
