@@ -235,7 +235,7 @@ namespace CyviNix.SyveVio
     }
     public class FieldListMarkColumnOptions : FieldListBaseColumnOptions
     {
-        Image PK = Resources.rjm;
+        Image PK = Resources.primary_key;
         /// <summary>
         /// Sets a position where to draw the column in the field caption item of the field list control.
         /// </summary>
@@ -257,7 +257,7 @@ namespace CyviNix.SyveVio
         /// <summary>
         /// Gets or sets an icon displayed when field is a primary key.
         /// </summary>
-        public Image PKIcon
+        public Image PrimaryKeyIcon
         {
             get { return PK; }
             set
@@ -269,8 +269,8 @@ namespace CyviNix.SyveVio
                 }
             }
         }
-        private void ResetPKIcon() { PKIcon = Resources.rjm; }
-        private bool ShouldSerializePKIcon() { return !ReferenceEquals(PK, Resources.rjm); }
+        private void ResetPrimaryKeyIcon() { PrimaryKeyIcon = Resources.primary_key; }
+        private bool ShouldSerializePrimaryKeyIcon() { return !ReferenceEquals(PK, Resources.primary_key); }
         public FieldListMarkColumnOptions(UpdatablePersistent parent)
             : base(parent)
         {
@@ -280,7 +280,7 @@ namespace CyviNix.SyveVio
                 DrawOrder = 0;
                 Margin = 1;
                 Width = 0;
-                PK = Resources.rjm;
+                PK = Resources.primary_key;
             }
             finally
             {
@@ -296,7 +296,7 @@ namespace CyviNix.SyveVio
                 base.Assign(source);
                 if (source is FieldListMarkColumnOptions)
                 {
-                    this.PKIcon = ((FieldListMarkColumnOptions)source).PKIcon;
+                    this.PrimaryKeyIcon = ((FieldListMarkColumnOptions)source).PrimaryKeyIcon;
                 }
             }
             finally
@@ -350,11 +350,11 @@ namespace CyviNix.SyveVio
         /// </summary>
         [Localizable(true)]
         [DefaultValue(FontStyle.Underline)]
-        public FontStyle PKFontStyle { get { return FPKFontStyle; } set { if (FPKFontStyle != value) { FPKFontStyle = value; NotifyUpdated(); } } }
+        public FontStyle PrimaryKeyFontStyle { get { return FPKFontStyle; } set { if (FPKFontStyle != value) { FPKFontStyle = value; NotifyUpdated(); } } }
         /// <summary>
         /// Sets a Color property of the inner text block that displays field name if field is a primary key.
         /// </summary>
-        public Color PKColor
+        public Color PrimaryKeyColor
         {
             get { return FPKColor; }
             set
@@ -380,8 +380,8 @@ namespace CyviNix.SyveVio
                 {
                     FontStyle = ((FieldListNameColumnOptions)source).FontStyle;
                     Color = ((FieldListNameColumnOptions)source).Color;
-                    PKFontStyle = ((FieldListNameColumnOptions)source).PKFontStyle;
-                    PKColor = ((FieldListNameColumnOptions)source).PKColor;
+                    PrimaryKeyFontStyle = ((FieldListNameColumnOptions)source).PrimaryKeyFontStyle;
+                    PrimaryKeyColor = ((FieldListNameColumnOptions)source).PrimaryKeyColor;
                 }
             }
             finally

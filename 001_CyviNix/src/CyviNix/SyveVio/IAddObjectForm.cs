@@ -17,5 +17,10 @@ namespace CyviNix.SyveVio
 		/// Shows the form as a modal dialog.
 		/// </summary>
 		DialogResult ShowDialog();
+
+		/// <summary>
+		/// Gets or sets the metadata structure the form lists objects from; null for the query builder's own.
+		/// </summary>
+		MetadataStructure MetadataStructure { get; set; }
 	}
 }

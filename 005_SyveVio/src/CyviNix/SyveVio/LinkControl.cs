@@ -229,7 +229,7 @@ namespace CyviNix.SyveVio
         {
             QueryBuilder queryBuilder = ownerLink.QueryBuilder;
             bool cancel = false;
-            queryBuilder.BeforeLinkChange(ownerLink, ref cancel);
+            queryBuilder.FireLinkChangingEvent(ownerLink, ref cancel);
             if (cancel)
                 return;
             switch (ownerLink.LeftType)
@@ -248,7 +248,7 @@ namespace CyviNix.SyveVio
             }
             if (ownerLink.DatasourceOwner != null)
                 ownerLink.DatasourceOwner.NotifySQLUpdated();
-            queryBuilder.DoUpdate(ownerLink);
+            queryBuilder.FireLinkChangedEvent(ownerLink);
             DesignPane.Invalidate();
         }
 
@@ -256,7 +256,7 @@ namespace CyviNix.SyveVio
         {
             QueryBuilder queryBuilder = ownerLink.QueryBuilder;
             bool cancel = false;
-            queryBuilder.BeforeLinkChange(ownerLink, ref cancel);
+            queryBuilder.FireLinkChangingEvent(ownerLink, ref cancel);
             if (cancel)
                 return;
             switch (ownerLink.RightType)
@@ -277,7 +277,7 @@ namespace CyviNix.SyveVio
 
             if (ownerLink.DatasourceOwner != null)
                 ownerLink.DatasourceOwner.NotifySQLUpdated();
-            queryBuilder.DoUpdate(ownerLink);
+            queryBuilder.FireLinkChangedEvent(ownerLink);
             DesignPane.Invalidate();
         }
 

@@ -18,6 +18,8 @@ namespace CyviNix.SyveVio
 		private string webSessionId ;
 		private System.EventHandler sqlUpdatedHandler ;
 		private System.EventHandler queryColumnListUpdatedHandler ;
+		private CteTabRenamingEventHandler cteTabRenamingHandler ;
+		private CteTabRenamedEventHandler cteTabRenamedHandler ;
 
 		#endregion
 
@@ -302,9 +304,39 @@ namespace CyviNix.SyveVio
 			remove { this.userMessageHandler -= value; }
 		}
 
+		/// <summary>
+		/// Occurs before a common table expression is renamed from its tab; a handler can cancel the renaming.
+		/// </summary>
+		public event CteTabRenamingEventHandler CteTabRenaming
+		{
+			add { this.cteTabRenamingHandler += value; }
+			remove { this.cteTabRenamingHandler -= value; }
+		}
+
+		/// <summary>
+		/// Occurs after a common table expression was renamed from its tab.
+		/// </summary>
+		public event CteTabRenamedEventHandler CteTabRenamed
+		{
+			add { this.cteTabRenamedHandler += value; }
+			remove { this.cteTabRenamedHandler -= value; }
+		}
+
 		#endregion
 
 		#region Methods
+
+		internal void OnCteTabRenaming(SubQuery subQuery, ref bool cancel)
+		{
+			if (this.cteTabRenamingHandler != null)
+				this.cteTabRenamingHandler(subQuery, ref cancel);
+		}
+
+		internal void OnCteTabRenamed(SubQuery subQuery)
+		{
+			if (this.cteTabRenamedHandler != null)
+				this.cteTabRenamedHandler(subQuery);
+		}
 
 		/// <summary>
 		/// Binds the control to a web session; the key is kept for the lifetime of the control.

@@ -37,4 +37,14 @@ namespace CyviNix.SyveVio
 	/// SyveVio event declaration
 	/// </summary>
 	public delegate void BeforeQuickSearchStartedEventHandler(QueryBuilder sender, string searchString, ref bool cancel);
+
+	/// <summary>
+	/// SyveVio event declaration
+	/// </summary>
+	public delegate void CteTabRenamingEventHandler(SubQuery subQuery, ref bool cancel);
+
+	/// <summary>
+	/// SyveVio event declaration
+	/// </summary>
+	public delegate void CteTabRenamedEventHandler(SubQuery subQuery);
 }
