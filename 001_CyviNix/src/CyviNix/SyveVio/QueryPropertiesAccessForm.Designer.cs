@@ -36,7 +36,7 @@ namespace CyviNix.SyveVio
 		{
 			base.LoadProps();
 
-			qp_UnionSelectSubQuery = (UnionSubQuery)_object;
+			qp_UnionSelectSubQuery = (UnionSubQuery)InternalObject;
 			qp_tmpExpression = qp_UnionSelectSubQuery.QueryAST;
 
 			if (qp_tmpExpression.SelectMode != null)

@@ -67,7 +67,7 @@ namespace CyviNix.SyveVio
 		protected override void LoadProps()
 		{
 			base.LoadProps();
-			this.unionSubQuery = (UnionSubQuery)_object;
+			this.unionSubQuery = (UnionSubQuery)InternalObject;
 			this.subQuery = this.unionSubQuery.QueryAST;
 			this.extender = (DB2SubQuerySelectExpressionExtender)this.subQuery.Extender;
 

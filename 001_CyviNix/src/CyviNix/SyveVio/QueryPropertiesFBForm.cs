@@ -65,7 +65,7 @@ namespace CyviNix.SyveVio
         {
             base.LoadProps();
 
-            unionSubQuery = (UnionSubQuery)_object;
+            unionSubQuery = (UnionSubQuery)InternalObject;
             selectExpression = unionSubQuery.QueryAST;
 
             extender = (FirebirdSQLSubQuerySelectExpressionExtender)selectExpression.Extender;

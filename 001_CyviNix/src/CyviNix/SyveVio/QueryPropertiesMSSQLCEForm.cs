@@ -54,7 +54,7 @@ namespace CyviNix.SyveVio
 		protected override void LoadProps()
 		{
 			base.LoadProps();
-			fUnionSubQuery = (UnionSubQuery)_object;
+			fUnionSubQuery = (UnionSubQuery)InternalObject;
 			fSelectExpression = fUnionSubQuery.QueryAST;
 			if (fSelectExpression.SelectMode != null)
 			{

@@ -220,7 +220,7 @@ namespace CyviNix.SyveVio
         protected override void LoadProps()
         {
             base.LoadProps();
-            this.unionSubQuery = (UnionSubQuery) base._object;
+            this.unionSubQuery = (UnionSubQuery) InternalObject;
             this.selectExpression = this.unionSubQuery.QueryAST;
             this.expressionExtender = (PostgreSQLSubQuerySelectExpressionExtender) this.selectExpression.Extender;
             this.rootQuery = this.unionSubQuery.RootQuery;

@@ -183,7 +183,7 @@ namespace CyviNix.SyveVio
 		protected override void LoadProps()
 		{
 			base.LoadProps();
-			fUnionSubQuery = (UnionSubQuery)_object;
+			fUnionSubQuery = (UnionSubQuery)InternalObject;
 			fSelectExpression = fUnionSubQuery.QueryAST;
 			fRootQuery = fUnionSubQuery.RootQuery;
 			fSubSelectStatement = fRootQuery.SubQueryAST;

@@ -267,7 +267,7 @@ namespace CyviNix.SyveVio
         {
             base.LoadProps();
 
-            _unionSubQuery = (UnionSubQuery)_object;
+            _unionSubQuery = (UnionSubQuery)InternalObject;
             _selectStatement = _unionSubQuery.QueryAST;
 
             if (_selectStatement.SelectMode == null)

@@ -50,7 +50,7 @@ namespace CyviNix.SyveVio
 		{
 			base.LoadProps();
 
-			_unionSubQuery = (UnionSubQuery)_object;
+			_unionSubQuery = (UnionSubQuery)InternalObject;
 			_selectAST = _unionSubQuery.QueryAST;
 
 			if (_selectAST.SelectMode != null)

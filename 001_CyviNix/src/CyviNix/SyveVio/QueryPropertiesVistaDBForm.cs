@@ -183,7 +183,7 @@ namespace CyviNix.SyveVio
 		protected override void LoadProps()
 		{
 			base.LoadProps();
-			UnionSubQuery subQuery = (UnionSubQuery)(_object);
+			UnionSubQuery subQuery = (UnionSubQuery)(InternalObject);
 			unionSubQuery = subQuery;
 			SQLSubQuerySelectExpression expression = unionSubQuery.QueryAST;
 			selectExpression = expression;

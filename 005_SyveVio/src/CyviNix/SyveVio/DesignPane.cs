@@ -286,7 +286,7 @@ namespace CyviNix.SyveVio
                     foreach (MetadataItem mi in dragObject.MetadataDragged)
                         mdType |= mi.Type;
 
-                    if ((mdType & (MetadataType.Table | MetadataType.View | MetadataType.Field | MetadataType.Expression | MetadataType.Procedure)) != 0)
+                    if ((mdType & (MetadataType.Table | MetadataType.View | MetadataType.Field | MetadataType.UserField | MetadataType.Procedure)) != 0)
                         e.Effect = DragDropEffects.Copy;
                     else
                         this.QueryBuilder.ForwardedDragOver(e);

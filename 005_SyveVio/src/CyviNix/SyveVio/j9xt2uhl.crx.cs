@@ -93,7 +93,7 @@ namespace CyviNix.SyveVio
             var updateRegion = ActiveSubQuery.ActiveUnionSubquery;
             using (new UpdateRegion(updateRegion))
             {
-                if ((metadataItem.Type & MetadataType.Object) > 0)
+                if ((metadataItem.Type & MetadataType.Objects) > 0)
                 {
                     MetadataObject metadataObject = metadataItem as MetadataObject;
                     DataSource newDataSource = metadataItem.Type == MetadataType.Procedure
@@ -279,7 +279,7 @@ namespace CyviNix.SyveVio
             if (worker.CancellationPending)
                 return false;
 
-            if ((metadataStructureItem.MetadataItem == null) || (metadataStructureItem.MetadataItem.Type == MetadataType.Root) || ((metadataStructureItem.MetadataItem.Type & MetadataType.Container) > 0) || (forFields && (metadataStructureItem.MetadataItem.Type & MetadataType.Object) > 0))
+            if ((metadataStructureItem.MetadataItem == null) || (metadataStructureItem.MetadataItem.Type == MetadataType.Root) || ((metadataStructureItem.MetadataItem.Type & MetadataType.Namespaces) > 0) || (forFields && (metadataStructureItem.MetadataItem.Type & MetadataType.Objects) > 0))
                 metadataStructureItem.LoadChildItems();
             else
                 return true;
@@ -288,7 +288,7 @@ namespace CyviNix.SyveVio
             {
                 if (structItem.MetadataItem != null)
                 {
-                    if ((!forFields && (structItem.MetadataItem.Type & MetadataType.Object) > 0) || (forFields && (structItem.MetadataItem.Type & MetadataType.Field) > 0))
+                    if ((!forFields && (structItem.MetadataItem.Type & MetadataType.Objects) > 0) || (forFields && (structItem.MetadataItem.Type & MetadataType.Field) > 0))
                     {
                         if (structItem.GetDisplayCaption().ToLower().Contains(searchString))
                         {
@@ -391,7 +391,7 @@ namespace CyviNix.SyveVio
             switch (BehaviorOptions.FilterTabsByActiveQueryPart)
             {
 
-                case QueryPart.None:
+                case QueryPart.Query:
                     for (int i = 0; i < subQueries.Count; i++)
                     {
                         SubQuery sq = subQueries[i];
