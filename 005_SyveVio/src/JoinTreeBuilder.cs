@@ -240,7 +240,7 @@ internal class JoinTreeBuilder
             }
 
             // Only links placed on a data source are checked against the first link's kind.
-            if (link.Place != LinkPlace.DataSource)
+            if (link.Place != LinkPlace.From)
                 continue;
 
             bool sameKind;

@@ -45,6 +45,14 @@ namespace CyviNix.SyveVio
 		public List<AstNode> Items = new List<AstNode>();
 
 		/// <summary>
+		/// Returns an enumerator over the items of the list.
+		/// </summary>
+		public List<AstNode>.Enumerator GetEnumerator()
+		{
+			return Items.GetEnumerator();
+		}
+
+		/// <summary>
 		/// Pointer to the minimal node class for items in this list that is used to validate items.
 		/// </summary>
 		protected Type MinNodeClass;

@@ -3,6 +3,14 @@ namespace CyviNix.SyveVio
     public class SQLQualifiedName : AstTokenList
     {
         public SQLQualifiedName DBLink;
+
+        /// <summary>
+        /// Returns true when the name is null or has no parts.
+        /// </summary>
+        public static bool IsNullOrEmpty(SQLQualifiedName name)
+        {
+            return name == null || name.Count == 0;
+        }
         /// <summary>
         /// Full qualified name of the object (field)
         /// </summary>
@@ -77,7 +85,7 @@ namespace CyviNix.SyveVio
 
             for (i = 0; i < this.Count; i = i + 1)
             {
-                token = this.Items[i];
+                token = this[i];
                 element.AppendChild(((AstTokenIdentifier)token).CreateXmlElement(document, itemsName));
             }
             return element;
@@ -303,7 +311,7 @@ namespace CyviNix.SyveVio
             {
                 for (; i >= 0 && j >= 0; i--, j--)
                 {
-                    result = (SQLContext.CompareTokens(Items[i], name[j]) == 0);
+                    result = (SQLContext.CompareTokens(this[i], name[j]) == 0);
                     if (!result)
                         return result;
                 }
@@ -543,7 +551,7 @@ namespace CyviNix.SyveVio
                     try
                     {
                         bool writeDatabase;
-                        writeDatabase = (!Helpers.IsQualifiedNameEmpty(database) && (builder.ObjectPrefixSkipping == ObjectPrefixSkippingEnum.SkipNothing || !SQLContext.IsQualifiedNamesFullEqual(SQLContext.MetadataContainer.DefaultDatabaseName, database)));
+                        writeDatabase = (!Helpers.IsQualifiedNameEmpty(database) && (builder.ObjectPrefixSkipping == ObjectPrefixSkipping.SkipNothing || !IsDefaultDatabase(database)));
                         if (writeDatabase)
                         {
                             database.BuildQualifiedNameNames(builder, format);
@@ -577,6 +585,19 @@ namespace CyviNix.SyveVio
 
 
         }
+        // true when the database is the default one of the metadata container
+        private bool IsDefaultDatabase(SQLQualifiedName database)
+        {
+            if (SQLContext.MetadataContainer == null || database.Count == 0)
+                return false;
+            foreach (MetadataNamespace db in SQLContext.MetadataContainer.Items.Databases.GetItems())
+            {
+                if (db.Default && db.Name == database[0].Token)
+                    return true;
+            }
+            return false;
+        }
+
         protected override void GetASTFields(AstFieldList l)
         {
             base.GetASTFields(l);

@@ -92,19 +92,19 @@ namespace CyviNix.SyveVio
 		{
 			HashSet<SQLFromSource> srcDatasources;
 			if (usedDatasources.TryGetValue(srcNode, out srcDatasources))
-				usedDatasources[dstNode].Append(srcDatasources);
+				usedDatasources[dstNode].UnionWith(srcDatasources);
 
 			HashSet<SQLObjectColumn> srcColumns;
 			if (usedColumns.TryGetValue(srcNode, out srcColumns))
-				usedColumns[dstNode].Append(srcColumns);
+				usedColumns[dstNode].UnionWith(srcColumns);
 
 			HashSet<SQLFromSource> srcSQLFromSources;
 			if (usedVirtualDatasources.TryGetValue(srcNode, out srcSQLFromSources))
-				usedVirtualDatasources[dstNode].Append(srcSQLFromSources);
+				usedVirtualDatasources[dstNode].UnionWith(srcSQLFromSources);
 
 			HashSet<SQLObjectColumn> srcVirtColumns;
 			if (usedVirtualColumns.TryGetValue(srcNode, out srcVirtColumns))
-				usedVirtualColumns[dstNode].Append(srcVirtColumns);
+				usedVirtualColumns[dstNode].UnionWith(srcVirtColumns);
 
 			if (selectedVirtualColumns.ContainsKey(srcNode) && selectedVirtualColumns.ContainsKey(dstNode))
 			{
@@ -112,7 +112,7 @@ namespace CyviNix.SyveVio
 				var dstSelectedVirtualColumns = selectedVirtualColumns[dstNode];
 				if (dstSelectedVirtualColumns == null || srcSelectedVirtualColumns == null)
 					return;
-				dstSelectedVirtualColumns.Append(srcSelectedVirtualColumns);
+				dstSelectedVirtualColumns.UnionWith(srcSelectedVirtualColumns);
 			}
 		}
 
@@ -176,12 +176,12 @@ namespace CyviNix.SyveVio
 				return;
 
 			var nodeSelectedColumns = usedColumns[node];
-			selectedColumns[subQuerySelectExpr].Append(nodeSelectedColumns);
-			selectedColumns[subSelect].Append(nodeSelectedColumns);
+			selectedColumns[subQuerySelectExpr].UnionWith(nodeSelectedColumns);
+			selectedColumns[subSelect].UnionWith(nodeSelectedColumns);
 
 			var nodeTreeSelectedColumns = usedColumns[node];
-			selectedVirtualColumns[subQuerySelectExpr].Append(nodeTreeSelectedColumns);
-			selectedVirtualColumns[subSelect].Append(nodeTreeSelectedColumns);
+			selectedVirtualColumns[subQuerySelectExpr].UnionWith(nodeTreeSelectedColumns);
+			selectedVirtualColumns[subSelect].UnionWith(nodeTreeSelectedColumns);
 		}
 
 		private void ProcessFromGroup(AstNodeBase node, SQLFromGroup fromGroup)

@@ -135,7 +135,7 @@ public event System.EventHandler SQLUpdated
 		public bool QuoteAllIdentifiers 
 		{ 
 			get { return (SQLBuilder.QuoteIdentifiers == IdentQuotation.All);	}
-			set { SQLBuilder.QuoteIdentifiers = (value ? IdentQuotation.All : IdentQuotation.Necessary);	}
+			set { SQLBuilder.QuoteIdentifiers = (value ? IdentQuotation.All : IdentQuotation.IfNeed);	}
 		}
 
 

@@ -308,14 +308,14 @@ namespace CyviNix.SyveVio
                 // gives INNER, both Outer gives FULL OUTER, and a mixed pair gives LEFT or RIGHT
                 // depending on which side of the new link lines up with the old link's left
                 // datasource.
-                if (alreadyExists.LeftType == LinkSideType.Identical && alreadyExists.RightType == LinkSideType.Identical)
+                if (alreadyExists.LeftType == LinkSideType.Inner && alreadyExists.RightType == LinkSideType.Inner)
                     joinClass = typeof(SQLJoinKindInner);
                 else if (alreadyExists.LeftType == LinkSideType.Outer && alreadyExists.RightType == LinkSideType.Outer)
                     joinClass = typeof(SQLJoinKindOuter);
                 else if (link.LeftDatasource == alreadyExists.LeftDatasource)
-                    joinClass = alreadyExists.LeftType == LinkSideType.Identical ? typeof(SQLJoinKindRight) : typeof(SQLJoinKindLeft);
+                    joinClass = alreadyExists.LeftType == LinkSideType.Inner ? typeof(SQLJoinKindRight) : typeof(SQLJoinKindLeft);
                 else
-                    joinClass = alreadyExists.LeftType == LinkSideType.Identical ? typeof(SQLJoinKindLeft) : typeof(SQLJoinKindRight);
+                    joinClass = alreadyExists.LeftType == LinkSideType.Inner ? typeof(SQLJoinKindLeft) : typeof(SQLJoinKindRight);
                 link.SetJoinKindClass(joinClass);
             }
 

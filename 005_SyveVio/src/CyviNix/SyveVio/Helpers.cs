@@ -850,7 +850,7 @@ namespace CyviNix.SyveVio
 
                     BaseSyntaxProvider sp = (BaseSyntaxProvider)Activator.CreateInstance(SyntaxProviderList[i]);
                     SyntaxSupportsConectedServer match = sp.IsSupportConectedServer(metadataProvider);
-                    if (match == SyntaxSupportsConectedServer.Definitely)
+                    if (match == SyntaxSupportsConectedServer.Yes)
                     {
                         return SyntaxProviderList[i];
                     }

@@ -549,7 +549,7 @@ namespace CyviNix.SyveVio
 		/// <seealso cref="LoadDataSourceList(DataSourceBase)"/>
 		protected void CalcDatasourcesReferencedByLink(IList l)
 		{
-			Helpers.MergeLists(l, ReferencedSources, Helpers.ListMergeMode.Replace, null);
+			Helpers.MergeLists(l, ReferencedSources, Helpers.ListMergeMode.Assign, null);
 		}
 
 		internal void UpdateRelatedSources(DataSourceBase owner)
@@ -779,7 +779,7 @@ namespace CyviNix.SyveVio
 								SetRightDatasource(table2);
 								rightField = col2[0].Token;
 
-								if (place == LinkPlace.Datasources)
+								if (place == LinkPlace.From)
 								{
 									SetOraclePlusForDatasource(leftDatasource, false);
 									SetOraclePlusForDatasource(rightDatasource, false);
@@ -823,7 +823,7 @@ namespace CyviNix.SyveVio
 		{
 			LinkSideType sideType;
 
-			if (Place == LinkPlace.Datasources)
+			if (Place == LinkPlace.From)
 			{
 				SQLFromSource fs = DatasourceOwner.FromSource;
 				if (fs != null && DatasourceOwner.FromSource.JoinKind != null && DatasourceOwner.FromSource.JoinKind.IsLeftOuter())
@@ -894,7 +894,7 @@ namespace CyviNix.SyveVio
 		{
 			LinkSideType sideType;
 
-			if (Place == LinkPlace.Datasources)
+			if (Place == LinkPlace.From)
 			{
 				SQLFromSource fs = DatasourceOwner.FromSource;
 				if (fs != null && DatasourceOwner.FromSource.JoinKind != null && DatasourceOwner.FromSource.JoinKind.IsRightOuter())

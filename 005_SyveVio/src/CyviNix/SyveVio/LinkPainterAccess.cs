@@ -155,9 +155,9 @@ namespace CyviNix.SyveVio
         /// </summary>
         protected void PaintAccessMarks(Graphics g, Point[] line, bool focused, LinkConnectToSide firstSide, LinkConnectToSide secondSide, Link link)
         {
-            if ((link.RightType != LinkSideType.Inner) || (link.LeftCardinality == LinkCardinality.Undefined))
+            if ((link.RightType != LinkSideType.Inner) || (link.LeftCardinality == LinkCardinality.Unknown))
                 PaintEndMark(g, line[0], line[1], firstSide, link.RightType, focused);
-            if ((link.LeftType != LinkSideType.Inner) || (link.RightCardinality == LinkCardinality.Undefined))
+            if ((link.LeftType != LinkSideType.Inner) || (link.RightCardinality == LinkCardinality.Unknown))
                 PaintEndMark(g, line[3], line[2], secondSide, link.LeftType, focused);
         }
         /// <summary>
@@ -219,12 +219,12 @@ namespace CyviNix.SyveVio
                 g.DrawLine(pen, line[3], line[2]);
             }
 
-            if (link.LeftCardinality != LinkCardinality.Undefined)
+            if (link.LeftCardinality != LinkCardinality.Unknown)
             {
                 PaintCardinalitySymbol(g, new Point((line[0].X + line[1].X) / 2, line[0].Y),
                     link.LeftCardinality);
             }
-            if (link.RightCardinality != LinkCardinality.Undefined)
+            if (link.RightCardinality != LinkCardinality.Unknown)
             {
                 PaintCardinalitySymbol(g, new Point((line[3].X + line[2].X) / 2, line[3].Y),
                     link.RightCardinality);

@@ -81,7 +81,7 @@ namespace CyviNix.SyveVio
 
             switch (cardinality)
             {
-                case LinkCardinality.None:
+                case LinkCardinality.Unknown:
                     img = null;
                     break;
 
@@ -141,10 +141,10 @@ namespace CyviNix.SyveVio
 			}
 			// Each cardinality symbol sits above the middle of its end segment, at the height of
 			// the endpoint.
-			if (link.LeftCardinality != LinkCardinality.None)
+			if (link.LeftCardinality != LinkCardinality.Unknown)
 				PaintCardinalitySymbol(g, new Point((line[0].X + line[1].X) / 2, line[0].Y), link.LeftCardinality);
 				
-			if (link.RightCardinality != LinkCardinality.None)
+			if (link.RightCardinality != LinkCardinality.Unknown)
 				PaintCardinalitySymbol(g, new Point((line[3].X + line[2].X) / 2, line[3].Y), link.RightCardinality);
 			
 			// The marks are centered on the midpoint of the middle segment between points 1 and 2.

@@ -38,11 +38,11 @@ namespace CyviNix.SyveVio
           var keywordMode = builder.AsKeywordInExpressionAlias;
           switch (keywordMode)
           {
-            case SkipKeywordMode.MustIncludeKeyword:
+            case SkipKeywordMode.PrintAlways:
 	              builder.WriteKeyword("AS");
 								builder.Space();
               break;
-            case SkipKeywordMode.DependsOnASTTree:
+            case SkipKeywordMode.DontCare:
               if (AsKeyword)
               {
 	              builder.WriteKeyword("AS");

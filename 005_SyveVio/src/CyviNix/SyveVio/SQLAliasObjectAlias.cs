@@ -49,8 +49,8 @@ namespace CyviNix.SyveVio
 		public override void BuildSQLDirect(SQLBuilder builder, SQLBuilderSelectFormat format)
 		{
 			bool isAsKeywordMandatory = SQLContext.SyntaxProvider.IsAsKeywordInObjectAliasMandatory();
-			if (isAsKeywordMandatory || (builder.AsKeywordInObjectAlias == SkipKeywordMode.AlwaysWriteKeyword) ||
-			    (builder.AsKeywordInObjectAlias != SkipKeywordMode.NeverWriteKeyword && AsKeyword))
+			if (isAsKeywordMandatory || (builder.AsKeywordInObjectAlias == SkipKeywordMode.PrintAlways) ||
+			    (builder.AsKeywordInObjectAlias != SkipKeywordMode.SkipIfPossible && AsKeyword))
 			{
 				builder.WriteKeyword("AS");
 				builder.Space();

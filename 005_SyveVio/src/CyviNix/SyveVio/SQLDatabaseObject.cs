@@ -134,7 +134,7 @@ namespace CyviNix.SyveVio
                             bool isDbSkipped = false;
                             if (name.Count > 0)
                             {
-                                if (builder.ObjectPrefixSkipping == ObjectPrefixSkipping.None
+                                if (builder.ObjectPrefixSkipping == ObjectPrefixSkipping.SkipNothing
                                     || builder.ObjectPrefixSkipping == ObjectPrefixSkipping.SkipDatabase)
                                 {
                                     foreach (MetadataNamespace obj in this.SQLContext.MetadataContainer.Items.Databases.GetItems())
@@ -162,7 +162,7 @@ namespace CyviNix.SyveVio
 
                             if (schema != null)
                             {
-                                if (builder.ObjectPrefixSkipping == ObjectPrefixSkipping.None)
+                                if (builder.ObjectPrefixSkipping == ObjectPrefixSkipping.SkipNothing)
                                 {
                                     bool isSchemaSkipped = false;
                                     foreach (MetadataNamespace obj in this.SQLContext.MetadataContainer.Items.Schemas.GetItems())

@@ -95,7 +95,7 @@ namespace CyviNix.SyveVio
         if (i > 0)
         {
           var joinKind = Items[i].JoinKind;
-          if (joinKind != SQLJoinKind.jkNone)
+          if (joinKind != null)
           {
             builder.NewLineOrSpace(format.FromClauseFormat.NewLineAfterDatasource);
           }
@@ -106,7 +106,7 @@ namespace CyviNix.SyveVio
 
           Items[i].BuildJoinOperator(builder, format);
 
-          if (Items[i].JoinKind == SQLJoinKind.jkNone)
+          if (Items[i].JoinKind == null)
           {
             builder.NewLineOrSpace(!format.FromClauseFormat.NewLineBeforeComma &&
                                    (format.FromClauseFormat.NewLineAfterJoin || format.FromClauseFormat.NewLineAfterDatasource));

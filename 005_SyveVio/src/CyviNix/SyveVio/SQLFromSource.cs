@@ -570,7 +570,7 @@ namespace CyviNix.SyveVio
 		/// </summary>
 		public void BuildSortOrder(SQLBuilder builder, SQLBuilderSelectFormat format)
 		{
-			if (this.Sort != SQLOrderByOrders.Ascending)
+			if (this.Sort != SQLOrderByOrders.Asc)
 			{
 				builder.Space();
 				builder.WriteKeyword("DESC");
@@ -711,7 +711,7 @@ namespace CyviNix.SyveVio
 		public override void BuildSQLDirect(SQLBuilder builder, SQLBuilderSelectFormat format)
 		{
 			bool writeInner;
-			if (this.Inner && builder.InnerKeywordInLinks != SkipKeywordMode.Skip)
+			if (this.Inner && builder.InnerKeywordInLinks != SkipKeywordMode.SkipIfPossible)
 				writeInner = true;
 			else
 			{

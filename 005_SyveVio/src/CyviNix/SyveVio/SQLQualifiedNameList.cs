@@ -401,7 +401,7 @@ namespace CyviNix.SyveVio
 			var result = document.CreateElement(rootElement);
 
 			for (var i = 0; i < _listNames.Count; i++)
-				result.AppendChild(_listNames[i].gsp(document, itemsName, Constants.ddu));
+				result.AppendChild(_listNames[i].ToXmlElement(document, itemsName, Constants.ddu));
 
 			return result;
 		}
