@@ -274,7 +274,7 @@ internal partial class SqlQueryParser : CyviNix.SyveVio.BaseParser
 			return;
 		}
 		case 7:
-			ParseSpecialConstant(a);
+			AppendKeywordConstant(a);
 			return;
 		case 8:
 			Get();
@@ -304,7 +304,7 @@ internal partial class SqlQueryParser : CyviNix.SyveVio.BaseParser
 		{
 			Get();
 			CyviNix.SyveVio.SQLQualifiedName sQLQualifiedName2;
-			ParseQualifiedName(out sQLQualifiedName2);
+			ParseQualifiedName6(out sQLQualifiedName2);
 			((CyviNix.SyveVio.SQLExpressionConstant)a).AddBuiltin(ResourceStrings.GetInternedString("", 62524), false, 2);
 			((CyviNix.SyveVio.SQLExpressionConstant)a).Add(sQLQualifiedName2);
 			return;
@@ -398,11 +398,11 @@ internal partial class SqlQueryParser : CyviNix.SyveVio.BaseParser
 		int data = GetWayNode().Data;
 		if (data == 0)
 		{
-			ParseFunctionName(out pName);
+			ParseBuiltinType(out pName);
 		}
 		else if (data == 1)
 		{
-			ParseQualifiedName(out pName);
+			ParseQualifiedName6(out pName);
 		}
 		else
 		{

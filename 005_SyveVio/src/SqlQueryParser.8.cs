@@ -105,7 +105,7 @@ internal partial class SqlQueryParser : BaseParser
 	}
 
 	public void ParseLiteral(WayPointList inStop) {
-		ParseLiteralCore(inStop);
+		ParseLeadingOperators(inStop);
 	}
 
 	public void ParseIdentifierChain(WayPointList inStop) {
@@ -113,16 +113,16 @@ internal partial class SqlQueryParser : BaseParser
 	}
 
 	public void ParseSimpleExpression(WayPointList inStop) {
-		ParseSimpleExpressionPrefix(inStop);
+		ParseOperandList(inStop);
 		ParseSimpleOperand2(inStop);
 	}
 
 	public void ParseAlias(WayPointList inStop) {
-		ParseAliasCore(inStop);
+		ParseOptionalAlias2(inStop);
 	}
 
 	public void ParseTypeName(WayPointList inStop) {
-		ParseTypeNameCore(inStop);
+		ParseComparisonOperator2(inStop);
 	}
 
 	public void ParseFunctionCall2(WayPointList inStop) {
@@ -135,11 +135,11 @@ internal partial class SqlQueryParser : BaseParser
 		Expect(inStop, 104);
 		ParseColumnReference(inStop);
 		Expect(inStop, 105);
-		ParseCastSuffix(inStop);
+		ParseInOperand(inStop);
 	}
 
 	public void ParseBetweenExpression(WayPointList inStop) {
-		ParseBetweenCore(inStop);
+		ParseKeywordPredicate(inStop);
 	}
 
 	public void ParseNegation(WayPointList inStop) {
@@ -152,15 +152,15 @@ internal partial class SqlQueryParser : BaseParser
 	}
 
 	public void ParseInList(WayPointList inStop) {
-		ParseInListCore(inStop);
+		ParseInPredicate3(inStop);
 	}
 
 	public void ParseLikeExpression(WayPointList inStop) {
-		ParseLikeCore(inStop);
+		ParseBetweenPredicate4(inStop);
 	}
 
 	public void ParseIsNull(WayPointList inStop) {
-		ParseIsNullCore(inStop);
+		ParseNullOrderPredicate(inStop);
 	}
 
 	public void ParseExists(WayPointList inStop) {
@@ -168,7 +168,7 @@ internal partial class SqlQueryParser : BaseParser
 	}
 
 	public void ParseAnyAll(WayPointList inStop) {
-		ParseAnyAllCore(inStop);
+		ParseSortDirection2(inStop);
 	}
 
 	public void ParseCaseExpression2(WayPointList inStop) {
@@ -178,51 +178,51 @@ internal partial class SqlQueryParser : BaseParser
 
 	public void ParseParenthesizedExpression(WayPointList inStop) {
 		Expect(inStop, 2);
-		ParseParenthesizedCore(inStop);
+		ParseSortDirectionSuffix(inStop);
 	}
 
 	public void ParseUnaryOperator2(WayPointList inStop) {
-		ParseUnaryOperatorCore(inStop);
+		ParseFunctionCallSuffix(inStop);
 	}
 
 	public void ParseArgumentList2(WayPointList inStop) {
 		Expect(inStop, 2);
-		ParseArgumentListHead(inStop);
-		ParseArgumentListTail(inStop);
+		ParseRelationalSuffix(inStop);
+		ParseOptionalSignSuffix(inStop);
 	}
 
 	public void ParseWindowFunction(WayPointList inStop) {
-		ParseWindowFunctionCore(inStop);
+		ParseAlternativeClauses(inStop);
 	}
 
 	public void ParseSubscript(WayPointList inStop) {
-		ParseSubscriptCore(inStop);
+		ParseComparisonOperators(inStop);
 	}
 
 	public void ParseRangeExpression(WayPointList inStop) {
-		ParseRangeCore(inStop);
+		ParseUnaryOperators(inStop);
 	}
 
 	public void ParseConcatenation(WayPointList inStop) {
-		ParseConcatenationCore(inStop);
+		ParseSortOrder(inStop);
 	}
 
 	public void ParseBitwiseOperator(WayPointList inStop) {
-		ParseBitwiseOperatorCore(inStop);
+		ParseRangeKeyword(inStop);
 	}
 
 	public void ParseArithmeticOperator(WayPointList inStop) {
-		ParseArithmeticOperatorCore(inStop);
+		ParseBetweenSuffix(inStop);
 	}
 
 	public void ParseTerm3(WayPointList inStop) {
-		ParseTermCore(inStop);
+		ParseOperandOrSuffix(inStop);
 	}
 
 	public void ParseSelectList2(WayPointList inStop) {
 		Expect(inStop, 104);
 		ParseSelectItem2(inStop);
-		ParseSelectListTail(inStop);
+		ParseCommaSeparatedList3(inStop);
 		Expect(inStop, 105);
 	}
 
@@ -241,20 +241,20 @@ internal partial class SqlQueryParser : BaseParser
 	}
 
 	public void ParseOffsetValue(WayPointList inStop) {
-		ParseOffsetValueCore(inStop);
+		ParseValueExpression3(inStop);
 	}
 
 	public void ParseFetchClause(WayPointList inStop) {
-		ParseFetchCore(inStop);
+		ParseLikeOperand2(inStop);
 	}
 
 	public void ParseWindowSpecification(WayPointList inStop) {
-		ParseWindowSpecificationCore(inStop);
+		ParseAggregateKeywords(inStop);
 	}
 
 	public void ParseOverClause(WayPointList inStop) {
 		ParseWindowSpecification(inStop);
-		ParseOverClauseCore(inStop);
+		ParseEmptyCounted(inStop);
 	}
 
 	public void ParseFrameClause(WayPointList inStop) {
@@ -416,7 +416,7 @@ internal partial class SqlQueryParser : BaseParser
 			identifier = new AstTokenIdentifier(SQLContext, Helpers.ExtractQuotedIdentifier(t.val, ResourceStrings.GetInternedString("", 61008), ResourceStrings.GetInternedString("", 61008)), true);
 			break;
 		case 2: 
-			ReadNonReservedKeyword();
+			SkipSingleToken();
 			identifier = new AstTokenIdentifier(SQLContext, t.val, false);
 			break;
 		default: throw new Exception(ResourceStrings.GetInternedString("", 63448));

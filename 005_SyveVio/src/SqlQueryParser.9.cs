@@ -10,7 +10,7 @@ internal partial class SqlQueryParser : CyviNix.SyveVio.BaseParser
         this.Get();
         this.ReadExpressionItem(out cast.LExpression);
         this.Get();
-        this.ParseCastTargetType(out cast.CastToType);
+        this.ParseTypeSpecification(out cast.CastToType);
         this.Get();
     }
 
@@ -488,11 +488,11 @@ internal partial class SqlQueryParser : CyviNix.SyveVio.BaseParser
         switch (this.GetWayNode().Data)
         {
             case 0:
-                this.ParseKeywordChoiceFirst(out keyword);
+                this.ParseOptionalKeyword(out keyword);
                 return;
 
             case 1:
-                this.ParseKeywordChoiceSecond(out keyword);
+                this.ParseKeywordPair(out keyword);
                 return;
 
             default:
