@@ -1008,7 +1008,7 @@ internal partial class ActiveQueryParser : BaseParser
                 if (CheckLAToken(wayPoints, new[] { 437, 239, 156, 517, 519, 277, 13, 518, 523, 524, 281, 106, 287, 369, 76, 327, 257, 515, 379, 455, 434, 66, 107, 516, 522, 397, 521, 520, 310, 161, 474, 228, 409 }))
                 {
                     AddWayNode(wayPoints, 0);
-                    ParseCastExpression(wayPoints);
+                    ParseOneOfManyKeywords(wayPoints);
 
                     collectedPoints.AddFrom(wayPoints);
                 }

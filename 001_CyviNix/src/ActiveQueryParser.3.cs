@@ -306,16 +306,16 @@ internal partial class ActiveQueryParser : BaseParser
 				{
 					AddWayNode(traceSyncList, 0);
 					Expect(traceSyncList, 45);
-					ParseStatementList(traceSyncList);
+					ParseTopOption(traceSyncList);
 					Expect(traceSyncList, 26);
-					ParseStatementList(traceSyncList);
+					ParseTopOption(traceSyncList);
 					addTokenSyncList.AddFrom(traceSyncList);
 				}
 				traceSyncList.CopyFrom(trace);
 				if (CheckLAToken(traceSyncList, new[] { 240, 410, 287, 536, 373, 239, 7, 108, 503, 270, 175, 213, 106, 310, 455, 538, 529, 452, 526, 535, 422, 540, 533, 549, 548, 524, 244, 369, 226, 45, 437, 2, 520, 378, 423, 364, 327, 495, 228, 105, 93, 518, 516, 103, 517, 522, 57, 528, 42, 3, 527, 521, 550, 494, 457, 379, 492, 15, 66, 281, 534, 543, 409, 539, 250, 156, 317, 496, 161, 531, 112, 510, 547, 196, 76, 257, 13, 544, 277, 211, 530, 280, 144, 451, 545, 5, 104, 551, 504, 114, 1, 278, 6, 397, 525, 434, 523, 507, 552, 302, 532, 183, 222, 546, 515, 154, 519, 8, 474, 107, 4, 485, 501, 493, 537, 60 }))
 				{
 					AddWayNode(traceSyncList, 1);
-					ParseStatementList(traceSyncList);
+					ParseTopOption(traceSyncList);
 					addTokenSyncList.AddFrom(traceSyncList);
 				}
 				traceSyncList.MoveFrom(addTokenSyncList);
@@ -642,14 +642,14 @@ internal partial class ActiveQueryParser : BaseParser
 				if (CheckLAToken(traceSyncList, new[] { 264, 254, 116, 192, 479, 375 }))
 				{
 					AddWayNode(traceSyncList, 0);
-					ParseJoinClause(traceSyncList);
+					ParseSignedOperand(traceSyncList);
 					addTokenSyncList.AddFrom(traceSyncList);
 				}
 				traceSyncList.CopyFrom(trace);
 				if (CheckLAToken(traceSyncList, new[] { 424, 425 }))
 				{
 					AddWayNode(traceSyncList, 1);
-					ParseWhereCondition(traceSyncList);
+					ParseAdditiveOperator(traceSyncList);
 					addTokenSyncList.AddFrom(traceSyncList);
 				}
 				traceSyncList.MoveFrom(addTokenSyncList);
@@ -683,7 +683,7 @@ internal partial class ActiveQueryParser : BaseParser
 				if (CheckLAToken(traceSyncList, new[] { 264, 254, 116, 192, 479 }))
 				{
 					AddWayNode(traceSyncList, 0);
-					ParseHavingCondition(traceSyncList);
+					ParseKeywordChoice2(traceSyncList);
 					addTokenSyncList.AddFrom(traceSyncList);
 				}
 				traceSyncList.CopyFrom(trace);

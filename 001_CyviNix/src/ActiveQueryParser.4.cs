@@ -126,13 +126,13 @@ internal partial class ActiveQueryParser : BaseParser {
                 ways.CopyFrom(start);
                 if (CheckLAToken(ways, new int[]{118, 54, 388, 133, 329, 208, 283, 284, 166, 207, 46, 119})) {
                     AddWayNode(ways, 1);
-                    ParseArithmeticTerm(ways);
+                    ParseTypeAlternatives(ways);
                     merged.AddFrom(ways);
                 }
                 ways.CopyFrom(start);
                 if (CheckLAToken(ways, new int[]{422, 114, 423})) {
                     AddWayNode(ways, 2);
-                    ParseUnaryTerm(ways);
+                    ParseBoundKeywordChoice(ways);
                     merged.AddFrom(ways);
                 }
                 ways.CopyFrom(start);
@@ -144,13 +144,13 @@ internal partial class ActiveQueryParser : BaseParser {
                 ways.CopyFrom(start);
                 if (CheckLAToken(ways, new int[]{237, 65, 62, 465, 72})) {
                     AddWayNode(ways, 4);
-                    ParseLiteral2(ways);
+                    ParseWayNodeChoiceC(ways);
                     merged.AddFrom(ways);
                 }
                 ways.CopyFrom(start);
                 if (CheckLAToken(ways, new int[]{466, 237, 180})) {
                     AddWayNode(ways, 5);
-                    ParseFunctionCall2(ways);
+                    ParseWayNodeChoiceG(ways);
                     merged.AddFrom(ways);
                 }
                 ways.CopyFrom(start);

@@ -61,7 +61,7 @@ internal partial class ActiveQueryParser : BaseParser
 			}
 			case 2: {
 					frm = new SQLFromObject(this.SQLContext);
-					ParseDatabaseObject(out ((SQLFromObject)frm).FromObj);
+					ParseDatabaseObject(out ((SQLFromObject)frm).Name);
 					if (GetWayNode().Data == 1) {
 						ParseAlias(out (frm).Alias);
 					}

@@ -430,7 +430,7 @@ namespace CyviNix.SyveVio
 					ent_buf.CopyFrom(buf);
 					if (CheckLAToken(ent_buf, 535, 534, 533, 410, 4, 531, 93, 527, 250, 494, 530, 493, 526, 244, 528, 532, 529, 5, 42, 525, 3))
 					{
-						AddWayNode(ent_buf, 0); ParseOrderingPart(ent_buf); buf_2.AddFrom(ent_buf);
+						AddWayNode(ent_buf, 0); ParseTableExpression(ent_buf); buf_2.AddFrom(ent_buf);
 					};
 					ent_buf.CopyFrom(buf);
 					if (CheckLAToken(ent_buf, 475, 114, 119, 514, 466, 208, 53, 180, 388, 54, 283, 439, 237, 133, 465, 464, 98, 207, 422, 211, 65, 456, 47, 72, 62, 426, 510, 48, 268, 284, 329, 169, 118, 278, 46, 166, 423))
@@ -469,12 +469,12 @@ namespace CyviNix.SyveVio
 					ent_buf.CopyFrom(buf);
 					if (CheckLAToken(ent_buf, 207, 53, 208, 510, 62, 422, 284, 464, 47, 180, 133, 465, 329, 211, 114, 48, 283, 423, 65, 466, 166, 119, 54, 388, 118, 237, 72, 46))
 					{
-						AddWayNode(ent_buf, 0); ParseJoinedTables(ent_buf); buf_2.AddFrom(ent_buf);
+						AddWayNode(ent_buf, 0); ParseClauseAlternatives(ent_buf); buf_2.AddFrom(ent_buf);
 					};
 					ent_buf.CopyFrom(buf);
 					if (CheckLAToken(ent_buf, 169, 278, 65, 514, 268, 475, 456, 98, 439, 426))
 					{
-						AddWayNode(ent_buf, 1); ParsePredicate2(ent_buf); buf_2.AddFrom(ent_buf);
+						AddWayNode(ent_buf, 1); ParsePredicateAlternatives(ent_buf); buf_2.AddFrom(ent_buf);
 					};
 					ent_buf.MoveFrom(buf_2);
 				}
@@ -531,12 +531,12 @@ namespace CyviNix.SyveVio
 					ent_buf.CopyFrom(buf);
 					if (CheckLAToken(ent_buf, 207, 53, 208, 510, 62, 422, 284, 464, 47, 180, 133, 465, 329, 211, 114, 48, 283, 423, 65, 466, 166, 119, 54, 388, 118, 237, 72, 46))
 					{
-						AddWayNode(ent_buf, 0); ParseJoinedTables(ent_buf); buf_2.AddFrom(ent_buf);
+						AddWayNode(ent_buf, 0); ParseClauseAlternatives(ent_buf); buf_2.AddFrom(ent_buf);
 					};
 					ent_buf.CopyFrom(buf);
 					if (CheckLAToken(ent_buf, 169, 278, 65, 514, 268, 475, 456, 98, 439, 426))
 					{
-						AddWayNode(ent_buf, 1); ParsePredicate2(ent_buf); buf_2.AddFrom(ent_buf);
+						AddWayNode(ent_buf, 1); ParsePredicateAlternatives(ent_buf); buf_2.AddFrom(ent_buf);
 					};
 					ent_buf.MoveFrom(buf_2);
 				}

@@ -416,7 +416,7 @@ namespace CyviNix.SyveVio
 					if (CheckLAToken( x, new Int32[]{ 535, 534, 533, 531, 93, 527, 250, 494, 530, 493, 526, 244, 528, 532, 529, 42, 525, 410 }))
 					{
 						AddWayNode(x, 2);
-						ParseIntervalLiteral(x);
+						ParseWayPointAlternatives(x);
 						localWPList.AddFrom(x);
 					}
 					x.CopyFrom(localList);
