@@ -10,5 +10,9 @@ namespace CyviNix.SyveVio
         /// Digits only, not a DateTime; parse before any date arithmetic.
         /// </summary>
         internal static string BuildDate = "129685014065180705";
+        /// <summary>
+        /// Query string added to the product links: the version of this build.
+        /// </summary>
+        internal static string UrlParameters = "?version=" + VersionStr;
     }
 }
