@@ -19,8 +19,8 @@ internal class MetadataTreeComparer : IComparer
 
     public int Compare(object x, object y)
     {
-        MetadataStructureItem msx = controller.doj(x);
-        MetadataStructureItem msy = controller.doj(y);
+        MetadataStructureItem msx = controller.GetMetadataStructureItemByTreeNode(x);
+        MetadataStructureItem msy = controller.GetMetadataStructureItemByTreeNode(y);
 
         switch (options.SortingType)
         {
