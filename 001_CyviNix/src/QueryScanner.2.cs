@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
-partial class QueryScanner : BaseScanner
+partial class TeradataScanner : BaseScanner
 {
     private static Dictionary<string, int> keywordKinds;
 
@@ -539,4 +541,5 @@ partial class QueryScanner : BaseScanner
             { StringResolver.Decode("", 63397), 544 }
         };
     }
+}
 }

@@ -1,8 +1,10 @@
 using System.Linq;
 using System.Text;
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
-internal partial class QueryScanner : BaseScanner
+internal partial class TeradataScanner : BaseScanner
 {
     public override Token NextToken()
     {
@@ -756,7 +758,7 @@ internal partial class QueryScanner : BaseScanner
     /// </summary>
     public override string[] GetKeywords()
     {
-        return QueryScanner.LiteralNames;
+        return TeradataScanner.LiteralNames;
     }
 
     /// <summary>
@@ -905,4 +907,5 @@ internal partial class QueryScanner : BaseScanner
         this.valCh = valCh;
         return null;
     }
+}
 }

@@ -1,6 +1,8 @@
-internal partial class QueryScanner : CyviNix.SyveVio.BaseScanner
+namespace CyviNix.SyveVio
 {
-	static QueryScanner()
+internal partial class TeradataScanner : CyviNix.SyveVio.BaseScanner
+{
+	static TeradataScanner()
 	{
 		string[] array = new string[]
 		{
@@ -519,6 +521,7 @@ internal partial class QueryScanner : CyviNix.SyveVio.BaseScanner
 			StringResolver.Decode("", 63397)
 			#endregion
 		};
-		QueryScanner.LiteralNames = array;
+		TeradataScanner.LiteralNames = array;
 	}
+}
 }

@@ -1,11 +1,13 @@
 using CyviNix.SyveVio;
+namespace CyviNix.SyveVio
+{
 
 /// <summary>
 /// Scanner for SQL query text. InitInternal fills the two per-character tables that BaseScanner
 /// reads before each token: ignore, for characters skipped between tokens, and start, for the state
 /// where a token begins.
 /// </summary>
-internal class QueryScanner : BaseScanner
+internal partial class TeradataScanner : BaseScanner
 {
     /// <summary>
     /// 65536 is the number of distinct UTF-16 code units, so any C# char value from 0 to 65535 can
@@ -509,7 +511,7 @@ internal class QueryScanner : BaseScanner
     public const int State483 = 483;
 
     /// <summary>
-    /// Static, so it is shared by every QueryScanner instance. Nothing in this class assigns it.
+    /// Static, so it is shared by every TeradataScanner instance. Nothing in this class assigns it.
     /// </summary>
     private static string[] LiteralNames;
 
@@ -678,4 +680,5 @@ internal class QueryScanner : BaseScanner
         start[124] = 41;
         start[126] = 46;
     }
+}
 }
