@@ -39,19 +39,7 @@ namespace CyviNix.SyveVio
 
 				using (CursorKeeper cursorKeeper = new CursorKeeper(Cursors.WaitCursor))
 				{
-					foreach (TreeNode schemaNode in this.node.Nodes)
-					{
-						if (schemaNode.Tag is string)
-						{
-							foreach (TreeNode objectNode in schemaNode.Nodes)
-							{
-								((MetadataObject)objectNode.Tag).DatabaseStr = databaseName;
-							}
-						}
-						else
-							((MetadataObject)schemaNode.Tag).DatabaseStr = databaseName;
-					}
-
+					((MetadataItem)this.node.Tag).Name = databaseName;
 					this.node.Text = databaseName;
 				}
 			}

@@ -32,13 +32,15 @@ namespace CyviNix.SyveVio {
             _field = (MetadataField)node.Tag;
             InitializeComponent();
             typeBox.Items.AddRange(Enum.GetNames(typeof(DbType)));
-            nameTextBox.Text = _field.NameStrNotQuoted;
+            nameTextBox.Text = _field.Name;
             primaryKeyCheckBox.Checked = _field.PrimaryKey;
             typeNameTextBox.Text = _field.FieldTypeName;
             typeBox.SelectedItem = Enum.GetName(typeof(DbType), _field.FieldType);
             altNameTextBox.Text = _field.AltName;
-            shortDescriptionTextBox.Text = _field.ShortDescription;
-            longDescriptionTextBox.Text = _field.LongDescription;
+            shortDescriptionTextBox.Text = _field.Description;
+            longDescriptionTextBox.Text = _field.Description;
+            // the 2.x metadata has one description, edited in the short description box
+            longDescriptionLabel.Visible = panelLongDescription.Visible = false;
             nameTextBox.Leave += NameTextBox_Leave;
             primaryKeyCheckBox.CheckedChanged += PrimaryKeyCheckBox_CheckedChanged;
             typeNameTextBox.Leave += TypeNameTextBox_Leave;
@@ -66,9 +68,9 @@ namespace CyviNix.SyveVio {
         }
 
         private void NameTextBox_Leave(object sender, EventArgs e) {
-            if (nameTextBox.Text != _field.NameStr) {
-                _field.NameStr = nameTextBox.Text;
-                _node.Text = _field.NameStrNotQuoted;
+            if (nameTextBox.Text != _field.Name) {
+                _field.Name = nameTextBox.Text;
+                _node.Text = _field.Name;
                 _node.TreeView.Refresh();
             }
         }
@@ -101,14 +103,14 @@ namespace CyviNix.SyveVio {
         }
 
         private void ShortDescriptionTextBox_Leave(object sender, EventArgs e) {
-            if (shortDescriptionTextBox.Text != _field.ShortDescription) {
-                _field.ShortDescription = shortDescriptionTextBox.Text;
+            if (shortDescriptionTextBox.Text != _field.Description) {
+                _field.Description = shortDescriptionTextBox.Text;
             }
         }
 
         private void LongDescriptionTextBox_Leave(object sender, EventArgs e) {
-            if (longDescriptionTextBox.Text != _field.LongDescription) {
-                _field.LongDescription = longDescriptionTextBox.Text;
+            if (longDescriptionTextBox.Text != _field.Description) {
+                _field.Description = longDescriptionTextBox.Text;
             }
         }
 

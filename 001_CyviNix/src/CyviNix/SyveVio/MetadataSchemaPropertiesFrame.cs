@@ -46,10 +46,9 @@ namespace CyviNix.SyveVio
 				Control parent = (Control)this.FindForm() ?? this;
 
 				// show wait cursor
-				using (CursorKeeper ck = new CursorKeeper(parent.Cursor, Cursors.WaitCursor))
+				using (CursorKeeper ck = new CursorKeeper(Cursors.WaitCursor))
 				{
-					foreach (TreeNode tableOrViewNode in schemaNode.Nodes)
-						((MetadataObject)tableOrViewNode.Tag).SchemaStr = newName;
+					((MetadataItem)schemaNode.Tag).Name = newName;
 					schemaNode.Text = newName;
 				}
 			}

@@ -15,14 +15,16 @@ namespace CyviNix.SyveVio
 			InitializeComponent();
 			this.cmbFieldDataType.Items.AddRange(Enum.GetNames(typeof(DbType)));
 
-			this.txtName.Text = this.metadataField.NameStrNotQuoted;
+			this.txtName.Text = this.metadataField.Name;
 			this.txtExpression.Text = this.metadataField.Expression;
 			this.txtDataTypeName.Text = this.metadataField.FieldTypeName;
 			this.cmbFieldDataType.SelectedItem = Enum.GetName(typeof(DbType),
 				this.metadataField.FieldType);
 
-			this.txtShortDescription.Text = this.metadataField.ShortDescription;
-			this.txtLongDescription.Text = this.metadataField.LongDescription;
+			this.txtShortDescription.Text = this.metadataField.Description;
+			this.txtLongDescription.Text = this.metadataField.Description;
+			// the 2.x metadata has one description, edited in the short description box
+			this.lblLongDescription.Visible = this.panelTxtLongDescription.Visible = false;
 
 			this.txtName.Leave += new System.EventHandler(this.txtName_Leave);
 			this.txtExpression.Leave += new System.EventHandler(this.txtExpression_Leave);
@@ -52,10 +54,10 @@ namespace CyviNix.SyveVio
 
 		private void txtName_Leave(object sender, System.EventArgs e)
 		{
-			if (this.txtName.Text != this.metadataField.NameStr)
+			if (this.txtName.Text != this.metadataField.Name)
 			{				
-				this.metadataField.NameStr = this.txtName.Text;
-				this.node.Text = this.metadataField.NameStrNotQuoted;
+				this.metadataField.Name = this.txtName.Text;
+				this.node.Text = this.metadataField.Name;
 				this.node.TreeView.Refresh();
 			}
 		}
@@ -83,14 +85,14 @@ namespace CyviNix.SyveVio
 
 		private void txtShortDescription_Leave(object sender, System.EventArgs e)
 		{
-			if (txtShortDescription.Text != this.metadataField.ShortDescription)
-				this.metadataField.ShortDescription = this.txtShortDescription.Text;
+			if (txtShortDescription.Text != this.metadataField.Description)
+				this.metadataField.Description = this.txtShortDescription.Text;
 		}
 
 		private void txtLongDescription_Leave(object sender, System.EventArgs e)
 		{
-			if (txtLongDescription.Text != this.metadataField.LongDescription)
-				this.metadataField.LongDescription = this.txtLongDescription.Text;
+			if (txtLongDescription.Text != this.metadataField.Description)
+				this.metadataField.Description = this.txtLongDescription.Text;
 		}
 
 		private void panelCmbFieldDataType_Resize(object sender, System.EventArgs e)

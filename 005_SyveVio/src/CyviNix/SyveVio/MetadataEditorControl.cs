@@ -596,7 +596,7 @@ namespace CyviNix.SyveVio
           {
             Control oldPropertyPage = null;
             if (panelProperties.Controls.Count > 0) oldPropertyPage = panelProperties.Controls[0];
-            var frm = new DatabasePropertiesPanel(treeDatabaseSchema.SelectedNode);
+            var frm = new MetadataDatabasePropertiesFrame(treeDatabaseSchema.SelectedNode);
             frm.Dock = DockStyle.Fill;
             panelProperties.Controls.Add(frm);
             if (oldPropertyPage != null) panelProperties.Controls.Remove(oldPropertyPage);
@@ -609,7 +609,7 @@ namespace CyviNix.SyveVio
           {
             Control oldPropertyPage = null;
             if (panelProperties.Controls.Count > 0) oldPropertyPage = panelProperties.Controls[0];
-            var frm = new SchemaPropertiesPanel(treeDatabaseSchema.SelectedNode);
+            var frm = new MetadataSchemaPropertiesFrame(treeDatabaseSchema.SelectedNode);
             frm.Dock = DockStyle.Fill;
             panelProperties.Controls.Add(frm);
             if (oldPropertyPage != null) panelProperties.Controls.Remove(oldPropertyPage);
@@ -626,7 +626,7 @@ namespace CyviNix.SyveVio
           if (panelProperties.Controls.Count > 0) oldPropertyPage = panelProperties.Controls[0];
           if (((MetadataObject)selectedItem).IsVirtual())
           {
-            var frm = new VirtualObjectPropertiesPanel(treeDatabaseSchema.SelectedNode);
+            var frm = new MetadataVirtualObjectPropertiesFrame(treeDatabaseSchema.SelectedNode);
             frm.Dock = DockStyle.Fill;
             panelProperties.Controls.Add(frm);
             if (oldPropertyPage != null) panelProperties.Controls.Remove(oldPropertyPage);
@@ -635,7 +635,7 @@ namespace CyviNix.SyveVio
           }
           else
           {
-            var frm = new ObjectPropertiesPanel(treeDatabaseSchema.SelectedNode);
+            var frm = new MetadataObjectPropertiesFrame(treeDatabaseSchema.SelectedNode);
             frm.Dock = DockStyle.Fill;
             panelProperties.Controls.Add(frm);
             if (oldPropertyPage != null) panelProperties.Controls.Remove(oldPropertyPage);
@@ -649,7 +649,7 @@ namespace CyviNix.SyveVio
           if (panelProperties.Controls.Count > 0) oldPropertyPage = panelProperties.Controls[0];
           if (((MetadataField)selectedItem).IsVirtual())
           {
-            var frm = new VirtualFieldPropertiesPanel(treeDatabaseSchema.SelectedNode);
+            var frm = new MetadataVirtualFieldPropertiesFrame(treeDatabaseSchema.SelectedNode);
             frm.Dock = DockStyle.Fill;
             panelProperties.Controls.Add(frm);
             if (oldPropertyPage != null) panelProperties.Controls.Remove(oldPropertyPage);
@@ -658,7 +658,7 @@ namespace CyviNix.SyveVio
           }
           else
           {
-            var frm = new FieldPropertiesPanel(treeDatabaseSchema.SelectedNode);
+            var frm = new MetadataFieldPropertiesFrame(treeDatabaseSchema.SelectedNode);
             frm.Dock = DockStyle.Fill;
             panelProperties.Controls.Add(frm);
             if (oldPropertyPage != null) panelProperties.Controls.Remove(oldPropertyPage);
@@ -670,7 +670,7 @@ namespace CyviNix.SyveVio
         {
           Control oldPropertyPage = null;
           if (panelProperties.Controls.Count > 0) oldPropertyPage = panelProperties.Controls[0];
-          var frm = new ForeignKeyPropertiesPanel(treeDatabaseSchema.SelectedNode);
+          var frm = new MetadataRelationPropertiesFrame(treeDatabaseSchema.SelectedNode);
           frm.Dock = DockStyle.Fill;
           panelProperties.Controls.Add(frm);
           if (oldPropertyPage != null) panelProperties.Controls.Remove(oldPropertyPage);
@@ -691,7 +691,7 @@ namespace CyviNix.SyveVio
           {
             Control oldPropertyPage = null;
             if (panelProperties.Controls.Count > 0) oldPropertyPage = panelProperties.Controls[0];
-            var frm = new CustomItemPropertiesPanel(tvCustomStructure.SelectedNode);
+            var frm = new StructureItemEditor(tvCustomStructure.SelectedNode);
             frm.metadataNameBox.AutoCompleteCustomSource = autoCompleteForClassGUID;
             frm.Dock = DockStyle.Fill;
             panelProperties.Controls.Add(frm);
@@ -705,7 +705,7 @@ namespace CyviNix.SyveVio
           {
             Control oldPropertyPage = null;
             if (panelProperties.Controls.Count > 0) oldPropertyPage = panelProperties.Controls[0];
-            var frm = new FilterPropertiesPanel(tvCustomStructure.SelectedNode, _metadataContainer.SQLContext);
+            var frm = new MetadataFilterDialog(tvCustomStructure.SelectedNode, _metadataContainer.SQLContext);
             frm.Dock = DockStyle.Fill;
             panelProperties.Controls.Add(frm);
             if (oldPropertyPage != null) panelProperties.Controls.Remove(oldPropertyPage);
