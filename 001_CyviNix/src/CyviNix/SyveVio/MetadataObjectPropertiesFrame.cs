@@ -46,19 +46,19 @@ namespace CyviNix.SyveVio
 			comboBoxType.Items.Add(Helpers.strView);
 			comboBoxType.Items.Add(Helpers.strProcedure);
 			comboBoxType.Items.Add(Helpers.strSynonym);
-			if (metadataObject is MetadataTable)
+			if (metadataObject.Type == MetadataType.Table)
 			{
 				comboBoxType.SelectedIndex = 0;
 			}
-			else if (metadataObject is MetadataView)
+			else if (metadataObject.Type == MetadataType.View)
 			{
 				comboBoxType.SelectedIndex = 1;
 			}
-			else if (metadataObject is MetadataProcedure)
+			else if (metadataObject.Type == MetadataType.Procedure)
 			{
 				comboBoxType.SelectedIndex = 2;
 			}
-			else if (metadataObject is MetadataSynonym)
+			else if (metadataObject.Type == MetadataType.Synonym)
 			{
 				comboBoxType.SelectedIndex = 3;
 			}
@@ -74,18 +74,19 @@ namespace CyviNix.SyveVio
 			{
 				textBoxSchema.Enabled = false;
 			}
-			textBoxDatabase.Text = metadataObject.DatabaseStrNotQuoted;
-			textBoxSchema.Text = metadataObject.SchemaStrNotQuoted;
-			textBoxName.Text = metadataObject.NameStrNotQuoted;
+			textBoxDatabase.Text = metadataObject.Database != null ? metadataObject.Database.Name : "";
+			textBoxSchema.Text = metadataObject.Schema != null ? metadataObject.Schema.Name : "";
+			textBoxName.Text = metadataObject.Name;
 			checkBoxSystem.Checked = metadataObject.System;
-			checkBoxVisible.Checked = metadataObject.Visible;
 			textBoxAltName.Text = metadataObject.AltName;
-			textBoxShortDescription.Text = metadataObject.ShortDescription;
-			textBoxLongDescription.Text = metadataObject.LongDescription;
-			comboBoxType.SelectedIndexChanged += new System.EventHandler(comboBoxType_SelectedIndexChanged);
+			textBoxShortDescription.Text = metadataObject.Description;
+			textBoxLongDescription.Text = metadataObject.Description;
+			// in the 2.x metadata the object type is fixed, there is no visibility flag and one description
+			comboBoxType.Enabled = false;
+			checkBoxVisible.Visible = labelVisible.Visible = false;
+			panelLongDescription.Visible = labelLongDescription.Visible = false;
 			textBoxName.Leave += new System.EventHandler(textBoxName_Leave);
 			checkBoxSystem.CheckedChanged += new System.EventHandler(checkBoxSystem_CheckedChanged);
-			checkBoxVisible.CheckedChanged += new System.EventHandler(checkBoxVisible_CheckedChanged);
 			textBoxAltName.Leave += new System.EventHandler(textBoxAltName_Leave);
 			textBoxShortDescription.Leave += new System.EventHandler(textBoxShortDescription_Leave);
 			textBoxLongDescription.Leave += new System.EventHandler(textBoxLongDescription_Leave);
@@ -93,10 +94,8 @@ namespace CyviNix.SyveVio
 		}
 		protected override void Dispose(bool disposing)
 		{
-			comboBoxType.SelectedIndexChanged -= new System.EventHandler(comboBoxType_SelectedIndexChanged);
 			textBoxName.Leave -= new System.EventHandler(textBoxName_Leave);
 			checkBoxSystem.CheckedChanged -= new System.EventHandler(checkBoxSystem_CheckedChanged);
-			checkBoxVisible.CheckedChanged -= new System.EventHandler(checkBoxVisible_CheckedChanged);
 			textBoxAltName.Leave -= new System.EventHandler(textBoxAltName_Leave);
 			textBoxShortDescription.Leave -= new System.EventHandler(textBoxShortDescription_Leave);
 			textBoxLongDescription.Leave -= new System.EventHandler(textBoxLongDescription_Leave);
@@ -110,70 +109,18 @@ namespace CyviNix.SyveVio
 			}
 			base.Dispose(disposing);
 		}
-		private void comboBoxType_SelectedIndexChanged(object sender, System.EventArgs e)
-		{
-			MetadataObject mo = (MetadataObject) treeNode.Tag;
-            switch (comboBoxType.SelectedIndex)
-            {
-                case 0:
-                    {
-                        MetadataTable mt = new MetadataTable(mo.MetadataContainer, mo.SQLContext);
-                        mt.Assign(mo);
-                        treeNode.Tag = mt;
-                        treeNode.ImageIndex = treeNode.SelectedImageIndex = 0;
-                        mt.MetadataContainer.Remove(mo);
-                        mt.MetadataContainer.Add(mt);
-                        break;
-                    }
-                case 1:
-                    {
-                        MetadataView mv = new MetadataView(mo.MetadataContainer, mo.SQLContext);
-                        mv.Assign(mo);
-                        treeNode.Tag = mv;
-                        treeNode.ImageIndex = treeNode.SelectedImageIndex = 1;
-                        mv.MetadataContainer.Remove(mo);
-                        mv.MetadataContainer.Add(mv);
-                        break;
-                    }
-                case 2:
-                    {
-                        MetadataProcedure mpr = new MetadataProcedure(mo.MetadataContainer, mo.SQLContext);
-                        mpr.Assign(mo);
-                        treeNode.Tag = mpr;
-                        treeNode.ImageIndex = treeNode.SelectedImageIndex = 2;
-                        mpr.MetadataContainer.Remove(mo);
-                        mpr.MetadataContainer.Add(mpr);
-                        break;
-                    }
-
-                case 3:
-                    {
-                        MetadataSynonym msy = new MetadataSynonym(mo.MetadataContainer, mo.SQLContext);
-                        msy.Assign(mo);
-                        treeNode.Tag = msy;
-                        treeNode.ImageIndex = treeNode.SelectedImageIndex = 8;
-                        msy.MetadataContainer.Remove(mo);
-                        msy.MetadataContainer.Add(msy);
-                        break;
-                    }
-            }
-		}
 		private void textBoxName_Leave(object sender, System.EventArgs e)
 		{
-			if (textBoxName.Text != metadataObject.NameStr)
+			if (textBoxName.Text != metadataObject.Name)
 			{
-				metadataObject.NameStr = textBoxName.Text;
-				treeNode.Text = metadataObject.NameStrNotQuoted;
+				metadataObject.Name = textBoxName.Text;
+				treeNode.Text = metadataObject.Name;
 				treeNode.TreeView.Refresh();
 			}
 		}
 		private void checkBoxSystem_CheckedChanged(object sender, System.EventArgs e)
 		{
 			metadataObject.System = checkBoxSystem.Checked;
-		}
-		private void checkBoxVisible_CheckedChanged(object sender, System.EventArgs e)
-		{
-			metadataObject.Visible = checkBoxVisible.Checked;
 		}
 		private void textBoxAltName_Leave(object sender, System.EventArgs e)
 		{
@@ -185,16 +132,16 @@ namespace CyviNix.SyveVio
 		}
 		private void textBoxShortDescription_Leave(object sender, System.EventArgs e)
 		{
-			if (textBoxShortDescription.Text != metadataObject.ShortDescription)
+			if (textBoxShortDescription.Text != metadataObject.Description)
 			{
-				metadataObject.ShortDescription = textBoxShortDescription.Text;
+				metadataObject.Description = textBoxShortDescription.Text;
 			}
 		}
 		private void textBoxLongDescription_Leave(object sender, System.EventArgs e)
 		{
-			if (textBoxLongDescription.Text != metadataObject.LongDescription)
+			if (textBoxLongDescription.Text != metadataObject.Description)
 			{
-				metadataObject.LongDescription = textBoxLongDescription.Text;
+				metadataObject.Description = textBoxLongDescription.Text;
 			}
 		}
 		private void panelType_Resize(object sender, System.EventArgs e)
