@@ -18,7 +18,7 @@ internal class DisplayName
     {   if (!IsAliased)
             return Name.ToString();
         else
-            return Name.QualifiedName + " (" + Localizer.GetString(StringResolver.Decode("", 62569), StringResolver.Decode("", 61063));
+            return Name.QualifiedName + " (" + Helpers.Localizer.GetString(StringResolver.Decode("", 62569), StringResolver.Decode("", 61063));
     }
 }
 }

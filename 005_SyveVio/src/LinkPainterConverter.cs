@@ -27,7 +27,7 @@ internal class LinkPainterConverter : TypeConverter
 			// The context instance is cast to QueryBuilder, so this converter only works for
 			// properties whose owner is a QueryBuilder.
 			QueryBuilder queryBuilder = (context == null) ? null : ((QueryBuilder) context.Instance);
-			return LinkPainterRegistry2.CreateByFriendlyName((string) value, queryBuilder);
+			return LinkPainterRegistry.CreateByFriendlyName((string) value, queryBuilder);
 		}
 		return base.ConvertFrom(context, culture, value);
 	}
@@ -54,7 +54,7 @@ internal class LinkPainterConverter : TypeConverter
 	public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
 	{
 		// The drop-down list holds the friendly names of all registered painters.
-		return new StandardValuesCollection(LinkPainterRegistry2.GetPaintersFriendlyNames());
+		return new StandardValuesCollection(LinkPainterRegistry.GetPaintersFriendlyNames());
 	}
 
 	public override bool GetPropertiesSupported(ITypeDescriptorContext context)

@@ -63,7 +63,7 @@ internal class SqlAstXmlWriter : AstNodeVisitor
 	private void WriteMetadataObjectName(XmlElement element, MetadataObject metadataObject)
 	{
 		this.AddParentName(element, metadataObject, MetadataType.Server, "server");
-		this.AddParentName(element, metadataObject, MetadataType.Catalog, "catalog");
+		this.AddParentName(element, metadataObject, MetadataType.Database, "catalog");
 		this.AddParentName(element, metadataObject, MetadataType.Schema, "schema");
 		this.AddParentName(element, metadataObject, MetadataType.Package, "package");
 		Helpers.CreateNodeWithValueParent(this.Document, element, "object", metadataObject.Name);

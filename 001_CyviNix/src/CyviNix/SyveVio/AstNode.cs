@@ -59,7 +59,7 @@ namespace CyviNix.SyveVio
         protected override void GetASTFields(AstFieldList l)
         {
             base.GetASTFields(l);
-            l.Add(typeof(AstNode).GetField(ResourceStrings.NameExtender, Helpers.ReflectionBindingFlags));
+            l.Add(typeof(AstNode).GetField(nameof(fExtender), Helpers.ReflectionBindingFlags));
         }
 
         /// <summary>

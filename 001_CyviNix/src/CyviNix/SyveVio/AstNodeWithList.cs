@@ -82,7 +82,7 @@ namespace CyviNix.SyveVio
 
 		private void _SetCount(int value)
 		{
-			Helpers.BytesEncode(this.Items, value, true);
+			Helpers.IListSetSize(this.Items, value, true);
 		}
 
 		/// <summary>

@@ -18,9 +18,9 @@ namespace CyviNix.SyveVio
 
          // Fields are looked up by name string, so renaming a field without changing its string
          // here makes GetField return null.
-         l.Add(typeof(MSSQLSelectStatementExtender).GetField("ForClause", Helpers.adm));
-         l.Add(typeof(MSSQLSelectStatementExtender).GetField("Option", Helpers.adm));
-         l.Add(typeof(MSSQLSelectStatementExtender).GetField("Compute", Helpers.adm));
+         l.Add(typeof(MSSQLSelectStatementExtender).GetField("ForClause", Helpers.ReflectionBindingFlags));
+         l.Add(typeof(MSSQLSelectStatementExtender).GetField("Option", Helpers.ReflectionBindingFlags));
+         l.Add(typeof(MSSQLSelectStatementExtender).GetField("Compute", Helpers.ReflectionBindingFlags));
       }
 
       public override void BuildSQLForNode(AstNode n, SQLBuilder builder, SQLBuilderSelectFormat format)

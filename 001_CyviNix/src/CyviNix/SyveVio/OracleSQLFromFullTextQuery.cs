@@ -36,7 +36,7 @@ namespace CyviNix.SyveVio
         {
             builder.WriteKeyword(FuncName);
             builder.WriteSymbol("(");
-            FromObj.BuildSQL(builder, format);
+            Name.BuildSQL(builder, format);
             builder.WriteSymbol(",");
             if (FromCol != null)
                 FromCol.BuildSQL(builder, format);

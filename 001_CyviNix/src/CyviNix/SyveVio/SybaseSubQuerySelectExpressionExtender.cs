@@ -1,5 +1,4 @@
 using System.Linq;
-using CyviNix.SyveVio.Design;
 
 namespace CyviNix.SyveVio
 {

@@ -51,7 +51,7 @@ namespace CyviNix.SyveVio
         this.BuildASTField(FuncName, builder, format);              
         builder.WriteSymbol("(");
 
-        this.BuildASTField(this.FromObj, builder, format);              
+        this.BuildASTField(this.Name, builder, format);              
 
         builder.WriteSymbol(","); 
         

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections;
-using CyviNix.SyveVio.DataProvider;
 using System.Xml.Serialization;
-using CyviNix.ProviderInterface;
 using System.Data;
 
 namespace CyviNix.SyveVio
@@ -43,8 +41,8 @@ namespace CyviNix.SyveVio
 			BuilderContext settings = (BuilderContext)param;
 			_owner = settings.Owner;
 			Owner.RegisterSubQueryProxy(this);
-			astNode = settings.ResultAST;
-			_subQuery = new SubQuery(_owner, settings.Location);
+			astNode = settings.RootNode;
+			_subQuery = new SubQuery(_owner, settings.QueryBuilder);
 			if (subQueryParent is SQLWithClauseItem)
 			{
 				_subQuery.cteItem = (SQLWithClauseItem)subQueryParent;

@@ -263,9 +263,9 @@ namespace CyviNix.SyveVio
 							limitCount = topRows.Count.GetSQL(SQLBuilder);
 						}
 
-						if (topRows.Start != null)
+						if (topRows.Starting != null)
 						{
-							limitOffset = topRows.Start.GetSQL(SQLBuilder);
+							limitOffset = topRows.Starting.GetSQL(SQLBuilder);
 						}
 					}
 
@@ -302,7 +302,7 @@ namespace CyviNix.SyveVio
 				if (!string.IsNullOrEmpty(limitCount))
 					topRows.Count = SQLContext.ParseExpression(limitCount);
 				if (!string.IsNullOrEmpty(limitOffset))
-					topRows.Start = SQLContext.ParseExpression(limitOffset);
+					topRows.Starting = new AstTokenNumber(SQLContext, limitOffset);
 			}
 			result.PrepareAndFixupRecursive(true);
 

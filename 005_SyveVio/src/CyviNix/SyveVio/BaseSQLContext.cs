@@ -1236,7 +1236,7 @@ namespace CyviNix.SyveVio{
 				_astNodesOwnerTable.Keys.CopyTo(astNodes, 0);
 				foreach (var astNode in astNodes){
 					if (_astNodesOwnerTable.ContainsKey(astNode)){
-						((AstNode)astNode).AssignInternal(this);
+						((AstNode)astNode).OnContextChanged(this);
 					}
 				}
 				_identifiersParser = null;

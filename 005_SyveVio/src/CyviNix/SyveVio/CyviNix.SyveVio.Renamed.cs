@@ -414,7 +414,7 @@ namespace CyviNix.SyveVio
     }
     private string FGetUnionOperatorFull()
     {
-      return SubQueryExpression.GetUnionOperatorSQL( SQLContext.SQLBuilderExpression );
+      return SubQueryExpression.GetSimpleUnionOperator( SQLContext.SQLBuilderExpression );
     }
     private void FSetUnionOperatorFull( string value )
     {

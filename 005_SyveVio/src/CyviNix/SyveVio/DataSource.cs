@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using System.Xml;
 using System.Globalization;
 using CyviNix.SyveVio.Properties;
+using LocalizedStrings = CyviNix.SyveVio.Localization.TextLocalizer;
 
 namespace CyviNix.SyveVio
 {

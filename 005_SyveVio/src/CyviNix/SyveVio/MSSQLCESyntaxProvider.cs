@@ -108,7 +108,7 @@ namespace CyviNix.SyveVio
                     MSSQLSubQuerySelectExpressionExtender selectExpression = (MSSQLSubQuerySelectExpressionExtender)((SQLSubQuerySelectExpression)resultQuery[0]).Extender;
                     
                     // free old top
-                    Helpers.CoreHelper.Free(ref selectExpression.Top);
+                    Helpers.Free(ref selectExpression.Top);
 
                     if (!String.IsNullOrEmpty(limitCount))
                     {

@@ -332,7 +332,7 @@ namespace CyviNix.SyveVio
                     databaseObject.Datasource = fromSource;
                     flag = false;
                 }
-                if (databaseObject.Count == 1 && fromSource.Alias != null && databaseObject[0] is AstTokenIdentifier && (fromSource.Alias.Alias != null && sqlContext.CompareIdentifiers((AstToken) fromSource.Alias.Alias, (AstTokenIdentifier) databaseObject[0]) == 0))
+                if (databaseObject.Count == 1 && fromSource.Alias != null && databaseObject[0] is AstTokenIdentifier && (fromSource.Alias.Alias != null && sqlContext.CompareTokens((AstToken) fromSource.Alias.Alias, databaseObject[0]) == 0))
                     databaseObject.Datasource = fromSource;
                 else if (fromSource.Alias == null && databaseObject.Count == 1 && (databaseObject[0] is AstTokenIdentifier && fromSource.MetadataObject != null) && (!string.IsNullOrEmpty(fromSource.MetadataObject.AltName) && syntaxProvider.CompareNames(fromSource.MetadataObject.AltName, databaseObject[0]) == 0))
                     databaseObject.Datasource = fromSource;

@@ -573,9 +573,9 @@ namespace CyviNix.SyveVio
                 if (this.IsSupportsAlias() && this.IsColumnNamesConflict())
                 {
                     if (this.Alias == null)
-                        this.QueryBuilder.tdl(UserMessageId.DeletingAliasCausesConflict);
+                        this.QueryBuilder.RaiseUserMessage(UserMessageId.DeletingAliasCausesConflict);
                     else
-                        this.QueryBuilder.tdl(UserMessageId.ColumnNameAlreadyUsed);
+                        this.QueryBuilder.RaiseUserMessage(UserMessageId.ColumnNameAlreadyUsed);
                 }
             }
         }
@@ -637,14 +637,14 @@ namespace CyviNix.SyveVio
                     }
                     else if (!this.QueryBuilder.BehaviorOptions.ResolveColumnNamingConflictsAutomatically)
                     {
-                        this.QueryBuilder.tdl(UserMessageId.SelectingExpressionCausesConflict);
+                        this.QueryBuilder.RaiseUserMessage(UserMessageId.SelectingExpressionCausesConflict);
                     }
                     else
                     {
                         this.QueryColumnList.AssignAliasesToDuplicateColumnNames();
 
                         if (this.IsColumnNamesConflict())
-                            this.QueryBuilder.tdl(UserMessageId.SelectingExpressionCausesConflict);
+                            this.QueryBuilder.RaiseUserMessage(UserMessageId.SelectingExpressionCausesConflict);
                     }
                 }
 
@@ -835,14 +835,14 @@ namespace CyviNix.SyveVio
                     }
                     else if (!this.QueryBuilder.BehaviorOptions.ResolveColumnNamingConflictsAutomatically)
                     {
-                        this.QueryBuilder.tdl(UserMessageId.SelectingExpressionCausesConflict);
+                        this.QueryBuilder.RaiseUserMessage(UserMessageId.SelectingExpressionCausesConflict);
                     }
                     else
                     {
                         this.QueryColumnList.AssignAliasesToDuplicateColumnNames();
 
                         if (this.IsColumnNamesConflict())
-                            this.QueryBuilder.tdl(UserMessageId.SelectingExpressionCausesConflict);
+                            this.QueryBuilder.RaiseUserMessage(UserMessageId.SelectingExpressionCausesConflict);
                     }
                 }
 
@@ -1577,11 +1577,18 @@ namespace CyviNix.SyveVio
         /// если синтаксис это поддерживает.
         /// </summary>
         /// <returns></returns>
+        private SQLObjectColumn NewColumn(AstNode alias)
+        {
+            var column = new SQLObjectColumn(SQLContext);
+            column.Add((AstToken)alias.Clone(SQLContext));
+            return column;
+        }
+
         public SQLExpressionItem GetGroupByItem()
         {
             bool isSupportGroupByAlias = SQLContext.SyntaxProvider.IsSupportGroupByAlias();
             if (isSupportGroupByAlias && Select && Alias != null && Alias.Alias != null)
-                return new SQLExpressionColumn(SQLContext) {Column = new SQLObjectColumn(SQLContext) {Alias.Alias.Clone(SQLContext)}};
+                return new SQLExpressionColumn(SQLContext) {Column = NewColumn(Alias.Alias)};
             return GetExpression();
         }
 
@@ -2500,6 +2507,17 @@ namespace CyviNix.SyveVio
         {
             double doubleVal;
             return double.TryParse(value, out doubleVal);
+        }
+
+        // date and time written year first, and day first ("backwards"), with the '-' separators the patterns below use
+        private string[] ExtendedDateTimePattern
+        {
+            get { return new[] { "yyyy-MM-dd HH-mm", "yyyy-MM-dd HH-mm-ss", "yyyy-MM-dd H-mm", "yyyy-MM-dd H-mm-ss", "yyyy-MM-dd hh-mm tt", "yyyy-MM-dd h-mm tt" }; }
+        }
+
+        private string[] ExtendedDateTimePatternBackwards
+        {
+            get { return new[] { "dd-MM-yyyy", "dd-MM-yyyy HH-mm", "dd-MM-yyyy HH-mm-ss", "dd-MM-yyyy hh-mm tt" }; }
         }
 
         private bool IsDateTime(string value)

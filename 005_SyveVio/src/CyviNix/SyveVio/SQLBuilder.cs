@@ -10,6 +10,11 @@ namespace CyviNix.SyveVio
 	/// </summary>
 	public class SQLBuilder : UpdatablePersistent
 	{
+		/// <summary>
+		/// The text written in place of an expression that is still to be entered.
+		/// </summary>
+		public string ExpressionPlaceholderText = Constants.strInsertValue;
+
 		#region Private Fields
 
 		private MetadataContainer _metadataContainer;

@@ -37,7 +37,7 @@ namespace CyviNix.SyveVio
 		{
 			SQLExpressionOperatorBinary sqlExpressionOperatorBinary = new SQLExpressionOperatorBinary(SQLContext, this, "= ");
 			SQLExpressionConstant sqlExpressionConstant = new SQLExpressionConstant(SQLContext);
-			sqlExpressionConstant.AddKeyword(SQLContext.SQLBuilder.ExpressionPlaceholderText);
+			sqlExpressionConstant.AddKeyword(SQLContext.SQLBuilderExpression.ExpressionPlaceholderText);
 			sqlExpressionOperatorBinary.RExpression = sqlExpressionConstant;
 			ei = this;
 			return sqlExpressionOperatorBinary;

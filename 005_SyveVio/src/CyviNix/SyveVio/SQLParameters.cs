@@ -125,19 +125,19 @@ namespace CyviNix.SyveVio
         }
 
         /// <summary>
-        /// When the list is invalid, QueryBuilder.tax runs before the count is read.
+        /// When the list is invalid, QueryBuilder.SyncParameterList runs before the count is read.
         /// </summary>
         private int GetCount()
         {
             if (!ParametersValid)
-                QueryBuilder.tax();
+                QueryBuilder.SyncParameterList();
             return Items.Count;
         }
 
         private Parameter GetItem(int a)
         {
             if (!ParametersValid)
-                QueryBuilder.tax();
+                QueryBuilder.SyncParameterList();
             return Items[a];
         }
 

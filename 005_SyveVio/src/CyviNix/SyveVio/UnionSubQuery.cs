@@ -388,10 +388,10 @@ namespace CyviNix.SyveVio {
 
             res.SelectItems = (SQLSelectItems)queryColumnList.ResultAST;
             res.From = (SQLFromClause)fromClause.ResultAST;
-            res.Where = queryColumnList.GetConditionTree(ConditionType.Where);
+            res.Where = queryColumnList.GetConditionTree(new ConditionType[] { ConditionType.Where });
             res.Where = fromClause.AddWhereJoinConditions(res.Where);
             res.GroupBy = queryColumnList.GetGroupByTree();
-            res.Having = queryColumnList.GetConditionTree(ConditionType.Having);
+            res.Having = queryColumnList.GetConditionTree(new ConditionType[] { ConditionType.Having });
             return res;
         }
 
@@ -458,7 +458,7 @@ namespace CyviNix.SyveVio {
 
         public DataSource AddObjectAt(MetadataObject metadataObject, Point pos, AstTokenIdentifier alias) {
             MetadataType mt = metadataObject.Type;
-            if (MetadataType.StoredProcedure == mt) {
+            if (MetadataType.Procedure == mt) {
                 DataSource result = null;
                 string parameters = null;
                 string aliasName = "";
