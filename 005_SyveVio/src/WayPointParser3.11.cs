@@ -390,7 +390,7 @@ partial class WayPointParser3 : BaseParser
         int kind = GetWayNode().Data;
         if (kind == 0)
         {
-            iwa(out name);
+            ParseBuiltinQualifiedName(out name);
         }
         else if (kind == 1)
         {
@@ -489,12 +489,12 @@ partial class WayPointParser3 : BaseParser
             Get();
             list.AddKeyword(ResourceStrings.GetInternedString("", 63667));
             list.AddSpace();
-            its(out item);
+            ParseExpression(out item);
             list.Add(item);
             while (GetWayNode().Data == 1)
             {
                 Get();
-                its(out item);
+                ParseExpression(out item);
                 list.AddSymbol(ResourceStrings.GetInternedString("", 62373));
                 list.AddSpace();
                 list.Add(item);

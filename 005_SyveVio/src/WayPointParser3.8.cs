@@ -590,12 +590,12 @@ internal partial class WayPointParser3 : BaseParser
 			{
 				Get();
 				SQLObjectColumn F_item = null;
-				ParseForUpdateColumn(out F_item);
+				ParseObjectColumn(out F_item);
 				((DB2SQLForUpdateClause)__result).Add(F_item);
 				while (GetWayNode().Data == 1)
 				{
 					Get();
-					ParseForUpdateColumn(out F_item);
+					ParseObjectColumn(out F_item);
 					((DB2SQLForUpdateClause)__result).Add(F_item);
 				}
 			}

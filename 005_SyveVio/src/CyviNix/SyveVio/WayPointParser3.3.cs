@@ -36,7 +36,7 @@ namespace CyviNix.SyveVio
 					caseItem = new SQLCaseFunctionItem(SQLContext);
 					ce.Add(caseItem);
 					Get();
-					ParseSearchCondition(out caseItem.Test);
+					ParseOrExpression(out caseItem.Test);
 					Get();
 					ParseExpression(out caseItem.Result);
 					while (GetWayNode().Data == 1)
@@ -44,7 +44,7 @@ namespace CyviNix.SyveVio
 						caseItem = new SQLCaseFunctionItem(SQLContext);
 						ce.Add(caseItem);
 						Get();
-						ParseSearchCondition(out caseItem.Test);
+						ParseOrExpression(out caseItem.Test);
 						Get();
 						ParseExpression(out caseItem.Result);
 					}
@@ -500,7 +500,7 @@ namespace CyviNix.SyveVio
 				case 0:
 				{
 					p = new SQLQualifiedName(SQLContext);
-					ParseIdentifierPair(out ti, out ti1);
+					ParseTwoIdentifiers(out ti, out ti1);
 					p.Add(ti1);
 					p.Add(ti);
 					while (GetWayNode().Data == 1)
