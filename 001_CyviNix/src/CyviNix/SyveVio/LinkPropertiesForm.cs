@@ -114,7 +114,7 @@ namespace CyviNix.SyveVio
     {
       base.LoadProps();
 
-      _link = (Link)_object;
+      _link = (Link)InternalObject;
       linkExpression = _link.LinkExpression;
 
       updateSides(false);
@@ -122,7 +122,7 @@ namespace CyviNix.SyveVio
       if (linkExpression != null)
         edLinkExpression.Text = linkExpression.SimpleSQL(SQLContext.SQLBuilderExpression);
 
-      edLinkExpression.Enabled = _link.QueryBuilder.LinkOptions.LinkManipulations == LinkManipulations.Allow;
+      edLinkExpression.Enabled = _link.QueryBuilder.BehaviorOptions.LinkManipulations == LinkManipulations.Allow;
 
       this.ActiveControl = edLinkExpression;
     }
@@ -132,7 +132,7 @@ namespace CyviNix.SyveVio
       base.SaveProps();
 
       bool cancel = false;
-      _link.QueryBuilder.OnLinkChanging(_link, ref cancel);
+      _link.QueryBuilder.FireLinkChangingEvent(_link, ref cancel);
       if (cancel)
         return;
 
@@ -188,7 +188,7 @@ namespace CyviNix.SyveVio
       if (_link.DatasourceOwner != null)
         _link.DatasourceOwner.NotifySQLUpdated();
 
-      _link.QueryBuilder.OnLinkChanged(_link);
+      _link.QueryBuilder.FireLinkChangedEvent(_link);
     }
 
     protected override void CheckCanClose()
@@ -212,7 +212,7 @@ namespace CyviNix.SyveVio
 
       if (_link.QueryBuilder.SyntaxProvider.IsSupportTransactSQLJoins())
       {
-        SQLExpressionItem expItem = Helpers.oik(linkExpression);
+        SQLExpressionItem expItem = Helpers.ExpressionRemoveBrackets(linkExpression);
 
         SQLExpressionItem binaryOperator = expItem;
 

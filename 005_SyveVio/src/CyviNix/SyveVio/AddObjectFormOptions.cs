@@ -186,7 +186,7 @@ namespace CyviNix.SyveVio
 		{
 			get
 			{
-				if (FQueryBuilder == null || FQueryBuilder.DesignMode)
+				if (FQueryBuilder == null || FQueryBuilder.IsControlDesignerHosted)
 					return FWidth;
 				else
 				if (FQueryBuilder.addObjectForm != null)
@@ -219,7 +219,7 @@ namespace CyviNix.SyveVio
 		{
 			get
 			{
-				if (FQueryBuilder == null || FQueryBuilder.DesignMode)
+				if (FQueryBuilder == null || FQueryBuilder.IsControlDesignerHosted)
 					return FHeight;
 				else
 				if (FQueryBuilder.addObjectForm != null)

@@ -178,7 +178,7 @@ namespace CyviNix.SyveVio
 
 						if (flag)
 						{
-							flag = (DataSourceControl.DataSource.QueryBuilder.BehaviorOptions.LinkManipulations == LinkManipulations.None)
+							flag = (DataSourceControl.DataSource.QueryBuilder.BehaviorOptions.LinkManipulations == LinkManipulations.Allow)
 							        || (DataSourceControl.DataSource.QueryBuilder.BehaviorOptions.LinkManipulations == LinkManipulations.AllowForeignKeysOnly && metadataForeignKey != null);
 						}
 
@@ -371,7 +371,7 @@ namespace CyviNix.SyveVio
 									DataSourceControl.DataSource.Query.FindLink(dataSource, metadataField.Name, dataSource2, metadataField2.Name) == null;
 						if (flag)
 						{
-							flag = DataSourceControl.DataSource.QueryBuilder.BehaviorOptions.LinkManipulations == LinkManipulations.None
+							flag = DataSourceControl.DataSource.QueryBuilder.BehaviorOptions.LinkManipulations == LinkManipulations.Allow
 							       || (DataSourceControl.DataSource.QueryBuilder.BehaviorOptions.LinkManipulations == LinkManipulations.AllowForeignKeysOnly && metadataForeignKey != null);
 						}
 

@@ -84,7 +84,7 @@ namespace CyviNix.SyveVio
         public ICustomContextMenu GetPopupMenu()
         {
             var assignment = ownerLink.QueryBuilder.BehaviorOptions.LinkManipulations;
-            if (assignment == LinkManipulations.Disabled)
+            if (assignment == LinkManipulations.Deny)
                 return null;
             ICustomContextMenu cm = ControlFactory.GetCustomContextMenu();
             cm.AddItem(Helpers.Localizer.GetString("LinkRemove", Constants.strRemove), 
