@@ -153,7 +153,7 @@ class ClauseCollection2 : ArrayList, IDisposable
 
         if (source == null)
         {
-            throw new ProcessingException(SqlHelpers.Messages.Get(StringDecoder.Decode("", 58018), SqlHelpers.MessageCulture));
+            throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 58018), SqlHelpers.InvalidNameError));
         }
 
         return AddClause(source);
@@ -214,7 +214,7 @@ class ClauseCollection2 : ArrayList, IDisposable
         }
         catch (Exception ex)
         {
-            throw new ProcessingException(String.Format(SqlHelpers.Messages.Get(StringDecoder.Decode("", 61578), SqlHelpers.FormatCulture), ex.Message), ex);
+            throw new ProcessingException(String.Format(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 61578), SqlHelpers.FormatCulture), ex.Message), ex);
         }
     }
 

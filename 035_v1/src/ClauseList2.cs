@@ -77,7 +77,7 @@ class ClauseList2 : TextNodeCollection
 
         if (source == null)
         {
-            throw new ProcessingException(SqlHelpers.Messages.Get(StringDecoder.Decode("", 58018), SqlHelpers.MessageCulture));
+            throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 58018), SqlHelpers.InvalidNameError));
         }
 
         ClearItems();

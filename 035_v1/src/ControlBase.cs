@@ -569,7 +569,7 @@ internal abstract class ControlBase : Component
     {
         if (!AllowsRead())
         {
-            throw new ProcessingException(SqlHelpers.Localizer.GetString(StringDecoder.Decode("", 59946), SqlHelpers.ReadNotSupported));
+            throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 59946), SqlHelpers.ReadNotSupported));
         }
         return session.Database.LoadRelations(session);
     }
@@ -578,7 +578,7 @@ internal abstract class ControlBase : Component
     {
         if (!AllowsWrite())
         {
-            throw new ProcessingException(SqlHelpers.Localizer.GetString(StringDecoder.Decode("", 61421), SqlHelpers.WriteNotSupported));
+            throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 61421), SqlHelpers.WriteNotSupported));
         }
         session.Database.FinalizeSchema(session, items);
     }
@@ -631,11 +631,11 @@ internal abstract class ControlBase : Component
         DataSession session = new DataSession(null);
         session.Connection = this;
         NodeCursor presenter = CreatePresenter(model, session);
-        Node node = SqlHelpers.NodeFactory.Create(null, 0);
+        Node node = SqlHelpers.Nodes.CreateNode(null, 0);
         try
         {
             node.Enter();
-            ItemList2 list = SqlHelpers.ListPool.Rent();
+            ItemList2 list = SqlHelpers.ItemLists.CreateList();
             try
             {
                 list.AddItem(node);
@@ -656,13 +656,13 @@ internal abstract class ControlBase : Component
                 }
                 if (message != null)
                 {
-                    message = string.Format(SqlHelpers.Localizer.GetString(StringDecoder.Decode("", 58451), SqlHelpers.ParseError) + StringDecoder.Decode("", 57712) + SqlHelpers.Localizer.GetString(StringDecoder.Decode("", 62946), SqlHelpers.ErrorPosition), cell.Alias, cell.Item.Line, cell.Item.Column);
+                    message = string.Format(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 58451), SqlHelpers.ParseError) + StringDecoder.Decode("", 57712) + SqlHelpers.Localization.Translate(StringDecoder.Decode("", 62946), SqlHelpers.DefaultLoadErrorLocationText), cell.Alias, cell.Item.Line, cell.Item.Column);
                 }
                 return false;
             }
             finally
             {
-                SqlHelpers.ListPool.Return(list);
+                SqlHelpers.ItemLists.ResetList(list);
             }
         }
         finally
@@ -714,7 +714,7 @@ internal abstract class ControlBase : Component
     {
         if (session.Database == null)
         {
-            throw new ProcessingException(SqlHelpers.Localizer.GetString(StringDecoder.Decode("", 61838), SqlHelpers.DatabaseMissing));
+            throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 61838), SqlHelpers.DatabaseMissing));
         }
         if (!session.Database.SchemaEnabled)
         {
@@ -762,7 +762,7 @@ internal abstract class ControlBase : Component
     {
         if (session.Database == null)
         {
-            throw new ProcessingException(SqlHelpers.Localizer.GetString(StringDecoder.Decode("", 61838), SqlHelpers.DatabaseMissing));
+            throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 61838), SqlHelpers.DatabaseMissing));
         }
         if (!session.Database.SchemaEnabled)
         {
@@ -810,7 +810,7 @@ internal abstract class ControlBase : Component
     {
         if (session.Database == null)
         {
-            throw new ProcessingException(SqlHelpers.Localizer.GetString(StringDecoder.Decode("", 61838), SqlHelpers.DatabaseMissing));
+            throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 61838), SqlHelpers.DatabaseMissing));
         }
         if (!session.Database.SchemaEnabled)
         {
@@ -895,7 +895,7 @@ internal abstract class ControlBase : Component
     {
         if (session.Database == null)
         {
-            throw new ProcessingException(SqlHelpers.Localizer.GetString(StringDecoder.Decode("", 61838), SqlHelpers.DatabaseMissing));
+            throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 61838), SqlHelpers.DatabaseMissing));
         }
         if (!session.Database.SchemaEnabled)
         {
@@ -975,7 +975,7 @@ internal abstract class ControlBase : Component
             session.Database.LoadColumns(session, name, fields);
             return;
         }
-        throw new ProcessingException(SqlHelpers.Localizer.GetString(StringDecoder.Decode("", 61838), SqlHelpers.DatabaseMissing));
+        throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 61838), SqlHelpers.DatabaseMissing));
     }
 
     internal string[] GetSupportedNames()

@@ -66,7 +66,7 @@ internal abstract class ControlModel
     do {
       cell = ReadToken();
       tokens.Add(cell);
-    } while (cell.Index != SqlHelpers.akp);
+    } while (cell.Index != SqlHelpers.MaxDepth);
     cell.Alias = StringDecoder.Decode("", 63209);
     Reader = null;
   }
@@ -102,7 +102,7 @@ internal abstract class ControlModel
       PendingCount--;
     }
     CurrentChar = (char)Current;
-    if (Current != SqlHelpers.akn) {
+    if (Current != SqlHelpers.EndOfText) {
       Current = char.ToLower((char)Current);
     }
   }

@@ -317,28 +317,28 @@ internal class DataSession : ChangeNotifier {
 
     internal DerivedNode SelectItem(string text) {
         if (Connection == null) {
-            throw new ProcessingException(SqlHelpers.alb.axd(StringDecoder.Decode("", 60987), SqlHelpers.aol));
+            throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 60987), SqlHelpers.NoConnectionError));
         }
         ControlModel model = Connection.CreateModel();
         model.sh(text);
         NodeCursor cursor = Connection.CreatePresenter(model, this);
-        Node root = SqlHelpers.akx.afy(null, 0);
+        Node root = SqlHelpers.Nodes.CreateNode(null, 0);
         try {
             root.Enter();
-            ItemList2 items = SqlHelpers.aky.afw();
+            ItemList2 items = SqlHelpers.ItemLists.CreateList();
             try {
                 items.AddItem(root);
                 cursor.ApplyHeader(items);
-                cursor.PruneAndTrack(items, SqlHelpers.akp);
+                cursor.PruneAndTrack(items, SqlHelpers.MaxDepth);
                 if (items.Count != 0) {
                     cursor.Reset((Node)items[0]);
                     cursor.Next();
                     return cursor.ReadHeader();
                 }
                 Cell cell = cursor.Depth != -1 ? model.si(cursor.Depth) : null;
-                throw new ResourceLoadException(SqlHelpers.alb.axd(StringDecoder.Decode("", 58451), SqlHelpers.aoc), cell);
+                throw new ResourceLoadException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 58451), SqlHelpers.ParseError), cell);
             } finally {
-                SqlHelpers.aky.afx(items);
+                SqlHelpers.ItemLists.ResetList(items);
             }
         } finally {
             root.Leave();
@@ -347,28 +347,28 @@ internal class DataSession : ChangeNotifier {
 
     internal BlockNode SelectItemList(string text) {
         if (Connection == null) {
-            throw new ProcessingException(SqlHelpers.alb.axd(StringDecoder.Decode("", 60987), SqlHelpers.aol));
+            throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 60987), SqlHelpers.NoConnectionError));
         }
         ControlModel model = Connection.CreateModel();
         model.sh(text);
         NodeCursor cursor = Connection.CreatePresenter(model, this);
-        Node root = SqlHelpers.akx.afy(null, 0);
+        Node root = SqlHelpers.Nodes.CreateNode(null, 0);
         try {
             root.Enter();
-            ItemList2 items = SqlHelpers.aky.afw();
+            ItemList2 items = SqlHelpers.ItemLists.CreateList();
             try {
                 items.AddItem(root);
                 cursor.ApplyOutline(items);
-                cursor.PruneAndTrack(items, SqlHelpers.akp);
+                cursor.PruneAndTrack(items, SqlHelpers.MaxDepth);
                 if (items.Count != 0) {
                     cursor.Reset((Node)items[0]);
                     cursor.Next();
                     return cursor.ReadOutline();
                 }
                 Cell cell = cursor.Depth != -1 ? model.si(cursor.Depth) : null;
-                throw new ResourceLoadException(SqlHelpers.alb.axd(StringDecoder.Decode("", 58451), SqlHelpers.aoc), cell);
+                throw new ResourceLoadException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 58451), SqlHelpers.ParseError), cell);
             } finally {
-                SqlHelpers.aky.afx(items);
+                SqlHelpers.ItemLists.ResetList(items);
             }
         } finally {
             root.Leave();
@@ -386,14 +386,14 @@ internal class DataSession : ChangeNotifier {
         lock (model) {
             model.sh(name);
             NodeCursor cursor = Executor;
-            Node root = SqlHelpers.akx.afy(null, 0);
+            Node root = SqlHelpers.Nodes.CreateNode(null, 0);
             try {
                 root.Enter();
-                ItemList2 items = SqlHelpers.aky.afw();
+                ItemList2 items = SqlHelpers.ItemLists.CreateList();
                 try {
                     items.AddItem(root);
                     cursor.ApplyShadow(items);
-                    cursor.PruneAndTrack(items, SqlHelpers.akp);
+                    cursor.PruneAndTrack(items, SqlHelpers.MaxDepth);
                     if (items.Count != 0) {
                         cursor.Reset((Node)items[0]);
                         cursor.Next();
@@ -401,7 +401,7 @@ internal class DataSession : ChangeNotifier {
                     }
                     return null;
                 } finally {
-                    SqlHelpers.aky.afx(items);
+                    SqlHelpers.ItemLists.ResetList(items);
                 }
             } finally {
                 root.Leave();
@@ -433,14 +433,14 @@ internal class DataSession : ChangeNotifier {
         lock (model) {
             model.sh(name);
             NodeCursor cursor = CountExecutor;
-            Node root = SqlHelpers.akx.afy(null, 0);
+            Node root = SqlHelpers.Nodes.CreateNode(null, 0);
             try {
                 root.Enter();
-                ItemList2 items = SqlHelpers.aky.afw();
+                ItemList2 items = SqlHelpers.ItemLists.CreateList();
                 try {
                     items.AddItem(root);
                     cursor.ApplyBody(items);
-                    cursor.PruneAndTrack(items, SqlHelpers.akp);
+                    cursor.PruneAndTrack(items, SqlHelpers.MaxDepth);
                     if (items.Count != 0) {
                         cursor.Reset((Node)items[0]);
                         cursor.Next();
@@ -448,7 +448,7 @@ internal class DataSession : ChangeNotifier {
                     }
                     return null;
                 } finally {
-                    SqlHelpers.aky.afx(items);
+                    SqlHelpers.ItemLists.ResetList(items);
                 }
             } finally {
                 root.Leave();
@@ -476,14 +476,14 @@ internal class DataSession : ChangeNotifier {
         ControlModel model = Connection.CreateModel();
         model.sh(name);
         NodeCursor cursor = Connection.CreatePresenter(model, this);
-        Node root = SqlHelpers.akx.afy(null, 0);
+        Node root = SqlHelpers.Nodes.CreateNode(null, 0);
         try {
             root.Enter();
-            ItemList2 items = SqlHelpers.aky.afw();
+            ItemList2 items = SqlHelpers.ItemLists.CreateList();
             try {
                 items.AddItem(root);
                 cursor.ApplyBody(items);
-                cursor.PruneAndTrack(items, SqlHelpers.akp);
+                cursor.PruneAndTrack(items, SqlHelpers.MaxDepth);
                 if (items.Count != 0) {
                     cursor.Reset((Node)items[0]);
                     cursor.Next();
@@ -491,7 +491,7 @@ internal class DataSession : ChangeNotifier {
                 }
                 return null;
             } finally {
-                SqlHelpers.aky.afx(items);
+                SqlHelpers.ItemLists.ResetList(items);
             }
         } finally {
             root.Leave();
@@ -511,19 +511,19 @@ internal class DataSession : ChangeNotifier {
 
     internal SqlExpression SelectResultFor(string text) {
         if (Connection == null) {
-            throw new ProcessingException(SqlHelpers.alb.axd(StringDecoder.Decode("", 60987), SqlHelpers.aol));
+            throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 60987), SqlHelpers.NoConnectionError));
         }
         ControlModel model = Connection.CreateModel();
         model.sh(text);
         NodeCursor cursor = Connection.CreatePresenter(model, this);
-        Node root = SqlHelpers.akx.afy(null, 0);
+        Node root = SqlHelpers.Nodes.CreateNode(null, 0);
         try {
             root.Enter();
-            ItemList2 items = SqlHelpers.aky.afw();
+            ItemList2 items = SqlHelpers.ItemLists.CreateList();
             try {
                 items.AddItem(root);
                 cursor.ApplyFooter(items);
-                cursor.PruneAndTrack(items, SqlHelpers.akp);
+                cursor.PruneAndTrack(items, SqlHelpers.MaxDepth);
                 if (items.Count != 0) {
                     cursor.Reset((Node)items[0]);
                     cursor.Next();
@@ -532,7 +532,7 @@ internal class DataSession : ChangeNotifier {
                 Cell cell = cursor.Depth != -1 ? model.si(cursor.Depth) : null;
                 throw new ResourceLoadException(StringDecoder.Decode("", 62890), cell);
             } finally {
-                SqlHelpers.aky.afx(items);
+                SqlHelpers.ItemLists.ResetList(items);
             }
         } finally {
             root.Leave();
@@ -541,19 +541,19 @@ internal class DataSession : ChangeNotifier {
 
     internal SqlNode2 SelectFirst(string text) {
         if (Connection == null) {
-            throw new ProcessingException(SqlHelpers.alb.axd(StringDecoder.Decode("", 60987), SqlHelpers.aol));
+            throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 60987), SqlHelpers.NoConnectionError));
         }
         ControlModel model = Connection.CreateModel();
         model.sh(text);
         NodeCursor cursor = Connection.CreatePresenter(model, this);
-        Node root = SqlHelpers.akx.afy(null, 0);
+        Node root = SqlHelpers.Nodes.CreateNode(null, 0);
         try {
             root.Enter();
-            ItemList2 items = SqlHelpers.aky.afw();
+            ItemList2 items = SqlHelpers.ItemLists.CreateList();
             try {
                 items.AddItem(root);
                 cursor.ApplyBorder(items);
-                cursor.PruneAndTrack(items, SqlHelpers.akp);
+                cursor.PruneAndTrack(items, SqlHelpers.MaxDepth);
                 if (items.Count != 0) {
                     cursor.Reset((Node)items[0]);
                     cursor.Next();
@@ -561,7 +561,7 @@ internal class DataSession : ChangeNotifier {
                 }
                 return null;
             } finally {
-                SqlHelpers.aky.afx(items);
+                SqlHelpers.ItemLists.ResetList(items);
             }
         } finally {
             root.Leave();
@@ -578,21 +578,21 @@ internal class DataSession : ChangeNotifier {
 
     internal SqlExpression FindSelectFull(string text, bool active, bool marked) {
         if (Connection == null) {
-            throw new ProcessingException(SqlHelpers.alb.axd(StringDecoder.Decode("", 60987), SqlHelpers.aol));
+            throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 60987), SqlHelpers.NoConnectionError));
         }
         ControlModel model = Connection.CreateModel();
         model.sh(text);
         NodeCursor cursor = Connection.CreatePresenter(model, this);
         cursor.IsActive = active;
         cursor.IsMarked = marked;
-        Node root = SqlHelpers.akx.afy(null, 0);
+        Node root = SqlHelpers.Nodes.CreateNode(null, 0);
         try {
             root.Enter();
-            ItemList2 items = SqlHelpers.aky.afw();
+            ItemList2 items = SqlHelpers.ItemLists.CreateList();
             try {
                 items.AddItem(root);
                 cursor.ApplyMargin(items);
-                cursor.PruneAndTrack(items, SqlHelpers.akp);
+                cursor.PruneAndTrack(items, SqlHelpers.MaxDepth);
                 if (items.Count != 0) {
                     cursor.Reset((Node)items[0]);
                     cursor.Next();
@@ -600,7 +600,7 @@ internal class DataSession : ChangeNotifier {
                 }
                 return null;
             } finally {
-                SqlHelpers.aky.afx(items);
+                SqlHelpers.ItemLists.ResetList(items);
             }
         } finally {
             root.Leave();
@@ -609,28 +609,28 @@ internal class DataSession : ChangeNotifier {
 
     internal SqlNode SelectScalar(string text) {
         if (Connection == null) {
-            throw new ProcessingException(SqlHelpers.alb.axd(StringDecoder.Decode("", 60987), SqlHelpers.aol));
+            throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 60987), SqlHelpers.NoConnectionError));
         }
         ControlModel model = Connection.CreateModel();
         model.sh(text);
         NodeCursor cursor = Connection.CreatePresenter(model, this);
-        Node root = SqlHelpers.akx.afy(null, 0);
+        Node root = SqlHelpers.Nodes.CreateNode(null, 0);
         try {
             root.Enter();
-            ItemList2 items = SqlHelpers.aky.afw();
+            ItemList2 items = SqlHelpers.ItemLists.CreateList();
             try {
                 items.AddItem(root);
                 cursor.ApplyPadding(items);
-                cursor.PruneAndTrack(items, SqlHelpers.akp);
+                cursor.PruneAndTrack(items, SqlHelpers.MaxDepth);
                 if (items.Count != 0) {
                     cursor.Reset((Node)items[0]);
                     cursor.Next();
                     return cursor.__neac246d156cce3167223053c();
                 }
                 Cell cell = cursor.Depth != -1 ? model.si(cursor.Depth) : null;
-                throw new ResourceLoadException(SqlHelpers.alb.axd(StringDecoder.Decode("", 61193), SqlHelpers.aoe), cell);
+                throw new ResourceLoadException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 61193), SqlHelpers.aoe), cell);
             } finally {
-                SqlHelpers.aky.afx(items);
+                SqlHelpers.ItemLists.ResetList(items);
             }
         } finally {
             root.Leave();
@@ -640,7 +640,7 @@ internal class DataSession : ChangeNotifier {
     internal ObjectReference CreateJoin(string tableName, string alias) {
         TableReference table = LookupSourceOrQualified(tableName);
         if (table == null) {
-            throw new ProcessingException(SqlHelpers.alb.axd(StringDecoder.Decode("", 58018), SqlHelpers.aoa));
+            throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 58018), SqlHelpers.InvalidNameError));
         }
         ObjectReference reference = new ObjectReference(this);
         reference.FromObj = table;
@@ -684,7 +684,7 @@ internal class DataSession : ChangeNotifier {
             Connection.EmitTo(this, list);
             return;
         }
-        throw new ProcessingException(SqlHelpers.alb.axd(StringDecoder.Decode("", 60987), SqlHelpers.aol));
+        throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 60987), SqlHelpers.NoConnectionError));
     }
 
     internal void NotifyAdded(EmitInfo info, FilterRuleList rules, ClauseList2 items) {
@@ -692,7 +692,7 @@ internal class DataSession : ChangeNotifier {
             Connection.EmitBinding(this, info, rules, items);
             return;
         }
-        throw new ProcessingException(SqlHelpers.alb.axd(StringDecoder.Decode("", 60987), SqlHelpers.aol));
+        throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 60987), SqlHelpers.NoConnectionError));
     }
 
     internal void NotifyRemoved(EmitInfo info, FilterRuleList rules, ClauseList2 items) {
@@ -700,7 +700,7 @@ internal class DataSession : ChangeNotifier {
             Connection.EmitSummary(this, info, rules, items);
             return;
         }
-        throw new ProcessingException(SqlHelpers.alb.axd(StringDecoder.Decode("", 60987), SqlHelpers.aol));
+        throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 60987), SqlHelpers.NoConnectionError));
     }
 
     internal void NotifyMoved(EmitInfo info, ClauseList2 items) {
@@ -708,7 +708,7 @@ internal class DataSession : ChangeNotifier {
             Connection.OnEmit(this, info, items);
             return;
         }
-        throw new ProcessingException(SqlHelpers.alb.axd(StringDecoder.Decode("", 60987), SqlHelpers.aol));
+        throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 60987), SqlHelpers.NoConnectionError));
     }
 
     internal void NotifyStructureChanged(ProcedureNode node) {
@@ -716,7 +716,7 @@ internal class DataSession : ChangeNotifier {
             Connection.__n79fdf1cabc032d79402501d6(this, node);
             return;
         }
-        throw new ProcessingException(SqlHelpers.alb.axd(StringDecoder.Decode("", 60987), SqlHelpers.aol));
+        throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 60987), SqlHelpers.NoConnectionError));
     }
 
     internal void NotifyDataChanged(FunctionNode node) {
@@ -724,7 +724,7 @@ internal class DataSession : ChangeNotifier {
             Connection.ProcessTransaction(this, node);
             return;
         }
-        throw new ProcessingException(SqlHelpers.alb.axd(StringDecoder.Decode("", 60987), SqlHelpers.aol));
+        throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 60987), SqlHelpers.NoConnectionError));
     }
 
     internal void NotifyRowChanged(ParameterOwner owner) {
@@ -732,7 +732,7 @@ internal class DataSession : ChangeNotifier {
             Connection.ProcessBatch(this, owner);
             return;
         }
-        throw new ProcessingException(SqlHelpers.alb.axd(StringDecoder.Decode("", 60987), SqlHelpers.aol));
+        throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 60987), SqlHelpers.NoConnectionError));
     }
 
     internal void NotifyIndexChanged(RecordSet records) {
@@ -740,7 +740,7 @@ internal class DataSession : ChangeNotifier {
             Connection.ProcessStream(this, records);
             return;
         }
-        throw new ProcessingException(SqlHelpers.alb.axd(StringDecoder.Decode("", 60987), SqlHelpers.aol));
+        throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 60987), SqlHelpers.NoConnectionError));
     }
 
     internal void NotifyAttributeChanged(string name, FieldDefinitionList fields) {
@@ -748,7 +748,7 @@ internal class DataSession : ChangeNotifier {
             Connection.WriteNamed(this, name, fields);
             return;
         }
-        throw new ProcessingException(SqlHelpers.alb.axd(StringDecoder.Decode("", 60987), SqlHelpers.aol));
+        throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 60987), SqlHelpers.NoConnectionError));
     }
 
     internal bool IsInInsertList(ClauseList2 item) {
@@ -847,17 +847,17 @@ internal class DataSession : ChangeNotifier {
             model.cus = false;
             model.sh(name);
             NodeCursor cursor = Executor;
-            Node root = SqlHelpers.akx.afy(null, 0);
+            Node root = SqlHelpers.Nodes.CreateNode(null, 0);
             try {
                 root.Enter();
-                ItemList2 items = SqlHelpers.aky.afw();
+                ItemList2 items = SqlHelpers.ItemLists.CreateList();
                 try {
                     items.AddItem(root);
                     cursor.ApplyShadow(items);
-                    cursor.PruneAndTrack(items, SqlHelpers.akp);
+                    cursor.PruneAndTrack(items, SqlHelpers.MaxDepth);
                     return items.Count != 0;
                 } finally {
-                    SqlHelpers.aky.afx(items);
+                    SqlHelpers.ItemLists.ResetList(items);
                 }
             } finally {
                 root.Leave();

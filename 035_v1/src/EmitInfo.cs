@@ -67,13 +67,13 @@ internal class EmitInfo : ConfigNode, IEnumerable<ReportItem>
     private void CheckConnection()
     {
         if (Context.Connection == null)
-            throw new ProcessingException(SqlHelpers.Resources.GetText("NeedConnection1", SqlHelpers.NeedConnectionText));
+            throw new ProcessingException(SqlHelpers.Localization.Translate("NeedConnection1", SqlHelpers.NeedConnectionText));
     }
 
     private void CheckDatabase()
     {
         if (Context.Database == null)
-            throw new ProcessingException(SqlHelpers.Resources.GetText("NeedDatabase1", SqlHelpers.NeedDatabaseText));
+            throw new ProcessingException(SqlHelpers.Localization.Translate("NeedDatabase1", SqlHelpers.NeedDatabaseText));
     }
 
     private void SetSuppressed(bool value)
@@ -428,7 +428,7 @@ internal class EmitInfo : ConfigNode, IEnumerable<ReportItem>
         }
         else
         {
-            throw new ProcessingException(String.Format(SqlHelpers.Resources.GetText("NotDatabasetObject1", SqlHelpers.NotDatabaseObjectText), SqlHelpers.RootElement));
+            throw new ProcessingException(String.Format(SqlHelpers.Localization.Translate("NotDatabasetObject1", SqlHelpers.NotDatabaseObjectText), SqlHelpers.RootElement));
         }
     }
 
@@ -1053,7 +1053,7 @@ internal class EmitInfo : ConfigNode, IEnumerable<ReportItem>
             }
             catch (Exception e)
             {
-                throw new ProcessingException(String.Format(SqlHelpers.Resources.GetText("InvalidXml1", SqlHelpers.InvalidXmlText), e.Message), e);
+                throw new ProcessingException(String.Format(SqlHelpers.Localization.Translate("InvalidXml1", SqlHelpers.InvalidXmlText), e.Message), e);
             }
         }
         finally
@@ -1097,11 +1097,11 @@ internal class EmitInfo : ConfigNode, IEnumerable<ReportItem>
             }
             catch (FileNotFoundException e)
             {
-                throw new ProcessingException(String.Format(SqlHelpers.Resources.GetText("FileNotFound1", SqlHelpers.FileNotFoundText), e.Message), e);
+                throw new ProcessingException(String.Format(SqlHelpers.Localization.Translate("FileNotFound1", SqlHelpers.FileNotFoundText), e.Message), e);
             }
             catch (Exception e)
             {
-                throw new ProcessingException(String.Format(SqlHelpers.Resources.GetText("InvalidXml1", SqlHelpers.InvalidXmlText), e.Message), e);
+                throw new ProcessingException(String.Format(SqlHelpers.Localization.Translate("InvalidXml1", SqlHelpers.InvalidXmlText), e.Message), e);
             }
         }
         finally

@@ -11,7 +11,7 @@ internal class FunctionNode : ReportItem
 
     internal override string GetKind()
     {
-        return SqlHelpers.FunctionKind;
+        return SqlHelpers.FunctionElement;
     }
 
     protected override void CommitChanges()

@@ -75,7 +75,7 @@ internal class Node
         int result = enterCount;
         if (result == 0)
         {
-            SqlHelpers.NodePool.Release(this);
+            SqlHelpers.Nodes.Recycle(this);
         }
         return result;
     }

@@ -54,14 +54,14 @@ abstract class NodeCursor {
     internal NodeCursor (ControlModel model, DataSession session) {
         table = model;
         source = session;
-        path = SqlHelpers.ListPool.Acquire ();
+        path = SqlHelpers.ItemLists.CreateList ();
     }
     /// <summary>
     /// Returns the pooled path list. The field is cleared so this instance no longer refers to a
     /// list that the pool may hand out again.
     /// </summary>
     ~ NodeCursor () {
-        SqlHelpers.ListPool.Release (path);
+        SqlHelpers.ItemLists.ResetList (path);
         path = null;
     }
     /// <summary>
@@ -141,7 +141,7 @@ abstract class NodeCursor {
         var count = items.Count;
         for (int index = 0; index < count; index++) {
             Node oldNode = (Node) items[index];
-            Node newNode = SqlHelpers.NodeMapper.Map (oldNode, mode);
+            Node newNode = SqlHelpers.Nodes.CreateNode (oldNode, mode);
             oldNode.Leave ();
             newNode.Enter ();
             items[index] = newNode;
@@ -155,7 +155,7 @@ abstract class NodeCursor {
         if (sources.Count == 0)
             return;
         for (int index = 0; index < sources.Count; index++)
-            items.AddItem (SqlHelpers.NodeMapper.Map ((Node) sources[index], mode));
+            items.AddItem (SqlHelpers.Nodes.CreateNode ((Node) sources[index], mode));
     }
     ///<summary>Moves to the next level of expression</summary> 
     internal void Advance () {

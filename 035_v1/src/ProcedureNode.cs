@@ -11,7 +11,7 @@ internal class ProcedureNode : ReportItem
 
     internal override string GetKind()
     {
-        return SqlHelpers.ProcedureKind;
+        return SqlHelpers.ProcedureElement;
     }
 
     protected override void CommitChanges()

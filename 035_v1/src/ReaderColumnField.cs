@@ -78,7 +78,7 @@ internal class ReaderColumnField : TableColumnField
         }
         else
         {
-            throw new ProcessingException(SqlHelpers.alb.axd(StringDecoder.Decode("", 60860), SqlHelpers.aou));
+            throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 60860), SqlHelpers.aou));
         }
 
         if (!string.IsNullOrEmpty(this.ColumnName))

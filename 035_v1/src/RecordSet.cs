@@ -222,14 +222,14 @@ internal class RecordSet : ReportItem
     {
         if (!UpperBound.IsEmpty())
         {
-            return Owner.FindItem(UpperBound, LowerBound, PrimaryKey, typeof(ReportItem));
+            return Owner.CreateItemFromNames(UpperBound, LowerBound, PrimaryKey, typeof(ReportItem));
         }
         return null;
     }
 
     internal override string GetKind()
     {
-        return SqlHelpers.RecordSetKind;
+        return SqlHelpers.RecordSetElement;
     }
 
     internal override XmlElement CreateXmlElement(XmlDocument document, string name)

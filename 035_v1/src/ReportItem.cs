@@ -553,7 +553,7 @@ internal abstract class ReportItem : ConfigNode
 				ClauseList2 found = base.Context.LookupTableOrQualified(value);
 				if (found == null)
 				{
-					throw new ProcessingException(SqlHelpers.Resources.GetMessage(StringDecoder.Decode("", 58018), SqlHelpers.InvalidNameError));
+					throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 58018), SqlHelpers.InvalidNameError));
 				}
 				try
 				{
@@ -582,7 +582,7 @@ internal abstract class ReportItem : ConfigNode
 				ClauseList2 found = base.Context.LookupTableOrQualified(value);
 				if (found == null)
 				{
-					throw new ProcessingException(SqlHelpers.Resources.GetMessage(StringDecoder.Decode("", 58018), SqlHelpers.InvalidNameError));
+					throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 58018), SqlHelpers.InvalidNameError));
 				}
 				this.target.CopyFrom(found);
 			}
@@ -958,13 +958,13 @@ internal abstract class ReportItem : ConfigNode
 				{
 					if (base.Context.Connection == null)
 					{
-						throw new ProcessingException(SqlHelpers.Resources.GetMessage(StringDecoder.Decode("", 60987), SqlHelpers.NoConnectionError));
+						throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 60987), SqlHelpers.NoConnectionError));
 					}
 					if (!this.Owner.IsLoading || safe)
 					{
 						if (base.Context.Database == null)
 						{
-							throw new ProcessingException(SqlHelpers.Resources.GetMessage(StringDecoder.Decode("", 61838), SqlHelpers.NoDatabaseError));
+							throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 61838), SqlHelpers.DatabaseMissing));
 						}
 						this.CommitChanges();
 					}

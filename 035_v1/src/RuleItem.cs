@@ -330,7 +330,7 @@ internal class RuleItem : CollectionItem {
 		} else {
 			ClauseList2 found = Context.LookupTableOrQualified(value);
 			if (found == null) {
-				throw new ProcessingException(SqlHelpers.Messages.Format(StringDecoder.Decode("", 58018), SqlHelpers.ErrorArgument));
+				throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 58018), SqlHelpers.InvalidNameError));
 			}
 			data.CopyFrom(found);
 		}

@@ -283,7 +283,7 @@ internal class FieldDefinition : CollectionItem
                 ClauseList2 lookup = this.Context.LookupTableOrQualified(value);
                 if (lookup == null)
                 {
-                    throw new ProcessingException(SqlHelpers.alb.axd(StringDecoder.Decode("", 58018), SqlHelpers.aoa));
+                    throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 58018), SqlHelpers.InvalidNameError));
                 }
                 this._name.CopyFrom(lookup);
                 lookup.ReleaseItems();
@@ -383,9 +383,9 @@ internal class FieldDefinition : CollectionItem
                 else if (string.Compare(xmlValue, SqlHelpers.ame, true) == 0)
                 {
                     int intValue = int.Parse(strValue);
-                    if (intValue > 0 && intValue < SqlHelpers.any.Length)
+                    if (intValue > 0 && intValue < SqlHelpers.DbTypeByIndex.Length)
                     {
-                        this._dataType = SqlHelpers.any[intValue];
+                        this._dataType = SqlHelpers.DbTypeByIndex[intValue];
                     }
                     else
                     {
@@ -826,7 +826,7 @@ internal class FieldDefinitionList : NodeCollection, IEnumerable
         ClauseList2 lookup = this.Context.LookupTableOrQualified(name);
         if (lookup == null)
         {
-            throw new ProcessingException(SqlHelpers.alb.axd(StringDecoder.Decode("", 58018), SqlHelpers.aoa));
+            throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 58018), SqlHelpers.InvalidNameError));
         }
         return this.AddField(lookup);
     }

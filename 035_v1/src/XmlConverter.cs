@@ -346,7 +346,7 @@ internal class NameSetBuilder : ItemBuilder
         ClauseList2 list = base.Context.LookupTable((string)AllNames[position]);
         if (list == null)
         {
-            throw new ProcessingException(SqlHelpers.alb.axd(StringDecoder.Decode("", 58018), SqlHelpers.aoa));
+            throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 58018), SqlHelpers.InvalidNameError));
         }
         
         if (list.Count > 1)
@@ -529,9 +529,9 @@ internal class StoredParameter : CollectionItem
                 else
                 {
                     int num = int.Parse(text);
-                    if (num > 0 && num < SqlHelpers.any.Length)
+                    if (num > 0 && num < SqlHelpers.DbTypeByIndex.Length)
                     {
-                        dataType = SqlHelpers.any[num];
+                        dataType = SqlHelpers.DbTypeByIndex[num];
                     }
                     else
                     {
@@ -728,7 +728,7 @@ internal class ParameterOwner : ReportItem
 
     internal override string GetKind()
     {
-        return SqlHelpers.alj;
+        return SqlHelpers.ParameterOwnerElement;
     }
 
     protected override void CommitChanges()

@@ -323,13 +323,13 @@ internal class Localizer
             currentLanguage = language;
         }
 
-        SqlHelpers.PrimaryCaptions[0] = "";
-        SqlHelpers.PrimaryCaptions[1] = SqlHelpers.CurrentLocalizer.Translate(StringDecoder.Decode("", 61041), SqlHelpers.DefaultPrimaryCaption1);
-        SqlHelpers.PrimaryCaptions[2] = SqlHelpers.CurrentLocalizer.Translate(StringDecoder.Decode("", 61056), SqlHelpers.DefaultPrimaryCaption2);
+        SqlHelpers.ProviderNames[0] = "";
+        SqlHelpers.ProviderNames[1] = SqlHelpers.Localization.Translate(StringDecoder.Decode("", 61041), SqlHelpers.FoxProProviderLabel);
+        SqlHelpers.ProviderNames[2] = SqlHelpers.Localization.Translate(StringDecoder.Decode("", 61056), SqlHelpers.VfpOleDbProvider);
 
-        SqlHelpers.SecondaryCaptions[0] = "";
-        SqlHelpers.SecondaryCaptions[1] = SqlHelpers.CurrentLocalizer.Translate(StringDecoder.Decode("", 61574), SqlHelpers.DefaultSecondaryCaption1);
-        SqlHelpers.SecondaryCaptions[2] = SqlHelpers.CurrentLocalizer.Translate(StringDecoder.Decode("", 60748), SqlHelpers.DefaultSecondaryCaption2);
+        SqlHelpers.SourceNames[0] = "";
+        SqlHelpers.SourceNames[1] = SqlHelpers.Localization.Translate(StringDecoder.Decode("", 61574), SqlHelpers.XPathSourceLabel);
+        SqlHelpers.SourceNames[2] = SqlHelpers.Localization.Translate(StringDecoder.Decode("", 60748), SqlHelpers.XPath10);
     }
 
 
@@ -604,7 +604,7 @@ internal class ResourceLoadException : Exception
     internal string SourceName;
 
     internal ResourceLoadException (string message, Cell loadException) : base (
-        string.Format(message + StringDecoder.Decode("", 57712) + SqlHelpers.CurrentLocalizer.Translate(StringDecoder.Decode("", 62946), SqlHelpers.DefaultLoadErrorLocationText),
+        string.Format(message + StringDecoder.Decode("", 57712) + SqlHelpers.Localization.Translate(StringDecoder.Decode("", 62946), SqlHelpers.DefaultLoadErrorLocationText),
         loadException != null ? (object)loadException.Alias : "",
         loadException != null ? (object)loadException.Item.Third : -1,
         loadException != null ? (object)loadException.Item.Second : -1))
@@ -624,7 +624,7 @@ internal class ResourceLoadException : Exception
 
 
     internal ResourceLoadException (string message, string realMessage) : base (
-       string.Format (message + StringDecoder.Decode("", 57712) + SqlHelpers.CurrentLocalizer.Translate(StringDecoder.Decode("", 57618), SqlHelpers.DefaultLoadErrorDetailsText), realMessage))
+       string.Format (message + StringDecoder.Decode("", 57712) + SqlHelpers.Localization.Translate(StringDecoder.Decode("", 57618), SqlHelpers.DefaultLoadErrorDetailsText), realMessage))
     {
         if (realMessage != null)
         {
