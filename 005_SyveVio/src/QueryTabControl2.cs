@@ -165,7 +165,7 @@ internal class QueryTabControl2 : System.Windows.Forms.TabControl, ICustomTabCon
 		SQLWithClause withClause = qb.Query.SubQueryAST.WithClause;
 
 		int index = (int)((CyviNix.SyveVio.ICustomMenuItem)sender).Tag;
-		SQLWithClauseItem withClauseItem = ((IQueryTabPage)TabPages[index]).Query.WithClauseItem;
+		SQLWithClauseItem withClauseItem = ((IQueryTabPage)TabPages[index]).Query.cteItem;
 
 		if (MessageBox.Show(Helpers.Localizer.GetString(Helpers.Localizer.Placeholder.strIfYouDeleteTheCTE, Constants.strIfYouDeleteTheCTE), Helpers.Localizer.GetString(Helpers.Localizer.Placeholder.strDeleteCTE, Constants.strDeleteCTE), MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
 		{
@@ -186,7 +186,7 @@ internal class QueryTabControl2 : System.Windows.Forms.TabControl, ICustomTabCon
 	private void Rename_Click(object sender, EventArgs e)
 	{
 		int index = (int)((CyviNix.SyveVio.ICustomMenuItem)sender).Tag;
-		SQLWithClauseItem withItem = ((IQueryTabPage)TabPages[index]).Query.WithClauseItem;
+		SQLWithClauseItem withItem = ((IQueryTabPage)TabPages[index]).Query.cteItem;
 		string name = withItem.Name.Token;
 
 		bool CancelEdit = false;

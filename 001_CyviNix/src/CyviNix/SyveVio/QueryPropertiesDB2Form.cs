@@ -121,7 +121,7 @@ namespace CyviNix.SyveVio
 				{
 					this.extender.FetchFirst.Count.Dispose();
 				}
-				this.extender.FetchFirst.Count = new AstTokenNumber(this.SQLContext, this.txtFirst.Text);
+				this.extender.FetchFirst.Count = this.SQLContext.ParseExpression(this.txtFirst.Text);
 			}
 			else
 			{

@@ -77,8 +77,8 @@ namespace CyviNix.SyveVio
 			}
 			checkBoxUseTop_CheckedChanged(this, EventArgs.Empty);
 
-			if (_unionSubQuery.CriteriaList.GroupByAST != null)
-				switch (_unionSubQuery.CriteriaList.GroupByAST.GroupByType)
+			if (_unionSubQuery.QueryColumnList.GroupByAST != null)
+				switch (_unionSubQuery.QueryColumnList.GroupByAST.GroupByType)
 				{
 					case SQLGroupByType.Cube:
 						radioButtonGroupByCube.Checked = true;
@@ -143,12 +143,12 @@ namespace CyviNix.SyveVio
 			}
 
 			if (radioButtonGroupByCube.Checked)
-				_unionSubQuery.CriteriaList.GroupByAST.GroupByType = SQLGroupByType.Cube;
+				_unionSubQuery.QueryColumnList.GroupByAST.GroupByType = SQLGroupByType.Cube;
 			else
 				if (radioButtonGroupByRollup.Checked)
-				_unionSubQuery.CriteriaList.GroupByAST.GroupByType = SQLGroupByType.Rollup;
+				_unionSubQuery.QueryColumnList.GroupByAST.GroupByType = SQLGroupByType.Rollup;
 			else
-				_unionSubQuery.CriteriaList.GroupByAST.GroupByType = SQLGroupByType.None;
+				_unionSubQuery.QueryColumnList.GroupByAST.GroupByType = SQLGroupByType.None;
 		}
 
 		protected override void CheckCanClose()

@@ -321,14 +321,14 @@ namespace CyviNix.SyveVio
 
             _tooltip.SetToolTip(this, op);
 
-            Image image = _qb.QueryBuilder.SyntaxProvider != null ? _qb.QueryBuilder.SyntaxProvider.GetOperatorImage(_qb.SubQueryExpression.dps(_qb.SQLContext.SQLBuilderExpression)) : null;
+            Image image = _qb.QueryBuilder.SyntaxProvider != null ? _qb.QueryBuilder.SyntaxProvider.GetOperatorImage(_qb.SubQueryExpression.GetSimpleUnionOperator(_qb.SQLContext.SQLBuilderExpression)) : null;
             Image = image;
         }
 
         public ICustomContextMenu GetPopupMenu()
         {
             var operators = new List<string>();
-            var op = _qb.SubQueryExpression.dps(_qb.SQLContext.SQLBuilderExpression).ToUpper();
+            var op = _qb.SubQueryExpression.GetSimpleUnionOperator(_qb.SQLContext.SQLBuilderExpression).ToUpper();
 
             var menu = ControlFactory.GetCustomContextMenu();
             _qb.QueryBuilder.SyntaxProvider.GetUnionOperatorList(operators);
