@@ -73,12 +73,12 @@ namespace CyviNix.SyveVio
 
         protected override Type GetScannerClass()
         {
-            return typeof(KeywordScanner);
+            return typeof(FirebirdScanner);
         }
 
         protected override Type GetParserClass()
         {
-            return typeof(SqlQueryParser);
+            return typeof(FirebirdParser);
         }
 
         public override string GetSyntaxProviderDescription()

@@ -81,11 +81,11 @@ namespace CyviNix.SyveVio
 		}
 		protected override Type GetScannerClass()
 		{
-			return typeof(SqlScanner);
+			return typeof(PostgreSQLScanner);
 		}
 		protected override Type GetParserClass()
 		{
-			return typeof(ExpressionParser2);
+			return typeof(PostgreSQLParser);
 		}
 		public override string GetSyntaxProviderDescription()
 		{

@@ -65,12 +65,12 @@ namespace CyviNix.SyveVio
 
         protected override Type GetScannerClass()
         {
-            return typeof(QueryScanner8);
+            return typeof(SybaseScanner);
         }
 
         protected override Type GetParserClass()
         {
-            return typeof(QueryGrammarParser2);
+            return typeof(SybaseParser);
         }
 
         public override string GetSyntaxProviderDescription()

@@ -32,7 +32,7 @@ namespace CyviNix.SyveVio
 
 		protected override Type GetScannerClass()
 		{
-			return typeof(QueryScanner);
+			return typeof(TeradataScanner);
 		}
 
 		protected override Type GetParserClass()

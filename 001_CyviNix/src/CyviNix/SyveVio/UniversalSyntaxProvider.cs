@@ -172,12 +172,12 @@ namespace CyviNix.SyveVio
 
         protected override Type GetScannerClass()
         {
-            return typeof (QueryTokenScanner);
+            return typeof (UniversalTokenScanner);
         }
 
         protected override Type GetParserClass()
         {
-            return typeof (ExpressionParser);
+            return typeof (UniversalExpressionParser);
         }
 
         protected override IdentCaseSensitivity GetIdentCaseSens()

@@ -28,12 +28,13 @@ namespace CyviNix.SyveVio
 
 		protected override System.Type GetScannerClass()
 		{
-			return typeof(QueryScanner5);
+			// the dialect's own grammar is incomplete (out of the build), so the SQL-2003 pair reads its queries
+			return typeof(SqlScanner5);
 		}
 
 		protected override System.Type GetParserClass()
 		{
-			return typeof(BaseQueryParser);
+			return typeof(SqlQueryParser2);
 		}
 
 		public override string GetSyntaxProviderDescription()

@@ -60,12 +60,13 @@ namespace CyviNix.SyveVio
 
 		protected override Type GetScannerClass()
 		{
-			return typeof(KeywordScanner2);
+			// the dialect's own grammar is incomplete (out of the build), so the SQL-2003 pair reads its queries
+			return typeof(SqlScanner5);
 		}
 
 		protected override Type GetParserClass()
 		{
-			return typeof(WayPointParser3);
+			return typeof(SqlQueryParser2);
 		}
 
 

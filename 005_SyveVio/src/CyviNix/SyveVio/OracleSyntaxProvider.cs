@@ -81,7 +81,7 @@ namespace CyviNix.SyveVio
 
         protected override Type GetScannerClass()
         {
-            return typeof(_OracleScanner);
+            return typeof(SqlScanner4);
         }
 
         protected override Type GetParserClass()

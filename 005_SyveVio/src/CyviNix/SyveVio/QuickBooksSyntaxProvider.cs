@@ -62,12 +62,13 @@ namespace CyviNix.SyveVio
 
         protected override System.Type GetScannerClass()
         {
-            return typeof (QuickBooksScanner);
+            // the dialect's own grammar is incomplete (out of the build), so the SQL-2003 pair reads its queries
+            return typeof(SqlScanner5);
         }
 
         protected override System.Type GetParserClass()
         {
-            return typeof (WayPointParser);
+            return typeof(SqlQueryParser2);
         }
 
         public override string GetSyntaxProviderDescription()

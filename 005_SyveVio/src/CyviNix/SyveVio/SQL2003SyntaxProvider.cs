@@ -93,7 +93,7 @@ namespace CyviNix.SyveVio
 
 		protected override System.Type GetScannerClass()
 		{
-			return typeof(SQL2003Scanner);
+			return typeof(SqlScanner5);
 		}
 
 		protected override System.Type GetParserClass()

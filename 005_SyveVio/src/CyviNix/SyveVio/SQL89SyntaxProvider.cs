@@ -97,7 +97,7 @@ namespace CyviNix.SyveVio
 		/// <returns>A type of the SQL scanner definition class.</returns>
 		protected override System.Type GetScannerClass()
 		{
-			return typeof(SQL89Scanner);
+			return typeof(SqlScanner6);
 		}
 
 		/// <summary>

@@ -22,7 +22,7 @@ namespace CyviNix.SyveVio
 
 		protected override Type GetScannerClass()
 		{
-			return typeof(SQL2003Scanner);
+			return typeof(SqlScanner5);
 		}
 
 		protected override Type GetParserClass()

@@ -33,7 +33,7 @@ namespace CyviNix.SyveVio
 		protected override Type GetScannerClass()
 		{
 			if (!AnsiQuotes)
-				return typeof(MySQLScanner);
+				return typeof(SqlScanner3);
 			else
 				return typeof(SqlScanner3);
 		}
