@@ -135,7 +135,7 @@ namespace CyviNix.SyveVio.Web.Server.Handlers
                 var xmlDoc = new XmlDocument();
 
                 var dom = xmlDoc.CreateElement("root");
-                var SQLBuilder = new SQLBuilderFast();
+                var SQLBuilder = new SQLBuilderFast(null);
                 try
                 {
                     SQLBuilder.Assign(SQLContext.SQLBuilderExpressionForServer);

@@ -22,7 +22,7 @@ namespace CyviNix.SyveVio.Web.Server.Handlers
             }
             if (queryStructureTreeOptions == null)
             {
-                queryStructureTreeOptions = new QueryStructureTreeOptions();
+                queryStructureTreeOptions = new QueryStructureTreeOptions(null);
             }
 
         }
