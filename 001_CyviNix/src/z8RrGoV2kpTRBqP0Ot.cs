@@ -170,6 +170,9 @@ internal sealed class GenericMethodBinder : Binder
 }
 #endregion
 
+// The type-repository classes of the obfuscation runtime: nothing calls them and their bases (ElementTypeBase,
+// NamedTypeBase, AssemblyInfo) are not in the repository, so they stay out of the build.
+#if SYVEVIO_TYPE_REPOSITORY
 internal enum TypeSort
 {
 	Normal = 0,
@@ -308,6 +311,7 @@ internal class Element : NamedTypeBase
 	}
 }
 #endregion
+#endif
 
 internal sealed class StringResolver
 {

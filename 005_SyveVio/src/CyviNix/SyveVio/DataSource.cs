@@ -346,13 +346,13 @@ namespace CyviNix.SyveVio
             switch (i)
             {
                 case 0:
-                    IDataSourceControl c = ControlFactory.GetDataSourceControl(this, Query.UnionPage.via);
+                    IDataSourceControl c = ControlFactory.GetDataSourceControl(this, Query.UnionPage.DesignPane);
 
                     c.RightToLeftLayout = QueryBuilder.RightToLeftLayout;
 
                     Control ctrl = c.GetControl();
 
-                    Query.UnionPage.via.GetControl().Controls.Add(ctrl);
+                    Query.UnionPage.DesignPane.GetControl().Controls.Add(ctrl);
                     return ctrl;
                 default:
                     return null;
@@ -675,7 +675,7 @@ namespace CyviNix.SyveVio
 
                 ICustomSubMenu subMenu = popupMenu.AddSubMenu(Helpers.Localizer.GetString(LocalizedStrings.strLinkedObjects, Constants.strLinkedObjects));
                 subMenu.Enabled = MetadataObject != null;
-                subMenu.AddItem("(empty)", null, false, false);
+                subMenu.AddItem("(empty)", null, false, false, null, null);
                 subMenu.DropDownOpening += subMenu_DropDownOpening;
                 popupMenu.AddSeparator();
 
@@ -712,7 +712,7 @@ namespace CyviNix.SyveVio
             {
                 query.DeleteUnusedObjects();
 
-                query.UnionPage.via.Invalidate();
+                query.UnionPage.DesignPane.GetControl().Invalidate();
             }
         }
 
@@ -854,7 +854,7 @@ namespace CyviNix.SyveVio
                         Metadata.Sort(new ItemNameComparer());
                     else if (QueryBuilder.DataSourceOptions.SortType == FieldListSortType.Description)
                         Metadata.Sort(new DescriptionComparer());
-                    else if (QueryBuilder.DataSourceOptions.SortType == FieldListSortType.Original && MetadataObject != null && MetadataObject.Items.Fields.Count > 0)
+                    else if (QueryBuilder.DataSourceOptions.SortType == FieldListSortType.None && MetadataObject != null && MetadataObject.Items.Fields.Count > 0)
                         Metadata.Sort(new ItemOrderComparer(MetadataObject.Items));
                     if (QueryBuilder.DataSourceOptions.KeyFieldsFirst)
                         MovePkFieldsToTop();
@@ -1100,7 +1100,7 @@ namespace CyviNix.SyveVio
             }
 
             if (!canAdd)
-                menu.AddItem(Helpers.Localizer.GetString(LocalizedStrings.strNoLinkedObjects, Constants.strNoLinkedObjects), null, false, false);
+                menu.AddItem(Helpers.Localizer.GetString(LocalizedStrings.strNoLinkedObjects, Constants.strNoLinkedObjects), null, false, false, null, null);
         }
 
         void LinkedObject_OnClick(object sender, EventArgs e)

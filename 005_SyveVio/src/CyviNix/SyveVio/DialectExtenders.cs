@@ -205,4 +205,39 @@ namespace CyviNix.SyveVio
 			}
 		}
 	}
+
+	/// <summary>
+	/// Oracle extensions of WITH clause items: the SEARCH and CYCLE clauses of recursive sub-query factoring.
+	/// </summary>
+	public class OracleWithClauseItemExtender : AstExtender
+	{
+		public AstNodeWithList SearchClause;
+		public AstNodeWithList CycleClause;
+
+		public OracleWithClauseItemExtender(BaseSQLContext sqlContext) : base(sqlContext)
+		{
+		}
+
+		protected override void GetASTFields(AstFieldList l)
+		{
+			base.GetASTFields(l);
+			l.Add(GetType().GetField("SearchClause", Helpers.ReflectionBindingFlags));
+			l.Add(GetType().GetField("CycleClause", Helpers.ReflectionBindingFlags));
+		}
+
+		public override void BuildSQLForNode(AstNode n, SQLBuilder builder, SQLBuilderSelectFormat format)
+		{
+			n.BuildSQLDirect(builder, format);
+			if (SearchClause != null)
+			{
+				builder.NewLineOrSpace(format.MainPartsFromNewLine);
+				SearchClause.BuildSQL(builder, format);
+			}
+			if (CycleClause != null)
+			{
+				builder.NewLineOrSpace(format.MainPartsFromNewLine);
+				CycleClause.BuildSQL(builder, format);
+			}
+		}
+	}
 }
