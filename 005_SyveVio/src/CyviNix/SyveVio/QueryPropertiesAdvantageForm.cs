@@ -141,9 +141,9 @@ namespace CyviNix.SyveVio
 				SQLSubQueryTopRows top = (SQLSubQueryTopRows)extender.Top;
 				topRadioButton.Checked = true;
 				topCountTextBox.Text = top.Count.GetSQL(SQLContext.SQLBuilderExpression);
-				startCheckBox.Checked = top.Start != null;
-				if (top.Start != null)
-					startTextBox.Text = top.Start.GetSQL(SQLContext.SQLBuilderExpression);
+				startCheckBox.Checked = top.Starting != null;
+				if (top.Starting != null)
+					startTextBox.Text = top.Starting.Token;
 			}
 			else
 				noTopRadioButton.Checked = true;
@@ -175,7 +175,7 @@ namespace CyviNix.SyveVio
 				SQLSubQueryTopRows top = new SQLSubQueryTopRows(SQLContext);
 				top.Count = SQLContext.ParseExpression(topCountTextBox.Text);
 				if (startCheckBox.Checked)
-					top.Start = SQLContext.ParseExpression(startTextBox.Text);
+					top.Starting = new AstTokenNumber(SQLContext, Int32.Parse(startTextBox.Text).ToString());
 				extender.Top = top;
 			}
 			else if (topPercentRadioButton.Checked)
