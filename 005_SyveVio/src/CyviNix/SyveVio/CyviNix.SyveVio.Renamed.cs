@@ -1,6 +1,7 @@
 namespace CyviNix.SyveVio
 {
   using System;
+  using CyviNix.SyveVio.Properties;
   using System.Collections.Generic;
   public class SQLWithClauseItem : AstNode
   {

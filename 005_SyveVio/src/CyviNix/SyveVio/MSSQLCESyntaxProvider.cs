@@ -1,4 +1,5 @@
 using System;
+using CyviNix.SyveVio.Properties;
 using System.Collections;
 
 namespace CyviNix.SyveVio

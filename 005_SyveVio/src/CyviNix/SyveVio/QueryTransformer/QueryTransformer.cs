@@ -1,4 +1,5 @@
 using System;
+using CyviNix.SyveVio.Properties;
 using System.Xml;
 using System.Collections;
 using System.Collections.Generic;
