@@ -9,29 +9,30 @@ namespace CyviNix.SyveVio
 	public partial class MetadataRelationPropertiesFrame : System.Windows.Forms.UserControl
 	{
         private readonly TreeNode treeNode;
-        private readonly MetadataRelation relation;
+        private readonly MetadataForeignKey relation;
+        private readonly System.Collections.Generic.List<MetadataObject> childTables = new System.Collections.Generic.List<MetadataObject>();
         private bool initialized;
         
         public MetadataRelationPropertiesFrame(TreeNode node)
         {
             treeNode = node;
-            relation = (MetadataRelation)node.Tag;
+            relation = (MetadataForeignKey)node.Tag;
             
             InitializeComponent();
 
             // fill tables combobox
-            for (int i = 0; i < relation.SQLContext.MetadataContainer.Count; ++i)
+            foreach (MetadataObject obj in relation.MetadataContainer.Items.GetItemsRecursive<MetadataObject>(MetadataType.Objects))
             {
-                MetadataObject obj = relation.SQLContext.MetadataContainer[i];
-                if (obj is MetadataProcedure)
+                if (obj.Type == MetadataType.Procedure)
                     continue;
 
-                m_cbChildTable.Items.Add(obj.FullNameStr);
+                childTables.Add(obj);
+                m_cbChildTable.Items.Add(obj.NameFull);
             }
 
-            MetadataObject masterTable = (MetadataObject)node.Parent.Parent.Tag;
-            for(int i = 0;i<masterTable.Fields.Count;++i)
-                lbMasterKeys.Items.Add(masterTable.Fields[i].NameStrNotQuoted);
+            MetadataObject masterTable = relation.Object;
+            foreach (MetadataField field in masterTable.Items.Fields)
+                lbMasterKeys.Items.Add(field.Name);
 
             m_cbChildTable.SelectedIndexChanged += new EventHandler(m_cbChildTable_SelectedIndexChanged);
             childTablePanel.Resize +=new EventHandler(childTablePanel_Resize);
@@ -52,7 +53,8 @@ namespace CyviNix.SyveVio
 
             this.QueryContinueDrag += new QueryContinueDragEventHandler(MetadataRelationPropertiesFrame_QueryContinueDrag);
 
-            m_cbChildTable.SelectedItem = relation.ChildTableStr;
+            if (relation.ReferencedObject != null)
+                m_cbChildTable.SelectedIndex = childTables.IndexOf(relation.ReferencedObject);
 
             initialized = true;
         }
@@ -99,32 +101,26 @@ namespace CyviNix.SyveVio
 
             try
             {
+                MetadataObject obj = childTables[m_cbChildTable.SelectedIndex];
                 if (initialized)
                 {
-                    relation.ChildTableStr = (String)m_cbChildTable.SelectedItem;
-                    relation.KeyFields.Clear();
-                    relation.ChildFields.Clear();
+                    relation.ReferencedObjectName = obj.GetQualifiedName();
+                    relation.Fields.Clear();
+                    relation.ReferencedFields.Clear();
                 }
 
-                MetadataObject obj = relation.SQLContext.MetadataContainer.FindObjectByFullName((String)m_cbChildTable.SelectedItem);
-                if (obj != null)
-                {
-                    if (!obj.Fields.Loaded)
-                        using (new CursorKeeper(Cursors.WaitCursor))
-                            obj.LoadFields();
+                if (!relation.MetadataContainer.OfflineMode)
+                    using (new CursorKeeper(Cursors.WaitCursor))
+                        obj.Items.Load(MetadataType.Field, false);
 
-                    for (int i = 0; i < obj.Fields.Count; ++i)
-                    {
-                        MetadataField field = obj.Fields[i];
-                        lbChildKeys.Items.Add(field.NameStrNotQuoted);
-                    }
-                }
+                foreach (MetadataField field in obj.Items.Fields)
+                    lbChildKeys.Items.Add(field.Name);
             }
             finally
             {
                 lbChildKeys.EndUpdate();
             }
-            MetadataEditorForm.UpdateRelationText(treeNode);
+            MetadataEditorControl.UpdateForeignKeyText(treeNode);
             Refresh();
         }
 
@@ -143,10 +139,10 @@ namespace CyviNix.SyveVio
 
         private void DrawPairLines(Graphics g, Control clientControl)
         {
-            for (int i = 0; i < relation.KeyFields.Count; i++)
+            for (int i = 0; i < relation.Fields.Count && i < relation.ReferencedFields.Count; i++)
             {
-                int masterIndex = lbMasterKeys.FindStringExact(relation.KeyFields[i].QualifiedNameWithoutQuotes);
-                int childIndex = lbChildKeys.FindStringExact(relation.ChildFields[i].QualifiedNameWithoutQuotes);
+                int masterIndex = lbMasterKeys.FindStringExact(relation.Fields[i]);
+                int childIndex = lbChildKeys.FindStringExact(relation.ReferencedFields[i]);
 
                 if (masterIndex == -1 || childIndex == -1)
                     continue;
@@ -259,22 +255,22 @@ namespace CyviNix.SyveVio
             String newMaster = ((String) lbMasterKeys.Items[masterIndex]);
             String newChild = ((String)lbChildKeys.Items[childIndex]);
 
-            for (int i = relation.KeyFields.Count - 1; i >= 0; --i)
+            for (int i = relation.Fields.Count - 1; i >= 0; --i)
             {
-                if (relation.KeyFields[i].QualifiedName == newMaster 
-                    || relation.ChildFields[i].QualifiedName == newChild)
+                if (relation.Fields[i] == newMaster 
+                    || relation.ReferencedFields[i] == newChild)
                 {
-                    relation.KeyFields.RemoveAt(i);
-                    relation.ChildFields.RemoveAt(i);
+                    relation.Fields.RemoveAt(i);
+                    relation.ReferencedFields.RemoveAt(i);
                 }
             }
 
-            relation.KeyFields.Add(newMaster);
-            relation.ChildFields.Add(newChild);
+            relation.Fields.Add(newMaster);
+            relation.ReferencedFields.Add(newChild);
             
             Refresh();
 
-            MetadataEditorForm.UpdateRelationText(treeNode);
+            MetadataEditorControl.UpdateForeignKeyText(treeNode);
         }
 
         private void lbChildKeys_DragDrop(object sender, DragEventArgs e)
@@ -285,22 +281,22 @@ namespace CyviNix.SyveVio
             String newMaster = ((String) lbMasterKeys.Items[masterIndex]);
             String newChild = ((String) lbChildKeys.Items[childIndex]);
 
-            for (int i = relation.KeyFields.Count-1;i >= 0; --i)
+            for (int i = relation.Fields.Count-1;i >= 0; --i)
             {
-                if (relation.KeyFields[i].QualifiedName == newMaster 
-                    || relation.ChildFields[i].QualifiedName == newChild)
+                if (relation.Fields[i] == newMaster 
+                    || relation.ReferencedFields[i] == newChild)
                 {
-                    relation.KeyFields.RemoveAt(i);
-                    relation.ChildFields.RemoveAt(i);
+                    relation.Fields.RemoveAt(i);
+                    relation.ReferencedFields.RemoveAt(i);
                 }
             }
 
-            relation.KeyFields.Add(newMaster);
-            relation.ChildFields.Add(newChild);
+            relation.Fields.Add(newMaster);
+            relation.ReferencedFields.Add(newChild);
             
             Refresh();
 
-            MetadataEditorForm.UpdateRelationText(treeNode);
+            MetadataEditorControl.UpdateForeignKeyText(treeNode);
         }
 
         private void listBox_Scrolled(object sender, EventArgs e)
@@ -317,12 +313,12 @@ namespace CyviNix.SyveVio
 
         private void m_btnClearRelation_Click(object sender, EventArgs e)
         {
-            MetadataQualifiedNameList keyFields = relation.KeyFields;
+            MetadataNameList keyFields = relation.Fields;
             keyFields.Clear();
-            relation.ChildFields.Clear();
+            relation.ReferencedFields.Clear();
             Refresh();
 
-            MetadataEditorForm.UpdateRelationText(treeNode);
+            MetadataEditorControl.UpdateForeignKeyText(treeNode);
         }
     }
 }
