@@ -236,7 +236,7 @@ namespace CyviNix.SyveVio
             // m_btnClearRelation
             // 
             this.m_btnClearRelation.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.m_btnClearRelation.Image = global::CyviNix.SyveVio.Properties.Resources.join_delete;
+            this.m_btnClearRelation.Image = global::CyviNix.SyveVio.Properties.Resources.delete;
             this.m_btnClearRelation.Location = new System.Drawing.Point(346, 324);
             this.m_btnClearRelation.Margin = new System.Windows.Forms.Padding(10, 0, 0, 0);
             this.m_btnClearRelation.Name = "m_btnClearRelation";
