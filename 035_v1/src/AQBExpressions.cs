@@ -134,7 +134,7 @@ internal class TableReference : ClauseList2
 							{
 								if(Writer.Wrap == Region.Default || Writer.Wrap == Region.Short)
 								{
-									if(SqlHelpers.IsEmptyChain(Context.Configuration.DefaultPrefix) || !Context.ItemsEqual(copy, Context.Configuration.DefaultPrefix))
+									if(SqlHelpers.IsEmptyChain(Context.Configuration.Attributes) || !Context.ItemsEqual(copy, Context.Configuration.Attributes))
 										WritePrefix(Writer, Opts, copy);
 									else
 										prefixOmitted = true;
@@ -149,7 +149,7 @@ internal class TableReference : ClauseList2
 							{
 								if(Writer.Wrap == Region.Default)
 								{
-									if(!(prefixOmitted && Context.Configuration.KnownAliases.Count != 0 && Context.Configuration.KnownAliases.ContainsAlias((CasedTextNode)qualifier)))
+									if(!(prefixOmitted && Context.Configuration.Keywords.Count != 0 && Context.Configuration.Keywords.ContainsItem((CasedTextNode)qualifier)))
 										WriteQualifier(Writer, Opts, qualifier);
 								}
 								else
@@ -258,7 +258,7 @@ internal class FunctionCall : SqlExpression
 				TextNode2 label = SqlHelpers.GetLeadingLabel(Name);
 				try
 				{
-					bool qualify = !SqlHelpers.IsEmptyChain(root) && (Writer.Wrap == Region.Full || !Context.AreItemListsEqual(Context.Configuration.DefaultPrefix, root));
+					bool qualify = !SqlHelpers.IsEmptyChain(root) && (Writer.Wrap == Region.Full || !Context.AreItemListsEqual(Context.Configuration.Attributes, root));
 					if(qualify)
 					{
 						root.WriteParts(Writer, Opts);

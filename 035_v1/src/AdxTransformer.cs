@@ -261,7 +261,7 @@ internal class PipelineStage
             ClauseList2 fallbackChain;
             if (Context.Connection.UsesSchemas() && SqlHelpers.IsEmptyChain(defaultChain))
             {
-                fallbackChain = Context.Connection.GetDefaultSchema(Context);
+                fallbackChain = Context.Connection.GetDefaultTarget(Context);
             }
             else
             {
@@ -290,7 +290,7 @@ internal class PipelineStage
                 }
                 if (!primaryName.IsEmpty())
                 {
-                    ProcedureNode node = writer.FindProcedure(primaryName, primaryOwner, primaryChain);
+                    ProcedureNode node = writer.FindSection(primaryName, primaryOwner, primaryChain);
                     if (node != null)
                     {
                         secondaryName.Text = "";

@@ -163,7 +163,7 @@ internal class ColumnResolver : TreeTraversal
 		if (aReference.Source != null)
 			aReference.Source = null;
 
-		EmitInfo kEmit = ((TreeNode2)aReference).Context.Emitter;
+		EmitInfo kEmit = ((TreeNode2)aReference).Context.Configuration;
 
 		for (int A = ((MatchState)aState).entries.Count - 1; A >= 0; A--)
 		{
@@ -178,10 +178,10 @@ internal class ColumnResolver : TreeTraversal
 		if (aReference.Provider == null)
 		{
 			if ((aReference.FromObj.Count == 1) && (aReference.FromObj[0] is CasedTextNode))
-				aReference.Source = kEmit.FindByName(aReference.FromObj[0].Text);
+				aReference.Source = kEmit.Cache.FindByName(aReference.FromObj[0].Text);
 
 			if (aReference.Source == null)
-				aReference.Source = kEmit.FindByPath(aReference.FromObj);
+				aReference.Source = kEmit.LookupItem(aReference.FromObj);
 		}
 
 		BindColumnNames(aReference, aState);
@@ -195,13 +195,13 @@ internal class ColumnResolver : TreeTraversal
 		if (aCall.Source != null)
 			aCall.Source = null;
 
-		EmitInfo kEmit = ((TreeNode2)aCall).Context.Emitter;
+		EmitInfo kEmit = ((TreeNode2)aCall).Context.Configuration;
 
 		if ((aCall.Name.Count == 1) && (aCall.Name[0] is CasedTextNode))
-			aCall.Source = kEmit.FindByName(aCall.Name[0].Text);
+			aCall.Source = kEmit.Cache.FindByName(aCall.Name[0].Text);
 
 		if (aCall.Source == null)
-			aCall.Source = kEmit.FindByPath(aCall.Name);
+			aCall.Source = kEmit.LookupItem(aCall.Name);
 
 		BindColumnNames(aCall, aState);
 
@@ -227,9 +227,9 @@ internal class ColumnResolver : TreeTraversal
 			else if ((kSource.Alias == null) && (aTable.Count == 1) && (aTable[0] is CasedTextNode) && (kSource.Source != null)
 				&& !string.IsNullOrEmpty(kSource.Source.Comment) && (kSource.Source.Comment.ToUpper() == aTable[0].Text.ToUpper()))
 				aTable.Source = kSource;
-			else if ((kSource is ObjectReference) && (kSource.Alias == null) && ((TreeNode2)aTable).Context.MatchesName(((ObjectReference)kSource).FromObj, aTable))
+			else if ((kSource is ObjectReference) && (kSource.Alias == null) && ((TreeNode2)aTable).Context.ItemsEqual(((ObjectReference)kSource).FromObj, aTable))
 				aTable.Source = kSource;
-			else if ((kSource is FunctionCall2) && (kSource.Alias == null) && ((TreeNode2)aTable).Context.MatchesName(((FunctionCall2)kSource).Name, aTable))
+			else if ((kSource is FunctionCall2) && (kSource.Alias == null) && ((TreeNode2)aTable).Context.ItemsEqual(((FunctionCall2)kSource).Name, aTable))
 				aTable.Source = kSource;
 
 			if (aTable.Source != null)
@@ -243,9 +243,9 @@ internal class ColumnResolver : TreeTraversal
 			{
 				SqlNode kSource = (SqlNode)kValues[A];
 
-				if ((kSource is ObjectReference) && ((TreeNode2)aTable).Context.MatchesName(((ObjectReference)kSource).FromObj, aTable))
+				if ((kSource is ObjectReference) && ((TreeNode2)aTable).Context.ItemsEqual(((ObjectReference)kSource).FromObj, aTable))
 					aTable.Source = kSource;
-				else if ((kSource is FunctionCall2) && ((TreeNode2)aTable).Context.MatchesName(((FunctionCall2)kSource).Name, aTable))
+				else if ((kSource is FunctionCall2) && ((TreeNode2)aTable).Context.ItemsEqual(((FunctionCall2)kSource).Name, aTable))
 					aTable.Source = kSource;
 
 				if (aTable.Source != null)
@@ -259,7 +259,7 @@ internal class ColumnResolver : TreeTraversal
 
 	private void ResolveLinkItem(LinkItem aLink, object aState)
 	{
-		ControlBase kMatcher = ((TreeNode2)aLink).Context.Matcher;
+		ControlBase kMatcher = ((TreeNode2)aLink).Context.Connection;
 		ArrayList kValues = ((MatchState)aState).values;
 
 		for (int A = kValues.Count - 1; A >= 0; A--)
@@ -379,11 +379,11 @@ internal class ColumnResolver : TreeTraversal
 			return;
 
 		if (aLink.Target.Alias != null)
-			aColumn.Suffix = aLink.Target.Alias.Alias.RenderToString(((TreeNode2)aLink).Context.RenderSettings);
+			aColumn.Suffix = aLink.Target.Alias.Alias.RenderToString(((TreeNode2)aLink).Context.PrimarySlot);
 		else if (aLink.Target is ObjectReference)
-			aColumn.Suffix = ((ObjectReference)aLink.Target).FromObj.RenderToString(((TreeNode2)aLink).Context.RenderSettings);
+			aColumn.Suffix = ((ObjectReference)aLink.Target).FromObj.RenderToString(((TreeNode2)aLink).Context.PrimarySlot);
 		else if (aLink.Target is FunctionCall2)
-			aColumn.Suffix = ((FunctionCall2)aLink.Target).Name.RenderToString(((TreeNode2)aLink).Context.RenderSettings);
+			aColumn.Suffix = ((FunctionCall2)aLink.Target).Name.RenderToString(((TreeNode2)aLink).Context.PrimarySlot);
 		else
 			aColumn.Suffix = "";
 
@@ -396,10 +396,10 @@ internal class ColumnResolver : TreeTraversal
 		if (kIndex != -1)
 		{
 			aColumn.DataType = kFields[kIndex].DataType;
-			aColumn.Prefix = kFields[kIndex].Name.RenderToString(((TreeNode2)aLink).Context.RenderSettings);
+			aColumn.Prefix = kFields[kIndex].Name.RenderToString(((TreeNode2)aLink).Context.PrimarySlot);
 		}
 		else
-			aColumn.Prefix = aLink[0].RenderToString(((TreeNode2)aLink).Context.RenderSettings);
+			aColumn.Prefix = aLink[0].RenderToString(((TreeNode2)aLink).Context.PrimarySlot);
 	}
 
 	private void ResolveComparison(InfixOperatorNode aNode, object aState)
@@ -419,7 +419,7 @@ internal class ColumnResolver : TreeTraversal
 		ColumnReference kReference;
 
 		if (aNode.OperatorObj != null)
-			kOperator = aNode.OperatorObj.Symbol;
+			kOperator = aNode.OperatorObj.Text;
 
 		if (kLeft is ColumnNode)
 		{
@@ -447,7 +447,7 @@ internal class ColumnResolver : TreeTraversal
 			kReference = (ColumnReference)kLeft;
 		}
 
-		EmitInfo kEmit = aNode.Context.Emitter;
+		EmitInfo kEmit = aNode.Context.Configuration;
 		ApplyColumnInfo(kColumn, kOperator, kReference.Column, kEmit);
 	}
 
@@ -461,7 +461,7 @@ internal class ColumnResolver : TreeTraversal
 		if (!(kLeft is ColumnReference))
 			return;
 
-		EmitInfo kEmit = aNode.Context.Emitter;
+		EmitInfo kEmit = aNode.Context.Configuration;
 		ColumnReference kReference = (ColumnReference)kLeft;
 		ColumnNode kColumn;
 
@@ -497,7 +497,7 @@ internal class ColumnResolver : TreeTraversal
 		if ((kPattern == null) || !(kLeft is ColumnReference) || !(kPattern is ColumnNode))
 			return;
 
-		EmitInfo kEmit = aNode.Context.Emitter;
+		EmitInfo kEmit = aNode.Context.Configuration;
 		ColumnReference kReference = (ColumnReference)kLeft;
 		ColumnNode kColumn = (ColumnNode)kPattern;
 
@@ -521,7 +521,7 @@ internal class ColumnResolver : TreeTraversal
 			if ((kItem == null) || !(kLeft is ColumnReference) || !(kItem is ColumnNode))
 				continue;
 
-			EmitInfo kEmit = aNode.Context.Emitter;
+			EmitInfo kEmit = aNode.Context.Configuration;
 			ColumnReference kReference = (ColumnReference)kLeft;
 			ColumnNode kColumn = (ColumnNode)kItem;
 

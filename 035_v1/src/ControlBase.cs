@@ -375,16 +375,16 @@ internal abstract class ControlBase : Component
         link.CollectItems(linkItems);
         if (ItemsMatch(link, linkItems, tableItems))
             return tableItems.Count;
-        link.Context.Configuration.DefaultSchema.CollectItems(prefixItems);
+        link.Context.Configuration.Attributes.CollectItems(prefixItems);
         combined.AddRange(prefixItems);
         combined.AddRange(linkItems);
         if (ItemsMatch(link, combined, tableItems))
             return tableItems.Count - prefixItems.Count;
-        for (int i = 0; i < link.Context.Configuration.SearchPaths.Count; i++)
+        for (int i = 0; i < link.Context.Configuration.Keywords.Count; i++)
         {
             combined.Clear();
             combined.AddRange(prefixItems);
-            combined.Add(link.Context.Configuration.SearchPaths[i]);
+            combined.Add(link.Context.Configuration.Keywords[i]);
             combined.AddRange(linkItems);
             if (ItemsMatch(link, combined, tableItems))
                 return tableItems.Count - prefixItems.Count - 1;
@@ -627,7 +627,7 @@ internal abstract class ControlBase : Component
     internal bool TryValidate(string text, ref string message)
     {
         ControlModel model = CreateModel();
-        model.LoadText(text);
+        model.Tokenize(text);
         DataSession session = new DataSession(null);
         session.Connection = this;
         NodeCursor presenter = CreatePresenter(model, session);
@@ -648,7 +648,7 @@ internal abstract class ControlBase : Component
                 Cell cell;
                 if (presenter.Depth != -1)
                 {
-                    cell = model.GetCell(presenter.Depth);
+                    cell = model.GetToken(presenter.Depth);
                 }
                 else
                 {
@@ -656,7 +656,7 @@ internal abstract class ControlBase : Component
                 }
                 if (message != null)
                 {
-                    message = string.Format(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 58451), SqlHelpers.ParseError) + StringDecoder.Decode("", 57712) + SqlHelpers.Localization.Translate(StringDecoder.Decode("", 62946), SqlHelpers.DefaultLoadErrorLocationText), cell.Alias, cell.Item.Line, cell.Item.Column);
+                    message = string.Format(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 58451), SqlHelpers.ParseError) + StringDecoder.Decode("", 57712) + SqlHelpers.Localization.Translate(StringDecoder.Decode("", 62946), SqlHelpers.DefaultLoadErrorLocationText), cell.Alias, cell.Item.Third, cell.Item.Second);
                 }
                 return false;
             }
@@ -836,7 +836,7 @@ internal abstract class ControlBase : Component
                     }
                     try
                     {
-                        session.Database.LoadViewParameters(session, owner);
+                        session.Database.PrepareViewColumns(session, owner);
                     }
                     catch
                     {
@@ -980,7 +980,7 @@ internal abstract class ControlBase : Component
 
     internal string[] GetSupportedNames()
     {
-        return CreateModel().GetNames();
+        return CreateModel().GetTokenNames();
     }
 
     internal virtual bool IsBusy()

@@ -117,3 +117,9 @@ internal abstract class ControlModel
   internal abstract string[] GetTokenNames();
   internal abstract void Initialize();
 }
+/// <summary>
+/// Holds scanned cells for a model, in the manner of the other list holders (NodeFactory, ItemListFactory).
+/// </summary>
+internal class TokenList : System.Collections.ArrayList
+{
+}

@@ -320,7 +320,7 @@ internal class DataSession : ChangeNotifier {
             throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 60987), SqlHelpers.NoConnectionError));
         }
         ControlModel model = Connection.CreateModel();
-        model.sh(text);
+        model.Tokenize(text);
         NodeCursor cursor = Connection.CreatePresenter(model, this);
         Node root = SqlHelpers.Nodes.CreateNode(null, 0);
         try {
@@ -335,7 +335,7 @@ internal class DataSession : ChangeNotifier {
                     cursor.Next();
                     return cursor.ReadHeader();
                 }
-                Cell cell = cursor.Depth != -1 ? model.si(cursor.Depth) : null;
+                Cell cell = cursor.Depth != -1 ? model.GetToken(cursor.Depth) : null;
                 throw new ResourceLoadException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 58451), SqlHelpers.ParseError), cell);
             } finally {
                 SqlHelpers.ItemLists.ResetList(items);
@@ -350,7 +350,7 @@ internal class DataSession : ChangeNotifier {
             throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 60987), SqlHelpers.NoConnectionError));
         }
         ControlModel model = Connection.CreateModel();
-        model.sh(text);
+        model.Tokenize(text);
         NodeCursor cursor = Connection.CreatePresenter(model, this);
         Node root = SqlHelpers.Nodes.CreateNode(null, 0);
         try {
@@ -365,7 +365,7 @@ internal class DataSession : ChangeNotifier {
                     cursor.Next();
                     return cursor.ReadOutline();
                 }
-                Cell cell = cursor.Depth != -1 ? model.si(cursor.Depth) : null;
+                Cell cell = cursor.Depth != -1 ? model.GetToken(cursor.Depth) : null;
                 throw new ResourceLoadException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 58451), SqlHelpers.ParseError), cell);
             } finally {
                 SqlHelpers.ItemLists.ResetList(items);
@@ -384,7 +384,7 @@ internal class DataSession : ChangeNotifier {
         }
         ControlModel model = Query;
         lock (model) {
-            model.sh(name);
+            model.Tokenize(name);
             NodeCursor cursor = Executor;
             Node root = SqlHelpers.Nodes.CreateNode(null, 0);
             try {
@@ -431,7 +431,7 @@ internal class DataSession : ChangeNotifier {
         }
         ControlModel model = CountQuery;
         lock (model) {
-            model.sh(name);
+            model.Tokenize(name);
             NodeCursor cursor = CountExecutor;
             Node root = SqlHelpers.Nodes.CreateNode(null, 0);
             try {
@@ -474,7 +474,7 @@ internal class DataSession : ChangeNotifier {
             return table;
         }
         ControlModel model = Connection.CreateModel();
-        model.sh(name);
+        model.Tokenize(name);
         NodeCursor cursor = Connection.CreatePresenter(model, this);
         Node root = SqlHelpers.Nodes.CreateNode(null, 0);
         try {
@@ -514,7 +514,7 @@ internal class DataSession : ChangeNotifier {
             throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 60987), SqlHelpers.NoConnectionError));
         }
         ControlModel model = Connection.CreateModel();
-        model.sh(text);
+        model.Tokenize(text);
         NodeCursor cursor = Connection.CreatePresenter(model, this);
         Node root = SqlHelpers.Nodes.CreateNode(null, 0);
         try {
@@ -529,7 +529,7 @@ internal class DataSession : ChangeNotifier {
                     cursor.Next();
                     return cursor.__nff8c0dca41cfb35f2bafe21d();
                 }
-                Cell cell = cursor.Depth != -1 ? model.si(cursor.Depth) : null;
+                Cell cell = cursor.Depth != -1 ? model.GetToken(cursor.Depth) : null;
                 throw new ResourceLoadException(StringDecoder.Decode("", 62890), cell);
             } finally {
                 SqlHelpers.ItemLists.ResetList(items);
@@ -544,7 +544,7 @@ internal class DataSession : ChangeNotifier {
             throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 60987), SqlHelpers.NoConnectionError));
         }
         ControlModel model = Connection.CreateModel();
-        model.sh(text);
+        model.Tokenize(text);
         NodeCursor cursor = Connection.CreatePresenter(model, this);
         Node root = SqlHelpers.Nodes.CreateNode(null, 0);
         try {
@@ -581,7 +581,7 @@ internal class DataSession : ChangeNotifier {
             throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 60987), SqlHelpers.NoConnectionError));
         }
         ControlModel model = Connection.CreateModel();
-        model.sh(text);
+        model.Tokenize(text);
         NodeCursor cursor = Connection.CreatePresenter(model, this);
         cursor.IsActive = active;
         cursor.IsMarked = marked;
@@ -612,7 +612,7 @@ internal class DataSession : ChangeNotifier {
             throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 60987), SqlHelpers.NoConnectionError));
         }
         ControlModel model = Connection.CreateModel();
-        model.sh(text);
+        model.Tokenize(text);
         NodeCursor cursor = Connection.CreatePresenter(model, this);
         Node root = SqlHelpers.Nodes.CreateNode(null, 0);
         try {
@@ -627,7 +627,7 @@ internal class DataSession : ChangeNotifier {
                     cursor.Next();
                     return cursor.__neac246d156cce3167223053c();
                 }
-                Cell cell = cursor.Depth != -1 ? model.si(cursor.Depth) : null;
+                Cell cell = cursor.Depth != -1 ? model.GetToken(cursor.Depth) : null;
                 throw new ResourceLoadException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 61193), SqlHelpers.aoe), cell);
             } finally {
                 SqlHelpers.ItemLists.ResetList(items);
@@ -713,7 +713,7 @@ internal class DataSession : ChangeNotifier {
 
     internal void NotifyStructureChanged(ProcedureNode node) {
         if (Connection != null) {
-            Connection.__n79fdf1cabc032d79402501d6(this, node);
+            Connection.ProcessProcedure(this, node);
             return;
         }
         throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 60987), SqlHelpers.NoConnectionError));
@@ -776,7 +776,7 @@ internal class DataSession : ChangeNotifier {
         ClauseCollection2 subquery = SqlHelpers.BuildSubquery(item);
         try {
             for (int x = 0; x < subquery.Count; x++) {
-                if (Configuration.czd.cbn(subquery[x]) != -1) {
+                if (Configuration.Children.IndexOfRecord(subquery[x]) != -1) {
                     return true;
                 }
             }
@@ -805,13 +805,13 @@ internal class DataSession : ChangeNotifier {
             item.CopyFrom(_deleteList[index]);
             return;
         }
-        if (Configuration.czd.Count > 0) {
+        if (Configuration.Children.Count > 0) {
             ClauseCollection2 subquery = SqlHelpers.BuildSubquery(item);
             try {
                 for (int i = 0; i < subquery.Count; i++) {
-                    int found = Configuration.czd.cbn(subquery[i]);
+                    int found = Configuration.Children.IndexOfRecord(subquery[i]);
                     if (found != -1) {
-                        item.CopyFrom(Configuration.czd[found]);
+                        item.CopyFrom(Configuration.Children[found]);
                     }
                 }
             } finally {
@@ -843,9 +843,9 @@ internal class DataSession : ChangeNotifier {
         }
         ControlModel model = Query;
         lock (model) {
-            model.cur = false;
-            model.cus = false;
-            model.sh(name);
+            model.Tracking = false;
+            model.Silent = false;
+            model.Tokenize(name);
             NodeCursor cursor = Executor;
             Node root = SqlHelpers.Nodes.CreateNode(null, 0);
             try {

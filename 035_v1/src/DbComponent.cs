@@ -259,7 +259,7 @@ using System.Windows.Forms;
         
         private void UpdateFieldFromSchemaRow(DataRow schemaRow, FieldDefinition col)
         {
-            col.NameText = col.Context.Connection.dho + Convert.ToString(schemaRow["ColumnName"]) + col.Context.Connection.dhp;
+            col.NameText = col.Context.Connection.Title + Convert.ToString(schemaRow["ColumnName"]) + col.Context.Connection.Caption;
             col.DataType = SqlHelpers.ToDbType(System.Type.GetType(Convert.ToString(schemaRow["DataType"]), false, false));
             col.Size = Convert.ToInt32(schemaRow["ColumnSize"]);
             if(schemaRow.Table.Columns.IndexOf(StringDecoder.Decode("", 60013))!=-1 && schemaRow[StringDecoder.Decode("", 60013)]!=System.DBNull.Value)
@@ -291,7 +291,7 @@ using System.Windows.Forms;
                 {                
                     if(schemaTable.Columns.IndexOf("IsHidden")==-1 || schemaTable.Rows[i]["IsHidden"]==System.DBNull.Value || System.Convert.ToBoolean(schemaTable.Rows[i]["IsHidden"])==false)
                     {
-                        string colName = columnConfigurationDoc.Connection.dho + Convert.ToString(schemaTable.Rows[i]["ColumnName"]) + columnConfigurationDoc.Connection.dhp;
+                        string colName = columnConfigurationDoc.Connection.Title + Convert.ToString(schemaTable.Rows[i]["ColumnName"]) + columnConfigurationDoc.Connection.Caption;
                         int index = tableConfig.Conditions.FindFieldIndex(colName);                               
                         if(index!=-1)
                         {

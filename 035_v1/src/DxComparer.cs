@@ -9,6 +9,6 @@ internal class DxComparer : IComparer
 	{
 		ClauseList2 e = (ClauseList2)x;
 		// Ordering is decided by the first entry's context only.
-		return ((TreeNode2)e).Context.ajw(e, (ClauseList2)y);
+		return ((TreeNode2)e).Context.CompareItemLists(e, (ClauseList2)y);
 	}
 }

@@ -1189,17 +1189,17 @@ internal class EmitInfo : ConfigNode, IEnumerable<ReportItem>
                 if (isAnExpression)
                 {
                     qualifierTemp[qualifierTemp.Count - 1] = qualifierTemp[qualifierTemp.Count - 1] + ";" + qualifierParts[i];
-                    if (qualifierParts[i].IndexOf(Context.Connection.QuoteEnd) != -1)
+                    if (qualifierParts[i].IndexOf(Context.Connection.Caption) != -1)
                     {
                         isAnExpression = false;
                     }
                 }
                 else
                 {
-                    if (qualifierParts[i].IndexOf(Context.Connection.QuoteStart) != -1)
+                    if (qualifierParts[i].IndexOf(Context.Connection.Title) != -1)
                     {
                         isAnExpression = true;
-                        if (qualifierParts[i].IndexOf(Context.Connection.QuoteEnd) != -1)
+                        if (qualifierParts[i].IndexOf(Context.Connection.Caption) != -1)
                         {
                             isAnExpression = false;
                         }

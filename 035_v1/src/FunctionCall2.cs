@@ -94,7 +94,7 @@ internal class FunctionCall2 : SqlNode
         {                
             Results.ClearItems();
 
-            if (!Context.Configuration.ResultsSuppressed)
+            if (!Context.Configuration.IsSuppressed)
             {
                 string placeholders = "";
                 if (Params != null)

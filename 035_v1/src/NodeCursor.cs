@@ -72,7 +72,7 @@ abstract class NodeCursor {
     protected bool RetainListed (ItemList2 items, int[] indexes) {
         for (int count = items.Count; count != 0; count--) {
             Node node = (Node) items[count - 1];
-            Cell cell = table.CellAt (node.Level + 1);
+            Cell cell = table.GetToken (node.Level + 1);
             if ( Array.IndexOf (indexes, cell.Index) == -1)
                 items.RemoveAndRelease (count - 1);
         }
@@ -82,7 +82,7 @@ abstract class NodeCursor {
     protected bool RetainOnly (ItemList2 items, int index) {
         for (int count = items.Count; count != 0; count--) {
             Node node = (Node) items[count - 1];
-            Cell cell = table.CellAt (node.Level + 1);
+            Cell cell = table.GetToken (node.Level + 1);
             if (cell.Index != index)
                 items.RemoveAndRelease (count - 1);
         }
@@ -92,7 +92,7 @@ abstract class NodeCursor {
     protected bool RemoveListed (ItemList2 items, int[] indexes) {
         for (int count = items.Count; count != 0; count--) {
             Node node = (Node) items[count - 1];
-            Cell cell = table.CellAt (node.Level + 1);
+            Cell cell = table.GetToken (node.Level + 1);
             if ( Array.IndexOf (indexes, cell.Index) >= 0)
                 items.RemoveAndRelease (count - 1);
         }
@@ -101,7 +101,7 @@ abstract class NodeCursor {
     protected bool RemoveMatching (ItemList2 items, int index) {
         for (int count = items.Count; count != 0; count--) {
             Node node = (Node) items[count - 1];
-            Cell cell = table.CellAt (node.Level + 1);
+            Cell cell = table.GetToken (node.Level + 1);
             if (current.Index == index)
                 items.RemoveAndRelease (count - 1);
         }
@@ -113,7 +113,7 @@ abstract class NodeCursor {
     protected bool RemoveNamed (ItemList2 items, string[] names) {
         for (int count = items.Count; count != 0; count--) {
             Node node = (Node) items[count - 1];
-            Cell cell = table.CellAt (node.Level + 1);
+            Cell cell = table.GetToken (node.Level + 1);
             if ( Array.IndexOf (names, cell.Alias) >= 0)
                 items.RemoveAndRelease (count - 1);
         }
@@ -125,7 +125,7 @@ abstract class NodeCursor {
     protected bool RemoveListedTwoAhead (ItemList2 items, int[] indexes) {
         for (int count = items.Count; count != 0; count--) {
             Node node = (Node) items[count - 1];
-            Cell cell = table.CellAt (node.Level + 2);
+            Cell cell = table.GetToken (node.Level + 2);
             if ( Array.IndexOf (indexes, cell.Index) >= 0)
                 items.RemoveAndRelease (count - 1);
         }
@@ -161,7 +161,7 @@ abstract class NodeCursor {
     internal void Advance () {
         // level starts at -1 after Reset, so the first call reads cell 0.
         level++;
-        current = table.CellAt (level);
+        current = table.GetToken (level);
     }
     private int GetDepth () {
         return maxIndex + 1;
@@ -172,7 +172,7 @@ abstract class NodeCursor {
             return;
         for (int position = items.Count - 1; position >= 0; position--) {
             Node node = (Node) items[position];
-            Cell cell = table.CellAt (node.Advance ());
+            Cell cell = table.GetToken (node.Advance ());
             if (cell.Index != index) {
                 items.RemoveAndRelease (position);
                 continue;

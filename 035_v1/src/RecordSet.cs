@@ -313,6 +313,6 @@ internal class RecordSet : ReportItem
 
     internal override string GetReferenceName(string name)
     {
-        return Context.Connection.QualifyName(name, Reference.LabelText);
+        return Context.Connection.FormatLabel(name, Reference.LabelText);
     }
 }

@@ -460,7 +460,7 @@ internal abstract class ReportItem : ConfigNode
 			this.comment = value;
 			if (this.Owner != null)
 			{
-				this.Owner.Registry.OnCommentChanged(this);
+				this.Owner.Cache.RefreshByName(this);
 			}
 			if (this.Owner != null)
 			{
@@ -503,7 +503,7 @@ internal abstract class ReportItem : ConfigNode
 		}
 		if (this.Owner != null)
 		{
-			this.Owner.Registry.OnItemRenamed(this);
+			this.Owner.Cache.Refresh(this);
 		}
 		if (this.Owner != null)
 		{
@@ -842,7 +842,7 @@ internal abstract class ReportItem : ConfigNode
 		{
 			if (this.DBLink.Count == 0 && (unpackOption == Region.Default || unpackOption == Region.Partial))
 			{
-				isDefaultTarget = base.Context.ItemsEqual(this.Target, this.Owner.DefaultTarget);
+				isDefaultTarget = base.Context.ItemsEqual(this.Target, this.Owner.Attributes);
 			}
 			else
 			{
@@ -855,7 +855,7 @@ internal abstract class ReportItem : ConfigNode
 		}
 		if (unpackDBSchema && !this.Alias.IsEmpty())
 		{
-			bool skipAlias = this.DBLink.Count == 0 && unpackOption == Region.Default && isDefaultTarget && this.Owner.AliasNames.Contains(this.Alias);
+			bool skipAlias = this.DBLink.Count == 0 && unpackOption == Region.Default && isDefaultTarget && this.Owner.Keywords.ContainsItem(this.Alias);
 			if (!skipAlias && !this.Alias.IsEmpty())
 			{
 				result.PrependItem(this.Alias.CloneCasedText(base.Context));
@@ -894,7 +894,7 @@ internal abstract class ReportItem : ConfigNode
 
 	internal virtual string GetReferenceName(string OldName)
 	{
-		return base.Context.Connection.ResolveName(OldName, this.Reference.LabelText);
+		return base.Context.Connection.FormatLabel(OldName, this.Reference.LabelText);
 	}
 
 	private void SetExpression(string value)

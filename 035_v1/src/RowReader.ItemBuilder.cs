@@ -95,14 +95,14 @@ internal class ItemBuilder
         {
             if (this.Context.Connection.SupportsDefaultTarget() && SqlHelpers.IsEmptyChain(owner))
             {
-                if (SqlHelpers.IsEmptyChain(this.Target.DefaultTarget))
-                    this.Target.DefaultTarget = this.Context.Connection.GetDefaultTarget(this.Context);
-                owner = this.Target.DefaultTarget;
+                if (SqlHelpers.IsEmptyChain(this.Target.Attributes))
+                    this.Target.Attributes = this.Context.Connection.GetDefaultTarget(this.Context);
+                owner = this.Target.Attributes;
             }
             // Keys are loaded only when the target has none yet, so repeated builds do not reload
             // them.
-            if (this.Context.Connection.SupportsKeys() && this.Target.Keys.Count == 0)
-                this.Context.Connection.LoadKeys(this.Context, this.Target.Keys);
+            if (this.Context.Connection.SupportsKeys() && this.Target.Keywords.Count == 0)
+                this.Context.Connection.LoadKeys(this.Context, this.Target.Keywords);
             this.OnBegin();
             try
             {

@@ -117,7 +117,7 @@ internal abstract class SqlNode : ExtendableComponent
     {
         Results.ClearItems();
 
-        if (!Context.Configuration.ResultsSuppressed)
+        if (!Context.Configuration.IsSuppressed)
         {
             string s = RenderText(Context.ReadOnlySlot);
             if (!string.IsNullOrEmpty(s))
@@ -133,7 +133,7 @@ internal abstract class SqlNode : ExtendableComponent
         EmitInfo configuration = Context.Configuration;
         if (configuration == null)
             return null;
-        if (Context.Configuration.IndexOf(source) != -1)
+        if (Context.Configuration.IndexOfItem(source) != -1)
             return source;
         return null;
     }

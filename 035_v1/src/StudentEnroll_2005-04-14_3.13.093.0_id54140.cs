@@ -472,7 +472,7 @@ internal static class SqlHelpers
 		{
 			return expression;
 		}
-		if (infix.LExpression == null || !infix.LExpression.IsConstant() || !(infix.RExpression is ClauseCollection) || !(infix.OperatorObj.aal == StringDecoder.Decode("", 58430)))
+		if (infix.LExpression == null || !infix.LExpression.IsConstant() || !(infix.RExpression is ClauseCollection) || !(infix.OperatorObj.Text == StringDecoder.Decode("", 58430)))
 		{
 			return expression;
 		}
@@ -1411,17 +1411,17 @@ internal static class SqlHelpers
 				{
 					if (root == null)
 					{
-						root = session.Configuration.cyz.CastClause(session);
+						root = session.Configuration.Attributes.CastClause(session);
 					}
 					result.AddClause(chain.CastClause(session));
 					if (session.Connection.AllowsWrite())
 					{
 						if (alias == null)
 						{
-							for (int index = 0; index < session.Configuration.czb.Count; index++)
+							for (int index = 0; index < session.Configuration.Keywords.Count; index++)
 							{
 								clause = root.CastClause(session);
-								clause.PrependItem(session.Configuration.czb[index].ps(session));
+								clause.PrependItem(session.Configuration.Keywords[index].CloneNode(session));
 								clause.PrependItem(label.CloneNode(session));
 								result.AddClause(clause);
 							}

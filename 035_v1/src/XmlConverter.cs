@@ -163,7 +163,7 @@ internal class BucketTable : System.IDisposable
 
     internal void Add(ReportItem item)
     {
-        int num = item.Owner.bhs(item);
+        int num = item.Owner.IndexOfItem(item);
         int num2 = -1;
         if (num != num2)
         {
@@ -194,7 +194,7 @@ internal class BucketTable : System.IDisposable
         bool flag = string.IsNullOrEmpty(item.Comment);
         if (!flag)
         {
-            int num = item.Owner.bhs(item);
+            int num = item.Owner.IndexOfItem(item);
             int num2 = -1;
             if (num != num2)
             {
@@ -713,9 +713,9 @@ internal class ParameterOwner : ReportItem
                 }
                 stringBuilder.Append(StringDecoder.Decode("", 60233));
             }
-            return Context.Connection.__n1cbb5f0d31a84e82e50e4f7e(name, Reference.LabelText, stringBuilder.ToString());
+            return Context.Connection.FormatLabelWithSuffix(name, Reference.LabelText, stringBuilder.ToString());
         }
-        return Context.Connection.__n1cbb5f0d31a84e82e50e4f7e(name, Reference.LabelText, "");
+        return Context.Connection.FormatLabelWithSuffix(name, Reference.LabelText, "");
     }
 
     private void SetParameters(ParameterCollection value)

@@ -461,7 +461,7 @@ internal class DbLinkOrderComparer : IComparer<ReportItem>
             return result;
         }
 
-        if (((ConfigNode)object1).Context.SortSlot.UseComments)
+        if (((ConfigNode)object1).Context.SortSlot.Enabled)
         {
             tableName1 = object1.Comment;
             tableName2 = object2.Comment;
@@ -518,7 +518,7 @@ internal class DbLinkOrderExtendedComparer : IComparer<ReportItem>
             return result;
         }
 
-        if (((ConfigNode)object1).Context.SortSlot.UseComments)
+        if (((ConfigNode)object1).Context.SortSlot.Enabled)
         {
             tableName1 = object1.Comment;
             tableName2 = object2.Comment;
@@ -575,7 +575,7 @@ internal class DbExtraOrderComparer : IComparer<ReportItem>
             return result;
         }
 
-        if (((ConfigNode)object1).Context.SortSlot.UseComments)
+        if (((ConfigNode)object1).Context.SortSlot.Enabled)
         {
             tableName1 = object1.Comment;
             tableName2 = object2.Comment;
