@@ -542,6 +542,9 @@ namespace CyviNix.SyveVio
             return new DefaultUserQueriesView();
         }
 
+#if CRITERIA_BUILDER
+        // The CriteriaBuilder control (and DefaultFloatingList) is in no file of the repository, so this
+        // factory method is left out of the build with it.
         public static IFloatingList GetFloatingList(CriteriaBuilder.CriteriaBuilder criteriaBuilder)
         {
             if (QueryBuilder.UseDevExpressControls)
@@ -563,6 +566,7 @@ namespace CyviNix.SyveVio
 
             return new DefaultFloatingList(criteriaBuilder);
         }
+#endif
 
         public static IMultiLineEditor GetMultiLineEditor()
         {
