@@ -4,6 +4,9 @@ internal enum JoinSide
 {
 	Left,
 	Right,
-	Both
+	Both,
+	MainQuery,
+	DerivedQuery,
+	ExpressionSubquery
 }
 }

@@ -4,6 +4,8 @@ internal enum SubQueryKind
 {
 	SubQuery,
 	Exists,
-	In
+	In,
+	DataSource,
+	UnionSubQuery
 }
 }

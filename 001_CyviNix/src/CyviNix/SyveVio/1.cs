@@ -581,6 +581,7 @@ internal class LookupTables
     internal static global::System.Collections.Generic.Dictionary<string, int> Table13;
     internal static global::System.Collections.Generic.Dictionary<string, int> KeywordKinds2;
     internal static global::System.Collections.Generic.Dictionary<string, int> Table14;
+    internal static global::System.Collections.Generic.Dictionary<string, int> KeywordIndexes;
 }
 
 internal struct IndexedValue

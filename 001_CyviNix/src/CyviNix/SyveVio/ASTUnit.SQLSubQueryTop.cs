@@ -41,6 +41,8 @@ namespace CyviNix.SyveVio
 
 		public SQLExpressionItem Count;
 		public AstTokenNumber Starting;
+		/// <summary>The START AT row as an expression (2.x); Starting holds it as a number token (1.x).</summary>
+		public SQLExpressionItem Start;
 		#endregion
 
 		#region Constructor
@@ -58,6 +60,7 @@ namespace CyviNix.SyveVio
 
 			l.Add(GetType().GetField("Count", Helpers.ReflectionBindingFlags));
 			l.Add(GetType().GetField("Starting", Helpers.ReflectionBindingFlags));
+			l.Add(GetType().GetField("Start", Helpers.ReflectionBindingFlags));
 		}
 		#endregion
 
@@ -67,14 +70,17 @@ namespace CyviNix.SyveVio
 			builder.WriteKeyword("TOP");
 			builder.Space();
 			BuildASTField(Count, builder, format);
-			if (Starting != null)
+			if (Starting != null || Start != null)
 			{
 				builder.Space();
 				builder.WriteKeyword("START");
 				builder.Space();
 				builder.WriteKeyword("AT");
 				builder.Space();
-				Starting.BuildSQL(builder, format);
+				if (Starting != null)
+					Starting.BuildSQL(builder, format);
+				else
+					Start.BuildSQL(builder, format);
 			}
 			if (WithTies != null)
 			{

@@ -3,7 +3,7 @@ namespace CyviNix.SyveVio
 	/// <summary>
 	/// This class extends the SQL select statement with the Informix FOR clause
 	/// </summary>
-	public class InformixSQLSelectStatementExtender : AstExtender
+	public class InformixSQLSelectStatementExtender : InformixSQLSubSelectStatementExtender
 	{
 
 
@@ -31,6 +31,8 @@ namespace CyviNix.SyveVio
 
 			selectStatement.BuildSelects(builder, format);
 			selectStatement.BuildOrderByClause(builder, format);
+			if (Limit != null)
+				Limit.BuildSQL(builder, format);
 			if (forClause != null)
 			{
 				builder.NewLineOrSpace(format.MainPartsFromNewLine, 1);

@@ -264,9 +264,9 @@ namespace CyviNix.SyveVio
 							limitCount = topRows.Count.GetSQL(SQLBuilder);
 						}
 
-						if (topRows.Starting != null)
+						if (topRows.Start != null)
 						{
-							limitOffset = topRows.Starting.GetSQL(SQLBuilder);
+							limitOffset = topRows.Start.GetSQL(SQLBuilder);
 						}
 					}
 
@@ -303,7 +303,7 @@ namespace CyviNix.SyveVio
 				if (!string.IsNullOrEmpty(limitCount))
 					topRows.Count = SQLContext.ParseExpression(limitCount);
 				if (!string.IsNullOrEmpty(limitOffset))
-					topRows.Starting = new AstTokenNumber(SQLContext, limitOffset);
+					topRows.Start = SQLContext.ParseExpression(limitOffset);
 			}
 			result.PrepareAndFixupRecursive(true);
 

@@ -18,6 +18,10 @@ namespace CyviNix.SyveVio
         {		
         }
 
+		public SQLExpressionCompWithSetSetOfExpressions(BaseSQLContext sqlContext, SQLExpressionItem lExpression, SQLOperator operatorObj) : base(sqlContext, lExpression, operatorObj)
+        {
+        }
+
 		protected override void GetASTFields(AstFieldList l)
 		{
 			base.GetASTFields (l);

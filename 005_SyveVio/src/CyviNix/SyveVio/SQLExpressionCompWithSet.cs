@@ -4,7 +4,7 @@ namespace CyviNix.SyveVio
 	/// SQLExpressionCompWithSet class is used to represent items for comparison while query execution.
 	/// <para>Member properties:    CompareType (<see cref="CyviNix.SyveVio.SQLCompareWithSet"/>), </para>
 	/// </summary>
-	public class SQLExpressionCompWithSet : SQLExpressionItem
+	public class SQLExpressionCompWithSet : SQLExpressionOperator
 	{
 		/// <summary>
 		/// Comparison option.
@@ -15,6 +15,11 @@ namespace CyviNix.SyveVio
 		/// <param name="sqlContext">Owner SQL context for this expression.</param>
 		public SQLExpressionCompWithSet(BaseSQLContext sqlContext)
 			: base(sqlContext)
+		{
+		}
+
+		public SQLExpressionCompWithSet(BaseSQLContext sqlContext, SQLExpressionItem lExpression, SQLOperator operatorObj)
+			: base(sqlContext, lExpression, operatorObj)
 		{
 		}
 
@@ -41,6 +46,12 @@ namespace CyviNix.SyveVio
 		public override void BuildSQLDirect(SQLBuilder builder, SQLBuilderSelectFormat format)
 		{
 			base.BuildSQLDirect(builder, format);
+			if (OperatorObj != null)
+			{
+				builder.Space();
+				OperatorObj.BuildSQL(builder, format);
+				builder.Space();
+			}
 
 			var comparisonType = CompareType;
 			switch (comparisonType)
@@ -68,9 +79,10 @@ namespace CyviNix.SyveVio
 		/// <summary>
 		/// Makes check is comparison (returns '<b>true</b>' for SQLExpressionOperatorBinary with '<b>=</b>'/'<b><</b>' / '<b>></b>' etc. operators).
 		/// </summary>
+		// logical when the node holds the whole comparison (left expression and operator), as the 1.x parsers build it
 		public override bool IsLogical()
 		{
-			return false;
+			return LExpression != null;
 		}
 	}
 
@@ -89,6 +101,11 @@ namespace CyviNix.SyveVio
 		/// <param name="sqlContext">Owner SQL context for this expression.</param>
 		public SQLExpressionCompWithSetExpression(BaseSQLContext sqlContext)
 			: base(sqlContext)
+		{
+		}
+
+		public SQLExpressionCompWithSetExpression(BaseSQLContext sqlContext, SQLExpressionItem lExpression, SQLOperator operatorObj)
+			: base(sqlContext, lExpression, operatorObj)
 		{
 		}
 
@@ -132,6 +149,11 @@ namespace CyviNix.SyveVio
 		/// <param name="sqlContext">Owner SQL context for this expression.</param>
 		public SQLExpressionCompWithSubQuery(BaseSQLContext sqlContext)
 			: base(sqlContext)
+		{
+		}
+
+		public SQLExpressionCompWithSubQuery(BaseSQLContext sqlContext, SQLExpressionItem lExpression, SQLOperator operatorObj)
+			: base(sqlContext, lExpression, operatorObj)
 		{
 		}
 
