@@ -358,7 +358,7 @@ internal class ExpressionList : CompositeNode
 			Writer.HoldIndent(1);
 			Writer.WriteText(StringDecoder.Decode("", 63515));
 			if(ALayout.Mode == Channel.BreakAll || (ALayout.Mode == Channel.BreakTopLevel && Depth == 0))
-				Writer.BreakLine();
+				Writer.NewLine();
 			else
 				Writer.HoldIndent(1);
 			WriteItem(this[i], Writer, Opts, ALayout, Depth + 1);

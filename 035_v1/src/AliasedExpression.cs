@@ -20,7 +20,7 @@ class AliasedExpression : SqlNode2
     {
         if (Alias != null && (Alias as DerivedAliasNode) != null)
         {
-            Alias.Emit(emitter, options);
+            Alias.Render(emitter, options);
 
             emitter.HoldDefaultIndent();
             emitter.WriteToken(StringDecoder.Decode("", 58430));
@@ -32,7 +32,7 @@ class AliasedExpression : SqlNode2
         if (Alias != null && !(Alias is DerivedAliasNode))
         {
             emitter.HoldDefaultIndent();
-            Alias.Emit(emitter, options);
+            Alias.Render(emitter, options);
         }
 
         if (Alias != null || Expression == null || emitter.Bold == false)
@@ -77,7 +77,7 @@ class AliasedExpression : SqlNode2
             }
 
             emitter.HoldDefaultIndent();
-            fieldAlias.Emit(emitter, options);
+            fieldAlias.Render(emitter, options);
         }
         finally
         {

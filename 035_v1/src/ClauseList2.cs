@@ -278,7 +278,7 @@ class ClauseList2 : TextNodeCollection
         {
             TextNode2 item = this[index];
 
-            item.Emit(emitter, options);
+            item.Render(emitter, options);
 
             if (index > 0)
             {
@@ -292,7 +292,7 @@ class ClauseList2 : TextNodeCollection
         if (DBLink != null)
         {
             emitter.WriteToken(StringDecoder.Decode("", 62652));
-            DBLink.Emit(emitter, options);
+            DBLink.Render(emitter, options);
         }
     }
 

@@ -406,6 +406,62 @@ internal abstract class ControlBase : Component
         return Mode == Options.Default;
     }
 
+    internal virtual bool UsesSchemas()
+    {
+        return true;
+    }
+
+    internal virtual bool UsesTableAlias()
+    {
+        return true;
+    }
+
+    internal virtual bool UsesDefaultAttributes()
+    {
+        return true;
+    }
+
+    internal virtual bool IsCaseSensitive()
+    {
+        return false;
+    }
+
+    internal virtual bool SupportsDefaultTarget()
+    {
+        return false;
+    }
+
+    internal virtual bool SupportsKeys()
+    {
+        return false;
+    }
+
+    internal virtual ClauseList2 GetDefaultTarget(DataSession session)
+    {
+        return new ClauseList2(session);
+    }
+
+    internal virtual CasedTextNode GetDefaultSchema(DataSession session)
+    {
+        if (session.Configuration != null && session.Configuration.Keywords.Count > 0)
+            return session.Configuration.Keywords[0];
+        return new CasedTextNode(session, "");
+    }
+
+    internal virtual void LoadKeys(DataSession session, ItemList keys)
+    {
+    }
+
+    internal virtual string GetUpperCaseFunction()
+    {
+        return "UPPER";
+    }
+
+    internal virtual void CollectOperators(List<string> list)
+    {
+        list.AddRange(new string[] { "=", "<>", "!=", "<", ">", "<=", ">=" });
+    }
+
     internal virtual bool AllowsSelection()
     {
         return true;

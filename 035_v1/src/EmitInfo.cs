@@ -252,7 +252,7 @@ internal class EmitInfo : ConfigNode, IEnumerable<ReportItem>
             }
 
             if ((1 == pathList.Count) && pathList[0].IsEmpty())
-                pathList.ClearAll();
+                pathList.ClearItems();
 
             if ((SqlHelpers.IsEmptyChain(pathList) && this.Context.Connection.UsesDefaultAttributes()))
                 if (!SqlHelpers.IsEmptyChain(Attributes))
@@ -520,9 +520,9 @@ internal class EmitInfo : ConfigNode, IEnumerable<ReportItem>
         {
             this.isDirty = false;            
 
-            this.attributes.ClearAll();
+            this.attributes.ClearItems();
 
-            this.keywords.ClearAll();
+            this.keywords.ClearItems();
 
             for (int i = Count - 1; i >= 0; i--)
             {
@@ -1140,7 +1140,7 @@ internal class EmitInfo : ConfigNode, IEnumerable<ReportItem>
             }
             else
             {
-                Attributes.ClearAll();
+                Attributes.ClearItems();
             }
         }
     }
@@ -1155,7 +1155,7 @@ internal class EmitInfo : ConfigNode, IEnumerable<ReportItem>
 
     private string GetAttributeText()
     {
-        return this.attributes.ToText(Context.PrimarySlot);
+        return this.attributes.RenderToString(Context.PrimarySlot);
     }
 
     private void SetAttributeText(string value)
@@ -1170,9 +1170,9 @@ internal class EmitInfo : ConfigNode, IEnumerable<ReportItem>
         for (int i1 = 0; i1 < Keywords.Count; i1++)
         {
             if (!string.IsNullOrEmpty(result))
-                result += ";" + Keywords[i1].ToText(Context.PrimarySlot);
+                result += ";" + Keywords[i1].RenderToString(Context.PrimarySlot);
             else
-                result = Keywords[i1].ToText(Context.PrimarySlot);
+                result = Keywords[i1].RenderToString(Context.PrimarySlot);
         }
         return result;
     }

@@ -89,7 +89,7 @@ internal class ExpressionList3 : SqlNode
                     emitter.TryNewLine(options.FilterSetting.JoinOnNewLine);
                 }
                 else if (options.FilterSetting.ListOnNewLine)
-                    emitter.ForceNewLine();
+                    emitter.NewLine();
 
                 Items[i].EmitJoinKind(emitter, options);
 

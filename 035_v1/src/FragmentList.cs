@@ -68,7 +68,7 @@ class FragmentList : SqlFragment
             emitter.WriteToken(StringDecoder.Decode("", 60317));
         }
 
-        fragment.Emit(emitter, options);
+        fragment.Render(emitter, options);
 
         if (fragment is FragmentList)
         {

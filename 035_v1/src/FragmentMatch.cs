@@ -44,7 +44,7 @@ internal class FragmentMatch : SqlFragment
         WriteSelectMode(e, i);
         if (i.Paused)
         {
-            e.WriteLineBreak();
+            e.NewLine();
         }
         WriteSelectItems(e, i);
         e.Pop();

@@ -26,7 +26,7 @@ class LimitClause : BaseNode
         }
 
         emitter.HoldDefaultIndent();
-        Count.Emit(emitter, options);
+        Count.Render(emitter, options);
 
         if (Skip == null)
         {
@@ -36,6 +36,6 @@ class LimitClause : BaseNode
         emitter.HoldDefaultIndent();
         emitter.WriteText(StringDecoder.Decode("", 63362));
         emitter.HoldDefaultIndent();
-        Skip.Emit(emitter, options);
+        Skip.Render(emitter, options);
     }
 }

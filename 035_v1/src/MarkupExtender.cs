@@ -11,6 +11,6 @@ internal class MarkupExtender : ExtendableComponent
 
     internal override void RenderCore(TextEmitter emitter, RunnerOptions options)
     {
-        emitter.WriteMarkup();
+        emitter.NewLine();
     }
 }

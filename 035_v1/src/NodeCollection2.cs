@@ -163,7 +163,7 @@ class NodeCollection2 : ExtendableComponent
 			if (i < Count - 1)
 			{
 				if (flags.Highlighted)
-					generator.BeginNewLine ();
+					generator.NewLine ();
 
 				if (separator != null)
 					separator.Render (generator, generatorSettings);

@@ -38,7 +38,7 @@ internal class ObjectReference : SqlNode
     {
         if (Source != null && emitter.Italic && Source.HasFormula())
         {
-            Source.Formula.Emit(emitter, options);
+            Source.Formula.Render(emitter, options);
             return;
         }
 

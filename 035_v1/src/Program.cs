@@ -12,13 +12,13 @@ internal class MetadataXmlExporter
         }
 
         EmitInfo objectsTreeModel = new EmitInfo(new DataSession(null));
-        objectsTreeModel.Enabled = true;
+        objectsTreeModel.IsSuppressed = false;
         MetadataContainer serverMetadata = new MetadataContainer(new BaseSQLContext((UpdatablePersistent)null)) { OfflineMode = true };
         serverMetadata.SQLContext.SyntaxProvider = new GenericSyntaxProvider();
 
         try
         {
-            objectsTreeModel.LoadScript(args[0]);
+            objectsTreeModel.LoadFile(args[0]);
         }
         catch (Exception e)
         {
@@ -48,8 +48,8 @@ internal class MetadataXmlExporter
 
     private static void SortedDictionaryAdapter(EmitInfo sqlolModel, MetadataContainer serverMetadata)
     {
-        string defaultDatabase = sqlolModel.DatabaseName;
-        string defaultSchema = sqlolModel.SchemaName;
+        string defaultDatabase = sqlolModel.AttributeText;
+        string defaultSchema = sqlolModel.KeywordText;
         foreach (ReportItem o in sqlolModel)
         {
             string serverName = GetServerName(o);

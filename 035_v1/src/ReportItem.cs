@@ -464,7 +464,7 @@ internal abstract class ReportItem : ConfigNode
 			}
 			if (this.Owner != null)
 			{
-				this.Owner.NotifyChanged();
+				this.Owner.SignalChange();
 			}
 			this.Suspend();
 		}
@@ -507,7 +507,7 @@ internal abstract class ReportItem : ConfigNode
 		}
 		if (this.Owner != null)
 		{
-			this.Owner.NotifyChanged();
+			this.Owner.SignalChange();
 		}
 	}
 
@@ -683,7 +683,7 @@ internal abstract class ReportItem : ConfigNode
 		{
 			xmlElement.AppendChild(SqlHelpers.CreateXmlElement(document, SqlHelpers.NoteElement, this.Note));
 		}
-		if (!this.Conditions.IsDirty && !this.Owner.IsLoading)
+		if (!this.Conditions.IsDirty && !this.Owner.IsSuspended)
 		{
 			this.UpdateAll();
 		}
@@ -941,7 +941,7 @@ internal abstract class ReportItem : ConfigNode
 			this.AddSuspension();
 			try
 			{
-				this.Owner.BeginItemUpdate(this);
+				this.Owner.MarkModified();
 				if (this.HasFormula())
 				{
 					this.Formula.Resolve(new ArrayList(), new ArrayList());
@@ -960,7 +960,7 @@ internal abstract class ReportItem : ConfigNode
 					{
 						throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 60987), SqlHelpers.NoConnectionError));
 					}
-					if (!this.Owner.IsLoading || safe)
+					if (!this.Owner.IsSuspended || safe)
 					{
 						if (base.Context.Database == null)
 						{
@@ -969,7 +969,7 @@ internal abstract class ReportItem : ConfigNode
 						this.CommitChanges();
 					}
 				}
-				this.Owner.EndItemUpdate(this);
+				this.Owner.RaiseItemChanged(this);
 			}
 			finally
 			{

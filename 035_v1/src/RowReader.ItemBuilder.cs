@@ -171,7 +171,7 @@ internal class ItemBuilder
                                     {
                                         // A failure while working out the enabled state is ignored
                                         // so one item cannot stop the build.
-                                        item.IsEnabled = Target.IsItemEnabled(item);
+                                        item.IsEnabled = Target.Validate(item);
                                     }
                                     catch
                                     {
@@ -194,8 +194,8 @@ internal class ItemBuilder
                 try
                 {
                     // Refresh errors are ignored; the items already added stay in the target.
-                    if (target.NeedsRefresh)
-                        target.Refresh();
+                    if (target.IsDirty)
+                        target.UpdateAll();
                 }
                 catch
                 {

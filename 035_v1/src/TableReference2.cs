@@ -27,7 +27,7 @@ class TableReference2 : SqlNode2
         }
         else
         {
-            DatabaseObject.Emit(emitter, options);
+            DatabaseObject.Render(emitter, options);
         }
 
         emitter.WriteToken(StringDecoder.Decode("", 59430));

@@ -54,7 +54,7 @@ internal class ScheduledRunner : TextEmitter {
         SegmentInfo segment = new SegmentInfo();
         segment.Font = Tier.Text;
         segment.Name = name;
-        segment.Size = this.MeasureText(name);
+        segment.End = this.MeasureText(name);
         if (!(string.IsNullOrEmpty(text))) {
             segment.Text = text;
         }
@@ -99,7 +99,7 @@ internal class ScheduledRunner : TextEmitter {
                         }
                     }
                 }
-                double size = segment.Size;
+                double size = segment.End;
                 if ((this.Reversed && ((width + size) 
 					    <= this.Width))) {
                     width = (width + size);
@@ -127,11 +127,11 @@ internal class ScheduledRunner : TextEmitter {
                 switch (current.Font) {
                     case Tier.Text:
                         this.AppendText(current.Text);
-                        position = (position + current.Size);
+                        position = (position + current.End);
                         break;
                     case Tier.Indent:
                         this.AppendText(current.Text);
-                        position = (position + current.Size);
+                        position = (position + current.End);
                         break;
                     case Tier.Push:
                         if (!(this.Active)) {
@@ -188,7 +188,7 @@ internal class ScheduledRunner : TextEmitter {
         SegmentInfo segment = new SegmentInfo();
         segment.Font = Tier.Indent;
         segment.Index = level;
-        segment.Size = this.MeasureText("");
+        segment.End = this.MeasureText("");
         segment.Text = "";
         this.segments.Add(segment);
     }
@@ -198,15 +198,15 @@ internal class ScheduledRunner : TextEmitter {
         this.AppendText(this.Placeholder);
     }
     
-    protected override void WriteBreak(int level) {
+    protected override void OnIndent(int level) {
         SegmentInfo segment = new SegmentInfo();
         segment.Font = Tier.Break;
         segment.Index = level;
-        segment.Size = 0;
+        segment.End = 0;
         this.segments.Add(segment);
     }
     
-    protected override void EmitKeyword(string text) {
+    protected override void EmitToken(string text) {
         this.EnqueueEntry(text, "");
     }
     
@@ -214,11 +214,11 @@ internal class ScheduledRunner : TextEmitter {
         this.EnqueueEntry(text, "");
     }
     
-    protected override void EmitIdentifier(string text) {
+    protected override void EmitSegment(string text) {
         this.EnqueueEntry(text, "");
     }
     
-    protected override void EmitOperator(string text) {
+    protected override void EmitText(string text) {
         this.EnqueueEntry(text, "");
     }
     
@@ -234,14 +234,14 @@ internal class ScheduledRunner : TextEmitter {
         SegmentInfo segment = new SegmentInfo();
         segment.Font = Tier.Push;
         segment.Start = value;
-        segment.Size = 0;
+        segment.End = 0;
         this.segments.Add(segment);
     }
     
     internal override void Pop() {
         SegmentInfo segment = new SegmentInfo();
         segment.Font = Tier.Pop;
-        segment.Size = 0;
+        segment.End = 0;
         this.segments.Add(segment);
     }
     
