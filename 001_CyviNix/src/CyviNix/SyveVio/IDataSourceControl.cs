@@ -52,6 +52,10 @@ namespace CyviNix.SyveVio
 		/// </summary>
 		Boolean Collapsed { get; set; }
 		/// <summary>
+		/// Gets or sets whether the control is laid out from right to left.
+		/// </summary>
+		Boolean RightToLeftLayout { get; set; }
+		/// <summary>
 		/// Gets reference to the associated Control.
 		/// </summary>
 		Control GetControl();

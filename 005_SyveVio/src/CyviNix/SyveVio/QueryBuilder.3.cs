@@ -698,7 +698,7 @@ namespace CyviNix.SyveVio
 			{
 				this.activeSubQuery = value;
 
-				if (this.controlsCreated && this.activeSubQuery != null)
+				if (this.extendedSubqueries && this.activeSubQuery != null)
 				{
 					if (!this.IsDisposing && this.activeSubQuery.ControlsCreated)
 						this.activeSubQuery.CreateControls();

@@ -171,20 +171,20 @@ namespace CyviNix.SyveVio
 
 		internal void CreateQueryControls()
 		{
-			if (controlsCreated)
+			if (extendedSubqueries)
 				return;
 	
-			controlsCreated = true;
+			extendedSubqueries = true;
 			query.CreateControls();
 			tabControl.SelectedTab = activeSubQuery.QueryPage;
 		}
 
 		internal void DestroyQueryControls()
 		{
-			if (!controlsCreated)
+			if (!extendedSubqueries)
 				return;
 
-			controlsCreated = false;
+			extendedSubqueries = false;
 			query.DestroyControls();
 		}
 
@@ -390,7 +390,7 @@ namespace CyviNix.SyveVio
 
 		#region DataSourceAdding
 
-		internal void RaiseDataSourceAdding(SQLFromSource item, Point where, ref bool abort)
+		internal void FireAddObjectEvent(SQLFromSource item, Point where, ref bool abort)
 		{
 			if (dataSourceAddingHandler != null)
 				dataSourceAddingHandler(item, where, ref abort);
@@ -399,7 +399,7 @@ namespace CyviNix.SyveVio
 
 		#region DataSourceAdded
 
-		internal void RaiseDataSourceAdded(DataSource item)
+		internal void FireDatasourceAddedEvent(DataSource item)
 		{
 			if (dataSourceAddedHandler != null)
 				dataSourceAddedHandler(item);
@@ -573,7 +573,7 @@ namespace CyviNix.SyveVio
 			CompleteVisibleRefresh();
 		}
 
-		internal void RequestVisibleRefresh()
+		internal void InternalSubQueryChanged()
 		{
 			if (IsDisposing)
 				return;

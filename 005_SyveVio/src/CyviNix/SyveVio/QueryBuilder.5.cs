@@ -134,7 +134,7 @@ namespace CyviNix.SyveVio
         }
         
         
-        internal void FireCustomizeDatasourceFieldListEvent(DataSource ds, MetadataList fieldsList)
+        internal void FireSortMetadataFields(DataSource ds, MetadataList fieldsList)
         {
             if(customizeDatasourceFieldListHandler != null)
                 customizeDatasourceFieldListHandler(ds, fieldsList);
@@ -294,7 +294,7 @@ namespace CyviNix.SyveVio
                 gridCellValueChangedHandler(queryColumnListItem, column, row, oldValue, newValue);
         }
         
-        internal void FireCustomizeDatasourceCaptionEvent(DataSource dataSource, ref string captionStr)
+        internal void FireDataSourceCaptionChanging(DataSource dataSource, ref string captionStr)
         {
             if(customizeDatasourceCaptionHandler != null)
                 customizeDatasourceCaptionHandler(dataSource, ref captionStr);

@@ -226,6 +226,14 @@ namespace CyviNix.SyveVio
 			}
 		}
 
+		/// <summary>
+		/// The tab control that shows a tab page per sub-query.
+		/// </summary>
+		internal ICustomTabControl Tabs
+		{
+			get { return this.tabControl; }
+		}
+
 		[Browsable(false)]
 		public ICustomTreeView DatabaseSchemaTree
 		{
@@ -247,7 +255,7 @@ namespace CyviNix.SyveVio
 		[Browsable(false)]
 		public bool IsInitialized
 		{
-			get { return this.controlsCreated; }
+			get { return this.extendedSubqueries; }
 		}
 
 		[Browsable(false)]

@@ -29,7 +29,7 @@ namespace CyviNix.SyveVio
 		private SQLSelectStatement cachedSelect ;
 		private SQLSelectStatement loadingStatement ;
 		private ParameterList parameterList ;
-		private bool controlsCreated ;
+		internal bool extendedSubqueries ;
 		private SubQuery activeSubQuery ;
 		/// <summary>
 		/// Plain static, unlike DefaultImageList: one flag shared by every QueryBuilder in the

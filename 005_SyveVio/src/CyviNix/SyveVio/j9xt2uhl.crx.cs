@@ -371,12 +371,12 @@ namespace CyviNix.SyveVio
             return list;
         }
 
-        internal void RegisterSubQuery(SubQuery subQuery)
+        internal void InternalRegisterSubQuery(SubQuery subQuery)
         {
             subQueries.AddSubQuery(subQuery);
         }
 
-        internal void UnregisterSubQuery(SubQuery subQuery)
+        internal void InternalUnregisterSubQuery(SubQuery subQuery)
         {
             subQueries.RemoveSubQuery(subQuery);
         }

@@ -449,6 +449,114 @@ namespace CyviNix.SyveVio.Properties {
         /// <summary>
         ///   Looks up a localized string.
         /// </summary>
+        public static string StrAs {
+            get {
+                return ResourceManager.GetString("StrAs", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        public static string mss_QBDriverAzure {
+            get {
+                return ResourceManager.GetString("mss_QBDriverAzure", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        public static string mss_QBDriverMSCompact {
+            get {
+                return ResourceManager.GetString("mss_QBDriverMSCompact", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        public static string NotEmptyConditionExpression {
+            get {
+                return ResourceManager.GetString("NotEmptyConditionExpression", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        public static string NotEmptyOrderExpression {
+            get {
+                return ResourceManager.GetString("NotEmptyOrderExpression", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        public static string SchemaAttributePrefix {
+            get {
+                return ResourceManager.GetString("SchemaAttributePrefix", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        public static string SchemaAttributeLocalName {
+            get {
+                return ResourceManager.GetString("SchemaAttributeLocalName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        public static string SchemaNamespace {
+            get {
+                return ResourceManager.GetString("SchemaNamespace", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        public static string SchemaLocationAttribute {
+            get {
+                return ResourceManager.GetString("SchemaLocationAttribute", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        public static string SchemaLocation {
+            get {
+                return ResourceManager.GetString("SchemaLocation", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        public static string QueryTransformerXmlExportError {
+            get {
+                return ResourceManager.GetString("QueryTransformerXmlExportError", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
+        public static string QueryTransformerXmlImportError {
+            get {
+                return ResourceManager.GetString("QueryTransformerXmlImportError", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string.
+        /// </summary>
         public static string homepage {
             get {
                 return ResourceManager.GetString("homepage", resourceCulture);
