@@ -26,7 +26,7 @@ internal class TableReference : ClauseList2
 		if(Source != null)
 		{
 			Source.EmitWithAlias(Writer, Opts);
-			Source.EmitSuffix(Writer, Opts);
+			Source.WriteSourceLink(Writer, Opts);
 			return;
 		}
 		base.RenderCore(Writer, Opts);
@@ -203,7 +203,7 @@ internal class TableReference : ClauseList2
 			((ObjectReference)Source).FromObj.CollectItems(AList);
 	}
 
-	protected override bool ReplaceSource(SqlNode AOld, SqlNode ANew)
+	protected override bool ReplaceObject(SqlNode AOld, SqlNode ANew)
 	{
 		bool found = Source == AOld;
 		if(found)

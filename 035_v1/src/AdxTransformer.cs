@@ -329,7 +329,7 @@ internal class PipelineStage
                                     rule.Right.Assign(rightRows);
                                     if (leftEmpty)
                                     {
-                                        rule.Left.ApplyDefault();
+                                        rule.Left.OnSourceChanged(rule.Right);
                                     }
                                 }
                                 finally

@@ -115,6 +115,11 @@ class ClauseList2 : TextNodeCollection
         }
     }
 
+    protected virtual bool ReplaceObject(SqlNode oldObj, SqlNode newObj)
+    {
+        return false;
+    }
+
     internal ClauseList2 CastClause(DataSession session)
     {
         return (ClauseList2)CloneFor(session);

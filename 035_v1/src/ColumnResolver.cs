@@ -132,7 +132,7 @@ internal class ColumnResolver : TreeTraversal
 
 	private void BindColumnNames(SqlNode aSource, object aState)
 	{
-		aSource.ExpandColumns(((MatchState)aState).entries, ((MatchState)aState).values, expandAll);
+		aSource.CollectResults(((MatchState)aState).entries, ((MatchState)aState).values, expandAll);
 
 		ExtenderList kNames = aSource.ColumnNamesList;
 
@@ -693,9 +693,9 @@ internal class ColumnResolver : TreeTraversal
 		return kState;
 	}
 
-	protected override void LeaveNode(TreeNode2 aNode, object aState, TreeNode2 aParent, object aParentState)
+	protected override void FinishNode(TreeNode2 aNode, object aState, TreeNode2 aParent, object aParentState)
 	{
-		base.LeaveNode(aNode, aState, aParent, aParentState);
+		base.FinishNode(aNode, aState, aParent, aParentState);
 
 		if (aNode is BlockNode)
 		{

@@ -342,7 +342,7 @@ internal abstract class ControlBase : Component
         string text = link[0].Text.ToUpper();
         for (int i = 0; i < fields.Count; i++)
         {
-            if (!string.IsNullOrEmpty(fields[i].Alias) && fields[i].Alias.ToUpper() == text)
+            if (!string.IsNullOrEmpty(fields[i].DefaultValue) && fields[i].DefaultValue.ToUpper() == text)
                 return i;
         }
         return -1;
@@ -876,7 +876,7 @@ internal abstract class ControlBase : Component
         owner.AddSuspension();
         try
         {
-            if (!owner.Parameters.IsDirty)
+            if (!owner.Parameters.ForceReload)
             {
                 owner.Conditions.AddSuspension();
                 try

@@ -527,7 +527,7 @@ internal class DataSession : ChangeNotifier {
                 if (items.Count != 0) {
                     cursor.Reset((Node)items[0]);
                     cursor.Next();
-                    return cursor.__nff8c0dca41cfb35f2bafe21d();
+                    return cursor.ReadFooter();
                 }
                 Cell cell = cursor.Depth != -1 ? model.GetToken(cursor.Depth) : null;
                 throw new ResourceLoadException(StringDecoder.Decode("", 62890), cell);
@@ -625,7 +625,7 @@ internal class DataSession : ChangeNotifier {
                 if (items.Count != 0) {
                     cursor.Reset((Node)items[0]);
                     cursor.Next();
-                    return cursor.__neac246d156cce3167223053c();
+                    return cursor.ReadPadding();
                 }
                 Cell cell = cursor.Depth != -1 ? model.GetToken(cursor.Depth) : null;
                 throw new ResourceLoadException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 61193), SqlHelpers.aoe), cell);

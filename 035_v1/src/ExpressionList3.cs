@@ -86,18 +86,18 @@ internal class ExpressionList3 : SqlNode
 
                 if (joinKind != null)
                 {
-                    emitter.TryNewLine(options.FilterSetting.JoinOnNewLine);
+                    emitter.TryNewLine(options.FilterSetting.Enabled);
                 }
-                else if (options.FilterSetting.ListOnNewLine)
+                else if (options.FilterSetting.Compact)
                     emitter.NewLine();
 
                 Items[i].EmitJoinKind(emitter, options);
 
                 if (Items[i].JoinKind == null)
-                    emitter.TryNewLine(! options.FilterSetting.ListOnNewLine && (options.FilterSetting.ItemOnNewLine || options.FilterSetting.JoinOnNewLine));
+                    emitter.TryNewLine(! options.FilterSetting.Compact && (options.FilterSetting.Wrapped || options.FilterSetting.Enabled));
                 else
                 {
-                    emitter.TryNewLine(options.FilterSetting.ItemOnNewLine);
+                    emitter.TryNewLine(options.FilterSetting.Wrapped);
                 }
             }
 
@@ -105,10 +105,10 @@ internal class ExpressionList3 : SqlNode
             if (Items[i].JoinOn != null)
             {
                 emitter.PushValue(options.Priority);
-                emitter.TryNewLine(options.FilterSetting.ConditionOnNewLine);
+                emitter.TryNewLine(options.FilterSetting.Collapsed);
                 emitter.WriteText(StringDecoder.Decode("", 59066));
                 emitter.HoldDefaultIndent();
-                Items[i].JoinOn.WriteWithOptions(emitter, options, options.FilterSetting.ConditionOptions, 0);
+                Items[i].JoinOn.WriteWithOptions(emitter, options, options.FilterSetting.Spacing, 0);
                 emitter.Pop();
             }
         }

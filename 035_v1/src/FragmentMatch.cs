@@ -66,12 +66,12 @@ internal class FragmentMatch : SqlFragment
         NodeCollection2 x = new NodeCollection2(Context);
         try
         {
-            if (i.PrimaryStage.NewLineBefore)
+            if (i.PrimaryStage.Highlighted)
             {
                 x.AddNewline();
             }
             x.AddToken(StringDecoder.Decode("", 62727));
-            if (i.PrimaryStage.NewLineAfter)
+            if (i.PrimaryStage.Shadowed)
             {
                 x.AddNewline();
             }

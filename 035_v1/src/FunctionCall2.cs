@@ -113,8 +113,8 @@ internal class FunctionCall2 : SqlNode
                     if (Source is ParameterOwner && Params != null)
                     {              
                         for (int i = 0; i < Params.Count; i++)
-                            ((ParameterOwner)Source).Parameters.AddDefault();
-                        ((ParameterOwner)Source).Parameters.IsFixed = true;
+                            ((ParameterOwner)Source).Parameters.CreateParameter();
+                        ((ParameterOwner)Source).Parameters.ForceReload = true;
                     }
                 }
             }
@@ -129,7 +129,7 @@ internal class FunctionCall2 : SqlNode
                     FieldDefinition field = Results[i];
                     FieldDefinition sourceField = Source.Conditions[i];
                     field.DataType = sourceField.DataType;
-                    field.DataSize = sourceField.DataSize;
+                    field.Size = sourceField.Size;
                 }
         }
     }

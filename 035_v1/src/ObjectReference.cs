@@ -88,7 +88,7 @@ internal class ObjectReference : SqlNode
                     FieldDefinition orgValue = Source.Conditions[i];
 
                     value.DataType = orgValue.DataType;
-                    value.DataSize = orgValue.DataSize;
+                    value.Size = orgValue.Size;
                 }
             }
         }            

@@ -669,6 +669,14 @@ internal class FieldDefinition : CollectionItem
         return this.ResolvedRelation != null;
     }
 
+    /// <summary>
+    /// A field with neither a name nor a resolved expression adds nothing to a result list.
+    /// </summary>
+    internal bool IsRedundant()
+    {
+        return SqlHelpers.IsEmptyChain(this.Name) && !this.HasRelation();
+    }
+
     public override string ToString()
     {
         return this.NameText;

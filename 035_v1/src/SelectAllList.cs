@@ -20,10 +20,10 @@ internal class SelectAllList : NodeSequence
         {
             using (NodeCollection2 separator = new NodeCollection2(Context))
             {
-                if (options.SecondaryStage.NewLineBefore)
+                if (options.SecondaryStage.Highlighted)
                     separator.AddNewline();
                 separator.AddToken(StringDecoder.Decode("", 62727));
-                if (options.SecondaryStage.NewLineAfter)
+                if (options.SecondaryStage.Shadowed)
                     separator.AddNewline();
                 else
                     separator.AddTwoBreaks();

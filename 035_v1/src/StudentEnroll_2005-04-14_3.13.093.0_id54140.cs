@@ -1071,7 +1071,7 @@ internal static class SqlHelpers
 		{
 			if (targetLinks.FindMatchingIndex(sourceLinks[index]) == -1)
 			{
-				targetLinks.acp(sourceLinks[index].abp(targetClauses.Context));
+				targetLinks.AddClause(sourceLinks[index].CastClause(targetClauses.Context));
 				count++;
 			}
 		}

@@ -34,7 +34,7 @@ class TableReference2 : SqlNode2
 
         if (DatabaseObject.Source != null)
         {
-            DatabaseObject.Source.EmitTail(emitter, options);
+            DatabaseObject.Source.WriteSourceLink(emitter, options);
         }
     }
 }

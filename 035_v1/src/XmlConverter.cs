@@ -336,7 +336,7 @@ internal class NameSetBuilder : ItemBuilder
         }
     }
 
-    protected override bool __nae8aeff2a6485ebee034a547()
+    protected override bool IsItemReadOnly()
     {
         return primaryNames.IndexOf(AllNames[position]) == -1;
     }
@@ -788,7 +788,7 @@ internal partial class RecordCollection : ConfigNode
     internal ClauseList2 this[int index]
     {
         get => GetItem(index);
-        set => cay(index, value);
+        set => SetItem(index, value);
     }
 
     public RecordCollection(ConfigNode parent, DataSession session)
@@ -811,6 +811,27 @@ internal partial class RecordCollection : ConfigNode
     private ClauseList2 GetItem(int index)
     {
         return Items[index];
+    }
+
+    private void SetItem(int index, ClauseList2 value)
+    {
+        Items[index] = value;
+        Suspend();
+    }
+
+    /// <summary>
+    /// Replaces the records with one record per item of the list.
+    /// </summary>
+    internal void Assign(ClauseList2 rows)
+    {
+        Items.DisposeItems();
+        for (int i = 0; i < rows.Count; i++)
+        {
+            ClauseList2 record = new ClauseList2(Context);
+            record.AddText(rows[i].CloneNode(Context));
+            Items.AddClause(record);
+        }
+        Suspend();
     }
 
     internal System.Xml.XmlElement ToXml(System.Xml.XmlDocument document, string elementName, string itemName)

@@ -788,6 +788,10 @@ internal class SqlExpression : ExtendableComponent
 	{
 	}
 
+	internal virtual void RemoveOperand(SqlExpression operand)
+	{
+	}
+
 	internal virtual bool IsConstant()
 	{
 		return false;

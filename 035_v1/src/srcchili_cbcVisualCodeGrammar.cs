@@ -363,7 +363,7 @@ internal class LinkItem: ClauseList2 {
                     context.WriteToken( ".");
                 }
                 this.WriteParts( context, e);
-                this.Target.WriteSuffix( context, e);
+                this.Target.WriteSourceLink( context, e);
             }
         }
         else {
@@ -477,6 +477,10 @@ internal partial class LinkList: ClauseCollection2 {
     /// <returns>Element at the index</returns>
     private LinkItem GetLink( int index) {
         return (LinkItem) base[ index];
+    }
+    
+    private void SetLink( int index, LinkItem value) {
+        base[ index] = value;
     }
     
     internal void AddRange( LinkList alist) {
