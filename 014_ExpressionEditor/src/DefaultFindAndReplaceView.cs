@@ -102,6 +102,11 @@ internal class DefaultFindAndReplaceView : Form, IMessageFilter, IFindAndReplace
         set { selectionOnly.Checked = value; }
     }
 
+    public bool IsReplaceAvailable
+    {
+        get { return tabs.TabPages[1].Enabled; }
+    }
+
     public void DisableReplacePage()
     {
         tabs.TabPages[1].Enabled = false;
