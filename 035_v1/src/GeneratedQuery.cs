@@ -48,11 +48,11 @@ internal abstract class GeneratedQuery : BlockNode
     internal override void RemoveFragmentAt(int e)
     {
     }
-    internal override SqlFragment ExtractFragment(SqlFragment e)
+    internal override SqlFragment TakeFragment(SqlFragment e)
     {
         return null;
     }
-    internal override SqlFragment ExtractFragment(int e)
+    internal override SqlFragment TakeFragment(int e)
     {
         return null;
     }

@@ -42,7 +42,7 @@ internal class ReaderColumnField : TableColumnField
         bool blnResult = true;
         try
         {
-            drDataSource = this.Context.Database.bcg(this._dataSourceName, true);
+            drDataSource = this.Context.Database.GetReader(this._dataSourceName, true);
         }
         catch
         {
@@ -64,12 +64,12 @@ internal class ReaderColumnField : TableColumnField
     /// <exclude/>
     internal override void OnBeforeProcess()
     {
-        bool blnIsDForm = this.Context.Database.cxt;
+        bool blnIsDForm = this.Context.Database.IsOpen;
         if (blnIsDForm)
         {
             if (!string.IsNullOrEmpty(_dataSourceName))
             {
-                dataReader = this.Context.Database.bcg(this._dataSourceName, false);
+                dataReader = this.Context.Database.GetReader(this._dataSourceName, false);
             }
             else
             {
@@ -92,7 +92,7 @@ internal class ReaderColumnField : TableColumnField
     }
 
     /// <exclude/>
-    protected override void __nddb2ee5d167e3970d20fedf3(ClauseList2 activeName)
+    protected override void FillClauses(ClauseList2 activeName)
     {
         if (this.ColumnIndex != -1)
         {
@@ -101,7 +101,7 @@ internal class ReaderColumnField : TableColumnField
     }
 
     /// <exclude/>
-    protected override bool __nfab1b845b43430d5b3727e2c()
+    protected override bool ReadNext()
     {
         return this.Reader.Read();
     }

@@ -39,7 +39,7 @@ internal class ReaderRowSource : TableRowSource
 		bool flag = true;
 		try
 		{
-			dataReader = base.Context.Database.bcg(text, true);
+			dataReader = base.Context.Database.GetReader(text, true);
 		}
 		catch
 		{
@@ -58,7 +58,7 @@ internal class ReaderRowSource : TableRowSource
 
 	internal override void OnBegin()
 	{
-		if (!base.Context.Database.cxt)
+		if (!base.Context.Database.IsOpen)
 		{
 			throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 60860), SqlHelpers.aou));
 		}
@@ -69,7 +69,7 @@ internal class ReaderRowSource : TableRowSource
 		{
 			if (base.Output != null)
 			{
-				filter = base.Output.bqt(base.Context, IdColumnName, KeyColumnName, Permissions.Select, SqlHelpers.LikeAnyChar.ToString(), SqlHelpers.LikeSingleChar.ToString());
+				filter = base.Output.BuildFilterExpression(base.Context, IdColumnName, KeyColumnName, Permissions.Select, SqlHelpers.LikeAnyChar.ToString(), SqlHelpers.LikeSingleChar.ToString());
 			}
 			else
 			{
@@ -90,7 +90,7 @@ internal class ReaderRowSource : TableRowSource
 		{
 			if (base.Output != null)
 			{
-				filter = base.Output.bqt(base.Context, IdColumnName, KeyColumnName, Permissions.Insert, SqlHelpers.LikeAnyChar.ToString(), SqlHelpers.LikeSingleChar.ToString());
+				filter = base.Output.BuildFilterExpression(base.Context, IdColumnName, KeyColumnName, Permissions.Insert, SqlHelpers.LikeAnyChar.ToString(), SqlHelpers.LikeSingleChar.ToString());
 			}
 			else
 			{
@@ -111,7 +111,7 @@ internal class ReaderRowSource : TableRowSource
 		{
 			if (base.Output != null)
 			{
-				filter = base.Output.bqt(base.Context, IdColumnName, KeyColumnName, Permissions.Update, SqlHelpers.LikeAnyChar.ToString(), SqlHelpers.LikeSingleChar.ToString());
+				filter = base.Output.BuildFilterExpression(base.Context, IdColumnName, KeyColumnName, Permissions.Update, SqlHelpers.LikeAnyChar.ToString(), SqlHelpers.LikeSingleChar.ToString());
 			}
 			else
 			{
@@ -132,7 +132,7 @@ internal class ReaderRowSource : TableRowSource
 		{
 			if (base.Output != null)
 			{
-				filter = base.Output.bqt(base.Context, IdColumnName, KeyColumnName, Permissions.Delete, SqlHelpers.LikeAnyChar.ToString(), SqlHelpers.LikeSingleChar.ToString());
+				filter = base.Output.BuildFilterExpression(base.Context, IdColumnName, KeyColumnName, Permissions.Delete, SqlHelpers.LikeAnyChar.ToString(), SqlHelpers.LikeSingleChar.ToString());
 			}
 			else
 			{
@@ -149,7 +149,7 @@ internal class ReaderRowSource : TableRowSource
 			}
 		}
 
-		reader = base.Context.Database.bcg(text, false);
+		reader = base.Context.Database.GetReader(text, false);
 		if (Reader != null && !string.IsNullOrEmpty(IdColumnName))
 		{
 			IdColumnIndex = Reader.GetOrdinal(IdColumnName);
@@ -250,14 +250,14 @@ internal class ReaderRowSource : TableRowSource
 		}
 	}
 
-	protected override object __n2cc80beabc2f430b2bac018e()
+	protected override object GetTypeMarker()
 	{
 		if (LabelColumnIndex != -1)
 		{
 			return Convert.ToString(Reader[LabelColumnIndex]);
 		}
 
-		return base.__n2cc80beabc2f430b2bac018e();
+		return base.GetTypeMarker();
 	}
 
 	protected override object GetPendingMarker()
@@ -285,7 +285,7 @@ internal class ReaderRowSource : TableRowSource
 		return Reader != null && Reader.Read();
 	}
 
-	protected override void __n8cd7613cbba05ca501511efb()
+	protected override void OnEnd()
 	{
 		if (Reader == null)
 		{
@@ -301,11 +301,11 @@ internal class ReaderRowSource : TableRowSource
 		if (KeyColumnIndex != -1)
 		{
 			keyNode.Text = TrimIfRequired(Convert.ToString(Reader[KeyColumnIndex]));
-			keyNode.KeepCase = base.Context.Connection.ctm();
+			keyNode.KeepCase = base.Context.Connection.IsCaseSensitive();
 			if (IdColumnIndex != -1 && Reader[IdColumnIndex] != DBNull.Value)
 			{
 				idNode.Text = TrimIfRequired(Convert.ToString(Reader[IdColumnIndex]));
-				idNode.KeepCase = base.Context.Connection.ctm();
+				idNode.KeepCase = base.Context.Connection.IsCaseSensitive();
 			}
 		}
 	}
@@ -315,11 +315,11 @@ internal class ReaderRowSource : TableRowSource
 		if (FlagColumnIndex != -1)
 		{
 			flagNode.Text = TrimIfRequired(Convert.ToString(Reader[FlagColumnIndex]));
-			flagNode.KeepCase = base.Context.Connection.ctm();
+			flagNode.KeepCase = base.Context.Connection.IsCaseSensitive();
 			if (TextColumnIndex != -1 && Reader[TextColumnIndex] != DBNull.Value)
 			{
 				textNode.Text = TrimIfRequired(Convert.ToString(Reader[TextColumnIndex]));
-				textNode.KeepCase = base.Context.Connection.ctm();
+				textNode.KeepCase = base.Context.Connection.IsCaseSensitive();
 			}
 
 			if (OwnerColumnIndex == -1)
@@ -331,7 +331,7 @@ internal class ReaderRowSource : TableRowSource
 			{
 				CasedTextNode ownerNode = new CasedTextNode(base.Context);
 				ownerNode.Text = TrimIfRequired(Convert.ToString(Reader[OwnerColumnIndex]));
-				ownerNode.KeepCase = base.Context.Connection.ctm();
+				ownerNode.KeepCase = base.Context.Connection.IsCaseSensitive();
 				clauses.AddText(ownerNode);
 			}
 		}

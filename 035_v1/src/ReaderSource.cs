@@ -27,7 +27,7 @@ internal class ReaderSource : TableRecordSource
         IDataReader testReader = null;
         try
         {
-            testReader = Context.Database.ExecuteReader(CommandText, true);
+            testReader = Context.Database.GetReader(CommandText, true);
         }
         catch
         {
@@ -49,10 +49,10 @@ internal class ReaderSource : TableRecordSource
 
         if (!Context.Database.IsOpen)
         {
-            throw new ProcessingException(SqlHelpers.Messages.GetText(StringDecoder.Decode("", 60860), SqlHelpers.Culture));
+            throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 60860), SqlHelpers.aou));
         }
 
-        reader = Context.Database.ExecuteReader(CommandText, false);
+        reader = Context.Database.GetReader(CommandText, false);
 
         NameColumnIndex = Reader.FieldCount > 0 && !string.IsNullOrEmpty(NameColumn) ? Reader.GetOrdinal(NameColumn) : -1;
         DisplayColumnIndex = Reader.FieldCount > 0 && !string.IsNullOrEmpty(DisplayColumn) ? Reader.GetOrdinal(DisplayColumn) : -1;
@@ -85,18 +85,18 @@ internal class ReaderSource : TableRecordSource
         if (Reader != null && TitleColumnIndex != -1 && Reader[TitleColumnIndex] != DBNull.Value)
         {
             titleText.Text = TrimIfNeeded(Convert.ToString(Reader.GetValue(TitleColumnIndex)));
-            titleText.KeepCase = Context.Connection.PreserveCase();
+            titleText.KeepCase = Context.Connection.IsCaseSensitive();
         }
 
         if (Reader != null && DisplayColumnIndex != -1 && Reader[DisplayColumnIndex] != DBNull.Value)
         {
             displayText.Text = TrimIfNeeded(Convert.ToString(Reader.GetValue(DisplayColumnIndex)));
-            displayText.KeepCase = Context.Connection.PreserveCase();
+            displayText.KeepCase = Context.Connection.IsCaseSensitive();
         }
 
         if (Reader != null && NameColumnIndex != -1 && Reader[NameColumnIndex] != DBNull.Value)
         {
-            var name = new CasedTextNode(Context, Convert.ToString(Reader.GetValue(NameColumnIndex)), Context.Connection.PreserveCase());
+            var name = new CasedTextNode(Context, Convert.ToString(Reader.GetValue(NameColumnIndex)), Context.Connection.IsCaseSensitive());
             row.AddText(name);
         }
     }
@@ -119,7 +119,7 @@ internal class ReaderSource : TableRecordSource
 
         if (SubtitleColumnIndex != -1)
         {
-            var subtitle = new CasedTextNode(Context, Convert.ToString(Reader.GetValue(SubtitleColumnIndex)), Context.Connection.PreserveCase());
+            var subtitle = new CasedTextNode(Context, Convert.ToString(Reader.GetValue(SubtitleColumnIndex)), Context.Connection.IsCaseSensitive());
             row.AddText(subtitle);
         }
     }
@@ -141,8 +141,8 @@ internal class ReaderSource : TableRecordSource
     {
         if (!string.IsNullOrEmpty(GroupColumn))
         {
-            links.AppendNamedTerm(linkValues[SortOrder], Context.Connection.PreserveCase());
-            altLinks.AppendNamedTerm(altLinkValues[SortOrder], Context.Connection.PreserveCase());
+            links.AppendNamedTerm(linkValues[SortOrder], Context.Connection.IsCaseSensitive());
+            altLinks.AppendNamedTerm(altLinkValues[SortOrder], Context.Connection.IsCaseSensitive());
             return;
         }
 
@@ -154,13 +154,13 @@ internal class ReaderSource : TableRecordSource
         string value = TrimIfNeeded(Convert.ToString(Reader.GetValue(LinkColumnIndex)));
         if (!string.IsNullOrEmpty(value))
         {
-            links.AppendNamedTerm(value, Context.Connection.PreserveCase());
+            links.AppendNamedTerm(value, Context.Connection.IsCaseSensitive());
         }
 
         value = TrimIfNeeded(Convert.ToString(Reader.GetValue(AltLinkColumnIndex)));
         if (!string.IsNullOrEmpty(value))
         {
-            altLinks.AppendNamedTerm(value, Context.Connection.PreserveCase());
+            altLinks.AppendNamedTerm(value, Context.Connection.IsCaseSensitive());
         }
 
         if (PathColumnIndex != -1)

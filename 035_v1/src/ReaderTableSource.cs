@@ -26,7 +26,7 @@ internal class ReaderTableSource : TableSource
         if (ColumnIndex != -1)
         {
             text.Text = TrimValue(Convert.ToString(Reader[ColumnIndex]));
-            text.KeepCase = Context.Connection.PreserveCase();
+            text.KeepCase = Context.Connection.IsCaseSensitive();
         }
     }
 
@@ -36,7 +36,7 @@ internal class ReaderTableSource : TableSource
         IDataReader testReader = null;
         try
         {
-            testReader = Context.Database.ExecuteReader(CommandText, true);
+            testReader = Context.Database.GetReader(CommandText, true);
         }
         catch
         {
@@ -56,10 +56,10 @@ internal class ReaderTableSource : TableSource
     {
         if (!Context.Database.IsOpen)
         {
-            throw new ProcessingException(SqlHelpers.Messages.GetText(StringDecoder.Decode("", 60860), SqlHelpers.Culture));
+            throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 60860), SqlHelpers.aou));
         }
 
-        reader = Context.Database.ExecuteReader(CommandText, false);
+        reader = Context.Database.GetReader(CommandText, false);
 
         if (Reader != null && !string.IsNullOrEmpty(ColumnName))
         {

@@ -383,6 +383,7 @@ internal static class SqlHelpers
 	internal static string aoe = "Expected a name.";
 	internal static string aqw = "The query \"{0}\" failed: {1}";
 	internal static string aov = "No relation columns are given.";
+	internal static string aou = "The database is not open.";
 	internal static string aow = "The relation on \"{0}\" cannot be checked.";
 
 	static SqlHelpers()

@@ -69,9 +69,9 @@ internal class TableColumnField : ItemProcessor
     }
 
     /// <exclude/>
-    protected override void __nddb2ee5d167e3970d20fedf3(ClauseList2 activeName)
+    protected override void FillClauses(ClauseList2 activeName)
     {
-        base.__nddb2ee5d167e3970d20fedf3(activeName);
+        base.FillClauses(activeName);
         if (this.ColumnIndex != -1)
         {
             activeName.AppendNamedTerm(this.Normalize((string)this.SourceTable.Rows[this._rowIndex][this.ColumnIndex]), base.Context.Connection.HasActiveMode());
@@ -79,7 +79,7 @@ internal class TableColumnField : ItemProcessor
     }
 
     /// <exclude/>
-    protected override bool __nfab1b845b43430d5b3727e2c()
+    protected override bool ReadNext()
     {
         int current = this._rowIndex;
         int last = this.SourceTable.Rows.Count - 1;

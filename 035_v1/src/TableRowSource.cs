@@ -160,14 +160,14 @@ internal class TableRowSource : MarkedItemBuilder
 		}
 	}
 
-	protected override object __n2cc80beabc2f430b2bac018e()
+	protected override object GetTypeMarker()
 	{
 		if (LabelColumnIndex != -1)
 		{
 			return Convert.ToString(Table.Rows[RowIndex][LabelColumnIndex]);
 		}
 
-		return base.__n2cc80beabc2f430b2bac018e();
+		return base.GetTypeMarker();
 	}
 
 	protected override object GetPendingMarker()
@@ -195,11 +195,11 @@ internal class TableRowSource : MarkedItemBuilder
 		if (KeyColumnIndex != -1)
 		{
 			keyNode.Text = TrimIfRequired(Convert.ToString(Table.Rows[RowIndex][KeyColumnIndex]));
-			keyNode.KeepCase = base.Context.Connection.ctm();
+			keyNode.KeepCase = base.Context.Connection.IsCaseSensitive();
 			if (IdColumnIndex != -1 && Table.Rows[RowIndex][IdColumnIndex] != DBNull.Value)
 			{
 				idNode.Text = TrimIfRequired(Convert.ToString(Table.Rows[RowIndex][IdColumnIndex]));
-				idNode.KeepCase = base.Context.Connection.ctm();
+				idNode.KeepCase = base.Context.Connection.IsCaseSensitive();
 			}
 		}
 	}
@@ -209,18 +209,18 @@ internal class TableRowSource : MarkedItemBuilder
 		if (FlagColumnIndex != -1)
 		{
 			flagNode.Text = TrimIfRequired(Convert.ToString(Table.Rows[RowIndex][FlagColumnIndex]));
-			flagNode.KeepCase = base.Context.Connection.ctm();
+			flagNode.KeepCase = base.Context.Connection.IsCaseSensitive();
 			if (TextColumnIndex != -1 && Table.Rows[RowIndex][TextColumnIndex] != DBNull.Value)
 			{
 				textNode.Text = TrimIfRequired(Convert.ToString(Table.Rows[RowIndex][TextColumnIndex]));
-				textNode.KeepCase = base.Context.Connection.ctm();
+				textNode.KeepCase = base.Context.Connection.IsCaseSensitive();
 			}
 
 			if (OwnerColumnIndex != -1 && Table.Rows[RowIndex][OwnerColumnIndex] != DBNull.Value)
 			{
 				CasedTextNode ownerNode = new CasedTextNode(base.Context);
 				ownerNode.Text = TrimIfRequired(Convert.ToString(Table.Rows[RowIndex][OwnerColumnIndex]));
-				ownerNode.KeepCase = base.Context.Connection.ctm();
+				ownerNode.KeepCase = base.Context.Connection.IsCaseSensitive();
 				clauses.AddText(ownerNode);
 			}
 		}
@@ -236,7 +236,7 @@ internal class TableRowSource : MarkedItemBuilder
 					found.RemoveAndDispose(0);
 				}
 
-				if (base.Context.Connection.__nda994ae702706699db344975() && found.Count > 0)
+				if (base.Context.Connection.UsesTableAlias() && found.Count > 0)
 				{
 					textNode.CopyFrom(found[0]);
 					found.RemoveAndDispose(0);

@@ -59,7 +59,7 @@ internal class TableSource : BatchWriter
         if (ColumnIndex != -1)
         {
             text.Text = TrimValue(Convert.ToString(Table.Rows[rowIndex][ColumnIndex]));
-            text.KeepCase = Context.Connection.PreserveCase();
+            text.KeepCase = Context.Connection.IsCaseSensitive();
         }
     }
 }
