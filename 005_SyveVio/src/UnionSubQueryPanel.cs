@@ -93,6 +93,10 @@ namespace CyviNix.SyveVio
         /// </summary>
         public void UpdateOverviewPane()
         {
+            // the design pane lays itself out while it is being created, before this panel holds it
+            if (designPane == null || overview == null)
+                return;
+
             bool visible;
             switch (queryBuilder.PanesConfigurationOptions.DesignPaneOverviewVisible)
             {
