@@ -86,12 +86,13 @@ namespace CyviNix.SyveVio
 
 		protected override Type GetScannerClass()
 		{
-			return typeof(CNXScanner);
+			// CNXParser's scanner (CNXScanner, tokens up to 601) is in no folder, so the SQL-2003 pair reads its queries
+			return typeof(SqlScanner5);
 		}
 
 		protected override Type GetParserClass()
 		{
-			return typeof(CNXParser);
+			return typeof(SqlQueryParser2);
 		}
 		#endregion
 

@@ -39,7 +39,7 @@ public event System.EventHandler SQLUpdated
 			set
 			{
 				if (QueryBuilder == null)
-					throw new QueryBuilderException(Localizer.STR_NOQB);
+					throw new QueryBuilderException(Helpers.Localizer.GetString("STR_NOQB", Constants.strNoQueryBuilder));
 
 				if (QueryBuilder.SleepMode)
 				{

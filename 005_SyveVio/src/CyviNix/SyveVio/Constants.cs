@@ -252,6 +252,7 @@ namespace CyviNix.SyveVio
     public const string strNoLinkedObjects = "No linked objects";
     public const string strNoMetadataProvider = "No metadata provider.";
     public const string strNoObjectsFound = "No objects found";
+    public const string strNoQueryBuilder = "The QueryBuilder property is not set.";
     public const string strNoSorting = "No Sorting";
     public const string strNoSyntaxProvider = "No syntax provider.";
     public const string strObjectProperties = "Object Properties";
