@@ -27,8 +27,8 @@ namespace CyviNix.SyveVio
 
 			if (_metadataContainer != null)
 			{
-				textDefaultDatabaseName.Text = _metadataContainer.DefaultDatabaseNameStr;
-				textDefaultSchemaName.Text = _metadataContainer.DefaultSchemaNamesStr;
+				textDefaultDatabaseName.Text = GetDefaultNames(MetadataType.Database);
+				textDefaultSchemaName.Text = GetDefaultNames(MetadataType.Schema);
 			}
 
 			textDefaultDatabaseName.Leave += new EventHandler(defaultDatabase_Leave);
@@ -48,9 +48,30 @@ namespace CyviNix.SyveVio
 			Form form = FindForm();
 			using (new CursorKeeper(Cursors.WaitCursor))
 			{
-				_metadataContainer.DefaultDatabaseNameStr = textDefaultDatabaseName.Text;
-				_metadataContainer.DefaultSchemaNamesStr = textDefaultSchemaName.Text;
+				SetDefaultNames(MetadataType.Database, textDefaultDatabaseName.Text);
+				SetDefaultNames(MetadataType.Schema, textDefaultSchemaName.Text);
 			}
+		}
+
+		// The 2.x metadata marks default databases and schemas on the namespaces themselves; the
+		// boxes list the names of the marked ones, separated by commas.
+		private string GetDefaultNames(MetadataType type)
+		{
+			System.Collections.Generic.List<string> names = new System.Collections.Generic.List<string>();
+			foreach (MetadataNamespace item in _metadataContainer.Items.GetItemsRecursive<MetadataNamespace>(type))
+				if (item.Default)
+					names.Add(item.Name);
+			return string.Join(", ", names.ToArray());
+		}
+
+		private void SetDefaultNames(MetadataType type, string text)
+		{
+			System.Collections.Generic.List<string> names = new System.Collections.Generic.List<string>();
+			foreach (string name in text.Split(','))
+				if (name.Trim().Length > 0)
+					names.Add(name.Trim());
+			foreach (MetadataNamespace item in _metadataContainer.Items.GetItemsRecursive<MetadataNamespace>(type))
+				item.Default = names.Contains(item.Name);
 		}
 
 		private void InitializeComponent()
@@ -186,12 +207,14 @@ namespace CyviNix.SyveVio
 			if (!_mo.SQLContext.SyntaxProvider.IsSupportSchemas())
 				textSchema.Enabled = false;
 
-			textDatabase.Text = _mo.DatabaseStrNotQuoted;
-			textSchema.Text = _mo.SchemaStrNotQuoted;
-			textName.Text = _mo.NameStrNotQuoted;
+			textDatabase.Text = _mo.Database != null ? _mo.Database.Name : "";
+			textSchema.Text = _mo.Schema != null ? _mo.Schema.Name : "";
+			textName.Text = _mo.Name;
 			textExpression.Text = _mo.Expression;
-			textShortDescription.Text = _mo.ShortDescription;
-			textLongDescription.Text = _mo.LongDescription;
+			textShortDescription.Text = _mo.Description;
+			textLongDescription.Text = _mo.Description;
+			// the 2.x metadata has one description, edited in the short description box
+			labelLongDescription.Visible = panel11.Visible = false;
 
 			textName.Leave += new EventHandler(Name_Leave);
 			textExpression.Leave += new EventHandler(Expression_Leave);
@@ -213,10 +236,10 @@ namespace CyviNix.SyveVio
 
 		void Name_Leave(object sender, EventArgs e)
 		{
-			if (textName.Text != _mo.NameStr)
+			if (textName.Text != _mo.Name)
 			{
-				_mo.NameStr = textName.Text;
-				_node.Text = _mo.NameStrNotQuoted;
+				_mo.Name = textName.Text;
+				_node.Text = _mo.Name;
 				_node.TreeView.Refresh();
 			}
 		}
@@ -229,14 +252,14 @@ namespace CyviNix.SyveVio
 
 		void ShortDescription_Leave(object sender, EventArgs e)
 		{
-			if (textShortDescription.Text != _mo.ShortDescription)
-				_mo.ShortDescription = textShortDescription.Text;
+			if (textShortDescription.Text != _mo.Description)
+				_mo.Description = textShortDescription.Text;
 		}
 
 		void LongDescription_Leave(object sender, EventArgs e)
 		{
-			if (textLongDescription.Text != _mo.LongDescription)
-				_mo.LongDescription = textLongDescription.Text;
+			if (textLongDescription.Text != _mo.Description)
+				_mo.Description = textLongDescription.Text;
 		}
 
 		private void InitializeComponent()
