@@ -487,7 +487,7 @@ internal partial class BaseQueryParser : BaseParser
     public void ParseFulltextSearch(out SQLExpressionItem expression)
     {
         Get();
-        AstTokenBuiltin functionName = new AstTokenBuiltin(SQLContext, ResourceStrings.GetInternedString("", 60841));
+        AstTokenKeyword functionName = new AstTokenKeyword(SQLContext, ResourceStrings.GetInternedString("", 60841));
         SQLExpressionFulltextSearchItem searchItem = new SQLExpressionFulltextSearchItem(SQLContext);
         expression = searchItem;
         searchItem.FunctionName = functionName;
