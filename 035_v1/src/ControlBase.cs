@@ -444,7 +444,7 @@ internal abstract class ControlBase : Component
     internal virtual CasedTextNode GetDefaultSchema(DataSession session)
     {
         if (session.Configuration != null && session.Configuration.Keywords.Count > 0)
-            return session.Configuration.Keywords[0];
+            return session.Configuration.Keywords[0].CloneCasedText(session);
         return new CasedTextNode(session, "");
     }
 
