@@ -130,8 +130,8 @@ namespace CyviNix.SyveVio
                     var databaseName = dataReader.GetString(ordinal2);
                     var tableName = dataReader.GetString(ordinal);
                     var name = new MetadataQualifiedName();
-                    name.Add(databaseName, MetadataType.Objects);
-                    name.Add(tableName, MetadataType.Database);
+                    name.Add(tableName, MetadataType.Objects);
+                    name.Add(databaseName, MetadataType.Database);
                     list.Add(name);
                 }
 

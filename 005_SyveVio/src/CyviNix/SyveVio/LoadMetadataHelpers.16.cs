@@ -86,8 +86,8 @@ namespace CyviNix.SyveVio
 
 				while (reader.Read())
 				{
-					var name = reader.GetString(ownerOrdIndex);
-					var ownerName = reader.GetString(nameOrdIndex);
+					var name = reader.GetString(nameOrdIndex);
+					var ownerName = reader.GetString(ownerOrdIndex);
 
 					var ownerQualifiedName = new MetadataQualifiedName();
 					ownerQualifiedName.Add(name, MetadataType.Objects);
