@@ -368,7 +368,7 @@ internal partial class BaseQueryParser : BaseParser
     items.AddSymbol(this.t.val);
   }
 
-  // [name '.'] name
+  // [name '.'] name (stored last part first, as ParseDatabaseObjectName does)
   public void ParseFunctionName(out SQLQualifiedName name)
   {
     name = new SQLQualifiedName(this.SQLContext);
@@ -376,11 +376,11 @@ internal partial class BaseQueryParser : BaseParser
     if (this.GetWayNode().Data == 1)
     {
       this.ParseIdentifier(out part);
-      name.Add(part);
+      name.Insert(0, part);
       this.Get();
     }
     this.ParseIdentifier(out part);
-    name.Add(part);
+    name.Insert(0, part);
   }
 
   // name '(' ('*' | [ALL | DISTINCT] arguments) ')': an aggregate where the context knows the name
