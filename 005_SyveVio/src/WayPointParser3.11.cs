@@ -14,13 +14,11 @@ partial class WayPointParser3 : BaseParser
             case 0:
                 {
                     Get();
-                    Get();
                     constant.AddNumber(t.val);
                     break;
                 }
             case 1:
                 {
-                    Get();
                     Get();
                     constant.AddNumber(t.val);
                     break;
@@ -33,14 +31,14 @@ partial class WayPointParser3 : BaseParser
                 }
             case 3:
                 {
-                    iuq(out token);
+                    ParseIdentifierToken(out token);
                     constant.Add(token);
                     break;
                 }
             case 4:
                 {
                     Get();
-                    iuq(out token);
+                    ParseIdentifierToken(out token);
                     constant.AddKeyword(ResourceStrings.GetInternedString("", 62798));
                     constant.AddSpace();
                     constant.Add(token);
@@ -49,7 +47,7 @@ partial class WayPointParser3 : BaseParser
             case 5:
                 {
                     Get();
-                    iuq(out token);
+                    ParseIdentifierToken(out token);
                     constant.AddKeyword(ResourceStrings.GetInternedString("", 59705));
                     constant.AddSpace();
                     constant.Add(token);
@@ -58,7 +56,7 @@ partial class WayPointParser3 : BaseParser
             case 6:
                 {
                     Get();
-                    iuq(out token);
+                    ParseIdentifierToken(out token);
                     constant.AddKeyword(ResourceStrings.GetInternedString("", 59636));
                     constant.AddSpace();
                     constant.Add(token);
@@ -434,7 +432,7 @@ partial class WayPointParser3 : BaseParser
                                 }
                         }
                     }
-                    iun(out parameters);
+                    ParseArgumentList(out parameters);
                     if (SQLContext.IsNameOfPrefixedAggregate(name) ||
                         SQLContext.IsNameOfAggregate(name) ||
                         SQLContext.IsNameOfCustomAggregate(name))

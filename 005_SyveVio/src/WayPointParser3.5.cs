@@ -48,9 +48,9 @@ internal partial class WayPointParser3: BaseParser
 
 						Expect(ways, 524);
 
-						// This recursive call can nest to any depth. Each level takes its own pair
-						// of pooled lists.
-						ParseExpression(ways);
+						// A full expression inside the parentheses, as the parse pass reads it
+						// (ParseExpressionTerm).
+						ParseExpression2(ways);
 
 						ParseOptionalTail2(ways);
 
@@ -336,9 +336,7 @@ internal partial class WayPointParser3: BaseParser
 
 						Expect(ways, 14);
 
-						// Calls back into ParseExpression, so the two methods recurse into each
-						// other.
-						ParseExpression(ways);
+						ParseExpression2(ways);
 
 						ParseCommaSeparatedItems3(ways);
 
@@ -397,7 +395,7 @@ internal partial class WayPointParser3: BaseParser
 
 						Expect(ways, 14);
 
-						ParseExpression(ways);
+						ParseExpression2(ways);
 
 						// Adds the paths that just took one more item to result, marked as a
 						// possible end point, while ways carries them into the next pass.

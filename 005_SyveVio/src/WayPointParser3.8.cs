@@ -69,13 +69,13 @@ internal partial class WayPointParser3 : BaseParser
 	public void ParseTableReferences(WayPointList wayPoints)
 	{
 		ParseFromPart(wayPoints);
-		ParseOptionalAlias(wayPoints);
+		ParseTermWithSuffix(wayPoints);
 	}
 	public void ParseSelectItems(WayPointList wayPoints)
 	{
 		Expect(wayPoints, 392);
 		ParseSelectItemEntry(wayPoints);
-		ParseCommaList(wayPoints);
+		ParseCommaSeparatedItems2(wayPoints);
 	}
 	public void ParseSelectItemEntry(WayPointList wayPoints)
 	{
@@ -88,7 +88,7 @@ internal partial class WayPointParser3 : BaseParser
 	public void ParseParenthesizedClause(WayPointList wayPoints)
 	{
 		ParsePredicate2(wayPoints);
-		ParseBracketedList(wayPoints);
+		ParseBracketedClauseOne(wayPoints);
 		Expect(wayPoints, 50);
 		Expect(wayPoints, 524);
 		ParseTableReferences(wayPoints);
@@ -417,24 +417,24 @@ internal partial class WayPointParser3 : BaseParser
 	}
 	public void ParseTypeSpec(WayPointList wayPoints)
 	{
-		ParseSelectItem(wayPoints);
+		ParseDataType(wayPoints);
 	}
 	public void ParseNumericType(WayPointList wayPoints)
 	{
 		ParseScaleArgument(wayPoints);
-		ParseNumericTypeSuffix(wayPoints);
+		ParseBracketedName(wayPoints);
 	}
 	public void ParseCharType(WayPointList wayPoints)
 	{
-		ParseCharTypeBody(wayPoints);
+		ParseEntryPoint(wayPoints);
 	}
 	public void ParseVarcharType(WayPointList wayPoints)
 	{
-		ParseVarcharTypeBody(wayPoints);
+		ParseCompoundExpression(wayPoints);
 	}
 	public void ParseBinaryType(WayPointList wayPoints)
 	{
-		ParseBinaryTypeBody(wayPoints);
+		ParseReservedWord(wayPoints);
 	}
 	public void ParseOptionalDefault(WayPointList wayPoints)
 	{
@@ -446,10 +446,11 @@ internal partial class WayPointParser3 : BaseParser
 	{
 		ParseWayPoints(wayPoints);
 	}
-	public void ParseSelect()
+	public override SQLSelectStatement ParseSelect()
 	{
 		SQLSelectStatement __result;
 		ParseSelectStatement(out __result);
+		return __result;
 	}
 	public void ParseSelectStatement(out SQLSelectStatement __result)
 	{
