@@ -131,7 +131,7 @@ internal partial class WayPointParser3 : BaseParser
         {
             Get();
             ParseExpression(out t);
-            v.ASy("VPT_LParen");
+            v.ASy(ResourceStrings.GetInternedString("", 62373));
             v.ASp();
             v.Add(t);
         }
