@@ -534,6 +534,18 @@ namespace CyviNix.SyveVio
 		/// and appends it to the resulting string.
 		/// </summary>
 		/// <param name="keyword">Keyword to be written.</param>
+		// "order by" -> "Order By": the first char of each word upper, the others lower
+		private static string FirstUpper(string keyword)
+		{
+			char[] chars = keyword.ToLowerInvariant().ToCharArray();
+			for (int i = 0; i < chars.Length; i++)
+			{
+				if (i == 0 || chars[i - 1] == ' ')
+					chars[i] = char.ToUpperInvariant(chars[i]);
+			}
+			return new string(chars);
+		}
+
 		public void WriteKeyword(string keyword)
 		{
 			this.CheckSpaceWritten();
@@ -544,6 +556,9 @@ namespace CyviNix.SyveVio
 					break;
 				case KeywordFormat.LowerCase:
 					this.WriteKeywordInternal(keyword.ToLowerInvariant());
+					break;
+				case KeywordFormat.FirstUpper:
+					this.WriteKeywordInternal(FirstUpper(keyword));
 					break;
 				default:
 					this.WriteKeywordInternal(keyword);
