@@ -19,13 +19,12 @@ namespace CyviNix.SyveVio
 /// </summary>
 internal partial class WayPointParser : BaseParser
 {
-	private const int KwAll = 19, KwAnd = 21, KwAny = 22, KwAs = 28, KwAsc = 29, KwBetween = 32, KwBy = 38,
-		KwCase = 41, KwCast = 42, KwCross = 56, KwDesc = 76, KwDistinct = 80, KwElse = 88, KwEnd = 90,
-		KwEscape = 92, KwExists = 95, KwFalse = 97, KwFrom = 107, KwFull = 108, KwGroup = 114, KwHaving = 115,
-		KwIn = 119, KwInner = 121, KwInterval = 125, KwIs = 127, KwJoin = 128, KwLeft = 132, KwLike = 134,
-		KwNot = 158, KwNull = 159, KwOn = 162, KwOr = 163, KwOrder = 164, KwOuter = 166, KwPercent = 168,
-		KwRight = 178, KwSecond = 190, KwSelect = 192, KwSome = 200, KwThen = 208, KwTo = 213, KwTop = 215,
-		KwTrue = 220, KwUnion = 222, KwWhen = 234, KwWhere = 235;
+	private const int KwAll = 19, KwAnd = 21, KwAny = 22, KwAs = 28, KwAsc = 29, KwBetween = 32, KwCross = 56,
+		KwDesc = 76, KwDistinct = 80, KwElse = 88, KwEscape = 92, KwExists = 95, KwFalse = 97, KwFull = 108,
+		KwHaving = 115, KwIn = 119, KwInner = 121, KwInterval = 125, KwIs = 127, KwJoin = 128, KwLeft = 132,
+		KwLike = 134, KwNot = 158, KwNull = 159, KwOn = 162, KwOr = 163, KwOuter = 166, KwPercent = 168,
+		KwRight = 178, KwSome = 200, KwThen = 208, KwTop = 215, KwTrue = 220, KwUnion = 222, KwWhen = 234,
+		KwWhere = 235;
 
 	private const int SymDot = 12, SymComma = 13, SymSemicolon = 243, SymLParen = 244, SymRParen = 245,
 		SymStar = 247, SymDotStar = 249, SymPlus = 250, SymMinus = 251, SymConcat = 252, SymSlash = 253,
