@@ -163,9 +163,9 @@ namespace CyviNix.SyveVio
 		protected override void GetASTFields(CyviNix.SyveVio.AstFieldList l)
 		{
 			base.GetASTFields(l);
-			l.Add(typeof(MySQLSubQuerySelectExpressionExtender).GetField("Options", Helpers.ReflectionBindingFlags));
 			l.Add(typeof(MySQLSubQuerySelectExpressionExtender).GetField("IntoFile", Helpers.ReflectionBindingFlags));
-			l.Add(typeof(MySQLSubQuerySelectExpressionExtender).GetField("Lock", Helpers.ReflectionBindingFlags));
+			l.Add(typeof(MySQLSubQuerySelectExpressionExtender).GetField("Limit", Helpers.ReflectionBindingFlags));
+			l.Add(typeof(MySQLSubQuerySelectExpressionExtender).GetField("Proc", Helpers.ReflectionBindingFlags));
 		}
 
 		public MySQLSubQuerySelectOption Options;

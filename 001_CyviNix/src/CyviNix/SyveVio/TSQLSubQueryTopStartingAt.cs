@@ -14,7 +14,7 @@ namespace CyviNix.SyveVio
         protected override void GetASTFields(AstFieldList l)
         {
             base.GetASTFields(l);
-            l.Add(GetType().GetField("startingAt", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic));
+            l.Add(GetType().GetField("StartingAt", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic));
         }
 
         /// <summary>

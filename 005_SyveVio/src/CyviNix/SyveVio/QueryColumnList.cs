@@ -197,12 +197,13 @@ namespace CyviNix.SyveVio
                     for (int i = 0; i < Count; i++)
                     {
                         QueryColumnListItem item = Items[i];
-                        // subqueryRefreshPending marks items that already received a generated
-                        // alias, so each supporting item is given one only once by this loop.
-                        if ((item.IsSupportsAlias() == true) && (item.subqueryRefreshPending == false))
+                        // subqueryRefreshPending marks items that are waiting for a generated alias
+                        // (the query transformer sets it; an alias the user types clears it), so each
+                        // marked item is given one once by this loop.
+                        if ((item.IsSupportsAlias() == true) && (item.subqueryRefreshPending == true))
                         {
                             item.AliasString = Helpers.GenerateUniqueAliasString();
-                            item.subqueryRefreshPending = true;
+                            item.subqueryRefreshPending = false;
                         }
                     }
             }

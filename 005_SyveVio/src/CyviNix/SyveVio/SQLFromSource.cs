@@ -97,10 +97,10 @@ namespace CyviNix.SyveVio
 		protected override void GetASTFields(AstFieldList l)
 		{
 			base.GetASTFields(l);
-			l.Add(typeof(SQLFromSource).GetField("FMetadataObject", Helpers.ReflectionBindingFlags));
-			l.Add(typeof(SQLFromSource).GetField("FMetadata", Helpers.ReflectionBindingFlags));
 			l.Add(typeof(SQLFromSource).GetField("JoinKind", Helpers.ReflectionBindingFlags));
 			l.Add(typeof(SQLFromSource).GetField("JoinOn", Helpers.ReflectionBindingFlags));
+			l.Add(typeof(SQLFromSource).GetField("Alias", Helpers.ReflectionBindingFlags));
+			l.Add(typeof(SQLFromSource).GetField("ColumnNamesList", Helpers.ReflectionBindingFlags));
 		}
 		
 		public override void Assign(object source)
@@ -270,7 +270,7 @@ namespace CyviNix.SyveVio
 		protected override void GetASTFields(AstFieldList l)
 		{
 			base.GetASTFields(l);
-			l.Add(typeof(SQLFromObject).GetField("FCTEObject", Helpers.ReflectionBindingFlags));
+			l.Add(typeof(SQLFromObject).GetField("Name", Helpers.ReflectionBindingFlags));
 		}
 		
 		public override void Assign(object source)
@@ -540,7 +540,7 @@ namespace CyviNix.SyveVio
 		{
 			base.GetASTFields(l);
 			l.Add(typeof(SQLOrderByItem).GetField("Expression", Helpers.ReflectionBindingFlags));
-			l.Add(typeof(SQLOrderByItem).GetField("NullOrdering", Helpers.ReflectionBindingFlags));
+			l.Add(typeof(SQLOrderByItem).GetField("PostExpression", Helpers.ReflectionBindingFlags));
 		}
 		
 		public override void Assign(object source)
