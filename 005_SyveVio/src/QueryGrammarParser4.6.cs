@@ -634,7 +634,7 @@ internal partial class QueryGrammarParser4 : BaseParser
 	{
 		SQLQualifiedName f;
 		SQLExpressionList pl;
-		SQLAggregateParamPrefix pre = SQLAggregateParamPrefix.None;
+		SQLAggregateParamPrefix pre = SQLAggregateParamPrefix.All;
 		switch (GetWayNode().Data)
 		{
 			case 0:

@@ -289,7 +289,7 @@ partial class QueryParser : BaseParser
                 ((SQLExpressionAggregate)item).Name = name;
                 break;
             case 1:/*<empty_set>,all_of_<paramlist>,)*/
-                SQLAggregateParamPrefix prefix = SQLAggregateParamPrefix.None;
+                SQLAggregateParamPrefix prefix = SQLAggregateParamPrefix.All;
                 if (GetWayNode().Data == 1)/*ALL, DISTINCT*/
                 {
                     switch (GetWayNode().Data)

@@ -198,7 +198,7 @@ internal partial class SqlGrammarParser : BaseParser
 	public void ParseFunctionOrAggregate(out SQLExpressionItem result)
 	{
 		SQLQualifiedName sQLQualifiedName;
-		SQLAggregateParamPrefix prefix = SQLAggregateParamPrefix.None;
+		SQLAggregateParamPrefix prefix = SQLAggregateParamPrefix.All;
 		this.ParseQualifiedName9(out sQLQualifiedName);
 		this.Get();
 		switch (this.GetWayNode().Data)

@@ -145,7 +145,7 @@ internal partial class SqlQueryParser2 : CyviNix.SyveVio.BaseParser
   public void ParseFunctionOrAggregate(
     out CyviNix.SyveVio.SQLExpressionItem result)
   {
-    CyviNix.SyveVio.SQLAggregateParamPrefix aggregateParamPrefix = CyviNix.SyveVio.SQLAggregateParamPrefix.Empty;
+    CyviNix.SyveVio.SQLAggregateParamPrefix aggregateParamPrefix = CyviNix.SyveVio.SQLAggregateParamPrefix.All;
     CyviNix.SyveVio.SQLQualifiedName name;
     switch (this.GetWayNode().Data)
     {

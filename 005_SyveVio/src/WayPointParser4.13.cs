@@ -323,7 +323,7 @@ internal partial class WayPointParser4 : BaseParser
 
     public void ParseAggregate(out CyviNix.SyveVio.SQLExpressionItem a)
     {
-        CyviNix.SyveVio.SQLAggregateParamPrefix b = SQLAggregateParamPrefix.None;
+        CyviNix.SyveVio.SQLAggregateParamPrefix b = SQLAggregateParamPrefix.All;
 
         CyviNix.SyveVio.SQLQualifiedName qualifiedName;
         switch(this.GetWayNode().Data) {

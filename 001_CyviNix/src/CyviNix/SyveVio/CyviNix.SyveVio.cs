@@ -47,7 +47,7 @@ namespace CyviNix.SyveVio
 
     void SetCount(int count)
     {
-      Helpers.oiy(Items, count, true);
+      Helpers.IListSetSize(Items, count, true);
     }
 
     void SetItemClass(Type newItemClass)
