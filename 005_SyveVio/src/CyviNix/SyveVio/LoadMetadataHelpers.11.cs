@@ -12,8 +12,9 @@ namespace CyviNix.SyveVio
                 return false;
 
             var database = objects.Parent.Database;
+            // objects of a database live under its node; the root holds none of its own
             if (database == null)
-                return false;
+                return true;
             if (CalcServerVersionMySQL(objects.SQLContext.MetadataProvider) >= 50000)
             {
                 var databaseName = database != null ? database.Name : string.Empty;

@@ -398,7 +398,7 @@ namespace CyviNix.SyveVio
 				}
 				catch (Exception ex)
 				{
-					throw new QueryBuilderException("An error has occured during XML metadata export: ", ex);
+					throw new QueryBuilderException("An error has occured during XML metadata import: ", ex);
 				}
 				finally
 				{

@@ -13,7 +13,7 @@ namespace CyviNix.SyveVio
         {
             get
             {
-                return (T)_list[index];
+                return GetItems()[index];
             }
         }
 
