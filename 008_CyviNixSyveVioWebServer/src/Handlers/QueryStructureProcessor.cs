@@ -58,7 +58,8 @@ namespace CyviNix.SyveVio.Web.Server.Handlers
 
                 string name = cteItem.Name.GetSQL(queryBuilder.SQLContext.SQLBuilderExpression);
                 SQLSubSelectStatement subSelectStatement = cteItem.SubQuery;
-                SubQuery cte = subSelectStatement.SubQuery;
+                // the CTE's statement is the proxy that holds its SubQuery
+                SubQuery cte = ((SubSelectStatementProxy)subSelectStatement).SubQuery;
                 cteList.Add(new QStructure(name, cte));
             }
 

@@ -139,21 +139,21 @@ namespace CyviNix.SyveVio.Web.Server.Models
 		}
 
 		/// <summary>
-		/// Only the exact text "Or" selects OR; null or any other text gives AND.
+		/// Only the exact text "Having" selects HAVING; null or any other text gives WHERE.
 		/// </summary>
 		private void ChangeConditionType(QueryColumnListItem item)
 		{
 			if (ConditionType == null)
 			{
-				item.ConditionTypeUI = global::CyviNix.SyveVio.ConditionType.And;
+				item.ConditionTypeUI = global::CyviNix.SyveVio.ConditionType.Where;
 			}
-			else if (ConditionType.Equals(global::CyviNix.SyveVio.ConditionType.Or.ToString()))
+			else if (ConditionType.Equals(global::CyviNix.SyveVio.ConditionType.Having.ToString()))
 			{
-				item.ConditionTypeUI = global::CyviNix.SyveVio.ConditionType.Or;
+				item.ConditionTypeUI = global::CyviNix.SyveVio.ConditionType.Having;
 			}
 			else
 			{
-				item.ConditionTypeUI = global::CyviNix.SyveVio.ConditionType.And;
+				item.ConditionTypeUI = global::CyviNix.SyveVio.ConditionType.Where;
 			}
 		}
 
