@@ -225,6 +225,10 @@ namespace CyviNix.SyveVio
 		{
 			var database = schemas.Parent.Database;
 
+			// schemas of a database live under its node; the root holds none of its own
+			if (database == null)
+				return true;
+
 			if (database != null)
 			{
 				if (database.Server == null)
