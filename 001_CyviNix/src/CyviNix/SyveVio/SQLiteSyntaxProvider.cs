@@ -33,12 +33,12 @@ namespace CyviNix.SyveVio
 
         protected override Type GetScannerClass()
         {
-            return typeof(QueryScanner7);
+            return typeof(SQLiteScanner);
         }
 
         protected override Type GetParserClass()
         {
-            return typeof(WayPointParser5);
+            return typeof(SQLiteParser);
         }
 
         public override string GetSyntaxProviderDescription()

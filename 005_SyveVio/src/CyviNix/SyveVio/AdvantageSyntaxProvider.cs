@@ -28,13 +28,12 @@ namespace CyviNix.SyveVio
 
 		protected override System.Type GetScannerClass()
 		{
-			// the dialect's own grammar is incomplete (out of the build), so the SQL-2003 pair reads its queries
-			return typeof(SqlScanner5);
+			return typeof(QueryScanner5);
 		}
 
 		protected override System.Type GetParserClass()
 		{
-			return typeof(SqlQueryParser2);
+			return typeof(BaseQueryParser);
 		}
 
 		public override string GetSyntaxProviderDescription()

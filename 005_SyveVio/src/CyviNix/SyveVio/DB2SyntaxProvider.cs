@@ -60,13 +60,12 @@ namespace CyviNix.SyveVio
 
 		protected override Type GetScannerClass()
 		{
-			// the dialect's own grammar is incomplete (out of the build), so the SQL-2003 pair reads its queries
-			return typeof(SqlScanner5);
+			return typeof(KeywordScanner2);
 		}
 
 		protected override Type GetParserClass()
 		{
-			return typeof(SqlQueryParser2);
+			return typeof(WayPointParser3);
 		}
 
 

@@ -72,12 +72,12 @@ public class InformixSyntaxProvider : BaseSyntaxProvider
 
 		protected override Type GetScannerClass()
 		{
-			return typeof(QueryTokenScanner);
+			return typeof(InformixScanner);
 		}
 
 		protected override Type GetParserClass()
 		{
-			return typeof(ExpressionParser);
+			return typeof(InformixParser);
 		}
 
 		public override string GetSyntaxProviderDescription()

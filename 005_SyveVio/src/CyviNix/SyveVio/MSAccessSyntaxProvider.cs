@@ -141,12 +141,12 @@ namespace CyviNix.SyveVio
 		
 		protected override Type GetScannerClass()
 		{
-			return typeof(KeywordScanner);
+			return typeof(AccessScanner);
 		}
 		
 		protected override Type GetParserClass()
 		{
-			return typeof(QueryGrammarParser);
+			return typeof(AccessParser);
 		}
 		
 		public override string GetSyntaxProviderDescription()

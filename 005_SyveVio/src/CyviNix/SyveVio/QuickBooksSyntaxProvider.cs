@@ -62,13 +62,12 @@ namespace CyviNix.SyveVio
 
         protected override System.Type GetScannerClass()
         {
-            // the dialect's own grammar is incomplete (out of the build), so the SQL-2003 pair reads its queries
-            return typeof(SqlScanner5);
+            return typeof (QuickBooksScanner);
         }
 
         protected override System.Type GetParserClass()
         {
-            return typeof(SqlQueryParser2);
+            return typeof (WayPointParser);
         }
 
         public override string GetSyntaxProviderDescription()
