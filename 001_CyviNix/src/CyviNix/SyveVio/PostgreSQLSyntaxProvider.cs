@@ -98,7 +98,7 @@ namespace CyviNix.SyveVio
 		protected override void SetParserParams(BaseParser parser)
 		{
 			base.SetParserParams(parser);
-			((ExpressionParser2)parser).Identifiers = this.ComparisonOperators;
+			((PostgreSQLParser)parser).ComparisonOperators = this.ComparisonOperators;
 		}
 		protected override IdentCaseSensitivity GetIdentCaseSens()
 		{
