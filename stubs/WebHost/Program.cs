@@ -35,8 +35,21 @@ namespace WebHost
 			Host host = (Host)ApplicationHost.CreateApplicationHost(typeof(Host), "/", appDir);
 			string prefix = host.Start(port);
 			Console.WriteLine("Listening on " + prefix);
-			Thread.Sleep(Timeout.Infinite);
-			return 0;
+			// ASP.NET unloads the application's domain when its bin/, web.config or Global.asax change:
+			// the application is then started again in a new domain, as a web server does.
+			while (true)
+			{
+				Thread.Sleep(1000);
+				try
+				{
+					host.IsAlive();
+				}
+				catch (AppDomainUnloadedException)
+				{
+					host = (Host)ApplicationHost.CreateApplicationHost(typeof(Host), "/", appDir);
+					host.Start(port);
+				}
+			}
 		}
 
 		static int FreePort()
@@ -56,22 +69,37 @@ namespace WebHost
 
 		public override object InitializeLifetimeService() { return null; }
 
+		public void IsAlive()
+		{
+		}
+
 		public string Start(int port)
 		{
 			string prefix = "http://127.0.0.1:" + port + "/";
 			listener = new HttpListener();
 			listener.Prefixes.Add(prefix);
 			listener.Start();
+			AppDomain.CurrentDomain.DomainUnload += (sender, e) => listener.Close();
 			new Thread(Listen) { IsBackground = true }.Start();
 			return prefix;
 		}
 
 		void Listen()
 		{
-			while (listener.IsListening)
+			try
 			{
-				HttpListenerContext context = listener.GetContext();
-				ThreadPool.QueueUserWorkItem(_ => Process(context));
+				while (listener.IsListening)
+				{
+					HttpListenerContext context = listener.GetContext();
+					ThreadPool.QueueUserWorkItem(_ => Process(context));
+				}
+			}
+			catch (HttpListenerException)
+			{
+				// closed with the application's domain
+			}
+			catch (ObjectDisposedException)
+			{
 			}
 		}
 
