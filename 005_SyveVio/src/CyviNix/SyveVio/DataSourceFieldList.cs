@@ -75,9 +75,9 @@ namespace CyviNix.SyveVio
 
 			dataSourceOptions.Updated += dataSourceOptions_Updated;
 
-			// fix bad metrics when scroll bar appears
+			// fix bad metrics when scroll bar appears (the property's name is a hidden string; where its text is lost the lookup finds none)
 			GetType().GetProperty(ResourceStrings.GetInternedString("", 63010), System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-				.SetValue(this, true, null);
+				?.SetValue(this, true, null);
 
 			toolTip = new ToolTip();
 			toolTip.Popup += toolTip_Popup;
