@@ -384,8 +384,9 @@ namespace CyviNix.SyveVio
 		}
 		public override string GetQueryToLoadFieldsForObject(string fieldName, string objectExpression)
 		{
-			string text = string.IsNullOrEmpty(fieldName) ? "1" : fieldName;
-			return "SELECT " + text + ", null::integer as odbc_type, null::integer as ia_size, 0 as ia_precision, null as ia_scale, null as ia_default, 1 as ia_nullable, null as ia_aggregate, 0 as ia_primary FROM " + objectExpression + " WHERE 1<>1";
+			// 2.x contract: an empty field name means all columns; the result schema's columns are the object's fields
+			string text = string.IsNullOrEmpty(fieldName) ? "*" : fieldName;
+			return "SELECT " + text + " FROM " + objectExpression + " WHERE 1<>1";
 		}
 		public override bool LoadDatabases(MetadataList databases, MetadataLoadingOptions loadingOptions)
 		{
