@@ -274,7 +274,9 @@ namespace CyviNix.SyveVio
 				break;
 			}
 
-			// objects of the database node being loaded (the connection's database without one)
+			// objects of the database node being loaded (the connection's database where the syntax has no databases)
+			if (objects.Parent.Database == null && objects.SQLContext.SyntaxProvider.IsSupportDatabases())
+				return;
 			string database = objects.Parent.Database != null ? objects.Parent.Database.Name : fConnection.Database;
 
 			try

@@ -1,0 +1,112 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.Odbc;
+using System.Linq;
+using CyviNix.SyveVio;
+using MySql.Data.MySqlClient;
+using Xunit;
+
+namespace CyviNix.Tests
+{
+    // Loads a small schema (two tables with a foreign key, one view) made by the test in the local MariaDB and
+    // PostgreSQL servers (.ci/run starts them; the user qbtest/qbtest may create databases).
+    public class ProviderTests
+    {
+        const string MariaDB = "Server=127.0.0.1;Uid=qbtest;Pwd=qbtest;";
+
+        static readonly string[] Schema =
+        {
+            "create table qb_customers (id int primary key, name varchar(50))",
+            "create table qb_orders (id int primary key, customer_id int references qb_customers(id), amount decimal(10,2))",
+            "create view qb_big_orders as select id, amount from qb_orders where amount > 100",
+        };
+
+        // A MySQL syntax without loaders of its own: the metadata container then asks the metadata provider.
+        class ProviderLoadsMySQLSyntax : MySQLSyntaxProvider
+        {
+            public override bool LoadDatabases(MetadataList databases, MetadataLoadingOptions options) { return false; }
+            public override bool LoadObjects(MetadataList objects, MetadataLoadingOptions options) { return false; }
+            public override bool LoadFields(MetadataList fields, MetadataLoadingOptions options) { return false; }
+            public override bool LoadForeignKeys(MetadataList foreignKeys, MetadataLoadingOptions options) { return false; }
+        }
+
+        static void Exec(IDbConnection connection, params string[] statements)
+        {
+            foreach (string sql in statements)
+                using (IDbCommand command = connection.CreateCommand())
+                {
+                    command.CommandText = sql;
+                    command.ExecuteNonQuery();
+                }
+        }
+
+        // Runs the check on a new MariaDB database holding the schema, dropped afterwards.
+        static void WithMariaDBSchema(Action<string> check)
+        {
+            string database = "qbtest_" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            using (MySqlConnection connection = new MySqlConnection(MariaDB))
+            {
+                connection.Open();
+                Exec(connection, "create database " + database, "use " + database);
+                Exec(connection, Schema);
+                try { check(database); }
+                finally { Exec(connection, "drop database " + database); }
+            }
+        }
+
+        static void CheckSchema(BaseMetadataProvider provider, BaseSyntaxProvider syntax, string database)
+        {
+            BaseSQLContext context = new BaseSQLContext(null) { SyntaxProvider = syntax, MetadataProvider = provider };
+            context.MetadataContainer = new MetadataContainer(context);
+            context.MetadataContainer.LoadAll(false);
+            List<MetadataObject> objects = context.MetadataContainer.Items.GetItemsRecursive<MetadataObject>(MetadataType.Objects)
+                .Where(o => o.Database.Name == database).ToList();
+
+            MetadataObject orders = objects.Single(o => o.Name == "qb_orders");
+            Assert.Equal(MetadataType.Table, orders.Type);
+            Assert.Equal(MetadataType.View, objects.Single(o => o.Name == "qb_big_orders").Type);
+            orders.Items.Load(MetadataType.All, false);
+            Assert.Equal(new[] { "id", "customer_id", "amount" }, orders.Items.Fields.Select(f => f.Name));
+            MetadataForeignKey key = orders.Items.GetItemsRecursive<MetadataForeignKey>(MetadataType.ForeignKey).Single();
+            Assert.Equal("qb_customers", key.ReferencedObjectName[0].Name);
+            Assert.Equal(new[] { "customer_id" }, key.Fields);
+            Assert.Equal(new[] { "id" }, key.ReferencedFields);
+        }
+
+        [Fact]
+        public void MySqlProviderLoadsTablesViewsFieldsAndForeignKeys()
+        {
+            WithMariaDBSchema(database => CheckSchema(
+                new MySQLMetadataProvider { Connection = new MySqlConnection(MariaDB) }, new ProviderLoadsMySQLSyntax(), database));
+        }
+
+        [Fact]
+        public void MySqlProviderReportsAWrongPassword()
+        {
+            MySQLMetadataProvider provider = new MySQLMetadataProvider { Connection = new MySqlConnection("Server=127.0.0.1;Uid=qbtest;Pwd=wrong") };
+            Exception e = Assert.ThrowsAny<Exception>(() => provider.Connect());
+            Assert.Contains("denied", e.Message);
+        }
+
+        [Fact]
+        public void OdbcProviderLoadsThroughTheMariaDBDriver()
+        {
+            WithMariaDBSchema(database => CheckSchema(new ODBCMetadataProvider
+                { Connection = new OdbcConnection("Driver={MariaDB Unicode};Server=127.0.0.1;Uid=qbtest;Pwd=qbtest;Database=" + database) }, new MySQLSyntaxProvider(), database));
+        }
+
+        [Fact]
+        public void OdbcProviderLoadsThroughThePostgreSQLDriver()
+        {
+            string cs = "Driver={PostgreSQL Unicode};Server=127.0.0.1;Uid=qbtest;Pwd=qbtest;Database=qbtest";
+            using (OdbcConnection connection = new OdbcConnection(cs))
+            {
+                connection.Open();
+                Exec(connection, "drop view if exists qb_big_orders", "drop table if exists qb_orders", "drop table if exists qb_customers");
+                Exec(connection, Schema);
+            }
+            CheckSchema(new ODBCMetadataProvider { Connection = new OdbcConnection(cs) }, new PostgreSQLSyntaxProvider(), "qbtest");
+        }
+    }
+}

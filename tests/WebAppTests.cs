@@ -1,0 +1,106 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using Xunit;
+
+namespace CyviNix.Tests
+{
+    // Runs the example web application (examples/WebApp) in the web server stand-in and drives the handler over HTTP.
+    public class WebAppTests : IDisposable
+    {
+        readonly Process host;
+        readonly string baseUrl;
+        readonly CookieContainer cookies = new CookieContainer();
+
+        public WebAppTests()
+        {
+            string app = Path.GetDirectoryName(new Uri(typeof(WebAppTests).Assembly.CodeBase).LocalPath);
+            while (!Directory.Exists(Path.Combine(app, "examples", "WebApp")))
+                app = Path.GetDirectoryName(app);
+            app = Path.Combine(app, "examples", "WebApp");
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            host = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(app, "bin", "WebHost.exe") + "\" \"" + app + "\" " + port)
+                { UseShellExecute = false, RedirectStandardOutput = true });
+            host.StandardOutput.ReadLine();
+            baseUrl = "http://127.0.0.1:" + port + "/";
+        }
+
+        public void Dispose()
+        {
+            host.Kill();
+            host.WaitForExit();
+        }
+
+        string Send(string path, string body, out HttpStatusCode status)
+        {
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(baseUrl + path);
+            request.CookieContainer = cookies;
+            request.Timeout = 120000;
+            if (body != null)
+            {
+                request.Method = "POST";
+                byte[] data = Encoding.UTF8.GetBytes(body);
+                using (Stream s = request.GetRequestStream())
+                    s.Write(data, 0, data.Length);
+            }
+            HttpWebResponse response;
+            try { response = (HttpWebResponse)request.GetResponse(); }
+            catch (WebException e) when (e.Response != null) { response = (HttpWebResponse)e.Response; }
+            using (response)
+            using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+            {
+                status = response.StatusCode;
+                return reader.ReadToEnd();
+            }
+        }
+
+        string Send(string path, string body = null)
+        {
+            HttpStatusCode status;
+            string text = Send(path, body, out status);
+            Assert.Equal(HttpStatusCode.OK, status);
+            return text;
+        }
+
+        string StartSession()
+        {
+            Send("SyveVioHandler.axd?action=resource&type=lng");
+            return cookies.GetCookies(new Uri(baseUrl))["ASP.NET_SessionId"].Value;
+        }
+
+        [Fact]
+        public void SyncParsesTheQueryAndAnswersWithItsStructure()
+        {
+            string session = StartSession();
+            Assert.Equal("true", Send("SyveVioHandler.axd?action=ping&sessionID=" + session));
+            string result = Send("SyveVioHandler.axd?action=sync",
+                "{\"SessionID\":\"" + session + "\",\"Actions\":[\"refresh\"],\"Metadata\":{},\"SQL\":\"select o.OrderId, c.Name from Orders o inner join Customers c on c.CustomerId = o.CustomerId\"}");
+            Assert.Contains("Customers", result);
+            Assert.Contains("\"QueryStructure\":{", result);
+        }
+
+        [Fact]
+        public void TreeAndExpressionChecksAnswerFromTheOfflineMetadata()
+        {
+            string session = StartSession();
+            Assert.Contains("Orders", Send("SyveVioHandler.axd?action=GetTreeNode", "{\"SessionID\":\"" + session + "\",\"TreeView\":{\"Path\":\"\"}}"));
+            Assert.Contains("OK", Send("SyveVioHandler.axd?action=validateExpression", "{\"SessionID\":\"" + session + "\",\"Expression\":\"Amount * 2\"}"));
+            HttpStatusCode status;
+            Send("SyveVioHandler.axd?action=validateExpression", "{\"SessionID\":\"" + session + "\",\"Expression\":\"Amount * \"}", out status);
+            Assert.Equal(HttpStatusCode.Conflict, status);
+        }
+
+        [Fact]
+        public void PagesRenderTheControlsWithTheHandlerPath()
+        {
+            Assert.Contains("HandlersPath=\"SyveVioHandler.axd\"", Send("Default.aspx"));
+            Assert.Contains("HandlersPath=\"SyveVioHandler.axd\"", Send("mvc/Index"));
+        }
+    }
+}
