@@ -128,13 +128,21 @@ namespace CyviNix.SyveVio
             this.m_DefaultSyntaxProvider = (object) new MsSqlServerDescriptor();
             this.m_SyntaxProviders = new ArrayList();
             this.m_SyntaxProviders.Add(this.m_DefaultSyntaxProvider);
-            this.m_SyntaxProviders.Add((object) new MsSqlCompactServerDescriptor());
             this.m_SyntaxProviders.Add((object) new MsSqlAzureServerDescriptor());
             this.m_SyntaxProviders.Add((object) new MsAccessServerDescriptor());
             this.m_SyntaxProviders.Add((object) new OracleServerDescriptor());
             this.m_SyntaxProviders.Add((object) new InformixServerDescriptor());
             this.m_SyntaxProviders.Add((object) new SybaseAsaServerDescriptor());
             this.m_SyntaxProviders.Add((object) new VistaDbServerDescriptor());
+            this.m_SyntaxProviders.Add((object) new MySqlServerDescriptor());
+            this.m_SyntaxProviders.Add((object) new PostgreSqlServerDescriptor());
+            this.m_SyntaxProviders.Add((object) new FirebirdServerDescriptor());
+            this.m_SyntaxProviders.Add((object) new Db2ServerDescriptor());
+            this.m_SyntaxProviders.Add((object) new SybaseAseServerDescriptor());
+            this.m_SyntaxProviders.Add((object) new SqliteServerDescriptor());
+            this.m_SyntaxProviders.Add((object) new TeradataServerDescriptor());
+            // checked last: its test (INFORMATION_SCHEMA.ROUTINES answers) also passes on MySQL, PostgreSQL and Azure
+            this.m_SyntaxProviders.Add((object) new MsSqlCompactServerDescriptor());
             // the server-neutral descriptor, used when no known server is detected
             this.m_PreferredSyntaxProvider = (object) new ServerDescriptor();
             this.m_UsedSyntaxProvider = this.m_DefaultSyntaxProvider;
