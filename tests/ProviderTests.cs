@@ -31,6 +31,15 @@ namespace CyviNix.Tests
             public override bool LoadForeignKeys(MetadataList foreignKeys, MetadataLoadingOptions options) { return false; }
         }
 
+        class ProviderLoadsSQL92Syntax : SQL92SyntaxProvider
+        {
+            public override bool LoadDatabases(MetadataList databases, MetadataLoadingOptions options) { return false; }
+            public override bool LoadSchemas(MetadataList schemas, MetadataLoadingOptions options) { return false; }
+            public override bool LoadObjects(MetadataList objects, MetadataLoadingOptions options) { return false; }
+            public override bool LoadFields(MetadataList fields, MetadataLoadingOptions options) { return false; }
+            public override bool LoadForeignKeys(MetadataList foreignKeys, MetadataLoadingOptions options) { return false; }
+        }
+
         static void Exec(IDbConnection connection, params string[] statements)
         {
             foreach (string sql in statements)
@@ -79,6 +88,33 @@ namespace CyviNix.Tests
         {
             WithMariaDBSchema(database => CheckSchema(
                 new MySQLMetadataProvider { Connection = new MySqlConnection(MariaDB) }, new ProviderLoadsMySQLSyntax(), database));
+        }
+
+        [Fact]
+        public void VistaDBProviderLoadsTheDatabaseFile()
+        {
+            DataSet database = new DataSet("shop");
+            DataTable customers = database.Tables.Add("qb_customers");
+            customers.Columns.Add("id", typeof(int));
+            DataTable orders = database.Tables.Add("qb_orders");
+            orders.Columns.Add("id", typeof(int));
+            orders.Columns.Add("customer_id", typeof(int));
+            orders.Columns.Add("amount", typeof(decimal));
+            database.Relations.Add(customers.Columns["id"], orders.Columns["customer_id"]);
+            database.Tables.Add("qb_big_orders").ExtendedProperties["IsView"] = true;
+            string file = System.IO.Path.GetTempFileName();
+            database.WriteXml(file, XmlWriteMode.WriteSchema);
+
+            VistaDBMetadataProvider provider = new VistaDBMetadataProvider { Connection = new VistaDB.Provider.VistaDBConnection("Data Source=" + file) };
+            BaseSQLContext context = new BaseSQLContext(null) { SyntaxProvider = new ProviderLoadsSQL92Syntax(), MetadataProvider = provider };
+            context.MetadataContainer = new MetadataContainer(context);
+            context.MetadataContainer.LoadAll(false);
+            MetadataObject loaded = context.MetadataContainer.Items.GetItemsRecursive<MetadataObject>(MetadataType.Objects).Single(o => o.Name == "qb_orders");
+            loaded.Items.Load(MetadataType.All, false);
+            Assert.Equal(new[] { "id", "customer_id", "amount" }, loaded.Items.Fields.Select(f => f.Name));
+            MetadataForeignKey key = loaded.Items.GetItemsRecursive<MetadataForeignKey>(MetadataType.ForeignKey).Single();
+            Assert.Equal("qb_customers", key.ReferencedObjectName[0].Name);
+            Assert.Equal(new[] { "customer_id" }, key.Fields);
         }
 
         [Fact]
