@@ -7099,6 +7099,17 @@ internal class FirebirdParser : BaseParser
 		dbObject(out obj); 
 		return obj;
 	}
+	// A qualified name (table.column) is the grammar's qualifiedName rule; an object name has one part only.
+	public override void ParseQualifiedNameWayCalc(WayPointList ways)
+	{
+		qualifiedNameWayCalc(ways);
+	}
+	public override SQLQualifiedName ParseQualifiedName()
+	{
+		SQLQualifiedName qn;
+		qualifiedName(out qn);
+		return qn;
+	}
 	public override void ParseExpressionWayCalc(WayPointList ways)
 	{
 		expressionWayCalc(ways);

@@ -7006,6 +7006,17 @@ namespace CyviNix.SyveVio
             dbObject(out obj);
             return obj;
         }
+        // A qualified name (database.table.column) is the grammar's qualifiedName rule; an object name has two parts at most.
+        public override void ParseQualifiedNameWayCalc(WayPointList ways)
+        {
+            qualifiedNameWayCalc(ways);
+        }
+        public override SQLQualifiedName ParseQualifiedName()
+        {
+            SQLQualifiedName qn;
+            qualifiedName(out qn);
+            return qn;
+        }
         public override void ParseExpressionWayCalc(WayPointList ways)
         {
             expressionWayCalc(ways);
