@@ -1,0 +1,82 @@
+using System;
+using CyviNix.SyveVio;
+using Xunit;
+
+namespace CyviNix.Tests
+{
+    // The dialects whose scanners read SQL here (their keyword tables are plain text).
+    public class ParserTests
+    {
+        static BaseSQLContext Context(Type provider)
+        {
+            var ctx = new BaseSQLContext((UpdatablePersistent)null);
+            ctx.SyntaxProvider = (BaseSyntaxProvider)Activator.CreateInstance(provider);
+            return ctx;
+        }
+
+        static void Same(string expected, AstNode node, BaseSQLContext ctx)
+        {
+            Assert.Equal(expected, node.GetSQL(ctx.SQLBuilderExpression), StringComparer.OrdinalIgnoreCase);
+        }
+
+        [Theory]
+        [InlineData(typeof(FirebirdSyntaxProvider))]
+        [InlineData(typeof(SQLiteSyntaxProvider))]
+        [InlineData(typeof(MSAccessSyntaxProvider))]
+        [InlineData(typeof(InformixSyntaxProvider))]
+        [InlineData(typeof(PostgreSQLSyntaxProvider))]
+        public void SelectWithJoinsRoundTrips(Type provider)
+        {
+            var ctx = Context(provider);
+            Same("SELECT o.id, c.name, COUNT(*) AS n FROM orders o INNER JOIN customers c ON o.cust_id = c.id " +
+                 "LEFT OUTER JOIN items i ON i.order_id = o.id WHERE o.total > 10 GROUP BY o.id, c.name ORDER BY c.name DESC",
+                ctx.ParseSelect("SELECT o.id, c.name, COUNT(*) AS n FROM orders o INNER JOIN customers c ON o.cust_id = c.id " +
+                 "LEFT OUTER JOIN items i ON i.order_id = o.id WHERE o.total > 10 GROUP BY o.id, c.name ORDER BY c.name DESC"), ctx);
+        }
+
+        [Fact]
+        public void BrokenStatementNamesTheBadToken()
+        {
+            var e = Assert.Throws<SQLParsingException>(() =>
+                Context(typeof(FirebirdSyntaxProvider)).ParseSelect("SELECT a FROM t WHERE x = = 1"));
+            Assert.Contains("\"=\" at line 1, pos 27", e.Message);
+        }
+
+        [Theory]
+        [InlineData(typeof(FirebirdSyntaxProvider))]
+        [InlineData(typeof(PostgreSQLSyntaxProvider))]
+        public void ExpressionEntryPointsRoundTrip(Type provider)
+        {
+            var ctx = Context(provider);
+            Same("a.b + 2 * (c - 1)", ctx.ParseExpression("a.b + 2 * (c - 1)"), ctx);
+            Same("a = 1 AND (b > 2 OR c IS NULL) AND NOT d LIKE 'x%'",
+                ctx.ParseLogicalExpression("a = 1 AND (b > 2 OR c IS NULL) AND NOT d LIKE 'x%'"), ctx);
+            Same("a IN (SELECT b FROM u) AND EXISTS(SELECT 1 FROM v)",
+                ctx.ParseLogicalExpression("a IN (SELECT b FROM u) AND EXISTS (SELECT 1 FROM v)"), ctx);
+        }
+
+        // Firebird's object names have one part and SQLite's two, but their column names are longer.
+        [Theory]
+        [InlineData(typeof(FirebirdSyntaxProvider), "t.c")]
+        [InlineData(typeof(SQLiteSyntaxProvider), "d.t.c")]
+        [InlineData(typeof(InformixSyntaxProvider), "d.t.c")]
+        public void QualifiedNameKeepsEveryPart(Type provider, string name)
+        {
+            var ctx = Context(provider);
+            var parsed = ctx.ParseQualifiedName(name);
+            Assert.Equal(name.Split('.').Length, parsed.Count);
+            Same(name, parsed, ctx);
+        }
+
+        // Quotes stay where the dialect's case rules need them: Firebird folds plain names to upper case, PostgreSQL to lower.
+        [Theory]
+        [InlineData(typeof(FirebirdSyntaxProvider), "SELECT \"my col\", \"x\", \"X\" FROM \"my table\" WHERE a = 'it''s'", "SELECT \"my col\", \"x\", X FROM \"my table\" WHERE a = 'it''s'")]
+        [InlineData(typeof(PostgreSQLSyntaxProvider), "SELECT \"my col\", \"x\", \"X\" FROM \"my table\"", "SELECT \"my col\", x, \"X\" FROM \"my table\"")]
+        [InlineData(typeof(MSAccessSyntaxProvider), "SELECT [my col] FROM [my table] WHERE a = \"it's\"", "SELECT [my col] FROM [my table] WHERE a = \"it's\"")]
+        public void QuotedIdentifiersRoundTrip(Type provider, string sql, string expected)
+        {
+            var ctx = Context(provider);
+            Assert.Equal(expected, ctx.ParseSelect(sql).GetSQL(ctx.SQLBuilderExpression), StringComparer.OrdinalIgnoreCase);
+        }
+    }
+}
