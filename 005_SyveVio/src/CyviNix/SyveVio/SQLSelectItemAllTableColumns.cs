@@ -31,7 +31,7 @@ namespace CyviNix.SyveVio
         else
           DatabaseObject.BuildSQL(builder, format);
         
-        builder.WriteSymbol("*");
+        builder.WriteSymbol(".*");
 
         if(DatabaseObject.Datasource != null)
           DatabaseObject.Datasource.BuildColumnSuffix(builder, format);

@@ -1,0 +1,85 @@
+using System;
+using CyviNix.SyveVio;
+using MySql.Data.MySqlClient;
+using Xunit;
+
+namespace CyviNix.Tests
+{
+    public class MetadataTests
+    {
+        static MetadataContainer NewContainer()
+        {
+            var ctx = new BaseSQLContext((UpdatablePersistent)null) { SyntaxProvider = new MySQLSyntaxProvider() };
+            ctx.MetadataContainer = new MetadataContainer(ctx);
+            return ctx.MetadataContainer;
+        }
+
+        static MetadataQualifiedName Name(string database, string table)
+        {
+            var name = new MetadataQualifiedName();
+            name.Add(table, MetadataType.Objects);
+            name.Add(database, MetadataType.Database);
+            return name;
+        }
+
+        // A file as ExportToXML lays it out; export itself stops at the container's hidden attribute names.
+        const string Xml = "<metadata><database name=\"shop\"><table name=\"customers\"><field name=\"id\" primary_key=\"True\" />"
+            + "</table><table name=\"orders\"><field name=\"note\" size=\"4294967295\" /><foreignkey><referenced_object>"
+            + "<name>customers</name><name>shop</name></referenced_object><field_pair name=\"customer_id\" referenced_field=\"id\" />"
+            + "</foreignkey></table></database></metadata>";
+
+        [Fact]
+        public void XmlImportKeepsObjectsFieldsAndForeignKeys()
+        {
+            var copy = NewContainer();
+            copy.OfflineMode = true;
+            copy.XML = Xml;
+
+            var orders = copy.FindItem<MetadataObject>(Name("shop", "orders"));
+            Assert.Equal(4294967295L, orders.Items.Fields.FindItem("note").Size);
+            Assert.True(copy.FindItem<MetadataObject>(Name("shop", "customers")).Items.Fields.FindItem("id").PrimaryKey);
+            Assert.Equal("customers", orders.Items.ForeignKeys[0].ReferencedObject.Name);
+        }
+
+        [Fact]
+        public void MalformedXmlIsReported()
+        {
+            Assert.Throws<QueryBuilderException>(() => NewContainer().XML = "<metadata");
+        }
+
+        // An account that may create databases, e.g. from .ci/run:
+        // CREATE USER syvevio@localhost IDENTIFIED BY 'syvevio'; GRANT ALL ON *.* TO syvevio@localhost;
+        static readonly string Server = Environment.GetEnvironmentVariable("SYVEVIO_MYSQL") ?? "Server=localhost;Uid=syvevio;Pwd=syvevio;SslMode=None";
+
+        [Fact]
+        public void LoadsTablesViewsFieldsAndForeignKeysFromMariaDB()
+        {
+            string db = "syvevio_meta_" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            using (var admin = new MySqlConnection(Server))
+            {
+                admin.Open();
+                new MySqlCommand("CREATE DATABASE " + db + "; USE " + db + "; CREATE TABLE customers (id INT PRIMARY KEY, name VARCHAR(50) COMMENT 'the name');"
+                    + " CREATE TABLE orders (id INT PRIMARY KEY, customer_id INT NOT NULL, FOREIGN KEY (customer_id) REFERENCES customers(id));"
+                    + " CREATE VIEW v_orders AS SELECT id FROM orders;", admin).ExecuteNonQuery();
+                try
+                {
+                    var c = NewContainer();
+                    c.SQLContext.MetadataProvider = new MySQLMetadataProvider { Connection = new MySqlConnection(Server + ";Database=" + db) };
+                    c.LoadAll(true);
+
+                    var customers = c.FindItem<MetadataObject>(Name(db, "customers"));
+                    Assert.Equal("the name", customers.Items.Fields.FindItem("name").Description);
+                    Assert.True(customers.Items.Fields.FindItem("id").PrimaryKey);
+                    Assert.Equal(MetadataType.View, c.FindItem<MetadataObject>(Name(db, "v_orders")).Type);
+                    var fk = c.FindItem<MetadataObject>(Name(db, "orders")).Items.ForeignKeys[0];
+                    Assert.Equal("customers", fk.ReferencedObject.Name);
+                    Assert.Equal("customer_id", fk.Fields[0]);
+                }
+                finally
+                {
+                    new MySqlCommand("DROP DATABASE " + db, admin).ExecuteNonQuery();
+                }
+            }
+        }
+    }
+}
