@@ -43,18 +43,14 @@ namespace CyviNix.SyveVio
     public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
     {
       base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
-      if (!this.DataGridView.EditingPanel.Controls.Contains(this.panel))
-      {
-        this.DataGridView.EditingPanel.Controls.Add(this.panel);
-      }
       ((ComboBoxWithButtonEditingControl)this.DataGridView.EditingControl).Text = (string)this.GetValue(rowIndex);
     }
 
     public override void DetachEditingControl()
     {
-      if (this.DataGridView.EditingPanel.Controls.Contains(this.panel))
+      if (this.panel.Parent != null)
       {
-        this.DataGridView.EditingPanel.Controls.Remove(this.panel);
+        this.panel.Parent.Controls.Remove(this.panel);
       }
       base.DetachEditingControl();
     }
@@ -91,11 +87,15 @@ namespace CyviNix.SyveVio
     public override void PositionEditingControl(bool setLocation, bool setSize, Rectangle cellBounds, Rectangle cellClip, DataGridViewCellStyle cellStyle, bool singleVerticalBorderAdded, bool singleHorizontalBorderAdded, bool isFirstDisplayedColumn, bool isFirstDisplayedRow)
     {
       base.PositionEditingControl(setLocation, setSize, cellBounds, cellClip, cellStyle, singleVerticalBorderAdded, singleHorizontalBorderAdded, isFirstDisplayedColumn, isFirstDisplayedRow);
+      // the button goes beside the editing control, into the control that holds it (the grid's editing panel;
+      // Mono's DataGridView has no EditingPanel and holds the editing control itself)
       var e = this.DataGridView.EditingControl;
-      e.Width = e.Width - this.DataGridView.EditingPanel.Height;
-      this.panel.Width = this.DataGridView.EditingPanel.Height;
-      this.panel.Height = this.DataGridView.EditingPanel.Height;
-      this.panel.Location = new Point(this.DataGridView.EditingPanel.Size.Width - this.DataGridView.EditingPanel.Size.Height, 0);
+      if (!e.Parent.Controls.Contains(this.panel))
+      {
+        e.Parent.Controls.Add(this.panel);
+      }
+      e.Width = e.Width - e.Height;
+      this.panel.Bounds = new Rectangle(e.Right, e.Top, e.Height, e.Height);
     }
   }
 }
