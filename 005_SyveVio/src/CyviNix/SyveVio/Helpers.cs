@@ -376,7 +376,8 @@ namespace CyviNix.SyveVio
         internal static string TruncateIdentifier(string s)
         {
             string S2 = s.Replace(" ", "#");
-            S2 = S2.Replace(ResourceStrings.GetInternedString("", 60857), ResourceStrings.GetInternedString("", 58850));
+            if (ResourceStrings.GetInternedString("", 60857).Length > 0) // a hidden text that is lost decodes to "", which string.Replace refuses
+                S2 = S2.Replace(ResourceStrings.GetInternedString("", 60857), ResourceStrings.GetInternedString("", 58850));
             if (S2.Length > 25)
                 S2 = S2.Substring(0, 24) + "~";
             return S2;
