@@ -1354,8 +1354,14 @@ namespace CyviNix.SyveVio.QueryTransformer
                         try
                         {
                             newQueryBuilder.SQL = QueryBuilder.SQL;
-                            foreach (QueryColumnListItem columnItem in newQueryBuilder.Query.FirstSelect().QueryColumnList)
-                                columnItem.subqueryRefreshPending = true;
+                            // A generated alias goes only to the columns the wrapping query can't name otherwise: expressions
+                            // without an alias. Columns and aliased expressions keep their names, which the wrapping query
+                            // and the caller's filters, orderings and selections use.
+                            if (IsResultQueryWrapped || Aggregations.Count > 0)
+                                foreach (QueryColumnListItem columnItem in newQueryBuilder.Query.FirstSelect().QueryColumnList)
+                                    columnItem.subqueryRefreshPending = string.IsNullOrEmpty(columnItem.AliasString)
+                                        && columnItem.Expression is SQLExpressionItem
+                                        && !(columnItem.Expression is SQLExpressionColumn);
                         }
                         finally
                         {
