@@ -229,7 +229,8 @@ namespace CyviNix.SyveVio.QueryTransformer
                     item.ReadXMLNode(queryTransformer, reader);
                     Add(item);
                 }
-                else if (reader.IsStartElement("Column")) {
+                // a column condition is written as <Condition Column=".." Expression=".."/> (older files: <Column>)
+                else if (reader.IsStartElement("Condition") || reader.IsStartElement("Column")) {
                     FilterColumnCondition item = new FilterColumnCondition();
                     item.ReadXMLNode(queryTransformer, reader);
                     if (item.Column != null || !string.IsNullOrEmpty(item.Condition)) {

@@ -1486,9 +1486,12 @@ namespace CyviNix.SyveVio.QueryTransformer
                                 case "Filters":
                                     Filters.ReadXMLNode(this, reader);
                                     break;
+                                // the lists write themselves as SortedColumns / SelectedColumns (older files: Sortings / Aggregations)
+                                case "SortedColumns":
                                 case "Sortings":
                                     Sortings.ReadXml(this, reader);
                                     break;
+                                case "SelectedColumns":
                                 case "Aggregations":
                                     Aggregations.ReadXml(this, reader);
                                     break;
