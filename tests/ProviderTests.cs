@@ -10,10 +10,10 @@ using Xunit;
 namespace CyviNix.Tests
 {
     // Loads a small schema (two tables with a foreign key, one view) made by the test in the local MariaDB and
-    // PostgreSQL servers (.ci/run starts them; the user qbtest/qbtest may create databases).
+    // PostgreSQL servers (.ci/run starts them with the account syvevio/syvevio, which may create databases).
     public class ProviderTests
     {
-        const string MariaDB = "Server=127.0.0.1;Uid=qbtest;Pwd=qbtest;";
+        const string MariaDB = "Server=localhost;Uid=syvevio;Pwd=syvevio;SslMode=None;";
 
         static readonly string[] Schema =
         {
@@ -120,7 +120,7 @@ namespace CyviNix.Tests
         [Fact]
         public void MySqlProviderReportsAWrongPassword()
         {
-            MySQLMetadataProvider provider = new MySQLMetadataProvider { Connection = new MySqlConnection("Server=127.0.0.1;Uid=qbtest;Pwd=wrong") };
+            MySQLMetadataProvider provider = new MySQLMetadataProvider { Connection = new MySqlConnection("Server=localhost;Uid=syvevio;Pwd=wrong;SslMode=None") };
             Exception e = Assert.ThrowsAny<Exception>(() => provider.Connect());
             Assert.Contains("denied", e.Message);
         }
@@ -129,20 +129,20 @@ namespace CyviNix.Tests
         public void OdbcProviderLoadsThroughTheMariaDBDriver()
         {
             WithMariaDBSchema(database => CheckSchema(new ODBCMetadataProvider
-                { Connection = new OdbcConnection("Driver={MariaDB Unicode};Server=127.0.0.1;Uid=qbtest;Pwd=qbtest;Database=" + database) }, new MySQLSyntaxProvider(), database));
+                { Connection = new OdbcConnection("Driver={MariaDB Unicode};Server=localhost;Uid=syvevio;Pwd=syvevio;Database=" + database) }, new MySQLSyntaxProvider(), database));
         }
 
         [Fact]
         public void OdbcProviderLoadsThroughThePostgreSQLDriver()
         {
-            string cs = "Driver={PostgreSQL Unicode};Server=127.0.0.1;Uid=qbtest;Pwd=qbtest;Database=qbtest";
+            string cs = "Driver={PostgreSQL Unicode};Server=127.0.0.1;Uid=syvevio;Pwd=syvevio;Database=postgres";
             using (OdbcConnection connection = new OdbcConnection(cs))
             {
                 connection.Open();
                 Exec(connection, "drop view if exists qb_big_orders", "drop table if exists qb_orders", "drop table if exists qb_customers");
                 Exec(connection, Schema);
             }
-            CheckSchema(new ODBCMetadataProvider { Connection = new OdbcConnection(cs) }, new PostgreSQLSyntaxProvider(), "qbtest");
+            CheckSchema(new ODBCMetadataProvider { Connection = new OdbcConnection(cs) }, new PostgreSQLSyntaxProvider(), "postgres");
         }
     }
 }
