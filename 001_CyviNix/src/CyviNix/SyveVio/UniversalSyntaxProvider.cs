@@ -178,14 +178,18 @@ namespace CyviNix.SyveVio
             this.m_BuiltinFunctionNames = value;
         }
 
+        // The universal pair (UniversalTokenScanner / UniversalExpressionParser) reads no SELECT: the scanner's token
+        // kinds are not the parser's (SELECT comes as 104, the parser expects 35; WHERE and ON are no keywords there).
+        // Until that pair is mended, the T-SQL family pair reads the generic SQL (bracket and double-quote identifiers,
+        // joins, unions, subqueries, derived tables), as the default MSSQL server descriptor writes it.
         protected override Type GetScannerClass()
         {
-            return typeof (UniversalTokenScanner);
+            return typeof (SybaseScanner);
         }
 
         protected override Type GetParserClass()
         {
-            return typeof (UniversalExpressionParser);
+            return typeof (SybaseParser);
         }
 
         protected override IdentCaseSensitivity GetIdentCaseSens()
