@@ -49,8 +49,17 @@ namespace QueryBuilderExample
             sqlBuilder.SQLUpdated += (s, e) => sqlText.Text = sqlBuilder.SQL;
             sqlText.Validated += (s, e) => { if (sqlText.Text != sqlBuilder.SQL) queryBuilder.SQL = sqlText.Text; };
 
+            // the control's metadata editor, on the container the control uses
+            Button editMetadata = new Button { Dock = DockStyle.Top, Text = "Edit metadata...", Name = "editMetadata" };
+            editMetadata.Click += (s, e) =>
+            {
+                if (QueryBuilder.EditMetadataContainer(queryBuilder.MetadataContainer, queryBuilder.MetadataStructure, queryBuilder.MetadataLoadingOptions))
+                    queryBuilder.InitializeDatabaseSchemaTree();
+            };
+
             form.Controls.Add(queryBuilder);
             form.Controls.Add(sqlText);
+            form.Controls.Add(editMetadata);
             form.Load += (s, e) =>
             {
                 queryBuilder.InitializeDatabaseSchemaTree();
