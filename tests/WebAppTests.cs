@@ -79,9 +79,12 @@ namespace CyviNix.Tests
         {
             string session = StartSession();
             Assert.Equal("true", Send("SyveVioHandler.axd?action=ping&sessionID=" + session));
+            // the client's first exchange, then the SQL typed in
+            Send("SyveVioHandler.axd?action=sync", "{\"SessionID\":\"" + session + "\",\"Actions\":[\"sync\"],\"Metadata\":{}}");
             string result = Send("SyveVioHandler.axd?action=sync",
                 "{\"SessionID\":\"" + session + "\",\"Actions\":[\"refresh\"],\"Metadata\":{},\"SQL\":\"select o.OrderId, c.Name from Orders o inner join Customers c on c.CustomerId = o.CustomerId\"}");
-            Assert.Contains("Customers", result);
+            Assert.Contains("Inner Join Customers c On c.CustomerId = o.CustomerId", result);
+            Assert.Contains("\"Caption\":\"c (Customers) \"", result);
             Assert.Contains("\"QueryStructure\":{", result);
         }
 
