@@ -74,18 +74,36 @@ namespace CyviNix.Tests
             return cookies.GetCookies(new Uri(baseUrl))["ASP.NET_SessionId"].Value;
         }
 
+        // The client's first exchange, then the SQL typed in; returns the answer to the second.
+        string Sync(string session, string sql)
+        {
+            Send("SyveVioHandler.axd?action=sync", "{\"SessionID\":\"" + session + "\",\"Actions\":[\"sync\"],\"Metadata\":{}}");
+            return Sync(session, "\"Actions\":[\"refresh\"],\"SQL\":\"" + sql + "\"", 0);
+        }
+
+        string Sync(string session, string fields, int _)
+        {
+            return Send("SyveVioHandler.axd?action=sync", "{\"SessionID\":\"" + session + "\",\"Metadata\":{}," + fields + "}");
+        }
+
         [Fact]
         public void SyncParsesTheQueryAndAnswersWithItsStructure()
         {
             string session = StartSession();
             Assert.Equal("true", Send("SyveVioHandler.axd?action=ping&sessionID=" + session));
-            // the client's first exchange, then the SQL typed in
-            Send("SyveVioHandler.axd?action=sync", "{\"SessionID\":\"" + session + "\",\"Actions\":[\"sync\"],\"Metadata\":{}}");
-            string result = Send("SyveVioHandler.axd?action=sync",
-                "{\"SessionID\":\"" + session + "\",\"Actions\":[\"refresh\"],\"Metadata\":{},\"SQL\":\"select o.OrderId, c.Name from Orders o inner join Customers c on c.CustomerId = o.CustomerId\"}");
+            string result = Sync(session, "select o.OrderId, c.Name from Orders o inner join Customers c on c.CustomerId = o.CustomerId");
             Assert.Contains("Inner Join Customers c On c.CustomerId = o.CustomerId", result);
             Assert.Contains("\"Caption\":\"c (Customers) \"", result);
             Assert.Contains("\"QueryStructure\":{", result);
+        }
+
+        [Fact]
+        public void GridAndContextMenuChangesRebuildTheSQL()
+        {
+            string session = StartSession();
+            Sync(session, "select o.OrderId from Orders o");
+            Assert.Contains("Select o.Amount,", Sync(session, "\"Actions\":[],\"Grid\":{\"Rows\":[{\"Expression\":\"o.Amount\",\"Select\":true}]}", 0));
+            Assert.Contains("Union", Sync(session, "\"Actions\":[],\"ContextMenu\":{\"Action\":\"new-union-sub-query\"}", 0));
         }
 
         [Fact]
