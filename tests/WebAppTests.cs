@@ -78,10 +78,10 @@ namespace CyviNix.Tests
         string Sync(string session, string sql)
         {
             Send("SyveVioHandler.axd?action=sync", "{\"SessionID\":\"" + session + "\",\"Actions\":[\"sync\"],\"Metadata\":{}}");
-            return Sync(session, "\"Actions\":[\"refresh\"],\"SQL\":\"" + sql + "\"", 0);
+            return PostSync(session, "\"Actions\":[\"refresh\"],\"SQL\":\"" + sql + "\"");
         }
 
-        string Sync(string session, string fields, int _)
+        string PostSync(string session, string fields)
         {
             return Send("SyveVioHandler.axd?action=sync", "{\"SessionID\":\"" + session + "\",\"Metadata\":{}," + fields + "}");
         }
@@ -102,8 +102,8 @@ namespace CyviNix.Tests
         {
             string session = StartSession();
             Sync(session, "select o.OrderId from Orders o");
-            Assert.Contains("Select o.Amount,", Sync(session, "\"Actions\":[],\"Grid\":{\"Rows\":[{\"Expression\":\"o.Amount\",\"Select\":true}]}", 0));
-            Assert.Contains("Union", Sync(session, "\"Actions\":[],\"ContextMenu\":{\"Action\":\"new-union-sub-query\"}", 0));
+            Assert.Contains("Select o.Amount,", PostSync(session, "\"Actions\":[],\"Grid\":{\"Rows\":[{\"Expression\":\"o.Amount\",\"Select\":true}]}"));
+            Assert.Contains("Union", PostSync(session, "\"Actions\":[],\"ContextMenu\":{\"Action\":\"new-union-sub-query\"}"));
         }
 
         [Fact]
