@@ -1,0 +1,208 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Runtime.ExceptionServices;
+using System.Windows.Forms;
+using CyviNix.SyveVio;
+using Xunit;
+
+namespace CyviNix.Tests
+{
+    // Drives the QueryBuilder control on a shown Form, hosted as the example program hosts it
+    // (Firebird syntax, the example's offline metadata).
+    public class QueryBuilderTests
+    {
+        const string Join = "SELECT c.Name, o.Amount FROM Customers c INNER JOIN Orders o ON o.Customer_Id = c.Customer_Id";
+
+        // Shows the control on a Form, closes each modal dialog with its OK button as a user would (the About box of the
+        // trial check first), runs the job once the form is shown, then closes the form.
+        static void Show(string sql, Action<QueryBuilder> job)
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "examples", "QueryBuilderExample", "metadata.xml")))
+                dir = Path.GetDirectoryName(dir);
+            var qb = new QueryBuilder { Dock = DockStyle.Fill };
+            qb.SyntaxProvider = new FirebirdSyntaxProvider();
+            qb.MetadataContainer.ImportFromXML(Path.Combine(dir, "examples", "QueryBuilderExample", "metadata.xml"));
+            qb.OfflineMode = true;
+            var form = new Form { Width = 1000, Height = 700 };
+            form.Controls.Add(qb);
+            form.Load += (s, e) => { qb.InitializeDatabaseSchemaTree(); if (sql != null) qb.SQL = sql; };
+            bool shown = false, aboutClosed = false;
+            form.Shown += (s, e) => shown = true;
+            Exception error = null;
+            var dialogs = new Timer { Interval = 50 };
+            dialogs.Tick += (s, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                if (dialog == null) return;
+                aboutClosed |= dialog.GetType().Name == "AboutDialog";
+                All(dialog).OfType<Button>().First(b => b.DialogResult == DialogResult.OK).PerformClick();
+            };
+            var jobs = new Timer { Interval = 50 };
+            jobs.Tick += (s, e) =>
+            {
+                if (!shown) return;
+                jobs.Stop();
+                try { job(qb); } catch (Exception ex) { error = ex; }
+                form.Close();
+            };
+            dialogs.Start();
+            jobs.Start();
+            Application.Run(form);
+            dialogs.Dispose();
+            jobs.Dispose();
+            if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
+            Assert.True(aboutClosed);
+        }
+
+        static IEnumerable<Control> All(Control control)
+        {
+            foreach (Control child in control.Controls)
+                foreach (Control c in new[] { child }.Concat(All(child)))
+                    yield return c;
+        }
+
+        // Calls a control's own (protected) handler, as the window message would.
+        static void Raise(Control control, string handler, object args)
+        {
+            control.GetType().GetMethods(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .First(m => m.Name == handler && m.GetParameters().Length == 1).Invoke(control, new[] { args });
+        }
+
+        static List<DataSourceControl> DataSources(QueryBuilder qb)
+        {
+            return All(qb.ActiveSubQuery.ActiveUnionSubquery.DesignPane.GetControl()).OfType<DataSourceControl>().ToList();
+        }
+
+        static DataSourceFieldList Fields(QueryBuilder qb, string alias, string field, out int index)
+        {
+            DataSourceFieldList list = DataSources(qb).Single(d => d.DataSource.Alias == alias).FieldList;
+            index = list.Items.Cast<object>().Select(i => i.ToString()).ToList().IndexOf(field);
+            return list;
+        }
+
+        // Enters a grid cell as a mouse click does (the cell left is validated and committed).
+        static void Enter(DataGridView grid, string column, int row)
+        {
+            typeof(DataGridView).GetMethod("SetCurrentCellAddressCore", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(grid, new object[] { grid.Columns[column].Index, row, true, true, true });
+        }
+
+        // Types into a grid cell (the grid edits on enter); the next Enter commits it.
+        static void Edit(DataGridView grid, string column, int row, string text)
+        {
+            Enter(grid, column, row);
+            grid.EditingControl.Text = text;
+            grid.NotifyCurrentCellDirty(true);
+        }
+
+        [Fact]
+        public void ObjectTreeListsTheMetadata()
+        {
+            Show(null, qb => Assert.Equal(new[] { "BIG_ORDERS", "CUSTOMERS", "ORDERS" },
+                ((TreeView)qb.DatabaseSchemaTree.GetControl()).Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(t => t)));
+        }
+
+        [Fact]
+        public void DoubleClickOnATableAddsItToTheDesignPane()
+        {
+            Show(null, qb =>
+            {
+                var tree = (TreeView)qb.DatabaseSchemaTree.GetControl();
+                Rectangle node = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "ORDERS").Bounds;
+                Raise(tree, "WndProc", Message.Create(tree.Handle, 0x203, IntPtr.Zero, (IntPtr)((node.Y + 2) << 16 | (node.X + 2))));
+                Assert.Equal("ORDERS", DataSources(qb).Single().DataSource.NameInQuery);
+                Assert.Contains("From ORDERS", qb.SQL);
+            });
+        }
+
+        [Fact]
+        public void TickingAFieldAddsAnOutputColumn()
+        {
+            Show(Join, qb =>
+            {
+                int city;
+                DataSourceFieldList list = Fields(qb, "c", "CITY", out city);
+                list.SelectedIndex = city;
+                Raise(list, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 3, list.GetItemRectangle(city).Y + 3, 0));
+                Assert.Contains("o.AMOUNT, c.CITY From", qb.SQL);
+            });
+        }
+
+        [Fact]
+        public void DraggingAFieldOntoAnotherLinksTheTables()
+        {
+            Show("SELECT c.Name, o.Amount FROM Customers c, Orders o", qb =>
+            {
+                int from, to;
+                DataSourceFieldList source = Fields(qb, "c", "CUSTOMER_ID", out from), target = Fields(qb, "o", "CUSTOMER_ID", out to);
+                source.SelectedIndex = from;
+                Point drop = target.PointToScreen(target.GetItemRectangle(to).Location + new Size(20, 3));
+                Raise(target, "OnDragDrop", new DragEventArgs(new DataObject(source), 0, drop.X, drop.Y, DragDropEffects.All, DragDropEffects.Link));
+                Assert.Contains("Inner Join ORDERS o On c.CUSTOMER_ID = o.CUSTOMER_ID", qb.SQL);
+            });
+        }
+
+        [Fact]
+        public void GridEditsAliasSortGroupingAggregateAndCriteria()
+        {
+            Show(Join, qb =>
+            {
+                var grid = All(qb).OfType<QueryColumnListControl>().Single();
+                grid.Refresh();
+                Enter(grid, "Expression", 2);
+                Edit(grid, "Alias", 0, "CNAME");
+                Edit(grid, "SortType", 0, "Ascending");
+                Enter(grid, "Grouping", 0);
+                Raise(grid, "OnCellClick", new DataGridViewCellEventArgs(grid.CurrentCell.ColumnIndex, 0));
+                Assert.EndsWith("Group By c.NAME, o.AMOUNT Order By CNAME", qb.SQL);
+                Edit(grid, "Aggregate", 1, "MAX");
+                Edit(grid, "Criteria", 0, "> 'A'");
+                Enter(grid, "Alias", 1);
+                Assert.Equal("Select c.NAME As CNAME, MAX(o.AMOUNT) As \"MAXAliasAMOUNT\" From CUSTOMERS c Inner Join ORDERS o On o.CUSTOMER_ID = c.CUSTOMER_ID " +
+                    "Where c.NAME > 'A' Group By c.NAME Order By CNAME", qb.SQL);
+            });
+        }
+
+        [Fact]
+        public void UnionBarAddsAUnionPart()
+        {
+            Show(Join, qb =>
+            {
+                Raise(All(qb).Single(c => c.GetType().Name == "UnionPlusButton"), "OnClick", EventArgs.Empty);
+                Assert.EndsWith(" Union Select *", qb.SQL);
+            });
+        }
+
+        [Fact]
+        public void SubQueriesAndDerivedTablesOpenInTheirTabs()
+        {
+            Show("SELECT c.Name, d.Total FROM Customers c INNER JOIN (SELECT o.Customer_Id, Sum(o.Amount) AS Total FROM Orders o GROUP BY o.Customer_Id) d " +
+                "ON d.Customer_Id = c.Customer_Id WHERE c.Customer_Id IN (SELECT b.Order_Id FROM Big_Orders b)", qb =>
+            {
+                Assert.Equal(3, All(qb).OfType<IQueryTabPage>().Count());
+                Assert.Equal(new[] { "c", "d" }, DataSources(qb).Select(d => d.DataSource.Alias).OrderBy(a => a));
+            });
+        }
+
+        [Fact]
+        public void SettingSQLRebuildsTheDiagram()
+        {
+            Show(Join, qb =>
+            {
+                Assert.Equal(new[] { "c", "o" }, DataSources(qb).Select(d => d.DataSource.Alias).OrderBy(a => a));
+                qb.SQL = "SELECT b.Amount FROM Big_Orders b";
+                Assert.Equal("b", DataSources(qb).Single().DataSource.Alias);
+            });
+        }
+
+        [Fact]
+        public void MetadataEditorOpensOnTheContainer()
+        {
+            Show(null, qb => Assert.True(QueryBuilder.EditMetadataContainer(qb.MetadataContainer, qb.MetadataStructure, qb.MetadataLoadingOptions)));
+        }
+    }
+}
