@@ -10,8 +10,13 @@ using Xunit;
 
 namespace CyviNix.Tests
 {
+    // The shown forms and their dialogs are process-wide (Application.OpenForms): these tests run alone.
+    [CollectionDefinition("WinForms", DisableParallelization = true)]
+    public class WinFormsCollection { }
+
     // Drives the QueryBuilder control on a shown Form, hosted as the example program hosts it
     // (Firebird syntax, the example's offline metadata).
+    [Collection("WinForms")]
     public class QueryBuilderTests
     {
         const string Join = "SELECT c.Name, o.Amount FROM Customers c INNER JOIN Orders o ON o.Customer_Id = c.Customer_Id";
