@@ -5,7 +5,8 @@ using CyviNix.SyveVio;
 namespace QueryBuilderExample
 {
     // QueryBuilderExample <syntax provider> <metadata.xml> [SQL] [--devexpress]
-    // The syntax provider is named as its class is, without "SyntaxProvider" (MSSQL, MySQL, Oracle, ...).
+    // The syntax provider is named as its class is, without "SyntaxProvider" (Firebird, SQLite, MSAccess, Informix:
+    // the dialects whose keywords read in plain text; metadata.xml here holds names as Firebird stores them).
     static class Program
     {
         [STAThread]
