@@ -228,6 +228,10 @@ namespace CyviNix.SyveVio
 
       btnOptionsCustomStructure.DropDown.AutoClose = false;
 
+      // the trees fill their nodes on expanding: connected before the roots are expanded (Mono expands at once)
+      treeDatabaseSchema.BeforeExpand += treeDatabaseSchema_BeforeExpand;
+      tvCustomStructure.BeforeExpand += tvCustomStructure_BeforeExpand;
+
       try
       {
         Cursor = Cursors.WaitCursor;
@@ -258,7 +262,6 @@ namespace CyviNix.SyveVio
       txtSearchTreeDatabaseSchema.KeyDown += txtSearchTreeDatabaseSchema_KeyDown;
       treeDatabaseSchema.BeforeLabelEdit += treeDatabaseSchema_BeforeLabelEdit;
       treeDatabaseSchema.AfterLabelEdit += treeDatabaseSchema_AfterLabelEdit;
-      treeDatabaseSchema.BeforeExpand += treeDatabaseSchema_BeforeExpand;
       treeDatabaseSchema.DrawNode += treeDatabaseSchema_DrawNode;
       treeDatabaseSchema.AfterSelect += treeDatabaseSchema_AfterSelect;
       treeDatabaseSchema.KeyDown += treeDatabaseSchema_KeyDown;
@@ -297,7 +300,6 @@ namespace CyviNix.SyveVio
       // CustomStructurePanel
       tvCustomStructure.BeforeLabelEdit += tvCustomStructure_BeforeLabelEdit;
       tvCustomStructure.AfterLabelEdit += tvCustomStructure_AfterLabelEdit;
-      tvCustomStructure.BeforeExpand += tvCustomStructure_BeforeExpand;
       tvCustomStructure.DrawNode += tvCustomStructure_DrawNode;
       tvCustomStructure.AfterSelect += tvCustomStructure_AfterSelect;
       tvCustomStructure.KeyDown += tvCustomStructure_KeyDown;
