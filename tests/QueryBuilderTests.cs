@@ -19,6 +19,8 @@ namespace CyviNix.Tests
     [Collection("WinForms")]
     public class QueryBuilderTests
     {
+        static List<string> dialogTreeItems; // the second level of the trees of the last dialog closed
+
         const string Join = "SELECT c.Name, o.Amount FROM Customers c INNER JOIN Orders o ON o.Customer_Id = c.Customer_Id";
 
         // Shows the control on a Form, closes each modal dialog with its OK button as a user would (the About box of the
@@ -44,6 +46,7 @@ namespace CyviNix.Tests
                 Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
                 if (dialog == null) return;
                 aboutClosed |= dialog.GetType().Name == "AboutDialog";
+                dialogTreeItems = All(dialog).OfType<TreeView>().SelectMany(t => t.Nodes.Cast<TreeNode>()).SelectMany(n => n.Nodes.Cast<TreeNode>()).Select(n => n.Text).ToList();
                 All(dialog).OfType<Button>().First(b => b.DialogResult == DialogResult.OK).PerformClick();
             };
             var jobs = new Timer { Interval = 50 };
@@ -207,7 +210,11 @@ namespace CyviNix.Tests
         [Fact]
         public void MetadataEditorOpensOnTheContainer()
         {
-            Show(null, qb => Assert.True(QueryBuilder.EditMetadataContainer(qb.MetadataContainer, qb.MetadataStructure, qb.MetadataLoadingOptions)));
+            Show(null, qb =>
+            {
+                Assert.True(QueryBuilder.EditMetadataContainer(qb.MetadataContainer, qb.MetadataStructure, qb.MetadataLoadingOptions));
+                Assert.Equal(new[] { "CUSTOMERS", "ORDERS", "BIG_ORDERS" }, dialogTreeItems);
+            });
         }
     }
 }
