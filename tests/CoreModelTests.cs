@@ -1,0 +1,128 @@
+using System;
+using System.Linq;
+using CyviNix.SyveVio;
+using Xunit;
+
+namespace CyviNix.Tests
+{
+    // The core's jobs (issue 4) driven through its own classes: SQL in and out, formatting, statistics, an error path.
+    // Firebird is used because its scanner keeps its keywords in plain text (most scanners' keyword tables are hidden strings).
+    public class CoreModelTests
+    {
+        const string Join = "SELECT t.a, u.b FROM t INNER JOIN u ON t.id = u.id WHERE t.a > 1 ORDER BY u.b";
+
+        static QueryBuilder Builder(string sql)
+        {
+            QueryBuilder qb = new QueryBuilder();
+            qb.SyntaxProvider = new FirebirdSyntaxProvider();
+            qb.SQL = sql;
+            return qb;
+        }
+
+        static string OneLine(string s)
+        {
+            return string.Join(" ", s.Split(new[] { ' ', '\r', '\n', '\t' }, StringSplitOptions.RemoveEmptyEntries));
+        }
+
+        [Fact]
+        public void QueryBuilderGivesBackTheQueryItWasSet()
+        {
+            Assert.Equal("select t.a, u.b from t inner join u on t.id = u.id where t.a > 1 order by u.b", OneLine(Builder(Join).SQL).ToLowerInvariant());
+        }
+
+        [Fact]
+        public void ContextParsesAndTheAstWritesTheSql()
+        {
+            BaseSQLContext context = new BaseSQLContext(null) { SyntaxProvider = new FirebirdSyntaxProvider() };
+            const string sql = "WITH c AS (SELECT a FROM t) SELECT FIRST 5 SKIP 2 a FROM c WHERE a IN (SELECT b FROM u) UNION ALL SELECT b FROM u";
+            SQLSelectStatement statement = context.ParseSelect(sql);
+            string back = OneLine(statement.GetSQL(context.SQLBuilderExpression)).ToLowerInvariant();
+            Assert.StartsWith("with c as (select a from t) select first 5 skip 2 a from c where a in (select b from u)", back);
+            Assert.EndsWith("union all select b from u", back);
+        }
+
+        [Fact]
+        public void PlainTextBuilderLaysTheQueryOutAsSet()
+        {
+            QueryBuilder qb = Builder(Join);
+            PlainTextSQLBuilder upper = new PlainTextSQLBuilder { KeywordFormat = KeywordFormat.UpperCase, QueryBuilder = qb };
+            Assert.Contains("SELECT", upper.SQL);
+            Assert.Contains("INNER JOIN", upper.SQL);
+            PlainTextSQLBuilder lower = new PlainTextSQLBuilder { KeywordFormat = KeywordFormat.LowerCase, QueryBuilder = qb };
+            Assert.Contains("inner join", lower.SQL);
+            Assert.DoesNotContain("SELECT", lower.SQL);
+        }
+
+        [Fact]
+        public void StatisticsListTheTablesAndColumnsUsed()
+        {
+            QueryStatistics statistics = Builder(Join).QueryStatistics;
+            Assert.Equal(2, statistics.UsedDatabaseObjects.Count);
+            Assert.Equal(4, statistics.UsedDatabaseObjectFields.Count);
+            Assert.Equal(2, statistics.OutputColumns.Count);
+        }
+
+        [Fact]
+        public void TransformerFiltersOrdersPagesAndSelects()
+        {
+            QueryBuilder qb = Builder("SELECT t.a AS a1, u.b AS b1 FROM t INNER JOIN u ON t.id = u.id");
+            using (CyviNix.SyveVio.QueryTransformer.QueryTransformer transformer = new CyviNix.SyveVio.QueryTransformer.QueryTransformer { QueryBuilder = qb })
+            {
+                Assert.Equal(2, transformer.Columns.Count);
+                Assert.Equal("select t.a as a1, u.b as b1 from t inner join u on t.id = u.id", OneLine(transformer.Sql).ToLowerInvariant());
+
+                transformer.Where(transformer.Columns.GetColumnByName("a1").Condition("> 5"))
+                    .OrderBy(transformer.Columns.GetColumnByName("b1"), false)
+                    .Skip("2").Take("3");
+                Assert.Equal("select first 3 skip 2 t.a as a1, u.b as b1 from t inner join u on t.id = u.id where t.a > 5 order by b1 desc",
+                    OneLine(transformer.Sql).ToLowerInvariant());
+
+            }
+            using (CyviNix.SyveVio.QueryTransformer.QueryTransformer transformer = new CyviNix.SyveVio.QueryTransformer.QueryTransformer { QueryBuilder = qb })
+            {
+                transformer.Select(transformer.Columns[1].Max(), "m");
+                string selected = OneLine(transformer.Sql).ToLowerInvariant();
+                Assert.StartsWith("select max(subquery.b1) as \"m\" from (select t.a a1, u.b b1 from t", selected);
+            }
+        }
+
+        [Fact]
+        public void TransformerXmlLoadsWhatItSaves()
+        {
+            QueryBuilder qb = Builder("SELECT t.a AS a1, u.b AS b1 FROM t INNER JOIN u ON t.id = u.id");
+            using (CyviNix.SyveVio.QueryTransformer.QueryTransformer saved = new CyviNix.SyveVio.QueryTransformer.QueryTransformer { QueryBuilder = qb })
+            using (CyviNix.SyveVio.QueryTransformer.QueryTransformer loaded = new CyviNix.SyveVio.QueryTransformer.QueryTransformer { QueryBuilder = qb })
+            {
+                saved.Where(saved.Columns.GetColumnByName("a1").Condition("> 5"))
+                    .Where(CyviNix.SyveVio.QueryTransformer.FilterFactory.Or()
+                        .Add(saved.Columns[0].Condition("= 1")).Add(saved.Columns[1].Condition("= 2")))
+                    .Skip("2").Take("3");
+                loaded.XML = saved.XML;
+                Assert.Equal(OneLine(saved.Sql), OneLine(loaded.Sql));
+                Assert.Contains("(t.a = 1) or (u.b = 2)", OneLine(loaded.Sql).ToLowerInvariant());
+            }
+        }
+
+        [Fact]
+        public void TransformerRejectsAnUnknownColumn()
+        {
+            using (CyviNix.SyveVio.QueryTransformer.QueryTransformer transformer = new CyviNix.SyveVio.QueryTransformer.QueryTransformer { QueryBuilder = Builder(Join) })
+                Assert.Throws<QueryBuilderException>(() => transformer.Columns.GetColumnByName("nosuchcolumn"));
+        }
+
+        [Fact]
+        public void GenericProviderReadsTheQuery()
+        {
+            QueryBuilder qb = new QueryBuilder { SyntaxProvider = new GenericSyntaxProvider() };
+            qb.SQL = "SELECT o.OrderId, [c].Name FROM Orders o INNER JOIN Customers [c] ON [c].CustomerId = o.CustomerId";
+            Assert.Equal("select o.orderid, c.name from orders o inner join customers c on c.customerid = o.customerid", OneLine(qb.SQL).ToLowerInvariant());
+        }
+
+        [Fact]
+        public void InvalidSqlIsRejected()
+        {
+            BaseSQLContext context = new BaseSQLContext(null) { SyntaxProvider = new FirebirdSyntaxProvider() };
+            Assert.ThrowsAny<SQLParsingException>(() => context.ParseSelect("SELECT a FROM t WHERE"));
+        }
+    }
+}
