@@ -6,7 +6,7 @@ namespace CyviNix.SyveVio
 {
 	internal class PostgreSQLMetadataObjectFetcherFromDatatable: MetadataObjectFetcherFromDatatable
 	{
-		public PostgreSQLMetadataObjectFetcherFromDatatable(BaseSQLContext sqlContext) : base(sqlContext)
+		public PostgreSQLMetadataObjectFetcherFromDatatable(MetadataList objects, MetadataLoadingOptions loadingOptions) : base(objects, loadingOptions)
 		{
 		}
 
