@@ -19,9 +19,9 @@ namespace CyviNix.SyveVio
 
     public override string ToString()
     {
-      if (this.Table != "EntityFrameworkCode" && !string.IsNullOrEmpty(this.Field))
+      if (this.Table != "*" && !string.IsNullOrEmpty(this.Field))
       {
-        return this.Table + " (" + this.Field;
+        return this.Table + "." + this.Field;
       }
       return this.Table;
     }
