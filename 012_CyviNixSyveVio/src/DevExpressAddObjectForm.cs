@@ -769,10 +769,10 @@ namespace CyviNix.SyveVio
 				switch (addObjectFormOptions.SortingType)
 				{
 					case ObjectsSortingType.Name:
-					case ObjectsSortingType.NameInverse:
+					case ObjectsSortingType.NameExceptFields:
 						return String.Compare(node1.GetDisplayCaption(), node2.GetDisplayCaption(), StringComparison.OrdinalIgnoreCase);
-					case ObjectsSortingType.Type:
-					case ObjectsSortingType.TypeInverse:
+					case ObjectsSortingType.TypeName:
+					case ObjectsSortingType.TypeNameExceptFields:
 						var mdItem1 = node1.MetadataItem;
 						var mdItem2 = node2.MetadataItem;
 						if ((mdItem1 != null) && (mdItem2 != null))
@@ -815,13 +815,13 @@ namespace CyviNix.SyveVio
 				if (yItem == null)
 					return 1;
 				if (this.addObjectFormOptions.SortingType == ObjectsSortingType.Name ||
-					this.addObjectFormOptions.SortingType == ObjectsSortingType.NameInverse)
+					this.addObjectFormOptions.SortingType == ObjectsSortingType.NameExceptFields)
 				{
 					return String.Compare(xItem.GetDisplayCaption(), yItem.GetDisplayCaption(), StringComparison.OrdinalIgnoreCase);
 				}
 
-				if (this.addObjectFormOptions.SortingType == ObjectsSortingType.Type ||
-					this.addObjectFormOptions.SortingType == ObjectsSortingType.TypeInverse)
+				if (this.addObjectFormOptions.SortingType == ObjectsSortingType.TypeName ||
+					this.addObjectFormOptions.SortingType == ObjectsSortingType.TypeNameExceptFields)
 				{
 					var mdItem1 = xItem.MetadataItem;
 					var mdItem2 = yItem.MetadataItem;

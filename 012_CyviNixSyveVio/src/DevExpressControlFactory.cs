@@ -446,6 +446,8 @@ namespace CyviNix.SyveVio
 			return new DevExpressMultiLineEditor();
 		}
 
+#if CRITERIA_BUILDER
+		// The CriteriaBuilder control is in no file of the repository (the core leaves its GetFloatingList out too).
 		/// <summary>
 		/// Returns an instance of IFloatingList interface
 		/// that represents the a list control which is magnetically attached to a textBox.
@@ -458,6 +460,7 @@ namespace CyviNix.SyveVio
 			// instance given.
 			return new DevExpressFloatingList(criteriaBuilder);
 		}
+#endif
 
 		/// <summary>
 		/// Returns an instance of IUserQueriesView interface.

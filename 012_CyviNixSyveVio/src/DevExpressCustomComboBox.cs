@@ -136,17 +136,5 @@ namespace CyviNix.SyveVio
         {
             Properties.Items.Clear();
         }
-
-        #region Interface implementation
-
-        bool ICustomComboBox.Visible { get { return this.Visible; } set { this.Visible = value; } }
-        System.Drawing.Rectangle ICustomComboBox.Bounds { set { this.Bounds = value; } }
-        int ICustomComboBox.SelectionStart { get { return this.SelectionStart; } set { this.SelectionStart = value; } }
-        event System.EventHandler ICustomComboBox.TextChanged { add { this.TextChanged += value; } remove { this.TextChanged -= value; } }
-        event System.Windows.Forms.KeyEventHandler ICustomComboBox.KeyDown { add { this.KeyDown += value; } remove { this.KeyDown -= value; } }
-        bool ICustomComboBox.Focus() { return this.Focus(); }
-        void ICustomComboBox.Hide() { this.Hide(); }
-
-        #endregion
     }
 }

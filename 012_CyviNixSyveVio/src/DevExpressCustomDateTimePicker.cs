@@ -62,12 +62,9 @@ namespace CyviNix.SyveVio
         #region Interface implementation
 
         bool ICustomDateTimePicker.Visible { get { return Visible; } set { Visible = value; } }
-        Rectangle ICustomDateTimePicker.Bounds { set { Bounds = value; } }
-        int ICustomDateTimePicker.Left { get { return Left; } set { Left = value; } }
+        Rectangle ICustomDateTimePicker.Bounds { get { return Bounds; } set { Bounds = value; } }
         int ICustomDateTimePicker.Top { get { return Top; } set { Top = value; } }
         int ICustomDateTimePicker.Right { get { return Right; } }
-        int ICustomDateTimePicker.Bottom { get { return Bottom; } }
-        int ICustomDateTimePicker.Width { get { return Width; } set { Width = value; } }
         int ICustomDateTimePicker.Height { get { return Height; } set { Height = value; } }
         event KeyEventHandler ICustomDateTimePicker.KeyDown { add { KeyDown += value; } remove { KeyDown -= value; } }
         event MouseEventHandler ICustomDateTimePicker.MouseWheel { add { MouseWheel += value; } remove { MouseWheel -= value; } }

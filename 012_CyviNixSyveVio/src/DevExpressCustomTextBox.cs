@@ -33,12 +33,9 @@ namespace CyviNix.SyveVio
         /// without a cast.
         /// </summary>
         bool ICustomTextBox.Visible { get { return Visible; } set { Visible = value; } }
-        System.Drawing.Rectangle ICustomTextBox.Bounds { set { Bounds = value; } }
-        int ICustomTextBox.Left { get { return Left; } set { Left = value; } }
+        System.Drawing.Rectangle ICustomTextBox.Bounds { get { return Bounds; } set { Bounds = value; } }
         int ICustomTextBox.Right { get { return Right; } }
         int ICustomTextBox.Top { get { return Top; } set { Top = value; } }
-        int ICustomTextBox.Bottom { get { return Bottom; } }
-        int ICustomTextBox.Width { get { return Width; } set { Width = value; } }
         int ICustomTextBox.Height { get { return Height; } set { Height = value; } }
         event System.Windows.Forms.KeyEventHandler ICustomTextBox.KeyDown { add { this.KeyDown += value; } remove { this.KeyDown -= value; } }
         event System.Windows.Forms.MouseEventHandler ICustomTextBox.MouseWheel { add { this.MouseWheel += value; } remove { this.MouseWheel -= value; } }

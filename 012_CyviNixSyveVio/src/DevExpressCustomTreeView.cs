@@ -272,6 +272,17 @@ namespace CyviNix.SyveVio
 			return null;
 		}
 
+		public void AddChildFirst(object parentNode, object node)
+		{
+			AddChildLast(parentNode, node);
+			SetNodeIndex((TreeListNode)node, 0);
+		}
+
+		public void AddChildLast(object parentNode, object node)
+		{
+			(parentNode is DevExpressCustomTreeView ? ((TreeView)this).Nodes : ((TreeNode)parentNode).Nodes).Add((TreeNode)node);
+		}
+
 		public object AddChildFirst(object parentNode, string nodeCaption, int imageIndex, bool hasChildren)
 		{
 			var result = AppendNode(new [] { nodeCaption }, (TreeListNode)parentNode);

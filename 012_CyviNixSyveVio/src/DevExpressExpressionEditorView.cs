@@ -1097,7 +1097,7 @@ namespace CyviNix.SyveVio
 				foreach (string text in operatorList)
 				{
 					ISimpleButton btn = DevExpressControlFactory.GetOperatorButton();
-					btn.Text = text;
+					btn.GetControl().Text = text;
 					btn.Click += new EventHandler(this.operatorButton_Click);
 					this.flowLayoutPanel.Controls.Add(btn.GetControl());
 				}

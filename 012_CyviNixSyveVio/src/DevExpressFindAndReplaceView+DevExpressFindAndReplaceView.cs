@@ -165,6 +165,14 @@ namespace CyviNix.SyveVio
         }
 
         /// <summary>
+        /// Gets whether the replace tab page is enabled.
+        /// </summary>
+        public bool IsReplaceAvailable
+        {
+            get { return xtraTabControl1.TabPages[1].Enabled; }
+        }
+
+        /// <summary>
         /// Disables the replace tab page.
         /// </summary>
         public void DisableReplacePage()

@@ -46,7 +46,7 @@ namespace CyviNix.SyveVio
         {
             if (cbLeftOuter.Checked)
             {
-                if ((fLink.Place == LinkPlace.QueryTable) && fLink.QueryBuilder.SyntaxProvider.IsSupportOracleJoins())
+                if ((fLink.Place == LinkPlace.Where) && fLink.QueryBuilder.SyntaxProvider.IsSupportOracleJoins())
                     cbRightOuter.Checked = false;
             }
         }
@@ -54,7 +54,7 @@ namespace CyviNix.SyveVio
         {
             if (cbRightOuter.Checked)
             {
-                if ((fLink.Place == LinkPlace.QueryTable) && fLink.QueryBuilder.SyntaxProvider.IsSupportOracleJoins())
+                if ((fLink.Place == LinkPlace.Where) && fLink.QueryBuilder.SyntaxProvider.IsSupportOracleJoins())
                     cbLeftOuter.Checked = false;
             }
         }
@@ -98,7 +98,7 @@ namespace CyviNix.SyveVio
             this.edPseudoTable1.Text = fPseudoTable1.DataSourceName;
             this.edPseudoTable2.Text = fPseudoTable2.DataSourceName;
 
-            if (fLink.Place == LinkPlace.QueryTable)
+            if (fLink.Place == LinkPlace.Where)
             {
                 if (fLink.QueryBuilder.SyntaxProvider.IsSupportOracleJoins())
                 {

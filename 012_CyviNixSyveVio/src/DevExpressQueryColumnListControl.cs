@@ -138,14 +138,14 @@ namespace CyviNix.SyveVio
             optionsVisual = queryBuilder.VisualOptions;
             designPane = this.QueryColumnList.UnionSubQuery.DesignPane;
 
-            if (this.QueryBuilder.ExpressionEditor != null || (queryColumnListOptions.UseCustomExpressionBuilder & QueryColumnListCustomExpressionBuilderUsage.ExpressionCell) > 0)
+            if (this.QueryBuilder.ExpressionEditor != null || (queryColumnListOptions.UseCustomExpressionBuilder & AffectedColumns.ExpressionColumn) > 0)
                 isCanUseExpressionBuilder = true;
-            if (this.QueryBuilder.ExpressionEditor != null || (queryColumnListOptions.UseCustomExpressionBuilder & QueryColumnListCustomExpressionBuilderUsage.ConditionCell) > 0)
+            if (this.QueryBuilder.ExpressionEditor != null || (queryColumnListOptions.UseCustomExpressionBuilder & AffectedColumns.ConditionColumns) > 0)
                 useThirdStateGroupBy = true;
 
-            if ((queryColumnListOptions.DisableDirectEditingIn & QueryColumnListDirectCellEditing.Expression) > 0)
+            if ((queryColumnListOptions.DisableDirectEditingIn & AffectedColumns.ExpressionColumn) > 0)
                 isAllowDirectEditingExpression = true;
-            if ((queryColumnListOptions.DisableDirectEditingIn & QueryColumnListDirectCellEditing.Condition) > 0)
+            if ((queryColumnListOptions.DisableDirectEditingIn & AffectedColumns.ConditionColumns) > 0)
                 isAllowDirectEditingCondition = true;
             currentView = new DevExpress.XtraGrid.Views.Grid.GridView();
             currentView.BeginInit();
@@ -847,11 +847,11 @@ namespace CyviNix.SyveVio
                     cb.Properties.Items.Add(groupBy);
                 return;
             }
-            // ConditionType (And, Or)
+            // ConditionType (Where, Having)
             if (viewCol == columnConditionType)
             {
-                cb.Properties.Items.Add(Helpers.ConditionTypes[(int)ConditionType.And]);
-                cb.Properties.Items.Add(Helpers.ConditionTypes[(int)ConditionType.Or]);
+                cb.Properties.Items.Add(Helpers.ConditionTypes[(int)ConditionType.Where]);
+                cb.Properties.Items.Add(Helpers.ConditionTypes[(int)ConditionType.Having]);
             }
         }
 
@@ -1553,9 +1553,9 @@ namespace CyviNix.SyveVio
                 else if (e.Column == columnGroupingType)
                     currentItem.GroupingTypeString = (string)newValue;
                 else if (e.Column == columnConditionType)
-                    currentItem.ConditionTypeUI = (((string)newValue) == Helpers.ConditionTypes[(int)ConditionType.And])
-                                                        ? ConditionType.And
-                                                        : ConditionType.Or;
+                    currentItem.ConditionTypeUI = (((string)newValue) == Helpers.ConditionTypes[(int)ConditionType.Where])
+                                                        ? ConditionType.Where
+                                                        : ConditionType.Having;
                 else
                 {
                     int andOrColumnIndex = andOrColumns.IndexOf(e.Column);

@@ -34,7 +34,7 @@ namespace CyviNix.SyveVio
 			base.AllowFocus = false;
 			base.TabStop = false;
 			this.GroupIndex = 0;
-			this.Image = CyviNix.SyveVio.Properties.Resources.Q;
+			this.Image = CyviNix.SyveVio.Properties.Resources.QueryIcon;
 			base.ImageLocation = ImageLocation.MiddleCenter;
 			base.SetStyle(ControlStyles.Selectable, false);
 			base.SetStyle(ControlStyles.FixedWidth | ControlStyles.FixedHeight, true);

@@ -25,6 +25,11 @@ namespace CyviNix.SyveVio
 
 		int IVScrollBar.Value
 		{
+			get
+			{
+				return this.Value;
+			}
+
 			set
 			{
 				this.Value = value;
@@ -46,6 +51,11 @@ namespace CyviNix.SyveVio
 
 		int IVScrollBar.LargeChange
 		{
+			get
+			{
+				return this.LargeChange;
+			}
+
 			set
 			{
 				this.LargeChange = value;
@@ -54,6 +64,11 @@ namespace CyviNix.SyveVio
 
 		int IVScrollBar.Minimum
 		{
+			get
+			{
+				return this.Minimum;
+			}
+
 			set
 			{
 				this.Minimum = value;
@@ -62,6 +77,11 @@ namespace CyviNix.SyveVio
 
 		int IVScrollBar.Maximum
 		{
+			get
+			{
+				return this.Maximum;
+			}
+
 			set
 			{
 				this.Maximum = value;
