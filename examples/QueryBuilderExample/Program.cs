@@ -4,7 +4,7 @@ using CyviNix.SyveVio;
 
 namespace QueryBuilderExample
 {
-    // QueryBuilderExample <syntax provider> <metadata.xml> [SQL] [--devexpress]
+    // QueryBuilderExample <syntax provider> <metadata.xml | mysql:connection string> [SQL] [--devexpress]
     // The syntax provider is named as its class is, without "SyntaxProvider" (Firebird, SQLite, MSAccess, Informix:
     // the dialects whose keywords read in plain text; metadata.xml here holds names as Firebird stores them).
     static class Program
@@ -16,7 +16,7 @@ namespace QueryBuilderExample
             args = Array.FindAll(args, a => a != "--devexpress");
             if (args.Length < 2)
             {
-                Console.WriteLine("Usage: QueryBuilderExample <syntax provider> <metadata.xml> [SQL] [--devexpress]");
+                Console.WriteLine("Usage: QueryBuilderExample <syntax provider> <metadata.xml | mysql:connection string> [SQL] [--devexpress]");
                 return 1;
             }
             Application.EnableVisualStyles();
@@ -42,8 +42,13 @@ namespace QueryBuilderExample
             Form form = new Form { Text = "Query Builder", Width = 1100, Height = 750 };
             QueryBuilder queryBuilder = new QueryBuilder { Dock = DockStyle.Fill, Name = "queryBuilder" };
             queryBuilder.SyntaxProvider = CreateSyntaxProvider(syntaxProvider);
-            queryBuilder.MetadataContainer.ImportFromXML(metadataFile);
-            queryBuilder.OfflineMode = true;
+            if (metadataFile.StartsWith("mysql:", StringComparison.OrdinalIgnoreCase))
+                queryBuilder.MetadataProvider = new MySQLMetadataProvider { Connection = new MySql.Data.MySqlClient.MySqlConnection(metadataFile.Substring(6)) };
+            else
+            {
+                queryBuilder.MetadataContainer.ImportFromXML(metadataFile);
+                queryBuilder.OfflineMode = true;
+            }
 
             TextBox sqlText = new TextBox { Dock = DockStyle.Bottom, Multiline = true, Height = 160, ScrollBars = ScrollBars.Vertical, Name = "sqlText" };
             PlainTextSQLBuilder sqlBuilder = new PlainTextSQLBuilder { QueryBuilder = queryBuilder };
