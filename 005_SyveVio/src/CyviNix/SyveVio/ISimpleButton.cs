@@ -9,6 +9,8 @@ namespace CyviNix.SyveVio
     {
         event EventHandler Click;
 
+        string Text { get; set; }
+
         System.Windows.Forms.Control GetControl();
     }
 }
