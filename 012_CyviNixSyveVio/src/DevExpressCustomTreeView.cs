@@ -304,7 +304,7 @@ namespace CyviNix.SyveVio
 
 		public object AddChildLast(object parentNode, string nodeCaption, int imageIndex, bool hasChildren, object tag)
 		{
-			var result = AppendNode(new[] { nodeCaption }, parentNode is DevExpressCustomTreeView ? null : (TreeListNode)parentNode);
+			var result = AppendNode(new[] { nodeCaption }, parentNode is DevExpressCustomTreeView ? null : (TreeListNode)parentNode, tag);
 
 			while (result != null)
 			{
@@ -431,12 +431,13 @@ namespace CyviNix.SyveVio
 
 		public bool NodeHasChildren(object node)
 		{
-			return node == null ? this.Nodes.Count > 0 : ((TreeListNode)node).HasChildren;
+			return node is TreeListNode listNode ? listNode.HasChildren : this.Nodes.Count > 0;
 		}
 
 		public void SetNodeHasChildren(object node, bool hasChildren)
 		{
-			((TreeListNode)node).HasChildren = hasChildren;
+			if (node is TreeListNode listNode)
+				listNode.HasChildren = hasChildren;
 		}
 
 		public bool IsNodeExpanded(object node)
@@ -533,12 +534,12 @@ namespace CyviNix.SyveVio
 
 		public object GetNodeTag(object node)
 		{
-			return node != null ? ((TreeListNode)node).Tag : null;
+			return (node as TreeListNode)?.Tag;
 		}
 
 		public void SetNodeTag(object node, object tag)
 		{
-			if (node != null)
+			if (node is TreeListNode)
 			{
 				((TreeListNode)node).Tag = tag;
 			}

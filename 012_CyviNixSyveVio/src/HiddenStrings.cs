@@ -8,7 +8,10 @@ namespace CyviNix.SyveVio
 	{
 		internal static string afx(string text, int seed)
 		{
-			return ResourceStrings.GetInternedString(text, seed);
+			// The decoder's key resource is missing: it throws on a non-empty payload (the search box's control
+			// names), which then reads as lost, as the empty payloads do.
+			try { return ResourceStrings.GetInternedString(text, seed); }
+			catch (System.NullReferenceException) { return string.Empty; }
 		}
 	}
 

@@ -361,8 +361,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 			grid.CurrentCellChanged += (s, e) =>
 			{
 				if (activeEditor != null && (grid.CurrentCell == null || grid.CurrentCell.RowIndex != editorRow || ColumnAt(grid.CurrentCell.ColumnIndex) != editorColumn)) CloseEditor();
+				// A grid that rebinds (re-parented) drops its current cell for a moment: focus stays on its row.
 				int row = FocusedRowHandle;
-				if (row != lastFocusedRow) { int prev = lastFocusedRow; lastFocusedRow = row; FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prev, row)); }
+				if (row != lastFocusedRow && row >= 0) { int prev = lastFocusedRow; lastFocusedRow = row; FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prev, row)); }
 			};
 			grid.ColumnWidthChanged += (s, e) => { var c = ColumnAt(e.Column.Index); if (c != null) ColumnWidthChanged?.Invoke(this, new ColumnEventArgs(c)); };
 			grid.CellPainting += OnCellPainting;

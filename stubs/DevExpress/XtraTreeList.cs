@@ -210,19 +210,15 @@ namespace DevExpress.XtraTreeList
 		public void EndInit() { }
 
 		/// <summary>Adds a node under parent (null: at the root) with the given column values.</summary>
-		public TreeListNode AppendNode(object nodeData, TreeListNode parentNode)
+		public TreeListNode AppendNode(object nodeData, TreeListNode parentNode) => AppendNode(nodeData, parentNode, null);
+
+		/// <summary>The tag is set before the node is added (a sorted tree compares the node as it goes in).</summary>
+		public TreeListNode AppendNode(object nodeData, TreeListNode parentNode, object tag)
 		{
-			var node = new TreeListNode(nodeData as object[] ?? new[] { nodeData });
+			var node = new TreeListNode(nodeData as object[] ?? new[] { nodeData }) { Tag = tag };
 			var target = parentNode == null ? base.Nodes : ((TreeNode)parentNode).Nodes;
 			if (parentNode != null) parentNode.RemovePlaceholder();
 			target.Add(node);
-			return node;
-		}
-
-		public TreeListNode AppendNode(object nodeData, TreeListNode parentNode, object tag)
-		{
-			var node = AppendNode(nodeData, parentNode);
-			node.Tag = tag;
 			return node;
 		}
 
