@@ -239,7 +239,6 @@ namespace DevExpress.XtraEditors
 	/// <summary>A text box with a drop-down list of Properties.Items.</summary>
 	public class ComboBoxEdit : ButtonEdit, BaseEdit
 	{
-		private int selectedIndex = -1;
 		private ToolStripDropDown dropDown;
 		public new RepositoryItemComboBox Properties => (RepositoryItemComboBox)base.Properties;
 		protected override RepositoryItemTextEdit CreateProperties() => new RepositoryItemComboBox(this);
@@ -257,12 +256,12 @@ namespace DevExpress.XtraEditors
 
 		public int SelectedIndex
 		{
-			get => selectedIndex;
+			// The item the text matches (the items may be filled after the value is set, as in-place editors are).
+			get { for (int i = 0; i < Properties.Items.Count; i++) if ((Properties.Items[i]?.ToString() ?? "") == Text) return i; return -1; }
 			set
 			{
 				if (value < -1 || value >= Properties.Items.Count) value = -1;
-				if (value == selectedIndex) return;
-				selectedIndex = value;
+				if (value == SelectedIndex) return;
 				Text = value < 0 ? "" : Properties.Items[value]?.ToString() ?? "";
 				SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
 				Properties.RaiseSelectedIndexChanged(this);
@@ -271,14 +270,14 @@ namespace DevExpress.XtraEditors
 
 		public object SelectedItem
 		{
-			get => selectedIndex < 0 ? null : Properties.Items[selectedIndex];
+			get => SelectedIndex < 0 ? null : Properties.Items[SelectedIndex];
 			set => SelectedIndex = Properties.Items.IndexOf(value);
 		}
 
 		public new object EditValue
 		{
 			get => SelectedItem ?? (object)Text;
-			set { int i = Properties.Items.IndexOf(value); if (i >= 0) SelectedIndex = i; else { selectedIndex = -1; Text = value?.ToString() ?? ""; } }
+			set { int i = Properties.Items.IndexOf(value); if (i >= 0) SelectedIndex = i; else Text = value?.ToString() ?? ""; }
 		}
 
 		public override void PerformClick(EditorButton button)
@@ -305,7 +304,7 @@ namespace DevExpress.XtraEditors
 			var list = new ListBox { IntegralHeight = false, BorderStyle = System.Windows.Forms.BorderStyle.None, DrawMode = DrawMode.OwnerDrawFixed, Font = Font };
 			list.ItemHeight = Math.Max(list.ItemHeight, (Properties.SmallImages as ImageList)?.ImageSize.Height ?? 0);
 			foreach (var item in Properties.Items) list.Items.Add(item);
-			list.SelectedIndex = selectedIndex;
+			list.SelectedIndex = SelectedIndex;
 			list.DrawItem += (s, e) => DrawListItem(e);
 			list.Size = new Size(Width, Math.Max(1, Math.Min(Properties.DropDownRows, list.Items.Count)) * list.ItemHeight + 2);
 			var mode = PopupCloseMode.Normal;
