@@ -348,8 +348,8 @@ namespace DevExpress.XtraEditors
 			if (dropDown == null) return;
 			var d = dropDown;
 			dropDown = null;
+			// Closed only: Mono's message loop still reads the drop-down it closes (disposing it here crashed the loop).
 			d.Close();
-			d.Dispose();
 		}
 
 		public bool IsPopupOpen => dropDown != null && dropDown.Visible;
