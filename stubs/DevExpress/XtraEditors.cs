@@ -221,8 +221,11 @@ namespace DevExpress.XtraEditors
 			foreach (var editorButton in Properties.Buttons.Where(b => b.Visible))
 			{
 				var button = new Button { Dock = DockStyle.Right, Width = 18, Cursor = Cursors.Default, TabStop = false, Image = editorButton.Image,
-					Text = editorButton.Image == null ? editorButton.GetText() : "", FlatStyle = FlatStyle.Flat, Tag = editorButton };
+					FlatStyle = FlatStyle.Flat, Tag = editorButton, BackColor = SystemColors.Control };
 				button.FlatAppearance.BorderSize = 0;
+				// The glyph is drawn over the whole button (a button this small clips its own text to nothing).
+				string glyph = editorButton.Image == null ? editorButton.GetText() : "";
+				button.Paint += (s, e) => TextRenderer.DrawText(e.Graphics, glyph, Font, button.ClientRectangle, ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.NoPadding);
 				button.Click += (s, e) => PerformClick(editorButton);
 				Controls.Add(button);
 			}
