@@ -41,8 +41,10 @@ namespace DevExpress.XtraEditors
 			: style == BorderStyles.Style3D ? System.Windows.Forms.BorderStyle.Fixed3D : System.Windows.Forms.BorderStyle.FixedSingle;
 	}
 
-	public class PanelControl : Panel
+	public class PanelControl : Panel, ISupportInitialize
 	{
+		public void BeginInit() { }
+		public void EndInit() { }
 		private BorderStyles borderStyle = BorderStyles.Default;
 		public PanelControl() { base.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle; }
 		public new BorderStyles BorderStyle
@@ -57,8 +59,10 @@ namespace DevExpress.XtraEditors
 		protected override Point ScrollToControl(Control activeControl) => AlwaysScrollActiveControlIntoView ? base.ScrollToControl(activeControl) : AutoScrollPosition;
 	}
 
-	public class GroupControl : GroupBox
+	public class GroupControl : GroupBox, ISupportInitialize
 	{
+		public void BeginInit() { }
+		public void EndInit() { }
 		private bool showCaption = true;
 		public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
 		/// <summary>False draws the frame without the caption.</summary>
