@@ -8,6 +8,10 @@ using System.Windows.Forms;
 using CyviNix.SyveVio;
 using Xunit;
 
+// Mono's runtime at times crashes (SIGSEGV in its metadata loader) when test classes start side by side and load
+// the assemblies at once: the whole run is serial.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace CyviNix.Tests
 {
     // The shown forms and their dialogs are process-wide (Application.OpenForms): these tests run alone.
