@@ -338,8 +338,15 @@ namespace CyviNix.SyveVio
 			Process[] processes = Process.GetProcesses();
 			for (int i = 0; i < processes.Length; i++)
 			{
-				if (String.Compare(processes[i].ProcessName, "fmt", true) == 0)
-					return true;
+				// a process that has exited since the list was taken has no name: it throws, which skipped the check
+				try
+				{
+					if (String.Compare(processes[i].ProcessName, "fmt", true) == 0)
+						return true;
+				}
+				catch (InvalidOperationException)
+				{
+				}
 			}
 
 			return false;
