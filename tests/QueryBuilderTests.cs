@@ -18,29 +18,25 @@ namespace CyviNix.Tests
     [CollectionDefinition("WinForms", DisableParallelization = true)]
     public class WinFormsCollection { }
 
-    // Drives the QueryBuilder control on a shown Form, hosted as the example program hosts it
-    // (Firebird syntax, the example's offline metadata).
+    // Drives the QueryBuilder control on the example program's form (Program.CreateForm).
     [Collection("WinForms")]
     public class QueryBuilderTests
     {
         static List<string> dialogTreeItems; // the second level of the trees of the last dialog closed
+        static string messageBox; // the caption and text of the last dialog closed
 
         const string Join = "SELECT c.Name, o.Amount FROM Customers c INNER JOIN Orders o ON o.Customer_Id = c.Customer_Id";
 
-        // Shows the control on a Form, closes each modal dialog with its OK button as a user would (the About box of the
-        // trial check first), runs the job once the form is shown, then closes the form.
+        // Shows the example program's form (Firebird syntax, the example's offline metadata), closes each modal dialog
+        // with its OK button as a user would (the About box of the trial check first), runs the job on the form's control
+        // once the form is shown, then closes the form.
         static void Show(string sql, Action<QueryBuilder> job)
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(dir, "examples", "QueryBuilderExample", "metadata.xml")))
                 dir = Path.GetDirectoryName(dir);
-            var qb = new QueryBuilder { Dock = DockStyle.Fill };
-            qb.SyntaxProvider = new FirebirdSyntaxProvider();
-            qb.MetadataContainer.ImportFromXML(Path.Combine(dir, "examples", "QueryBuilderExample", "metadata.xml"));
-            qb.OfflineMode = true;
-            var form = new Form { Width = 1000, Height = 700 };
-            form.Controls.Add(qb);
-            form.Load += (s, e) => { qb.InitializeDatabaseSchemaTree(); if (sql != null) qb.SQL = sql; };
+            Form form = QueryBuilderExample.Program.CreateForm("Firebird", Path.Combine(dir, "examples", "QueryBuilderExample", "metadata.xml"), sql);
+            var qb = (QueryBuilder)form.Controls["queryBuilder"];
             bool shown = false, aboutClosed = false;
             form.Shown += (s, e) => shown = true;
             Exception error = null;
@@ -51,7 +47,9 @@ namespace CyviNix.Tests
                 if (dialog == null) return;
                 aboutClosed |= dialog.GetType().Name == "AboutDialog";
                 dialogTreeItems = All(dialog).OfType<TreeView>().SelectMany(t => t.Nodes.Cast<TreeNode>()).SelectMany(n => n.Nodes.Cast<TreeNode>()).Select(n => n.Text).ToList();
-                All(dialog).OfType<Button>().First(b => b.DialogResult == DialogResult.OK).PerformClick();
+                // Mono's message box keeps its text in a field, and its OK button sets the result in its click handler
+                messageBox = dialog.Text + ": " + dialog.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.GetValue(dialog);
+                All(dialog).OfType<Button>().First(b => b.DialogResult == DialogResult.OK || b.Text == "OK").PerformClick();
             };
             var jobs = new Timer { Interval = 50 };
             jobs.Tick += (s, e) =>
@@ -207,6 +205,24 @@ namespace CyviNix.Tests
             {
                 Assert.Equal(new[] { "c", "o" }, DataSources(qb).Select(d => d.DataSource.Alias).OrderBy(a => a));
                 qb.SQL = "SELECT b.Amount FROM Big_Orders b";
+                Assert.Equal("b", DataSources(qb).Single().DataSource.Alias);
+            });
+        }
+
+        [Fact]
+        public void ATypedQueryThatDoesNotParseIsShownWithItsPositionAndTheQueryStays()
+        {
+            Show(Join, qb =>
+            {
+                string before = qb.SQL;
+                var sqlText = (TextBox)qb.FindForm().Controls["sqlText"];
+                sqlText.Text = "SELECT c.NAME FROM CUSTOMERS c WHERE";
+                Raise(sqlText, "OnValidated", EventArgs.Empty);
+                Assert.Equal("SQL error: Bad SELECT statement Unexpected token \"\" at line 1, pos 37" + Environment.NewLine + "Line 1, column 37", messageBox);
+                Assert.Equal(before, qb.SQL);
+                Assert.Equal("SELECT c.NAME FROM CUSTOMERS c WHERE", sqlText.Text);
+                sqlText.Text = "SELECT b.Amount FROM Big_Orders b";
+                Raise(sqlText, "OnValidated", EventArgs.Empty);
                 Assert.Equal("b", DataSources(qb).Single().DataSource.Alias);
             });
         }

@@ -7,7 +7,7 @@ namespace QueryBuilderExample
     // QueryBuilderExample <syntax provider> <metadata.xml | mysql:connection string> [SQL] [--devexpress]
     // The syntax provider is named as its class is, without "SyntaxProvider" (Firebird, SQLite, MSAccess, Informix:
     // the dialects whose keywords read in plain text; metadata.xml here holds names as Firebird stores them).
-    static class Program
+    public static class Program
     {
         [STAThread]
         static int Main(string[] args)
@@ -54,6 +54,10 @@ namespace QueryBuilderExample
             PlainTextSQLBuilder sqlBuilder = new PlainTextSQLBuilder { QueryBuilder = queryBuilder };
             sqlBuilder.SQLUpdated += (s, e) => sqlText.Text = sqlBuilder.SQL;
             sqlText.Validated += (s, e) => { if (sqlText.Text != sqlBuilder.SQL) queryBuilder.SQL = sqlText.Text; };
+            // a query that does not parse is reported; the control keeps the last query that did
+            queryBuilder.SqlError += (qb, sql, error, errorToken, errorTokenPos) =>
+                MessageBox.Show(form, error + Environment.NewLine + "Line " + errorTokenPos.line + ", column " + errorTokenPos.col,
+                    "SQL error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
             // the control's metadata editor, on the container the control uses
             Button editMetadata = new Button { Dock = DockStyle.Top, Text = "Edit metadata...", Name = "editMetadata" };
