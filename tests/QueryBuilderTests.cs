@@ -32,10 +32,8 @@ namespace CyviNix.Tests
         // once the form is shown, then closes the form.
         static void Show(string sql, Action<QueryBuilder> job)
         {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "examples", "QueryBuilderExample", "metadata.xml")))
-                dir = Path.GetDirectoryName(dir);
-            Form form = QueryBuilderExample.Program.CreateForm("Firebird", Path.Combine(dir, "examples", "QueryBuilderExample", "metadata.xml"), sql);
+            // the example's metadata.xml ships next to the tests with the example it references
+            Form form = QueryBuilderExample.Program.CreateForm("Firebird", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "metadata.xml"), sql);
             var qb = (QueryBuilder)form.Controls["queryBuilder"];
             bool shown = false, aboutClosed = false;
             form.Shown += (s, e) => shown = true;
