@@ -48,8 +48,8 @@ internal class QueryScope
 		// nothing.
 		if (snapshotTaken)
 		{
-			Helpers.oiy(WithItems, SavedWithItemCount, false);
-			Helpers.oiy(FromSources, SavedFromSourceCount, false);
+			Helpers.IListSetSize(WithItems, SavedWithItemCount, false);
+			Helpers.IListSetSize(FromSources, SavedFromSourceCount, false);
 		}
 	}
 	public void AddWithItem(SQLWithClauseItem item)

@@ -1,4 +1,5 @@
 using System.Web;
+using DevExpress.Web;
 
 /// <summary>
 /// Setters are private, so only this class can set the flags, and each starts as false.

@@ -12,7 +12,7 @@ namespace CyviNix.SyveVio
         public FilterOptionsControl()
         {
             InitializeComponent();
-            Localizer.LocalizeUserControl(this);
+            Helpers.Localizer.LocalizeUserControl(this);
         }
 
         protected override void  Dispose(bool disposing)
