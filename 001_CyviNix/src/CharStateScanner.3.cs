@@ -1101,7 +1101,7 @@ internal partial class CharStateScanner : BaseScanner
     }
 
     /// <summary>
-    /// Returns a line comment token (kind 512), from "--" up to and including the next '\r'.
+    /// Returns a line comment token (kind 512), from "--" up to and including the next '\r' or '\n'.
     /// Returns null if the text at the current position is not a comment.
     /// </summary>
     protected Token ReadLineComment()
@@ -1128,10 +1128,10 @@ internal partial class CharStateScanner : BaseScanner
         {
             sb.Append(valCh);
             NextCh();
-            // The comment ends only at '\r', and the '\r' is included in the token. With a bare
-            // '\n' line ending, the comment runs on to the next '\r' or to EOF.
+            // The comment ends at the first '\r' or '\n', and that character is included in the
+            // token. With a "\r\n" line ending, the '\n' is left for the next token.
             while (true)
-                if (ch == '\r') { --counter; if (counter == 0) { this.oldEols = line - oldEols; sb.Append(valCh); NextCh(); tok.val = sb.ToString(); return tok; } else { sb.Append(valCh); NextCh(); } }
+                if (ch == '\r' || ch == '\n') { --counter; if (counter == 0) { this.oldEols = line - oldEols; sb.Append(valCh); NextCh(); tok.val = sb.ToString(); return tok; } else { sb.Append(valCh); NextCh(); } }
                 else if (ch == Helpers.EOF) { return null; }
                 else { sb.Append(valCh); NextCh(); }
         }
