@@ -199,7 +199,11 @@ internal sealed class Inflater
                 if (storedRemaining > 0)
                 {
                     int e = System.Math.Min(c, storedRemaining);
+                    long p = reader.Position;
                     reader.ReadStoredBytes(a, b, e);
+                    e = (int)((reader.Position - p) >> 3);
+                    if (e <= 0)
+                        throw new System.IO.EndOfStreamException();
                     window.Write(a, b, e);
                     storedRemaining -= e;
                     c -= e;
