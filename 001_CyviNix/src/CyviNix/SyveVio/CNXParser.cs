@@ -1840,7 +1840,7 @@ namespace CyviNix.SyveVio
         }
 
         /// <summary>
-        /// Term forms; branches 0 to 11 are expressionTerm's case numbers. Branches 0 and 4 share
+        /// Term forms; branches 0 to 13 are expressionTerm's case numbers. Branches 0 and 4 share
         /// 238, and branches 2 and 3 share identifier tokens. Branches 7 and 11 share 95, which is
         /// also in branch 3's set. Every matching branch is followed.
         /// </summary>
@@ -4583,7 +4583,7 @@ namespace CyviNix.SyveVio
 		}
 		
 		/// <summary>
-		/// Case numbers 0 to 11 follow Alt27's branch order. Cases 9 and 10 build parameters with
+		/// Case numbers 0 to 13 follow Alt27's branch order. Cases 9 and 10 build parameters with
 		/// the symbols "?" and ":", naming them from Opt29 and Alt28.
 		/// </summary>
 		public void expressionTerm(out SQLExpressionItem ei)
@@ -4660,9 +4660,30 @@ namespace CyviNix.SyveVio
 				case 11:
 					extractExpression(out ei);
 					return;
+				case 12:
+					strFuncFunction("Left", out ei);
+					return;
+				case 13:
+					strFuncFunction("Right", out ei);
+					return;
 				default:
 					throw new System.Exception("Inadmissible value.");
 			}
+		}
+		
+		private void strFuncFunction(string name, out SQLExpressionItem ei)
+		{
+			Get();
+			Get();
+			SQLExpressionItem e;
+			expression(out e);
+			SQLExpressionFunction f = new SQLExpressionFunction(SQLContext);
+			f.Name = new SQLQualifiedName(SQLContext);
+			f.Name.AddBuiltin(name);
+			f.Params = new SQLExpressionList(SQLContext);
+			f.Params.Add(e);
+			ei = f;
+			Get();
 		}
 		
 		/// <summary>
