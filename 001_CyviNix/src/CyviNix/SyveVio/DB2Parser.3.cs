@@ -1270,6 +1270,7 @@ namespace CyviNix.SyveVio {
 			switch (GetWayNode().Data) {
 			case (int)Tok.kNATURAL:
 				Get();
+				Get();
 				subTableSource(out js);
 				// A NATURAL join has no ON clause and is stored with a null join kind.
 				js.JoinKind = null; 
