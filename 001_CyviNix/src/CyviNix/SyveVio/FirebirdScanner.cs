@@ -2246,7 +2246,7 @@ namespace CyviNix.SyveVio
 			if (ch == _COLLATE) {
 				NextCh ();
 				while (true) {
-					if (ch == _ACTIVE) {
+					if (ch == _ACTIVE || ch == Helpers.EOL) {
 						depth--;
 						if (depth == 0) {
 							oldEols = line - startLine;
