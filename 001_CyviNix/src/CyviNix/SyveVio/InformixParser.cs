@@ -7314,7 +7314,7 @@ namespace CyviNix.SyveVio
 					case 1:
 					{
 						Get();
-						astNodeWithList.AddKeyword("NVarChar");
+						astNodeWithList.AddKeyword("VarChar");
 						break;
 					}
 					case 2:
@@ -7953,6 +7953,8 @@ namespace CyviNix.SyveVio
 			{
 				Get();
 				Get();
+				sQLExpressionConstant.AddKeyword("Interval", false, 2);
+				sQLExpressionConstant.AddSymbol("(", false, 2);
 				switch (GetWayNode().Data)
 				{
 				case 0:
@@ -7962,11 +7964,13 @@ namespace CyviNix.SyveVio
 				case 1:
 				{
 					Get();
+					sQLExpressionConstant.AddSymbol("+", false, 2);
 					break;
 				}
 				case 2:
 				{
 					Get();
+					sQLExpressionConstant.AddSymbol("-", false, 2);
 					break;
 				}
 				default:
