@@ -1528,7 +1528,7 @@ namespace CyviNix.SyveVio
 			if (ch == '-') {
 				NextCh();
 				for(;;) {
-					if (ch == 13) {
+					if (ch == 13 || ch == 10) {
 						level--;
 						if (level == 0) { oldEols = line - line0; NextCh(); return true; }
 						NextCh();
