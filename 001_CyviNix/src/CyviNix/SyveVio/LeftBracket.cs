@@ -165,13 +165,13 @@ namespace CyviNix.SyveVio
 		{
 			drgevent.Effect = DragDropEffects.None;
 			// This mirrors the left bracket check. A sibling's right bracket qualifies when that
-			// sibling is later in the same parent list.
+			// sibling is earlier in the same parent list.
 			if (drgevent.Data.GetDataPresent(typeof(RightBracket)))
 			{
 				RightBracket b = (RightBracket) drgevent.Data.GetData(typeof(RightBracket));
 				if (b == this || 
                      ((b.m_Query.ParentQuery == m_Query.ParentQuery) && 
-                      (m_Query.ParentQuery.m_QueryList.IndexOf(m_Query) < m_Query.ParentQuery.m_QueryList.IndexOf(b.m_Query))) 
+                      (m_Query.ParentQuery.m_QueryList.IndexOf(m_Query) > m_Query.ParentQuery.m_QueryList.IndexOf(b.m_Query))) 
                     )
 				{
 					drgevent.Effect = DragDropEffects.Move;
