@@ -874,7 +874,7 @@ namespace CyviNix.SyveVio
 			try
 			{
 				// Read before Clear, because clearing the nodes drops the selection.
-				var prevSelectedObject = tree.SelectedNode != null ? (MetadataBase)tree.SelectedNode.Tag : null;
+				var prevSelectedObject = tree.SelectedNode != null ? tree.SelectedNode.Tag as MetadataBase : null;
 
 				tree.Nodes.Clear();
 				var rootNode = tree.Nodes.Add(Localizer.GetString("strMetadataContainer", Helpers.Helpers.strMetadataContainer));
@@ -1167,7 +1167,10 @@ namespace CyviNix.SyveVio
 							var frame = new MetadataVirtualObjectPropertiesFrame(tree.SelectedNode) { Dock = DockStyle.Fill };
 							pnlProperties.Controls.Add(frame);
 							if (oldFrame != null)
+							{
 								pnlProperties.Controls.Remove(oldFrame);
+								oldFrame.Dispose();
+							}
 							lblHeader.Text = Localizer.GetString("strVirtualObjectProperties", Helpers.Helpers.strVirtualObjectProperties);
 						}
 						else
@@ -1175,7 +1178,10 @@ namespace CyviNix.SyveVio
 							var frame = new MetadataObjectPropertiesFrame(tree.SelectedNode) { Dock = DockStyle.Fill };
 							pnlProperties.Controls.Add(frame);
 							if (oldFrame != null)
+							{
 								pnlProperties.Controls.Remove(oldFrame);
+								oldFrame.Dispose();
+							}
 							lblHeader.Text = Localizer.GetString("strObjectProperties", Helpers.Helpers.strObjectProperties);
 						}
 					}
@@ -1190,7 +1196,10 @@ namespace CyviNix.SyveVio
 							var frame = new MetadataVirtualFieldPropertiesFrame(tree.SelectedNode) { Dock = DockStyle.Fill };
 							pnlProperties.Controls.Add(frame);
 							if (oldFrame != null)
+							{
 								pnlProperties.Controls.Remove(oldFrame);
+								oldFrame.Dispose();
+							}
 							lblHeader.Text = Localizer.GetString("strVirtualFieldProperties", Helpers.Helpers.strVirtualFieldProperties);
 						}
 						else
@@ -1198,7 +1207,10 @@ namespace CyviNix.SyveVio
 							var frame = new MetadataFieldPropertiesFrame(tree.SelectedNode) { Dock = DockStyle.Fill };
 							pnlProperties.Controls.Add(frame);
 							if (oldFrame != null)
+							{
 								pnlProperties.Controls.Remove(oldFrame);
+								oldFrame.Dispose();
+							}
 							lblHeader.Text = Localizer.GetString("strFieldProperties", Helpers.Helpers.strFieldProperties);
 						}
 					}
@@ -1211,7 +1223,10 @@ namespace CyviNix.SyveVio
 						var frame = new MetadataRelationPropertiesFrame(tree.SelectedNode) { Dock = DockStyle.Fill };
 						pnlProperties.Controls.Add(frame);
 						if (oldFrame != null)
+						{
 							pnlProperties.Controls.Remove(oldFrame);
+							oldFrame.Dispose();
+						}
 						lblHeader.Text = Localizer.GetString("strRelationProperties", Helpers.Helpers.strRelationProperties);
 					}
 					else if (tag is string && (string)tag == DatabaseNode)
@@ -1223,7 +1238,10 @@ namespace CyviNix.SyveVio
 						var frame = new MetadataDatabasePropertiesFrame(tree.SelectedNode) { Dock = DockStyle.Fill };
 						pnlProperties.Controls.Add(frame);
 						if (oldFrame != null)
+						{
 							pnlProperties.Controls.Remove(oldFrame);
+							oldFrame.Dispose();
+						}
 						lblHeader.Text = Localizer.GetString("strDatabaseProperties", Helpers.Helpers.strDatabaseProperties);
 					}
 					else if (tag is string && (string)tag == SchemaNode)
@@ -1235,22 +1253,25 @@ namespace CyviNix.SyveVio
 						var frame = new MetadataSchemaPropertiesFrame(tree.SelectedNode) { Dock = DockStyle.Fill };
 						pnlProperties.Controls.Add(frame);
 						if (oldFrame != null)
+						{
 							pnlProperties.Controls.Remove(oldFrame);
+							oldFrame.Dispose();
+						}
 						lblHeader.Text = Localizer.GetString("strSchemaProperties", Helpers.Helpers.strSchemaProperties);
 					}
 					else
 					{
-						pnlProperties.Controls.Clear();
+						while (pnlProperties.Controls.Count > 0) { Control oldFrame = pnlProperties.Controls[0]; pnlProperties.Controls.Remove(oldFrame); oldFrame.Dispose(); }
 					}
 				}
 				else
 				{
-					pnlProperties.Controls.Clear();
+					while (pnlProperties.Controls.Count > 0) { Control oldFrame = pnlProperties.Controls[0]; pnlProperties.Controls.Remove(oldFrame); oldFrame.Dispose(); }
 				}
 			}
 			else
 			{
-				pnlProperties.Controls.Clear();
+				while (pnlProperties.Controls.Count > 0) { Control oldFrame = pnlProperties.Controls[0]; pnlProperties.Controls.Remove(oldFrame); oldFrame.Dispose(); }
 			}
 		}
 
