@@ -833,9 +833,10 @@ namespace CyviNix.SyveVio
                                     throw new Exception("Inadmissible value.");
                             }
                             // This consumes "(" after Enum or Set. At least one string literal is
-                            // required, and the Get() after the list consumes ")". The "(" symbol
-                            // itself is not added to the tokens, but ")" is.
+                            // required, and the Get() after the list consumes ")". Both the "(" and
+                            // the ")" symbols are added to the tokens.
                             Get();
+                            nodes.AddSymbol("(");
                             AstTokenString ts;
                             stringLiteral(out ts);
                             nodes.AddNode(ts);
