@@ -571,7 +571,7 @@ namespace CyviNix.SyveVio
 							break;
 						case 7:
 							Get();
-							awl.AddKeyword("Long_Rraw");
+							awl.AddKeyword("Long_Raw");
 							break;
 						case 8:
 							Get();
