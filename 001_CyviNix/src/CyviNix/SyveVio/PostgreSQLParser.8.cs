@@ -662,12 +662,12 @@ namespace CyviNix.SyveVio {
 
 		// safe ?(expressionOper ?DBTokens.K_NOT) (DBTokens.K_LIKE || DBTokens.K_ILIKE || DBTokens.K_SIMILAR DBTokens.K_TO) expressionOper ?(DBTokens.K_ESCAPE expressionOper);
 		public void expressionLike(out SQLExpressionItem ei) {
-			// The like node is assigned to ei before the branch. The prefix form then resets ei to
-			// null, while the operand form keeps the node and fills its left side.
+			// The like node is assigned to ei before the branch. The prefix form leaves its left
+			// side null, while the operand form fills its left side.
 			SQLExpressionLikeTemplate like = new SQLExpressionLikeTemplate(SQLContext);
 			ei = like;
 			switch (GetWayNode().Data) {
-			case 0: ei = null;
+			case 0: like.LExpression = null;
 				break;
 			case 1: expressionOper(out like.LExpression);
 				break;
