@@ -1676,6 +1676,9 @@ namespace CyviNix.SyveVio
 			if (ch == 36)
 			{
 				int num = fBuffer.Pos - 1;
+				int savedLine = line;
+				int savedLineStart = lineStart;
+				int savedPos = pos;
 				string val = "";
 				NextCh();
 				for (; ch != Helpers.EOF && ch != 36; NextCh())
@@ -1683,6 +1686,9 @@ namespace CyviNix.SyveVio
 				if (ch == -1)
 				{
 					fBuffer.Pos = num + 1;
+					line = savedLine;
+					lineStart = savedLineStart;
+					pos = savedPos;
 					valCh = '$';
 					ch = 36;
 					t.kind = 216;
@@ -1694,6 +1700,9 @@ namespace CyviNix.SyveVio
 				if (Offset == 0)
 				{
 					fBuffer.Pos = num + 1;
+					line = savedLine;
+					lineStart = savedLineStart;
+					pos = savedPos;
 					valCh = '$';
 					ch = 36;
 					t.kind = 216;
@@ -1815,7 +1824,7 @@ namespace CyviNix.SyveVio
 				NextCh();
 				while (true)
 				{
-					if (this.ch == _Less)
+					if (this.ch == _Less || this.ch == 10)
 					{
 						--num1;
 						if (num1 == 0)
