@@ -352,9 +352,9 @@ namespace CyviNix.SyveVio
 			try
 			{
 				int index = ParentQuery.m_QueryList.IndexOf(this);
-				// This takes members from the end and places each right after this group at a
-				// falling offset, until q. For example, with 3 members and this group at index 4,
-				// the last goes to 6, then 5.
+				// This takes members from the end and places each right after this group, until q.
+				// For example, with this group at index 4, each moved member goes to 5, which keeps
+				// the original order.
 				int count = m_QueryList.Count - 1;
 				QueryBase item;
 				do
@@ -362,7 +362,7 @@ namespace CyviNix.SyveVio
 					item = m_QueryList[count];
 					item.ParentQuery = ParentQuery;
 					int baseIndex = ParentQuery.m_QueryList.IndexOf(item);
-					Helpers.IListMove(ParentQuery.m_QueryList, baseIndex, index + count);
+					Helpers.IListMove(ParentQuery.m_QueryList, baseIndex, index + 1);
 					count--;
 				} while (item != q);
 
