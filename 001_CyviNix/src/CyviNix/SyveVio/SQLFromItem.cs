@@ -186,7 +186,7 @@ namespace CyviNix.SyveVio
         /// <summary>
         /// Always leaves the field list empty; the arguments are ignored.
         /// </summary>
-        public override void CalcFieldList(ArrayList ACTEList, ArrayList AFromSourceList, MetadataContainer AMetadataContainer)
+        public override void CalcFieldList(ArrayList ACTEList, ArrayList AFromSourceList, bool AMetadataContainer)
         {
             FieldList.Clear();
         }
