@@ -769,7 +769,7 @@ namespace CyviNix.SyveVio
 		}
 
 		/// <summary>
-		/// Line comment "--" running up to a carriage return (13). A comment that ends at EOF
+		/// Line comment "--" running up to a carriage return (13) or line feed (10). A comment that ends at EOF
 		/// instead returns false and is not skipped.
 		/// </summary>
 		protected bool Comment1()
@@ -784,9 +784,9 @@ namespace CyviNix.SyveVio
 				NextCh();
 				for (; ; )
 				{
-					// Only CR ends the comment, so text with bare LF line ends runs to EOF and
+					// CR or LF ends the comment; text with no line end after it runs to EOF and
 					// returns false.
-					if (ch == 13)
+					if (ch == 13 || ch == 10)
 					{
 						--level;
 						if (level == 0) { oldEols = line - line0; NextCh(); return true; }
