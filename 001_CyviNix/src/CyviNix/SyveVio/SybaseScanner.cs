@@ -553,11 +553,11 @@ namespace CyviNix.SyveVio {
 			if ((int)ch == 45) {
 				NextCh();
 				while (true) {
-					// The comment ends only at character 13, a carriage return. A line ending in a
-					// bare line feed does not stop it, so the comment runs on into the next line.
-					// The level counter never rises above 1 here, so the first carriage return
+					// The comment ends at character 13, a carriage return, or at character 10, a
+					// line feed, so both line ending styles stop it.
+					// The level counter never rises above 1 here, so the first line break
 					// always ends the comment.
-					if ((int)ch == 13) {
+					if ((int)ch == 13 || (int)ch == 10) {
 						level--;
 						if (level == 0) { oldEols = line - line0; NextCh(); return true; }
 						NextCh();
