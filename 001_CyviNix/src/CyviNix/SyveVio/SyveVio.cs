@@ -798,6 +798,7 @@ namespace CyviNix.SyveVio
 		/// </summary>
 		public override void Init()
 		{
+			_CurrentRecord = -1;
 			// With no column name set, NameField is -1 and CalcDatabaseName adds nothing to the
 			// base result. A column name that is not in the table also gives -1.
 			if (!String.IsNullOrEmpty(NameFieldName))
