@@ -273,9 +273,9 @@ namespace CyviNix.SyveVio
                     q.ParentQuery = ParentQuery;
 
                     i = ParentQuery.QueryList.IndexOf(q);
-                    // The target position pi + j keeps each released item right after the group,
+                    // The target position pi + 1 keeps each released item right after the group,
                     // in its original relative order.
-                    Helpers.MoveArrayListItem(ParentQuery.QueryList, i, pi + j);
+                    Helpers.MoveArrayListItem(ParentQuery.QueryList, i, pi + 1);
                     j--;
                 }
                 while (target != q);
