@@ -696,7 +696,7 @@ namespace CyviNix.SyveVio
 				whereClauseString = "";
 			astResult.GroupBy = SelectList.GetGroupByTree();
 			if(astResult.GroupBy != null)
-				groupByClauseString = astResult.GroupBy.SimpleSQL(this.QueryBuilder.GetFormattingOptions(), this.QueryBuilder.ObjectPrefixSkipping, this.QueryBuilder.MetadataContainer.DefaultDatabaseName, this.QueryBuilder.MetadataContainer.DefaultSchemaNames);
+				groupByClauseString = "GROUP BY " + astResult.GroupBy.SimpleSQL(this.QueryBuilder.GetFormattingOptions(), this.QueryBuilder.ObjectPrefixSkipping, this.QueryBuilder.MetadataContainer.DefaultDatabaseName, this.QueryBuilder.MetadataContainer.DefaultSchemaNames);
 			else
 				groupByClauseString = "";
 			// HAVING gathers criteria of the GroupBy, Having, AggregateStar and Aggregate kinds,
