@@ -16,7 +16,7 @@ namespace IxvaTro.EnterpriseTranformationServer.QueryBuilder
         /// Holds the tree width. It is read and written only through GetTreeWidth and SetTreeWidth,
         /// neither of which raises an update notice.
         /// </summary>
-        private int width;
+        private int width = 150;
         /// <summary>
         /// These initial values are what the DefaultValue attributes on the properties describe.
         /// The Windows Forms designer compares against those attributes to decide whether a
