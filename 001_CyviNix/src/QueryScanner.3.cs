@@ -790,10 +790,10 @@ internal partial class TeradataScanner : BaseScanner
             this.NextCh();
             while (true)
             {
-                // Only a carriage return (13) ends a line comment, and that character is kept in
-                // the token text. level starts at 1 and is never raised, so the first carriage
-                // return always closes the comment.
-                if (this.ch == 13)
+                // A carriage return (13) or line feed (10) ends a line comment, and that character
+                // is kept in the token text. level starts at 1 and is never raised, so the first
+                // line break always closes the comment.
+                if (this.ch == 13 || this.ch == 10)
                 {
                     level--;
                     if (level == 0)
@@ -812,7 +812,7 @@ internal partial class TeradataScanner : BaseScanner
                 {
                     if (this.ch == Helpers.EOF)
                     {
-                        // When input ends before a carriage return, null is returned and the
+                        // When input ends before a line break, null is returned and the
                         // scanner is left at end of input. In that case the caller scans the text
                         // as ordinary tokens.
                         return null;
