@@ -639,13 +639,14 @@ internal partial class WayPointParser5 : CyviNix.SyveVio.BaseParser
             // group is about to close. Either way it is merged back at the end.
             if (CheckLAToken(skipPoints, new int[] {47}))
                 AddWayNode(skipPoints, 0);
-            // Only one 27 1 pair is consumed here. This method has no loop, so any repetition
-            // depends on the callers.
+            // One 27 1 pair is consumed here, and the method then calls itself for any further
+            // pairs.
             if (CheckLAToken(wayPoints, new int[] {27}))
             {
                 AddWayNode(wayPoints, 1);
                 Expect(wayPoints, 27);
                 Expect(wayPoints, 1);
+                ParseOptionalTerminators(wayPoints);
             }
             wayPoints.AddFrom(skipPoints);
         }
