@@ -32,7 +32,7 @@ internal sealed class GenericMethodBinder : Binder
 		while (j < match.Length)
 		{
 			FieldInfo fieldInfo = match[j];
-			if (fieldInfo.GetType().Equals(value.GetType()))
+			if (fieldInfo.FieldType.Equals(value.GetType()))
 				return fieldInfo;
 			j++;
 		}
@@ -127,7 +127,7 @@ internal sealed class GenericMethodBinder : Binder
 		while (i < match.Length)
 		{
 			PropertyInfo pi = match[i];
-			if (pi.GetType().Equals(returnType) && MatchParameterTypes(pi.GetIndexParameters(), indexes))
+			if (pi.PropertyType.Equals(returnType) && MatchParameterTypes(pi.GetIndexParameters(), indexes))
 			{
 				return pi;
 			}
@@ -147,7 +147,7 @@ internal sealed class GenericMethodBinder : Binder
 		for (int k = 0; k < pi.Length; k++)
 		{
 			// Types must be equal exactly. Subclasses, interfaces and conversions do not match.
-			if (!pi[k].ParameterType.Equals(args[k].GetType()))
+			if (args[k] == null ? (pi[k].ParameterType.IsValueType && Nullable.GetUnderlyingType(pi[k].ParameterType) == null) : !pi[k].ParameterType.Equals(args[k].GetType()))
 				return false;
 		}
 
