@@ -99,6 +99,7 @@ namespace CyviNix.SyveVio.Web.Control
     /// <param name="e"></param>
     protected override void OnPreRender(EventArgs e)
     {
+      base.OnPreRender(e);
       Verify();
     }
 
