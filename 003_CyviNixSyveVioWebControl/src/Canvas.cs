@@ -170,6 +170,7 @@ namespace CyviNix.SyveVio.Web.Control
 			// Only when a session exists are link manipulation rules, direction and column
 			// visibility pushed to the session and turned into CSS classes. Without a session the
 			// canvas keeps its base CssClass and gets only the size attributes below.
+			CssClass = RemoveCanvasClasses(CssClass);
 			if (SessionStore.Current != null)
 			{
 				// The session value is overwritten on every render with this control's setting, so
@@ -226,6 +227,8 @@ namespace CyviNix.SyveVio.Web.Control
 			// the designer and do not initialize these auto-properties.
 			Attributes.Add("defaultWidth", DefaultDatasourceWidth);
 			Attributes.Add("defaultHeight", MaxDefaultDatasourceHeight);
+
+			base.OnPreRender(e);
 		}
 
 		/// <summary>
@@ -238,9 +241,10 @@ namespace CyviNix.SyveVio.Web.Control
 			// output.
 			base.RenderContents(output);
 
-			// In design mode only the base content is drawn. Building the dialogs would need
-			// SessionStore.Current, which every localized label below dereferences.
-			if (this.DesignMode)
+			// In design mode, or with no session, only the base content is drawn. Building the
+			// dialogs would need SessionStore.Current, which every localized label below
+			// dereferences.
+			if (this.DesignMode || SessionStore.Current == null)
 				return;
 
 			// The placeholder is a throwaway container used only to render these generated
@@ -254,8 +258,8 @@ namespace CyviNix.SyveVio.Web.Control
 				holder.Controls.Add(graph);
 
 				// Each dialog's labels and titles come from SessionStore.Current.Localizer and are
-				// joined into the markup unencoded. There is no null check here, so rendering
-				// requires a current session.
+				// joined into the markup unencoded. The check above makes sure a session is
+				// current.
 				HtmlGenericControl hiddenContainer = new HtmlGenericControl("div")
 				{
 					ID = "qb-ui-canvas-hidden-container",
@@ -525,6 +529,17 @@ namespace CyviNix.SyveVio.Web.Control
 				// order they were added.
 				holder.RenderControl(output);
 			}
+		}
+
+		private string RemoveCanvasClasses(string cssClass)
+		{
+			string[] own = { "RightToLeft", "DenyLinkManipulations", "AllowJoinTypeChanging",
+				"HideColumnDescription", "HideColumnName", "HideColumnType", "HideColumnMark",
+				"DisableQueryPropertiesDialog", "DisableLinkPropertiesDialog",
+				"DisableDatasourcePropertiesDialog", "HideLinkedObjectsButton" };
+			return string.Join(" ", (cssClass ?? string.Empty)
+				.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)
+				.Where(c => Array.IndexOf(own, c) < 0));
 		}
 
 		#endregion
