@@ -308,12 +308,12 @@ namespace CyviNix.SyveVio.Web.Control
         }
 
         /// <summary>
-        /// OnLoad does not call base.OnLoad, so Load handlers attached to this control are not
-        /// raised.
+        /// The saved session is selected before Load handlers attached to this control run.
         /// </summary>
         protected override void OnLoad(EventArgs e)
         {
             LoadViewState();
+            base.OnLoad(e);
         }
 
         protected override void OnPreRender(EventArgs e)
@@ -325,9 +325,10 @@ namespace CyviNix.SyveVio.Web.Control
             if(!DesignMode)
                 RegisterIncludes();
 
-            // This is appended on every prerender, so the class list grows if prerender runs more
-            // than once on the same instance.
-            CssClass += " QueryBuilderControl";
+            // CssClass is kept in view state, so the class is appended only when a postback has
+            // not brought it back already.
+            if (!(" " + CssClass + " ").Contains(" QueryBuilderControl "))
+                CssClass += " QueryBuilderControl";
 
             if (SessionStore.Current != null)
             {
@@ -363,7 +364,7 @@ namespace CyviNix.SyveVio.Web.Control
             {
                 // The session id goes into the query string only when several queries can share a
                 // session, so the handler can pick the right one.
-                var sid = SessionStore.MultipleQueriesPerSession ? "&sessionId=" + SessionStore.Current.SessionID : string.Empty;
+                var sid = SessionStore.MultipleQueriesPerSession && SessionStore.Current != null ? "&sessionId=" + SessionStore.Current.SessionID : string.Empty;
                 GenerateScriptTag("AQB_NET_script_usr99", "handlers/ResourceHandler.axd?type=lng" + sid).RenderControl(output);
             }
         }
@@ -688,7 +689,10 @@ namespace CyviNix.SyveVio.Web.Control
             // This compares references with "", not string contents. The first request stores the
             // current session id; later postbacks restore it.
             if (obj == null || obj == "")
-                ViewState["SessionID"] = SessionStore.Current.SessionID;
+            {
+                if (SessionStore.Current != null)
+                    ViewState["SessionID"] = SessionStore.Current.SessionID;
+            }
             else
                 SessionStore.SetSessionID(obj.ToString());
         }
