@@ -29,11 +29,11 @@ namespace CyviNix.SyveVio.Web.Control
         ]
         public bool UnionNavBarVisible
         {
-            get { return SessionStore.Current.UnionNavBarVisible; }
+            get { return SessionStore.Current != null ? SessionStore.Current.UnionNavBarVisible : unionNavBarVisible; }
             set
             {
-                // The field is written but the getter reads only the session store, so the value
-                // is lost when no session is current.
+                // The field keeps the value so the getter can fall back to it when no session
+                // is current.
                 unionNavBarVisible = value;
                 if (SessionStore.Current != null) SessionStore.Current.UnionNavBarVisible = value;
             }
