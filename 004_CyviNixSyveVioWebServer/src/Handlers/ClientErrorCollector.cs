@@ -18,7 +18,7 @@ namespace CyviNix.SyveVio.Web.Server.Handlers
 		{
 			get
 			{
-				return true;
+				return false;
 			}
 		}
 
@@ -82,11 +82,13 @@ namespace CyviNix.SyveVio.Web.Server.Handlers
 				requestStream.Write(postBytes, 0, postBytes.Length);
 				requestStream.Close();
 
-				WebResponse response = request.GetResponse();
-				Stream responseStream = response.GetResponseStream();
-				StreamReader reader = new StreamReader(responseStream);
-				var responseStr = reader.ReadToEnd();
-				Response.Write("-------- Server response --------\n" + responseStr +  "-------- End server response --------\n");
+				using (WebResponse response = request.GetResponse())
+				using (Stream responseStream = response.GetResponseStream())
+				using (StreamReader reader = new StreamReader(responseStream))
+				{
+					var responseStr = reader.ReadToEnd();
+					Response.Write("-------- Server response --------\n" + responseStr +  "-------- End server response --------\n");
+				}
 			} catch (System.Exception)
 			{
 			}
