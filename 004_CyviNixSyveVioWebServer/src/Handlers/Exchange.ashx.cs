@@ -28,9 +28,8 @@ namespace CyviNix.SyveVio.Web.Server.Handlers
         private QueryBuilder queryBuilder => SessionStore.Current.QueryBuilder;
 
         /// <summary>
-        /// Reassigned at the start of every ProcessRequest. Because IsReusable is true, one
-        /// instance can serve several requests, so these fields hold only the request currently
-        /// being handled.
+        /// Reassigned at the start of every ProcessRequest. IsReusable is false, so each instance
+        /// serves one request and these fields hold only that request.
         /// </summary>
         internal HttpRequest Request;
         internal HttpResponse Response;
@@ -40,7 +39,7 @@ namespace CyviNix.SyveVio.Web.Server.Handlers
         /// Gets a value indicating whether another request can use the instance of the 
         /// <see cref="Exchange"/> class.
         /// </summary>
-        public bool IsReusable => true;
+        public bool IsReusable => false;
 
         /// <summary>
         /// Binds SessionStore to the application so that SessionStore.Current can resolve the
@@ -409,6 +408,8 @@ namespace CyviNix.SyveVio.Web.Server.Handlers
                     GenerateQueryParams(outputData.QueryParams);
 
                     GenerateContextMenu(outputData);
+
+                    ExportMetadata(inputData.Metadata, outputData);
 
                 }
                 catch(Exception e)
