@@ -168,7 +168,7 @@ namespace CyviNix.SyveVio.Web.Server.Handlers
                 }
                 else
                 {
-                    result.Add(new QueryStructureDto(BuildExpression((DataSource)datasourceGroup[index]), datasourceGroup[index]) { Visible = false });
+                    result.Add(new QueryStructureDto(BuildExpression((DataSource)datasourceGroup[index]), datasourceGroup[index]));
                 }
             }
             
