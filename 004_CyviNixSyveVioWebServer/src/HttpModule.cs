@@ -38,7 +38,11 @@ namespace CyviNix.SyveVio.Web.Server
             // A marker in the session means its cache entry is already registered, so the cache
             // insert happens once per session.
             if (sessionKeyObject != null)
+            {
+                // Reading the entry renews its sliding expiration while the session is in use.
+                HttpContext.Current.Cache.Get(session.SessionID);
                 return;
+            }
 
             // apply new session to cache
 
