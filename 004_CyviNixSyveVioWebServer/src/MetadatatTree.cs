@@ -159,7 +159,15 @@ namespace CyviNix.SyveVio.Web.Server
                     // The filter is used as a case-insensitive regular expression. The one-second
                     // timeout limits how long matching against one name can take. The list is
                     // marked incomplete whenever a filter is applied.
-                    filterRegex = new Regex(intputTreeDto.Filter, RegexOptions.IgnoreCase, TimeSpan.FromSeconds(1));
+                    // A filter that is not a valid expression is matched as plain text.
+                    try
+                    {
+                        filterRegex = new Regex(intputTreeDto.Filter, RegexOptions.IgnoreCase, TimeSpan.FromSeconds(1));
+                    }
+                    catch (ArgumentException)
+                    {
+                        filterRegex = new Regex(Regex.Escape(intputTreeDto.Filter), RegexOptions.IgnoreCase, TimeSpan.FromSeconds(1));
+                    }
                     outputTreeDto.ItemsListIncomplete = true;
                 }
 
@@ -216,7 +224,7 @@ namespace CyviNix.SyveVio.Web.Server
                                         && (selectType != "Procedures" || (item is MetadataProcedure))
                                         && (selectType != "Synonyms" || (item is MetadataSynonym))))
                                     {
-                                        if (filterRegex == null || filterRegex.Match(item.NameStrNotQuoted).Success)
+                                        if (filterRegex == null || FilterMatches(filterRegex, item.NameStrNotQuoted))
                                         {
                                             cnt++;
                                             // cnt counts every match, including those outside the
@@ -264,6 +272,18 @@ namespace CyviNix.SyveVio.Web.Server
             }
         }
 
+
+        private static bool FilterMatches(Regex filterRegex, String name)
+        {
+            try
+            {
+                return filterRegex.Match(name).Success;
+            }
+            catch (RegexMatchTimeoutException)
+            {
+                return false;
+            }
+        }
 
         private TreeSelectDto TreeSelectDatabaseDto(List<String> listDB, List<TreeSelectDto> changedSelects)
         {
