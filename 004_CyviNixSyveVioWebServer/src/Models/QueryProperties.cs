@@ -382,9 +382,16 @@ namespace CyviNix.SyveVio.Web.Server.Models
             bool updated = false;
             SQLSubQuerySelectExpression query = usq.QueryAST;
 
-            // Unique and Default both take the default branch, which removes any select mode.
+            // Default takes the default branch, which removes any select mode.
             switch (Select)
             {
+                case SelectProperyEnum.Unique:
+                    if (!(query.SelectMode is SQLSubQuerySelectModeUnique))
+                    {
+                        query.SelectMode = new SQLSubQuerySelectModeUnique(sqlContext);
+                        updated = true;
+                    }
+                    break;
                 case SelectProperyEnum.Distinct:
                     if (!(query.SelectMode is SQLSubQuerySelectModeDistinct))
                     {
@@ -947,8 +954,9 @@ namespace CyviNix.SyveVio.Web.Server.Models
                     e.FetchFirst = null;
                 }
 
-            // For DB2, any select mode set earlier in Save is removed after this method runs.
-            if (q.SelectMode != null)
+            // For DB2, any select mode other than DISTINCT or ALL set earlier in Save is removed
+            // after this method runs.
+            if (q.SelectMode != null && !(q.SelectMode is SQLSubQuerySelectModeDistinct) && !(q.SelectMode is SQLSubQuerySelectModeAll))
             {
                 q.SelectMode.Dispose();
                 q.SelectMode = null;
