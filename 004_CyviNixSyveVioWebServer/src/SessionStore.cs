@@ -78,9 +78,9 @@ namespace CyviNix.SyveVio.Web.Server
                             CreateSessionStoreItem(sessionID);
                         }
                     }
-                }
 
-                return Store[sessionID];
+                    return Store[sessionID];
+                }
             }
         }
 
@@ -142,6 +142,7 @@ namespace CyviNix.SyveVio.Web.Server
             {
                 return;
             }
+            lock (Store)
             while (true)
             {
                 var sessionKey = string.Empty;
@@ -163,8 +164,8 @@ namespace CyviNix.SyveVio.Web.Server
                 var storeItem = Store[sessionKey];
                 if (storeItem != null)
                 {
-                    // A state already disposing is not removed here, and then the same key is
-                    // found again on the next pass.
+                    // A state already disposing is not disposed again, but its key is still
+                    // removed below.
                     if (!storeItem.IsDisposing)
                     {
                         try
@@ -174,16 +175,16 @@ namespace CyviNix.SyveVio.Web.Server
                         catch (Exception ex)
                         {
                         }
-
-                        try
-                        {
-                            Store.Remove(sessionKey);
-                        }
-                        catch (Exception ex)
-                        {
-
-                        }
                     }
+                }
+
+                try
+                {
+                    Store.Remove(sessionKey);
+                }
+                catch (Exception ex)
+                {
+
                 }
             }
         }
