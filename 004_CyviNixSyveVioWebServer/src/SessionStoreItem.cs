@@ -1249,7 +1249,7 @@ namespace CyviNix.SyveVio.Web.Server {
 
             // Attached only when a subscriber exists and the component has an SQL context.
             if (this.syntaxProviderChanged != null && this.queryBuilder.SQLContext != null) {
-                this.queryBuilder.SQLContext.SyntaxProviderChanged += this.syntaxProviderChanged;
+                this.queryBuilder.SQLContext.SyntaxProviderChanged += this.OnSyntaxProviderChanged;
             }
         }
 
@@ -1274,7 +1274,7 @@ namespace CyviNix.SyveVio.Web.Server {
 
             // The SQL context can be null, so detaching from it is guarded.
             if (this.queryBuilder.SQLContext != null) {
-                this.queryBuilder.SQLContext.SyntaxProviderChanged -= this.syntaxProviderChanged;
+                this.queryBuilder.SQLContext.SyntaxProviderChanged -= this.OnSyntaxProviderChanged;
             }
         }
 
