@@ -841,9 +841,12 @@ namespace CyviNix.SyveVio
 
 		private string GetStructureXml()
 		{
-			// Works on a cloned tree. There is no null check here, unlike EnsureStatisticsValid.
+			// Works on a cloned tree. An object without a syntax tree gives an empty string.
 			using (AstNode result = ResultAST)
 			{
+				if (result == null)
+					return "";
+
 				var ctes = new ArrayList();
 				var fromSources = new ArrayList();
 				GatherPrepareAndFixupContext(ctes, fromSources, true);
