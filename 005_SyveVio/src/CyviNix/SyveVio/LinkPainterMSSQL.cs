@@ -60,6 +60,7 @@ namespace CyviNix.SyveVio
 			// The update region groups the property changes made during the copy into one update.
 			using (new UpdateRegion(this))
 			{
+				base.Assign(source);
 				LinkPainterMSSQL rp = source as LinkPainterMSSQL;
 				// A source of any other type is ignored and leaves the current values unchanged.
 				if (rp != null)
