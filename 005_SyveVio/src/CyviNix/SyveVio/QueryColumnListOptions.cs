@@ -54,7 +54,6 @@ namespace CyviNix.SyveVio
         /// </summary>
         public override void Dispose()
         {
-            defaultFont.Dispose();
             font = null;
             
             base.Dispose();
