@@ -188,6 +188,8 @@ namespace CyviNix.SyveVio
 
         public IEnumerator<Parameter> GetEnumerator()
         {
+            if (!ParametersValid)
+                QueryBuilder.SyncParameterList();
             return Items.GetEnumerator();
         }
 
