@@ -82,6 +82,11 @@ namespace CyviNix.SyveVio
 				((UnionNavBar)Parent).BuildList(queryBases, _unionSubQuery.RootQuery);
 				int indexOfDesctUnion = queryBases.IndexOf(_unionSubQuery);
 				int indexOfSourceUnion = queryBases.IndexOf(srcUnionSubQuery);
+				if (srcUnionSubQuery == _unionSubQuery)
+				{
+					base.OnDragDrop(drgevent);
+					return;
+				}
 
 				// Moving left inserts before the target; if the target is first overall, the moved
 				// operand takes its operator from the operand it lands in front of.
