@@ -8,7 +8,7 @@ internal partial class KeywordScanner : BaseScanner
 {
     /// <summary>
     /// Recognises a "--" comment when the current char is '-'. On success the token value runs
-    /// through the first '\r' and the scanner is left past it. If the second char is not '-',
+    /// through the first '\r' or '\n' (or to the end of input) and the scanner is left past it. If the second char is not '-',
     /// scanner state is put back and null is returned.
     /// </summary>
     protected Token ScanDashComment()
@@ -63,9 +63,9 @@ internal partial class KeywordScanner : BaseScanner
 
             while (true)
             {
-                if (this.ch == '\r')
+                if (this.ch == '\r' || this.ch == '\n')
                 {
-                    // Depth starts at 1, so the first '\r' always closes the comment.
+                    // Depth starts at 1, so the first '\r' or '\n' always closes the comment.
                     depth--;
                     if (depth == 0)
                     {
@@ -89,7 +89,9 @@ internal partial class KeywordScanner : BaseScanner
 
                 if (this.ch == -1)
                 {
-                    return null;
+                    this.oldEols = this.line - initialLine;
+                    token.val = val.ToString();
+                    return token;
                 }
 
                 // Store the value char
