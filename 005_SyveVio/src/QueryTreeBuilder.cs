@@ -67,8 +67,9 @@ internal class QueryTreeBuilder
             {
                 // Each child left unmatched below this node costs one point, since the score adds
                 // only the matched ones back.
-                QueryTreeBuilder.MatchNodes(children, node.Items).RemoveNulls();
-                score += children.Count;
+                NullPaddedList matchedChildren = QueryTreeBuilder.MatchNodes(children, node.Items);
+                matchedChildren.RemoveNulls();
+                score += matchedChildren.Count;
             }
             return score;
         }
@@ -107,6 +108,7 @@ internal class QueryTreeBuilder
                         {
                             matched[i] = remaining[j];
                             remaining[j] = null;
+                            break;
                         }
                     }
                 }
