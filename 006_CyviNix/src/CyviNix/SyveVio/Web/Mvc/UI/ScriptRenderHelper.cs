@@ -44,7 +44,7 @@ namespace CyviNix.SyveVio.Web.Mvc.UI
 
             // The session id is added only when several queries share a session. The URL then ends
             // "?action=resource&type=lng&sessionId=" followed by the id.
-            string sessionId = Server.SessionStore.MultipleQueriesPerSession ? "&sessionId=" + Server.SessionStore.Current.SessionID : string.Empty;
+            string sessionId = Server.SessionStore.MultipleQueriesPerSession && Server.SessionStore.Current != null ? "&sessionId=" + Server.SessionStore.Current.SessionID : string.Empty;
             html.Append(AddScriptTag(Server.SessionStore.HandlerPath + "?action=resource&type=lng" + sessionId));
 
             return MvcHtmlString.Create(html.ToString());
