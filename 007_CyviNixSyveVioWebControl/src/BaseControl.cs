@@ -105,6 +105,7 @@ namespace CyviNix.SyveVio.Web.Control
         /// <param name="e">An <see cref="T:System.EventArgs"/> object that contains the event data.</param>
         protected override void OnPreRender(EventArgs e)
         {
+            base.OnPreRender(e);
             this.Verify();
         }
 
