@@ -1,6 +1,7 @@
 using CyviNix.SyveVio.Web.Server;
 using System;
 using System.ComponentModel;
+using System.Linq;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
@@ -140,6 +141,7 @@ namespace CyviNix.SyveVio.Web.Control
     {
       // Every CSS flag below depends on the session, so with no session the control renders
       // without them. The width, height and link color attributes are added either way.
+      CssClass = RemoveCanvasClasses(CssClass);
       if ((object)SessionStore.Current != null)
       {
         var item = SessionStore.Current;
@@ -199,6 +201,8 @@ namespace CyviNix.SyveVio.Web.Control
       Attributes.Add("defaultHeight", MaxDefaultDatasourceHeight);
       // If no color is set, the link color falls back to a fixed default color.
       Attributes.Add("linkcolor", LinkColor ?? "#000B9D");
+
+      base.OnPreRender(e);
     }
 
     protected override void RenderContents(HtmlTextWriter output)
@@ -207,9 +211,9 @@ namespace CyviNix.SyveVio.Web.Control
       // markup.
       base.RenderContents(output);
 
-      // In the designer, only the base content is drawn. This skips the dialogs, which read
-      // SessionStore.Current and would fail with no session.
-      if (DesignMode)
+      // In the designer, or with no session, only the base content is drawn. This skips the
+      // dialogs, which read SessionStore.Current and would fail with no session.
+      if (DesignMode || (object)SessionStore.Current == null)
         return;
 
       // The placeholder only groups the two generated divs so that one RenderControl call writes
@@ -495,6 +499,17 @@ namespace CyviNix.SyveVio.Web.Control
 
       // Add overlay
       output.Write(GetOverlay());
+    }
+
+    private string RemoveCanvasClasses(string cssClass)
+    {
+      string[] own = { "RightToLeft", "DenyLinkManipulations", "AllowJoinTypeChanging",
+        "HideColumnDescription", "HideColumnName", "HideColumnType", "HideColumnMark",
+        "DisableQueryPropertiesDialog", "DisableLinkPropertiesDialog",
+        "DisableDatasourcePropertiesDialog", "HideLinkedObjectsButton" };
+      return string.Join(" ", (cssClass ?? string.Empty)
+        .Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)
+        .Where(c => Array.IndexOf(own, c) < 0));
     }
 
     /// <summary>
