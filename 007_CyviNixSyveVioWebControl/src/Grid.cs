@@ -122,9 +122,9 @@ namespace CyviNix.SyveVio.Web.Control
             this.Attributes["NullOrderingInOrderBy"] = _nullOrderingInOrderBy.ToString();
             this.Attributes["UseCustomExpressionBuilder"] = ((int)_useCustomExpressionBuilder).ToString();
 
-            // Reads SessionStore.Current without a null check, unlike the properties above, so
-            // pre-rendering needs an active session store.
-            this.Attributes["UseCustomExpressionBuilderServerEvents"] = SessionStore.Current.HasEventHandler("BeforeCustomEditCell").ToString();
+            // With no session store, server events are reported as absent.
+            this.Attributes["UseCustomExpressionBuilderServerEvents"] = (SessionStore.Current != null && SessionStore.Current.HasEventHandler("BeforeCustomEditCell")).ToString();
+            base.OnPreRender(e);
 		}
 
 		protected override void RenderContents(HtmlTextWriter output)
