@@ -590,7 +590,7 @@ namespace CyviNix.SyveVio.Web.Control
 			object newSessionID = ViewState["SessionID"];
 			if (!string.IsNullOrEmpty(newSessionID as string))
 				SessionStore.SetSessionID(newSessionID.ToString());
-			else
+			else if (SessionStore.Current != null)
 				ViewState["SessionID"] = SessionStore.Current.SessionID;
 		}
 
@@ -650,6 +650,7 @@ namespace CyviNix.SyveVio.Web.Control
 		protected override void OnLoad(EventArgs e)
 		{
 			LoadViewState();
+			base.OnLoad(e);
 		}
 
 		protected override void OnPreRender(EventArgs e)
@@ -657,14 +658,17 @@ namespace CyviNix.SyveVio.Web.Control
 			// This must run before RegisterIncludes and the attribute block, because both read
 			// SessionStore.Current and it has to point at this control's session.
 			UpdateViewState();
+			if (!string.IsNullOrEmpty(System.Configuration.ConfigurationManager.AppSettings["suppressConfigurationWarning"]))
+				suppressConfigurationWarning = true;
 			if (!DesignMode)
 			{
 				RegisterIncludes();
 			}
 			Attributes["trial"] = "true";
 			// The class is appended to the existing CssClass rather than replacing it. Styles set
-			// on the page are kept.
-			CssClass += " QueryBuilderControl";
+			// on the page are kept. CssClass is kept in view state, so a postback already has it.
+			if (!(" " + CssClass + " ").Contains(" QueryBuilderControl "))
+				CssClass += " QueryBuilderControl";
 			if (SessionStore.Current != null)
 			{
 				Attributes.Add("SessionID", SessionStore.Current.SessionID);
@@ -710,7 +714,7 @@ namespace CyviNix.SyveVio.Web.Control
 			}
 			// The session ID is passed to the language resource only in multi-query mode.
 			// Otherwise the handler serves the one shared session.
-			string includeResource = SessionStore.MultipleQueriesPerSession
+			string includeResource = SessionStore.MultipleQueriesPerSession && SessionStore.Current != null
 				? "&sessionId=" + SessionStore.Current.SessionID
 				: string.Empty;
 			// The "99" suffix keeps this tag's ID apart from the 0-based IDs used for the header
