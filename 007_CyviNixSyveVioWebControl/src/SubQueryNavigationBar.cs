@@ -32,10 +32,10 @@ namespace CyviNix.SyveVio.Web.Control
         [Description("Determines visibility of the Union Sub-query Navigation Bar")]
 		public bool UnionNavBarVisible
 		{
-			// The getter reads only the session store, so the unionNavBarVisible field is written
-			// but never read; without a session the bar counts as visible.
+			// Without a session the getter falls back to the unionNavBarVisible field, which
+			// keeps the last value set (true by default).
 			get { 
-                return SessionStore.Current == null ? true : SessionStore.Current.UnionNavBarVisible; 
+                return SessionStore.Current == null ? unionNavBarVisible : SessionStore.Current.UnionNavBarVisible; 
             }
 			set 
 			{ 
@@ -54,11 +54,11 @@ namespace CyviNix.SyveVio.Web.Control
         protected override void OnPreRender(EventArgs e)
         {
             // When the bar is hidden the attribute is left out entirely rather than written as
-            // "False". If no session store exists the getter returns true and the next line
-            // dereferences a null session.
+            // "False". If no session store exists the getter returns the field's value and the
+            // attribute is written from the getter.
             if (UnionNavBarVisible)
             {
-                this.Attributes.Add("UnionNavBarVisible", SessionStore.Current.UnionNavBarVisible.ToString());
+                this.Attributes.Add("UnionNavBarVisible", UnionNavBarVisible.ToString());
             }
 
             this.Attributes.Add("class", "block-flat");
@@ -72,8 +72,9 @@ namespace CyviNix.SyveVio.Web.Control
 		{
             base.RenderContents(output);
 
-		    // Skipped at design time because the markup needs the session store's localizer.
-		    if (this.DesignMode) return;
+		    // Skipped at design time or with no session, because the markup needs the session
+		    // store's localizer.
+		    if (this.DesignMode || SessionStore.Current == null) return;
 
 		    // Localized titles are concatenated without HTML encoding, and the ids inside are
 		    // expected by the client navbar script.
