@@ -75,11 +75,13 @@ namespace CyviNix.SyveVio.Web.Server.Handlers
 
                 case "remove":
                     // remove
+                    var parentQuery = unionSubQuery.ParentQuery;
+                    var rootQuery = unionSubQuery.RootQuery;
                     unionSubQuery.Dispose();
                     // Removing the last branch of a union group also removes the now empty group.
-                    if (unionSubQuery.ParentQuery.Count == 0)
-                        unionSubQuery.ParentQuery.Dispose();
-                    unionSubQuery.RootQuery.RequestAlignUnionNavbar();
+                    if (parentQuery.Count == 0)
+                        parentQuery.Dispose();
+                    rootQuery.RequestAlignUnionNavbar();
                     break;
 
                 // Accepted as handled but needs no server work here.
@@ -193,7 +195,10 @@ namespace CyviNix.SyveVio.Web.Server.Handlers
                 // A clashing CTE name gets a generated alias, e.g. a second "cte" becomes a unique
                 // variant.
                 if (unionSubQuery.IsUniqueAlias(cteName))
-                    unionSubQuery.AddObject(cteQualifiedName);
+                {
+                    var ds = unionSubQuery.AddObject(cteQualifiedName);
+                    UpdateLayout(data, ds);
+                }
                 else
                 {
                     var baseName = cteItem.Name.GetSQL(SQLContext.SQLBuilderExpression);
