@@ -100,6 +100,8 @@ namespace CyviNix.SyveVio.Web.Server.Models
                             var criteriaBuilderCreateItem = new CriteriaBuilderItemRowDto(this, filterColumnCondition.Column);
                             if (ParseCondition(criteriaBuilderCreateItem, filterColumnCondition.Condition))
                                 parent.Items.Add(criteriaBuilderCreateItem);
+                            else
+                                parent.Items.Add(new CriteriaBuilderItemGeneralDto(this, filterColumnCondition.Condition));
                         }
                         else
                         {
@@ -212,6 +214,7 @@ namespace CyviNix.SyveVio.Web.Server.Models
                 if (leftItem is SQLExpressionColumn && expressionLikeTemplate.Like is SQLExpressionConstant)
                 {
                     var column = FindColumn(leftItem);
+                    if (column == null) return false;
                     var unquotedValue = Helpers.SQLUnquoteString(expressionLikeTemplate.Like.GetSQL(QueryTransformer.QueryBuilder.SQLContext.SQLBuilderExpression));
 
                     conditionItem.SetColumn(column);
@@ -251,6 +254,7 @@ namespace CyviNix.SyveVio.Web.Server.Models
                 {
                     var columnName = leftItem.GetSQL(QueryTransformer.QueryBuilder.SQLContext.SQLBuilderExpression);
                     OutputColumn column = FindColumn(leftItem);
+                    if (column == null) return false;
 
                     conditionItem.SetColumn(column);
                     conditionItem.Operator = expressionBetween.HaveNot ? ConditionOperator.IsNotBetween : ConditionOperator.IsBetween;
@@ -273,7 +277,8 @@ namespace CyviNix.SyveVio.Web.Server.Models
                 if (leftItem is SQLExpressionColumn)
                 {
                     var columnName = leftItem.GetSQL(QueryTransformer.QueryBuilder.SQLContext.SQLBuilderExpression);
-                    var column = QueryTransformer.Columns.FindColumn(columnName);
+                    var column = FindColumn(leftItem);
+                    if (column == null) return false;
 
                     var valueArr = new string[expressionInSet.SetItems.Count];
                     for (var i = 0; i < expressionInSet.SetItems.Count; i++)
@@ -286,7 +291,7 @@ namespace CyviNix.SyveVio.Web.Server.Models
 
                     conditionItem.SetColumn(column);
                     conditionItem.Operator = expressionInSet.HaveNot ? ConditionOperator.IsNotInList : ConditionOperator.IsInList;
-                    conditionItem.Value1 = String.Join(", ", valueArr);
+                    conditionItem.Value1 = String.Join(Environment.NewLine, valueArr);
                     return true;
                 }
             }
@@ -298,7 +303,8 @@ namespace CyviNix.SyveVio.Web.Server.Models
                 var leftItem = expressionIsNull.LExpression;
                 if (leftItem is SQLExpressionColumn)
                 {
-                    var column = QueryTransformer.Columns.FindColumn(((SQLExpressionColumn) leftItem).Column[0].Token);
+                    var column = FindColumn(leftItem);
+                    if (column == null) return false;
                     conditionItem.SetColumn(column);
                     conditionItem.Operator = expressionIsNull.HaveNot ? ConditionOperator.IsNotNull : ConditionOperator.IsNull;
                     return true;
@@ -539,12 +545,12 @@ namespace CyviNix.SyveVio.Web.Server.Models
                     values[i] = Helpers.SQLQuoteString(values[i]);
                 else if (kind == KindOfType.DateTime)
                 {
-                    var dt = DateTime.Parse(values[i]);
+                    var dt = DateTime.Parse(values[i], _info);
                     values[i] = QueryTransformer.QueryBuilder.SyntaxProvider.GetDateTimeString(dt);
                 }
                 else if (kind == KindOfType.Date)
                 {
-                    var dt = DateTime.Parse(values[i]);
+                    var dt = DateTime.Parse(values[i], _info);
                     values[i] = QueryTransformer.QueryBuilder.SyntaxProvider.GetDateString(dt);
                 }
                 else if (kind == KindOfType.Time)
