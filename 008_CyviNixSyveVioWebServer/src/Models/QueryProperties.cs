@@ -483,10 +483,16 @@ namespace CyviNix.SyveVio.Web.Server.Models
 		{
 			bool modified = false;
 			SQLSubQuerySelectExpression SQLSubQuerySelect = usq.QueryAST;
-			// Unique has no case here, so it falls through and clears the select mode, the same as
-			// Default.
 			switch (Select ?? SelectProperyEnum.Default)
 			{
+
+				case SelectProperyEnum.Unique:
+					if (SQLSubQuerySelect.SelectMode is SQLSubQuerySelectModeUnique == false)
+					{
+						SQLSubQuerySelect.SelectMode = new SQLSubQuerySelectModeUnique(sqlContext);
+						modified = true;
+					}
+					goto exitSelect;
 
 				case SelectProperyEnum.Distinct:
 					if (SQLSubQuerySelect.SelectMode is SQLSubQuerySelectModeDistinct == false)
@@ -513,7 +519,7 @@ namespace CyviNix.SyveVio.Web.Server.Models
 					goto exitSelect;
 			}
 
-			// Reached only for Default, Unique or null: any existing select mode is removed.
+			// Reached only for Default or null: any existing select mode is removed.
 			if (SQLSubQuerySelect.SelectMode != null)
 			{
 				SQLSubQuerySelect.SelectMode = null;
@@ -1149,22 +1155,22 @@ namespace CyviNix.SyveVio.Web.Server.Models
 		bool SaveDB2(SQLSubQuerySelectExpression q, BaseSQLContext SQLContext)
 		{
 			bool modified = false;
-			// Any existing count is disposed before the new one is parsed. If parsing then throws,
-			// FetchFirst may be left holding the disposed count.
+			// The new count is parsed before any existing count is disposed. If parsing throws,
+			// FetchFirst keeps its existing count.
 			if ((FetchFirst ?? false) && !string.IsNullOrEmpty(FetchFirstText))
 			{
 				if (q.FetchFirst == null)
 				{
 					q.FetchFirst = new SQLFetchFirstClause(SQLContext);
 				}
-				if (q.FetchFirst.Count != null)
-				{
-					q.FetchFirst.Count.Dispose();
-				}
-
 				try
 				{
-					q.FetchFirst.Count = SQLContext.ParseExpression(FetchFirstText);
+					SQLExpressionItem count = SQLContext.ParseExpression(FetchFirstText);
+					if (q.FetchFirst.Count != null)
+					{
+						q.FetchFirst.Count.Dispose();
+					}
+					q.FetchFirst.Count = count;
 				}
 				catch (Exception exception)
 				{
@@ -1176,9 +1182,9 @@ namespace CyviNix.SyveVio.Web.Server.Models
 				q.FetchFirst.Dispose();
 				q.FetchFirst = null;
 			}
-			// The select mode is always cleared for DB2, so a DISTINCT or ALL set earlier in Save
-			// does not survive this dialect.
-			if (q.SelectMode != null)
+			// DISTINCTROW and UNIQUE have no DB2 form, so those select modes are cleared; DISTINCT
+			// and ALL set earlier in Save are kept.
+			if (q.SelectMode != null && !(q.SelectMode is SQLSubQuerySelectModeDistinct) && !(q.SelectMode is SQLSubQuerySelectModeAll))
 			{
 				q.SelectMode.Dispose();
 				q.SelectMode = null;
