@@ -126,7 +126,7 @@ namespace CyviNix.SyveVio.Web.Server
           // path appearing before type within a single element.
           var webServerSectionRaw = configuration.Sections["system.webServer"].SectionInformation.GetRawXml();
 
-          var pathMatch = System.Text.RegularExpressions.Regex.Match(webServerSectionRaw, "path=\"([^\"]+)\" [^<>]* type=\"CyviNix.SyveVio.Web.Server.Handlers.Exchange");
+          var pathMatch = System.Text.RegularExpressions.Regex.Match(webServerSectionRaw, "path=\"([^\"]+)\"[^<>]* type=\"CyviNix.SyveVio.Web.Server.Handlers.Exchange");
           var pathInWebSrv = pathMatch.Groups[1].Value;
           if (!string.IsNullOrEmpty(pathInWebSrv))
           {
@@ -232,6 +232,8 @@ namespace CyviNix.SyveVio.Web.Server
       
       // Items are removed one by one because multiple-query keys all begin with the session ID,
       // and the dictionary cannot change while it is being enumerated.
+      lock (Store)
+      {
       while (true)
       {
         string currentSessionItemKey = string.Empty;
@@ -253,8 +255,8 @@ namespace CyviNix.SyveVio.Web.Server
         SessionStoreItem sessionItem = Store[currentSessionItemKey];       
         if (sessionItem != null)
         {
-          // An item that is already disposing is neither disposed nor removed, so this loop finds
-          // the same key again and never returns.
+          // An item that is already disposing is not disposed again, but its key is still removed
+          // below.
           if (!sessionItem.IsDisposing)
           {
             try
@@ -266,16 +268,18 @@ namespace CyviNix.SyveVio.Web.Server
               Logger.Error("DeleteCurrent", ex);
             }
 
-            try
-            {
-              Store.Remove(currentSessionItemKey);
-            }
-            catch (Exception ex)
-            {
-              Logger.Error("DeleteCurrent", ex);
-            }
           }
         }
+
+        try
+        {
+          Store.Remove(currentSessionItemKey);
+        }
+        catch (Exception ex)
+        {
+          Logger.Error("DeleteCurrent", ex);
+        }
+      }
       }
     }
 
@@ -302,6 +306,7 @@ namespace CyviNix.SyveVio.Web.Server
 
     public static void Init(string sessionId)
     {
+      lock (Store)
       if (!Store.ContainsKey(sessionId))
       {
         SessionStore.CreateSessionStoreItem(sessionId);
