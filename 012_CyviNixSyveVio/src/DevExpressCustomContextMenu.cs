@@ -99,7 +99,8 @@ namespace CyviNix.SyveVio
         public void Dispose()
         {
             foreach (var item in _contextMenu)
-                item.Dispose();
+                if (item != null)
+                    item.Dispose();
 
             _contextMenu.Clear();
 
