@@ -36,7 +36,7 @@ namespace CyviNix.SyveVio
         /// <summary>
         /// Gets or sets the date/time value assigned to the control.
         /// </summary>
-        public System.DateTime Value { get { return (DateTime)EditValue; } set { EditValue = value; } }
+        public System.DateTime Value { get { return EditValue == null ? DateTime.MinValue : (DateTime)EditValue; } set { EditValue = value; } }
 
 
         public DevExpressCustomDateTimePicker()
