@@ -8,9 +8,9 @@ namespace CyviNix.SyveVio
         private bool _isChecked;
         /// <summary>
         /// Keeps its own copy of the checked state as well as passing it to the base item, and
-        /// reads back that copy.
+        /// reads back the base item's state.
         /// </summary>
-        public new bool Checked { get { return _isChecked; } set { _isChecked = value; base.Checked = _isChecked; } }
+        public new bool Checked { get { return base.Checked; } set { _isChecked = value; base.Checked = _isChecked; } }
 
         public string Text { get { return base.Caption; } set { base.Caption = value; } }
 
