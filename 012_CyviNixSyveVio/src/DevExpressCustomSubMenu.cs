@@ -214,6 +214,7 @@ namespace CyviNix.SyveVio
         /// </summary>
         public void Populate()
         {
+            Items.Clear();
             bool beginGroup = false;
             foreach (var item in _contextMenu)
             {
