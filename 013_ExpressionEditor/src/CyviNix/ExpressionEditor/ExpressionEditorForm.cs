@@ -73,6 +73,7 @@ namespace CyviNix.ExpressionEditor
 			try
 			{
 				treeViewExpressionSyntax.Nodes.Clear();
+				treeViewExpressionSyntax.Sorted = false;
 
 				if (MyOwner.QueryBuilder != null)
 				{
@@ -124,7 +125,7 @@ namespace CyviNix.ExpressionEditor
 					string NodeText, Hint;
 					TreeNode MetadataNode;
 					// This ordering applies to the list before the nodes are added. The tree
-					// itself is also sorted at the end.
+					// itself is also sorted at the end when the ordering is alphabetical.
 					ObjectsSortingType SortingType = MyOwner.QueryBuilder.MetadataTreeOptions.SortingType;
 					switch (SortingType)
 					{
@@ -206,7 +207,8 @@ namespace CyviNix.ExpressionEditor
 			}
 
 			// Sorted after EndUpdate, so sorting runs outside the batched update.
-			treeViewExpressionSyntax.Sort();
+			if (MyOwner.QueryBuilder != null && MyOwner.QueryBuilder.MetadataTreeOptions.SortingType == ObjectsSortingType.Alphabetical)
+				treeViewExpressionSyntax.Sort();
 		}
 
 		/// <summary>
