@@ -96,11 +96,15 @@ namespace CyviNix.ExpressionEditor
 
 		protected override void OnMouseClick(MouseEventArgs e)
 		{
-			// Any click toggles UI, not just a click inside the button area; eh is raised after
-			// the toggle so handlers see the new state.
-			UI.Visible = !UI.Visible;
+			// A click inside the button area toggles UI, as does any click while UI is hidden; eh is
+			// raised after the toggle so handlers see the new state.
+			bool toggle = _usefulArea.Contains(e.Location) || !UI.Visible;
+			if (toggle)
+			{
+				UI.Visible = !UI.Visible;
+			}
 			base.OnMouseClick(e);
-			if (this.eh != null)
+			if (toggle && this.eh != null)
 			{
 				this.eh(this, EventArgs.Empty);
 			}
