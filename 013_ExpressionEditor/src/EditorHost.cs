@@ -65,6 +65,8 @@ sealed class EditorHost : Panel {
         isDisposing = true;
         if (disposing) {
             disposed = true;
+            Document.Changed -= new EventHandler(OnDocumentChanged);
+            Document.Edited -= new ItemEventHandler(OnDocumentEdited);
             if (verticalScrollBar != null) {
                 verticalScrollBar.Dispose();
                 verticalScrollBar = null;
