@@ -125,7 +125,7 @@ internal class TextSpan2
 
 	public bool HasParts()
 	{
-		return this.parts.Count > 0;
+		return this.Parts.Count > 0;
 	}
 
 	public TextSpan2(EditorView view, ScanContext source, int offset, int length)
