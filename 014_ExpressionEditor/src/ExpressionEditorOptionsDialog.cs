@@ -140,6 +140,7 @@ class ExpressionEditorOptionsDialog : IDisposable
             AutocompletedKeywordsCasing = _expressionEditorSettingsForm.AutocompletedKeywordsCasing;
             CodeCompletion = _expressionEditorSettingsForm.CodeCompletion;
             AlwaysShowScrollBars = _expressionEditorSettingsForm.AlwaysShowScrollBars;
+            WordWrap = _expressionEditorSettingsForm.WordWrap;
         }
 
         return DialogResult;
