@@ -214,6 +214,7 @@ internal class FindReplaceController : IDisposable
         this.editor.ReplaceText = this.ReplaceText;
         this.editor.MatchCase = this.MatchCase;
         this.editor.WholeWord = this.MatchWholeWord;
+        this.LookInSelectionOnly = this.view.LookInSelectionOnly;
         // Replace all takes no direction; only the scope flag reaches the editor.
         this.editor.ReplaceAllOccurrences(this.LookInSelectionOnly);
     }
