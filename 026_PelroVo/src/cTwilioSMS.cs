@@ -191,7 +191,7 @@ namespace PelroVo
 					);
 
 				// Check the txn
-				return message.MessagingServiceSid;
+				return message.Sid;
 			}
 			catch (Exception ex)
 			{
