@@ -63,6 +63,7 @@ namespace PSMail
 		private ProxyProtocol m_proxyProtocol;
 		private MailBee.Pop3Mail.Pop3 m_mailBeePOP;
 		private Queue<string> m_downloadUids = new Queue<string>();
+		private bool m_downloading = false;
 
 		public cPOP()
 		{
@@ -313,6 +314,7 @@ namespace PSMail
 				m_mailBeePOP.LogNewEntry -= new LogNewEntryEventHandler(m_pop_LogNewEntry);
 				m_mailBeePOP.Dispose();
 				m_mailBeePOP = null;
+				m_downloading = false;
 			}
 		}
 
@@ -349,7 +351,8 @@ namespace PSMail
 					m_downloadUids.Enqueue(uid);
 			}
 
-			DownloadNext();
+			if (!m_downloading)
+				DownloadNext();
 		}
 
 		/// <summary>
@@ -389,6 +392,7 @@ namespace PSMail
 		{
 			if (m_downloadUids.Count == 0 || Cancelled)
 			{
+				m_downloading = false;
 				//Fire finished
 				if (OnFinishedDownloading != null)
 					OnFinishedDownloading(this, EventArgs.Empty);
@@ -402,6 +406,7 @@ namespace PSMail
 				// dropped rather than retried.
 				string uid = m_downloadUids.Dequeue();
 				int iIndex = m_mailBeePOP.GetMessageIndexFromUid(uid);
+				m_downloading = true;
 				m_mailBeePOP.BeginDownloadMessage(iIndex, -1, new AsyncCallback(Download_Callback), null);
 			}
 			catch (Exception E)
@@ -414,6 +419,7 @@ namespace PSMail
 					m_mailBeePOP.EndDownloadMessage(); 
 				}
 				catch(Exception) { }
+				m_downloading = false;
 
 				//Report the exception
 				ReportException(E.Message, E);
