@@ -141,7 +141,7 @@ namespace GARTATRO
                             // This builds S-1-5-32-544 from authority 5 and sub-authorities 32 and
                             // 544, the built-in local Administrators group, so it can be compared
                             // against each token group.
-                            AllocateAndInitializeSid(ref ntAuth, 2, 11, 0, 0, 0, 0, 0, 0, 0, out pAdminSid);
+                            AllocateAndInitializeSid(ref ntAuth, 2, 32, 544, 0, 0, 0, 0, 0, 0, out pAdminSid);
                             try
                             {
                                 int sidAndAttrSize = Marshal.SizeOf(new SID_AND_ATTRIBUTES());
@@ -157,7 +157,7 @@ namespace GARTATRO
                                     string sidString = Marshal.PtrToStringAuto(pSid);
                                     if (sidString != null)
                                     {
-                                        if (EqualSid(pAdminSid, pSid))
+                                        if (EqualSid(pAdminSid, sidAndAttributes.Sid))
                                         {
                                             isLocalA = true;
                                         }
@@ -168,7 +168,7 @@ namespace GARTATRO
                                     }
                                     if (pSid != IntPtr.Zero)
                                     {
-                                        FreeSid(pSid);
+                                        Marshal.FreeHGlobal(pSid);
                                     }
                                 }
                             }
