@@ -138,10 +138,11 @@ namespace GARTATRO.WS
                 {
                     if (dsAsset.Rows[0]["OScode"].ToString().Length > 0)
                     {
-                        // Only the first character of OScode is checked. For example, "6.1" gives
-                        // 6 > 5, so the flag is true, while "5.1" gives false. A non-digit first
-                        // character fails TryParse and leaves the flag false.
-                        IsVistaOrLater = (int.TryParse(dsAsset.Rows[0]["OScode"].ToString().Substring(0, 1), out _)) && Convert.ToInt32(dsAsset.Rows[0]["OScode"].ToString().Substring(0, 1)) > 5;
+                        // Only the major version before the first dot of OScode is checked. For
+                        // example, "6.1" gives 6 > 5, so the flag is true, while "5.1" gives false.
+                        // A non-numeric major version fails TryParse and leaves the flag false.
+                        int osMajor;
+                        IsVistaOrLater = int.TryParse(dsAsset.Rows[0]["OScode"].ToString().Split('.')[0], out osMajor) && osMajor > 5;
                     }
                 }
                 catch (Exception)
