@@ -218,7 +218,7 @@ namespace AlneMex {
                 finish = cDateTime.FromUniDateString( GoogleEventEntry.End.Date );
             }
 
-            this.location = GoogleEventEntry.Location;
+            this.location = cDBFuncs.ToString(GoogleEventEntry.Location);
 
             // Updated is read with .Value, so an event without this timestamp throws. Sync
             // compares this value against the local updatedon to decide which side wins.
