@@ -4,6 +4,7 @@ using System.Text;
 using System.Xml.Serialization;
 using System.Xml;
 using System.IO;
+using System.Security;
 
 namespace ZalvaDor
 {
@@ -61,14 +62,14 @@ public class cHCRequest
     {
         // ServiceVersion is placed raw inside the ServiceName start tag, so a null version gives
         // "<ServiceName >" and a value such as 2 gives "<ServiceName 2>", which LoadXml in
-        // BeautifyXML rejects. No field value is escaped either, so an '&' or '<' in the password
-        // or any other field also makes the string fail to parse.
+        // BeautifyXML rejects. Field values are escaped, so an '&' or '<' in the password
+        // or any other field stays plain text.
         string s = @"<HCWSRequest><ServiceName " + ServiceVersion + ">" + ServiceName + "</ServiceName>" +
                         "<RequestDate>" + cUtils.ConvertDTToXML(RequestDate) + "</RequestDate>" +
-                        "<SiteId>" + SiteID + "</SiteId>" +
-                        "<UserName>" + UserName + "</UserName>" +
-                        "<Password>" + Password + "</Password>" +
-                        "<RequestorTransId>" + RequestorTransId + "</RequestorTransId>" +
+                        "<SiteId>" + SecurityElement.Escape(SiteID) + "</SiteId>" +
+                        "<UserName>" + SecurityElement.Escape(UserName) + "</UserName>" +
+                        "<Password>" + SecurityElement.Escape(Password) + "</Password>" +
+                        "<RequestorTransId>" + SecurityElement.Escape(RequestorTransId) + "</RequestorTransId>" +
                         "<PayLoad>" + PayloadXML + "</PayLoad>" +
                         "</HCWSRequest>";
 
