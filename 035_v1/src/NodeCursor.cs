@@ -102,7 +102,7 @@ abstract class NodeCursor {
         for (int count = items.Count; count != 0; count--) {
             Node node = (Node) items[count - 1];
             Cell cell = table.GetToken (node.Level + 1);
-            if (current.Index == index)
+            if (cell.Index == index)
                 items.RemoveAndRelease (count - 1);
         }
         return items.Count > 0;
