@@ -120,13 +120,16 @@ namespace CyviNix.SyveVio.Web.Control
         protected override void OnPreRender(EventArgs e)
         {
             // Assigning rather than appending replaces any CssClass set in markup when ShowFields
-            // is on; otherwise the existing class is kept and " block-flat" is appended.
+            // is on; otherwise the existing class is kept and " block-flat" is appended once
+            // (CssClass is kept in view state, so a postback already has it).
             if (this.ShowFields)
             {
                 this.CssClass = "showFields";
             }
 
-            this.CssClass += " block-flat";
+            if (!(" " + this.CssClass + " ").Contains(" block-flat "))
+                this.CssClass += " block-flat";
+            base.OnPreRender(e);
         }
 
 		/// <summary>
