@@ -123,5 +123,15 @@ namespace CyviNix.Tests
             Assert.Contains("HandlersPath=\"SyveVioHandler.axd\"", Send("Default.aspx"));
             Assert.Contains("HandlersPath=\"SyveVioHandler.axd\"", Send("mvc/Index"));
         }
+
+        [Fact]
+        public void PostbackKeepsTheControlsClassesOnce()
+        {
+            string page = Send("Default.aspx");
+            string viewState = System.Text.RegularExpressions.Regex.Match(page, "id=\"__VIEWSTATE\" value=\"([^\"]*)\"").Groups[1].Value;
+            page = Send("Default.aspx?__VIEWSTATE=" + Uri.EscapeDataString(viewState));
+            Assert.Contains("class=\" QueryBuilderControl\"", page);
+            Assert.Contains("class=\" block-flat\"", page);
+        }
     }
 }
