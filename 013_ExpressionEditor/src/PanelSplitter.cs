@@ -65,9 +65,12 @@ internal class PanelSplitter : Splitter {
         base.OnMouseLeave(e);
     }
     protected override void OnMouseClick(MouseEventArgs e) {
-        TargetPanel.Visible = !TargetPanel.Visible;
+        bool toggle = hitRectangle.Contains(e.Location) || !TargetPanel.Visible;
+        if (toggle) {
+            TargetPanel.Visible = !TargetPanel.Visible;
+        }
         base.OnMouseClick(e);
-        if (Toggled == null) {
+        if (!toggle || Toggled == null) {
             return;
         }
         Toggled.Invoke(this, EventArgs.Empty);
