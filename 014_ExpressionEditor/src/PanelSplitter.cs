@@ -85,10 +85,13 @@ internal class PanelSplitter : Splitter
 	protected override void OnMouseClick(MouseEventArgs e)
 	{
 		Panel panel = this.TargetPanel;
-		bool flag = !this.TargetPanel.Visible;
-		panel.Visible = flag;
+		bool toggle = this.arrowBounds.Contains(e.Location) || !panel.Visible;
+		if (toggle)
+		{
+			panel.Visible = !panel.Visible;
+		}
 		base.OnMouseClick(e);
-		if (this.PanelToggled != null)
+		if (toggle && this.PanelToggled != null)
 		{
 			this.PanelToggled(this, EventArgs.Empty);
 		}
