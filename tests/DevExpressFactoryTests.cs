@@ -47,5 +47,17 @@ namespace CyviNix.Tests
             catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
             finally { QueryBuilder.UseDevExpressControls = false; }
         }
+
+        // A data source's menu holds separators (null entries); disposing it must not stop at them.
+        [Fact]
+        public void ContextMenuWithSeparatorsIsDisposed()
+        {
+            ICustomContextMenu menu = DevExpressControlFactory.CreateContextMenu();
+            menu.AddItem("Check all", null);
+            menu.AddSeparator();
+            menu.AddItem("Edit", null);
+            menu.Dispose();
+            Assert.Equal(0, menu.ItemCount);
+        }
     }
 }
