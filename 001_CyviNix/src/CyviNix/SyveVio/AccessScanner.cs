@@ -4114,14 +4114,14 @@ namespace CyviNix.SyveVio
                 NextCh();
                 for (;;)
                 {
-                    // Only '\r' ends this comment.
-                    if (this.ch == '\r')
+                    // A '\r' or a '\n' ends this comment.
+                    if (this.ch == '\r' || this.ch == '\n')
                     {
                         level--;
                         if (level == 0)
                         {
                             this.oldEols = this.line - line0;
-                            // The '\r' is consumed here. A following '\n' is left for the
+                            // The line break is consumed here. A '\n' after a '\r' is left for the
                             // whitespace loop in NextToken.
                             NextCh();
                             return true;
