@@ -1997,7 +1997,7 @@ internal class QueryScanner2 : BaseScanner {
 			buffer.Append(valCh);
 			NextCh();
 			while (true) {
-				if (ch == '\r') {
+				if (ch == '\r' || ch == '\n') {
 					level--;
 					if (level == 0) { oldEols = line-line0;
 						buffer.Append(valCh);
