@@ -1016,7 +1016,7 @@ namespace CyviNix.SyveVio
 				NextCh();
 				while (true)
 				{
-					if (ch == '\r')
+					if (ch == '\r' || ch == '\n')
 					{
 						--comOldEols;
 						if (comOldEols == 0)
