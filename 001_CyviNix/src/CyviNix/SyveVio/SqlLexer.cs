@@ -1358,7 +1358,7 @@ namespace CyviNix.SyveVio
 
                     while (true)
                     {
-                        if (ch == '\r')
+                        if (ch == '\r' || ch == '\n')
                         {
                             nesting--;
                             if (nesting == 0)
