@@ -1801,7 +1801,7 @@ internal class KeywordScanner : BaseScanner
 
 			while (true)
 			{
-				if (ch == 13)
+				if (ch == 13 || ch == 10)
 				{
 					oldEols = line - startLine;
 					sbVal.Append(valCh);
