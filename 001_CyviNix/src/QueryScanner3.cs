@@ -2224,7 +2224,7 @@ internal class QueryScanner3 : BaseScanner
 			NextCh();
 			while (true)
 			{
-				if (ch == 13)
+				if (ch == 13 || ch == 10)
 				{
 					nested--;
 					if (nested == 0)
