@@ -2014,7 +2014,7 @@ internal class QueryScanner4
 			sb.Append(this.valCh);
 			this.NextCh();
 			for (; ; ) {
-				if (this.ch == '\r') {
+				if (this.ch == '\r' || this.ch == '\n') {
 					level--;
 					if (level == 0) {
 						this.oldEols = this.line - line0;
