@@ -2278,7 +2278,7 @@ internal class QueryScanner5 : BaseScanner
 			NextCh();
 			while (true)
 			{
-				if (this.ch == '\r')
+				if (this.ch == '\r' || this.ch == '\n')
 				{
 					level--;
 					if (level == 0)
