@@ -501,7 +501,7 @@ internal class QueryScanner8 : CyviNix.SyveVio.BaseScanner {
 			s.Append(valCh);
 			NextCh();
 			for (;;) {
-				if (ch == '\r') {
+				if (ch == '\r' || ch == '\n') {
 					level--;
 					if (level == 0) { oldEols = line - pos0; s.Append(valCh); NextCh(); t.val = s.ToString(); return t; }
 					s.Append(valCh);
