@@ -1515,7 +1515,7 @@ internal class UniversalTokenScanner : BaseScanner
 
             while (true)
             {
-                if (ch == 13)
+                if (ch == 13 || ch == 10)
                 {
                     num--;
 
