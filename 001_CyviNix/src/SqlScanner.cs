@@ -1127,7 +1127,7 @@ internal class SqlScanner:BaseScanner
 			NextCh();
 			while (true)
 			{
-				if (ch == 13)
+				if (ch == 13 || ch == 10)
 				{
 					level--;
 					if (level == 0)
