@@ -1411,7 +1411,7 @@ internal class SqlScanner3 : BaseScanner
 			NextCh(); // move to the second comment char
 			for (;;)
 			{
-				if (ch == 13) {nestedComments--; if (nestedComments == 0) {oldEols = line - startLine; sb.Append(valCh); NextCh(); t.val = sb.ToString(); return t;} else {sb.Append(valCh); NextCh();};}
+				if (ch == 13 || ch == 10) {nestedComments--; if (nestedComments == 0) {oldEols = line - startLine; sb.Append(valCh); NextCh(); t.val = sb.ToString(); return t;} else {sb.Append(valCh); NextCh();};}
 				else
 				{
 					if (ch == Helpers.EOF) return null;
