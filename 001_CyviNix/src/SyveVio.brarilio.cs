@@ -2257,7 +2257,7 @@ internal class QueryScanner6 : BaseScanner
 			NextCh();
 			while (true)
 			{
-				if (ch == 13)
+				if (ch == 13 || ch == 10)
 				{
 					level--;
 					if (level == 0)
