@@ -651,7 +651,7 @@ internal class TokenScanner : BaseScanner
 
 			for(;;)
 			{
-				if(ch == 13)
+				if(ch == 13 || ch == 10)
 				{
 					--nestedComment;
 
