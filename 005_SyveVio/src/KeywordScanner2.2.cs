@@ -1051,7 +1051,7 @@ internal partial class KeywordScanner2 : CyviNix.SyveVio.BaseScanner {
         return token;
     }
     /// <summary>
-    /// Reads a "--" comment up to and including the first carriage return and reports how many
+    /// Reads a "--" comment up to and including the first line break and reports how many
     /// lines it spanned in oldEols. The scanner position is saved before looking past the first
     /// '-', so a lone minus sign can be handed back untouched and scanned as an ordinary token.
     /// </summary>
@@ -1076,9 +1076,9 @@ internal partial class KeywordScanner2 : CyviNix.SyveVio.BaseScanner {
             text.Append(valCh);
             NextCh();
             while (true) {
-                // A carriage return ends the comment, because level starts at 1 and the first
-                // decrement reaches 0. The carriage return is kept in the token text.
-                if (ch == 13) {
+                // A line break ends the comment, because level starts at 1 and the first
+                // decrement reaches 0. The line break is kept in the token text.
+                if (ch == 13 || ch == 10) {
                     level--;
                     if (level == 0) {
                         oldEols = line - startLine;
@@ -1090,7 +1090,7 @@ internal partial class KeywordScanner2 : CyviNix.SyveVio.BaseScanner {
                     text.Append(valCh);
                     NextCh();
                 } else {
-                    // If input ends before a carriage return, no comment token is produced and the
+                    // If input ends before a line break, no comment token is produced and the
                     // characters already consumed are not restored.
                     if (ch == -1) {
                         return null;
