@@ -1308,7 +1308,7 @@ internal class KeywordScanner3 : CyviNix.SyveVio.BaseScanner {
 			text.Append(valCh);
 			NextCh();
 			while (true) {
-				if (ch == 13) {
+				if (ch == 13 || ch == 10) {
 					level--;
 					if (level == 0) {
 						oldEols = line - startLine;
