@@ -364,17 +364,17 @@ internal partial class LiteralScanner: BaseScanner
 							NextCh();
 							for(;;)
 							{
-								// Only character 13 ends the comment. Since level starts at 1, the
-								// first carriage return always ends it, and the carriage return
+								// Character 13 or 10 ends the comment. Since level starts at 1, the
+								// first line break always ends it, and the line break
 								// becomes part of the token text.
-								if (ch == 13)
+								if (ch == 13 || ch == 10)
 								{
 									level--;
 									if (level == 0)
 									{
 										// oldEols records how many lines the comment spanned. For
 										// a line comment this is 1 when NextCh counted the
-										// carriage return, or 0 otherwise.
+										// line feed, or 0 otherwise.
 										oldEols = line - startLine;
 										sb.Append(valCh);
 										NextCh();
