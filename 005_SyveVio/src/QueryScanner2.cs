@@ -984,7 +984,7 @@ internal class QueryScanner2 : BaseScanner
 			NextCh();
 			for(;;)
 			{
-				if (ch == 13)
+				if (ch == 13 || ch == 10)
 				{
 					nested--;
 					if (nested == 0)
