@@ -1181,8 +1181,8 @@ internal partial class QueryScanner3 : BaseScanner
   }
 
   /// <summary>
-  /// Returns a comment token of kind 209 for "--" up to and including the next carriage return, or
-  /// null if the second character is not '-'. A comment on the last line with no carriage return
+  /// Returns a comment token of kind 209 for "--" up to and including the next line break, or
+  /// null if the second character is not '-'. A comment on the last line with no line break
   /// reaches end of input and yields null.
   /// </summary>
   protected Token ScanLineComment ()
@@ -1209,15 +1209,15 @@ internal partial class QueryScanner3 : BaseScanner
     NextCh ();
     while (true)
     {
-      // Only '\r' ends the comment; level starts at 1, so the first carriage return always closes
+      // A '\r' or a '\n' ends the comment; level starts at 1, so the first line break always closes
       // it and the nested branch is not reached.
-      if (ch == '\r')
+      if (ch == '\r' || ch == '\n')
       {
       level--;
       if (level == 0)
       {
         this.oldEols = line - b;
-        sb.Append ('\r');
+        sb.Append (valCh);
         NextCh ();
         commentResult.val = sb.ToString ();
         return commentResult;
