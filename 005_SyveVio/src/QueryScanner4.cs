@@ -1107,7 +1107,7 @@ internal class QueryScanner4 : BaseScanner
 			commentBuf.Append(valCh);
 			NextCh();
 			for (; ; )
-				if (ch == 13)
+				if (ch == 13 || ch == 10)
 				{
 					level--;
 					if (level == 0)
