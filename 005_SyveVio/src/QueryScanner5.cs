@@ -1302,7 +1302,7 @@ internal class QueryScanner5 : CyviNix.SyveVio.BaseScanner
 			NextCh();
 			for (;;)
 			{
-				if (ch == 13)
+				if (ch == 13 || ch == 10)
 				{
 					level--;
 					if (level == 0)
