@@ -1218,7 +1218,7 @@ internal class QueryScanner6 : BaseScanner
 			tokenValue.Append(valCh); NextCh();
 			for (; ; )
 			{
-				if (ch == CharCodes.cr)
+				if (ch == CharCodes.cr || ch == Helpers.EOL)
 				{
 					level--;
 					if (level == 0)
