@@ -1227,7 +1227,7 @@ internal class QueryTokenScanner : BaseScanner
 			CopyChToVal(val);
 			for (; ; )
 			{
-				if (ch == '\r')
+				if (ch == '\r' || ch == '\n')
 				{
 					depth--;
 					if (depth == 0)
