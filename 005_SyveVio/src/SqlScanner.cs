@@ -1112,7 +1112,7 @@ internal class SqlScanner : BaseScanner
 
       while (true)
       {
-        if (ch == '\x000d')
+        if (ch == '\x000d' || ch == '\x000a')
         {
           level--;
           if (level == 0)
