@@ -2299,7 +2299,7 @@ internal class SqlScanner2 : BaseScanner
             this.NextCh();
             while (true)
             {
-                if (this.ch == 13)
+                if (this.ch == 13 || this.ch == 10)
                 {
                     this.oldEols = this.line - startLine;
                     builder.Append(this.valCh);
