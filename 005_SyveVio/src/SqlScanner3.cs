@@ -855,7 +855,7 @@ internal class SqlScanner3 : BaseScanner
             NextCh();
             while (true)
             {
-                if (ch == 13)
+                if (ch == 13 || ch == 10)
                 {
                     level--;
                     if (level == 0)
