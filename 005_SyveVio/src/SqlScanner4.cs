@@ -2098,7 +2098,7 @@ internal class SqlScanner4 : BaseScanner
       NextCh();
       for (;;)
       {
-        if (ch == 13)
+        if (ch == 13 || ch == 10)
         {
           level--;
           if (level == 0)
