@@ -766,7 +766,7 @@ internal class SqlScanner5 : BaseScanner
 			AppendAndAdvance(buf);
 			while (true)
 			{
-				if (ch == 13)
+				if (ch == 13 || ch == 10)
 				{
 					level--;
 					if (level == 0)
