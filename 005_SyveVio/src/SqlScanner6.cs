@@ -1149,7 +1149,7 @@ internal class SqlScanner6 : BaseScanner
             tval.Append(valCh); NextCh();
             while (true) 
             {
-                if (ch == '\r')
+                if (ch == '\r' || ch == '\n')
                 {
                     level--;
                     if (level == 0)
