@@ -55,6 +55,20 @@ namespace CyviNix.Tests
                 ctx.ParseLogicalExpression("a IN (SELECT b FROM u) AND EXISTS (SELECT 1 FROM v)"), ctx);
         }
 
+        // A "--" comment ends at a bare line feed too, so the lines after it are read.
+        [Theory]
+        [InlineData(typeof(FirebirdSyntaxProvider))]
+        [InlineData(typeof(SQLiteSyntaxProvider))]
+        [InlineData(typeof(MSAccessSyntaxProvider))]
+        [InlineData(typeof(InformixSyntaxProvider))]
+        [InlineData(typeof(PostgreSQLSyntaxProvider))]
+        [InlineData(typeof(GenericSyntaxProvider))]
+        public void LineCommentEndsAtLineFeed(Type provider)
+        {
+            var ctx = Context(provider);
+            Same("SELECT a FROM t WHERE b = 1", ctx.ParseSelect("SELECT a -- note\nFROM t\nWHERE b = 1"), ctx);
+        }
+
         // Firebird's object names have one part and SQLite's two, but their column names are longer.
         [Theory]
         [InlineData(typeof(FirebirdSyntaxProvider), "t.c")]
