@@ -118,6 +118,20 @@ namespace CyviNix.Tests
             Assert.Equal("select o.orderid, c.name from orders o inner join customers c on c.customerid = o.customerid", OneLine(qb.SQL).ToLowerInvariant());
         }
 
+        // Setting the SQL again puts each table back where it was: the one union part left takes the
+        // positions of the first old part that fits it (same table), not of a later one.
+        [Fact]
+        public void NewSqlKeepsTheTablePositions()
+        {
+            QueryBuilder qb = Builder("SELECT x FROM a, b UNION SELECT x FROM a UNION SELECT x FROM c");
+            var sources = qb.ActiveSubQuery.GetChildrenRecursive<DataSource>(false);
+            Assert.Equal(4, sources.Count);
+            for (int i = 0; i < sources.Count; i++)
+                sources[i].Bounds = new System.Drawing.Rectangle(100 * i, 10, 50, 60);
+            qb.SQL = "SELECT x FROM a";
+            Assert.Equal(200, qb.ActiveSubQuery.GetChildrenRecursive<DataSource>(false).Single().Left);
+        }
+
         [Fact]
         public void InvalidSqlIsRejected()
         {
