@@ -149,7 +149,7 @@ namespace CyviNix.SyveVio.Web.Server.Handlers
 
         private void Ping()
         {
-            var data = JsonConvert.SerializeObject(SessionStore.Store.ContainsKey(Request.Params["sessionID"]));
+            var data = JsonConvert.SerializeObject(SessionStore.GetCurrent(Request.Params["sessionID"]) != null);
             Response.Write(data);
         }
 
