@@ -181,7 +181,15 @@ namespace CyviNix.SyveVio.Web.Server
             if (!String.IsNullOrEmpty(intputTreeDto.Filter))
             {
                 // The one-second match timeout limits how long a client-supplied pattern can run.
-                rgx = new Regex(intputTreeDto.Filter, RegexOptions.IgnoreCase | RegexOptions.Compiled, TimeSpan.FromSeconds(1));
+                // A filter that is not a valid expression is matched as plain text.
+                try
+                {
+                    rgx = new Regex(intputTreeDto.Filter, RegexOptions.IgnoreCase | RegexOptions.Compiled, TimeSpan.FromSeconds(1));
+                }
+                catch (ArgumentException)
+                {
+                    rgx = new Regex(Regex.Escape(intputTreeDto.Filter), RegexOptions.IgnoreCase | RegexOptions.Compiled, TimeSpan.FromSeconds(1));
+                }
                 outputTreeDto.ItemsListIncomplete = true;
             }
 
