@@ -56,9 +56,17 @@ namespace CyviNix.SyveVio.Web.Server
 			var result = new List<MetadataStructureItemDto>();
 			if (string.IsNullOrEmpty(filterStr))
 				return result;
-			// An invalid pattern makes the Regex constructor throw; a match that runs past one
-			// second throws a RegexMatchTimeoutException.
-			var filter = new Regex(filterStr, RegexOptions.IgnoreCase | RegexOptions.Compiled, TimeSpan.FromSeconds(1));
+			// A filter that is not a valid expression is matched as plain text; a name whose match
+			// runs past one second is left out.
+			Regex filter;
+			try
+			{
+				filter = new Regex(filterStr, RegexOptions.IgnoreCase | RegexOptions.Compiled, TimeSpan.FromSeconds(1));
+			}
+			catch (ArgumentException)
+			{
+				filter = new Regex(Regex.Escape(filterStr), RegexOptions.IgnoreCase | RegexOptions.Compiled, TimeSpan.FromSeconds(1));
+			}
 
 			var activeItem = string.IsNullOrEmpty(path) ? current.QueryBuilder.MetadataStructure : GetNode(current, path);
 
@@ -69,8 +77,14 @@ namespace CyviNix.SyveVio.Web.Server
 
 				foreach (var item in filteredItems)
 				{
-					if (filter.IsMatch(item.GetDisplayCaption()))
-						result.Add(new MetadataStructureItemDto(item));
+					try
+					{
+						if (filter.IsMatch(item.GetDisplayCaption()))
+							result.Add(new MetadataStructureItemDto(item));
+					}
+					catch (RegexMatchTimeoutException)
+					{
+					}
 				}
 
 				result.Sort(new MetadataStructureItemFilteredSorter());
