@@ -104,6 +104,7 @@ namespace CyviNix.Tests
             Sync(session, "select o.OrderId from Orders o");
             Assert.Contains("Select o.Amount,", PostSync(session, "\"Actions\":[],\"Grid\":{\"Rows\":[{\"Expression\":\"o.Amount\",\"Select\":true}]}"));
             Assert.Contains("Union", PostSync(session, "\"Actions\":[],\"ContextMenu\":{\"Action\":\"new-union-sub-query\"}"));
+            Assert.Contains("\"SQL\":\"Select o.Amount,\\r\\n  o.OrderId\\r\\nFrom Orders o\"", PostSync(session, "\"Actions\":[],\"ContextMenu\":{\"Action\":\"remove\"}"));
         }
 
         [Fact]
@@ -111,6 +112,7 @@ namespace CyviNix.Tests
         {
             string session = StartSession();
             Assert.Contains("Orders", Send("SyveVioHandler.axd?action=GetTreeNode", "{\"SessionID\":\"" + session + "\",\"TreeView\":{\"Path\":\"\"}}"));
+            Assert.Contains("\"IsFiltered\":true", Send("SyveVioHandler.axd?action=GetTreeNode", "{\"SessionID\":\"" + session + "\",\"TreeView\":{\"Path\":\"\",\"Filter\":\"Ord(\"}}"));
             Assert.Contains("OK", Send("SyveVioHandler.axd?action=validateExpression", "{\"SessionID\":\"" + session + "\",\"Expression\":\"Amount * 2\"}"));
             HttpStatusCode status;
             Send("SyveVioHandler.axd?action=validateExpression", "{\"SessionID\":\"" + session + "\",\"Expression\":\"Amount * \"}", out status);
