@@ -147,7 +147,7 @@ internal partial class ExpressionParser2 : BaseParser
 		switch(GetWayNode().Data)
 		{
 			case 0:
-				result = null;
+				like.LExpression = null;
 				break;
 			case 1:
 				ParseOperandChain(out like.LExpression);
