@@ -277,6 +277,7 @@ namespace CyviNix.SyveVio
                   throw new Exception("BUG");
               }
               this.Get();
+              astNodeWithList.AddSymbol("(");
               AstTokenString sizeToken = null;
               this.ParseTokenString(out sizeToken);
               astNodeWithList.AddNode(sizeToken);
