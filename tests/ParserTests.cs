@@ -82,6 +82,26 @@ namespace CyviNix.Tests
             Same(name, parsed, ctx);
         }
 
+        // Informix keeps VARCHAR and NVARCHAR apart, and an interval literal keeps its keyword, bracket and sign.
+        [Fact]
+        public void InformixTypesAndIntervalsRoundTrip()
+        {
+            var ctx = Context(typeof(InformixSyntaxProvider));
+            Same("SELECT CAST(a AS VARCHAR(10)), CAST(b AS NVARCHAR(10)) FROM t",
+                ctx.ParseSelect("SELECT CAST(a AS VARCHAR(10)), CAST(b AS NVARCHAR(10)) FROM t"), ctx);
+            Same("INTERVAL(-5) DAY TO DAY", ctx.ParseExpression("INTERVAL(- 5) DAY TO DAY"), ctx);
+        }
+
+        // A criteria cell holds a predicate without its left side; PostgreSQL keeps the LIKE with its pattern and escape.
+        [Fact]
+        public void PostgreSQLCriterionLikeWithoutLeftSideIsKept()
+        {
+            var ctx = Context(typeof(PostgreSQLSyntaxProvider));
+            var like = Assert.IsType<SQLExpressionLikeTemplate>(ctx.ParseLogicalExpression("NOT LIKE 'x%' ESCAPE '!'", false));
+            Assert.Null(like.LExpression);
+            Assert.Equal("NOT LIKE 'x%' ESCAPE '!'", like.GetSQL(ctx.SQLBuilderExpression).Trim(), StringComparer.OrdinalIgnoreCase);
+        }
+
         // Quotes stay where the dialect's case rules need them: Firebird folds plain names to upper case, PostgreSQL to lower.
         [Theory]
         [InlineData(typeof(FirebirdSyntaxProvider), "SELECT \"my col\", \"x\", \"X\" FROM \"my table\" WHERE a = 'it''s'", "SELECT \"my col\", \"x\", X FROM \"my table\" WHERE a = 'it''s'")]
