@@ -202,7 +202,7 @@ namespace CyviNix.SyveVio
 					item.ParentQuery = ParentQuery;
 
 					int curIndex = ParentQuery.Items.IndexOf(item);
-					Helpers.Move(ParentQuery.Items, curIndex, i + j);
+					Helpers.Move(ParentQuery.Items, curIndex, i + 1);
 					j--;
 				} while (item != from);
 				
