@@ -60,6 +60,11 @@ namespace CyviNix.SyveVio
 				int num = arrayList.IndexOf(this.subQuery);
 				
 				int num2 = arrayList.IndexOf(unionSubQuery);
+				if (unionSubQuery == this.subQuery)
+				{
+					base.OnDragDrop(drgevent);
+					return;
+				}
 				if (num < num2)
 				{
 					
