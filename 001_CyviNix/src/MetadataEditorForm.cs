@@ -508,7 +508,10 @@ internal class MetadataEditorForm : Form
                     objectPropertiesFrame.Dock = DockStyle.Fill;
                     panel8.Controls.Add(objectPropertiesFrame);
                     if (oldControl != null)
+                    {
                         panel8.Controls.Remove(oldControl);
+                        oldControl.Dispose();
+                    }
                     lblHeader.Text = Localizer.GetString("strVirtualObjectProperties", Helpers.strVirtualObjectProperties);
                 }
                 else
@@ -517,7 +520,10 @@ internal class MetadataEditorForm : Form
                     objectPropertiesFrame.Dock = DockStyle.Fill;
                     panel8.Controls.Add(objectPropertiesFrame);
                     if (oldControl != null)
+                    {
                         panel8.Controls.Remove(oldControl);
+                        oldControl.Dispose();
+                    }
                     lblHeader.Text = Localizer.GetString("strObjectProperties", Helpers.strObjectProperties);
                 }
             }
@@ -532,7 +538,10 @@ internal class MetadataEditorForm : Form
                     fieldPropertiesFrame.Dock = DockStyle.Fill;
                     panel8.Controls.Add(fieldPropertiesFrame);
                     if (oldControl != null)
+                    {
                         panel8.Controls.Remove(oldControl);
+                        oldControl.Dispose();
+                    }
                     lblHeader.Text = Localizer.GetString("strVirtualFieldProperties", Helpers.strVirtualFieldProperties);
                 }
                 else
@@ -541,7 +550,10 @@ internal class MetadataEditorForm : Form
                     fieldPropertiesFrame.Dock = DockStyle.Fill;
                     panel8.Controls.Add(fieldPropertiesFrame);
                     if (oldControl != null)
+                    {
                         panel8.Controls.Remove(oldControl);
+                        oldControl.Dispose();
+                    }
                     lblHeader.Text = Localizer.GetString("strFieldProperties", Helpers.strFieldProperties);
                 }
             }
@@ -554,7 +566,10 @@ internal class MetadataEditorForm : Form
                 relationPropertiesFrame.Dock = DockStyle.Fill;
                 panel8.Controls.Add(relationPropertiesFrame);
                 if (oldControl != null)
+                {
                     panel8.Controls.Remove(oldControl);
+                    oldControl.Dispose();
+                }
                 lblHeader.Text = Localizer.GetString("strRelationProperties", Helpers.strRelationProperties);
             }
             else if ((node is string) && ((string)node == strDatabaseTag))
@@ -566,7 +581,10 @@ internal class MetadataEditorForm : Form
                 databasePropertiesFrame.Dock = DockStyle.Fill;
                 panel8.Controls.Add(databasePropertiesFrame);
                 if (oldControl != null)
+                {
                     panel8.Controls.Remove(oldControl);
+                    oldControl.Dispose();
+                }
                 lblHeader.Text = Localizer.GetString("strDatabaseProperties", Helpers.strDatabaseProperties);
             }
             else if ((node is string) && ((string)node == strSchemaTag))
@@ -578,14 +596,17 @@ internal class MetadataEditorForm : Form
                 schemaPropertiesFrame.Dock = DockStyle.Fill;
                 panel8.Controls.Add(schemaPropertiesFrame);
                 if (oldControl != null)
+                {
                     panel8.Controls.Remove(oldControl);
+                    oldControl.Dispose();
+                }
                 lblHeader.Text = Localizer.GetString("strSchemaProperties", Helpers.strSchemaProperties);
             }
             else
-                panel8.Controls.Clear();
+                while (panel8.Controls.Count > 0) { Control oldControl = panel8.Controls[0]; panel8.Controls.Remove(oldControl); oldControl.Dispose(); }
         }
         else
-            panel8.Controls.Clear();
+            while (panel8.Controls.Count > 0) { Control oldControl = panel8.Controls[0]; panel8.Controls.Remove(oldControl); oldControl.Dispose(); }
     }
 
     private NodeKind GetNodeType(TreeNode aNode)
