@@ -45,6 +45,7 @@ namespace CyviNix.SyveVio
         {
             using (new UpdateRegion(this))
             {
+                base.Assign(source);
                 LinkPainterAccess lpa = source as LinkPainterAccess;
                 if (lpa != null)
                     MarkStyle = lpa.MarkStyle;
