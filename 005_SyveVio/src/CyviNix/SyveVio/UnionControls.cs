@@ -153,7 +153,7 @@ namespace CyviNix.SyveVio
             if (drgevent.Data.GetDataPresent(typeof(RightBracket)))
             {
                 var bracket = (RightBracket)drgevent.Data.GetData(typeof(RightBracket));
-                if (bracket == this || (bracket.Query.ParentQuery == Query.ParentQuery && Query.ParentQuery.Items.IndexOf(Query) < Query.ParentQuery.Items.IndexOf(bracket.Query)))
+                if (bracket == this || (bracket.Query.ParentQuery == Query.ParentQuery && Query.ParentQuery.Items.IndexOf(Query) > Query.ParentQuery.Items.IndexOf(bracket.Query)))
                     drgevent.Effect = DragDropEffects.Move;
             }
             else if (drgevent.Data.GetDataPresent(typeof(LeftBracket)))
