@@ -293,7 +293,7 @@ namespace CyviNix.SyveVio
 					query = Items[d];
 					query.ParentQuery = ParentQuery;
 					int i = ParentQuery.Items.IndexOf(query);
-					Helpers.IListMove<QueryBase>(ParentQuery.Items, i, index + d);
+					Helpers.IListMove<QueryBase>(ParentQuery.Items, i, index + 1);
 					d--;
 				} while (query != from);
 
