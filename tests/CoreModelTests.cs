@@ -133,6 +133,14 @@ namespace CyviNix.Tests
         }
 
         [Fact]
+        public void ParameterListEnumeratesItsParametersAfterItWasMarkedInvalid()
+        {
+            ParameterList parameters = Builder("SELECT t.a FROM t WHERE t.a = :p AND t.b = :q").Parameters;
+            parameters.SetParametersInvalid();
+            Assert.Equal(new[] { ":p", ":q" }, parameters.Select(p => p.FullName));
+        }
+
+        [Fact]
         public void InvalidSqlIsRejected()
         {
             BaseSQLContext context = new BaseSQLContext(null) { SyntaxProvider = new FirebirdSyntaxProvider() };

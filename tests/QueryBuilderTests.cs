@@ -185,6 +185,71 @@ namespace CyviNix.Tests
             });
         }
 
+        const string Unions = "SELECT c.Name FROM Customers c UNION SELECT c.City FROM Customers c UNION SELECT o.Amount FROM Orders o UNION SELECT b.Amount FROM Big_Orders b UNION SELECT o.Customer_Id FROM Orders o";
+
+        [Fact]
+        public void AUnionButtonDroppedOnItselfLeavesTheUnionAsItWas()
+        {
+            Show("SELECT c.Name FROM Customers c", qb =>
+            {
+                string before = qb.SQL;
+                var button = All(qb).OfType<UnionButton>().Single();
+                Raise(button, "OnDragDrop", new DragEventArgs(new DataObject(button), 0, 0, 0, DragDropEffects.Move, DragDropEffects.Move));
+                Assert.Equal(before, qb.SQL);
+            });
+        }
+
+        // Shows five union parts in a dialect with brackets in unions (Firebird has none).
+        static void ShowUnions(Action<QueryBuilder> job)
+        {
+            Show(null, qb =>
+            {
+                qb.SyntaxProvider = new MSAccessSyntaxProvider();
+                qb.SQL = Unions;
+                job(qb);
+            });
+        }
+
+        // Encloses a union part in brackets as its "Enclose with brackets" menu item does.
+        static UnionGroup Enclose(QueryBuilder qb, int part)
+        {
+            var query = (UnionSubQuery)qb.ActiveSubQuery[part];
+            typeof(UnionSubQuery).GetMethod("BracketsEvent", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(query, new object[] { null, EventArgs.Empty });
+            return query.ParentQuery;
+        }
+
+        [Fact]
+        public void MovingTheLastPartOutOfAGroupPutsItRightAfterTheGroup()
+        {
+            ShowUnions(qb =>
+            {
+                UnionGroup group = Enclose(qb, 1);
+                group.AddToEnd(qb.ActiveSubQuery[3]);
+                ((UnionSubQuery)group[2]).MoveRightEvent(null, EventArgs.Empty);
+                Assert.Equal(2, group.Count);
+                Assert.Equal("Select c.NAME From CUSTOMERS c Union (Select c.CITY From CUSTOMERS c Union Select o.AMOUNT From ORDERS o) " +
+                    "Union Select b.AMOUNT From BIG_ORDERS b Union Select o.CUSTOMER_ID From ORDERS o", qb.SQL);
+            });
+        }
+
+        [Fact]
+        public void AGroupsClosingBracketCanBeDroppedOnALaterGroupsOnly()
+        {
+            ShowUnions(qb =>
+            {
+                UnionGroup first = Enclose(qb, 1), second = Enclose(qb, 3);
+                RightBracket firstBracket = All(qb).OfType<RightBracket>().Single(b => b.Query == first), secondBracket = All(qb).OfType<RightBracket>().Single(b => b.Query == second);
+                DragDropEffects Over(RightBracket dragged, RightBracket target)
+                {
+                    var e = new DragEventArgs(new DataObject(dragged), 0, 0, 0, DragDropEffects.Move, DragDropEffects.None);
+                    Raise(target, "OnDragOver", e);
+                    return e.Effect;
+                }
+                Assert.Equal(DragDropEffects.Move, Over(firstBracket, secondBracket));
+                Assert.Equal(DragDropEffects.None, Over(secondBracket, firstBracket));
+            });
+        }
+
         [Fact]
         public void SubQueriesAndDerivedTablesOpenInTheirTabs()
         {
