@@ -5,7 +5,7 @@ namespace CyviNix.SyveVio
 
 /// <summary>
 /// Advantage grammar, parse pass of the primary expressions; reads the way nodes that yr and the rules
-/// it calls (BaseQueryParser.3.cs, BaseQueryParser.cs) add.
+/// it calls (BaseQueryParser.WayCalc.cs, BaseQueryParser.cs) add.
 /// </summary>
 internal partial class BaseQueryParser : BaseParser
 {

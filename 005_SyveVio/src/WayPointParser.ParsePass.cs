@@ -5,7 +5,7 @@ namespace CyviNix.SyveVio
 
 /// <summary>
 /// QuickBooks grammar, parse pass: reads the way nodes that the rules of WayPointParser.cs and
-/// WayPointParser.2.cs add, in the same order, and builds the AST from the tokens (t.val).
+/// WayPointParser.WayCalc.cs add, in the same order, and builds the AST from the tokens (t.val).
 /// </summary>
 internal partial class WayPointParser : BaseParser
 {

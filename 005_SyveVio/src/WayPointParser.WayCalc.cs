@@ -7,7 +7,7 @@ namespace CyviNix.SyveVio
 /// <summary>
 /// QuickBooks grammar (scanner QuickBooksScanner): constructor, entry points and the way-calc rules that the
 /// rules in WayPointParser.cs call. Each rule adds its way nodes in the order in which the parse pass
-/// (WayPointParser.3.cs) reads them with GetWayNode().
+/// (WayPointParser.ParsePass.cs) reads them with GetWayNode().
 /// Symbols: 2 integer, 3 float, 4 identifier, 5 [identifier], 6 "identifier", 7 hex number, 8 string,
 /// 9 '?' parameter, 10 ':' name, 11 '@' parameter, 12 '.', 13 ',', 243 ';', 244 '(', 245 ')', 247 '*',
 /// 248 '=', 249 '.*', 250 '+', 251 '-', 252 '||', 253 '/', 254 '%', 267-274 the other comparison operators.
