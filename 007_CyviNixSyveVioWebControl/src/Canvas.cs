@@ -50,7 +50,7 @@ namespace CyviNix.SyveVio.Web.Control
       // per-instance default is returned.
       get
       {
-        if ((object)SessionStore.Current != null)
+        if (SessionStore.Current != null)
           return SessionStore.Current.FieldListOptions;
         return fieldListOptions;
       }
@@ -59,7 +59,7 @@ namespace CyviNix.SyveVio.Web.Control
       set
       {
         fieldListOptions = value;
-        if ((object)SessionStore.Current != null)
+        if (SessionStore.Current != null)
           SessionStore.Current.FieldListOptions = fieldListOptions;
       }
     }
@@ -91,12 +91,12 @@ namespace CyviNix.SyveVio.Web.Control
         // The getter reads only the session and ignores the backing field, so with no session it
         // returns false even though the field defaults to true. It can therefore disagree with the
         // value OnPreRender uses.
-        return (object)SessionStore.Current != null && SessionStore.Current.ShowLinkedObjectsButton;
+        return SessionStore.Current != null && SessionStore.Current.ShowLinkedObjectsButton;
       }
       set
       {
         showLinkedObjectsButton = value;
-        if ((object)SessionStore.Current != null)
+        if (SessionStore.Current != null)
           SessionStore.Current.ShowLinkedObjectsButton = value;
       }
     }
@@ -142,7 +142,7 @@ namespace CyviNix.SyveVio.Web.Control
       // Every CSS flag below depends on the session, so with no session the control renders
       // without them. The width, height and link color attributes are added either way.
       CssClass = RemoveCanvasClasses(CssClass);
-      if ((object)SessionStore.Current != null)
+      if (SessionStore.Current != null)
       {
         var item = SessionStore.Current;
         var fields = item.FieldListOptions;
@@ -213,7 +213,7 @@ namespace CyviNix.SyveVio.Web.Control
 
       // In the designer, or with no session, only the base content is drawn. This skips the
       // dialogs, which read SessionStore.Current and would fail with no session.
-      if (DesignMode || (object)SessionStore.Current == null)
+      if (DesignMode || SessionStore.Current == null)
         return;
 
       // The placeholder only groups the two generated divs so that one RenderControl call writes

@@ -190,7 +190,7 @@ namespace CyviNix.SyveVio.Web.Server
         private void GenerateMenuCTEList(ContextMenuDto menu)
         {
             var rootQuery = _queryBuilder.ActiveSubQuery.RootQuery;
-            var withClause = ((SubQuery)_queryBuilder.Query).SubQueryAST.WithClause;
+            var withClause = _queryBuilder.Query.SubQueryAST.WithClause;
 
             if (withClause == null)
                 return;

@@ -36,7 +36,7 @@ namespace CyviNix.SyveVio.Web.Server.Handlers
 
             SubQuery activeRootQuery = queryBuilder.ActiveSubQuery.RootQuery;
             // Read from the top query's WITH clause, whichever subquery is active.
-            SQLWithClause withClause = ((SubQuery)queryBuilder.Query).SubQueryAST.WithClause;
+            SQLWithClause withClause = queryBuilder.Query.SubQueryAST.WithClause;
             if (withClause == null)
                 return cteList;
 

@@ -57,7 +57,7 @@ namespace CyviNix.SyveVio.Web.Mvc.UI
             // The cast throws InvalidCastException unless the stored helper was created for this
             // same ModelType.
             HtmlHelper<ModelType> helper = (HtmlHelper<ModelType>) HtmlHelperExtension.HtmlHelper;
-            return ModelMetadata.FromLambdaExpression<ModelType, ValueType>(expression, (ViewDataDictionary<ModelType>) helper.ViewData);
+            return ModelMetadata.FromLambdaExpression<ModelType, ValueType>(expression, helper.ViewData);
         }
 
         #endregion
