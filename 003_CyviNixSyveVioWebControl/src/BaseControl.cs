@@ -28,9 +28,9 @@ namespace CyviNix.SyveVio.Web.Control
           PanelStyle style = ControlStyle as PanelStyle;
           if (style != null) 
             return style.Direction; 
-          object obj2 = ViewState["Direction"];
-          if (obj2 != null)
-            return (ContentDirection) obj2;
+          object savedDirection = ViewState["Direction"];
+          if (savedDirection != null)
+            return (ContentDirection) savedDirection;
         }
         return ContentDirection.NotSet;
       }
@@ -52,8 +52,8 @@ namespace CyviNix.SyveVio.Web.Control
       {
         if (String.IsNullOrEmpty(version))
         {
-          Version version1 = Assembly.GetAssembly(typeof(BaseControl)).GetName().Version;
-          version = String.Format("{0}.{1}.{2}", version1.Major, version1.Minor, version1.Build);
+          Version assemblyVersion = Assembly.GetAssembly(typeof(BaseControl)).GetName().Version;
+          version = String.Format("{0}.{1}.{2}", assemblyVersion.Major, assemblyVersion.Minor, assemblyVersion.Build);
         }
         return version;
       }

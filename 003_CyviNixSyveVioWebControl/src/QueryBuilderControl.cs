@@ -410,33 +410,33 @@ namespace CyviNix.SyveVio.Web.Control
             if(!string.IsNullOrEmpty(DirectoryJS))
                 jsDir = this.Page.ResolveUrl(DirectoryJS);
 
-            int num = 0;
+            int scriptIndex = 0;
 
             if (designMode)
                 use_min_versions = true;
 
             if (!use_min_versions)
             {
-                num = 0;
+                scriptIndex = 0;
                 // Each counter restarts at 0 per id prefix, so the ids come out as
                 // AQB_NET_script_lib0, AQB_NET_script_lib1 and AQB_NET_script_usr0.
-                AddIncludeLinkToHeader(header, IncludeScriptLibId + num++, "\\inc_script_lib.aspx");
-                num = 0;
-                AddIncludeLinkToHeader(header, IncludeScriptUsrId + num++, "\\inc_script.aspx");
+                AddIncludeLinkToHeader(header, IncludeScriptLibId + scriptIndex++, "\\inc_script_lib.aspx");
+                scriptIndex = 0;
+                AddIncludeLinkToHeader(header, IncludeScriptUsrId + scriptIndex++, "\\inc_script.aspx");
             }
             else
             {
-                num = 0;
+                scriptIndex = 0;
                 if (LoadJQuery)
                 {
-                    AddScriptLinkToElement(header, IncludeScriptLibId + num++, jsDir + "jquery.js");
-                    AddScriptLinkToElement(header, IncludeScriptLibId + num++, jsDir + "jquery-ui.js");
+                    AddScriptLinkToElement(header, IncludeScriptLibId + scriptIndex++, jsDir + "jquery.js");
+                    AddScriptLinkToElement(header, IncludeScriptLibId + scriptIndex++, jsDir + "jquery-ui.js");
                 }
-                num = 0;
+                scriptIndex = 0;
 
                 // The file name carries the version, for example version "5.1" gives
                 // "usr_v5.1.js".
-                AddScriptLinkToElement(header, IncludeScriptUsrId + num++, String.Format(jsDir + "usr_v{0}.js", VersionString));
+                AddScriptLinkToElement(header, IncludeScriptUsrId + scriptIndex++, String.Format(jsDir + "usr_v{0}.js", VersionString));
             }
 
             // This inline check alerts when either library script failed to load and define its
@@ -449,21 +449,21 @@ namespace CyviNix.SyveVio.Web.Control
             if (!String.IsNullOrEmpty(DirectoryCSS))
                 cssDir = this.Page.ResolveUrl(DirectoryCSS);
 
-            int num2 = 0;
+            int cssIndex = 0;
             // Each stylesheet is inserted at index 0, so the last one added ends up first in the
             // head. Reordering these calls changes the CSS cascade order.
-            AddCssLinkToHeader(header, IncludeCssUsrId + num2++, cssDir + "base.css");
-            AddCssLinkToHeader(header, IncludeCssUsrId + num2++, cssDir + "qb/qb.ui.grid.css");
-            AddCssLinkToHeader(header, IncludeCssUsrId + num2++, cssDir + "qb/qb.ui.table.css");
-            AddCssLinkToHeader(header, IncludeCssUsrId + num2++, cssDir + "qb/qb.ui.tree.css");
+            AddCssLinkToHeader(header, IncludeCssUsrId + cssIndex++, cssDir + "base.css");
+            AddCssLinkToHeader(header, IncludeCssUsrId + cssIndex++, cssDir + "qb/qb.ui.grid.css");
+            AddCssLinkToHeader(header, IncludeCssUsrId + cssIndex++, cssDir + "qb/qb.ui.table.css");
+            AddCssLinkToHeader(header, IncludeCssUsrId + cssIndex++, cssDir + "qb/qb.ui.tree.css");
 
-            num2 = 0;
-            AddCssLinkToHeader(header, IncludeCssLibId + num2++, cssDir + "jquery.contextMenu.css");
-            AddCssLinkToHeader(header, IncludeCssLibId + num2++, cssDir + "jquery.jPaginate.css");
+            cssIndex = 0;
+            AddCssLinkToHeader(header, IncludeCssLibId + cssIndex++, cssDir + "jquery.contextMenu.css");
+            AddCssLinkToHeader(header, IncludeCssLibId + cssIndex++, cssDir + "jquery.jPaginate.css");
             if (LoadJQuery)
             {
                 // The jQuery UI theme is skipped when the host page supplies its own jQuery.
-                AddCssLinkToHeader(header, IncludeCssLibId + num2++, cssDir + "themes/jquery-ui.css");
+                AddCssLinkToHeader(header, IncludeCssLibId + cssIndex++, cssDir + "themes/jquery-ui.css");
             }
             // The return value is always false.
             return false;
@@ -473,23 +473,22 @@ namespace CyviNix.SyveVio.Web.Control
         {
             // Only direct children of the header are checked for an existing id; nested controls
             // are not searched.
-            foreach (Control control2 in header.Controls)
+            foreach (Control child in header.Controls)
             {
-                if ((control2.ID == id) || (control2.ClientID == id))
+                if ((child.ID == id) || (child.ClientID == id))
                 {
                     return;
                 }
             }
 
-            HtmlGenericControl control = new HtmlGenericControl("script") {ID = id};
+            HtmlGenericControl scriptElement = new HtmlGenericControl("script") {ID = id};
 
-            var control3 = control;
-            control3.Attributes.Add("type", "text/javascript");
-            control3.EnableViewState = false;
-            control3.InnerHtml = content; //说 插入内容
+            scriptElement.Attributes.Add("type", "text/javascript");
+            scriptElement.EnableViewState = false;
+            scriptElement.InnerHtml = content; //说 插入内容
             try
             {
-                header.Controls.Add(control3);
+                header.Controls.Add(scriptElement);
             }catch(Exception ex)
             {
                 //double added
@@ -501,10 +500,10 @@ namespace CyviNix.SyveVio.Web.Control
             if (ControlExist(control, id))
                 return;
 
-            HtmlGenericControl control2 = GenerateScriptTag(id, src);
+            HtmlGenericControl script = GenerateScriptTag(id, src);
             try
             {
-                control.Controls.Add(control2);
+                control.Controls.Add(script);
             }
             catch (Exception ex)
             {
@@ -516,14 +515,14 @@ namespace CyviNix.SyveVio.Web.Control
         {
             // When the control has no parent, it becomes its own container. IndexOf then returns
             // -1 and AddAt throws, which the catch below swallows.
-            Control control2 = control.Parent ?? control;
-            if (ControlExist(control2, id))
+            Control parent = control.Parent ?? control;
+            if (ControlExist(parent, id))
                 return;
 
-            HtmlGenericControl control3 = GenerateScriptTag(id, src);
+            HtmlGenericControl script = GenerateScriptTag(id, src);
             try
             {
-               control2.Controls.AddAt(control2.Controls.IndexOf(control), control3);
+               parent.Controls.AddAt(parent.Controls.IndexOf(control), script);
             }
             catch (Exception ex)
             {
@@ -533,17 +532,15 @@ namespace CyviNix.SyveVio.Web.Control
 
         private static HtmlGenericControl GenerateScriptTag(string id, string src)
         {
-            HtmlGenericControl control;
-            HtmlGenericControl control2;
+            HtmlGenericControl script;
 
-            control = new HtmlGenericControl("script");
-            control.ID = id;
-            control2 = control;
-            control2.Attributes.Add("src", src);
-            control2.Attributes.Add("type", "text/javascript");
-            control2.EnableViewState = false;
+            script = new HtmlGenericControl("script");
+            script.ID = id;
+            script.Attributes.Add("src", src);
+            script.Attributes.Add("type", "text/javascript");
+            script.EnableViewState = false;
 
-            return control2;
+            return script;
         }
 
         /// <summary>
@@ -560,16 +557,16 @@ namespace CyviNix.SyveVio.Web.Control
                     return true;
                 }
                 
-                LiteralControl control2 = control as LiteralControl;
-                if (control2 != null)
+                LiteralControl lit = control as LiteralControl;
+                if (lit != null)
                 {
-                    if (control2.Text.Contains(id + "\""))
+                    if (lit.Text.Contains(id + "\""))
                         return true;
 
-                    if(control2.Text.Contains(id + "'"))
+                    if(lit.Text.Contains(id + "'"))
                         return true;
 
-                    if (control2.Text.Contains(id + " "))
+                    if (lit.Text.Contains(id + " "))
                         return true;
                 }
 
@@ -586,14 +583,14 @@ namespace CyviNix.SyveVio.Web.Control
 
         private void AddIncludeLinkToHeader(Control header, string id, string src, bool addToEnd)
         {
-            foreach (Control control3 in header.Controls)
+            foreach (Control child in header.Controls)
             {
-                if ((control3.ID == id) || (control3.ClientID == id))
+                if ((child.ID == id) || (child.ClientID == id))
                 {
                     return;
                 }
             }
-            string str = string.Empty;
+            string includeText = string.Empty;
 
             StreamReader reader = null;
             try
@@ -601,7 +598,7 @@ namespace CyviNix.SyveVio.Web.Control
                 // The path is mapped from the site root and read in full. A missing file throws
                 // here, since only the finally block guards this.
                 reader = File.OpenText(HostingEnvironment.MapPath(src));
-                str = reader.ReadToEnd();
+                includeText = reader.ReadToEnd();
             }
             finally
             {
@@ -609,21 +606,19 @@ namespace CyviNix.SyveVio.Web.Control
                     reader.Close();
             }
 
-            HtmlGenericControl control;
-            HtmlGenericControl control2;
+            HtmlGenericControl includeLink;
 
-            control = new HtmlGenericControl("link");
-            control.ID = id;
+            includeLink = new HtmlGenericControl("link");
+            includeLink.ID = id;
             // The file content becomes the inner HTML of a link element rather than an href.
-            control.InnerHtml = str;
-            control2 = control;
+            includeLink.InnerHtml = includeText;
 
             try
             {
                 if (addToEnd)
-                    header.Controls.Add(control2); 
+                    header.Controls.Add(includeLink); 
                 else
-                    header.Controls.AddAt(0, control2);
+                    header.Controls.AddAt(0, includeLink);
             }
             catch(Exception ex)
             {
@@ -645,20 +640,18 @@ namespace CyviNix.SyveVio.Web.Control
                 }
             }
 
-            HtmlLink control2;
-            HtmlLink control3;
+            HtmlLink cssLink;
 
-            control2 = new HtmlLink();
-            control2.ID = id;
-            control2.Href = src;
-            control3 = control2;
-            control3.Attributes.Add("type", "text/css");
-            control3.Attributes.Add("rel", "stylesheet");
-            control3.EnableViewState = false;
+            cssLink = new HtmlLink();
+            cssLink.ID = id;
+            cssLink.Href = src;
+            cssLink.Attributes.Add("type", "text/css");
+            cssLink.Attributes.Add("rel", "stylesheet");
+            cssLink.EnableViewState = false;
 
             try
             {
-                header.Controls.AddAt(0, control3);
+                header.Controls.AddAt(0, cssLink);
             }
             catch(Exception ex)
             {
@@ -684,25 +677,25 @@ namespace CyviNix.SyveVio.Web.Control
 
         private void UpdateViewState()
         {
-            object obj = ViewState["SessionID"];
+            object savedSessionID = ViewState["SessionID"];
 
             // This compares references with "", not string contents. The first request stores the
             // current session id; later postbacks restore it.
-            if (obj == null || obj == "")
+            if (savedSessionID == null || savedSessionID == "")
             {
                 if (SessionStore.Current != null)
                     ViewState["SessionID"] = SessionStore.Current.SessionID;
             }
             else
-                SessionStore.SetSessionID(obj.ToString());
+                SessionStore.SetSessionID(savedSessionID.ToString());
         }
 
         private void LoadViewState()
         {
-            object obj = ViewState["SessionID"];
+            object savedSessionID = ViewState["SessionID"];
 
-            if (!(obj == null || obj == ""))
-                SessionStore.SetSessionID(obj.ToString());
+            if (!(savedSessionID == null || savedSessionID == ""))
+                SessionStore.SetSessionID(savedSessionID.ToString());
         }
 
         public PlainTextSQLBuilder PlainTextSQLBuilder
@@ -722,9 +715,9 @@ namespace CyviNix.SyveVio.Web.Control
             {
                 // This returns an empty string until UpdateViewState has stored an id, which first
                 // happens during prerender.
-                object obj1 = ViewState["SessionID"];
-                if (obj1 != null)
-                    return obj1.ToString();
+                object value = ViewState["SessionID"];
+                if (value != null)
+                    return value.ToString();
 
                 return String.Empty;
             }

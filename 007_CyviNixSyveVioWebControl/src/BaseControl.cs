@@ -35,9 +35,9 @@ namespace CyviNix.SyveVio.Web.Control
                     {
                         return style.Direction;
                     }
-                    object o = ViewState["Direction"];
-                    if (o != null) {
-                        return (ContentDirection)o;
+                    object savedDirection = ViewState["Direction"];
+                    if (savedDirection != null) {
+                        return (ContentDirection)savedDirection;
                     }
                 }
                 return ContentDirection.NotSet;
@@ -70,8 +70,8 @@ namespace CyviNix.SyveVio.Web.Control
                 // instances.
                 if (string.IsNullOrEmpty(version))
                 {
-                    Version v = Assembly.GetAssembly(typeof(BaseControl)).GetName().Version;
-                    version = String.Format("{0}.{1}.{2}", v.Major, v.Minor, v.Build);
+                    Version assemblyVersion = Assembly.GetAssembly(typeof(BaseControl)).GetName().Version;
+                    version = String.Format("{0}.{1}.{2}", assemblyVersion.Major, assemblyVersion.Minor, assemblyVersion.Build);
                 }
                 return version;
             }

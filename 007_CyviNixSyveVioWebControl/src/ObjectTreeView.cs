@@ -144,35 +144,35 @@ namespace CyviNix.SyveVio.Web.Control
 			// straight to the writer, so it is not part of the page's control tree.
 			using (PlaceHolder placeHolder = new PlaceHolder())
 			{
-				HtmlGenericControl htmlGenericControl = new HtmlGenericControl("div");
-				htmlGenericControl.Attributes["class"] = "qb-ui-tree-view ui-widget disable-selection";
-			    htmlGenericControl.Attributes["DefaultExpandLevel"] = this.DefaultExpandLevel.ToString();
+				HtmlGenericControl treeViewDiv = new HtmlGenericControl("div");
+				treeViewDiv.Attributes["class"] = "qb-ui-tree-view ui-widget disable-selection";
+			    treeViewDiv.Attributes["DefaultExpandLevel"] = this.DefaultExpandLevel.ToString();
 				if (ShowFields)
 				{
-					htmlGenericControl.Attributes["class"] += " showFields";
+					treeViewDiv.Attributes["class"] += " showFields";
 				}
 		        
 		        if (ShowDescriptons)
 		        {
-	                htmlGenericControl.Attributes["class"] += " showDescriptons";
+	                treeViewDiv.Attributes["class"] += " showDescriptons";
 		        }
 
 	            // Paging attributes are emitted only when a session store exists; client scripts
 	            // must cope with them being absent.
 	            if (SessionStore.Current != null)
 	            {
-	                htmlGenericControl.Attributes["VisiblePaginationLinksCount"] = SessionStore.Current.VisiblePaginationLinksCount.ToString();
+	                treeViewDiv.Attributes["VisiblePaginationLinksCount"] = SessionStore.Current.VisiblePaginationLinksCount.ToString();
 	                // The attribute name carries a trailing space, so client code has to read it
 	                // under that exact key.
-	                htmlGenericControl.Attributes["ItemsPerPage "] = SessionStore.Current.ItemsPerPage.ToString();
-	                htmlGenericControl.Attributes["PreloadedPagesCount"] = SessionStore.Current.PreloadedPagesCount.ToString();
-	                htmlGenericControl.Attributes["VisiblePaginationLinksCount"] = SessionStore.Current.VisiblePaginationLinksCount.ToString();
+	                treeViewDiv.Attributes["ItemsPerPage "] = SessionStore.Current.ItemsPerPage.ToString();
+	                treeViewDiv.Attributes["PreloadedPagesCount"] = SessionStore.Current.PreloadedPagesCount.ToString();
+	                treeViewDiv.Attributes["VisiblePaginationLinksCount"] = SessionStore.Current.VisiblePaginationLinksCount.ToString();
 	            }
 
 				// The element ids here are fixed strings, so only one tree per page can be
 				// addressed by them. The localized "Loading" text is inserted without HTML
 				// encoding.
-				htmlGenericControl.InnerHtml = @"<div id=""qb-ui-tree-item-filter-block"" class=""qb-ui-tree-item-filter-block"">
+				treeViewDiv.InnerHtml = @"<div id=""qb-ui-tree-item-filter-block"" class=""qb-ui-tree-item-filter-block"">
 									<table class=""format-table""><tr>
 										<td width=""1%""><div class=""icon-filter""></div></td>
 										<td width=""98%""><input id=""qb-ui-tree-item-filter-input"" autocomplete=""off""></td>
@@ -184,9 +184,9 @@ namespace CyviNix.SyveVio.Web.Control
 									<div id=""qb-ui-tree-filtered-items"" class=""qb-hidden""></div>
 								</div>";
 
-	            htmlGenericControl.InnerHtml += this.GetOverlay();
+	            treeViewDiv.InnerHtml += this.GetOverlay();
 
-				placeHolder.Controls.Add(htmlGenericControl);
+				placeHolder.Controls.Add(treeViewDiv);
 				placeHolder.RenderControl(output);
 			}
 		}

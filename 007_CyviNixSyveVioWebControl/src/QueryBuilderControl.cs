@@ -783,7 +783,7 @@ namespace CyviNix.SyveVio.Web.Control
 		private void RegisterScripts(Control header, bool designMode)
 		{
 			bool useCompiledModules = true;
-			string DirectoryJs = Page.ResolveUrl(DirectoryJS);
+			string jsDirectory = Page.ResolveUrl(DirectoryJS);
 			// useCompiledModules is already true here, so design mode selects the same files as
 			// normal mode.
 			if (designMode) 
@@ -794,8 +794,8 @@ namespace CyviNix.SyveVio.Web.Control
 				// jQuery gets ID "AQB_NET_script_lib0" and jQuery UI gets "AQB_NET_script_lib1".
 				// Both are appended in that order, so jQuery UI loads after jQuery.
 				i = 0;
-				AddScriptLinkToElement(header, IncludeScriptLibId + (i++), DirectoryJs + "jquery.js");
-                AddScriptLinkToElement(header, IncludeScriptLibId + (i++), DirectoryJs + "jquery-ui.js");
+				AddScriptLinkToElement(header, IncludeScriptLibId + (i++), jsDirectory + "jquery.js");
+                AddScriptLinkToElement(header, IncludeScriptLibId + (i++), jsDirectory + "jquery-ui.js");
             }
 
             // compiled implementation
@@ -810,7 +810,7 @@ namespace CyviNix.SyveVio.Web.Control
                 // The file name carries VersionString. For example, a version string of "3" gives
                 // "js/release/usr_v3.js" under the default folder.
                 i = 0;
-                AddScriptLinkToElement(header, IncludeScriptUsrId + (i++), string.Format(DirectoryJs + "usr_v{0}.js", VersionString));
+                AddScriptLinkToElement(header, IncludeScriptUsrId + (i++), string.Format(jsDirectory + "usr_v{0}.js", VersionString));
             }
 
 			// 1. Script existence
@@ -833,17 +833,17 @@ namespace CyviNix.SyveVio.Web.Control
 
 		private bool RegisterCSS(Control header, bool designMode)
 		{
-			string DirectoryCss = Page.ResolveUrl(DirectoryCSS);
+			string cssDirectory = Page.ResolveUrl(DirectoryCSS);
 			//common css settings
 			int i = 0;
             // The theme gets ID "AQB_NET_css_usr0" and the jQuery UI sheet gets
             // "AQB_NET_css_lib1". Each is inserted at position 0, so the jQuery UI sheet ends up
             // ahead of qb-theme.css and the theme rules override it.
-            AddCssLinkToHeader(header, IncludeCssUsrId + (i++), DirectoryCss + "qb-theme.css");
+            AddCssLinkToHeader(header, IncludeCssUsrId + (i++), cssDirectory + "qb-theme.css");
 
             if (LoadJQuery)
             {
-                AddCssLinkToHeader(header, IncludeCssLibId + (i++), DirectoryCss + "themes/jquery-ui.css");
+                AddCssLinkToHeader(header, IncludeCssLibId + (i++), cssDirectory + "themes/jquery-ui.css");
             }
 
             // The return value is always false.
@@ -855,17 +855,17 @@ namespace CyviNix.SyveVio.Web.Control
 			// An element whose ID or ClientID is already in the header is not added again. This
 			// applies only to direct children of the header.
 			foreach (Control c in header.Controls) if (c.ID == id || c.ClientID == id) return;
-			var mycssElem = new HtmlGenericControl("script") { ID = id };
-			mycssElem.Attributes.Add("type", "text/javascript");
-			mycssElem.EnableViewState = false;
-			mycssElem.InnerHtml = content;
+			var scriptElement = new HtmlGenericControl("script") { ID = id };
+			scriptElement.Attributes.Add("type", "text/javascript");
+			scriptElement.EnableViewState = false;
+			scriptElement.InnerHtml = content;
 
 			// Any failure to add the element is ignored and the page renders without it. For
 			// example, ASP.NET refuses changes to a header's Controls collection when the header
 			// contains code blocks.
 			try
 			{
-				header.Controls.Add(mycssElem);
+				header.Controls.Add(scriptElement);
 			}
 			catch (Exception) { }
 		}
@@ -905,12 +905,12 @@ namespace CyviNix.SyveVio.Web.Control
 		/// </summary>
 		private static HtmlGenericControl GenerateScriptTag(string id, string src)
 		{
-			var myscriptElem = new HtmlGenericControl("script") { ID = id };
-			myscriptElem.Attributes.Add("src", src);
-			myscriptElem.Attributes.Add("type", "text/javascript");
-			myscriptElem.Attributes.Add("language", "javascript");
-			myscriptElem.EnableViewState = false;
-			return myscriptElem;
+			var script = new HtmlGenericControl("script") { ID = id };
+			script.Attributes.Add("src", src);
+			script.Attributes.Add("type", "text/javascript");
+			script.Attributes.Add("language", "javascript");
+			script.EnableViewState = false;
+			return script;
 		}
 
 		/// <summary>
@@ -950,22 +950,22 @@ namespace CyviNix.SyveVio.Web.Control
 				if (id == c.ID || id == c.ClientID) return;
 			}
 
-			string Include;
+			string includeText;
 			// The file is read from disk on every call. A missing file makes File.OpenText throw,
 			// and this happens outside the try block.
 			using (StreamReader reader = File.OpenText(System.Web.Hosting.HostingEnvironment.MapPath(src)))
 			{
-				Include = reader.ReadToEnd();
+				includeText = reader.ReadToEnd();
 			}
 			// The file's whole text becomes the inner HTML of a "link" element under the given ID.
-			var control_HeaderAccess = new HtmlGenericControl("link") { ID = id, InnerHtml = Include };
+			var includeLink = new HtmlGenericControl("link") { ID = id, InnerHtml = includeText };
 
 			try
 			{
 				// With addToEnd set to false the element goes first in the header, ahead of
 				// anything already there.
-				if (addToEnd) header.Controls.Add(control_HeaderAccess);
-				else header.Controls.AddAt(0, control_HeaderAccess);
+				if (addToEnd) header.Controls.Add(includeLink);
+				else header.Controls.AddAt(0, includeLink);
 			}
 			catch (Exception) { }
 		}
@@ -980,16 +980,16 @@ namespace CyviNix.SyveVio.Web.Control
 			}
 
 			// EnableViewState is off because the link is recreated on each request.
-			var myssElemLnk = new HtmlLink() { ID = id, Href = src };
-			myssElemLnk.Attributes.Add("type", "text/css");
-			myssElemLnk.Attributes.Add("rel", "stylesheet");
-			myssElemLnk.EnableViewState = false;
+			var cssLink = new HtmlLink() { ID = id, Href = src };
+			cssLink.Attributes.Add("type", "text/css");
+			cssLink.Attributes.Add("rel", "stylesheet");
+			cssLink.EnableViewState = false;
 
 			try
 			{
 				// Inserting at position 0 puts the stylesheet ahead of the page's own header
 				// content, so styles declared later on the page take precedence over it.
-				header.Controls.AddAt(0, myssElemLnk);
+				header.Controls.AddAt(0, cssLink);
 			}
 			catch (Exception) { }
 		}
