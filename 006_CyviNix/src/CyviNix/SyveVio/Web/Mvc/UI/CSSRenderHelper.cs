@@ -83,7 +83,7 @@ namespace CyviNix.SyveVio.Web.Mvc.UI
         static string AddStylesheetTag(string src)
         {
             // Each tag already ends in "\n", and AppendLine adds a second line break.
-            var TagBuilder = new TagBuilder("link")
+            return new TagBuilder("link")
             {
                 Attributes = { 
                     { "type", "text/css" },
@@ -91,7 +91,6 @@ namespace CyviNix.SyveVio.Web.Mvc.UI
                     { "href", src }
                 }
             }.ToString(TagRenderMode.SelfClosing) + "\n";
-            return TagBuilder;
         }
     }
 }

@@ -52,9 +52,9 @@ namespace CyviNix.SyveVio.Web.Mvc.UI
                     // so two threads may both compute it; both produce the same value.
                     lock (version)
                     {
-                        var AssemblyVersion = Assembly.GetAssembly(typeof(ExtensionFactory)).GetName().Version;
+                        var assemblyVersion = Assembly.GetAssembly(typeof(ExtensionFactory)).GetName().Version;
                         // Only Major.Minor.Build is kept; the revision number is dropped.
-                        version = String.Format("{0}.{1}.{2}", AssemblyVersion.Major, AssemblyVersion.Minor, AssemblyVersion.Build);
+                        version = String.Format("{0}.{1}.{2}", assemblyVersion.Major, assemblyVersion.Minor, assemblyVersion.Build);
                     }
                 }
 
@@ -211,11 +211,8 @@ namespace CyviNix.SyveVio.Web.Mvc.UI
             nestedQueryBuilderDiv.Attributes.Add("HandlersPath", SessionStore.HandlerPath);
 
 			// Booleans are lowercased to "true"/"false" for the client script.
-			var tagBuilderDisablePageReload = _settings.DisablePageReload.ToString().ToLower();
-			var tagBuilderEnableUserFields = _settings.EnableUserFields.ToString().ToLower();
-
-            nestedQueryBuilderDiv.Attributes.Add("DisablePageReload", tagBuilderDisablePageReload);
-			nestedQueryBuilderDiv.Attributes.Add("EnableUserFields", tagBuilderEnableUserFields);
+            nestedQueryBuilderDiv.Attributes.Add("DisablePageReload", _settings.DisablePageReload.ToString().ToLower());
+			nestedQueryBuilderDiv.Attributes.Add("EnableUserFields", _settings.EnableUserFields.ToString().ToLower());
 
             // These two attributes are written only when true; when false the attribute is absent.
             if (Settings.DisableSessionKeeper)

@@ -85,8 +85,8 @@ namespace CyviNix.SyveVio.Web.Mvc.UI
 
                 // The listed files' lines are copied in raw rather than referenced. Any exception
                 // stops output and keeps whatever was already appended.
-                foreach (string path_file in debugFiles)
-                    foreach (var row in System.IO.File.ReadAllLines(WebPageContext.Current.Page.Server.MapPath(path_file)))
+                foreach (string debugFile in debugFiles)
+                    foreach (var row in System.IO.File.ReadAllLines(WebPageContext.Current.Page.Server.MapPath(debugFile)))
                         html.Append(row);
             }
             catch (System.Exception)
@@ -96,8 +96,7 @@ namespace CyviNix.SyveVio.Web.Mvc.UI
 
         private static bool UseDebug()
         {
-            bool res = false;
-            return res;
+            return false;
         }
 
         private static string AddScriptTag(string src)
