@@ -266,8 +266,8 @@ namespace CyviNix.SyveVio.Web.Server
 
             // Renaming a field to its own name is allowed; only a different field with that name
             // conflicts.
-            var field2 = ds.MetadataObject.FindItem<MetadataField>(uField.NewName);
-            if (field2 != null && field2 != mField)
+            var sameNameField = ds.MetadataObject.FindItem<MetadataField>(uField.NewName);
+            if (sameNameField != null && sameNameField != mField)
                 ThrowUserFieldException($"Field '{uField.NewName}' is already exists");
 
             ValidateExpression(context, uField.Expression);
@@ -302,8 +302,7 @@ namespace CyviNix.SyveVio.Web.Server
 
             // Falls back to a lookup by full name when the guid no longer resolves; only the first
             // match is removed.
-            var obj = current.HashStore.GetObject(dto.Guid);
-            var ds = obj as DataSource;
+            var ds = current.HashStore.GetObject(dto.Guid) as DataSource;
             if (ds == null)
             {
                 var list = uq.FindDatasources(dto.NameFull);

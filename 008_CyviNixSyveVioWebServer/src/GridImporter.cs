@@ -114,9 +114,9 @@ namespace CyviNix.SyveVio.Web.Server
 			if (b.SortOrder == null)
 				return -1;
 
-			var as1 = a.SortOrder.Value;
-			var bs2 = b.SortOrder.Value;
-			return as1 - bs2;
+			var sortOrder1 = a.SortOrder.Value;
+			var sortOrder2 = b.SortOrder.Value;
+			return sortOrder1 - sortOrder2;
 		}
 
         private static void DeleteItemFromGrid(SessionStoreItem current, QueryColumnListItem row)

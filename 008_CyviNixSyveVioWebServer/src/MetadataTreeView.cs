@@ -156,8 +156,7 @@ namespace CyviNix.SyveVio.Web.Server
 			int index = -1;
             // Returns null for a non-numeric index or one past the end; a negative number such as
             // "-1" passes this check and then throws.
-            bool test = node.Items != null && Int32.TryParse(queue.Dequeue(), out index) && index < node.Items.Count;
-			if (test)
+			if (node.Items != null && Int32.TryParse(queue.Dequeue(), out index) && index < node.Items.Count)
 				return GetMetadataNodeRelative(node.Items[index], queue, sortingType, order);
 			return null;
 		}

@@ -139,7 +139,7 @@ namespace CyviNix.SyveVio.Web.Server
                     // within one request.
                     lock (HttpContext.Current)
                     {
-                        var ls = new string[0];
+                        var languages = new string[0];
                         // An empty Language or "auto" means the browser's Accept-Language list is
                         // used. UserLanguages may be null, and the localizer is then built from
                         // null.
@@ -147,15 +147,15 @@ namespace CyviNix.SyveVio.Web.Server
                         {
                             try
                             {
-                                ls = HttpContext.Current.Request.UserLanguages;
-                                if (ls != null)
+                                languages = HttpContext.Current.Request.UserLanguages;
+                                if (languages != null)
                                 {
                                     //clear language weight
-                                    for (var i = 0; i < ls.Length; i++)
+                                    for (var i = 0; i < languages.Length; i++)
                                     {
                                         // Quality weights are stripped from each entry, so
                                         // "en-US;q=0.8" becomes "en-US".
-                                        ls[i] = ls[i].Split(';')[0];
+                                        languages[i] = languages[i].Split(';')[0];
                                     }
                                 }
                             }
@@ -166,14 +166,14 @@ namespace CyviNix.SyveVio.Web.Server
                         }
                         else
                         {
-                            ls = new[] {Language};
+                            languages = new[] {Language};
                         }
 
                         // The flag is cleared before Language is reassigned below. That
                         // reassignment recomputes it against the new value, which is equal, so it
                         // stays false.
                         _languageChanged = false;
-                        _localizer = new Localizer(ls, UseCustomLanguageFiles, CustomLanguagePath);
+                        _localizer = new Localizer(languages, UseCustomLanguageFiles, CustomLanguagePath);
                         // Language is overwritten with the language actually chosen, so "auto" is
                         // replaced after the first access.
                         Language = _localizer.currentLanguage;
@@ -574,22 +574,22 @@ namespace CyviNix.SyveVio.Web.Server
             }
             set
             {
-                var ll = (LayoutSQL) JsonConvert.DeserializeObject(value, typeof (LayoutSQL),
+                var layoutSql = (LayoutSQL) JsonConvert.DeserializeObject(value, typeof (LayoutSQL),
                     new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore });
-                if (ll != null)
+                if (layoutSql != null)
                 {
-                    var sql = ll.SQL;
-                    var l = ll.Layout;
+                    var sql = layoutSql.SQL;
+                    var layout = layoutSql.Layout;
                     // Both the SQL and the layout are required. Partial JSON is ignored silently,
                     // and a layout without SQL is not applied.
-                    if (!string.IsNullOrEmpty(sql) && l != null)
+                    if (!string.IsNullOrEmpty(sql) && layout != null)
                     {
                         QueryBuilder.SQL = sql;
 
                         // Separate duplicates go to the stored layout and to the pending layout,
                         // so changing one doesn't alter the other.
-                        CurrentLayout.Layouts = l.Duplicate();
-                        LayoutToSend = l.Duplicate();
+                        CurrentLayout.Layouts = layout.Duplicate();
+                        LayoutToSend = layout.Duplicate();
                     }
                 }
             }
@@ -785,8 +785,8 @@ namespace CyviNix.SyveVio.Web.Server
                 // of stacking with it.
                 if (_init != null)
                 {
-                    Delegate[] invL = _init.GetInvocationList();
-                    foreach (var d in invL)
+                    Delegate[] handlers = _init.GetInvocationList();
+                    foreach (var d in handlers)
                     {
                         _init -= (EventHandler)d;
                     }

@@ -46,8 +46,8 @@ namespace CyviNix.SyveVio.Web.Server.Handlers
             var obj = SessionStore.Current.HashStore.GetObject(data);
             // A trailing numeric suffix is stripped, so "remove-3" and "Remove" both map to
             // "remove".
-            var edata = Regex.Replace(action.ToLower(), @"-\d+$", "");
-            switch (edata)
+            var actionName = Regex.Replace(action.ToLower(), @"-\d+$", "");
+            switch (actionName)
             {
                 case "add-derived-table":
                     AddSubQuery(clientData);

@@ -67,16 +67,16 @@ namespace CyviNix.SyveVio.Web.Server.Handlers
         
         private void Setheaders()
         {
-            var encogingsString = Request.Headers["Accept-Encoding"];
-            if (encogingsString != null && SessionStore.HttpCompressionEnabled)
+            var acceptEncoding = Request.Headers["Accept-Encoding"];
+            if (acceptEncoding != null && SessionStore.HttpCompressionEnabled)
             {
-                encogingsString = encogingsString.ToUpperInvariant();
-                if (encogingsString.Contains("GZIP"))
+                acceptEncoding = acceptEncoding.ToUpperInvariant();
+                if (acceptEncoding.Contains("GZIP"))
                 {
                     Response.AppendHeader("Content-encoding", "gzip");
                     Response.Filter = new System.IO.Compression.GZipStream(Response.Filter, System.IO.Compression.CompressionMode.Compress);
                 }
-                else if (encogingsString.Contains("DEFLATE"))
+                else if (acceptEncoding.Contains("DEFLATE"))
                 {
                     Response.AppendHeader("Content-encoding", "deflate");
                     Response.Filter = new System.IO.Compression.DeflateStream(Response.Filter, System.IO.Compression.CompressionMode.Compress);
@@ -183,11 +183,11 @@ namespace CyviNix.SyveVio.Web.Server.Handlers
 
         private ExchangeObject GetInputData()
         {
-            var ser = new StreamReader(Request.InputStream).ReadToEnd();
+            var requestBody = new StreamReader(Request.InputStream).ReadToEnd();
             SessionStore.Locked = true;
             try
             {
-                var result = DeserializeExchangeSyncObject(ser.Replace("Undefined", "null").Replace("undefined", "null"));
+                var result = DeserializeExchangeSyncObject(requestBody.Replace("Undefined", "null").Replace("undefined", "null"));
 
                 if (result == null)
                 {
@@ -198,12 +198,12 @@ namespace CyviNix.SyveVio.Web.Server.Handlers
             }
             catch (HttpException ex)
             {
-                Logger.Error("Can't deserialize request\n" + ser, ex);
+                Logger.Error("Can't deserialize request\n" + requestBody, ex);
                 throw;
             }
             catch (Exception ex)
             {
-                Logger.Error("Can't deserialize request\n" + ser, ex);
+                Logger.Error("Can't deserialize request\n" + requestBody, ex);
                 throw new HttpException(500, "Can't deserialize request");
             }
             finally
@@ -700,8 +700,7 @@ namespace CyviNix.SyveVio.Web.Server.Handlers
                     // try to deserialize value with undefined or null values
                     try
                     {
-                        var body1 = body.Replace("Undefined", "null").Replace("undefined", "null");
-                        result = (ExchangeObject)JsonConvert.DeserializeObject(body1, typeof(ExchangeObject),
+                        result = (ExchangeObject)JsonConvert.DeserializeObject(body.Replace("Undefined", "null").Replace("undefined", "null"), typeof(ExchangeObject),
                         new JsonSerializerSettings
                         {
                             NullValueHandling = NullValueHandling.Ignore,

@@ -386,10 +386,10 @@ namespace CyviNix.SyveVio.Web.Server.Models
 
 			var fks = md.Items.ForeignKeys;
 
-			var refObjects = md.GetReferencingObjects();
-			((List<MetadataObject>)refObjects).Sort(new SortMetadataObjectByFullNameComparer());
+			var referencingObjects = md.GetReferencingObjects();
+			((List<MetadataObject>)referencingObjects).Sort(new SortMetadataObjectByFullNameComparer());
 
-			foreach (var mdobject in refObjects)
+			foreach (var mdobject in referencingObjects)
 			{
 				var references = new List<MetadataForeignKey>();
 				foreach (var f in mdobject.Items.ForeignKeys)
@@ -416,10 +416,10 @@ namespace CyviNix.SyveVio.Web.Server.Models
 				}
 			}
 
-			var references1 = md.GetReferencedObjects();
-			((List<MetadataObject>)references1).Sort(new SortMetadataObjectByFullNameComparer());
+			var referencedObjects = md.GetReferencedObjects();
+			((List<MetadataObject>)referencedObjects).Sort(new SortMetadataObjectByFullNameComparer());
 
-			foreach (var mdobject in references1)
+			foreach (var mdobject in referencedObjects)
 			{
 				var references = new List<MetadataForeignKey>();
 				foreach (var f in fks)
@@ -453,10 +453,10 @@ namespace CyviNix.SyveVio.Web.Server.Models
 		{
 			int IComparer<MetadataObject>.Compare(MetadataObject f1, MetadataObject f2)
 			{
-				string item1 = !string.IsNullOrEmpty(f1.AltName) ? f1.AltName : f1.NameFull;
-				string item2 = !string.IsNullOrEmpty(f2.AltName) ? f2.AltName : f2.NameFull;
+				string name1 = !string.IsNullOrEmpty(f1.AltName) ? f1.AltName : f1.NameFull;
+				string name2 = !string.IsNullOrEmpty(f2.AltName) ? f2.AltName : f2.NameFull;
 
-				return string.Compare(item1, item2, StringComparison.OrdinalIgnoreCase);
+				return string.Compare(name1, name2, StringComparison.OrdinalIgnoreCase);
 			}
 		}
 	}

@@ -47,26 +47,26 @@ namespace CyviNix.SyveVio.Web.Server.Models
 
 			foreach (var s in Selects)
 			{
-				string result2="";
+				string caption="";
 				string value = s.GetSelectedValue();
 				if (value=="*")
 				{
-					result2 = value;
+					caption = value;
 				}
 				else 
 				{
 					MetadataStructureItem item = SessionStore.Current.HashStore.GetObject(value) as MetadataStructureItem;
 					if (item != null)
 					{
-						result2 = item.GetDisplayCaption();
+						caption = item.GetDisplayCaption();
 						// When the display caption is empty, the quoted metadata name is used
 						// instead.
-						if (String.IsNullOrEmpty(result2) && item.MetadataItem != null)
-							result2 = item.MetadataItem.NameQuoted;
+						if (String.IsNullOrEmpty(caption) && item.MetadataItem != null)
+							caption = item.MetadataItem.NameQuoted;
 					}
                 }
-				if (!String.IsNullOrEmpty(result2))
-					result = result + "/" + result2; 
+				if (!String.IsNullOrEmpty(caption))
+					result = result + "/" + caption; 
 			}
 			return result;
 		}

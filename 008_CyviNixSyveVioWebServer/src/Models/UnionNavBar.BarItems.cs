@@ -240,16 +240,16 @@ namespace CyviNix.SyveVio.Web.Server.Models
 
             // Both sides are upper-cased, so the entry matching the current operator is checked
             // regardless of case.
-            var o = q.UnionOperatorFull.ToUpper();
+            var unionOperator = q.UnionOperatorFull.ToUpper();
             q.QueryBuilder.SyntaxProvider.GetUnionOperatorList(list);
 
             var menu = new ContextMenuDto();
             for (var i = 0; i < list.Count; i++)
             {
                 var action = new Action.UnionNavBar.Operator(Item, list[i]);
-                bool b = o == list[i].ToUpper();
+                bool selectedOp = unionOperator == list[i].ToUpper();
                 var subMenu = menu.AddItem(action);
-                if (b) subMenu.Checked = true;
+                if (selectedOp) subMenu.Checked = true;
             }
             return menu;
         }
