@@ -948,16 +948,16 @@ namespace CyviNix.SyveVio.Web.Server {
                 }
 
                 if (this.localizer == null || this.languageChanged) {
-                    string[] ufl = new string[0];
+                    string[] languages = new string[0];
                     // Empty or "auto" means the browser's Accept-Language list is used with
                     // quality suffixes removed, for example "de-DE;q=0.8" becomes "de-DE". Without
                     // a request context the exception is swallowed and the list stays empty.
                     if (String.IsNullOrEmpty(this.Language) || this.Language.ToLower() == "auto") {
                         try {
-                            ufl = HttpContext.Current.Request.UserLanguages;
-                            if (ufl != null) {
-                                for (int i = 0; i < ufl.Length; i++) {
-                                    ufl[i] = ufl[i].Split(';')[0];
+                            languages = HttpContext.Current.Request.UserLanguages;
+                            if (languages != null) {
+                                for (int i = 0; i < languages.Length; i++) {
+                                    languages[i] = languages[i].Split(';')[0];
                                 }
                             }
                         }
@@ -966,13 +966,13 @@ namespace CyviNix.SyveVio.Web.Server {
                         ;
                     }
                     else {
-                        ufl = new string[] {this.Language};
+                        languages = new string[] {this.Language};
                     }
 
                     this.languageChanged = false;
                     // Custom language settings are read from the current session store rather than
                     // from this item's own fields.
-                    this.localizer = new Localizer(ufl, SessionStore.Current.UseCustomLanguageFiles,
+                    this.localizer = new Localizer(languages, SessionStore.Current.UseCustomLanguageFiles,
                                                    SessionStore.Current.CustomLanguagePath);
                 }
                 return this.localizer;

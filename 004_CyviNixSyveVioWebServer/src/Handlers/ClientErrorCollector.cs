@@ -120,9 +120,9 @@ namespace CyviNix.SyveVio.Web.Server.Handlers
 				// string keeps the log column present.
 				var browserLanguages = Request.UserLanguages == null ? "" : SingleLine(String.Join(";", Request.UserLanguages));
 
-				var isProxy = SingleLine(Request.ServerVariables["HTTP_X_FORWARDED_FOR"]);
+				var forwardedFor = SingleLine(Request.ServerVariables["HTTP_X_FORWARDED_FOR"]);
 
-				Logger.Error(String.Format("ClientError {0};\t{1};\t{2};\t{3};\t{4};\t{5};\t{6};\t{7};\t{8};", date, userHostAddress, url, msg, line, userAgent, browserUserAgent, browserLanguages, isProxy));
+				Logger.Error(String.Format("ClientError {0};\t{1};\t{2};\t{3};\t{4};\t{5};\t{6};\t{7};\t{8};", date, userHostAddress, url, msg, line, userAgent, browserUserAgent, browserLanguages, forwardedFor));
 			} catch (System.Exception)
 			{
 			}

@@ -1499,16 +1499,16 @@ namespace CyviNix.SyveVio.Web.Server.Handlers
         /// </summary>
         private IEnumerable<DataSource> GetAllDataSources(DatasourceGroup f)
         {
-            var dataSurceList = new List<DataSource>();
+            var dataSourceList = new List<DataSource>();
             for(int i = 0; i < f.Count; i++)
             {
                 if(f[i] is DatasourceGroup)
-                    dataSurceList.AddRange(GetAllDataSources(f[i] as DatasourceGroup));
+                    dataSourceList.AddRange(GetAllDataSources(f[i] as DatasourceGroup));
                 else if(f[i] is DataSource)
-                    dataSurceList.Add(GetDataSource(f[i]));
+                    dataSourceList.Add(GetDataSource(f[i]));
                 
             }
-            return dataSurceList;
+            return dataSourceList;
         }
 
         private void PostProcessDataSourceDto(DataSourceDto dto, DataSource ds, UnionSubQuery query)

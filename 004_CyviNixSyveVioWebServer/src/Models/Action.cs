@@ -465,7 +465,7 @@ namespace CyviNix.SyveVio.Web.Server.Models
 						{
 							// The copy loads the source subquery's AST, after it is prepared with
 							// the schema and CTE context gathered from the source.
-							var nuion = subquery.ParentQuery.Add();
+							var newUnionSubQuery = subquery.ParentQuery.Add();
 							var select = subquery.ResultQueryAST;
 							select.RestoreColumnPrefixRecursive(true);
 
@@ -473,9 +473,9 @@ namespace CyviNix.SyveVio.Web.Server.Models
 							var knownCte = new ArrayList();
 							subquery.GatherPrepareAndFixupContext(knownSchema, knownCte, false);
 							select.PrepareAndFixupRecursive(knownSchema, knownCte);
-							nuion.LoadFromAST(select);
+							newUnionSubQuery.LoadFromAST(select);
 							// Either way, the newly added subquery becomes the active one.
-							subquery.RootQuery.ActiveUnionSubquery = nuion;
+							subquery.RootQuery.ActiveUnionSubquery = newUnionSubQuery;
 						}
 						finally
 						{
