@@ -48,7 +48,7 @@ internal class TableReference : ClauseList2
 	{
 		if(Source != null
 			&& !(Source is ObjectReference && ((ObjectReference)Source).FromObj == this)
-			&& !(Source is FunctionCall2 && (object)((FunctionCall2)Source).Name == this))
+			&& !(Source is FunctionCall2 && ((FunctionCall2)Source).Name == this))
 		{
 			if(Source.Alias != null)
 			{
@@ -83,7 +83,7 @@ internal class TableReference : ClauseList2
 			ClauseList2 selection = Source.Source.BuildSelection(true, true, true, Writer.Wrap);
 			try
 			{
-				TextNode2 item = selection.FirstItem();
+				TextNode2 item = selection.TakeFirstItem();
 				try
 				{
 					if(!SqlHelpers.IsEmptyChain(selection))
@@ -123,10 +123,10 @@ internal class TableReference : ClauseList2
 				try
 				{
 					copy.CopyFrom(this);
-					TextNode2 name = copy.FirstItem();
+					TextNode2 name = copy.TakeFirstItem();
 					try
 					{
-						TextNode2 qualifier = connection.AllowsWrite() ? copy.FirstItem() : null;
+						TextNode2 qualifier = connection.AllowsWrite() ? copy.TakeFirstItem() : null;
 						try
 						{
 							bool prefixOmitted = false;
@@ -189,7 +189,7 @@ internal class TableReference : ClauseList2
 	{
 		if(Source == null
 			|| (Source is ObjectReference && ((ObjectReference)Source).FromObj == this)
-			|| (Source is FunctionCall2 && (object)((FunctionCall2)Source).Name == this))
+			|| (Source is FunctionCall2 && ((FunctionCall2)Source).Name == this))
 		{
 			base.CollectItems(AList);
 			return;

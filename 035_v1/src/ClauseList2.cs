@@ -182,12 +182,12 @@ class ClauseList2 : TextNodeCollection
         InsertText(0, item);
     }
 
-    public TextNode2 LastItem()
+    public TextNode2 TakeLastItem()
     {
         return TakeTextAt(Count - 1);
     }
 
-    public TextNode2 FirstItem()
+    public TextNode2 TakeFirstItem()
     {
         return TakeTextAt(0);
     }

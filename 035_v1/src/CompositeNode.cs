@@ -23,9 +23,9 @@ internal class CompositeNode : ExpressionList2
     while (source.Count > 0)
     {
       if (negate)
-        this.IndexOfItem(new NegationNode(Context, source.ItemAt(0)));
+        this.AddExpression(new NegationNode(Context, source.TakeExpressionAt(0)));
       else
-        this.IndexOfItem(source.ItemAt(0));
+        this.AddExpression(source.TakeExpressionAt(0));
     }
   }
 
@@ -36,13 +36,12 @@ internal class CompositeNode : ExpressionList2
 
   internal override SqlExpression WrapWithAlias(out SqlExpression alias)
   {
-    int count = this.Count;
-    if (count <= 0)
+    if (this.Count <= 0)
     {
       alias = null;
       return this;
     }
-    SqlExpression first = this.ItemAt(0);
+    SqlExpression first = this.TakeExpressionAt(0);
     first = first.WrapWithAlias(out alias);
     this.InsertNode(0, first);
     return this;

@@ -7,7 +7,7 @@ internal abstract class ControlModel
   protected bool tracking = true;
   protected bool silent = true;
   protected TokenList Buffer = new TokenList();
-  internal abstract void ProcessToken(Cell p0);
+  internal abstract void ProcessToken(Cell token);
   internal abstract Cell ReadToken();
 
   internal ControlModel()
@@ -86,10 +86,10 @@ internal abstract class ControlModel
     if (PendingCount <= 0) {
       Current = Reader.ReadChar();
       Column++;
-      if (Current == 10 && Reader.PeekChar() != 13) {
-        Current = SqlHelpers.ako;
+      if (Current == 10 && Reader.PeekChar() != SqlHelpers.CarriageReturn) {
+        Current = SqlHelpers.CarriageReturn;
       }
-      if (Current == SqlHelpers.ako) {
+      if (Current == SqlHelpers.CarriageReturn) {
         if (Reader.PeekChar() == 10) {
           Reader.ReadChar();
           Column++;
@@ -98,7 +98,7 @@ internal abstract class ControlModel
         LineStart = Column + 1;
       }
     } else {
-      Current = SqlHelpers.ako;
+      Current = SqlHelpers.CarriageReturn;
       PendingCount--;
     }
     CurrentChar = (char)Current;

@@ -628,7 +628,7 @@ internal class DataSession : ChangeNotifier {
                     return cursor.ReadPadding();
                 }
                 Cell cell = cursor.Depth != -1 ? model.GetToken(cursor.Depth) : null;
-                throw new ResourceLoadException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 61193), SqlHelpers.aoe), cell);
+                throw new ResourceLoadException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 61193), SqlHelpers.NameExpectedError), cell);
             } finally {
                 SqlHelpers.ItemLists.ResetList(items);
             }

@@ -152,7 +152,7 @@ using System.Windows.Forms;
             }
             catch (Exception e)
             {
-                throw new ProcessingException(string.Format(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 61354), SqlHelpers.aqw), query, e.Message));
+                throw new ProcessingException(string.Format(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 61354), SqlHelpers.QueryFailedError), query, e.Message));
             }            
         }
         internal virtual void FinishBuild(DataSession columnConfigurationDocument, ClauseCollection2 columnConfiguration)
@@ -162,9 +162,9 @@ using System.Windows.Forms;
         internal virtual void ValidateRelations(DataSession columnConfigurationDoc, EmitInfo columnConfig, FilterRuleList parentDataTableConfig, ClauseList2 columnIdentifiers)
         {
             if (columnIdentifiers==null || columnIdentifiers.Count==0)
-                throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 61722), SqlHelpers.aov));
+                throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 61722), SqlHelpers.NoRelationColumnsError));
             else
-                throw new ProcessingException(string.Format(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 59957), SqlHelpers.aow), columnIdentifiers.HeadText));
+                throw new ProcessingException(string.Format(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 59957), SqlHelpers.RelationNotCheckedError), columnIdentifiers.HeadText));
         }
         internal virtual void LoadColumns(DataSession columnConfigurationDoc, string query, FieldDefinitionList databaseSchemaColumnList)
         {            
@@ -368,8 +368,7 @@ using System.Windows.Forms;
         }
         internal virtual void LoadViewSchema(DataSession columnConfigurationDoc, ParameterOwner pt)
         {
-            bool schemaEnabled = this.SchemaEnabled;
-            if(!schemaEnabled)
+            if(!this.SchemaEnabled)
                 return;
             pt.AddSuspension();            
             try

@@ -112,21 +112,21 @@ internal class EmitInfo : ConfigNode, IEnumerable<ReportItem>
         return (ParameterOwner)GetItem(expression, typeof(ParameterOwner), active);
     }
 
-    public RecordSet GetItemByPaths(string expression, string garbage, bool active)
+    public RecordSet GetItemByPaths(string expression, string targetPath, bool active)
     {
         ClauseList2 fieldsList = Context.LookupTableOrQualified(expression);
         try
         {
-            if (!string.IsNullOrEmpty(garbage))
+            if (!string.IsNullOrEmpty(targetPath))
             {
-                ClauseList2 garbageList = Context.LookupTableOrQualified(garbage);
+                ClauseList2 targetList = Context.LookupTableOrQualified(targetPath);
                 try
                 {
-                    return this.GetRecord(fieldsList, garbageList, active);
+                    return this.GetRecord(fieldsList, targetList, active);
                 }
                 finally
                 {
-                    garbageList.Release();
+                    targetList.Release();
                 }
             }
             return this.GetRecord(fieldsList, null, active);
@@ -188,11 +188,11 @@ internal class EmitInfo : ConfigNode, IEnumerable<ReportItem>
         return (ParameterOwner)CreateItem(fieldsList, typeof(ParameterOwner), active);
     }
 
-    public RecordSet GetRecord(ClauseList2 fieldsList, ClauseList2 garbageList, bool active)
+    public RecordSet GetRecord(ClauseList2 fieldsList, ClauseList2 targetList, bool active)
     {
         RecordSet res = (RecordSet)this.CreateItem(fieldsList, typeof(RecordSet), active);
-        if (!SqlHelpers.IsEmptyChain(garbageList))
-            res.Items = garbageList;
+        if (!SqlHelpers.IsEmptyChain(targetList))
+            res.Items = targetList;
         return res;
     }
 
@@ -239,7 +239,7 @@ internal class EmitInfo : ConfigNode, IEnumerable<ReportItem>
 
             if (pathList[0] is CasedTextNode)
             {
-                exprNameEPT = (CasedTextNode)pathList.FirstItem();
+                exprNameEPT = (CasedTextNode)pathList.TakeFirstItem();
             }
             else
             {
@@ -248,7 +248,7 @@ internal class EmitInfo : ConfigNode, IEnumerable<ReportItem>
             if (Context.Connection.UsesTableAlias())
             {
                 if (pathList.Count > 0 && pathList[0] is CasedTextNode)
-                    tableAliasEPT = (CasedTextNode)pathList.FirstItem();
+                    tableAliasEPT = (CasedTextNode)pathList.TakeFirstItem();
             }
 
             if ((1 == pathList.Count) && pathList[0].IsEmpty())
@@ -888,7 +888,7 @@ internal class EmitInfo : ConfigNode, IEnumerable<ReportItem>
     }
 
 
-    internal void Synchronize(FilterRuleList desExpObezEnumer, ClauseList2 garbageList)
+    internal void Synchronize(FilterRuleList rules, ClauseList2 fullTableNameList)
     {
         this.isDirty = true;
         CheckConnection();
@@ -897,11 +897,11 @@ internal class EmitInfo : ConfigNode, IEnumerable<ReportItem>
         BeginUpdate();
         try
         {
-            Context.NotifyAdded(this, desExpObezEnumer, garbageList);
+            Context.NotifyAdded(this, rules, fullTableNameList);
 
-            Context.NotifyRemoved(this, desExpObezEnumer, garbageList);
+            Context.NotifyRemoved(this, rules, fullTableNameList);
 
-            Context.NotifyMoved(this, garbageList);
+            Context.NotifyMoved(this, fullTableNameList);
         }
         finally
         {
@@ -909,26 +909,26 @@ internal class EmitInfo : ConfigNode, IEnumerable<ReportItem>
         }
     }
 
-    internal void AddEntry(string name, string exprfname, ClauseList2 fullTableNameList, bool notButMaybe)
+    internal void AddEntry(string name, string typeName, ClauseList2 fullTableNameList, bool exact)
     {
         this.isDirty = true;
-        FilterRuleList desiredEnumerator = new FilterRuleList();
+        FilterRuleList rules = new FilterRuleList();
 
-        FilterRule rule = desiredEnumerator.AddItem();
+        FilterRule rule = rules.AddItem();
         rule.MemberNamePattern = name;
-        rule.MemberIsExact = notButMaybe;
-        rule.TypeNamePattern = exprfname;
-        rule.TypeIsExact = notButMaybe;
+        rule.MemberIsExact = exact;
+        rule.TypeNamePattern = typeName;
+        rule.TypeIsExact = exact;
 
-        Synchronize(desiredEnumerator, fullTableNameList);
+        Synchronize(rules, fullTableNameList);
     }
 
-    internal void AddEntryValue(string name, string exprfname, ClauseList2 fullTableNameList)
+    internal void AddEntryValue(string name, string typeName, ClauseList2 fullTableNameList)
     {
-        this.AddEntry(name, exprfname, fullTableNameList, true);
+        this.AddEntry(name, typeName, fullTableNameList, true);
     }
 
-    internal void AddEntryByPath(string name, string exprfname, string fullTableName, bool notButMaybe)
+    internal void AddEntryByPath(string name, string typeName, string fullTableName, bool exact)
     {
         CheckConnection();
 
@@ -942,26 +942,26 @@ internal class EmitInfo : ConfigNode, IEnumerable<ReportItem>
             fullTableNameList = null;
         }
 
-        AddEntry(name, exprfname, fullTableNameList, notButMaybe);
+        AddEntry(name, typeName, fullTableNameList, exact);
     }
 
-    internal void AddEntryByPathValue(string name, string exprfname, string fullTableName)
+    internal void AddEntryByPathValue(string name, string typeName, string fullTableName)
     {
-        this.AddEntryByPath(name, exprfname, fullTableName, true);
+        this.AddEntryByPath(name, typeName, fullTableName, true);
     }
 
     /// <summary>
     /// Removes the objects that match the given names and table.
     /// </summary>
-    internal void RemoveEntry(string name, string exprfname, ClauseList2 fullTableNameList, bool notButMaybe)
+    internal void RemoveEntry(string name, string typeName, ClauseList2 fullTableNameList, bool exact)
     {
-        FilterRuleList desiredEnumerator = new FilterRuleList();
+        FilterRuleList rules = new FilterRuleList();
 
-        FilterRule rule = desiredEnumerator.AddItem();
+        FilterRule rule = rules.AddItem();
         rule.MemberNamePattern = name;
-        rule.MemberIsExact = notButMaybe;
-        rule.TypeNamePattern = exprfname;
-        rule.TypeIsExact = notButMaybe;
+        rule.MemberIsExact = exact;
+        rule.TypeNamePattern = typeName;
+        rule.TypeIsExact = exact;
 
         int i = Count - 1;
         while (i >= 0)
@@ -973,19 +973,19 @@ internal class EmitInfo : ConfigNode, IEnumerable<ReportItem>
                 i--;
                 continue;
             }
-            if (desiredEnumerator.AppliesTo(exprObj))
+            if (rules.AppliesTo(exprObj))
                 this.RemoveAt(i);
 
             i--;
         }
     }
 
-    internal void RemoveEntryValue(string name, string exprfname, ClauseList2 fullTableNameList)
+    internal void RemoveEntryValue(string name, string typeName, ClauseList2 fullTableNameList)
     {
-        this.RemoveEntry(name, exprfname, fullTableNameList, true);
+        this.RemoveEntry(name, typeName, fullTableNameList, true);
     }
 
-    internal void RemoveEntryByPath(string name, string exprfname, string fullTableNameList, bool notButMaybe)
+    internal void RemoveEntryByPath(string name, string typeName, string fullTableNameList, bool exact)
     {
         CheckConnection();
 
@@ -999,12 +999,12 @@ internal class EmitInfo : ConfigNode, IEnumerable<ReportItem>
             fullTableNameListFields = null;
         }
 
-        RemoveEntry(name, exprfname, fullTableNameListFields, notButMaybe);
+        RemoveEntry(name, typeName, fullTableNameListFields, exact);
     }
 
-    internal void RemoveEntryByPathValue(string name, string exprfname, string fullTableNameList)
+    internal void RemoveEntryByPathValue(string name, string typeName, string fullTableNameList)
     {
-        this.RemoveEntryByPath(name, exprfname, fullTableNameList, true);
+        this.RemoveEntryByPath(name, typeName, fullTableNameList, true);
     }
 
     internal void SortItems()
@@ -1123,16 +1123,15 @@ internal class EmitInfo : ConfigNode, IEnumerable<ReportItem>
         doc.Save(filespec);
     }
 
-    internal void NotifyChanged(string propName, FieldDefinitionList ezwRtMsgState)
+    internal void NotifyChanged(string propName, FieldDefinitionList fields)
     {
         if (!IsSuppressed)
-            Context.NotifyAttributeChanged(propName, ezwRtMsgState);
+            Context.NotifyAttributeChanged(propName, fields);
     }
 
     private void SetAttributes(ClauseList2 value)
     {
-        ClauseList2 expected = Attributes;
-        if (value != expected)
+        if (value != Attributes)
         {
             if (null != value)
             {
@@ -1500,9 +1499,7 @@ internal class EmitInfo : ConfigNode, IEnumerable<ReportItem>
 
     private void SetChildren(RecordCollection value)
     {                
-        RecordCollection tmp = Children;
-        RecordCollection expected = value;
-        if (tmp != expected)
+        if (Children != value)
         {
             if (null != value)
             {

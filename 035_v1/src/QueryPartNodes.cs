@@ -835,17 +835,17 @@ internal class ExpressionList2 : NodeList
 		}
 	}
 
-	internal int IndexOfItem(SqlExpression item)
+	internal int AddExpression(SqlExpression item)
 	{
 		return AddNode(item);
 	}
 
-	internal SqlExpression FindItem(ExtendableComponent item)
+	internal SqlExpression DetachExpression(ExtendableComponent item)
 	{
 		return (SqlExpression)DetachNode(item);
 	}
 
-	internal SqlExpression ItemAt(int index)
+	internal SqlExpression TakeExpressionAt(int index)
 	{
 		return (SqlExpression)TakeAt(index);
 	}

@@ -64,8 +64,7 @@ internal class ReaderColumnField : TableColumnField
     /// <exclude/>
     internal override void OnBeforeProcess()
     {
-        bool blnIsDForm = this.Context.Database.IsOpen;
-        if (blnIsDForm)
+        if (this.Context.Database.IsOpen)
         {
             if (!string.IsNullOrEmpty(_dataSourceName))
             {
@@ -78,7 +77,7 @@ internal class ReaderColumnField : TableColumnField
         }
         else
         {
-            throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 60860), SqlHelpers.aou));
+            throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 60860), SqlHelpers.DatabaseNotOpenError));
         }
 
         if (!string.IsNullOrEmpty(this.ColumnName))

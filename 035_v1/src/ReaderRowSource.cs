@@ -60,7 +60,7 @@ internal class ReaderRowSource : TableRowSource
 	{
 		if (!base.Context.Database.IsOpen)
 		{
-			throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 60860), SqlHelpers.aou));
+			throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 60860), SqlHelpers.DatabaseNotOpenError));
 		}
 
 		string text = CommandText;

@@ -49,7 +49,7 @@ internal class ReaderSource : TableRecordSource
 
         if (!Context.Database.IsOpen)
         {
-            throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 60860), SqlHelpers.aou));
+            throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 60860), SqlHelpers.DatabaseNotOpenError));
         }
 
         reader = Context.Database.GetReader(CommandText, false);

@@ -56,7 +56,7 @@ internal class ReaderTableSource : TableSource
     {
         if (!Context.Database.IsOpen)
         {
-            throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 60860), SqlHelpers.aou));
+            throw new ProcessingException(SqlHelpers.Localization.Translate(StringDecoder.Decode("", 60860), SqlHelpers.DatabaseNotOpenError));
         }
 
         reader = Context.Database.GetReader(CommandText, false);

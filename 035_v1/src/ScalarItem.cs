@@ -259,7 +259,7 @@ internal class FieldDefinition : CollectionItem
 
     private void SetName(ClauseList2 value)
     {
-        if ((object)this._name != (object)value)
+        if (this._name != value)
         {
             this._name.CopyFrom(value);
         }
@@ -306,52 +306,52 @@ internal class FieldDefinition : CollectionItem
     internal override XmlElement CreateXmlElement(XmlDocument xmlDocument, string tagName)
     {
         XmlElement subElement = base.CreateXmlElement(xmlDocument, tagName);
-        subElement.AppendChild(this.Name.BuildElement(xmlDocument, SqlHelpers.alr, SqlHelpers.aln));
+        subElement.AppendChild(this.Name.BuildElement(xmlDocument, SqlHelpers.FieldNameElement, SqlHelpers.FieldNameItemElement));
         if (this.HasRelation())
         {
-            subElement.AppendChild(SqlHelpers.CreateXmlElement(xmlDocument, SqlHelpers.als, this.Expression));
+            subElement.AppendChild(SqlHelpers.CreateXmlElement(xmlDocument, SqlHelpers.FieldExpressionElement, this.Expression));
         }
         if (!string.IsNullOrEmpty(this.NativeTypeName))
         {
-            subElement.AppendChild(SqlHelpers.CreateXmlElement(xmlDocument, SqlHelpers.amc, this.NativeTypeName));
+            subElement.AppendChild(SqlHelpers.CreateXmlElement(xmlDocument, SqlHelpers.NativeTypeElement, this.NativeTypeName));
         }
-        XmlElement xmlDataType = subElement.AppendChild(SqlHelpers.CreateXmlElement(xmlDocument, SqlHelpers.amb, this.DataType)) as XmlElement;
-        xmlDataType.SetAttribute(SqlHelpers.amd, SqlHelpers.amf);
+        XmlElement xmlDataType = subElement.AppendChild(SqlHelpers.CreateXmlElement(xmlDocument, SqlHelpers.DataTypeElement, this.DataType)) as XmlElement;
+        xmlDataType.SetAttribute(SqlHelpers.DataTypeFormatAttribute, SqlHelpers.DataTypeFormatName);
         if (this.Size != 0)
         {
-            subElement.AppendChild(SqlHelpers.CreateXmlElement(xmlDocument, SqlHelpers.amh, this.Size));
+            subElement.AppendChild(SqlHelpers.CreateXmlElement(xmlDocument, SqlHelpers.SizeElement, this.Size));
         }
         if (this.Precision != 0)
         {
-            subElement.AppendChild(SqlHelpers.CreateXmlElement(xmlDocument, SqlHelpers.ami, this.Precision));
+            subElement.AppendChild(SqlHelpers.CreateXmlElement(xmlDocument, SqlHelpers.PrecisionElement, this.Precision));
         }
         if (this.Scale != 0)
         {
-            subElement.AppendChild(SqlHelpers.CreateXmlElement(xmlDocument, SqlHelpers.amj, this.Scale));
+            subElement.AppendChild(SqlHelpers.CreateXmlElement(xmlDocument, SqlHelpers.ScaleElement, this.Scale));
         }
         if (this.IsKey)
         {
-            subElement.AppendChild(SqlHelpers.CreateXmlElement(xmlDocument, SqlHelpers.amk, this.IsKey));
+            subElement.AppendChild(SqlHelpers.CreateXmlElement(xmlDocument, SqlHelpers.PrimaryKeyElement, this.IsKey));
         }
         if (!this.AllowNull)
         {
-            subElement.AppendChild(SqlHelpers.CreateXmlElement(xmlDocument, SqlHelpers.aml, this.AllowNull));
+            subElement.AppendChild(SqlHelpers.CreateXmlElement(xmlDocument, SqlHelpers.NullableElement, this.AllowNull));
         }
         if (this.IsIdentity)
         {
-            subElement.AppendChild(SqlHelpers.CreateXmlElement(xmlDocument, SqlHelpers.amm, this.IsIdentity));
+            subElement.AppendChild(SqlHelpers.CreateXmlElement(xmlDocument, SqlHelpers.IdentityElement, this.IsIdentity));
         }
         if (!string.IsNullOrEmpty(this.DefaultValue))
         {
-            subElement.AppendChild(SqlHelpers.CreateXmlElement(xmlDocument, SqlHelpers.amn, this.DefaultValue));
+            subElement.AppendChild(SqlHelpers.CreateXmlElement(xmlDocument, SqlHelpers.AltNameElement, this.DefaultValue));
         }
         if (!string.IsNullOrEmpty(this.Comment))
         {
-            subElement.AppendChild(SqlHelpers.CreateXmlElement(xmlDocument, SqlHelpers.alv, this.Comment));
+            subElement.AppendChild(SqlHelpers.CreateXmlElement(xmlDocument, SqlHelpers.FieldCommentElement, this.Comment));
         }
         if (!string.IsNullOrEmpty(this.Caption))
         {
-            subElement.AppendChild(SqlHelpers.CreateXmlElement(xmlDocument, SqlHelpers.alw, this.Caption));
+            subElement.AppendChild(SqlHelpers.CreateXmlElement(xmlDocument, SqlHelpers.CaptionElement, this.Caption));
         }
         return subElement;
     }
@@ -359,28 +359,28 @@ internal class FieldDefinition : CollectionItem
     internal override void LoadFromXml(XmlElement item)
     {
         base.LoadFromXml(item);
-        XmlElement subElement = SqlHelpers.FindChildElement(SqlHelpers.alr, item);
+        XmlElement subElement = SqlHelpers.FindChildElement(SqlHelpers.FieldNameElement, item);
         if (subElement != null)
         {
-            this.Name.ReadChildren(subElement, SqlHelpers.aln);
+            this.Name.ReadChildren(subElement, SqlHelpers.FieldNameItemElement);
         }
-        string strValue = SqlHelpers.GetXmlValue(item, SqlHelpers.als);
+        string strValue = SqlHelpers.GetXmlValue(item, SqlHelpers.FieldExpressionElement);
         if (!string.IsNullOrEmpty(strValue))
         {
             this.Expression = strValue;
         }
-        subElement = SqlHelpers.FindChildElement(SqlHelpers.amb, item);
+        subElement = SqlHelpers.FindChildElement(SqlHelpers.DataTypeElement, item);
         if (subElement != null)
         {
-            string xmlValue = subElement.GetAttribute(SqlHelpers.amd);
-            strValue = SqlHelpers.GetXmlValue(item, SqlHelpers.amb);
+            string xmlValue = subElement.GetAttribute(SqlHelpers.DataTypeFormatAttribute);
+            strValue = SqlHelpers.GetXmlValue(item, SqlHelpers.DataTypeElement);
             if (!string.IsNullOrEmpty(xmlValue))
             {
-                if (string.Compare(xmlValue, SqlHelpers.amf, true) == 0)
+                if (string.Compare(xmlValue, SqlHelpers.DataTypeFormatName, true) == 0)
                 {
                     this._dataType = (DbType)Enum.Parse(typeof(DbType), strValue);
                 }
-                else if (string.Compare(xmlValue, SqlHelpers.ame, true) == 0)
+                else if (string.Compare(xmlValue, SqlHelpers.DataTypeFormatIndex, true) == 0)
                 {
                     int intValue = int.Parse(strValue);
                     if (intValue > 0 && intValue < SqlHelpers.DbTypeByIndex.Length)
@@ -392,7 +392,7 @@ internal class FieldDefinition : CollectionItem
                         this._dataType = DbType.Object;
                     }
                 }
-                else if (string.Compare(xmlValue, SqlHelpers.amg, true) == 0)
+                else if (string.Compare(xmlValue, SqlHelpers.DataTypeFormatCode, true) == 0)
                 {
                     int intValue = int.Parse(strValue);
                     DbType dbType;
@@ -415,12 +415,12 @@ internal class FieldDefinition : CollectionItem
                 this._dataType = SqlHelpers.ParseDbType(strValue);
             }
         }
-        strValue = SqlHelpers.GetXmlValue(item, SqlHelpers.amc);
+        strValue = SqlHelpers.GetXmlValue(item, SqlHelpers.NativeTypeElement);
         if (!string.IsNullOrEmpty(strValue))
         {
             this._nativeType = strValue;
         }
-        strValue = SqlHelpers.GetXmlValue(item, SqlHelpers.amh);
+        strValue = SqlHelpers.GetXmlValue(item, SqlHelpers.SizeElement);
         if (!string.IsNullOrEmpty(strValue))
         {
             this._columnSize = int.Parse(strValue);
@@ -429,7 +429,7 @@ internal class FieldDefinition : CollectionItem
         {
             this._columnSize = 0;
         }
-        strValue = SqlHelpers.GetXmlValue(item, SqlHelpers.ami);
+        strValue = SqlHelpers.GetXmlValue(item, SqlHelpers.PrecisionElement);
         if (strValue != null)
         {
             this._columnPrecision = int.Parse(strValue);
@@ -438,7 +438,7 @@ internal class FieldDefinition : CollectionItem
         {
             this._columnPrecision = 0;
         }
-        strValue = SqlHelpers.GetXmlValue(item, SqlHelpers.amj);
+        strValue = SqlHelpers.GetXmlValue(item, SqlHelpers.ScaleElement);
         if (strValue != null)
         {
             this._columnScale = int.Parse(strValue);
@@ -447,7 +447,7 @@ internal class FieldDefinition : CollectionItem
         {
             this._columnScale = 0;
         }
-        strValue = SqlHelpers.GetXmlValue(item, SqlHelpers.amk);
+        strValue = SqlHelpers.GetXmlValue(item, SqlHelpers.PrimaryKeyElement);
         if (strValue != null)
         {
             this._isKey = int.Parse(strValue) > 0;
@@ -456,7 +456,7 @@ internal class FieldDefinition : CollectionItem
         {
             this._isKey = false;
         }
-        strValue = SqlHelpers.GetXmlValue(item, SqlHelpers.aml);
+        strValue = SqlHelpers.GetXmlValue(item, SqlHelpers.NullableElement);
         if (strValue != null)
         {
             this._allowDBNull = int.Parse(strValue) > 0;
@@ -465,7 +465,7 @@ internal class FieldDefinition : CollectionItem
         {
             this._allowDBNull = true;
         }
-        strValue = SqlHelpers.GetXmlValue(item, SqlHelpers.amm);
+        strValue = SqlHelpers.GetXmlValue(item, SqlHelpers.IdentityElement);
         if (strValue != null)
         {
             this._isIdentity = int.Parse(strValue) > 0;
@@ -474,17 +474,17 @@ internal class FieldDefinition : CollectionItem
         {
             this._isIdentity = false;
         }
-        strValue = SqlHelpers.GetXmlValue(item, SqlHelpers.alv);
+        strValue = SqlHelpers.GetXmlValue(item, SqlHelpers.FieldCommentElement);
         if (strValue != null)
         {
             this._comment = strValue;
         }
-        strValue = SqlHelpers.GetXmlValue(item, SqlHelpers.alw);
+        strValue = SqlHelpers.GetXmlValue(item, SqlHelpers.CaptionElement);
         if (strValue != null)
         {
             this._caption = strValue;
         }
-        strValue = SqlHelpers.GetXmlValue(item, SqlHelpers.amn);
+        strValue = SqlHelpers.GetXmlValue(item, SqlHelpers.AltNameElement);
         if (strValue != null)
         {
             this._defaultValue = strValue;
@@ -542,7 +542,7 @@ internal class FieldDefinition : CollectionItem
                 bool blnHidden = false;
                 try
                 {
-                    if (scalarRow[StringDecoder.Decode("", 58703)] != (object)DBNull.Value)
+                    if (scalarRow[StringDecoder.Decode("", 58703)] != DBNull.Value)
                     {
                         blnHidden = Convert.ToBoolean(scalarRow[StringDecoder.Decode("", 58703)]);
                     }
@@ -630,7 +630,7 @@ internal class FieldDefinition : CollectionItem
         name.ClearItems();
         if (value.Alias != null)
         {
-            if ((object)value.Alias is CasedTextNode)
+            if (value.Alias is CasedTextNode)
             {
                 this.AttachSource(value.Alias);
                 return;
@@ -724,7 +724,7 @@ internal class FieldDefinitionList : NodeCollection, IEnumerable
     /// <exclude/>
     protected FieldDefinition GetItem(int index)
     {
-        return (FieldDefinition)(object)this.Items[index];
+        return (FieldDefinition)this.Items[index];
     }
 
     private void SetItem(int index, FieldDefinition value)
@@ -735,7 +735,7 @@ internal class FieldDefinitionList : NodeCollection, IEnumerable
     /// <exclude/>
     protected override string ItemElementName()
     {
-        return SqlHelpers.aly;
+        return SqlHelpers.FieldElement;
     }
 
     /// <exclude/>
@@ -768,26 +768,26 @@ internal class FieldDefinitionList : NodeCollection, IEnumerable
     internal FieldDefinition AddNew()
     {
         this._isDirty = true;
-        return (FieldDefinition)(object)this.AddNewItem();
+        return (FieldDefinition)this.AddNewItem();
     }
 
     /// <exclude/>
-    internal int IndexOfItem(FieldDefinition obj)
+    internal int IndexOfItem(FieldDefinition item)
     {
-        return base.IndexOfItem(obj);
+        return base.IndexOfItem(item);
     }
 
     /// <exclude/>
-    public FieldDefinition InsertNewAt(int index, FieldDefinition obj)
+    public FieldDefinition InsertNewAt(int index, FieldDefinition item)
     {
         this._isDirty = true;
-        return (FieldDefinition)(object)this.InsertNewItem(index);
+        return (FieldDefinition)this.InsertNewItem(index);
     }
 
     /// <exclude/>
-    internal int FindItemIndex(FieldDefinition obj)
+    internal int RemoveField(FieldDefinition item)
     {
-        return this.RemoveItem(obj);
+        return this.RemoveItem(item);
     }
 
     /// <exclude/>
@@ -845,8 +845,7 @@ internal class FieldDefinitionList : NodeCollection, IEnumerable
         FieldDefinition result;
         ClauseList2 scalarID = new ClauseList2(this.Context);
         string columnName = Convert.ToString(scalarRow[StringDecoder.Decode("", 60561)]);
-        bool blnActiveMode = this.Context.Connection.HasActiveMode();
-        scalarID.AppendNamedTerm(columnName, blnActiveMode);
+        scalarID.AppendNamedTerm(columnName, this.Context.Connection.HasActiveMode());
         this.AddSuspension();
         try
         {
@@ -858,19 +857,19 @@ internal class FieldDefinitionList : NodeCollection, IEnumerable
                 scalarID.ReleaseItems();
                 result.DataType = SqlHelpers.ToDbType(Type.GetType(Convert.ToString(scalarRow[StringDecoder.Decode("", 62411)]), false, false));
                 result.Size = Convert.ToInt32(scalarRow[StringDecoder.Decode("", 57361)]);
-                if (scalarRow.Table.Columns.IndexOf(StringDecoder.Decode("", 60013)) != -1 && scalarRow[StringDecoder.Decode("", 60013)] != (object)DBNull.Value)
+                if (scalarRow.Table.Columns.IndexOf(StringDecoder.Decode("", 60013)) != -1 && scalarRow[StringDecoder.Decode("", 60013)] != DBNull.Value)
                 {
                     result.Precision = Convert.ToInt32(scalarRow[StringDecoder.Decode("", 60013)]);
                 }
-                if (scalarRow.Table.Columns.IndexOf(StringDecoder.Decode("", 62872)) != -1 && scalarRow[StringDecoder.Decode("", 62872)] != (object)DBNull.Value)
+                if (scalarRow.Table.Columns.IndexOf(StringDecoder.Decode("", 62872)) != -1 && scalarRow[StringDecoder.Decode("", 62872)] != DBNull.Value)
                 {
                     result.AllowNull = Convert.ToInt32(scalarRow[StringDecoder.Decode("", 62872)]) > 0;
                 }
-                if (scalarRow.Table.Columns.IndexOf(StringDecoder.Decode("", 60438)) != -1 && scalarRow[StringDecoder.Decode("", 60438)] != (object)DBNull.Value)
+                if (scalarRow.Table.Columns.IndexOf(StringDecoder.Decode("", 60438)) != -1 && scalarRow[StringDecoder.Decode("", 60438)] != DBNull.Value)
                 {
                     result.IsIdentity = Convert.ToInt32(scalarRow[StringDecoder.Decode("", 60438)]) > 0;
                 }
-                if (scalarRow.Table.Columns.IndexOf(StringDecoder.Decode("", 60961)) != -1 && scalarRow[StringDecoder.Decode("", 60961)] != (object)DBNull.Value)
+                if (scalarRow.Table.Columns.IndexOf(StringDecoder.Decode("", 60961)) != -1 && scalarRow[StringDecoder.Decode("", 60961)] != DBNull.Value)
                 {
                     result.IsKey = Convert.ToBoolean(scalarRow[StringDecoder.Decode("", 60961)]);
                 }
@@ -890,7 +889,7 @@ internal class FieldDefinitionList : NodeCollection, IEnumerable
     /// <exclude/>
     public FieldDefinition AddFieldFromSource(TextNode2 value)
     {
-        CasedTextNode cased = (object)value as CasedTextNode;
+        CasedTextNode cased = value as CasedTextNode;
         if (cased == null)
         {
             return this.AddFieldByName(value.Text);
@@ -905,8 +904,7 @@ internal class FieldDefinitionList : NodeCollection, IEnumerable
     /// <exclude/>
     internal int FindFieldIndex(string name)
     {
-        ControlBase connection = this.Context.Connection;
-        if (connection == null)
+        if (this.Context.Connection == null)
         {
             string upperName = name.ToUpper();
             for (int i = 0; i < this.Count; i++)

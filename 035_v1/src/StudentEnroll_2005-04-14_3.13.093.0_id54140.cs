@@ -300,7 +300,7 @@ internal static class SqlHelpers
 	internal static string InversedOperatorNoteText = StringDecoder.Decode(@"\Although the {0} source database provider does not directly support\the {1} binary operator, it is partially simulated using the {2} operator\with inversed arguments and appropriate modifications to produce a valid\result as follows:", 63542);
 	//
 	internal static int EndOfText = -1;
-	internal static int ako = 13;
+	internal static int CarriageReturn = 13;
 	internal static int MaxDepth = 0;
 	internal static Permissions AllKinds = Permissions.Select | Permissions.Insert | Permissions.Update | Permissions.Delete | Permissions.Procedures | Permissions.Functions | Permissions.Parameters | Permissions.RecordSets;
 	//
@@ -344,27 +344,27 @@ internal static class SqlHelpers
 	internal static string OperatorTag = "Cardinality";
 	internal static string ValueAttribute = "value";
 	internal static string FlagAttribute = "keepCase";
-	internal static string aly = "Field";
-	internal static string alz = "Parameter";
-	internal static string alr = "Name";
-	internal static string aln = "Item";
-	internal static string als = "Expression";
-	internal static string amc = "NativeType";
-	internal static string amb = "DataType";
-	internal static string amd = "format";
-	internal static string amf = "name";
-	internal static string ame = "index";
-	internal static string amg = "code";
-	internal static string amh = "Size";
-	internal static string ami = "Precision";
-	internal static string amj = "Scale";
-	internal static string amk = "PrimaryKey";
-	internal static string aml = "Nullable";
-	internal static string amm = "Identity";
-	internal static string amn = "AltName";
-	internal static string amo = "Direction";
-	internal static string alv = "Comment";
-	internal static string alw = "Caption";
+	internal static string FieldElement = "Field";
+	internal static string ParameterElement = "Parameter";
+	internal static string FieldNameElement = "Name";
+	internal static string FieldNameItemElement = "Item";
+	internal static string FieldExpressionElement = "Expression";
+	internal static string NativeTypeElement = "NativeType";
+	internal static string DataTypeElement = "DataType";
+	internal static string DataTypeFormatAttribute = "format";
+	internal static string DataTypeFormatName = "name";
+	internal static string DataTypeFormatIndex = "index";
+	internal static string DataTypeFormatCode = "code";
+	internal static string SizeElement = "Size";
+	internal static string PrecisionElement = "Precision";
+	internal static string ScaleElement = "Scale";
+	internal static string PrimaryKeyElement = "PrimaryKey";
+	internal static string NullableElement = "Nullable";
+	internal static string IdentityElement = "Identity";
+	internal static string AltNameElement = "AltName";
+	internal static string DirectionElement = "Direction";
+	internal static string FieldCommentElement = "Comment";
+	internal static string CaptionElement = "Caption";
 	//
 	internal static string NeedConnectionText = "A connection is needed for this operation.";
 	internal static string NeedDatabaseText = "A database is needed for this operation.";
@@ -380,11 +380,11 @@ internal static class SqlHelpers
 	internal static string NoConnectionError = "No connection is set.";
 	internal static string InvalidNameError = "Invalid argument.";
 	internal static string FormatCulture = "Cannot read the XML: {0}";
-	internal static string aoe = "Expected a name.";
-	internal static string aqw = "The query \"{0}\" failed: {1}";
-	internal static string aov = "No relation columns are given.";
-	internal static string aou = "The database is not open.";
-	internal static string aow = "The relation on \"{0}\" cannot be checked.";
+	internal static string NameExpectedError = "Expected a name.";
+	internal static string QueryFailedError = "The query \"{0}\" failed: {1}";
+	internal static string NoRelationColumnsError = "No relation columns are given.";
+	internal static string DatabaseNotOpenError = "The database is not open.";
+	internal static string RelationNotCheckedError = "The relation on \"{0}\" cannot be checked.";
 
 	static SqlHelpers()
 	{
@@ -448,7 +448,7 @@ internal static class SqlHelpers
 		{
 			for (int index = composite.Count - 1; index >= 0; index--)
 			{
-				SqlExpression normalized = NormalizeBoolean(composite.ItemAt(index));
+				SqlExpression normalized = NormalizeBoolean(composite.TakeExpressionAt(index));
 				if (normalized != null)
 				{
 					composite.InsertNode(index, normalized);
@@ -599,7 +599,7 @@ internal static class SqlHelpers
 	{
 		for (int index = composite.Count - 1; index >= 0; index--)
 		{
-			SqlExpression item = NormalizeTree(composite.ItemAt(index));
+			SqlExpression item = NormalizeTree(composite.TakeExpressionAt(index));
 			if (item == null)
 			{
 				continue;
@@ -608,7 +608,7 @@ internal static class SqlHelpers
 			{
 				for (int child = ((CompositeNode)item).Count - 1; child >= 0; child--)
 				{
-					composite.InsertNode(index, ((CompositeNode)item).ItemAt(child));
+					composite.InsertNode(index, ((CompositeNode)item).TakeExpressionAt(child));
 				}
 				item.Detach();
 			}
@@ -1383,11 +1383,11 @@ internal static class SqlHelpers
 		ClauseList2 root = chain.CastClause(chain.Context);
 		if (root.Count >= 1)
 		{
-			root.FirstItem().ClearText();
+			root.TakeFirstItem().ClearText();
 		}
 		if (root.Context.Connection.AllowsWrite() && root.Count >= 1)
 		{
-			root.FirstItem().ClearText();
+			root.TakeFirstItem().ClearText();
 		}
 		if (IsEmptyChain(root))
 		{

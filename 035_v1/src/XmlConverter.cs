@@ -46,17 +46,17 @@ internal class BucketTable : System.IDisposable
         {
             return bucketCount - 1u;
         }
-        return ComputeHash(((TextNode2)name).Text);
+        return ComputeHash(name.Text);
     }
 
     private Bucket GetBucket(uint hash)
     {
-        uint num = hash % bucketCount;
-        if (buckets[(int)num] == null)
+        uint index = hash % bucketCount;
+        if (buckets[(int)index] == null)
         {
-            buckets[(int)num] = new Bucket(this);
+            buckets[(int)index] = new Bucket(this);
         }
-        return buckets[(int)num];
+        return buckets[(int)index];
     }
 
     private Bucket GetReferenceBucket(ClauseList2 reference)
@@ -163,9 +163,7 @@ internal class BucketTable : System.IDisposable
 
     internal void Add(ReportItem item)
     {
-        int num = item.Owner.IndexOfItem(item);
-        int num2 = -1;
-        if (num != num2)
+        if (item.Owner.IndexOfItem(item) != -1)
         {
             Bucket bucket = GetReferenceBucket(item.Reference);
             bucket.AddItem(item);
@@ -191,12 +189,9 @@ internal class BucketTable : System.IDisposable
 
     internal void AddByName(ReportItem item)
     {
-        bool flag = string.IsNullOrEmpty(item.Comment);
-        if (!flag)
+        if (!string.IsNullOrEmpty(item.Comment))
         {
-            int num = item.Owner.IndexOfItem(item);
-            int num2 = -1;
-            if (num != num2)
+            if (item.Owner.IndexOfItem(item) != -1)
             {
                 Bucket bucket = GetBucketForText(item.Comment);
                 bucket.AddItem(item);
@@ -293,21 +288,19 @@ internal class NameSetBuilder : ItemBuilder
     {
         for (int i = 0; i < PrimaryNames.Count; i++)
         {
-            string text = (string)PrimaryNames[i];
-            int num = AllNames.IndexOf(text);
-            int num2 = -1;
-            if (num == num2)
+            string name = (string)PrimaryNames[i];
+            if (AllNames.IndexOf(name) == -1)
             {
-                AllNames.Add(text);
+                AllNames.Add(name);
             }
         }
 
         for (int j = 0; j < SecondaryNames.Count; j++)
         {
-            string text2 = (string)SecondaryNames[j];
-            if (AllNames.IndexOf(text2) == -1)
+            string name = (string)SecondaryNames[j];
+            if (AllNames.IndexOf(name) == -1)
             {
-                AllNames.Add(text2);
+                AllNames.Add(name);
             }
         }
 
@@ -315,10 +308,10 @@ internal class NameSetBuilder : ItemBuilder
         {
             for (int k = 0; k < AllNames.Count; k++)
             {
-                string text3 = (string)AllNames[k];
-                if (SecondaryNames.IndexOf(text3) == -1)
+                string name = (string)AllNames[k];
+                if (SecondaryNames.IndexOf(name) == -1)
                 {
-                    PrimaryNames.Add(text3);
+                    PrimaryNames.Add(name);
                 }
             }
         }
@@ -327,10 +320,10 @@ internal class NameSetBuilder : ItemBuilder
         {
             for (int l = 0; l < AllNames.Count; l++)
             {
-                string text4 = (string)AllNames[l];
-                if (PrimaryNames.IndexOf(text4) == -1)
+                string name = (string)AllNames[l];
+                if (PrimaryNames.IndexOf(name) == -1)
                 {
-                    SecondaryNames.Add(text4);
+                    SecondaryNames.Add(name);
                 }
             }
         }
@@ -362,9 +355,7 @@ internal class NameSetBuilder : ItemBuilder
 
     protected override bool HasNextRecord()
     {
-        int num = position;
-        int num2 = AllNames.Count - 1;
-        if (num < num2)
+        if (position < AllNames.Count - 1)
         {
             position++;
             return true;
@@ -465,25 +456,25 @@ internal class StoredParameter : CollectionItem
     internal override System.Xml.XmlElement CreateXmlElement(System.Xml.XmlDocument document, string elementName)
     {
         System.Xml.XmlElement xmlElement = base.CreateXmlElement(document, elementName);
-        System.Xml.XmlNode xmlNode = xmlElement.AppendChild(Name.CreateXmlElement(document, SqlHelpers.alr));
+        xmlElement.AppendChild(Name.CreateXmlElement(document, SqlHelpers.FieldNameElement));
         if (!string.IsNullOrEmpty(SourceColumn))
         {
-            xmlElement.AppendChild(SqlHelpers.CreateXmlElement(document, SqlHelpers.amn, SourceColumn));
+            xmlElement.AppendChild(SqlHelpers.CreateXmlElement(document, SqlHelpers.AltNameElement, SourceColumn));
         }
-        xmlElement.AppendChild(SqlHelpers.CreateXmlElement(document, SqlHelpers.amb, DataType));
+        xmlElement.AppendChild(SqlHelpers.CreateXmlElement(document, SqlHelpers.DataTypeElement, DataType));
         if (Size != 0)
         {
-            xmlElement.AppendChild(SqlHelpers.CreateXmlElement(document, SqlHelpers.amh, Size));
+            xmlElement.AppendChild(SqlHelpers.CreateXmlElement(document, SqlHelpers.SizeElement, Size));
         }
         if (Precision != 0)
         {
-            xmlElement.AppendChild(SqlHelpers.CreateXmlElement(document, SqlHelpers.ami, Precision));
+            xmlElement.AppendChild(SqlHelpers.CreateXmlElement(document, SqlHelpers.PrecisionElement, Precision));
         }
         if (Scale != 0)
         {
-            xmlElement.AppendChild(SqlHelpers.CreateXmlElement(document, SqlHelpers.amj, Scale));
+            xmlElement.AppendChild(SqlHelpers.CreateXmlElement(document, SqlHelpers.ScaleElement, Scale));
         }
-        xmlElement.AppendChild(SqlHelpers.CreateXmlElement(document, SqlHelpers.amo, Direction));
+        xmlElement.AppendChild(SqlHelpers.CreateXmlElement(document, SqlHelpers.DirectionElement, Direction));
         if (!string.IsNullOrEmpty(DisplayName))
         {
             xmlElement.AppendChild(SqlHelpers.CreateXmlElement(document, StringDecoder.Decode("", 59234), DisplayName));
@@ -498,12 +489,12 @@ internal class StoredParameter : CollectionItem
     internal override void LoadFromXml(System.Xml.XmlElement element)
     {
         base.LoadFromXml(element);
-        System.Xml.XmlElement xmlElement = SqlHelpers.FindChildElement(SqlHelpers.alr, element);
+        System.Xml.XmlElement xmlElement = SqlHelpers.FindChildElement(SqlHelpers.FieldNameElement, element);
         if (xmlElement != null)
         {
             Name.ReadXmlElement(xmlElement);
         }
-        string text = SqlHelpers.GetXmlValue(element, SqlHelpers.amn);
+        string text = SqlHelpers.GetXmlValue(element, SqlHelpers.AltNameElement);
         if (!string.IsNullOrEmpty(text))
         {
             sourceColumn = text;
@@ -512,7 +503,7 @@ internal class StoredParameter : CollectionItem
         {
             sourceColumn = "";
         }
-        text = SqlHelpers.GetXmlValue(element, SqlHelpers.amb);
+        text = SqlHelpers.GetXmlValue(element, SqlHelpers.DataTypeElement);
         if (text != null)
         {
             try
@@ -528,10 +519,10 @@ internal class StoredParameter : CollectionItem
                 }
                 else
                 {
-                    int num = int.Parse(text);
-                    if (num > 0 && num < SqlHelpers.DbTypeByIndex.Length)
+                    int index = int.Parse(text);
+                    if (index > 0 && index < SqlHelpers.DbTypeByIndex.Length)
                     {
-                        dataType = SqlHelpers.DbTypeByIndex[num];
+                        dataType = SqlHelpers.DbTypeByIndex[index];
                     }
                     else
                     {
@@ -544,7 +535,7 @@ internal class StoredParameter : CollectionItem
         {
             dataType = System.Data.DbType.Object;
         }
-        text = SqlHelpers.GetXmlValue(element, SqlHelpers.amh);
+        text = SqlHelpers.GetXmlValue(element, SqlHelpers.SizeElement);
         if (!string.IsNullOrEmpty(text))
         {
             size = int.Parse(text);
@@ -553,7 +544,7 @@ internal class StoredParameter : CollectionItem
         {
             size = 0;
         }
-        text = SqlHelpers.GetXmlValue(element, SqlHelpers.ami);
+        text = SqlHelpers.GetXmlValue(element, SqlHelpers.PrecisionElement);
         if (!string.IsNullOrEmpty(text))
         {
             precision = int.Parse(text);
@@ -562,7 +553,7 @@ internal class StoredParameter : CollectionItem
         {
             precision = 0;
         }
-        text = SqlHelpers.GetXmlValue(element, SqlHelpers.amj);
+        text = SqlHelpers.GetXmlValue(element, SqlHelpers.ScaleElement);
         if (!string.IsNullOrEmpty(text))
         {
             scale = int.Parse(text);
@@ -571,7 +562,7 @@ internal class StoredParameter : CollectionItem
         {
             scale = 0;
         }
-        text = SqlHelpers.GetXmlValue(element, SqlHelpers.amo);
+        text = SqlHelpers.GetXmlValue(element, SqlHelpers.DirectionElement);
         if (!string.IsNullOrEmpty(text))
         {
             direction = (System.Data.ParameterDirection)int.Parse(text);
@@ -580,7 +571,7 @@ internal class StoredParameter : CollectionItem
         {
             direction = System.Data.ParameterDirection.Input;
         }
-        text = SqlHelpers.GetXmlValue(element, SqlHelpers.alv);
+        text = SqlHelpers.GetXmlValue(element, SqlHelpers.FieldCommentElement);
         if (text != null)
         {
             displayName = text;
@@ -589,7 +580,7 @@ internal class StoredParameter : CollectionItem
         {
             displayName = "";
         }
-        text = SqlHelpers.GetXmlValue(element, SqlHelpers.alw);
+        text = SqlHelpers.GetXmlValue(element, SqlHelpers.CaptionElement);
         if (text != null)
         {
             defaultText = text;
@@ -618,7 +609,7 @@ internal class ParameterCollection : NodeCollection
 
     protected override string ItemElementName()
     {
-        return SqlHelpers.alz;
+        return SqlHelpers.ParameterElement;
     }
 
     internal override void OnSourceChanged(object source)
@@ -705,9 +696,7 @@ internal class ParameterOwner : ReportItem
             System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
             for (int i = 0; i < Parameters.Count; i++)
             {
-                int length = stringBuilder.Length;
-                int num = 0;
-                if (length > num)
+                if (stringBuilder.Length > 0)
                 {
                     stringBuilder.Append(StringDecoder.Decode("", 62727));
                 }
@@ -720,7 +709,7 @@ internal class ParameterOwner : ReportItem
 
     private void SetParameters(ParameterCollection value)
     {
-        if ((object)value != parameters)
+        if (value != parameters)
         {
             parameters.OnSourceChanged(value);
         }
@@ -766,8 +755,7 @@ internal class TypeRegistry
     {
         for (int i = 0; i < Count; i++)
         {
-            int num = string.Compare(name, types[i].Name, ignoreCase: true);
-            if (num == 0)
+            if (string.Compare(name, types[i].Name, ignoreCase: true) == 0)
             {
                 return this[i];
             }
@@ -855,9 +843,9 @@ internal partial class RecordCollection : ConfigNode
 
     internal int AddRecord(ClauseList2 record)
     {
-        int num = Items.AddClause(record.CastClause(Context));
+        int index = Items.AddClause(record.CastClause(Context));
         Suspend();
-        return num;
+        return index;
     }
 
     internal int AddByName(string name)
@@ -924,19 +912,19 @@ internal partial class RecordCollection : ConfigNode
 
     internal int RemoveRecord(ClauseList2 record)
     {
-        int num = Items.RemoveAndDispose(record);
+        int index = Items.RemoveAndDispose(record);
         Suspend();
-        return num;
+        return index;
     }
 
     internal int RemoveByName(string name)
     {
-        int num = IndexOfName(name);
-        if (num != -1)
+        int index = IndexOfName(name);
+        if (index != -1)
         {
-            RemoveRecord(this[num]);
+            RemoveRecord(this[index]);
         }
-        return num;
+        return index;
     }
 
     internal void RemoveAtRaw(int index)
