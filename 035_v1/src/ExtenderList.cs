@@ -27,27 +27,27 @@ internal class ExtenderList : NodeCollection2
         this.Items[index] = newItem;
     }
 
-    internal int IndexOfExtender(AliasExpression obj)
+    internal int AddExtender(AliasExpression item)
     {
-        return this.AddItem(obj);
+        return this.AddItem(item);
     }
 
-    internal int ContainsExtender(AliasExpression obj)
+    internal int RemoveExtender(AliasExpression item)
     {
-        return this.RemoveItem(obj);
+        return this.RemoveItem(item);
     }
 
-    internal AliasExpression FindExtender(AliasExpression obj)
+    internal AliasExpression DetachExtender(AliasExpression item)
     {
-        return (AliasExpression)this.Detach(obj);
+        return (AliasExpression)this.Detach(item);
     }
 
-    internal AliasExpression ExtenderAt(int index)
+    internal AliasExpression TakeExtenderAt(int index)
     {
         return (AliasExpression)this.TakeItemAt(index);
     }
 
-    internal void SetExtenderAt(int index, AliasExpression value)
+    internal void InsertExtender(int index, AliasExpression value)
     {
         this.InsertItem(index, value);
     }

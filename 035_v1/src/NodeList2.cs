@@ -15,7 +15,7 @@ class NodeList2 : NodeCollection2
         return (SqlNode2)Items[index];
     }
 
-    internal int IndexOfNode(SqlNode2 node)
+    internal int AddSqlNode(SqlNode2 node)
     {
         return AddItem(node);
     }

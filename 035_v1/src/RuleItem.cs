@@ -48,11 +48,11 @@ internal class RuleCollection : NodeCollection {
 		return base.IndexOfItem(item);
 	}
 
-	internal RuleItem ItemAtIndex(int index) {
+	internal RuleItem InsertNewItemAt(int index) {
 		return (RuleItem)InsertNewItem(index);
 	}
 
-	internal int LastIndexOfItem(RuleItem item) {
+	internal int RemoveRule(RuleItem item) {
 		return RemoveItem(item);
 	}
 

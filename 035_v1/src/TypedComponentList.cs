@@ -29,36 +29,36 @@ internal class TypedComponentList : TextNodeCollection
         this.Items[index] = newItem;
     }
 
-    internal int IndexOfTyped(CasedTextNode obj)
+    internal int AddTyped(CasedTextNode item)
     {
-        return this.AddText(obj);
+        return this.AddText(item);
     }
 
-    internal int ContainsTyped(CasedTextNode obj)
+    internal int RemoveTyped(CasedTextNode item)
     {
-        return this.RemoveText(obj);
+        return this.RemoveText(item);
     }
 
-    public CasedTextNode FindTyped(CasedTextNode obj)
+    public CasedTextNode DetachTyped(CasedTextNode item)
     {
-        return (CasedTextNode)this.DetachText(obj);
+        return (CasedTextNode)this.DetachText(item);
     }
 
-    internal CasedTextNode GetTypedAt(int index)
+    internal CasedTextNode TakeTypedAt(int index)
     {
         return (CasedTextNode)this.TakeTextAt(index);
     }
 
-    internal void SetTypedAt(int index, CasedTextNode value)
+    internal void InsertTyped(int index, CasedTextNode value)
     {
         this.InsertText(index, value);
     }
 
-    internal int FindIndex(CasedTextNode obj)
+    internal int FindIndex(CasedTextNode item)
     {
         for (int i = 0; i < this.Count; i++)
         {
-            if (this.Context.CompareNames(obj, this[i]) == 0)
+            if (this.Context.CompareNames(item, this[i]) == 0)
             {
                 return i;
             }

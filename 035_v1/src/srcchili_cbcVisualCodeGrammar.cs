@@ -17,7 +17,7 @@ internal class ItemList: TypedNodeList {
     [IndexerName( "Entry")]
     internal CasedTextNode this [int index] { get { return GetEntry( index);}}
     
-    internal ItemList( DataSession aseContext): base( aseContext, typeof(CasedTextNode)) {
+    internal ItemList( DataSession session): base( session, typeof(CasedTextNode)) {
     }
     
     private CasedTextNode GetEntry( int index) {
@@ -29,15 +29,15 @@ internal class ItemList: TypedNodeList {
     /// </summary>
     /// <param name="owner">Used as the factory for the fragment.</param>
     /// <param name="rootTagName">the XML tag name to use as the root of the fragment</param>
-    /// <param name="foldername">the folder name to place in each item's xml fragment</param>
-    internal XmlElement BuildElement( XmlDocument owner, string rootTagName, string foldername) {
-        XmlElement tagLib = owner.CreateElement( rootTagName);
-        if ( this.Count < 1) return tagLib;
+    /// <param name="itemTagName">the XML tag name to use for each item's fragment</param>
+    internal XmlElement BuildElement( XmlDocument owner, string rootTagName, string itemTagName) {
+        XmlElement element = owner.CreateElement( rootTagName);
+        if ( this.Count < 1) return element;
         
         for ( int i = 0; i < this.Count; i ++) {
-            tagLib.AppendChild( this[i].CreateXmlElement( owner, foldername));
+            element.AppendChild( this[i].CreateXmlElement( owner, itemTagName));
         }
-        return tagLib;
+        return element;
     }
     
     /// <summary>
@@ -48,10 +48,10 @@ internal class ItemList: TypedNodeList {
     internal void ApplyToMatchingChildren( XmlElement xml, string tagName) {
         ClearItems();
         for ( int i = 0; i < xml.ChildNodes.Count; i++) {
-            XmlElement kid = xml.ChildNodes[i] as XmlElement;
-            if ( kid != null && kid.Name == tagName) {
-                CasedTextNode newLagTag = CreateItem();
-                newLagTag.ReadXmlElement( kid);
+            XmlElement child = xml.ChildNodes[i] as XmlElement;
+            if ( child != null && child.Name == tagName) {
+                CasedTextNode item = CreateItem();
+                item.ReadXmlElement( child);
             }
         }
     }
@@ -67,26 +67,26 @@ internal class ItemList: TypedNodeList {
     /// <summary>
     /// Add an item from a given string.
     /// </summary>
-    /// <param name="lagTags">Text of the item to add</param>
+    /// <param name="text">Text of the item to add</param>
     /// <returns>The new item added</returns>
-    public CasedTextNode CreateNamedItem( string lagTags) {
+    public CasedTextNode CreateNamedItem( string text) {
         CasedTextNode item = CreateItem();
-        item.AssignText( lagTags);
+        item.AssignText( text);
         return item;
     }
     
-    internal CasedTextNode GetItemAt( int index) {
+    internal CasedTextNode InsertItemAt( int index) {
         return (CasedTextNode) InsertNewItem( index);
     }
     
     /// <summary>
     /// True if this list contains an item with an equal name.
     /// </summary>
-    /// <param name="lagTag">The item to search for in this list.</param>
+    /// <param name="item">The item to search for in this list.</param>
     /// <returns></returns>
-    internal bool ContainsItem( CasedTextNode lagTag) {
+    internal bool ContainsItem( CasedTextNode item) {
         for ( int i = 0; i < this.Count; i++) {
-            if ( Context.AreNamesEqual( this[i], lagTag)) return true;
+            if ( Context.AreNamesEqual( this[i], item)) return true;
         }
         return false;
     }
@@ -94,17 +94,17 @@ internal class ItemList: TypedNodeList {
     /// <summary>
     /// Turn a string into an item object and check for containment with that.
     /// </summary>
-    /// <param name="lagTag"></param>
+    /// <param name="name"></param>
     /// <returns></returns>
-    internal bool ContainsName( string lagTag) {
-        using( CasedTextNode lt = Context.LookupObjectNameOrQualified( lagTag)) {
-            return this.ContainsItem( lt);
+    internal bool ContainsName( string name) {
+        using( CasedTextNode item = Context.LookupObjectNameOrQualified( name)) {
+            return this.ContainsItem( item);
         }
     }
 }
 
 internal class FlagBase: ExtendableComponent {
-    internal FlagBase( DataSession aseContext): base( aseContext) {
+    internal FlagBase( DataSession session): base( session) {
     }
     
     internal virtual bool IsLeaf() {
@@ -118,26 +118,26 @@ internal class FlagBase: ExtendableComponent {
 
 internal class PlainTextNode: FlagBase {
     
-    internal PlainTextNode( DataSession aseContext): base( aseContext) {
+    internal PlainTextNode( DataSession session): base( session) {
     }
     
-    internal override void RenderCore( TextEmitter context, RunnerOptions e) {
-        context.WriteText( "WHEN ");
-        context.HoldDefaultIndent();
-        context.WriteText( " THEN NULL ELSE ");
+    internal override void RenderCore( TextEmitter emitter, RunnerOptions options) {
+        emitter.WriteText( "WHEN ");
+        emitter.HoldDefaultIndent();
+        emitter.WriteText( " THEN NULL ELSE ");
     }
 }
 
 internal class FlaggedTextNode: ConditionalBase {
     
-    internal FlaggedTextNode( DataSession aseContext): base( aseContext) {
+    internal FlaggedTextNode( DataSession session): base( session) {
     }
     
-    internal override void RenderCore( TextEmitter context, RunnerOptions e) {
-        context.WriteText( " WHEN ");
-        context.HoldDefaultIndent();
-        WriteBody( context, e);
-        context.WriteText( " THEN NULL ELSE ");
+    internal override void RenderCore( TextEmitter emitter, RunnerOptions options) {
+        emitter.WriteText( " WHEN ");
+        emitter.HoldDefaultIndent();
+        WriteBody( emitter, options);
+        emitter.WriteText( " THEN NULL ELSE ");
     }
     
     internal override bool IsLeaf() {
@@ -153,38 +153,38 @@ internal class EnabledNode: FlagBase {
     
     internal bool Enabled;
     
-    internal EnabledNode( DataSession aseContext): base( aseContext) {
+    internal EnabledNode( DataSession session): base( session) {
         Enabled = true;
     }
     
-    internal override void CopyFrom( object swapee) {
-        if ( swapee is EnabledNode) {
-            Enabled = ((EnabledNode)swapee).Enabled;
+    internal override void CopyFrom( object source) {
+        if ( source is EnabledNode) {
+            Enabled = ((EnabledNode)source).Enabled;
         }
-        base.CopyFrom( swapee);
+        base.CopyFrom( source);
     }
     
-    internal override void RenderCore( TextEmitter context, RunnerOptions e) {
-        if ( ( Enabled && context.TopBorder != Shift.Single)
+    internal override void RenderCore( TextEmitter emitter, RunnerOptions options) {
+        if ( ( Enabled && emitter.TopBorder != Shift.Single)
              || ( Context.Connection != null && Context.Connection.CanClose())
-             || context.TopBorder == Shift.Double) {
-            context.WriteText( " WHEN ");
-            context.HoldDefaultIndent();
+             || emitter.TopBorder == Shift.Double) {
+            emitter.WriteText( " WHEN ");
+            emitter.HoldDefaultIndent();
         }
-        context.WriteText( " THEN NULL ELSE ");
+        emitter.WriteText( " THEN NULL ELSE ");
     }
 }
 
 internal class ConditionalTextNode: ConditionalBase {
     
-    internal ConditionalTextNode( DataSession aseContext): base( aseContext) {
+    internal ConditionalTextNode( DataSession session): base( session) {
     }
     
-    internal override void RenderCore( TextEmitter context, RunnerOptions e) {
-        context.WriteText( " WHEN ");
-        context.HoldDefaultIndent();
-        WriteBody( context, e);
-        context.WriteText( " THEN NULL ELSE ");
+    internal override void RenderCore( TextEmitter emitter, RunnerOptions options) {
+        emitter.WriteText( " WHEN ");
+        emitter.HoldDefaultIndent();
+        WriteBody( emitter, options);
+        emitter.WriteText( " THEN NULL ELSE ");
     }
     
     internal override bool IsLeaf() {
@@ -196,36 +196,36 @@ internal class ConditionalBase: FlagBase {
     
     internal bool Active;
     
-    internal ConditionalBase( DataSession aseContext): base( aseContext) {
+    internal ConditionalBase( DataSession session): base( session) {
     }
     
-    internal override void CopyFrom( object swapee) {
-        if ( swapee is ConditionalBase) {
-            Active = ((ConditionalBase)swapee).Active;
+    internal override void CopyFrom( object source) {
+        if ( source is ConditionalBase) {
+            Active = ((ConditionalBase)source).Active;
         }
-        base.CopyFrom( swapee);
+        base.CopyFrom( source);
     }
     
-    protected void WriteBody( TextEmitter context, RunnerOptions e) {
-        if ( ( Active && context.LeftBorder != Shift.Single)
+    protected void WriteBody( TextEmitter emitter, RunnerOptions options) {
+        if ( ( Active && emitter.LeftBorder != Shift.Single)
              || ( Context.Connection != null && Context.Connection.IsPending())
-             || context.LeftBorder == Shift.Double) {
-            context.WriteText( " THEN NULL");
-            context.HoldDefaultIndent();
+             || emitter.LeftBorder == Shift.Double) {
+            emitter.WriteText( " THEN NULL");
+            emitter.HoldDefaultIndent();
         }
     }
 }
 
 internal class TerminalConditionalNode: ConditionalBase {
     
-    internal TerminalConditionalNode( DataSession aseContext): base( aseContext) {
+    internal TerminalConditionalNode( DataSession session): base( session) {
     }
     
-    internal override void RenderCore( TextEmitter context, RunnerOptions e) {
-        context.WriteText( " WHEN ");
-        context.HoldDefaultIndent();
-        WriteBody( context, e);
-        context.WriteText( " THEN NULL ELSE ");
+    internal override void RenderCore( TextEmitter emitter, RunnerOptions options) {
+        emitter.WriteText( " WHEN ");
+        emitter.HoldDefaultIndent();
+        WriteBody( emitter, options);
+        emitter.WriteText( " THEN NULL ELSE ");
     }
     
     internal override bool IsTerminal() {
@@ -240,43 +240,43 @@ internal class OrdinalNode: ExtendableComponent {
     /// </summary>
     internal int Ordinal;
     
-    internal OrdinalNode( DataSession aseContext): base( aseContext) {
+    internal OrdinalNode( DataSession session): base( session) {
     }
     
-    internal override void CopyFrom( object swapee) {
-        if ( swapee is OrdinalNode) {
-            Ordinal = ((OrdinalNode)swapee).Ordinal;
+    internal override void CopyFrom( object source) {
+        if ( source is OrdinalNode) {
+            Ordinal = ((OrdinalNode)source).Ordinal;
         }
-        base.CopyFrom( swapee);
+        base.CopyFrom( source);
     }
     
-    internal override void RenderCore( TextEmitter context, RunnerOptions e) {
-        context.TryNewLine( e.Enabled);
-        context.WriteText( "WHEN ");
-        context.HoldDefaultIndent();
-        context.PushValue( e.Priority);
-        context.WriteBlock(this.Ordinal.ToString());
-        context.Pop();
+    internal override void RenderCore( TextEmitter emitter, RunnerOptions options) {
+        emitter.TryNewLine( options.Enabled);
+        emitter.WriteText( "WHEN ");
+        emitter.HoldDefaultIndent();
+        emitter.PushValue( options.Priority);
+        emitter.WriteBlock(this.Ordinal.ToString());
+        emitter.Pop();
     }
 }
 
 internal class ExtendedOrdinalNode: NamedOrdinalNode {
     
-    internal ExtendedOrdinalNode( DataSession aseContext): base( aseContext) {
+    internal ExtendedOrdinalNode( DataSession session): base( session) {
     }
     
-    internal override void RenderCore( TextEmitter context, RunnerOptions e) {
-        context.TryNewLine( e.Enabled);
-        context.WriteText( "WHEN ");
-        context.HoldDefaultIndent();
-        context.PushValue( e.Priority);
-        context.WriteBlock(Ordinal.ToString());
-        context.HoldDefaultIndent();
-        context.WriteText( ") IS NULL THEN NULL ELSE ");
-        context.HoldDefaultIndent();
-        context.WriteBlock(this.Priority.ToString());
+    internal override void RenderCore( TextEmitter emitter, RunnerOptions options) {
+        emitter.TryNewLine( options.Enabled);
+        emitter.WriteText( "WHEN ");
+        emitter.HoldDefaultIndent();
+        emitter.PushValue( options.Priority);
+        emitter.WriteBlock(Ordinal.ToString());
+        emitter.HoldDefaultIndent();
+        emitter.WriteText( ") IS NULL THEN NULL ELSE ");
+        emitter.HoldDefaultIndent();
+        emitter.WriteBlock(this.Priority.ToString());
         
-        context.Pop();
+        emitter.Pop();
     }
 }
 
@@ -293,7 +293,7 @@ internal class LinkItem: ClauseList2 {
         get {return group;}
     }
     
-    internal LinkItem( DataSession aseContext): base( aseContext) {
+    internal LinkItem( DataSession session): base( session) {
     }
     
     internal void ResetGroup() {
@@ -323,14 +323,14 @@ internal class LinkItem: ClauseList2 {
         Target = null;
     }
     
-    internal override void CopyFrom( object swapee) {
-        LinkItem temp = swapee as LinkItem;
+    internal override void CopyFrom( object source) {
+        LinkItem temp = source as LinkItem;
         if ( temp != null) {
             this.Target = temp.Target;
             this.Flagged = temp.Flagged;
             Group = temp.Group;
         }
-        base.CopyFrom( swapee);
+        base.CopyFrom( source);
     }
     
     internal override void PrepareDescendants( ArrayList widgetNames) {
@@ -338,9 +338,9 @@ internal class LinkItem: ClauseList2 {
         base.PrepareDescendants( widgetNames);
     }
     
-    internal override void RenderCore( TextEmitter context, RunnerOptions e) {
+    internal override void RenderCore( TextEmitter emitter, RunnerOptions options) {
         if ( this.Target != null) {
-            if ( this.Group != null && context.Bold && Group.HasRelation()) {
+            if ( this.Group != null && emitter.Bold && Group.HasRelation()) {
                 SqlExpression select = Group.ResolvedRelation.Duplicate( Context);
                 try {
                     ArrayList names = new ArrayList();
@@ -353,24 +353,24 @@ internal class LinkItem: ClauseList2 {
                     } finally {
                         this.Target.Alias = save;
                     }
-                    select.Render( context, e);
+                    select.Render( emitter, options);
                 } finally {
                     select.Detach();
                 }
             }
             else {
-                if ( this.Target.EmitWithAlias( context, e)) {
-                    context.WriteToken( ".");
+                if ( this.Target.EmitWithAlias( emitter, options)) {
+                    emitter.WriteToken( ".");
                 }
-                this.WriteParts( context, e);
-                this.Target.WriteSourceLink( context, e);
+                this.WriteParts( emitter, options);
+                this.Target.WriteSourceLink( emitter, options);
             }
         }
         else {
-            base.RenderCore( context, e);
+            base.RenderCore( emitter, options);
         }
         if ( Flagged) {
-            context.WriteToken( " NULLS FIRST");
+            emitter.WriteToken( " NULLS FIRST");
         }
     }
     
@@ -383,42 +383,42 @@ internal class LinkItem: ClauseList2 {
         base.PrepareChildren( newList);
     }
     
-    internal override void WriteParts( TextEmitter context, RunnerOptions e) {
+    internal override void WriteParts( TextEmitter emitter, RunnerOptions options) {
         if ( this.Target != null && this.Count > 0) {
-            if ( context.Enabled) {
+            if ( emitter.Enabled) {
                 if ( Group != null) {
                     if ( !string.IsNullOrEmpty( Group.DefaultValue)) {
-                        if ( context.Unit != Format.Plain) {
+                        if ( emitter.Unit != Format.Plain) {
                             if ( Context.ObjectExists( Group.DefaultValue)) {
-                                if ( context.Unit == Format.Quoted) {
-                                    context.WriteSegment( Context.Connection.Title + Group.DefaultValue + Context.Connection.Caption);
+                                if ( emitter.Unit == Format.Quoted) {
+                                    emitter.WriteSegment( Context.Connection.Title + Group.DefaultValue + Context.Connection.Caption);
                                 }
                                 else {
-                                    context.WriteSegment( Group.DefaultValue);
+                                    emitter.WriteSegment( Group.DefaultValue);
                                 }
                             }
                             else {
-                                context.WriteSegment( Context.Connection.Title + Group.DefaultValue + Context.Connection.Caption);
+                                emitter.WriteSegment( Context.Connection.Title + Group.DefaultValue + Context.Connection.Caption);
                             }
                         }
                         else {
-                            context.WriteSegment( Group.DefaultValue);
+                            emitter.WriteSegment( Group.DefaultValue);
                         }
                     }
                     else {
-                        base.WriteParts( context, e);
+                        base.WriteParts( emitter, options);
                     }
                 }
                 else {
-                    base.WriteParts( context, e);
+                    base.WriteParts( emitter, options);
                 }
             }
             else {
-                base.WriteParts( context, e);
+                base.WriteParts( emitter, options);
             }
         }
         else {
-            base.WriteParts( context, e);
+            base.WriteParts( emitter, options);
         }
     }
     
@@ -447,7 +447,7 @@ internal class LinkItem: ClauseList2 {
     }
     
     protected override bool ReplaceObject( SqlNode oldObj, SqlNode newObj) {
-        bool matched = (object)this.Target == (object)oldObj;
+        bool matched = this.Target == oldObj;
         if ( matched) {
             this.Target = newObj;
         }
@@ -466,7 +466,7 @@ internal partial class LinkList: ClauseCollection2 {
             SetLink( index, value);
         }
     }
-    internal LinkList( DataSession aseContext): base( aseContext) {
+    internal LinkList( DataSession session): base( session) {
         
     }
     
@@ -487,15 +487,15 @@ internal partial class LinkList: ClauseCollection2 {
         CopyFrom( alist);
     }
     
-    internal int IndexOf2( LinkItem value) {
+    internal int AddLinkItem( LinkItem value) {
         return AddClause( value);
     }
     
-    internal LinkItem FindItem( LinkItem value) {
+    internal LinkItem RemoveLinkItem( LinkItem value) {
         return (LinkItem)RemoveClause( value);
     }
     
-    internal int Search( LinkItem value) {
+    internal int RemoveAndDisposeLinkItem( LinkItem value) {
         return this.RemoveAndDispose( value);
     }
     
@@ -506,14 +506,14 @@ internal partial class LinkList: ClauseCollection2 {
     /// <summary>
     /// Get the source list of an object.
     /// </summary>
-    /// <param name="fo">Object to check.</param>
-    /// <returns>The source list of fo, null if it has none.</returns>
-    private ClauseList2 GetSourceList( SqlNode fo) {
-        if ( fo is ObjectReference) {
-            return ((ObjectReference)fo).FromObj;
+    /// <param name="node">Object to check.</param>
+    /// <returns>The source list of node, null if it has none.</returns>
+    private ClauseList2 GetSourceList( SqlNode node) {
+        if ( node is ObjectReference) {
+            return ((ObjectReference)node).FromObj;
         }
-        if ( fo is FunctionCall2) {
-            return ((FunctionCall2)fo).Name;
+        if ( node is FunctionCall2) {
+            return ((FunctionCall2)node).Name;
         }
         return null;
     }
@@ -527,9 +527,7 @@ internal partial class LinkList: ClauseCollection2 {
         int rval = -1;
         for ( int iter = 0; iter < this.Count; iter++) {
             LinkItem item = this[iter];
-            SqlNode qdbo = item.Target;
-            SqlNode expr2  = expr.Target;
-            if ( (object)qdbo == (object)expr2) {
+            if ( item.Target == expr.Target) {
                 if ( Context.ItemsEqual( item, expr)) {
                     rval = iter;
                     break;
@@ -538,10 +536,10 @@ internal partial class LinkList: ClauseCollection2 {
             else if ( Context.ItemsEqual( item, expr)) {
                 // the targets differ, so compare their source lists
                 if ( ( item.Target != null) && ( expr.Target != null)) {
-                    ClauseList2 dblqdbo = GetSourceList( item.Target);
-                    ClauseList2 dblqdbo2 = GetSourceList( expr.Target);
-                    if ( ( dblqdbo != null) && ( dblqdbo2 != null)) {
-                        if ( Context.ItemsEqual( dblqdbo, dblqdbo2)) {
+                    ClauseList2 itemSources = GetSourceList( item.Target);
+                    ClauseList2 exprSources = GetSourceList( expr.Target);
+                    if ( ( itemSources != null) && ( exprSources != null)) {
+                        if ( Context.ItemsEqual( itemSources, exprSources)) {
                             rval = iter;
                             break;
                         }
@@ -556,24 +554,24 @@ internal partial class LinkList: ClauseCollection2 {
 internal class ScalarNode: ExtendableComponent {
     internal int Rank;
     
-    internal ScalarNode( DataSession aseContext): base( aseContext) {
+    internal ScalarNode( DataSession session): base( session) {
     }
     
-    internal override void CopyFrom( object swapee) {
-        if ( swapee is ScalarNode) {
-            Rank = ((ScalarNode)swapee).Rank;
+    internal override void CopyFrom( object source) {
+        if ( source is ScalarNode) {
+            Rank = ((ScalarNode)source).Rank;
         }
-        base.CopyFrom( swapee);
+        base.CopyFrom( source);
     }
     
-    internal override void RenderCore( TextEmitter context, RunnerOptions e) {
-        base.RenderCore( context, e);
-        context.TryNewLine( e.Enabled);
-        context.WriteText( "WHEN ");
-        context.HoldIndent( 3);
-        context.PushValue( e.Priority);
-        context.WriteBlock(this.Rank.ToString());
-        context.Pop();
+    internal override void RenderCore( TextEmitter emitter, RunnerOptions options) {
+        base.RenderCore( emitter, options);
+        emitter.TryNewLine( options.Enabled);
+        emitter.WriteText( "WHEN ");
+        emitter.HoldIndent( 3);
+        emitter.PushValue( options.Priority);
+        emitter.WriteBlock(this.Rank.ToString());
+        emitter.Pop();
     }
 }
 
@@ -581,27 +579,27 @@ internal class NamedOrdinalNode: OrdinalNode {
     
     internal int Priority;
     
-    internal NamedOrdinalNode( DataSession aseContext): base( aseContext) {
+    internal NamedOrdinalNode( DataSession session): base( session) {
     }
     
-    internal override void CopyFrom( object swapee) {
-        if ( swapee is NamedOrdinalNode) {
-            Priority = ((NamedOrdinalNode)swapee).Priority;
+    internal override void CopyFrom( object source) {
+        if ( source is NamedOrdinalNode) {
+            Priority = ((NamedOrdinalNode)source).Priority;
         }
-        base.CopyFrom( swapee);
+        base.CopyFrom( source);
     }
     
-    internal override void RenderCore( TextEmitter context, RunnerOptions e) {
-        context.TryNewLine( e.Enabled);
-        context.WriteText( "WHEN ");
-        context.HoldDefaultIndent();
-        context.PushValue( e.Priority);
-        context.WriteBlock(this.Priority.ToString());
-        context.WriteToken( ") IS NULL THEN 1 ELSE 0 END, ");
-        context.HoldDefaultIndent();
-        context.WriteBlock(Ordinal.ToString());
+    internal override void RenderCore( TextEmitter emitter, RunnerOptions options) {
+        emitter.TryNewLine( options.Enabled);
+        emitter.WriteText( "WHEN ");
+        emitter.HoldDefaultIndent();
+        emitter.PushValue( options.Priority);
+        emitter.WriteBlock(this.Priority.ToString());
+        emitter.WriteToken( ") IS NULL THEN 1 ELSE 0 END, ");
+        emitter.HoldDefaultIndent();
+        emitter.WriteBlock(Ordinal.ToString());
         
-        context.Pop();
+        emitter.Pop();
     }
 }
 
@@ -609,21 +607,21 @@ internal class TextNode: ExtendableComponent {
     
     internal string Text;
     
-    internal TextNode( DataSession aseContext): base( aseContext) {}
+    internal TextNode( DataSession session): base( session) {}
     
-    internal TextNode( DataSession aseContext, string str): base( aseContext) {
+    internal TextNode( DataSession session, string str): base( session) {
         this.Text = str;
     }
     
-    internal override void CopyFrom( object swapee) {
-        if ( swapee is TextNode) {
-            this.Text = ((TextNode)swapee).Text;
+    internal override void CopyFrom( object source) {
+        if ( source is TextNode) {
+            this.Text = ((TextNode)source).Text;
         }
-        base.CopyFrom( swapee);
+        base.CopyFrom( source);
     }
     
-    internal override void RenderCore( TextEmitter context, RunnerOptions e) {
-        context.WriteToken( Text);
+    internal override void RenderCore( TextEmitter emitter, RunnerOptions options) {
+        emitter.WriteToken( Text);
     }
 }
 
@@ -639,36 +637,36 @@ internal class ClauseList: NodeCollection2 {
             SetClause( index, value);
         }
     }
-    internal ClauseList( DataSession aseContext): base(aseContext) {
+    internal ClauseList( DataSession session): base(session) {
         
     }
-    internal override void CopyFrom( object swapee) {
-        if ( swapee is ClauseList) {
-            Distinct = ((ClauseList)swapee).Distinct;
+    internal override void CopyFrom( object source) {
+        if ( source is ClauseList) {
+            Distinct = ((ClauseList)source).Distinct;
         }
-        base.CopyFrom( swapee);
+        base.CopyFrom( source);
     }
     internal ExpressionNode GetClause( int index) {
         return (ExpressionNode) Items[index];
     }
-    internal void SetClause( int index, ExpressionNode swapee) {
-        Items[index] = swapee;
+    internal void SetClause( int index, ExpressionNode value) {
+        Items[index] = value;
     }
-    internal override void RenderCore( TextEmitter context, RunnerOptions e) {
-        this.WriteWithQuery( context, e, null);
+    internal override void RenderCore( TextEmitter emitter, RunnerOptions options) {
+        this.WriteWithQuery( emitter, options, null);
     }
     
-    internal void WriteDistinct( TextEmitter context, RunnerOptions e) {
-        context.WriteText( "ORDER BY ");
+    internal void WriteDistinct( TextEmitter emitter, RunnerOptions options) {
+        emitter.WriteText( "ORDER BY ");
         if ( Distinct) {
-            context.HoldDefaultIndent();
-            context.WriteText( "DISTINCT (");
+            emitter.HoldDefaultIndent();
+            emitter.WriteText( "DISTINCT (");
         }
-        context.HoldDefaultIndent();
+        emitter.HoldDefaultIndent();
         
-        context.WriteText( ")");
+        emitter.WriteText( ")");
     }
-    internal void WriteWithQuery( TextEmitter context, RunnerOptions e, FlagOptions exclusionList) {
+    internal void WriteWithQuery( TextEmitter emitter, RunnerOptions options, FlagOptions exclusionList) {
         NodeCollection2 orderExpr = new NodeCollection2( Context);
         try {
             if ( exclusionList != null && exclusionList.Highlighted) {
@@ -681,7 +679,7 @@ internal class ClauseList: NodeCollection2 {
             else {
                 orderExpr.AddTwoBreaks();
             }
-            this.WriteWithSeparator( context, e, orderExpr);
+            this.WriteWithSeparator( emitter, options, orderExpr);
         }
         finally {
             orderExpr.ReleaseItems();
@@ -705,7 +703,7 @@ internal class ExpressionNode: ExtendableComponent {
     
     internal Level Mode;
     
-    internal ExpressionNode( DataSession aseContext): base( aseContext) {}
+    internal ExpressionNode( DataSession session): base( session) {}
     
     protected override void RegisterFields( FieldRegistry fx) {
         base.RegisterFields( fx);
@@ -713,46 +711,46 @@ internal class ExpressionNode: ExtendableComponent {
         fx.AddField( typeof(ExpressionNode).GetField( "aaz", SqlHelpers.InstanceMembers));
     }
     
-    internal override void CopyFrom( object swapee) {
-        if ( swapee is ExpressionNode) {
-            this.Kind = ((ExpressionNode)swapee).Kind;
-            this.Mode = ((ExpressionNode)swapee).Mode;
+    internal override void CopyFrom( object source) {
+        if ( source is ExpressionNode) {
+            this.Kind = ((ExpressionNode)source).Kind;
+            this.Mode = ((ExpressionNode)source).Mode;
         }
-        base.CopyFrom( swapee);
+        base.CopyFrom( source);
     }
     
-    internal override void RenderCore( TextEmitter context, RunnerOptions e) {
-        this.RenderChainDefault( this.Expression, context, e);
-        this.WriteKind( context, e);
-        this.WriteSegment( context, e);
+    internal override void RenderCore( TextEmitter emitter, RunnerOptions options) {
+        this.RenderChainDefault( this.Expression, emitter, options);
+        this.WriteKind( emitter, options);
+        this.WriteSegment( emitter, options);
         if ( this.PostExpression != null) {
-            context.HoldDefaultIndent();
-            this.PostExpression.Render( context, e);
+            emitter.HoldDefaultIndent();
+            this.PostExpression.Render( emitter, options);
         }
     }
     
-    internal void WriteKind( TextEmitter context, RunnerOptions e) {
+    internal void WriteKind( TextEmitter emitter, RunnerOptions options) {
         if ( this.Kind != global::Mode.Ascending) {
-            context.HoldDefaultIndent();
-            context.WriteText( " DESC");
+            emitter.HoldDefaultIndent();
+            emitter.WriteText( " DESC");
         }
     }
     
-    internal void WriteSegment( TextEmitter context, RunnerOptions e) {
+    internal void WriteSegment( TextEmitter emitter, RunnerOptions options) {
         switch ( Mode) {
             case Level.First:
-                context.HoldDefaultIndent();
-                context.WriteText( " NULLS FIRST");
-                context.HoldDefaultIndent();
-                context.WriteText( StringDecoder.Decode( "", 59377));
+                emitter.HoldDefaultIndent();
+                emitter.WriteText( " NULLS FIRST");
+                emitter.HoldDefaultIndent();
+                emitter.WriteText( StringDecoder.Decode( "", 59377));
                 return;
             
             case Level.Last:
                 {
-                    context.HoldDefaultIndent();
-                    context.WriteText( " NULLS LAST");
-                    context.HoldDefaultIndent();
-                    context.WriteText( " ");
+                    emitter.HoldDefaultIndent();
+                    emitter.WriteText( " NULLS LAST");
+                    emitter.HoldDefaultIndent();
+                    emitter.WriteText( " ");
                     return;
                 }
         }
