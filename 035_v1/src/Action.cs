@@ -4,7 +4,7 @@ internal class Action : ExtendableComponent
     public CasedTextNode Name;
     public ExtenderList ColumnNamesList;
     internal BlockNode SubQuery;
-    internal Action(DataSession e) : base(e)
+    internal Action(DataSession session) : base(session)
     {
         ColumnScope = new FieldDefinitionList(null, Context);
     }
@@ -13,34 +13,34 @@ internal class Action : ExtendableComponent
         ColumnScope.Dispose();
         Detach();
     }
-    protected override void RegisterFields(FieldRegistry e)
+    protected override void RegisterFields(FieldRegistry registry)
     {
-        base.RegisterFields(e);
-        e.AddField(typeof(Action).GetField(StringDecoder.Decode("", 60186), SqlHelpers.InstanceMembers));
-        e.AddField(typeof(Action).GetField(StringDecoder.Decode("", 58556), SqlHelpers.InstanceMembers));
-        e.AddField(typeof(Action).GetField(StringDecoder.Decode("", 63741), SqlHelpers.InstanceMembers));
+        base.RegisterFields(registry);
+        registry.AddField(typeof(Action).GetField(StringDecoder.Decode("", 60186), SqlHelpers.InstanceMembers));
+        registry.AddField(typeof(Action).GetField(StringDecoder.Decode("", 58556), SqlHelpers.InstanceMembers));
+        registry.AddField(typeof(Action).GetField(StringDecoder.Decode("", 63741), SqlHelpers.InstanceMembers));
     }
-    internal override void RenderCore(TextEmitter e, RunnerOptions i)
+    internal override void RenderCore(TextEmitter emitter, RunnerOptions options)
     {
-        RenderChainDefault(Name, e, i);
+        RenderChainDefault(Name, emitter, options);
         if (ColumnNamesList != null)
         {
-            e.WriteToken(StringDecoder.Decode("", 60317));
-            e.PushValue(i.Priority);
-            NodeCollection2 x = new NodeCollection2(Context);
-            x.AddToken(StringDecoder.Decode("", 62727));
-            x.AddTwoBreaks();
-            ColumnNamesList.WriteWithSeparator(e, i, x);
-            x.ReleaseItems();
-            e.Pop();
-            e.WriteToken(StringDecoder.Decode("", 58385));
+            emitter.WriteToken(StringDecoder.Decode("", 60317));
+            emitter.PushValue(options.Priority);
+            NodeCollection2 separator = new NodeCollection2(Context);
+            separator.AddToken(StringDecoder.Decode("", 62727));
+            separator.AddTwoBreaks();
+            ColumnNamesList.WriteWithSeparator(emitter, options, separator);
+            separator.ReleaseItems();
+            emitter.Pop();
+            emitter.WriteToken(StringDecoder.Decode("", 58385));
         }
-        e.HoldDefaultIndent();
-        e.WriteTextHeldDefault(StringDecoder.Decode("", 59930));
-        e.WriteToken(StringDecoder.Decode("", 60317));
-        e.PushValue(i.Priority);
-        RenderChainDefault(SubQuery, e, e.Suffix);
-        e.Pop();
-        e.WriteToken(StringDecoder.Decode("", 58385));
+        emitter.HoldDefaultIndent();
+        emitter.WriteTextHeldDefault(StringDecoder.Decode("", 59930));
+        emitter.WriteToken(StringDecoder.Decode("", 60317));
+        emitter.PushValue(options.Priority);
+        RenderChainDefault(SubQuery, emitter, emitter.Suffix);
+        emitter.Pop();
+        emitter.WriteToken(StringDecoder.Decode("", 58385));
     }
 }

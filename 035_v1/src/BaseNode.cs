@@ -1,12 +1,12 @@
 internal class BaseNode : ExtendableComponent
 {
     internal WithTiesNode WithTies;
-    internal BaseNode(DataSession e) : base(e)
+    internal BaseNode(DataSession session) : base(session)
     {
     }
-    protected override void RegisterFields(FieldRegistry e)
+    protected override void RegisterFields(FieldRegistry registry)
     {
-        base.RegisterFields(e);
-        e.AddField(GetType().GetField(StringDecoder.Decode("", 62626), SqlHelpers.InstanceMembers));
+        base.RegisterFields(registry);
+        registry.AddField(GetType().GetField(StringDecoder.Decode("", 62626), SqlHelpers.InstanceMembers));
     }
 }

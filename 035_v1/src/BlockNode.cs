@@ -2,45 +2,45 @@ internal class BlockNode : FragmentList
 {
     internal ExpressionList4 WithClause;
     internal ClauseList OrderBy;
-    internal BlockNode(DataSession e) : base(e)
+    internal BlockNode(DataSession session) : base(session)
     {
     }
-    protected override void RegisterFields(FieldRegistry e)
+    protected override void RegisterFields(FieldRegistry registry)
     {
-        base.RegisterFields(e);
-        e.AddField(typeof(BlockNode).GetField(StringDecoder.Decode("", 58300), SqlHelpers.InstanceMembers));
-        e.AddField(typeof(BlockNode).GetField(StringDecoder.Decode("", 61822), SqlHelpers.InstanceMembers));
+        base.RegisterFields(registry);
+        registry.AddField(typeof(BlockNode).GetField(StringDecoder.Decode("", 58300), SqlHelpers.InstanceMembers));
+        registry.AddField(typeof(BlockNode).GetField(StringDecoder.Decode("", 61822), SqlHelpers.InstanceMembers));
     }
-    internal override void RenderCore(TextEmitter e, RunnerOptions i)
+    internal override void RenderCore(TextEmitter emitter, RunnerOptions options)
     {
-        WriteWithClause(e, i);
-        WriteQueryBase(e, i);
-        WriteQueryOrderBy(e, i);
+        WriteWithClause(emitter, options);
+        WriteQueryBase(emitter, options);
+        WriteQueryOrderBy(emitter, options);
     }
-    internal void WriteWithClause(TextEmitter e, RunnerOptions i)
+    internal void WriteWithClause(TextEmitter emitter, RunnerOptions options)
     {
         if (WithClause == null)
         {
             return;
         }
-        WithClause.Render(e, i);
-        e.TryNewLine(i.Enabled);
+        WithClause.Render(emitter, options);
+        emitter.TryNewLine(options.Enabled);
     }
-    internal void WriteQueryBase(TextEmitter e, RunnerOptions i)
+    internal void WriteQueryBase(TextEmitter emitter, RunnerOptions options)
     {
-        base.RenderCore(e, i);
+        base.RenderCore(emitter, options);
     }
-    internal void WriteQueryOrderBy(TextEmitter e, RunnerOptions i)
+    internal void WriteQueryOrderBy(TextEmitter emitter, RunnerOptions options)
     {
         if (OrderBy == null)
         {
             return;
         }
-        e.TryNewLine(i.Enabled);
-        OrderBy.WriteDistinct(e, i);
-        e.PushValue(i.Priority);
-        e.TryNewLine(i.Paused);
-        OrderBy.WriteWithQuery(e, i, i.FinalStage);
-        e.Pop();
+        emitter.TryNewLine(options.Enabled);
+        OrderBy.WriteDistinct(emitter, options);
+        emitter.PushValue(options.Priority);
+        emitter.TryNewLine(options.Paused);
+        OrderBy.WriteWithQuery(emitter, options, options.FinalStage);
+        emitter.Pop();
     }
 }

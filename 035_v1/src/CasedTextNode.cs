@@ -23,9 +23,9 @@ class CasedTextNode : TextNode2
 
 	#region Copies-------------------------------------
 
-	internal CasedTextNode CloneCasedText (DataSession span)
+	internal CasedTextNode CloneCasedText (DataSession session)
 	{
-		return (CasedTextNode)this.CloneNode (span);
+		return (CasedTextNode)this.CloneNode (session);
 	}
 	#endregion
 
@@ -96,19 +96,19 @@ class CasedTextNode : TextNode2
 			KeepCase = name == StringDecoder.Decode ("", 58735);
 	}
 
-	internal override void CopyFrom (object span)
+	internal override void CopyFrom (object source)
 	{
-		base.CopyFrom (span);
+		base.CopyFrom (source);
 
-		CasedTextNode copyfrom = span as CasedTextNode;
+		CasedTextNode other = source as CasedTextNode;
 
-		if (copyfrom == null)
+		if (other == null)
 			return;
 
-		_keepCase = copyfrom.KeepCase;
+		_keepCase = other.KeepCase;
 
-		if (Context == copyfrom.Context)
-			_isKnown = copyfrom.IsKnown;
+		if (Context == other.Context)
+			_isKnown = other.IsKnown;
 		else
 			UpdateIsKnown ();
 	}

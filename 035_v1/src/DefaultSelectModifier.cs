@@ -1,6 +1,6 @@
 internal class DefaultSelectModifier : SelectModifier
 {
-    internal DefaultSelectModifier(DataSession e) : base(e)
+    internal DefaultSelectModifier(DataSession session) : base(session)
     {
     }
 }

@@ -1,41 +1,41 @@
 internal class ExpressionList4 : NodeCollection2
 {
     public LabelNode Recursive;
-    internal ExpressionList4(DataSession e) : base(e)
+    internal ExpressionList4(DataSession session) : base(session)
     {
     }
-    protected override void RegisterFields(FieldRegistry e)
+    protected override void RegisterFields(FieldRegistry registry)
     {
-        base.RegisterFields(e);
-        e.AddField(typeof(ExpressionList4).GetField(StringDecoder.Decode("", 57807), SqlHelpers.InstanceMembers));
+        base.RegisterFields(registry);
+        registry.AddField(typeof(ExpressionList4).GetField(StringDecoder.Decode("", 57807), SqlHelpers.InstanceMembers));
     }
-    internal override void RenderCore(TextEmitter e, RunnerOptions i)
+    internal override void RenderCore(TextEmitter emitter, RunnerOptions options)
     {
-        e.WriteText(StringDecoder.Decode("", 60024));
+        emitter.WriteText(StringDecoder.Decode("", 60024));
         if (Recursive != null)
         {
-            e.HoldDefaultIndent();
-            Recursive.Render(e, i);
+            emitter.HoldDefaultIndent();
+            Recursive.Render(emitter, options);
         }
-        e.PushValue(i.Priority);
+        emitter.PushValue(options.Priority);
         try
         {
-            e.TryNewLine(i.Paused);
-            NodeCollection2 x = new NodeCollection2(Context);
+            emitter.TryNewLine(options.Paused);
+            NodeCollection2 separator = new NodeCollection2(Context);
             try
             {
-                x.AddToken(StringDecoder.Decode("", 62727));
-                x.AddNewline();
-                WriteWithSeparator(e, i, x);
+                separator.AddToken(StringDecoder.Decode("", 62727));
+                separator.AddNewline();
+                WriteWithSeparator(emitter, options, separator);
             }
             finally
             {
-                x.ReleaseItems();
+                separator.ReleaseItems();
             }
         }
         finally
         {
-            e.Pop();
+            emitter.Pop();
         }
     }
 }

@@ -1,11 +1,11 @@
 internal class FirstSelectModifier : SelectModifier
 {
-    internal FirstSelectModifier(DataSession e) : base(e)
+    internal FirstSelectModifier(DataSession session) : base(session)
     {
     }
-    internal override void RenderCore(TextEmitter e, RunnerOptions i)
+    internal override void RenderCore(TextEmitter emitter, RunnerOptions options)
     {
-        e.HoldDefaultIndent();
-        e.WriteText(StringDecoder.Decode("", 60247));
+        emitter.HoldDefaultIndent();
+        emitter.WriteText(StringDecoder.Decode("", 60247));
     }
 }

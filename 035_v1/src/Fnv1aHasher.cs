@@ -5,17 +5,17 @@ using System.Security.Cryptography;
 
 internal sealed class Fnv1aHasher
 {
-	internal static uint ComputeHash(string rtcTitle)
+	internal static uint ComputeHash(string text)
 	{
-		uint num = default(uint);
-		if (rtcTitle != null)
+		uint hash = default(uint);
+		if (text != null)
 		{
-			num = 2166136261U;
-			for (int i = 0; i < rtcTitle.Length; i++)
+			hash = 2166136261U;
+			for (int i = 0; i < text.Length; i++)
 			{
-				num = (((uint)rtcTitle[i] ^ num) * 16777619U);
+				hash = (((uint)text[i] ^ hash) * 16777619U);
 			}
 		}
-		return num;
+		return hash;
 	}
 }

@@ -1,11 +1,11 @@
 internal class FourthSelectModifier : SelectModifier
 {
-    internal FourthSelectModifier(DataSession e) : base(e)
+    internal FourthSelectModifier(DataSession session) : base(session)
     {
     }
-    internal override void RenderCore(TextEmitter e, RunnerOptions i)
+    internal override void RenderCore(TextEmitter emitter, RunnerOptions options)
     {
-        e.HoldDefaultIndent();
-        e.WriteText(StringDecoder.Decode("", 59537));
+        emitter.HoldDefaultIndent();
+        emitter.WriteText(StringDecoder.Decode("", 59537));
     }
 }

@@ -8,48 +8,48 @@ internal class FragmentMatch : SqlFragment
     internal SelectAllList GroupBy;
     internal SqlExpression Having;
     internal ClauseList OrderBy;
-    internal FragmentMatch(DataSession e) : base(e)
+    internal FragmentMatch(DataSession session) : base(session)
     {
-        Scope = new FieldDefinitionList(null, e);
+        Scope = new FieldDefinitionList(null, session);
     }
     internal void ReleaseScope()
     {
         Scope.Dispose();
         Detach();
     }
-    protected override void RegisterFields(FieldRegistry e)
+    protected override void RegisterFields(FieldRegistry registry)
     {
-        base.RegisterFields(e);
-        e.AddField(typeof(FragmentMatch).GetField(StringDecoder.Decode("", 60956), SqlHelpers.InstanceMembers));
-        e.AddField(typeof(FragmentMatch).GetField(StringDecoder.Decode("", 58012), SqlHelpers.InstanceMembers));
-        e.AddField(typeof(FragmentMatch).GetField(StringDecoder.Decode("", 62453), SqlHelpers.InstanceMembers));
-        e.AddField(typeof(FragmentMatch).GetField(StringDecoder.Decode("", 62018), SqlHelpers.InstanceMembers));
-        e.AddField(typeof(FragmentMatch).GetField(StringDecoder.Decode("", 57743), SqlHelpers.InstanceMembers));
-        e.AddField(typeof(FragmentMatch).GetField(StringDecoder.Decode("", 59924), SqlHelpers.InstanceMembers));
-        e.AddField(typeof(FragmentMatch).GetField(StringDecoder.Decode("", 61822), SqlHelpers.InstanceMembers));
+        base.RegisterFields(registry);
+        registry.AddField(typeof(FragmentMatch).GetField(StringDecoder.Decode("", 60956), SqlHelpers.InstanceMembers));
+        registry.AddField(typeof(FragmentMatch).GetField(StringDecoder.Decode("", 58012), SqlHelpers.InstanceMembers));
+        registry.AddField(typeof(FragmentMatch).GetField(StringDecoder.Decode("", 62453), SqlHelpers.InstanceMembers));
+        registry.AddField(typeof(FragmentMatch).GetField(StringDecoder.Decode("", 62018), SqlHelpers.InstanceMembers));
+        registry.AddField(typeof(FragmentMatch).GetField(StringDecoder.Decode("", 57743), SqlHelpers.InstanceMembers));
+        registry.AddField(typeof(FragmentMatch).GetField(StringDecoder.Decode("", 59924), SqlHelpers.InstanceMembers));
+        registry.AddField(typeof(FragmentMatch).GetField(StringDecoder.Decode("", 61822), SqlHelpers.InstanceMembers));
     }
-    internal override void RenderCore(TextEmitter e, RunnerOptions i)
+    internal override void RenderCore(TextEmitter emitter, RunnerOptions options)
     {
-        WriteSelectHead(e, i);
-        WriteFrom(e, i);
-        WriteWhere(e, i);
-        WriteGroupBy(e, i);
-        WriteHaving(e, i);
-        WriteOrderBy(e, i);
+        WriteSelectHead(emitter, options);
+        WriteFrom(emitter, options);
+        WriteWhere(emitter, options);
+        WriteGroupBy(emitter, options);
+        WriteHaving(emitter, options);
+        WriteOrderBy(emitter, options);
     }
-    internal void WriteSelectHead(TextEmitter e, RunnerOptions i)
+    internal void WriteSelectHead(TextEmitter emitter, RunnerOptions options)
     {
-        e.WriteText(StringDecoder.Decode("", 59159));
-        e.PushValue(i.Priority);
-        WriteSelectMode(e, i);
-        if (i.Paused)
+        emitter.WriteText(StringDecoder.Decode("", 59159));
+        emitter.PushValue(options.Priority);
+        WriteSelectMode(emitter, options);
+        if (options.Paused)
         {
-            e.NewLine();
+            emitter.NewLine();
         }
-        WriteSelectItems(e, i);
-        e.Pop();
+        WriteSelectItems(emitter, options);
+        emitter.Pop();
     }
-    internal void WriteSelectItems(TextEmitter e, RunnerOptions i)
+    internal void WriteSelectItems(TextEmitter emitter, RunnerOptions options)
     {
         if (SelectItems == null)
         {
@@ -59,105 +59,105 @@ internal class FragmentMatch : SqlFragment
         {
             return;
         }
-        if (!i.Paused)
+        if (!options.Paused)
         {
-            e.HoldDefaultIndent();
+            emitter.HoldDefaultIndent();
         }
-        NodeCollection2 x = new NodeCollection2(Context);
+        NodeCollection2 separator = new NodeCollection2(Context);
         try
         {
-            if (i.PrimaryStage.Highlighted)
+            if (options.PrimaryStage.Highlighted)
             {
-                x.AddNewline();
+                separator.AddNewline();
             }
-            x.AddToken(StringDecoder.Decode("", 62727));
-            if (i.PrimaryStage.Shadowed)
+            separator.AddToken(StringDecoder.Decode("", 62727));
+            if (options.PrimaryStage.Shadowed)
             {
-                x.AddNewline();
+                separator.AddNewline();
             }
             else
             {
-                x.AddTwoBreaks();
+                separator.AddTwoBreaks();
             }
-            SelectItems.WriteWithSeparator(e, i, x);
+            SelectItems.WriteWithSeparator(emitter, options, separator);
         }
         finally
         {
-            x.ReleaseItems();
+            separator.ReleaseItems();
         }
     }
-    internal void WriteFrom(TextEmitter e, RunnerOptions i)
+    internal void WriteFrom(TextEmitter emitter, RunnerOptions options)
     {
         if (From == null)
         {
             return;
         }
-        e.ConditionalNewLine(i.Enabled, 0);
-        e.WriteText(StringDecoder.Decode("", 62453));
-        e.PushValue(i.Priority);
-        e.TryNewLine(i.Paused);
-        From.Render(e, i);
-        e.Pop();
+        emitter.ConditionalNewLine(options.Enabled, 0);
+        emitter.WriteText(StringDecoder.Decode("", 62453));
+        emitter.PushValue(options.Priority);
+        emitter.TryNewLine(options.Paused);
+        From.Render(emitter, options);
+        emitter.Pop();
     }
-    internal void WriteWhere(TextEmitter e, RunnerOptions i)
+    internal void WriteWhere(TextEmitter emitter, RunnerOptions options)
     {
         if (Where == null)
         {
             return;
         }
-        e.ConditionalNewLine(i.Enabled, 0);
-        e.WriteText(StringDecoder.Decode("", 62018));
-        e.PushValue(i.Priority);
-        e.TryNewLine(i.Paused);
-        Where.WriteWithOptions(e, i, i.GaugeSetting, 0);
-        e.Pop();
+        emitter.ConditionalNewLine(options.Enabled, 0);
+        emitter.WriteText(StringDecoder.Decode("", 62018));
+        emitter.PushValue(options.Priority);
+        emitter.TryNewLine(options.Paused);
+        Where.WriteWithOptions(emitter, options, options.GaugeSetting, 0);
+        emitter.Pop();
     }
-    internal void WriteGroupBy(TextEmitter e, RunnerOptions i)
+    internal void WriteGroupBy(TextEmitter emitter, RunnerOptions options)
     {
         if (GroupBy == null)
         {
             return;
         }
-        e.ConditionalNewLine(i.Enabled, 1);
-        GroupBy.EmitBlock(e, i);
-        e.PushValue(i.Priority);
-        e.TryNewLine(i.Paused);
-        GroupBy.Render(e, i);
-        e.Pop();
+        emitter.ConditionalNewLine(options.Enabled, 1);
+        GroupBy.EmitBlock(emitter, options);
+        emitter.PushValue(options.Priority);
+        emitter.TryNewLine(options.Paused);
+        GroupBy.Render(emitter, options);
+        emitter.Pop();
     }
-    internal void WriteHaving(TextEmitter e, RunnerOptions i)
+    internal void WriteHaving(TextEmitter emitter, RunnerOptions options)
     {
         if (Having == null)
         {
             return;
         }
-        e.ConditionalNewLine(i.Enabled, 1);
-        e.WriteText(StringDecoder.Decode("", 59924));
-        e.PushValue(i.Priority);
-        e.TryNewLine(i.Paused);
-        Having.WriteWithOptions(e, i, i.TertiaryGauge, 0);
-        e.Pop();
+        emitter.ConditionalNewLine(options.Enabled, 1);
+        emitter.WriteText(StringDecoder.Decode("", 59924));
+        emitter.PushValue(options.Priority);
+        emitter.TryNewLine(options.Paused);
+        Having.WriteWithOptions(emitter, options, options.TertiaryGauge, 0);
+        emitter.Pop();
     }
-    internal void WriteOrderBy(TextEmitter e, RunnerOptions i)
+    internal void WriteOrderBy(TextEmitter emitter, RunnerOptions options)
     {
         if (OrderBy == null)
         {
             return;
         }
-        e.ConditionalNewLine(i.Enabled, 1);
-        OrderBy.WriteDistinct(e, i);
-        e.PushValue(i.Priority);
-        e.TryNewLine(i.Paused);
-        OrderBy.WriteWithQuery(e, i, i.FinalStage);
-        e.Pop();
+        emitter.ConditionalNewLine(options.Enabled, 1);
+        OrderBy.WriteDistinct(emitter, options);
+        emitter.PushValue(options.Priority);
+        emitter.TryNewLine(options.Paused);
+        OrderBy.WriteWithQuery(emitter, options, options.FinalStage);
+        emitter.Pop();
     }
-    internal void WriteSelectMode(TextEmitter e, RunnerOptions i)
+    internal void WriteSelectMode(TextEmitter emitter, RunnerOptions options)
     {
         if (SelectMode == null)
         {
             return;
         }
-        e.HoldDefaultIndent();
-        SelectMode.Render(e, i);
+        emitter.HoldDefaultIndent();
+        SelectMode.Render(emitter, options);
     }
 }

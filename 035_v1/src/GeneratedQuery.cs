@@ -1,17 +1,17 @@
 internal abstract class GeneratedQuery : BlockNode
 {
-    internal abstract BlockNode BuildQuery(DataSession p0);
-    internal GeneratedQuery(DataSession e) : base(e)
+    internal abstract BlockNode BuildQuery(DataSession session);
+    internal GeneratedQuery(DataSession session) : base(session)
     {
     }
-    internal GeneratedQuery(DataSession e, object i, TreeNode2 x, BlockNode y) : base(e)
+    internal GeneratedQuery(DataSession session, object owner, TreeNode2 parent, BlockNode child) : base(session)
     {
     }
-    protected override TreeNode2 CreateClone(DataSession e)
+    protected override TreeNode2 CreateClone(DataSession session)
     {
-        return BuildQuery(e);
+        return BuildQuery(session);
     }
-    protected override SqlFragment GetFragment(int e)
+    protected override SqlFragment GetFragment(int index)
     {
         return null;
     }
@@ -19,15 +19,15 @@ internal abstract class GeneratedQuery : BlockNode
     {
         return 0;
     }
-    internal override void CopyFrom(object e)
+    internal override void CopyFrom(object source)
     {
         throw new ProcessingException(StringDecoder.Decode("", 58963));
     }
-    internal override void Render(TextEmitter e, RunnerOptions i)
+    internal override void Render(TextEmitter emitter, RunnerOptions options)
     {
-        using (BlockNode x = BuildQuery(Context))
+        using (BlockNode query = BuildQuery(Context))
         {
-            x.Render(e, i);
+            query.Render(emitter, options);
         }
     }
     internal int Count
@@ -37,29 +37,29 @@ internal abstract class GeneratedQuery : BlockNode
             return GetCount();
         }
     }
-    internal override int AddFragment(SqlFragment e)
+    internal override int AddFragment(SqlFragment fragment)
     {
         throw new ProcessingException(StringDecoder.Decode("", 60384));
     }
-    internal override int RemoveItem(ExtendableComponent e)
+    internal override int RemoveItem(ExtendableComponent item)
     {
         return 0;
     }
-    internal override void RemoveFragmentAt(int e)
+    internal override void RemoveFragmentAt(int index)
     {
     }
-    internal override SqlFragment TakeFragment(SqlFragment e)
+    internal override SqlFragment TakeFragment(SqlFragment fragment)
     {
         return null;
     }
-    internal override SqlFragment TakeFragment(int e)
+    internal override SqlFragment TakeFragment(int index)
     {
         return null;
     }
     internal override void ClearFragments()
     {
     }
-    internal override void CollectChildren(System.Collections.ArrayList e)
+    internal override void CollectChildren(System.Collections.ArrayList children)
     {
     }
     internal override FragmentMatch FindFirst()

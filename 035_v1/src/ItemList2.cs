@@ -12,19 +12,19 @@ internal class ItemList2 : System.Collections.ArrayList
 		return (Node) this[i];
 	}
 	
-	private void Item(int i, Node obj)
+	private void Item(int i, Node node)
 	{
-		this[i] = obj;
+		this[i] = node;
 	}
 
-	protected int AddRaw(Node obj)
+	protected int AddRaw(Node node)
 	{
-		return base.Add(obj);
+		return base.Add(node);
 	}
 
-	protected void InsertRaw(int index, Node obj)
+	protected void InsertRaw(int index, Node node)
 	{
-		base.Insert(index, obj);
+		base.Insert(index, node);
 	}
 
 	protected void RemoveRaw(int index)
@@ -37,24 +37,24 @@ internal class ItemList2 : System.Collections.ArrayList
 		base.Clear();
 	}
 
-	internal int AddItem(Node obj)
+	internal int AddItem(Node node)
 	{
-		obj.Enter();
-		return base.Add(obj);
+		node.Enter();
+		return base.Add(node);
 	}
 
-	internal void InsertItem(int index, Node obj)
+	internal void InsertItem(int index, Node node)
 	{
-		obj.Enter();
-		base.Insert(index, obj);
+		node.Enter();
+		base.Insert(index, node);
 	}
 
 	internal void RemoveAndRelease(int i)
 	{
-		Node temp_Col = (Node) this[i];
+		Node node = (Node) this[i];
 
 		base.RemoveAt(i);
-		temp_Col.Leave();
+		node.Leave();
 	}
 
 	public override void Clear()
@@ -63,11 +63,11 @@ internal class ItemList2 : System.Collections.ArrayList
 		// released; null slots are skipped.
 		for (int i = Count - 1; i >= 0; i--)
 		{
-			Node temp_obj = (Node) this[i];
+			Node node = (Node) this[i];
 			this[i] = null;
-			if (temp_obj != null)
+			if (node != null)
 			{
-				temp_obj.Leave();
+				node.Leave();
 			}
 		}
 		base.Clear();

@@ -4,14 +4,12 @@ internal class ItemListFactory : System.Collections.ArrayList
 {
 	internal ItemList2 CreateList()
 	{
-		ItemList2 returnValue = default(ItemList2);
-		returnValue = new ItemList2();
-		return returnValue;
+		return new ItemList2();
 	}
 
-	internal void ResetList(ItemList2 obj)
+	internal void ResetList(ItemList2 list)
 	{
 		// Releases every node in the list through ItemList2.Clear.
-		obj.Clear();
+		list.Clear();
 	}
 }

@@ -3,4 +3,4 @@ using System.Resources;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 
-internal delegate TreeNode2 ItemMapper(DataSession graphControl);
+internal delegate TreeNode2 ItemMapper(DataSession session);

@@ -3,4 +3,4 @@ using System.Resources;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 
-internal delegate ConfigNode ItemReducer(ConfigNode oldNodeData, DataSession graphControl);
+internal delegate ConfigNode ItemReducer(ConfigNode node, DataSession session);

@@ -12,12 +12,12 @@ internal class LeveledExtender : ExtendableComponent
         this.Level = level;
     }
 
-    internal override void CopyFrom(object obj)
+    internal override void CopyFrom(object source)
     {
-        base.CopyFrom(obj);
-        if (obj is LeveledExtender)
+        base.CopyFrom(source);
+        if (source is LeveledExtender)
         {
-            this.Level = ((LeveledExtender)obj).Level;
+            this.Level = ((LeveledExtender)source).Level;
         }
     }
 

@@ -1,16 +1,16 @@
 internal class NamedSqlType : CyviNix.SyveVio.v1.SQLType
 {
     internal ClauseList2 TypeName;
-    internal NamedSqlType(DataSession e) : base(e)
+    internal NamedSqlType(DataSession session) : base(session)
     {
     }
-    protected override void RegisterFields(FieldRegistry e)
+    protected override void RegisterFields(FieldRegistry registry)
     {
-        base.RegisterFields(e);
-        e.AddField(typeof(NamedSqlType).GetField(StringDecoder.Decode("", 57445), SqlHelpers.InstanceMembers));
+        base.RegisterFields(registry);
+        registry.AddField(typeof(NamedSqlType).GetField(StringDecoder.Decode("", 57445), SqlHelpers.InstanceMembers));
     }
-    internal override void RenderCore(TextEmitter e, RunnerOptions i)
+    internal override void RenderCore(TextEmitter emitter, RunnerOptions options)
     {
-        RenderChainDefault(TypeName, e, i);
+        RenderChainDefault(TypeName, emitter, options);
     }
 }

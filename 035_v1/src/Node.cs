@@ -37,9 +37,9 @@ internal class Node
             SetPosition(value);
         }
     }
-    internal Node(Node e, int i)
+    internal Node(Node parentNode, int index)
     {
-        parent = e;
+        parent = parentNode;
         if (parent != null)
         {
             parent.Enter();
@@ -49,15 +49,15 @@ internal class Node
         {
             level = -1;
         }
-        Position = i;
+        Position = index;
     }
     private int GetPosition()
     {
         return position;
     }
-    private void SetPosition(int e)
+    private void SetPosition(int value)
     {
-        position = e;
+        position = value;
     }
     internal int Advance()
     {

@@ -43,43 +43,43 @@ class NodeCollection2 : ExtendableComponent
 
 	#region Functions
 
-	internal override void CopyFrom(object span)
+	internal override void CopyFrom(object source)
 	{
-		base.CopyFrom(span);
+		base.CopyFrom(source);
 
-		NodeCollection2 copyfrom = span as NodeCollection2;
+		NodeCollection2 other = source as NodeCollection2;
 
-		if (copyfrom != null)
+		if (other != null)
 		{
 			ClearItems ();
 
-			for (int i=0; i<((NodeCollection2)span).Count; i++)
-				AddItem(((NodeCollection2)span)[i].CloneFor(Context));
+			for (int i=0; i<((NodeCollection2)source).Count; i++)
+				AddItem(((NodeCollection2)source)[i].CloneFor(Context));
 		}
 	}
 
-	internal override void CollectChildren(ArrayList leafSpanList)
+	internal override void CollectChildren(ArrayList children)
 	{
-		base.CollectChildren(leafSpanList);
+		base.CollectChildren(children);
 
-		int firstLeafSpanFound = CountExtenderFields(typeof(NodeCollection2));
+		int position = CountExtenderFields(typeof(NodeCollection2));
 
 		for (int i=Count-1; i>=0; i--)
-			leafSpanList.Insert(firstLeafSpanFound, this[i]);
+			children.Insert(position, this[i]);
 	}
 
-	internal override void InjectExtenders(object span, Type newType)
+	internal override void InjectExtenders(object owner, Type newType)
 	{
-		base.InjectExtenders(span, newType);
+		base.InjectExtenders(owner, newType);
 
 		for (int i=0; i<Count; i++)
 		{
-			TreeNode2 d = Items[i];
+			TreeNode2 child = Items[i];
 
-			if (d != null && d is BlockNode)
+			if (child != null && child is BlockNode)
 			{
 				TakeItemAt (i);
-				InsertItem (i, (ExtendableComponent)Activator.CreateInstance (newType, new object[] { Context, span, this, d }));
+				InsertItem (i, (ExtendableComponent)Activator.CreateInstance (newType, new object[] { Context, owner, this, child }));
 			}
 		}
 	}

@@ -2,14 +2,12 @@ using System.Collections;
 
 internal class NodeFactory : System.Collections.ArrayList
 {
-	internal Node CreateNode(Node obj, int i)
+	internal Node CreateNode(Node parent, int index)
 	{
-		Node returnValue = default(Node);
-		returnValue = new Node(obj, i);
-		return returnValue;
+		return new Node(parent, index);
 	}
      
-	internal void Recycle(Node obj)
+	internal void Recycle(Node node)
 	{
 		// Recycling does nothing; the node is neither released nor reused.
 		return;

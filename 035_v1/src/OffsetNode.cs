@@ -1,20 +1,20 @@
 internal class OffsetNode : ExtendableComponent
 {
     public MarkerNode StartingAt;
-    internal OffsetNode(DataSession e) : base(e)
+    internal OffsetNode(DataSession session) : base(session)
     {
     }
-    protected override void RegisterFields(FieldRegistry e)
+    protected override void RegisterFields(FieldRegistry registry)
     {
-        base.RegisterFields(e);
-        e.AddField(GetType().GetField(StringDecoder.Decode("", 62306), SqlHelpers.InstanceMembers));
+        base.RegisterFields(registry);
+        registry.AddField(GetType().GetField(StringDecoder.Decode("", 62306), SqlHelpers.InstanceMembers));
     }
-    internal override void RenderCore(TextEmitter e, RunnerOptions i)
+    internal override void RenderCore(TextEmitter emitter, RunnerOptions options)
     {
-        e.WriteText(StringDecoder.Decode("", 61593));
-        e.HoldDefaultIndent();
-        e.WriteText(StringDecoder.Decode("", 59247));
-        e.HoldDefaultIndent();
-        RenderChainDefault(StartingAt, e, i);
+        emitter.WriteText(StringDecoder.Decode("", 61593));
+        emitter.HoldDefaultIndent();
+        emitter.WriteText(StringDecoder.Decode("", 59247));
+        emitter.HoldDefaultIndent();
+        RenderChainDefault(StartingAt, emitter, options);
     }
 }

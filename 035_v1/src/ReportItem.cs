@@ -621,12 +621,12 @@ internal abstract class ReportItem : ConfigNode
 
 	private string GetNameKey()
 	{
-		return ((TextNode2)this.Name).Text;
+		return this.Name.Text;
 	}
 
 	private string GetAliasKey()
 	{
-		return ((TextNode2)this.Alias).Text;
+		return this.Alias.Text;
 	}
 
 	private string GetDisplayText()
@@ -721,35 +721,35 @@ internal abstract class ReportItem : ConfigNode
 			this.Name.ReadXmlElement(xmlElement);
 		}
 		this.RefreshNames();
-		object obj = SqlHelpers.GetXmlValue(element, SqlHelpers.CommentElement);
-		if (obj != null)
+		object value = SqlHelpers.GetXmlValue(element, SqlHelpers.CommentElement);
+		if (value != null)
 		{
-			this.Comment = obj.ToString();
+			this.Comment = value.ToString();
 		}
-		obj = SqlHelpers.GetXmlValue(element, SqlHelpers.ExpressionElement);
-		if (obj != null)
+		value = SqlHelpers.GetXmlValue(element, SqlHelpers.ExpressionElement);
+		if (value != null)
 		{
-			this.Expression = obj.ToString();
+			this.Expression = value.ToString();
 		}
-		obj = SqlHelpers.GetXmlValue(element, SqlHelpers.ReadOnlyElement);
-		if (obj != null)
+		value = SqlHelpers.GetXmlValue(element, SqlHelpers.ReadOnlyElement);
+		if (value != null)
 		{
-			this.isReadOnly = (obj.ToString() == StringDecoder.Decode("", 58735));
+			this.isReadOnly = (value.ToString() == StringDecoder.Decode("", 58735));
 		}
-		obj = SqlHelpers.GetXmlValue(element, SqlHelpers.EnabledElement);
-		if (obj != null)
+		value = SqlHelpers.GetXmlValue(element, SqlHelpers.EnabledElement);
+		if (value != null)
 		{
-			this.isEnabled = (obj.ToString() == StringDecoder.Decode("", 58735));
+			this.isEnabled = (value.ToString() == StringDecoder.Decode("", 58735));
 		}
-		obj = SqlHelpers.GetXmlValue(element, SqlHelpers.LabelElement);
-		if (obj != null)
+		value = SqlHelpers.GetXmlValue(element, SqlHelpers.LabelElement);
+		if (value != null)
 		{
-			this.label = (string)obj;
+			this.label = (string)value;
 		}
-		obj = SqlHelpers.GetXmlValue(element, SqlHelpers.NoteElement);
-		if (obj != null)
+		value = SqlHelpers.GetXmlValue(element, SqlHelpers.NoteElement);
+		if (value != null)
 		{
-			this.note = (string)obj;
+			this.note = (string)value;
 		}
 		xmlElement = SqlHelpers.FindChildElement(SqlHelpers.ConditionsElement, element);
 		if (xmlElement != null)
@@ -882,14 +882,14 @@ internal abstract class ReportItem : ConfigNode
 		return this.sorts;
 	}
 
-	internal bool Matches(CasedTextNode argument, CasedTextNode argument1, ClauseList2 argument2)
+	internal bool Matches(CasedTextNode name, CasedTextNode qualifier, ClauseList2 reference)
 	{
-		return base.Context.AreNamesEqual(argument, this.Name) && base.Context.AreNamesEqual(argument1, this.Alias) && base.Context.ItemsEqual(argument2, this.Target);
+		return base.Context.AreNamesEqual(name, this.Name) && base.Context.AreNamesEqual(qualifier, this.Alias) && base.Context.ItemsEqual(reference, this.Target);
 	}
 
-	internal bool IsSameReference(ClauseList2 argument)
+	internal bool IsSameReference(ClauseList2 reference)
 	{
-		return base.Context.ItemsEqual(argument, this.Reference);
+		return base.Context.ItemsEqual(reference, this.Reference);
 	}
 
 	internal virtual string GetReferenceName(string OldName)

@@ -2,33 +2,33 @@ internal class RowLimitNode : BaseNode
 {
     internal SqlExpression Count;
     public MarkerNode Starting;
-    internal RowLimitNode(DataSession e) : base(e)
+    internal RowLimitNode(DataSession session) : base(session)
     {
     }
-    protected override void RegisterFields(FieldRegistry e)
+    protected override void RegisterFields(FieldRegistry registry)
     {
-        base.RegisterFields(e);
-        e.AddField(GetType().GetField(StringDecoder.Decode("", 61103), SqlHelpers.InstanceMembers));
-        e.AddField(GetType().GetField(StringDecoder.Decode("", 61593), SqlHelpers.InstanceMembers));
+        base.RegisterFields(registry);
+        registry.AddField(GetType().GetField(StringDecoder.Decode("", 61103), SqlHelpers.InstanceMembers));
+        registry.AddField(GetType().GetField(StringDecoder.Decode("", 61593), SqlHelpers.InstanceMembers));
     }
-    internal override void RenderCore(TextEmitter e, RunnerOptions i)
+    internal override void RenderCore(TextEmitter emitter, RunnerOptions options)
     {
-        e.WriteText(StringDecoder.Decode("", 62353));
-        e.HoldDefaultIndent();
-        RenderChainDefault(Count, e, i);
+        emitter.WriteText(StringDecoder.Decode("", 62353));
+        emitter.HoldDefaultIndent();
+        RenderChainDefault(Count, emitter, options);
         if (Starting != null)
         {
-            e.HoldDefaultIndent();
-            e.WriteText(StringDecoder.Decode("", 61593));
-            e.HoldDefaultIndent();
-            e.WriteText(StringDecoder.Decode("", 59247));
-            e.HoldDefaultIndent();
-            Starting.Render(e, i);
+            emitter.HoldDefaultIndent();
+            emitter.WriteText(StringDecoder.Decode("", 61593));
+            emitter.HoldDefaultIndent();
+            emitter.WriteText(StringDecoder.Decode("", 59247));
+            emitter.HoldDefaultIndent();
+            Starting.Render(emitter, options);
         }
         if (WithTies != null)
         {
-            e.HoldDefaultIndent();
-            WithTies.Render(e, i);
+            emitter.HoldDefaultIndent();
+            WithTies.Render(emitter, options);
         }
     }
 }

@@ -1,11 +1,11 @@
 internal class SecondSelectModifier : SelectModifier
 {
-    internal SecondSelectModifier(DataSession e) : base(e)
+    internal SecondSelectModifier(DataSession session) : base(session)
     {
     }
-    internal override void RenderCore(TextEmitter e, RunnerOptions i)
+    internal override void RenderCore(TextEmitter emitter, RunnerOptions options)
     {
-        e.HoldDefaultIndent();
-        e.WriteText(StringDecoder.Decode("", 58005));
+        emitter.HoldDefaultIndent();
+        emitter.WriteText(StringDecoder.Decode("", 58005));
     }
 }

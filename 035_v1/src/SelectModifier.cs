@@ -1,6 +1,6 @@
 internal class SelectModifier : ExtendableComponent
 {
-    internal SelectModifier(DataSession e) : base(e)
+    internal SelectModifier(DataSession session) : base(session)
     {
     }
 }

@@ -1,19 +1,19 @@
 internal class SimpleRowLimitNode : RowLimitNode
 {
-    internal SimpleRowLimitNode(DataSession e) : base(e)
+    internal SimpleRowLimitNode(DataSession session) : base(session)
     {
     }
-    internal override void RenderCore(TextEmitter e, RunnerOptions i)
+    internal override void RenderCore(TextEmitter emitter, RunnerOptions options)
     {
-        e.WriteText(StringDecoder.Decode("", 62353));
-        e.HoldDefaultIndent();
-        RenderChainDefault(Count, e, i);
-        e.HoldDefaultIndent();
-        e.WriteText(StringDecoder.Decode("", 61252));
+        emitter.WriteText(StringDecoder.Decode("", 62353));
+        emitter.HoldDefaultIndent();
+        RenderChainDefault(Count, emitter, options);
+        emitter.HoldDefaultIndent();
+        emitter.WriteText(StringDecoder.Decode("", 61252));
         if (WithTies != null)
         {
-            e.HoldDefaultIndent();
-            WithTies.Render(e, i);
+            emitter.HoldDefaultIndent();
+            WithTies.Render(emitter, options);
         }
     }
 }

@@ -34,12 +34,12 @@ class TextNode2 : ExtendableComponent
 
 	#region Copies
 
-	internal override void CopyFrom(object span)
+	internal override void CopyFrom(object source)
 	{
-		base.CopyFrom(span);
+		base.CopyFrom(source);
 
-		if (span is TextNode2)
-			_value = ((TextNode2)span).Text;
+		if (source is TextNode2)
+			_value = ((TextNode2)source).Text;
 	}
 	#endregion
 

@@ -1,11 +1,11 @@
 internal class ThirdSelectModifier : SelectModifier
 {
-    internal ThirdSelectModifier(DataSession e) : base(e)
+    internal ThirdSelectModifier(DataSession session) : base(session)
     {
     }
-    internal override void RenderCore(TextEmitter e, RunnerOptions i)
+    internal override void RenderCore(TextEmitter emitter, RunnerOptions options)
     {
-        e.HoldDefaultIndent();
-        e.WriteText(StringDecoder.Decode("", 60562));
+        emitter.HoldDefaultIndent();
+        emitter.WriteText(StringDecoder.Decode("", 60562));
     }
 }

@@ -1,19 +1,19 @@
 internal class TokenSqlType : CyviNix.SyveVio.v1.SQLType
 {
     public NodeCollection2 Tokens;
-    internal TokenSqlType(DataSession e) : base(e)
+    internal TokenSqlType(DataSession session) : base(session)
     {
     }
-    protected override void RegisterFields(FieldRegistry e)
+    protected override void RegisterFields(FieldRegistry registry)
     {
-        base.RegisterFields(e);
-        e.AddField(typeof(TokenSqlType).GetField(StringDecoder.Decode("", 59461), SqlHelpers.InstanceMembers));
+        base.RegisterFields(registry);
+        registry.AddField(typeof(TokenSqlType).GetField(StringDecoder.Decode("", 59461), SqlHelpers.InstanceMembers));
     }
-    internal override void RenderCore(TextEmitter e, RunnerOptions i)
+    internal override void RenderCore(TextEmitter emitter, RunnerOptions options)
     {
         if (Tokens != null)
         {
-            Tokens.Render(e, i);
+            Tokens.Render(emitter, options);
         }
     }
 }

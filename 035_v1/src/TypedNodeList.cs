@@ -69,44 +69,44 @@ class TypedNodeList : ExtendableComponent
 
 	#region Functions
 
-	internal override void CopyFrom(object span)
+	internal override void CopyFrom(object source)
 	{
-		base.CopyFrom(span);
+		base.CopyFrom(source);
 
-		TypedNodeList copyfrom = span as TypedNodeList;
+		TypedNodeList other = source as TypedNodeList;
 
-		if (copyfrom != null)
+		if (other != null)
 		{
 			ClearItems ();
 
-			for (int i=0; i<((TypedNodeList)span).Count; i++)
-				AddNewItem().CopyFrom(((TypedNodeList)span)[i]);
+			for (int i=0; i<((TypedNodeList)source).Count; i++)
+				AddNewItem().CopyFrom(((TypedNodeList)source)[i]);
 		}
 	}
 
-	internal override void CollectChildren(ArrayList leafSpanList)
+	internal override void CollectChildren(ArrayList children)
 	{
-		base.CollectChildren(leafSpanList);
+		base.CollectChildren(children);
 
-		int firstLeafSpanFound = CountExtenderFields(typeof(TypedNodeList));
+		int position = CountExtenderFields(typeof(TypedNodeList));
 
 		for (int i=Count-1; i>=0; i--)
-			leafSpanList.Insert(firstLeafSpanFound, this[i]);
+			children.Insert(position, this[i]);
 	}
 
-	internal override void InjectExtenders(object span, Type newType)
+	internal override void InjectExtenders(object owner, Type newType)
 	{
-		base.InjectExtenders(span, newType);
+		base.InjectExtenders(owner, newType);
 
 		if (_elementType == typeof (BlockNode) || _elementType.IsSubclassOf (typeof (BlockNode)))
 			for (int i=0; i<Count; i++)
 			{
-				TreeNode2 d = Items[i];
+				TreeNode2 child = Items[i];
 
-				if (d != null)
+				if (child != null)
 				{
 					Items.RemoveAt (i);
-					Items.Insert (i, (ExtendableComponent)Activator.CreateInstance (newType, new object[] { Context, span, this, d }));
+					Items.Insert (i, (ExtendableComponent)Activator.CreateInstance (newType, new object[] { Context, owner, this, child }));
 				}
 			}
 	}

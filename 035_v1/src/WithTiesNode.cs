@@ -1,12 +1,12 @@
 internal class WithTiesNode : ExtendableComponent
 {
-    internal WithTiesNode(DataSession e) : base(e)
+    internal WithTiesNode(DataSession session) : base(session)
     {
     }
-    internal override void RenderCore(TextEmitter e, RunnerOptions i)
+    internal override void RenderCore(TextEmitter emitter, RunnerOptions options)
     {
-        e.WriteText(StringDecoder.Decode("", 60024));
-        e.HoldDefaultIndent();
-        e.WriteText(StringDecoder.Decode("", 60750));
+        emitter.WriteText(StringDecoder.Decode("", 60024));
+        emitter.HoldDefaultIndent();
+        emitter.WriteText(StringDecoder.Decode("", 60750));
     }
 }

@@ -1,12 +1,12 @@
 internal class WrappedSqlType : CyviNix.SyveVio.v1.SQLType
 {
     internal CyviNix.SyveVio.v1.SQLType SQLType;
-    internal WrappedSqlType(DataSession e) : base(e)
+    internal WrappedSqlType(DataSession session) : base(session)
     {
     }
-    protected override void RegisterFields(FieldRegistry e)
+    protected override void RegisterFields(FieldRegistry registry)
     {
-        base.RegisterFields(e);
-        e.AddField(typeof(WrappedSqlType).GetField(StringDecoder.Decode("", 59197), SqlHelpers.InstanceMembers));
+        base.RegisterFields(registry);
+        registry.AddField(typeof(WrappedSqlType).GetField(StringDecoder.Decode("", 59197), SqlHelpers.InstanceMembers));
     }
 }

@@ -2,7 +2,7 @@ namespace CyviNix.SyveVio.v1
 {
     internal class SQLType : global::ExtendableComponent
     {
-        internal SQLType(global::DataSession e) : base(e)
+        internal SQLType(global::DataSession session) : base(session)
         {
         }
     }
