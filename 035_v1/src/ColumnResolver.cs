@@ -55,7 +55,7 @@ internal class ColumnResolver : TreeTraversal
 		if (aItem.Alias != null)
 		{
 			kField.Name.ClearItems();
-			kField.Name.PrependItem(aItem.Alias.Alias.CloneNode(((ConfigNode)kField).Context));
+			kField.Name.PrependItem(aItem.Alias.Alias.CloneNode(kField.Context));
 		}
 	}
 

@@ -252,7 +252,7 @@ internal class FilterRuleList : List<FilterRule>
                                                                       ToString()));
 					if (!included)
 					{
-						included = SqlHelpers.IsRegexMatch(pattern, ((TextNode2)item.Alias).Text, rule.TypeIsExact);
+						included = SqlHelpers.IsRegexMatch(pattern, item.Alias.Text, rule.TypeIsExact);
 					}
 					if (included)
 					{
@@ -261,7 +261,7 @@ internal class FilterRuleList : List<FilterRule>
                                                                           LikeAnyChar.ToString()));
 						if (!included)
 						{
-							included = SqlHelpers.IsRegexMatch(pattern, ((TextNode2)item.Name).Text, rule.MemberIsExact);
+							included = SqlHelpers.IsRegexMatch(pattern, item.Name.Text, rule.MemberIsExact);
 						}
 					}
 					if (included)
@@ -287,7 +287,7 @@ internal class FilterRuleList : List<FilterRule>
                                                                        ToString()));
 					if (!excluded)
 					{
-						excluded = SqlHelpers.IsRegexMatch(pattern, ((TextNode2)item.Alias).Text, rule.TypeIsExact);
+						excluded = SqlHelpers.IsRegexMatch(pattern, item.Alias.Text, rule.TypeIsExact);
 					}
 					if (excluded)
 					{
@@ -296,7 +296,7 @@ internal class FilterRuleList : List<FilterRule>
                                                                            LikeAnyChar.ToString()));
 						if (!excluded)
 						{
-							excluded = SqlHelpers.IsRegexMatch(pattern, ((TextNode2)item.Name).Text, rule.MemberIsExact);
+							excluded = SqlHelpers.IsRegexMatch(pattern, item.Name.Text, rule.MemberIsExact);
 						}
 					}
 					if (excluded)

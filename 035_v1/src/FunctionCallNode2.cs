@@ -6,8 +6,7 @@ internal class FunctionCallNode2 : CompositeNode
 
   internal override void RenderCore(TextEmitter writer, RunnerOptions options)
   {
-    int count = this.Count;
-    if (count > 0)
+    if (this.Count > 0)
       this[0].Render(writer, options);
     for (int index = 1; index < this.Count; ++index)
     {

@@ -3,7 +3,7 @@ using System.ComponentModel;
 
 internal class LayoutOptions : ChangeNotifier
 {
-    private Channel mode = (Channel)1;
+    private Channel mode = Channel.Wrapped;
     private int spacing = 2;
 
     [DefaultValue(Channel.Spaces)]

@@ -130,8 +130,7 @@ internal abstract class SqlNode : ExtendableComponent
     
     private ReportItem GetSource()
     {
-        EmitInfo configuration = Context.Configuration;
-        if (configuration == null)
+        if (Context.Configuration == null)
             return null;
         if (Context.Configuration.IndexOfItem(source) != -1)
             return source;

@@ -81,9 +81,7 @@ internal class TableColumnField : ItemProcessor
     /// <exclude/>
     protected override bool ReadNext()
     {
-        int current = this._rowIndex;
-        int last = this.SourceTable.Rows.Count - 1;
-        if (current >= last)
+        if (this._rowIndex >= this.SourceTable.Rows.Count - 1)
         {
             return false;
         }

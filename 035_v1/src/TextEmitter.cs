@@ -28,12 +28,12 @@ internal class TextEmitter : ChangeNotifier
     protected string Placeholder = StringDecoder.Decode("", 62585);
     private ArrayList offsets = new ArrayList();
     private int offsetIndex = -1;
-    private Format unit = (Format)1;
+    private Format unit = Format.Raw;
     private StringBuilder buffer = new StringBuilder();
     protected double Width = 80d;
     private bool autoIndent = true;
 
-    internal event EventNotifier Changed2;
+    internal event EventNotifier ComponentChanged;
     internal event EventNotifier Refreshed;
 
     public EmitInfo Theme
@@ -487,7 +487,7 @@ internal class TextEmitter : ChangeNotifier
 
     private void SetTheme(EmitInfo value)
     {
-        if ((object)theme == (object)value)
+        if (theme == value)
             return;
         theme = value;
         Suspend();
@@ -598,8 +598,8 @@ internal class TextEmitter : ChangeNotifier
 
     internal void RaiseChanged(ExtendableComponent component)
     {
-        if (Changed2 != null)
-            Changed2(this, component);
+        if (ComponentChanged != null)
+            ComponentChanged(this, component);
     }
 
     internal void RaiseRefreshed(ExtendableComponent component)

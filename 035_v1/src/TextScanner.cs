@@ -29,8 +29,7 @@ class TextScanner {
     /// repeated calls keep returning EndOfText.
     /// </summary>
     internal int ReadChar () {
-        int start = Position, end = length;
-        if (start < end)
+        if (Position < length)
             return text[Position++];
         return SqlHelpers.EndOfText;
     }
@@ -47,9 +46,7 @@ class TextScanner {
     /// value of 9 gives 5.
     /// </summary>
     internal void SetPosition (int value) {
-        int target = value;
-        int previous = Position;
-        if (target == previous)
+        if (value == Position)
             return;
         if (value < 0) {
             position = 0;

@@ -81,9 +81,9 @@ internal class TreeNode2 : IDisposable
 
     protected virtual TreeNode2 CreateClone(DataSession session)
     {
-        TreeNode2 obj = TreeNode2.CreateExtender(GetType(), session);
-        obj.CopyFrom(this);
-        return obj;
+        TreeNode2 copy = TreeNode2.CreateExtender(GetType(), session);
+        copy.CopyFrom(this);
+        return copy;
     }
 
     protected void RenderChain(ExtendableComponent item, TextEmitter emitter, RunnerOptions options, bool holdIndent)
@@ -403,7 +403,7 @@ internal class TreeNode2 : IDisposable
         this.CollectChildren(children);
         for (int i = 0; i < children.Count; i++)
         {
-            if (children[i] != (object)oldNode)
+            if (children[i] != oldNode)
             {
                 replaced = ((TreeNode2)children[i]).ReplaceReferences(oldNode, newNode) | replaced;
             }

@@ -246,16 +246,14 @@ internal class ScheduledRunner : TextEmitter {
     }
     
     private void SetActive(bool value) {
-        bool current = this.active;
-        if ((value != current)) {
+        if ((value != this.active)) {
             this.active = value;
             this.Suspend();
         }
     }
     
     private void SetReversed(bool value) {
-        bool current = this.reversed;
-        if ((value != current)) {
+        if ((value != this.reversed)) {
             this.reversed = value;
             this.Suspend();
         }
@@ -393,8 +391,7 @@ internal class RunnerOptions : ChangeNotifier {
     }
     
     private void SetOffset(int value) {
-        int current = this.offset;
-        if ((value != current)) {
+        if ((value != this.offset)) {
             this.offset = value;
             this.Suspend();
         }
@@ -413,18 +410,14 @@ internal class RunnerOptions : ChangeNotifier {
     }
     
     private void SetPriority(int value) {
-        int requested = value;
-        int current = this.priority;
-        if ((requested != current)) {
+        if ((value != this.priority)) {
             this.priority = value;
             this.Suspend();
         }
     }
     
     private void SetEnabled(bool value) {
-        bool requested = value;
-        bool current = this.enabled;
-        if ((requested != current)) {
+        if ((value != this.enabled)) {
             this.enabled = value;
             this.Suspend();
         }
@@ -439,9 +432,7 @@ internal class RunnerOptions : ChangeNotifier {
     }
     
     private void SetPaused(bool value) {
-        bool requested = value;
-        bool current = this.paused;
-        if ((requested != current)) {
+        if ((value != this.paused)) {
             this.paused = value;
             this.Suspend();
         }

@@ -461,7 +461,7 @@ internal class DbLinkOrderComparer : IComparer<ReportItem>
             return result;
         }
 
-        if (((ConfigNode)object1).Context.SortSlot.Enabled)
+        if (object1.Context.SortSlot.Enabled)
         {
             tableName1 = object1.Comment;
             tableName2 = object2.Comment;
@@ -469,12 +469,12 @@ internal class DbLinkOrderComparer : IComparer<ReportItem>
 
         if (string.IsNullOrEmpty (tableName1))
         {
-            tableName1 = ((TextNode2)object1.Name).Text;
+            tableName1 = object1.Name.Text;
         }
 
         if (string.IsNullOrEmpty (tableName2))
         {
-            tableName2 = ((TextNode2)object2.Name).Text;
+            tableName2 = object2.Name.Text;
         }
 
         result = string.Compare (tableName1, tableName2, true);
@@ -518,7 +518,7 @@ internal class DbLinkOrderExtendedComparer : IComparer<ReportItem>
             return result;
         }
 
-        if (((ConfigNode)object1).Context.SortSlot.Enabled)
+        if (object1.Context.SortSlot.Enabled)
         {
             tableName1 = object1.Comment;
             tableName2 = object2.Comment;
@@ -526,12 +526,12 @@ internal class DbLinkOrderExtendedComparer : IComparer<ReportItem>
 
         if (string.IsNullOrEmpty (tableName1))
         {
-            tableName1 = ((TextNode2)object1.Name).Text;
+            tableName1 = object1.Name.Text;
         }
 
         if (string.IsNullOrEmpty (tableName2))
         {
-            tableName2 = ((TextNode2)object2.Name).Text;
+            tableName2 = object2.Name.Text;
         }
 
         result = string.Compare (tableName1, tableName2, true);
@@ -575,7 +575,7 @@ internal class DbExtraOrderComparer : IComparer<ReportItem>
             return result;
         }
 
-        if (((ConfigNode)object1).Context.SortSlot.Enabled)
+        if (object1.Context.SortSlot.Enabled)
         {
             tableName1 = object1.Comment;
             tableName2 = object2.Comment;
@@ -583,12 +583,12 @@ internal class DbExtraOrderComparer : IComparer<ReportItem>
 
         if (string.IsNullOrEmpty (tableName1))
         {
-            tableName1 = ((TextNode2)object1.Name).Text;
+            tableName1 = object1.Name.Text;
         }
 
         if (string.IsNullOrEmpty (tableName2))
         {
-            tableName2 = ((TextNode2)object2.Name).Text;
+            tableName2 = object2.Name.Text;
         }
 
         result = string.Compare (tableName1, tableName2, true);
@@ -605,9 +605,9 @@ internal class ResourceLoadException : Exception
 
     internal ResourceLoadException (string message, Cell loadException) : base (
         string.Format(message + StringDecoder.Decode("", 57712) + SqlHelpers.Localization.Translate(StringDecoder.Decode("", 62946), SqlHelpers.DefaultLoadErrorLocationText),
-        loadException != null ? (object)loadException.Alias : "",
-        loadException != null ? (object)loadException.Item.Third : -1,
-        loadException != null ? (object)loadException.Item.Second : -1))
+        loadException != null ? loadException.Alias : "",
+        loadException != null ? loadException.Item.Third : -1,
+        loadException != null ? loadException.Item.Second : -1))
     {
         if (loadException != null)
         {
