@@ -13,7 +13,7 @@ internal class MetadataXmlExporter
 
         EmitInfo objectsTreeModel = new EmitInfo(new DataSession(null));
         objectsTreeModel.IsSuppressed = false;
-        MetadataContainer serverMetadata = new MetadataContainer(new BaseSQLContext((UpdatablePersistent)null)) { OfflineMode = true };
+        MetadataContainer serverMetadata = new MetadataContainer(new BaseSQLContext(null)) { OfflineMode = true };
         serverMetadata.SQLContext.SyntaxProvider = new GenericSyntaxProvider();
 
         try
@@ -27,7 +27,7 @@ internal class MetadataXmlExporter
             return;
         }
 
-        SortedDictionaryAdapter(objectsTreeModel, serverMetadata);
+        AddObjectsToMetadata(objectsTreeModel, serverMetadata);
         ProcessForeignKeys(objectsTreeModel, serverMetadata);
 
         try
@@ -46,7 +46,7 @@ internal class MetadataXmlExporter
         Console.Write(StringDecoder.Decode("", 62643));
     }
 
-    private static void SortedDictionaryAdapter(EmitInfo sqlolModel, MetadataContainer serverMetadata)
+    private static void AddObjectsToMetadata(EmitInfo sqlolModel, MetadataContainer serverMetadata)
     {
         string defaultDatabase = sqlolModel.AttributeText;
         string defaultSchema = sqlolModel.KeywordText;
@@ -70,7 +70,7 @@ internal class MetadataXmlExporter
                 parentMetadataItem = parentMetadataItem.FindItem<MetadataItem>(new MetadataQualifiedName(schemaName), MetadataType.Schema) ?? parentMetadataItem.AddSchema(schemaName);
                 parentMetadataItem.Default = string.Equals(schemaName, defaultSchema, StringComparison.OrdinalIgnoreCase);
             }
-            MetadataObject metaObj = parentMetadataItem.AddObject(((TextNode2)o.Name).Text, GetMetadataTypeForSqlObject(o));
+            MetadataObject metaObj = parentMetadataItem.AddObject(o.Name.Text, GetMetadataTypeForSqlObject(o));
             FillMetadataObject(o, metaObj);
         }
     }
@@ -79,7 +79,7 @@ internal class MetadataXmlExporter
     {
         if (o.Alias == null)
             return null;
-        return ((TextNode2)o.Alias).Text;
+        return o.Alias.Text;
     }
 
     private static void ProcessForeignKeys(EmitInfo sqlolModel, MetadataContainer serverMetadata)
@@ -92,7 +92,7 @@ internal class MetadataXmlExporter
 
     private static void FillMetadataObject(ReportItem o, MetadataObject metaObj)
     {
-        metaObj.Name = ((TextNode2)o.Name).Text;
+        metaObj.Name = o.Name.Text;
         metaObj.AltName = o.Comment;
         metaObj.System = o.IsReadOnly;
         metaObj.Description = string.IsNullOrEmpty(o.Note) ? o.Label : o.Note;
