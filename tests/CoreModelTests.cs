@@ -5,7 +5,7 @@ using Xunit;
 
 namespace CyviNix.Tests
 {
-    // The core's jobs (issue 4) driven through its own classes: SQL in and out, formatting, statistics, an error path.
+    // The core's jobs driven through its own classes: SQL in and out, formatting, statistics, an error path.
     // Firebird is used because its scanner keeps its keywords in plain text (most scanners' keyword tables are hidden strings).
     public class CoreModelTests
     {

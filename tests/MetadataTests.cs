@@ -9,7 +9,7 @@ namespace CyviNix.Tests
     {
         static MetadataContainer NewContainer()
         {
-            var ctx = new BaseSQLContext((UpdatablePersistent)null) { SyntaxProvider = new MySQLSyntaxProvider() };
+            var ctx = new BaseSQLContext(null) { SyntaxProvider = new MySQLSyntaxProvider() };
             ctx.MetadataContainer = new MetadataContainer(ctx);
             return ctx.MetadataContainer;
         }

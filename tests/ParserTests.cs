@@ -9,7 +9,7 @@ namespace CyviNix.Tests
     {
         static BaseSQLContext Context(Type provider)
         {
-            var ctx = new BaseSQLContext((UpdatablePersistent)null);
+            var ctx = new BaseSQLContext(null);
             ctx.SyntaxProvider = (BaseSyntaxProvider)Activator.CreateInstance(provider);
             return ctx;
         }
