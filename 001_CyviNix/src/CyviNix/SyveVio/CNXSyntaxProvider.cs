@@ -78,10 +78,10 @@ namespace CyviNix.SyveVio
 		/// </summary>
 		public override BaseSyntaxProvider Clone()
 		{
-			CNXSyntaxProvider obj = (CNXSyntaxProvider)base.Clone();
-			obj.fIdentCaseSens = this.IdentCaseSens;
-			obj.fUseInformationSchema = this.UseInformationSchema;
-			return obj;
+			CNXSyntaxProvider clone = (CNXSyntaxProvider)base.Clone();
+			clone.fIdentCaseSens = this.IdentCaseSens;
+			clone.fUseInformationSchema = this.UseInformationSchema;
+			return clone;
 		}
 
 		protected override Type GetScannerClass()

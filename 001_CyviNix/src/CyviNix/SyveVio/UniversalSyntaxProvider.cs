@@ -125,33 +125,33 @@ namespace CyviNix.SyveVio
             this.m_BuiltinFunctionNames.Add(StringResolver.Decode("", 0xEFCD));
             this.m_BuiltinFunctionNames.Add(StringResolver.Decode("", 0xE49C));
             this.m_BuiltinFunctionNames.Add(StringResolver.Decode("", 0xF81C));
-            this.m_DefaultSyntaxProvider = (object) new MsSqlServerDescriptor();
+            this.m_DefaultSyntaxProvider = new MsSqlServerDescriptor();
             this.m_SyntaxProviders = new ArrayList();
             this.m_SyntaxProviders.Add(this.m_DefaultSyntaxProvider);
-            this.m_SyntaxProviders.Add((object) new MsSqlAzureServerDescriptor());
-            this.m_SyntaxProviders.Add((object) new MsAccessServerDescriptor());
-            this.m_SyntaxProviders.Add((object) new OracleServerDescriptor());
-            this.m_SyntaxProviders.Add((object) new InformixServerDescriptor());
-            this.m_SyntaxProviders.Add((object) new SybaseAsaServerDescriptor());
-            this.m_SyntaxProviders.Add((object) new VistaDbServerDescriptor());
-            this.m_SyntaxProviders.Add((object) new MySqlServerDescriptor());
-            this.m_SyntaxProviders.Add((object) new PostgreSqlServerDescriptor());
-            this.m_SyntaxProviders.Add((object) new FirebirdServerDescriptor());
-            this.m_SyntaxProviders.Add((object) new Db2ServerDescriptor());
-            this.m_SyntaxProviders.Add((object) new SybaseAseServerDescriptor());
-            this.m_SyntaxProviders.Add((object) new SqliteServerDescriptor());
-            this.m_SyntaxProviders.Add((object) new TeradataServerDescriptor());
+            this.m_SyntaxProviders.Add(new MsSqlAzureServerDescriptor());
+            this.m_SyntaxProviders.Add(new MsAccessServerDescriptor());
+            this.m_SyntaxProviders.Add(new OracleServerDescriptor());
+            this.m_SyntaxProviders.Add(new InformixServerDescriptor());
+            this.m_SyntaxProviders.Add(new SybaseAsaServerDescriptor());
+            this.m_SyntaxProviders.Add(new VistaDbServerDescriptor());
+            this.m_SyntaxProviders.Add(new MySqlServerDescriptor());
+            this.m_SyntaxProviders.Add(new PostgreSqlServerDescriptor());
+            this.m_SyntaxProviders.Add(new FirebirdServerDescriptor());
+            this.m_SyntaxProviders.Add(new Db2ServerDescriptor());
+            this.m_SyntaxProviders.Add(new SybaseAseServerDescriptor());
+            this.m_SyntaxProviders.Add(new SqliteServerDescriptor());
+            this.m_SyntaxProviders.Add(new TeradataServerDescriptor());
             // checked last: its test (INFORMATION_SCHEMA.ROUTINES answers) also passes on MySQL, PostgreSQL and Azure
-            this.m_SyntaxProviders.Add((object) new MsSqlCompactServerDescriptor());
+            this.m_SyntaxProviders.Add(new MsSqlCompactServerDescriptor());
             // the server-neutral descriptor, used when no known server is detected
-            this.m_PreferredSyntaxProvider = (object) new ServerDescriptor();
+            this.m_PreferredSyntaxProvider = new ServerDescriptor();
             this.m_UsedSyntaxProvider = this.m_DefaultSyntaxProvider;
             this.fAutoDetectServer = true;
         }
 
         public GenericSyntaxProvider(IContainer container) : this()
         {
-            container.Add((IComponent)this);
+            container.Add(this);
         }
 
         protected override void Dispose(bool disposing)
@@ -159,16 +159,16 @@ namespace CyviNix.SyveVio
             if (this.m_CachedSqlQualifiedName != null)
             {
                 this.m_CachedSqlQualifiedName.Dispose();
-                this.m_CachedSqlQualifiedName = (SQLQualifiedName)null;
+                this.m_CachedSqlQualifiedName = null;
             }
             base.Dispose(disposing);
         }
 
         public override BaseSyntaxProvider Clone()
         {
-            GenericSyntaxProvider universalSyntaxProvider = (GenericSyntaxProvider) base.Clone();
-            universalSyntaxProvider.m_IdentCaseSens = this.IdentCaseSens;
-            return (BaseSyntaxProvider) universalSyntaxProvider;
+            GenericSyntaxProvider clone = (GenericSyntaxProvider) base.Clone();
+            clone.m_IdentCaseSens = this.IdentCaseSens;
+            return clone;
         }
 
         private void SetBuiltinFunctionNames(List<string> value)
@@ -180,7 +180,7 @@ namespace CyviNix.SyveVio
 
         // The universal pair (UniversalTokenScanner / UniversalExpressionParser) reads no SELECT: the scanner's token
         // kinds are not the parser's (SELECT comes as 104, the parser expects 35; WHERE and ON are no keywords there).
-        // Until that pair is mended, the T-SQL family pair reads the generic SQL (bracket and double-quote identifiers,
+        // So the T-SQL family pair reads the generic SQL (bracket and double-quote identifiers,
         // joins, unions, subqueries, derived tables), as the default MSSQL server descriptor writes it.
         protected override Type GetScannerClass()
         {
@@ -199,8 +199,7 @@ namespace CyviNix.SyveVio
 
         protected override void SetIdentCaseSens(IdentCaseSensitivity value)
         {
-            IdentCaseSensitivity identCaseSensitivity = this.IdentCaseSens;
-            if (identCaseSensitivity != value)
+            if (this.IdentCaseSens != value)
             {
                 this.m_IdentCaseSens = value;
                 this.SendNotifications();
@@ -447,14 +446,14 @@ namespace CyviNix.SyveVio
                 return syntax;
 
             syntax = (ServerDescriptor) this.m_UsedSyntaxProvider;
-            if ((object) syntax != this.m_DefaultSyntaxProvider && IsConnectedServer(syntax, sqlContext.MetadataProvider))
+            if (syntax != this.m_DefaultSyntaxProvider && IsConnectedServer(syntax, sqlContext.MetadataProvider))
                 return syntax;
 
             int index = 0;
             while (index < this.m_SyntaxProviders.Count)
             {
                 syntax = (ServerDescriptor) this.m_SyntaxProviders[index];
-                if ((object) syntax != this.m_DefaultSyntaxProvider && (object) syntax != this.m_UsedSyntaxProvider && IsConnectedServer(syntax, sqlContext.MetadataProvider))
+                if (syntax != this.m_DefaultSyntaxProvider && syntax != this.m_UsedSyntaxProvider && IsConnectedServer(syntax, sqlContext.MetadataProvider))
                     return syntax;
                 ++index;
             }
