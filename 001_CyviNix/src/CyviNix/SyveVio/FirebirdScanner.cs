@@ -326,10 +326,7 @@ namespace CyviNix.SyveVio
 
 		/// <summary>
 		/// Fills the two lookup tables NextToken reads. ignore marks character codes skipped
-		/// between tokens, and start maps the first character of a token to its entry state. Many
-		/// entries index these tables with token constants used as plain character codes, so
-		/// renumbering a token constant also changes which characters are skipped or which states
-		/// are entered.
+		/// between tokens, and start maps the first character of a token to its entry state.
 		/// </summary>
 		public override void InitInternal()
 		{
@@ -342,91 +339,91 @@ namespace CyviNix.SyveVio
 			ignore [7] = true;
 			ignore [8] = true;
 			ignore [9] = true;
-			ignore [_ParameterSemicolon] = true;
-			ignore [_ParameterAtSign] = true;
-			ignore [_ACTION] = true;
-			ignore [_ACTIVE] = true;
-			ignore [_ADD] = true;
-			ignore [_ADMIN] = true;
-			ignore [_AFTER] = true;
-			ignore [_ALL] = true;
-			ignore [_ALTER] = true;
-			ignore [_AND] = true;
-			ignore [_ANYTOKEN] = true;
-			ignore [_AS] = true;
-			ignore [_ASC] = true;
-			ignore [_ASCENDING] = true;
-			ignore [_AT] = true;
-			ignore [_AUTO] = true;
-			ignore [_AUTODDL] = true;
-			ignore [_AVG] = true;
-			ignore [_BASED] = true;
-			ignore [_BASENAME] = true;
-			ignore [_BASENAME2] = true;
-			ignore [_BEFORE] = true;
-			ignore [_BEGIN] = true;
+			ignore [10] = true;
+			ignore [11] = true;
+			ignore [12] = true;
+			ignore [13] = true;
+			ignore [14] = true;
+			ignore [15] = true;
+			ignore [16] = true;
+			ignore [17] = true;
+			ignore [18] = true;
+			ignore [19] = true;
+			ignore [20] = true;
+			ignore [21] = true;
+			ignore [22] = true;
+			ignore [23] = true;
+			ignore [24] = true;
+			ignore [25] = true;
+			ignore [26] = true;
+			ignore [27] = true;
+			ignore [28] = true;
+			ignore [29] = true;
+			ignore [30] = true;
+			ignore [31] = true;
+			ignore [32] = true;
 			// Any character without an entry gets state 0, so NextToken returns it as a
 			// one-character noSym token.
 			start.DefaultState = 0;
-			start [_BETWEEN] = _DESCRIBE;
-			start [_BLOB] = _AND;
-			start [_CASCADE] = _ASCENDING;
-			start [_CHAR] = _COUNT;
-			start [_CHARACTER] = _CREATE;
-			start [_CHECK] = _CURSOR;
-			start [_CHECKPOINTLEN] = _CURRENT;
-			start [_CHECKPOINTLENGTH] = _CONTINUE;
-			start [_COLLATE] = _CURRENTDATE;
-			start [_COLLATION] = _DELETE;
-			start [_COLUMN] = _DATABASE;
-			start [_COMMIT] = _CHECK;
+			start [33] = 78;
+			start [34] = 19;
+			start [39] = 23;
+			start [40] = 58;
+			start [41] = 59;
+			start [42] = 65;
+			start [43] = 61;
+			start [44] = 57;
+			start [45] = 62;
+			start [46] = 75;
+			start [47] = 66;
+			start [48] = 42;
 			// Several start characters share one entry state, because those characters all begin
 			// the same kind of token.
-			start [_COMMITTED] = _CHARACTER;
-			start [_COMPILETIME] = _CHARACTER;
-			start [_COMPUTED] = _CHARACTER;
-			start [_CLOSE] = _CHARACTER;
-			start [_CONDITIONAL] = _CHARACTER;
-			start [_CONNECT] = _CHARACTER;
-			start [_CONSTRAINT] = _CHARACTER;
-			start [_CONTAINING] = _CHARACTER;
-			start [_CONTINUE] = _CHARACTER;
-			start [_COUNT] = _COLLATE;
-			start [_CREATE] = _CONTAINING;
-			start [_CSTRING] = _DESC;
-			start [_CURRENT] = _CSTRING;
-			start [_CURRENTDATE] = _DESCENDING;
-			start [_CURRENTTIME] = _CHECKPOINTLENGTH;
-			start [_CURRENTTIMESTAMP] = _COLLATION;
-			start [_EXIT] = _ALTER;
-			start [_EXTERN] = _ALTER;
-			start [_EXTERNAL] = _ALTER;
-			start [_FETCH] = _ALTER;
-			start [_FILE] = _ALTER;
-			start [_FILTER] = _ALTER;
-			start [_FLOAT] = _ALTER;
-			start [_FOR] = _ALTER;
-			start [_FOREIGN] = _ALTER;
-			start [_FOUND] = _ALTER;
-			start [_FREEIT] = _ALTER;
-			start [_FROMTOKEN] = _ALTER;
-			start [_FULL] = _ALTER;
-			start [_FUNCTION] = _ALTER;
-			start [_GDSCODE] = _ALTER;
-			start [_GENERATOR] = _ALTER;
-			start [_GLOBAL] = _ALTER;
-			start [_GOTO] = _ALTER;
-			start [_GRANT] = _ALTER;
-			start [_GROUP] = _ALTER;
-			start [_GROUPCOMMITWAIT] = _ALTER;
-			start [_GROUPCOMMITWAITTIME] = _ALTER;
-			start [_HAVING] = _ALTER;
-			start [_HELP] = _CHECKPOINTLEN;
-			start [_HOUR] = _ALTER;
-			start [_IFTOKEN] = _ALTER;
-			start [_IMMEDIATE] = 8;
-			start [_IN] = _CURRENTTIME;
-			start [_INDEX] = _DATE;
+			start [49] = 41;
+			start [50] = 41;
+			start [51] = 41;
+			start [52] = 41;
+			start [53] = 41;
+			start [54] = 41;
+			start [55] = 41;
+			start [56] = 41;
+			start [57] = 41;
+			start [58] = 45;
+			start [59] = 56;
+			start [60] = 76;
+			start [61] = 60;
+			start [62] = 77;
+			start [63] = 44;
+			start [64] = 46;
+			start [97] = 18;
+			start [98] = 18;
+			start [99] = 18;
+			start [100] = 18;
+			start [101] = 18;
+			start [102] = 18;
+			start [103] = 18;
+			start [104] = 18;
+			start [105] = 18;
+			start [106] = 18;
+			start [107] = 18;
+			start [108] = 18;
+			start [109] = 18;
+			start [110] = 18;
+			start [111] = 18;
+			start [112] = 18;
+			start [113] = 18;
+			start [114] = 18;
+			start [115] = 18;
+			start [116] = 18;
+			start [117] = 18;
+			start [118] = 18;
+			start [119] = 18;
+			start [120] = 43;
+			start [121] = 18;
+			start [122] = 18;
+			start [123] = 8;
+			start [124] = 63;
+			start [126] = 67;
 		}
 
 		/// <summary>
@@ -1381,33 +1378,32 @@ namespace CyviNix.SyveVio
 		}
 
 		/// <summary>
-		/// The character predicates compare raw character codes against token constants used as
-		/// code bounds. Changing any of those constants changes which characters qualify.
+		/// The character predicates compare raw character codes against code bounds.
 		/// </summary>
 		private static bool IsDigitChar(int c) {
-			return c >= _COMMIT && c <= _CONTINUE;
+			return c >= 48 && c <= 57;
 		}
 
 		private static bool IsBlankChar(int c) {
 			// The && binds tighter than ||, so this is one range check plus two single codes.
-			return c >= 9 && c <= _ParameterSemicolon || c == _ACTIVE || c == _BEGIN;
+			return c >= 9 && c <= 10 || c == 13 || c == 32;
 		}
 
 		private static bool IsHexChar(int c) {
 			// Hex characters are the digit range plus one extra contiguous range.
-			return IsDigitChar (c) || c >= _EXIT && c <= _FILTER;
+			return IsDigitChar (c) || c >= 97 && c <= 102;
 		}
 
 		private static bool IsIdentChar(int c) {
 			// Identifier characters after the first. They include digits, so an identifier can
 			// contain digits but is only entered from its own start states.
-			return c == _BUFFER || IsDigitChar (c) || c == _EXECUTE || c >= _EXIT && c <= _IFTOKEN;
+			return c == 36 || IsDigitChar (c) || c == 95 || c >= 97 && c <= 122;
 		}
 
 		private static bool IsParamChar(int c) {
 			// Parameter-name characters are the identifier set plus one extra range at the low
 			// end, so parameter names accept a few characters that identifiers reject.
-			return c >= _BLOBEDIT && c <= _BUFFER || IsDigitChar (c) || c == _EXECUTE || c >= _EXIT && c <= _IFTOKEN;
+			return c >= 35 && c <= 36 || IsDigitChar (c) || c == 95 || c >= 97 && c <= 122;
 		}
 
 		/// <summary>
@@ -1426,10 +1422,10 @@ namespace CyviNix.SyveVio
 		public override Token NextToken() {
 			// Skipping happens only when AllowSpaces is set. Otherwise ignored characters reach
 			// the start table and come back as tokens of their own.
-			if (ch != -1 && AllowSpaces) {
-				// The ch != -1 test must come before the indexing, because -1 is not a valid index
+			if (ch != Helpers.EOF && AllowSpaces) {
+				// The ch != Helpers.EOF test must come before the indexing, because -1 is not a valid index
 				// into ignore.
-				while (ch != -1 && ignore [ch]) {
+				while (ch != Helpers.EOF && ignore [ch]) {
 					NextCh ();
 				}
 			}
@@ -1437,7 +1433,7 @@ namespace CyviNix.SyveVio
 				// A comment start is only tentative. Comment0 and Comment1 restore the reader when
 				// the second character does not follow, so a lone first character still scans as a
 				// normal token here.
-				if (ch == _COLLATE && Comment0 () || ch == _COLUMN && Comment1 ()) {
+				if (ch == 45 && Comment0 () || ch == 47 && Comment1 ()) {
 					// Recursion after each comment means a run of many consecutive comments
 					// deepens the call stack by one frame per comment.
 					return NextToken ();
@@ -1467,7 +1463,7 @@ namespace CyviNix.SyveVio
 			if (state == -1) {
 				result.kind = Helpers.eofSym;
 			} else if (state == 0) {
-				result.kind = 342;
+				result.kind = noSym;
 			} else {
 				// Each case either moves to another state with continue or sets result.kind and
 				// leaves through the break after the switch. Identifier states return directly so
@@ -1481,7 +1477,7 @@ namespace CyviNix.SyveVio
 							while (IsDigitChar (ch)) {
 								AppendCh (builder);
 							}
-							if (ch == _FILE) {
+							if (ch == 101) {
 								AppendCh (builder);
 								state = 2;
 								continue;
@@ -1494,12 +1490,12 @@ namespace CyviNix.SyveVio
 								state = 4;
 								continue;
 							}
-							if (ch == _CHECKPOINTLEN || ch == _COLLATE) {
+							if (ch == 43 || ch == 45) {
 								AppendCh (builder);
 								state = 3;
 								continue;
 							}
-							result.kind = 342;
+							result.kind = noSym;
 							break;
 						case 3:
 							if (IsDigitChar (ch)) {
@@ -1507,7 +1503,7 @@ namespace CyviNix.SyveVio
 								state = 4;
 								continue;
 							}
-							result.kind = 342;
+							result.kind = noSym;
 							break;
 						case 4:
 							while (IsDigitChar (ch)) {
@@ -1521,12 +1517,12 @@ namespace CyviNix.SyveVio
 								state = 7;
 								continue;
 							}
-							if (ch == _CHECKPOINTLEN || ch == _COLLATE) {
+							if (ch == 43 || ch == 45) {
 								AppendCh (builder);
 								state = 6;
 								continue;
 							}
-							result.kind = 342;
+							result.kind = noSym;
 							break;
 						case 6:
 							if (IsDigitChar (ch)) {
@@ -1534,7 +1530,7 @@ namespace CyviNix.SyveVio
 								state = 7;
 								continue;
 							}
-							result.kind = 342;
+							result.kind = noSym;
 							break;
 						case 7:
 							while (IsDigitChar (ch)) {
@@ -1553,30 +1549,30 @@ namespace CyviNix.SyveVio
 								state = 9;
 								continue;
 							}
-							if (ch == _GROUP) {
+							if (ch == 116) {
 								AppendCh (builder);
 								state = 47;
 								continue;
 							}
-							if (ch == _FETCH) {
+							if (ch == 100) {
 								AppendCh (builder);
 								state = 10;
 								continue;
 							}
-							result.kind = 342;
+							result.kind = noSym;
 							break;
 						case 9:
-							if (ch == _GROUP) {
+							if (ch == 116) {
 								AppendCh (builder);
 								state = 47;
 								continue;
 							}
-							if (ch == _FETCH) {
+							if (ch == 100) {
 								AppendCh (builder);
 								state = 10;
 								continue;
 							}
-							result.kind = 342;
+							result.kind = noSym;
 							break;
 						case 10:
 							if (IsBlankChar (ch)) {
@@ -1584,52 +1580,52 @@ namespace CyviNix.SyveVio
 								state = 11;
 								continue;
 							}
-							if (ch == _CASCADE) {
+							if (ch == 39) {
 								AppendCh (builder);
 								state = 13;
 								continue;
 							}
-							if (ch == _FUNCTION) {
+							if (ch == 110) {
 								AppendCh (builder);
 								state = 12;
 								continue;
 							}
-							result.kind = 342;
+							result.kind = noSym;
 							break;
 						case 11:
-							if (ch == _CASCADE) {
+							if (ch == 39) {
 								AppendCh (builder);
 								state = 13;
 								continue;
 							}
-							if (ch == _FUNCTION) {
+							if (ch == 110) {
 								AppendCh (builder);
 								state = 12;
 								continue;
 							}
-							result.kind = 342;
+							result.kind = noSym;
 							break;
 						case 12:
-							if (ch == _CASCADE) {
+							if (ch == 39) {
 								AppendCh (builder);
 								state = 13;
 								continue;
 							}
-							result.kind = 342;
+							result.kind = noSym;
 							break;
 						case 13:
 							// A quoted body stops only at the closing quote or at end of input.
 							// Reaching end of input gives noSym, so an unterminated literal never
 							// becomes a token.
-							while (ch != _CASCADE && ch != Helpers.EOF) {
+							while (ch != 39 && ch != Helpers.EOF) {
 								AppendCh (builder);
 							}
-							if (ch == _CASCADE) {
+							if (ch == 39) {
 								AppendCh (builder);
 								state = 14;
 								continue;
 							}
-							result.kind = 342;
+							result.kind = noSym;
 							break;
 						case 14:
 							if (IsBlankChar (ch)) {
@@ -1637,36 +1633,36 @@ namespace CyviNix.SyveVio
 								state = 15;
 								continue;
 							}
-							if (ch == _INACTIVE) {
+							if (ch == 125) {
 								AppendCh (builder);
 								state = 17;
 								continue;
 							}
-							if (ch == _CASCADE) {
+							if (ch == 39) {
 								AppendCh (builder);
 								state = 16;
 								continue;
 							}
-							result.kind = 342;
+							result.kind = noSym;
 							break;
 						case 15:
-							if (ch == _INACTIVE) {
+							if (ch == 125) {
 								AppendCh (builder);
 								state = 17;
 								continue;
 							}
-							result.kind = 342;
+							result.kind = noSym;
 							break;
 						case 16:
-							while (ch != _CASCADE && ch != Helpers.EOF) {
+							while (ch != 39 && ch != Helpers.EOF) {
 								AppendCh (builder);
 							}
-							if (ch == _CASCADE) {
+							if (ch == 39) {
 								AppendCh (builder);
 								state = 14;
 								continue;
 							}
-							result.kind = 342;
+							result.kind = noSym;
 							break;
 						case 17:
 							result.kind = 3;
@@ -1685,15 +1681,15 @@ namespace CyviNix.SyveVio
 						// A quoted identifier runs to the matching close character with no
 						// doubling rule, so a close character cannot appear inside the name.
 						case 19:
-							while (ch != _BLOB && ch != Helpers.EOF) {
+							while (ch != 34 && ch != Helpers.EOF) {
 								AppendCh (builder);
 							}
-							if (ch == _BLOB) {
+							if (ch == 34) {
 								AppendCh (builder);
 								state = 20;
 								continue;
 							}
-							result.kind = 342;
+							result.kind = noSym;
 							break;
 						case 20:
 							result.kind = 5;
@@ -1706,7 +1702,7 @@ namespace CyviNix.SyveVio
 								state = 22;
 								continue;
 							}
-							result.kind = 342;
+							result.kind = noSym;
 							break;
 						case 22:
 							while (IsHexChar (ch)) {
@@ -1715,21 +1711,21 @@ namespace CyviNix.SyveVio
 							result.kind = 6;
 							break;
 						case 23:
-							while (ch != _CASCADE && ch != Helpers.EOF) {
+							while (ch != 39 && ch != Helpers.EOF) {
 								AppendCh (builder);
 							}
-							if (ch == _CASCADE) {
+							if (ch == 39) {
 								AppendCh (builder);
 								state = 24;
 								continue;
 							}
-							result.kind = 342;
+							result.kind = noSym;
 							break;
 						// A doubled quote keeps the string open, and any other next character ends
 						// it as kind 7. For example, a body with two adjacent quotes in the middle
 						// scans as one literal, not two.
 						case 24:
-							if (ch == _CASCADE) {
+							if (ch == 39) {
 								AppendCh (builder);
 								state = 25;
 								continue;
@@ -1737,31 +1733,31 @@ namespace CyviNix.SyveVio
 							result.kind = 7;
 							break;
 						case 25:
-							while (ch != _CASCADE && ch != Helpers.EOF) {
+							while (ch != 39 && ch != Helpers.EOF) {
 								AppendCh (builder);
 							}
-							if (ch == _CASCADE) {
+							if (ch == 39) {
 								AppendCh (builder);
 								state = 24;
 								continue;
 							}
-							result.kind = 342;
+							result.kind = noSym;
 							break;
 						case 26:
-							while (ch != _CASCADE && ch != Helpers.EOF) {
+							while (ch != 39 && ch != Helpers.EOF) {
 								AppendCh (builder);
 							}
-							if (ch == _CASCADE) {
+							if (ch == 39) {
 								AppendCh (builder);
 								state = 27;
 								continue;
 							}
-							result.kind = 342;
+							result.kind = noSym;
 							break;
 						// Same doubling rule as states 24 and 25, but reached through the
 						// prefixed-string path from state 43, so the result is kind 8.
 						case 27:
-							if (ch == _CASCADE) {
+							if (ch == 39) {
 								AppendCh (builder);
 								state = 28;
 								continue;
@@ -1769,15 +1765,15 @@ namespace CyviNix.SyveVio
 							result.kind = 8;
 							break;
 						case 28:
-							while (ch != _CASCADE && ch != Helpers.EOF) {
+							while (ch != 39 && ch != Helpers.EOF) {
 								AppendCh (builder);
 							}
-							if (ch == _CASCADE) {
+							if (ch == 39) {
 								AppendCh (builder);
 								state = 27;
 								continue;
 							}
-							result.kind = 342;
+							result.kind = noSym;
 							break;
 						// States 29 to 40 scan the three parameter forms. Each one takes either a
 						// bare name made of IsParamChar characters or a quoted name with the same
@@ -1789,18 +1785,18 @@ namespace CyviNix.SyveVio
 							result.kind = 9;
 							break;
 						case 30:
-							while (ch != _BLOB && ch != Helpers.EOF) {
+							while (ch != 34 && ch != Helpers.EOF) {
 								AppendCh (builder);
 							}
-							if (ch == _BLOB) {
+							if (ch == 34) {
 								AppendCh (builder);
 								state = 31;
 								continue;
 							}
-							result.kind = 342;
+							result.kind = noSym;
 							break;
 						case 31:
-							if (ch == _BLOB) {
+							if (ch == 34) {
 								AppendCh (builder);
 								state = 32;
 								continue;
@@ -1808,15 +1804,15 @@ namespace CyviNix.SyveVio
 							result.kind = 9;
 							break;
 						case 32:
-							while (ch != _BLOB && ch != Helpers.EOF) {
+							while (ch != 34 && ch != Helpers.EOF) {
 								AppendCh (builder);
 							}
-							if (ch == _BLOB) {
+							if (ch == 34) {
 								AppendCh (builder);
 								state = 31;
 								continue;
 							}
-							result.kind = 342;
+							result.kind = noSym;
 							break;
 						case 33:
 							while (IsParamChar (ch)) {
@@ -1825,18 +1821,18 @@ namespace CyviNix.SyveVio
 							result.kind = _ParameterSemicolon;
 							break;
 						case 34:
-							while (ch != _BLOB && ch != Helpers.EOF) {
+							while (ch != 34 && ch != Helpers.EOF) {
 								AppendCh (builder);
 							}
-							if (ch == _BLOB) {
+							if (ch == 34) {
 								AppendCh (builder);
 								state = 35;
 								continue;
 							}
-							result.kind = 342;
+							result.kind = noSym;
 							break;
 						case 35:
-							if (ch == _BLOB) {
+							if (ch == 34) {
 								AppendCh (builder);
 								state = 36;
 								continue;
@@ -1844,15 +1840,15 @@ namespace CyviNix.SyveVio
 							result.kind = _ParameterSemicolon;
 							break;
 						case 36:
-							while (ch != _BLOB && ch != Helpers.EOF) {
+							while (ch != 34 && ch != Helpers.EOF) {
 								AppendCh (builder);
 							}
-							if (ch == _BLOB) {
+							if (ch == 34) {
 								AppendCh (builder);
 								state = 35;
 								continue;
 							}
-							result.kind = 342;
+							result.kind = noSym;
 							break;
 						case 37:
 							while (IsParamChar (ch)) {
@@ -1861,18 +1857,18 @@ namespace CyviNix.SyveVio
 							result.kind = _ParameterAtSign;
 							break;
 						case 38:
-							while (ch != _BLOB && ch != Helpers.EOF) {
+							while (ch != 34 && ch != Helpers.EOF) {
 								AppendCh (builder);
 							}
-							if (ch == _BLOB) {
+							if (ch == 34) {
 								AppendCh (builder);
 								state = 39;
 								continue;
 							}
-							result.kind = 342;
+							result.kind = noSym;
 							break;
 						case 39:
-							if (ch == _BLOB) {
+							if (ch == 34) {
 								AppendCh (builder);
 								state = 40;
 								continue;
@@ -1880,15 +1876,15 @@ namespace CyviNix.SyveVio
 							result.kind = _ParameterAtSign;
 							break;
 						case 40:
-							while (ch != _BLOB && ch != Helpers.EOF) {
+							while (ch != 34 && ch != Helpers.EOF) {
 								AppendCh (builder);
 							}
-							if (ch == _BLOB) {
+							if (ch == 34) {
 								AppendCh (builder);
 								state = 39;
 								continue;
 							}
-							result.kind = 342;
+							result.kind = noSym;
 							break;
 						// Integer part of a number. A fraction marker or an exponent marker moves
 						// into the real-number states, and otherwise the token is kind 1.
@@ -1896,12 +1892,12 @@ namespace CyviNix.SyveVio
 							while (IsDigitChar (ch)) {
 								AppendCh (builder);
 							}
-							if (ch == _COLLATION) {
+							if (ch == 46) {
 								AppendCh (builder);
 								state = 48;
 								continue;
 							}
-							if (ch == _FILE) {
+							if (ch == 101) {
 								AppendCh (builder);
 								state = 5;
 								continue;
@@ -1917,17 +1913,17 @@ namespace CyviNix.SyveVio
 								state = 41;
 								continue;
 							}
-							if (ch == _COLLATION) {
+							if (ch == 46) {
 								AppendCh (builder);
 								state = 48;
 								continue;
 							}
-							if (ch == _FILE) {
+							if (ch == 101) {
 								AppendCh (builder);
 								state = 5;
 								continue;
 							}
-							if (ch == _HELP) {
+							if (ch == 120) {
 								AppendCh (builder);
 								state = 21;
 								continue;
@@ -1943,7 +1939,7 @@ namespace CyviNix.SyveVio
 								state = 18;
 								continue;
 							}
-							if (ch == _CASCADE) {
+							if (ch == 39) {
 								AppendCh (builder);
 								state = 26;
 								continue;
@@ -1960,7 +1956,7 @@ namespace CyviNix.SyveVio
 								state = 29;
 								continue;
 							}
-							if (ch == _BLOB) {
+							if (ch == 34) {
 								AppendCh (builder);
 								state = 30;
 								continue;
@@ -1973,7 +1969,7 @@ namespace CyviNix.SyveVio
 								state = 33;
 								continue;
 							}
-							if (ch == _BLOB) {
+							if (ch == 34) {
 								AppendCh (builder);
 								state = 34;
 								continue;
@@ -1986,7 +1982,7 @@ namespace CyviNix.SyveVio
 								state = 37;
 								continue;
 							}
-							if (ch == _BLOB) {
+							if (ch == 34) {
 								AppendCh (builder);
 								state = 38;
 								continue;
@@ -1999,22 +1995,22 @@ namespace CyviNix.SyveVio
 								state = 11;
 								continue;
 							}
-							if (ch == _GRANT) {
+							if (ch == 115) {
 								AppendCh (builder);
 								state = 10;
 								continue;
 							}
-							if (ch == _CASCADE) {
+							if (ch == 39) {
 								AppendCh (builder);
 								state = 13;
 								continue;
 							}
-							if (ch == _FUNCTION) {
+							if (ch == 110) {
 								AppendCh (builder);
 								state = 12;
 								continue;
 							}
-							result.kind = 342;
+							result.kind = noSym;
 							break;
 						case 48:
 							if (IsDigitChar (ch)) {
@@ -2022,7 +2018,7 @@ namespace CyviNix.SyveVio
 								state = 49;
 								continue;
 							}
-							if (ch == _FILE) {
+							if (ch == 101) {
 								AppendCh (builder);
 								state = 50;
 								continue;
@@ -2033,7 +2029,7 @@ namespace CyviNix.SyveVio
 							while (IsDigitChar (ch)) {
 								AppendCh (builder);
 							}
-							if (ch == _FILE) {
+							if (ch == 101) {
 								AppendCh (builder);
 								state = 51;
 								continue;
@@ -2046,12 +2042,12 @@ namespace CyviNix.SyveVio
 								state = 52;
 								continue;
 							}
-							if (ch == _CHECKPOINTLEN || ch == _COLLATE) {
+							if (ch == 43 || ch == 45) {
 								AppendCh (builder);
 								state = 53;
 								continue;
 							}
-							result.kind = 342;
+							result.kind = noSym;
 							break;
 						case 51:
 							if (IsDigitChar (ch)) {
@@ -2059,12 +2055,12 @@ namespace CyviNix.SyveVio
 								state = 54;
 								continue;
 							}
-							if (ch == _CHECKPOINTLEN || ch == _COLLATE) {
+							if (ch == 43 || ch == 45) {
 								AppendCh (builder);
 								state = 55;
 								continue;
 							}
-							result.kind = 342;
+							result.kind = noSym;
 							break;
 						case 52:
 							while (IsDigitChar (ch)) {
@@ -2078,7 +2074,7 @@ namespace CyviNix.SyveVio
 								state = 52;
 								continue;
 							}
-							result.kind = 342;
+							result.kind = noSym;
 							break;
 						case 54:
 							while (IsDigitChar (ch)) {
@@ -2092,7 +2088,7 @@ namespace CyviNix.SyveVio
 								state = 54;
 								continue;
 							}
-							result.kind = 342;
+							result.kind = noSym;
 							break;
 						// States 56 to 74 are operator and punctuation tokens with kinds above the
 						// keyword range. Multi-character operators are tried first, and the
@@ -2119,12 +2115,12 @@ namespace CyviNix.SyveVio
 							result.kind = 316;
 							break;
 						case 63:
-							if (ch == _IN) {
+							if (ch == 124) {
 								AppendCh (builder);
 								state = 64;
 								continue;
 							}
-							result.kind = 342;
+							result.kind = noSym;
 							break;
 						case 64:
 							result.kind = 317;
@@ -2165,7 +2161,7 @@ namespace CyviNix.SyveVio
 								state = 1;
 								continue;
 							}
-							if (ch == _CHECK) {
+							if (ch == 42) {
 								AppendCh (builder);
 								state = 68;
 								continue;
@@ -2175,12 +2171,12 @@ namespace CyviNix.SyveVio
 							result.kind = 333;
 							break;
 						case 76:
-							if (ch == _CURRENT) {
+							if (ch == 61) {
 								AppendCh (builder);
 								state = 69;
 								continue;
 							}
-							if (ch == _CURRENTDATE) {
+							if (ch == 62) {
 								AppendCh (builder);
 								state = 73;
 								continue;
@@ -2188,7 +2184,7 @@ namespace CyviNix.SyveVio
 							result.kind = 334;
 							break;
 						case 77:
-							if (ch == _CURRENT) {
+							if (ch == 61) {
 								AppendCh (builder);
 								state = 70;
 								continue;
@@ -2196,24 +2192,24 @@ namespace CyviNix.SyveVio
 							result.kind = 335;
 							break;
 						case 78:
-							if (ch == _CSTRING) {
+							if (ch == 60) {
 								AppendCh (builder);
 								state = 71;
 								continue;
 							}
-							if (ch == _CURRENTDATE) {
+							if (ch == 62) {
 								AppendCh (builder);
 								state = 72;
 								continue;
 							}
-							if (ch == _CURRENT) {
+							if (ch == 61) {
 								AppendCh (builder);
 								state = 74;
 								continue;
 							}
 							// This start character is valid only as the first of a pair. Alone it
 							// is noSym.
-							result.kind = 342;
+							result.kind = noSym;
 							break;
 						default:
 							break;
@@ -2243,10 +2239,10 @@ namespace CyviNix.SyveVio
 			int oldCh = ch;
 			char oldValCh = valCh;
 			NextCh ();
-			if (ch == _COLLATE) {
+			if (ch == 45) {
 				NextCh ();
 				while (true) {
-					if (ch == _ACTIVE || ch == Helpers.EOL) {
+					if (ch == 13 || ch == Helpers.EOL) {
 						depth--;
 						if (depth == 0) {
 							oldEols = line - startLine;
@@ -2291,14 +2287,14 @@ namespace CyviNix.SyveVio
 			int oldCh = ch;
 			char oldValCh = valCh;
 			NextCh();
-			if (ch == _CHECK) {
+			if (ch == 42) {
 				NextCh();
 				while (true) {
 					// The second character of a closer is tested only after advancing. A lone
 					// first character is therefore consumed as ordinary comment text.
-					if (ch == _CHECK) {
+					if (ch == 42) {
 						NextCh();
-						if (ch == _COLUMN) {
+						if (ch == 47) {
 							depth--;
 							if (depth == 0)
 							{
@@ -2309,9 +2305,9 @@ namespace CyviNix.SyveVio
 							NextCh();
 						}
 					}
-					else if (ch == _COLUMN) {
+					else if (ch == 47) {
 						NextCh();
-						if (ch == _CHECK) {
+						if (ch == 42) {
 							depth++;
 							NextCh();
 						}

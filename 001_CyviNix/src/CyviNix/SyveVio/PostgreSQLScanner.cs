@@ -48,21 +48,21 @@ namespace CyviNix.SyveVio
 			ignore[7] = true;
 			ignore[8] = true;
 			ignore[9] = true;
-			ignore[_operatorT] = true;
-			ignore[_Equals] = true;
-			ignore[_Great] = true;
-			ignore[_Less] = true;
-			ignore[_NotNull] = true;
-			ignore[_IsNull] = true;
-			ignore[_Is] = true;
-			ignore[_AVG] = true;
-			ignore[_MIN] = true;
-			ignore[_MAX] = true;
-			ignore[_SUM] = true;
-			ignore[_COUNT] = true;
-			ignore[_LIKE] = true;
-			ignore[_BETWEEN] = true;
-			ignore[_IN] = true;
+			ignore[10] = true;
+			ignore[11] = true;
+			ignore[12] = true;
+			ignore[13] = true;
+			ignore[14] = true;
+			ignore[15] = true;
+			ignore[16] = true;
+			ignore[17] = true;
+			ignore[18] = true;
+			ignore[19] = true;
+			ignore[20] = true;
+			ignore[21] = true;
+			ignore[22] = true;
+			ignore[23] = true;
+			ignore[24] = true;
 			ignore[25] = true;
 			ignore[26] = true;
 			ignore[27] = true;
@@ -72,82 +72,82 @@ namespace CyviNix.SyveVio
 			ignore[31] = true;
 			ignore[32] = true;
 			start.DefaultState = 1;
-			start[(object)1] = (object)0;
-			start[(object)2] = (object)0;
-			start[(object)3] = (object)0;
-			start[(object)4] = (object)0;
-			start[(object)5] = (object)0;
-			start[(object)6] = (object)0;
-			start[(object)7] = (object)0;
-			start[(object)8] = (object)0;
-			start[(object)9] = (object)0;
-			start[(object)10] = (object)0;
-			start[(object)11] = (object)0;
-			start[(object)12] = (object)0;
-			start[(object)13] = (object)0;
-			start[(object)14] = (object)0;
-			start[(object)15] = (object)0;
-			start[(object)16] = (object)0;
-			start[(object)17] = (object)0;
-			start[(object)18] = (object)0;
-			start[(object)19] = (object)0;
-			start[(object)20] = (object)0;
-			start[(object)21] = (object)0;
-			start[(object)22] = (object)0;
-			start[(object)23] = (object)0;
-			start[(object)24] = (object)0;
-			start[(object)25] = (object)0;
-			start[(object)26] = (object)0;
-			start[(object)27] = (object)0;
-			start[(object)28] = (object)0;
-			start[(object)29] = (object)0;
-			start[(object)30] = (object)0;
-			start[(object)31] = (object)0;
-			start[(object)32] = (object)0;
-			start[(object)33] = (object)30;
-			start[(object)34] = (object)2;
-			start[(object)35] = (object)30;
-			start[(object)37] = (object)30;
-			start[(object)38] = (object)30;
-			start[(object)39] = (object)0;
-			start[(object)40] = (object)43;
-			start[(object)41] = (object)44;
-			start[(object)42] = (object)30;
-			start[(object)43] = (object)30;
-			start[(object)44] = (object)42;
-			start[(object)45] = (object)30;
-			start[(object)46] = (object)49;
-			start[(object)47] = (object)30;
-			start[(object)48] = (object)32;
-			start[(object)49] = (object)31;
-			start[(object)50] = (object)31;
-			start[(object)51] = (object)31;
-			start[(object)52] = (object)31;
-			start[(object)53] = (object)31;
-			start[(object)54] = (object)31;
-			start[(object)55] = (object)31;
-			start[(object)56] = (object)31;
-			start[(object)57] = (object)31;
-			start[(object)58] = (object)50;
-			start[(object)59] = (object)41;
-			start[(object)60] = (object)30;
-			start[(object)61] = (object)30;
-			start[(object)62] = (object)30;
-			start[(object)63] = (object)30;
-			start[(object)64] = (object)30;
-			start[(object)91] = (object)46;
-			start[(object)92] = (object)0;
-			start[(object)93] = (object)47;
-			start[(object)94] = (object)30;
-			start[(object)96] = (object)27;
-			start[(object)98] = (object)33;
-			start[(object)101] = (object)34;
-			start[(object)117] = (object)35;
-			start[(object)123] = (object)0;
-			start[(object)124] = (object)30;
-			start[(object)125] = (object)0;
-			start[(object)126] = (object)30;
-			start[(object)145] = (object)30;
+			start[1] = 0;
+			start[2] = 0;
+			start[3] = 0;
+			start[4] = 0;
+			start[5] = 0;
+			start[6] = 0;
+			start[7] = 0;
+			start[8] = 0;
+			start[9] = 0;
+			start[10] = 0;
+			start[11] = 0;
+			start[12] = 0;
+			start[13] = 0;
+			start[14] = 0;
+			start[15] = 0;
+			start[16] = 0;
+			start[17] = 0;
+			start[18] = 0;
+			start[19] = 0;
+			start[20] = 0;
+			start[21] = 0;
+			start[22] = 0;
+			start[23] = 0;
+			start[24] = 0;
+			start[25] = 0;
+			start[26] = 0;
+			start[27] = 0;
+			start[28] = 0;
+			start[29] = 0;
+			start[30] = 0;
+			start[31] = 0;
+			start[32] = 0;
+			start[33] = 30;
+			start[34] = 2;
+			start[35] = 30;
+			start[37] = 30;
+			start[38] = 30;
+			start[39] = 0;
+			start[40] = 43;
+			start[41] = 44;
+			start[42] = 30;
+			start[43] = 30;
+			start[44] = 42;
+			start[45] = 30;
+			start[46] = 49;
+			start[47] = 30;
+			start[48] = 32;
+			start[49] = 31;
+			start[50] = 31;
+			start[51] = 31;
+			start[52] = 31;
+			start[53] = 31;
+			start[54] = 31;
+			start[55] = 31;
+			start[56] = 31;
+			start[57] = 31;
+			start[58] = 50;
+			start[59] = 41;
+			start[60] = 30;
+			start[61] = 30;
+			start[62] = 30;
+			start[63] = 30;
+			start[64] = 30;
+			start[91] = 46;
+			start[92] = 0;
+			start[93] = 47;
+			start[94] = 30;
+			start[96] = 27;
+			start[98] = 33;
+			start[101] = 34;
+			start[117] = 35;
+			start[123] = 0;
+			start[124] = 30;
+			start[125] = 0;
+			start[126] = 30;
+			start[145] = 30;
 		}
 
 		public override void CheckLiteral(Token t)
@@ -937,9 +937,9 @@ namespace CyviNix.SyveVio
 		
 		public override Token NextToken()
 		{
-			if (ch != -1 && AllowSpaces)
+			if (ch != Helpers.EOF && AllowSpaces)
 			{
-				while (ch != -1 && ignore[ch])
+				while (ch != Helpers.EOF && ignore[ch])
 					NextCh();
 			}
 			if (AllowComments)
@@ -952,7 +952,7 @@ namespace CyviNix.SyveVio
 			token.pos.pos = pos;
 			token.pos.col = pos - lineStart + 1;
 			token.pos.line = line;
-			int num;
+			int state;
 			if (ch != Helpers.EOF)
 			{
 				if (ch == 36 || ch == 39)
@@ -965,22 +965,22 @@ namespace CyviNix.SyveVio
 						return token;
 					}
 				}
-				num = (int)start[(object)ch];
+				state = (int)start[ch];
 			}
 			else
-				num = -1;
+				state = -1;
 			stringBuilder.Append(valCh);
 			NextCh();
-			if (num == -1)
+			if (state == -1)
 				token.kind = Helpers.eofSym;
-			else if (num == 0)
+			else if (state == 0)
 			{
-				token.kind = 216;
+				token.kind = noSym;
 				token.val = stringBuilder.ToString();
 			}
 			else
 			{
-				switch (num)
+				switch (state)
 				{
 					case 1:
 						while (ch == 0 || ch == 36 || (ch >= 48 && ch <= 57 || ch >= 65 && ch <= 90) || (ch == 95 || ch >= 97 && ch <= 122 || (ch >= 127 && ch <= 144 || ch >= 146)))
@@ -1005,7 +1005,7 @@ namespace CyviNix.SyveVio
 						}
 						else
 						{
-							token.kind = 216;
+							token.kind = noSym;
 							token.val = stringBuilder.ToString();
 							break;
 						}
@@ -1036,7 +1036,7 @@ namespace CyviNix.SyveVio
 						}
 						else
 						{
-							token.kind = 216;
+							token.kind = noSym;
 							token.val = stringBuilder.ToString();
 							break;
 						}
@@ -1073,7 +1073,7 @@ namespace CyviNix.SyveVio
 						}
 						else
 						{
-							token.kind = 216;
+							token.kind = noSym;
 							token.val = stringBuilder.ToString();
 							break;
 						}
@@ -1086,7 +1086,7 @@ namespace CyviNix.SyveVio
 						}
 						else
 						{
-							token.kind = 216;
+							token.kind = noSym;
 							token.val = stringBuilder.ToString();
 							break;
 						}
@@ -1114,7 +1114,7 @@ namespace CyviNix.SyveVio
 						}
 						else
 						{
-							token.kind = 216;
+							token.kind = noSym;
 							token.val = stringBuilder.ToString();
 							break;
 						}
@@ -1127,7 +1127,7 @@ namespace CyviNix.SyveVio
 						}
 						else
 						{
-							token.kind = 216;
+							token.kind = noSym;
 							token.val = stringBuilder.ToString();
 							break;
 						}
@@ -1155,7 +1155,7 @@ namespace CyviNix.SyveVio
 						}
 						else
 						{
-							token.kind = 216;
+							token.kind = noSym;
 							token.val = stringBuilder.ToString();
 							break;
 						}
@@ -1168,7 +1168,7 @@ namespace CyviNix.SyveVio
 						}
 						else
 						{
-							token.kind = 216;
+							token.kind = noSym;
 							token.val = stringBuilder.ToString();
 							break;
 						}
@@ -1190,7 +1190,7 @@ namespace CyviNix.SyveVio
 						}
 						else
 						{
-							token.kind = 216;
+							token.kind = noSym;
 							token.val = stringBuilder.ToString();
 							break;
 						}
@@ -1208,7 +1208,7 @@ namespace CyviNix.SyveVio
 						}
 						else
 						{
-							token.kind = 216;
+							token.kind = noSym;
 							token.val = stringBuilder.ToString();
 							break;
 						}
@@ -1230,7 +1230,7 @@ namespace CyviNix.SyveVio
 						}
 						else
 						{
-							token.kind = 216;
+							token.kind = noSym;
 							token.val = stringBuilder.ToString();
 							break;
 						}
@@ -1252,7 +1252,7 @@ namespace CyviNix.SyveVio
 						}
 						else
 						{
-							token.kind = 216;
+							token.kind = noSym;
 							token.val = stringBuilder.ToString();
 							break;
 						}
@@ -1283,7 +1283,7 @@ namespace CyviNix.SyveVio
 						}
 						else
 						{
-							token.kind = 216;
+							token.kind = noSym;
 							token.val = stringBuilder.ToString();
 							break;
 						}
@@ -1296,7 +1296,7 @@ namespace CyviNix.SyveVio
 						}
 						else
 						{
-							token.kind = 216;
+							token.kind = noSym;
 							token.val = stringBuilder.ToString();
 							break;
 						}
@@ -1314,7 +1314,7 @@ namespace CyviNix.SyveVio
 						}
 						else
 						{
-							token.kind = 216;
+							token.kind = noSym;
 							token.val = stringBuilder.ToString();
 							break;
 						}
@@ -1345,7 +1345,7 @@ namespace CyviNix.SyveVio
 						}
 						else
 						{
-							token.kind = 216;
+							token.kind = noSym;
 							token.val = stringBuilder.ToString();
 							break;
 						}
@@ -1358,7 +1358,7 @@ namespace CyviNix.SyveVio
 						}
 						else
 						{
-							token.kind = 216;
+							token.kind = noSym;
 							token.val = stringBuilder.ToString();
 							break;
 						}
@@ -1371,7 +1371,7 @@ namespace CyviNix.SyveVio
 						}
 						else
 						{
-							token.kind = 216;
+							token.kind = noSym;
 							token.val = stringBuilder.ToString();
 							break;
 						}
@@ -1556,7 +1556,7 @@ namespace CyviNix.SyveVio
 						}
 						else
 						{
-							token.kind = 216;
+							token.kind = noSym;
 							token.val = stringBuilder.ToString();
 							break;
 						}
@@ -1578,7 +1578,7 @@ namespace CyviNix.SyveVio
 						}
 						else
 						{
-							token.kind = 216;
+							token.kind = noSym;
 							token.val = stringBuilder.ToString();
 							break;
 						}
@@ -1653,19 +1653,19 @@ namespace CyviNix.SyveVio
 			return token;
 		}
 
-		private int PosEx(string SubStr, char[] s, uint Offset)
+		private int PosEx(string subStr, char[] s, uint offset)
 		{
-			int num1 = (int)Offset;
-			int length = SubStr.Length;
-			for (int index1 = s.Length - length; num1 <= index1; ++num1)
+			int index = (int)offset;
+			int length = subStr.Length;
+			for (int lastStart = s.Length - length; index <= lastStart; ++index)
 			{
-				if ((int)s[num1] == (int)SubStr[0])
+				if (s[index] == subStr[0])
 				{
-					int index2 = 0;
-					while (index2 < length && (int)s[num1 + index2] == (int)SubStr[index2])
-						++index2;
-					if (index2 == length)
-						return num1;
+					int matched = 0;
+					while (matched < length && s[index + matched] == subStr[matched])
+						++matched;
+					if (matched == length)
+						return index;
 				}
 			}
 			return 0;
@@ -1675,7 +1675,7 @@ namespace CyviNix.SyveVio
 		{
 			if (ch == 36)
 			{
-				int num = fBuffer.Pos - 1;
+				int startPos = fBuffer.Pos - 1;
 				int savedLine = line;
 				int savedLineStart = lineStart;
 				int savedPos = pos;
@@ -1683,34 +1683,34 @@ namespace CyviNix.SyveVio
 				NextCh();
 				for (; ch != Helpers.EOF && ch != 36; NextCh())
 					val += valCh;
-				if (ch == -1)
+				if (ch == Helpers.EOF)
 				{
-					fBuffer.Pos = num + 1;
+					fBuffer.Pos = startPos + 1;
 					line = savedLine;
 					lineStart = savedLineStart;
 					pos = savedPos;
 					valCh = '$';
 					ch = 36;
-					t.kind = 216;
+					t.kind = noSym;
 					return false;
 				}
 				if (ch == 36)
 					NextCh();
-				int Offset = PosEx("$" + val + "$", fBuffer.Buf.ToCharArray(), (uint) fBuffer.Pos);
-				if (Offset == 0)
+				int closingTagPos = PosEx("$" + val + "$", fBuffer.Buf.ToCharArray(), (uint) fBuffer.Pos);
+				if (closingTagPos == 0)
 				{
-					fBuffer.Pos = num + 1;
+					fBuffer.Pos = startPos + 1;
 					line = savedLine;
 					lineStart = savedLineStart;
 					pos = savedPos;
 					valCh = '$';
 					ch = 36;
-					t.kind = 216;
+					t.kind = noSym;
 					return false;
 				}
-				int num1 = Offset + 2 + val.Length;
-				string str = fBuffer.GetString(num, num1);
-				fBuffer.Pos = num1;
+				int endPos = closingTagPos + 2 + val.Length;
+				string str = fBuffer.GetString(startPos, endPos);
+				fBuffer.Pos = endPos;
 				NextCh();
 				t.val = str;
 				t.kind = 9;
@@ -1729,15 +1729,15 @@ namespace CyviNix.SyveVio
 							stringBuilder.Append(valCh);
 					}
 					NextCh();
-					if (ch == -1)
+					if (ch == Helpers.EOF)
 					{
-						t.kind = 216;
+						t.kind = noSym;
 						return false;
 					}
 				} while (ch != 39);
 				stringBuilder.Append(valCh);
 				NextCh();
-				while (ch != -1 && ignore[ch])
+				while (ch != Helpers.EOF && ignore[ch])
 					NextCh();
 				if (ch != 39)
 					break;
@@ -1749,11 +1749,11 @@ namespace CyviNix.SyveVio
 
 		protected bool Comment0()
 		{
-			int num1 = 1;
-			int num2 = line;
+			int level = 1;
+			int startLine = line;
 			int lineStart = this.lineStart;
 			int pos = this.pos;
-			int num3 = this.fBuffer.Pos;
+			int bufferPos = this.fBuffer.Pos;
 			int ch = this.ch;
 			char valCh = this.valCh;
 			NextCh();
@@ -1767,10 +1767,10 @@ namespace CyviNix.SyveVio
 						NextCh();
 						if (this.ch == 47)
 						{
-							--num1;
-							if (num1 == 0)
+							--level;
+							if (level == 0)
 							{
-								oldEols = line - num2;
+								oldEols = line - startLine;
 								NextCh();
 								return true;
 							}
@@ -1782,7 +1782,7 @@ namespace CyviNix.SyveVio
 						NextCh();
 						if (this.ch == 42)
 						{
-							++num1;
+							++level;
 							NextCh();
 						}
 					}
@@ -1802,7 +1802,7 @@ namespace CyviNix.SyveVio
 					this.lineStart = lineStart;
 				}
 				this.pos = pos;
-				this.fBuffer.Pos = num3;
+				this.fBuffer.Pos = bufferPos;
 				this.ch = ch;
 				this.valCh = valCh;
 				return false;
@@ -1811,11 +1811,11 @@ namespace CyviNix.SyveVio
 
 		protected bool Comment1()
 		{
-			int num1 = 1;
-			int num2 = line;
+			int level = 1;
+			int startLine = line;
 			int lineStart = this.lineStart;
 			int pos = this.pos;
-			int num3 = this.fBuffer.Pos;
+			int bufferPos = this.fBuffer.Pos;
 			int ch = this.ch;
 			char valCh = this.valCh;
 			NextCh();
@@ -1824,12 +1824,12 @@ namespace CyviNix.SyveVio
 				NextCh();
 				while (true)
 				{
-					if (this.ch == _Less || this.ch == 10)
+					if (this.ch == 13 || this.ch == Helpers.EOL)
 					{
-						--num1;
-						if (num1 == 0)
+						--level;
+						if (level == 0)
 						{
-							oldEols = line - num2;
+							oldEols = line - startLine;
 							NextCh();
 							return true;
 						}
@@ -1851,7 +1851,7 @@ namespace CyviNix.SyveVio
 					this.lineStart = lineStart;
 				}
 				this.pos = pos;
-				this.fBuffer.Pos = num3;
+				this.fBuffer.Pos = bufferPos;
 				this.ch = ch;
 				this.valCh = valCh;
 				return false;

@@ -25,8 +25,7 @@ namespace CyviNix.SyveVio {
 		public const int _IN = 16;
 
 		public override void InitInternal() {
-			// Control codes 1 to 32 count as skippable whitespace when spaces are allowed. The
-			// _COUNT through _IN names only fill slots 10 to 16, they are not token kinds here.
+			// Control codes 1 to 32 count as skippable whitespace when spaces are allowed.
 			// Character 0 is not listed, so it is not skipped.
 			ignore[1] = true;
 			ignore[2] = true;
@@ -37,13 +36,13 @@ namespace CyviNix.SyveVio {
 			ignore[7] = true;
 			ignore[8] = true;
 			ignore[9] = true;
-			ignore[_COUNT] = true;
-			ignore[_COUNTBIG] = true;
-			ignore[_MAX] = true;
-			ignore[_MIN] = true;
-			ignore[_LIKE] = true;
-			ignore[_BETWEEN] = true;
-			ignore[_IN] = true;
+			ignore[10] = true;
+			ignore[11] = true;
+			ignore[12] = true;
+			ignore[13] = true;
+			ignore[14] = true;
+			ignore[15] = true;
+			ignore[16] = true;
 			ignore[17] = true;
 			ignore[18] = true;
 			ignore[19] = true;
@@ -355,7 +354,7 @@ namespace CyviNix.SyveVio {
 				// Only a '-' or '/' can open a comment, so no other character pays for the
 				// look-ahead. After a skipped comment the scan restarts, which also skips any
 				// whitespace that follows it.
-				if (((int)ch == 45 && Comment0()) || ((int)ch == 47 && Comment1())) {  
+				if ((ch == 45 && Comment0()) || (ch == 47 && Comment1())) {  
 					return NextToken();
 				}
 			}
@@ -368,7 +367,7 @@ namespace CyviNix.SyveVio {
 			// entry takes the default, which is state 16, the unquoted-identifier loop. State 0
 			// and any dead end give maxT (210), the "no symbol" kind. The first character is
 			// always consumed, even for an unknown symbol, so the scanner always moves forward.
-			if ((int)ch == Helpers.EOF) state = -1;	else state = (int) start[ch];
+			if (ch == Helpers.EOF) state = -1;	else state = (int) start[ch];
 			buf.Append(valCh);
 			NextCh();
 
@@ -377,55 +376,55 @@ namespace CyviNix.SyveVio {
 			else {
 				switch (state) {
 					case 0: t.kind = maxT; break; // NextCh already done
-					case 1: if ((int)ch >= '0' && (int)ch <= '9') {buf.Append(valCh);NextCh();goto case 2;} 
+					case 1: if (ch >= '0' && ch <= '9') {buf.Append(valCh);NextCh();goto case 2;} 
 						else {t.kind = maxT; break;}
 					case 2: 
-						while ((int)ch >= '0' && (int)ch <= '9') {buf.Append(valCh);NextCh();}
+						while (ch >= '0' && ch <= '9') {buf.Append(valCh);NextCh();}
 						// Only a lowercase 'e' starts an exponent. The exponent must have digits,
 						// with an optional sign: "1.5e+3" is a Real, while "1.5e" falls to maxT.
-						if ((int)ch == 'e') {buf.Append(valCh);NextCh();goto case 3;}
+						if (ch == 'e') {buf.Append(valCh);NextCh();goto case 3;}
 						t.kind = 2; break;
-					case 3: if ((int)ch >= '0' && (int)ch <= '9') {buf.Append(valCh);NextCh();goto case 5;}
-						else if ((int)ch == '+' || (int)ch == '-') {buf.Append(valCh);NextCh();goto case 4;}
+					case 3: if (ch >= '0' && ch <= '9') {buf.Append(valCh);NextCh();goto case 5;}
+						else if (ch == '+' || ch == '-') {buf.Append(valCh);NextCh();goto case 4;}
 						else {t.kind = maxT; break;}
-					case 4: if ((int)ch >= '0' && (int)ch <= '9') {buf.Append(valCh);NextCh();goto case 5;}
+					case 4: if (ch >= '0' && ch <= '9') {buf.Append(valCh);NextCh();goto case 5;}
 						else {t.kind = maxT; break;}
 					case 5: 
-						while ((int)ch >= '0' && (int)ch <= '9') {buf.Append(valCh);NextCh();}
+						while (ch >= '0' && ch <= '9') {buf.Append(valCh);NextCh();}
 						t.kind = 2; break;
 					// ODBC escape: '{', an optional single whitespace character, then 'd', 't' or
 					// "ts". The letter is followed by optional whitespace, then quoted text, then
 					// optional whitespace and '}'. A 'd' followed by 'n' also reaches the quote
 					// through state 10. An example is "{ts '2000-01-01 00:00:00'}".
-					case 6: if ((int)ch >= '\t' && (int)ch <= '\n' || (int)ch == '\r' || (int)ch == ' ') {buf.Append(valCh);NextCh();goto case 7;}
-						else if ((int)ch == 't') {buf.Append(valCh);NextCh();goto case 27;}
-						else if ((int)ch == 'd') {buf.Append(valCh);NextCh();goto case 8;}
+					case 6: if (ch >= '\t' && ch <= '\n' || ch == '\r' || ch == ' ') {buf.Append(valCh);NextCh();goto case 7;}
+						else if (ch == 't') {buf.Append(valCh);NextCh();goto case 27;}
+						else if (ch == 'd') {buf.Append(valCh);NextCh();goto case 8;}
 						else {t.kind = maxT; break;}
-					case 7: if ((int)ch == 't') {buf.Append(valCh);NextCh();goto case 27;}
-						else if ((int)ch == 'd') {buf.Append(valCh);NextCh();goto case 8;}
+					case 7: if (ch == 't') {buf.Append(valCh);NextCh();goto case 27;}
+						else if (ch == 'd') {buf.Append(valCh);NextCh();goto case 8;}
 						else {t.kind = maxT; break;}
-					case 8: if ((int)ch >= '\t' && (int)ch <= '\n' || (int)ch == '\r' || (int)ch == ' ') {buf.Append(valCh);NextCh();goto case 9;}
-						else if ((int)ch == '\'') {buf.Append(valCh);NextCh();goto case 11;}
-						else if ((int)ch == 'n') {buf.Append(valCh);NextCh();goto case 10;}
+					case 8: if (ch >= '\t' && ch <= '\n' || ch == '\r' || ch == ' ') {buf.Append(valCh);NextCh();goto case 9;}
+						else if (ch == '\'') {buf.Append(valCh);NextCh();goto case 11;}
+						else if (ch == 'n') {buf.Append(valCh);NextCh();goto case 10;}
 						else {t.kind = maxT; break;}
-					case 9: if ((int)ch == '\'') {buf.Append(valCh);NextCh();goto case 11;}
-						else if ((int)ch == 'n') {buf.Append(valCh);NextCh();goto case 10;}
+					case 9: if (ch == '\'') {buf.Append(valCh);NextCh();goto case 11;}
+						else if (ch == 'n') {buf.Append(valCh);NextCh();goto case 10;}
 						else {t.kind = maxT; break;}
-					case 10: if ((int)ch == '\'') {buf.Append(valCh);NextCh();goto case 11;}
+					case 10: if (ch == '\'') {buf.Append(valCh);NextCh();goto case 11;}
 						else {t.kind = maxT; break;}
 					case 11: 
-						while ((int)ch != '\'' && ch != Helpers.EOF) {buf.Append(valCh);NextCh();}
-						if ((int)ch == '\'') {buf.Append(valCh);NextCh();goto case 12;}
+						while (ch != '\'' && ch != Helpers.EOF) {buf.Append(valCh);NextCh();}
+						if (ch == '\'') {buf.Append(valCh);NextCh();goto case 12;}
 						else {t.kind = maxT; break;}
-					case 12: if ((int)ch >= '\t' && (int)ch <= '\n' || (int)ch == '\r' || (int)ch == ' ') {buf.Append(valCh);NextCh();goto case 13;}
-						else if ((int)ch == '}') {buf.Append(valCh);NextCh();goto case 15;}
-						else if ((int)ch == '\'') {buf.Append(valCh);NextCh();goto case 14;}
+					case 12: if (ch >= '\t' && ch <= '\n' || ch == '\r' || ch == ' ') {buf.Append(valCh);NextCh();goto case 13;}
+						else if (ch == '}') {buf.Append(valCh);NextCh();goto case 15;}
+						else if (ch == '\'') {buf.Append(valCh);NextCh();goto case 14;}
 						else {t.kind = maxT; break;}
-					case 13: if ((int)ch == '}') {buf.Append(valCh);NextCh();goto case 15;}
+					case 13: if (ch == '}') {buf.Append(valCh);NextCh();goto case 15;}
 						else {t.kind = maxT; break;}
 					case 14: 
-						while ((int)ch != '\'' && ch != Helpers.EOF) {buf.Append(valCh);NextCh();}
-						if ((int)ch == '\'') {buf.Append(valCh);NextCh();goto case 12;}
+						while (ch != '\'' && ch != Helpers.EOF) {buf.Append(valCh);NextCh();}
+						if (ch == '\'') {buf.Append(valCh);NextCh();goto case 12;}
 						else {t.kind = maxT; break;}
 					case 15:
 						{t.kind = 3; break;}
@@ -434,7 +433,7 @@ namespace CyviNix.SyveVio {
 						// 'a' through 'z', and every code from '~' upward, which takes in all
 						// non-ASCII letters. Lowercase letters are needed for 'x' in hex digits,
 						// while 'A'..'F' fall into the '@'..'Z' range.
-						while ((int)ch == 0 || (int)ch >= '#' && (int)ch <= '$' || (int)ch >= '0' && (int)ch <= '9' || (int)ch >= '@' && (int)ch <= 'Z' || (int)ch == '_' || (int)ch >= 'a' && (int)ch <= 'z' || (int)ch >= '~') {buf.Append(valCh);NextCh();}
+						while (ch == 0 || ch >= '#' && ch <= '$' || ch >= '0' && ch <= '9' || ch >= '@' && ch <= 'Z' || ch == '_' || ch >= 'a' && ch <= 'z' || ch >= '~') {buf.Append(valCh);NextCh();}
 						t.kind = 4; 
 						t.val = buf.ToString();
 						// Identifiers return here rather than at the shared end of the method.
@@ -443,51 +442,51 @@ namespace CyviNix.SyveVio {
 						CheckLiteral(t);
 						return t;
 					case 17: 
-						while ((int)ch != ']' && ch != Helpers.EOF) {buf.Append(valCh);NextCh();}
-						if ((int)ch == ']') {buf.Append(valCh);NextCh();goto case 19;}
+						while (ch != ']' && ch != Helpers.EOF) {buf.Append(valCh);NextCh();}
+						if (ch == ']') {buf.Append(valCh);NextCh();goto case 19;}
 						else {t.kind = maxT; break;}
 					case 18: 
-						while ((int)ch != '"' && ch != Helpers.EOF) {buf.Append(valCh);NextCh();}
-						if ((int)ch == '"') {buf.Append(valCh);NextCh();goto case 19;}
+						while (ch != '"' && ch != Helpers.EOF) {buf.Append(valCh);NextCh();}
+						if (ch == '"') {buf.Append(valCh);NextCh();goto case 19;}
 						else {t.kind = maxT; break;}
 					case 19:
 						{t.kind = 5; break;}
-					case 20: if ((int)ch >= '0' && (int)ch <= '9' || (int)ch >= 'a' && (int)ch <= 'f') {buf.Append(valCh);NextCh();goto case 21;}
+					case 20: if (ch >= '0' && ch <= '9' || ch >= 'a' && ch <= 'f') {buf.Append(valCh);NextCh();goto case 21;}
 						else {t.kind = maxT; break;}
 					case 21: 
-						while ((int)ch >= '0' && (int)ch <= '9' || (int)ch >= 'a' && (int)ch <= 'f') {buf.Append(valCh);NextCh();}
+						while (ch >= '0' && ch <= '9' || ch >= 'a' && ch <= 'f') {buf.Append(valCh);NextCh();}
 						t.kind = 6; 
 						break;
 					case 22: 
-						while ((int)ch != '\'' && ch != Helpers.EOF) {buf.Append(valCh);NextCh();}
-						if ((int)ch == '\'') {buf.Append(valCh);NextCh();goto case 23;}
+						while (ch != '\'' && ch != Helpers.EOF) {buf.Append(valCh);NextCh();}
+						if (ch == '\'') {buf.Append(valCh);NextCh();goto case 23;}
 						else {t.kind = maxT; break;}
 					// Two quotes in a row inside a string are an escaped quote, and the literal
 					// goes on. So 'it''s' is a single ASCIIStringLiteral token.
-					case 23: if ((int)ch == '\'') {buf.Append(valCh);NextCh();goto case 24;}
+					case 23: if (ch == '\'') {buf.Append(valCh);NextCh();goto case 24;}
 						else {t.kind = 7; break;}
 					case 24: 
-						while ((int)ch != '\'' && ch != Helpers.EOF) {buf.Append(valCh);NextCh();}
-						if ((int)ch == '\'') {buf.Append(valCh);NextCh();goto case 23;}
+						while (ch != '\'' && ch != Helpers.EOF) {buf.Append(valCh);NextCh();}
+						if (ch == '\'') {buf.Append(valCh);NextCh();goto case 23;}
 						else {t.kind = maxT; break;}
 					// Digits are followed by an optional '.'. "12." goes to state 1 and needs
 					// another digit, so "12.5" is a Real, while "12." ends as maxT.
 					case 25: 
-						while ((int)ch >= '0' && (int)ch <= '9') {buf.Append(valCh);NextCh();}
-						if ((int)ch == '.') {buf.Append(valCh);NextCh();goto case 1;}
+						while (ch >= '0' && ch <= '9') {buf.Append(valCh);NextCh();}
+						if (ch == '.') {buf.Append(valCh);NextCh();goto case 1;}
 						else {t.kind = 1;}
 						break;
 					// After a leading '0', an 'x' starts a hex literal. Only lowercase 'x' and
 					// lowercase 'a'..'f' are accepted, so "0x1f" is a HexLiteral and "0X1F" is
 					// not.
-					case 26: if ((int)ch >= '0' && (int)ch <= '9') {buf.Append(valCh);NextCh();goto case 25;}
-						else if ((int)ch == '.') {buf.Append(valCh);NextCh();goto case 1;}
-						else if ((int)ch == 'x') {buf.Append(valCh);NextCh();goto case 20;}
+					case 26: if (ch >= '0' && ch <= '9') {buf.Append(valCh);NextCh();goto case 25;}
+						else if (ch == '.') {buf.Append(valCh);NextCh();goto case 1;}
+						else if (ch == 'x') {buf.Append(valCh);NextCh();goto case 20;}
 						else {t.kind = 1; break;}
-					case 27: if ((int)ch >= '\t' && (int)ch <= '\n' || (int)ch == '\r' || (int)ch == ' ') {buf.Append(valCh);NextCh();goto case 9;}
-						else if ((int)ch == 's') {buf.Append(valCh);NextCh();goto case 8;}
-						else if ((int)ch == '\'') {buf.Append(valCh);NextCh();goto case 11;}
-						else if ((int)ch == 'n') {buf.Append(valCh);NextCh();goto case 10;}
+					case 27: if (ch >= '\t' && ch <= '\n' || ch == '\r' || ch == ' ') {buf.Append(valCh);NextCh();goto case 9;}
+						else if (ch == 's') {buf.Append(valCh);NextCh();goto case 8;}
+						else if (ch == '\'') {buf.Append(valCh);NextCh();goto case 11;}
+						else if (ch == 'n') {buf.Append(valCh);NextCh();goto case 10;}
 						else {t.kind = maxT; break;}
 					case 28: {t.kind = 17; break;}
 					case 29: {t.kind = 19; break;}
@@ -514,23 +513,23 @@ namespace CyviNix.SyveVio {
 					case 50: {t.kind = 208; break;}
 					// A '.' followed by a digit starts a Real such as ".5". ".*" gives kind 128. A
 					// '.' on its own gives kind 159.
-					case 51: if ((int)ch >= '0' && (int)ch <= '9') {buf.Append(valCh);NextCh();goto case 2;}
-						else if ((int)ch == '*') {buf.Append(valCh);NextCh();goto case 44;}
+					case 51: if (ch >= '0' && ch <= '9') {buf.Append(valCh);NextCh();goto case 2;}
+						else if (ch == '*') {buf.Append(valCh);NextCh();goto case 44;}
 						else {t.kind = 159; break;}
-					case 52: if ((int)ch == '|') {buf.Append(valCh);NextCh();goto case 37;}
+					case 52: if (ch == '|') {buf.Append(valCh);NextCh();goto case 37;}
 						else {t.kind = 82; break;}
-					case 53: if ((int)ch == '@') {buf.Append(valCh);NextCh();goto case 41;}
+					case 53: if (ch == '@') {buf.Append(valCh);NextCh();goto case 41;}
 						else {t.kind = 91; break;}
 					// '<' may become "<>" or "<=". '!' may become "!=", "!>" or "!<". A lone '!'
 					// has no token kind and gives maxT.
-					case 54: if ((int)ch == '>') {buf.Append(valCh);NextCh();goto case 45;}
-						else if ((int)ch == '=') {buf.Append(valCh);NextCh();goto case 47;}
+					case 54: if (ch == '>') {buf.Append(valCh);NextCh();goto case 45;}
+						else if (ch == '=') {buf.Append(valCh);NextCh();goto case 47;}
 						else {t.kind = 206; break;}
-					case 55: if ((int)ch == '=') {buf.Append(valCh);NextCh();goto case 46;}
-						else if ((int)ch == '>') {buf.Append(valCh);NextCh();goto case 48;}
-						else if ((int)ch == '<') {buf.Append(valCh);NextCh();goto case 50;}
+					case 55: if (ch == '=') {buf.Append(valCh);NextCh();goto case 46;}
+						else if (ch == '>') {buf.Append(valCh);NextCh();goto case 48;}
+						else if (ch == '<') {buf.Append(valCh);NextCh();goto case 50;}
 						else {t.kind = maxT; break;}
-					case 56: if ((int)ch == '=') {buf.Append(valCh);NextCh();goto case 49;}
+					case 56: if (ch == '=') {buf.Append(valCh);NextCh();goto case 49;}
 						else {t.kind = 209; break;}
 				}
 			}
@@ -550,14 +549,14 @@ namespace CyviNix.SyveVio {
 			int oldCh = ch;
 			char oldValCh = valCh;
 			NextCh();
-			if ((int)ch == 45) {
+			if (ch == 45) {
 				NextCh();
 				while (true) {
 					// The comment ends at character 13, a carriage return, or at character 10, a
 					// line feed, so both line ending styles stop it.
 					// The level counter never rises above 1 here, so the first line break
 					// always ends the comment.
-					if ((int)ch == 13 || (int)ch == 10) {
+					if (ch == 13 || ch == Helpers.EOL) {
 						level--;
 						if (level == 0) { oldEols = line - line0; NextCh(); return true; }
 						NextCh();
@@ -581,21 +580,21 @@ namespace CyviNix.SyveVio {
 			int oldCh = ch;
 			char oldValCh = valCh;
 			NextCh();
-			if ((int)ch == 42) {
+			if (ch == 42) {
 				NextCh();
 				while (true) {
-					if ((int)ch == 42) {
+					if (ch == 42) {
 						NextCh();
-						if ((int)ch == 47) {
+						if (ch == 47) {
 							level--;
 							// oldEols records how many lines the comment spanned, measured from
 							// the line where the comment started.
 							if (level == 0) { oldEols = line - line0; NextCh(); return true; }
 							NextCh();
 						}
-					} else if ((int)ch == 47) {
+					} else if (ch == 47) {
 						NextCh();
-						if ((int)ch == 42) {
+						if (ch == 42) {
 							level++; NextCh();
 						}
 					} else if (ch == Helpers.EOF) return false;
