@@ -16,10 +16,10 @@ internal partial class CharStateScanner : BaseScanner
         // twice.
         while (true)
         {
-            // The ch != -1 test must come before ignore[ch], because EOF cannot index the table.
+            // The ch != Helpers.EOF test must come before ignore[ch], because EOF cannot index the table.
             // Spaces are skipped only when AllowSpaces is set; otherwise the first space becomes
             // the start of a token.
-            while (AllowSpaces && ch != -1 && ignore[ch])
+            while (AllowSpaces && ch != Helpers.EOF && ignore[ch])
                 NextCh();
 
             // Comments are tried before the token start is recorded, so a comment token carries
@@ -1111,9 +1111,9 @@ internal partial class CharStateScanner : BaseScanner
         tok.pos.pos = pos;
         tok.pos.col = pos - lineStart + 1;
         tok.pos.line = line; tok.comment = true;
-        // oldEols holds the line at the start, so that this.oldEols receives the number of lines
+        // startLine holds the line at the start, so that this.oldEols receives the number of lines
         // the comment spans.
-        int counter = 1; int oldEols = line;
+        int counter = 1; int startLine = line;
         StringBuilder sb = new StringBuilder();
         sb.Append(valCh);
         int oldLineStart = lineStart;
@@ -1131,7 +1131,7 @@ internal partial class CharStateScanner : BaseScanner
             // The comment ends at the first '\r' or '\n', and that character is included in the
             // token. With a "\r\n" line ending, the '\n' is left for the next token.
             while (true)
-                if (ch == '\r' || ch == '\n') { --counter; if (counter == 0) { this.oldEols = line - oldEols; sb.Append(valCh); NextCh(); tok.val = sb.ToString(); return tok; } else { sb.Append(valCh); NextCh(); } }
+                if (ch == '\r' || ch == '\n') { --counter; if (counter == 0) { this.oldEols = line - startLine; sb.Append(valCh); NextCh(); tok.val = sb.ToString(); return tok; } else { sb.Append(valCh); NextCh(); } }
                 else if (ch == Helpers.EOF) { return null; }
                 else { sb.Append(valCh); NextCh(); }
         }
@@ -1150,7 +1150,7 @@ internal partial class CharStateScanner : BaseScanner
         tok.pos.pos = pos;
         tok.pos.col = pos - lineStart + 1;
         tok.pos.line = line; tok.comment = true;
-        int counter = 1; int oldEols = line;
+        int counter = 1; int startLine = line;
         StringBuilder sb = new StringBuilder();
         sb.Append(valCh);
         int oldLineStart = lineStart;
@@ -1164,7 +1164,7 @@ internal partial class CharStateScanner : BaseScanner
             sb.Append(valCh);
             NextCh();
             while (true)
-                if (ch == '*') { sb.Append(valCh); NextCh(); if (ch == '/') { --counter; if (counter == 0) { this.oldEols = line - oldEols; sb.Append(valCh); NextCh(); tok.val = sb.ToString(); return tok; } else { sb.Append(valCh); NextCh(); } } }
+                if (ch == '*') { sb.Append(valCh); NextCh(); if (ch == '/') { --counter; if (counter == 0) { this.oldEols = line - startLine; sb.Append(valCh); NextCh(); tok.val = sb.ToString(); return tok; } else { sb.Append(valCh); NextCh(); } } }
                 else if (ch == Helpers.EOF) { return null; }
                 else { sb.Append(valCh); NextCh(); }
         }

@@ -10,9 +10,9 @@ internal partial class TeradataScanner : BaseScanner
     {
         // Ignorable characters are skipped only when AllowSpaces is set. In that case the ignore
         // table is indexed by the character code, so it must cover every code NextCh can yield.
-        if (this.ch != -1 && this.AllowSpaces)
+        if (this.ch != Helpers.EOF && this.AllowSpaces)
         {
-            while (this.ch != -1 && this.ignore[this.ch])
+            while (this.ch != Helpers.EOF && this.ignore[this.ch])
             {
                 this.NextCh();
             }
@@ -793,7 +793,7 @@ internal partial class TeradataScanner : BaseScanner
                 // A carriage return (13) or line feed (10) ends a line comment, and that character
                 // is kept in the token text. level starts at 1 and is never raised, so the first
                 // line break always closes the comment.
-                if (this.ch == 13 || this.ch == 10)
+                if (this.ch == 13 || this.ch == Helpers.EOL)
                 {
                     level--;
                     if (level == 0)

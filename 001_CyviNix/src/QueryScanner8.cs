@@ -249,7 +249,7 @@ internal class QueryScanner8 : CyviNix.SyveVio.BaseScanner {
 	public override string[] GetKeywords() {  return keywords; }
 
 	public override Token NextToken() {
-		while (AllowSpaces && ch != -1 && ignore[ch]) NextCh();
+		while (AllowSpaces && ch != Helpers.EOF && ignore[ch]) NextCh();
 		if (ch == '/' && AllowComments) {
 			Token tt = ScanBlockComment();
 			if (tt != null) return tt;
@@ -452,10 +452,10 @@ internal class QueryScanner8 : CyviNix.SyveVio.BaseScanner {
 		Token t = new Token();
 		t.kind = 18;
 		t.pos.pos = pos;  t.pos.col = pos - lineStart + 1;  t.pos.line = line;  t.comment = true;
-		int level = 1, pos0 = line;
+		int level = 1, startLine = line;
 		System.Text.StringBuilder s = new System.Text.StringBuilder();
 		s.Append(valCh);
-		int oldLineStart = lineStart;  int apx = pos;  int oldFPos = fBuffer.Pos;  int oldCh = ch; char oldValCh = valCh;
+		int oldLineStart = lineStart;  int oldPos = pos;  int oldFPos = fBuffer.Pos;  int oldCh = ch; char oldValCh = valCh;
 		NextCh();
 		if (ch == '*') {
 			s.Append(valCh);
@@ -466,7 +466,7 @@ internal class QueryScanner8 : CyviNix.SyveVio.BaseScanner {
 					NextCh();
 					if (ch == '/') {
 						level--;
-						if (level == 0) { oldEols = line - pos0; s.Append(valCh); NextCh(); t.val = s.ToString(); return t; }
+						if (level == 0) { oldEols = line - startLine; s.Append(valCh); NextCh(); t.val = s.ToString(); return t; }
 						s.Append(valCh);
 						NextCh();
 					}
@@ -483,7 +483,7 @@ internal class QueryScanner8 : CyviNix.SyveVio.BaseScanner {
 			}
 		} else {
 			if (ch == Helpers.EOL) {line--; lineStart = oldLineStart;}
-			pos = apx; fBuffer.Pos = oldFPos; ch = oldCh; valCh = oldValCh;
+			pos = oldPos; fBuffer.Pos = oldFPos; ch = oldCh; valCh = oldValCh;
 		}
 		return null;
 	}
@@ -492,10 +492,10 @@ internal class QueryScanner8 : CyviNix.SyveVio.BaseScanner {
 		Token t = new Token();
 		t.kind = 19;
 		t.pos.pos = pos;  t.pos.col = pos - lineStart + 1;  t.pos.line = line;  t.comment = true;
-		int level = 1, pos0 = line;
+		int level = 1, startLine = line;
 		System.Text.StringBuilder s = new System.Text.StringBuilder();
 		s.Append(valCh);
-		int oldLineStart = lineStart;  int apx = pos;  int oldFPos = fBuffer.Pos;  int oldCh = ch; char oldValCh = valCh;
+		int oldLineStart = lineStart;  int oldPos = pos;  int oldFPos = fBuffer.Pos;  int oldCh = ch; char oldValCh = valCh;
 		NextCh();
 		if (ch == '-') {
 			s.Append(valCh);
@@ -503,7 +503,7 @@ internal class QueryScanner8 : CyviNix.SyveVio.BaseScanner {
 			for (;;) {
 				if (ch == '\r' || ch == '\n') {
 					level--;
-					if (level == 0) { oldEols = line - pos0; s.Append(valCh); NextCh(); t.val = s.ToString(); return t; }
+					if (level == 0) { oldEols = line - startLine; s.Append(valCh); NextCh(); t.val = s.ToString(); return t; }
 					s.Append(valCh);
 					NextCh();
 				} else if (ch == Helpers.EOF) return null;
@@ -511,7 +511,7 @@ internal class QueryScanner8 : CyviNix.SyveVio.BaseScanner {
 			}
 		} else {
 			if (ch == Helpers.EOL) {line--; lineStart = oldLineStart;}
-			pos = apx; fBuffer.Pos = oldFPos; ch = oldCh; valCh = oldValCh;
+			pos = oldPos; fBuffer.Pos = oldFPos; ch = oldCh; valCh = oldValCh;
 		}
 		return null;
 	}

@@ -220,112 +220,110 @@ internal class UniversalTokenScanner : BaseScanner
         {
             while(true)
             {
-                Dictionary<string, int> dictionary = LookupTables.KeywordIndexes;
-
-                if(dictionary == null)
+                if(LookupTables.KeywordIndexes == null)
                 {
-                    Dictionary<string, int> dictionary2 = new Dictionary<string, int>(100);
-                    dictionary2.Add("and", 0);
-                    dictionary2.Add("left", 1);
-                    dictionary2.Add("any", 2);
-                    dictionary2.Add("exists", 3);
-                    dictionary2.Add("in", 4);
-                    dictionary2.Add("of", 5);
-                    dictionary2.Add("or", 6);
-                    dictionary2.Add("not", 7);
-                    dictionary2.Add("null", 8);
-                    dictionary2.Add("cast", 9);
-                    dictionary2.Add("inner", 10);
-                    dictionary2.Add("join", 11);
-                    dictionary2.Add("outer", 12);
-                    dictionary2.Add("case", 13);
-                    dictionary2.Add("then", 14);
-                    dictionary2.Add("when", 15);
-                    dictionary2.Add("else", 16);
-                    dictionary2.Add("end", 17);
-                    dictionary2.Add("group", 18);
-                    dictionary2.Add("having", 19);
-                    dictionary2.Add("is", 20);
-                    dictionary2.Add("as", 21);
-                    dictionary2.Add("for", 22);
-                    dictionary2.Add("full", 23);
-                    dictionary2.Add("by", 24);
-                    dictionary2.Add("like", 25);
-                    dictionary2.Add("between", 26);
-                    dictionary2.Add("date", 27);
-                    dictionary2.Add("datetime", 28);
-                    dictionary2.Add("time", 29);
-                    dictionary2.Add("min", 30);
-                    dictionary2.Add("max", 31);
-                    dictionary2.Add("distinct", 32);
-                    dictionary2.Add("top", 33);
-                    dictionary2.Add("percent", 34);
-                    dictionary2.Add("order", 35);
-                    dictionary2.Add("using", 36);
-                    dictionary2.Add("all", 37);
-                    dictionary2.Add("escape", 38);
-                    dictionary2.Add("true", 39);
-                    dictionary2.Add("false", 40);
-                    dictionary2.Add("single", 41);
-                    dictionary2.Add("currency", 42);
-                    dictionary2.Add("integer", 43);
-                    dictionary2.Add("float", 44);
-                    dictionary2.Add("boolean", 45);
-                    dictionary2.Add("guid", 46);
-                    dictionary2.Add("int", 47);
-                    dictionary2.Add("order_by", 48);
-                    dictionary2.Add("rollup", 49);
-                    dictionary2.Add("no", 50);
-                    dictionary2.Add("lock", 51);
-                    dictionary2.Add("modify", 52);
-                    dictionary2.Add("check", 53);
-                    dictionary2.Add("option", 54);
-                    dictionary2.Add("data", 55);
-                    dictionary2.Add("describe", 56);
-                    dictionary2.Add("into", 57);
-                    dictionary2.Add("union", 58);
-                    dictionary2.Add("intersect", 59);
-                    dictionary2.Add("except", 60);
-                    dictionary2.Add("year", 61);
-                    dictionary2.Add("month", 62);
-                    dictionary2.Add("day", 63);
-                    dictionary2.Add("from", 64);
-                    dictionary2.Add("hour", 65);
-                    dictionary2.Add("minute", 66);
-                    dictionary2.Add("second", 67);
-                    dictionary2.Add("millisecond", 68);
-                    dictionary2.Add("week", 69);
-                    dictionary2.Add("quater", 70);
-                    dictionary2.Add("function", 71);
-                    dictionary2.Add("procedure", 72);
-                    dictionary2.Add("symmetric", 73);
-                    dictionary2.Add("asymmetric", 74);
-                    dictionary2.Add("with", 75);
-                    dictionary2.Add("select", 76);
-                    dictionary2.Add("semi", 77);
-                    dictionary2.Add("break", 78);
-                    dictionary2.Add("sum", 79);
-                    dictionary2.Add("count", 80);
-                    dictionary2.Add("avg", 81);
-                    dictionary2.Add("varchar", 82);
-                    dictionary2.Add("char", 83);
-                    dictionary2.Add("nvarchar", 84);
-                    dictionary2.Add("numeric", 85);
-                    dictionary2.Add("over", 86);
-                    dictionary2.Add("partition", 87);
-                    dictionary2.Add("window", 88);
-                    dictionary2.Add("grouping", 89);
-                    dictionary2.Add("grouping_id", 90);
-                    dictionary2.Add("rows", 91);
-                    dictionary2.Add("range", 92);
-                    dictionary2.Add("unbounded", 93);
-                    dictionary2.Add("preceding", 94);
-                    dictionary2.Add("bool", 95);
-                    dictionary2.Add("following", 96);
-                    dictionary2.Add("integerdatetime", 97);
-                    dictionary2.Add("stringdatetime", 98);
-                    dictionary2.Add("decimal", 99);
-                    LookupTables.KeywordIndexes = dictionary2;
+                    Dictionary<string, int> keywordIndexes = new Dictionary<string, int>(100);
+                    keywordIndexes.Add("and", 0);
+                    keywordIndexes.Add("left", 1);
+                    keywordIndexes.Add("any", 2);
+                    keywordIndexes.Add("exists", 3);
+                    keywordIndexes.Add("in", 4);
+                    keywordIndexes.Add("of", 5);
+                    keywordIndexes.Add("or", 6);
+                    keywordIndexes.Add("not", 7);
+                    keywordIndexes.Add("null", 8);
+                    keywordIndexes.Add("cast", 9);
+                    keywordIndexes.Add("inner", 10);
+                    keywordIndexes.Add("join", 11);
+                    keywordIndexes.Add("outer", 12);
+                    keywordIndexes.Add("case", 13);
+                    keywordIndexes.Add("then", 14);
+                    keywordIndexes.Add("when", 15);
+                    keywordIndexes.Add("else", 16);
+                    keywordIndexes.Add("end", 17);
+                    keywordIndexes.Add("group", 18);
+                    keywordIndexes.Add("having", 19);
+                    keywordIndexes.Add("is", 20);
+                    keywordIndexes.Add("as", 21);
+                    keywordIndexes.Add("for", 22);
+                    keywordIndexes.Add("full", 23);
+                    keywordIndexes.Add("by", 24);
+                    keywordIndexes.Add("like", 25);
+                    keywordIndexes.Add("between", 26);
+                    keywordIndexes.Add("date", 27);
+                    keywordIndexes.Add("datetime", 28);
+                    keywordIndexes.Add("time", 29);
+                    keywordIndexes.Add("min", 30);
+                    keywordIndexes.Add("max", 31);
+                    keywordIndexes.Add("distinct", 32);
+                    keywordIndexes.Add("top", 33);
+                    keywordIndexes.Add("percent", 34);
+                    keywordIndexes.Add("order", 35);
+                    keywordIndexes.Add("using", 36);
+                    keywordIndexes.Add("all", 37);
+                    keywordIndexes.Add("escape", 38);
+                    keywordIndexes.Add("true", 39);
+                    keywordIndexes.Add("false", 40);
+                    keywordIndexes.Add("single", 41);
+                    keywordIndexes.Add("currency", 42);
+                    keywordIndexes.Add("integer", 43);
+                    keywordIndexes.Add("float", 44);
+                    keywordIndexes.Add("boolean", 45);
+                    keywordIndexes.Add("guid", 46);
+                    keywordIndexes.Add("int", 47);
+                    keywordIndexes.Add("order_by", 48);
+                    keywordIndexes.Add("rollup", 49);
+                    keywordIndexes.Add("no", 50);
+                    keywordIndexes.Add("lock", 51);
+                    keywordIndexes.Add("modify", 52);
+                    keywordIndexes.Add("check", 53);
+                    keywordIndexes.Add("option", 54);
+                    keywordIndexes.Add("data", 55);
+                    keywordIndexes.Add("describe", 56);
+                    keywordIndexes.Add("into", 57);
+                    keywordIndexes.Add("union", 58);
+                    keywordIndexes.Add("intersect", 59);
+                    keywordIndexes.Add("except", 60);
+                    keywordIndexes.Add("year", 61);
+                    keywordIndexes.Add("month", 62);
+                    keywordIndexes.Add("day", 63);
+                    keywordIndexes.Add("from", 64);
+                    keywordIndexes.Add("hour", 65);
+                    keywordIndexes.Add("minute", 66);
+                    keywordIndexes.Add("second", 67);
+                    keywordIndexes.Add("millisecond", 68);
+                    keywordIndexes.Add("week", 69);
+                    keywordIndexes.Add("quater", 70);
+                    keywordIndexes.Add("function", 71);
+                    keywordIndexes.Add("procedure", 72);
+                    keywordIndexes.Add("symmetric", 73);
+                    keywordIndexes.Add("asymmetric", 74);
+                    keywordIndexes.Add("with", 75);
+                    keywordIndexes.Add("select", 76);
+                    keywordIndexes.Add("semi", 77);
+                    keywordIndexes.Add("break", 78);
+                    keywordIndexes.Add("sum", 79);
+                    keywordIndexes.Add("count", 80);
+                    keywordIndexes.Add("avg", 81);
+                    keywordIndexes.Add("varchar", 82);
+                    keywordIndexes.Add("char", 83);
+                    keywordIndexes.Add("nvarchar", 84);
+                    keywordIndexes.Add("numeric", 85);
+                    keywordIndexes.Add("over", 86);
+                    keywordIndexes.Add("partition", 87);
+                    keywordIndexes.Add("window", 88);
+                    keywordIndexes.Add("grouping", 89);
+                    keywordIndexes.Add("grouping_id", 90);
+                    keywordIndexes.Add("rows", 91);
+                    keywordIndexes.Add("range", 92);
+                    keywordIndexes.Add("unbounded", 93);
+                    keywordIndexes.Add("preceding", 94);
+                    keywordIndexes.Add("bool", 95);
+                    keywordIndexes.Add("following", 96);
+                    keywordIndexes.Add("integerdatetime", 97);
+                    keywordIndexes.Add("stringdatetime", 98);
+                    keywordIndexes.Add("decimal", 99);
+                    LookupTables.KeywordIndexes = keywordIndexes;
                     continue;
                 }
 
@@ -652,7 +650,7 @@ internal class UniversalTokenScanner : BaseScanner
     {
         if (AllowSpaces)
         {
-            while (ch != -1 && ignore[ch])
+            while (ch != Helpers.EOF && ignore[ch])
                 NextCh();
         }
 
@@ -674,24 +672,24 @@ internal class UniversalTokenScanner : BaseScanner
 
         global::System.Text.StringBuilder stringBuilder = new global::System.Text.StringBuilder();
 
-        Token token2 = new Token();
+        Token result = new Token();
 
-        token2.pos.pos = pos;
-        token2.pos.col = pos - lineStart + 1;
-        token2.pos.line = line;
+        result.pos.pos = pos;
+        result.pos.col = pos - lineStart + 1;
+        result.pos.line = line;
 
-        int num2 = ch == Helpers.EOF ? -1 : (int)start[ch];
+        int state = ch == Helpers.EOF ? -1 : (int)start[ch];
 
         stringBuilder.Append(valCh);
         NextCh();
 
-        switch (num2)
+        switch (state)
         {
             case -1:
-                token2.kind = Helpers.eofSym;
+                result.kind = Helpers.eofSym;
                 break;
             case 0:
-                token2.kind = 136;
+                result.kind = 136;
                 break;
             case 1:
                 while (ch >= 48 && ch <= 57)
@@ -707,7 +705,7 @@ internal class UniversalTokenScanner : BaseScanner
                     goto case 2;
                 }
 
-                token2.kind = 2;
+                result.kind = 2;
                 break;
             case 2:
                 if (ch >= 48 && ch <= 57)
@@ -724,7 +722,7 @@ internal class UniversalTokenScanner : BaseScanner
                     goto case 3;
                 }
 
-                token2.kind = 136;
+                result.kind = 136;
                 break;
             case 3:
                 if (ch >= 48 && ch <= 57)
@@ -734,7 +732,7 @@ internal class UniversalTokenScanner : BaseScanner
                     goto case 4;
                 }
 
-                token2.kind = 136;
+                result.kind = 136;
                 break;
             case 4:
                 while (ch >= 48 && ch <= 57)
@@ -743,7 +741,7 @@ internal class UniversalTokenScanner : BaseScanner
                     NextCh();
                 }
 
-                token2.kind = 2;
+                result.kind = 2;
                 break;
             case 5:
                 if (ch >= 48 && ch <= 57)
@@ -760,7 +758,7 @@ internal class UniversalTokenScanner : BaseScanner
                     goto case 6;
                 }
 
-                token2.kind = 136;
+                result.kind = 136;
                 break;
             case 6:
                 if (ch >= 48 && ch <= 57)
@@ -770,7 +768,7 @@ internal class UniversalTokenScanner : BaseScanner
                     goto case 7;
                 }
 
-                token2.kind = 136;
+                result.kind = 136;
                 break;
             case 7:
                 while (ch >= 48 && ch <= 57)
@@ -779,7 +777,7 @@ internal class UniversalTokenScanner : BaseScanner
                     NextCh();
                 }
 
-                token2.kind = 2;
+                result.kind = 2;
                 break;
             case 8:
                 if (ch >= 9 && ch <= 10 || ch == 13 || ch == 32)
@@ -803,7 +801,7 @@ internal class UniversalTokenScanner : BaseScanner
                     goto case 10;
                 }
 
-                token2.kind = 136;
+                result.kind = 136;
                 break;
             case 9:
                 if (ch == 116)
@@ -820,7 +818,7 @@ internal class UniversalTokenScanner : BaseScanner
                     goto case 10;
                 }
 
-                token2.kind = 136;
+                result.kind = 136;
                 break;
             case 10:
                 if (ch >= 9 && ch <= 10 || ch == 13 || ch == 32)
@@ -844,7 +842,7 @@ internal class UniversalTokenScanner : BaseScanner
                     goto case 12;
                 }
 
-                token2.kind = 136;
+                result.kind = 136;
                 break;
             case 11:
                 if (ch == 39)
@@ -861,7 +859,7 @@ internal class UniversalTokenScanner : BaseScanner
                     goto case 12;
                 }
 
-                token2.kind = 136;
+                result.kind = 136;
                 break;
             case 12:
                 if (ch == 39)
@@ -871,7 +869,7 @@ internal class UniversalTokenScanner : BaseScanner
                     goto case 13;
                 }
 
-                token2.kind = 136;
+                result.kind = 136;
                 break;
             case 13:
                 while (ch != 39 && ch != Helpers.EOF)
@@ -887,7 +885,7 @@ internal class UniversalTokenScanner : BaseScanner
                     goto case 14;
                 }
 
-                token2.kind = 136;
+                result.kind = 136;
                 break;
             case 14:
                 if (ch >= 9 && ch <= 10 || ch == 13 || ch == 32)
@@ -911,7 +909,7 @@ internal class UniversalTokenScanner : BaseScanner
                     goto case 16;
                 }
 
-                token2.kind = 136;
+                result.kind = 136;
                 break;
             case 15:
                 if (ch == 125)
@@ -921,7 +919,7 @@ internal class UniversalTokenScanner : BaseScanner
                     goto case 17;
                 }
 
-                token2.kind = 136;
+                result.kind = 136;
                 break;
             case 16:
                 while (ch != 39 && ch != Helpers.EOF)
@@ -937,10 +935,10 @@ internal class UniversalTokenScanner : BaseScanner
                     goto case 14;
                 }
 
-                token2.kind = 136;
+                result.kind = 136;
                 break;
             case 17:
-                token2.kind = 3;
+                result.kind = 3;
                 break;
             case 18:
                 while (ch == 0 || ch >= 35 && ch <= 36 || ch >= 48 && ch <= 57 || ch >= 64 && ch <= 90 || ch == 95 || ch >= 97 && ch <= 122 || ch >= 126)
@@ -949,10 +947,10 @@ internal class UniversalTokenScanner : BaseScanner
                     NextCh();
                 }
 
-                token2.kind = 4;
-                token2.val = stringBuilder.ToString();
-                CheckLiteral(token2);
-                return token2;
+                result.kind = 4;
+                result.val = stringBuilder.ToString();
+                CheckLiteral(result);
+                return result;
             case 19:
                 while (ch != 93 && ch != Helpers.EOF)
                 {
@@ -967,7 +965,7 @@ internal class UniversalTokenScanner : BaseScanner
                     goto case 20;
                 }
 
-                token2.kind = 136;
+                result.kind = 136;
                 break;
             case 20:
                 if (ch == 93)
@@ -977,7 +975,7 @@ internal class UniversalTokenScanner : BaseScanner
                     goto case 21;
                 }
 
-                token2.kind = 5;
+                result.kind = 5;
                 break;
             case 21:
                 while (ch != 93 && ch != Helpers.EOF)
@@ -993,7 +991,7 @@ internal class UniversalTokenScanner : BaseScanner
                     goto case 20;
                 }
 
-                token2.kind = 136;
+                result.kind = 136;
                 break;
             case 22:
                 while (ch != 34 && ch != Helpers.EOF)
@@ -1009,7 +1007,7 @@ internal class UniversalTokenScanner : BaseScanner
                     goto case 23;
                 }
 
-                token2.kind = 136;
+                result.kind = 136;
                 break;
             case 23:
                 if (ch == 34)
@@ -1019,7 +1017,7 @@ internal class UniversalTokenScanner : BaseScanner
                     goto case 24;
                 }
 
-                token2.kind = 6;
+                result.kind = 6;
                 break;
             case 24:
                 while (ch != 34 && ch != Helpers.EOF)
@@ -1035,7 +1033,7 @@ internal class UniversalTokenScanner : BaseScanner
                     goto case 23;
                 }
 
-                token2.kind = 136;
+                result.kind = 136;
                 break;
             case 25:
                 while (ch != 96 && ch != Helpers.EOF)
@@ -1051,7 +1049,7 @@ internal class UniversalTokenScanner : BaseScanner
                     goto case 26;
                 }
 
-                token2.kind = 136;
+                result.kind = 136;
                 break;
             case 26:
                 if (ch == 96)
@@ -1061,7 +1059,7 @@ internal class UniversalTokenScanner : BaseScanner
                     goto case 27;
                 }
 
-                token2.kind = 7;
+                result.kind = 7;
                 break;
             case 27:
                 while (ch != 96 && ch != Helpers.EOF)
@@ -1077,7 +1075,7 @@ internal class UniversalTokenScanner : BaseScanner
                     goto case 26;
                 }
 
-                token2.kind = 136;
+                result.kind = 136;
                 break;
             case 28:
                 if (ch >= 48 && ch <= 57 || ch >= 97 && ch <= 102)
@@ -1087,7 +1085,7 @@ internal class UniversalTokenScanner : BaseScanner
                     goto case 29;
                 }
 
-                token2.kind = 136;
+                result.kind = 136;
                 break;
             case 29:
                 while (ch >= 48 && ch <= 57 || ch >= 97 && ch <= 102)
@@ -1096,7 +1094,7 @@ internal class UniversalTokenScanner : BaseScanner
                     NextCh();
                 }
 
-                token2.kind = 8;
+                result.kind = 8;
                 break;
             case 30:
                 while (ch != 39 && ch != Helpers.EOF)
@@ -1112,7 +1110,7 @@ internal class UniversalTokenScanner : BaseScanner
                     goto case 31;
                 }
 
-                token2.kind = 136;
+                result.kind = 136;
                 break;
             case 31:
                 if (ch == 39)
@@ -1122,7 +1120,7 @@ internal class UniversalTokenScanner : BaseScanner
                     goto case 32;
                 }
 
-                token2.kind = 9;
+                result.kind = 9;
                 break;
             case 32:
                 while (ch != 39 && ch != Helpers.EOF)
@@ -1138,10 +1136,10 @@ internal class UniversalTokenScanner : BaseScanner
                     goto case 31;
                 }
 
-                token2.kind = 136;
+                result.kind = 136;
                 break;
             case 33:
-                token2.kind = 11;
+                result.kind = 11;
                 break;
             case 34:
                 while (ch >= 48 && ch <= 57)
@@ -1164,7 +1162,7 @@ internal class UniversalTokenScanner : BaseScanner
                     goto case 5;
                 }
 
-                token2.kind = 1;
+                result.kind = 1;
                 break;
             case 35:
                 if (ch >= 48 && ch <= 57)
@@ -1195,7 +1193,7 @@ internal class UniversalTokenScanner : BaseScanner
                     goto case 28;
                 }
 
-                token2.kind = 1;
+                result.kind = 1;
                 break;
             case 36:
                 if (ch >= 9 && ch <= 10 || ch == 13 || ch == 32)
@@ -1226,7 +1224,7 @@ internal class UniversalTokenScanner : BaseScanner
                     goto case 12;
                 }
 
-                token2.kind = 136;
+                result.kind = 136;
                 break;
             case 37:
                 if (ch >= 48 && ch <= 57)
@@ -1243,7 +1241,7 @@ internal class UniversalTokenScanner : BaseScanner
                     goto case 39;
                 }
 
-                token2.kind = 2;
+                result.kind = 2;
                 break;
             case 38:
                 while (ch >= 48 && ch <= 57)
@@ -1259,7 +1257,7 @@ internal class UniversalTokenScanner : BaseScanner
                     goto case 40;
                 }
 
-                token2.kind = 2;
+                result.kind = 2;
                 break;
             case 39:
                 if (ch >= 48 && ch <= 57)
@@ -1276,7 +1274,7 @@ internal class UniversalTokenScanner : BaseScanner
                     goto case 42;
                 }
 
-                token2.kind = 136;
+                result.kind = 136;
                 break;
             case 40:
                 if (ch >= 48 && ch <= 57)
@@ -1293,7 +1291,7 @@ internal class UniversalTokenScanner : BaseScanner
                     goto case 44;
                 }
 
-                token2.kind = 136;
+                result.kind = 136;
                 break;
             case 41:
                 while (ch >= 48 && ch <= 57)
@@ -1302,7 +1300,7 @@ internal class UniversalTokenScanner : BaseScanner
                     NextCh();
                 }
 
-                token2.kind = 2;
+                result.kind = 2;
                 break;
             case 42:
                 if (ch >= 48 && ch <= 57)
@@ -1312,7 +1310,7 @@ internal class UniversalTokenScanner : BaseScanner
                     goto case 41;
                 }
 
-                token2.kind = 136;
+                result.kind = 136;
                 break;
             case 43:
                 while (ch >= 48 && ch <= 57)
@@ -1321,7 +1319,7 @@ internal class UniversalTokenScanner : BaseScanner
                     NextCh();
                 }
 
-                token2.kind = 2;
+                result.kind = 2;
                 break;
             case 44:
                 if (ch >= 48 && ch <= 57)
@@ -1331,31 +1329,31 @@ internal class UniversalTokenScanner : BaseScanner
                     goto case 43;
                 }
 
-                token2.kind = 136;
+                result.kind = 136;
                 break;
             case 45:
-                token2.kind = 22;
+                result.kind = 22;
                 break;
             case 46:
-                token2.kind = 31;
+                result.kind = 31;
                 break;
             case 47:
-                token2.kind = 32;
+                result.kind = 32;
                 break;
             case 48:
-                token2.kind = 38;
+                result.kind = 38;
                 break;
             case 49:
-                token2.kind = 39;
+                result.kind = 39;
                 break;
             case 50:
-                token2.kind = 40;
+                result.kind = 40;
                 break;
             case 51:
-                token2.kind = 62;
+                result.kind = 62;
                 break;
             case 52:
-                token2.kind = 63;
+                result.kind = 63;
                 break;
             case 53:
                 if (ch == 124)
@@ -1365,43 +1363,43 @@ internal class UniversalTokenScanner : BaseScanner
                     goto case 54;
                 }
 
-                token2.kind = 136;
+                result.kind = 136;
                 break;
             case 54:
-                token2.kind = 64;
+                result.kind = 64;
                 break;
             case 55:
-                token2.kind = 65;
+                result.kind = 65;
                 break;
             case 56:
-                token2.kind = 66;
+                result.kind = 66;
                 break;
             case 57:
-                token2.kind = 68;
+                result.kind = 68;
                 break;
             case 58:
-                token2.kind = 69;
+                result.kind = 69;
                 break;
             case 59:
-                token2.kind = 70;
+                result.kind = 70;
                 break;
             case 60:
-                token2.kind = 128;
+                result.kind = 128;
                 break;
             case 61:
-                token2.kind = 129;
+                result.kind = 129;
                 break;
             case 62:
-                token2.kind = 130;
+                result.kind = 130;
                 break;
             case 63:
-                token2.kind = 131;
+                result.kind = 131;
                 break;
             case 64:
-                token2.kind = 133;
+                result.kind = 133;
                 break;
             case 65:
-                token2.kind = 134;
+                result.kind = 134;
                 break;
             case 66:
                 if (ch >= 48 && ch <= 57)
@@ -1418,7 +1416,7 @@ internal class UniversalTokenScanner : BaseScanner
                     goto case 50;
                 }
 
-                token2.kind = 10;
+                result.kind = 10;
                 break;
             case 67:
                 if (ch == 62)
@@ -1435,7 +1433,7 @@ internal class UniversalTokenScanner : BaseScanner
                     goto case 62;
                 }
 
-                token2.kind = 132;
+                result.kind = 132;
                 break;
             case 68:
                 if (ch == 61)
@@ -1459,7 +1457,7 @@ internal class UniversalTokenScanner : BaseScanner
                     goto case 65;
                 }
 
-                token2.kind = 136;
+                result.kind = 136;
                 break;
             case 69:
                 if (ch == 61)
@@ -1469,13 +1467,13 @@ internal class UniversalTokenScanner : BaseScanner
                     goto case 64;
                 }
 
-                token2.kind = 135;
+                result.kind = 135;
                 break;
         }
 
-        token2.val = stringBuilder.ToString();
+        result.val = stringBuilder.ToString();
 
-        return token2;
+        return result;
     }
 
     protected Token ReadLineComment()
@@ -1488,7 +1486,7 @@ internal class UniversalTokenScanner : BaseScanner
         token.pos.line = line;
         token.comment = true;
 
-        int num = 1;
+        int level = 1;
 
         int commentLine = line;
 
@@ -1515,11 +1513,11 @@ internal class UniversalTokenScanner : BaseScanner
 
             while (true)
             {
-                if (ch == 13 || ch == 10)
+                if (ch == 13 || ch == Helpers.EOL)
                 {
-                    num--;
+                    level--;
 
-                    if (num == 0)
+                    if (level == 0)
                     {
                         oldEols = line - commentLine;
 
@@ -1571,7 +1569,7 @@ internal class UniversalTokenScanner : BaseScanner
         token.pos.line = line;
         token.comment = true;
 
-        int num = 1;
+        int level = 1;
 
         int commentLine = line;
 
@@ -1605,9 +1603,9 @@ internal class UniversalTokenScanner : BaseScanner
 
                     if (ch == 47)
                     {
-                        checked { --num; }
+                        --level;
 
-                        if (num == 0)
+                        if (level == 0)
                         {
                             oldEols = line - commentLine;
 

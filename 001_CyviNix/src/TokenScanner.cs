@@ -351,8 +351,8 @@ internal class TokenScanner : BaseScanner
 
 	public override Token NextToken()
 	{
-		if (ch != -1 && AllowSpaces)
-			while (ch != -1 && ignore[ch])
+		if (ch != Helpers.EOF && AllowSpaces)
+			while (ch != Helpers.EOF && ignore[ch])
 				NextCh();
 
 		if (this.AllowComments)
@@ -651,7 +651,7 @@ internal class TokenScanner : BaseScanner
 
 			for(;;)
 			{
-				if(ch == 13 || ch == 10)
+				if(ch == 13 || ch == Helpers.EOL)
 				{
 					--nestedComment;
 

@@ -1642,7 +1642,7 @@ namespace CyviNix.SyveVio
         {
             // Codes 1 to 32 are skipped only while AllowSpaces is set. The test against -1 comes
             // first so the ignore table is never indexed with -1.
-            while (this.ch != -1 && this.AllowSpaces && this.ignore[this.ch])
+            while (this.ch != Helpers.EOF && this.AllowSpaces && this.ignore[this.ch])
             {
                 NextCh();
             }

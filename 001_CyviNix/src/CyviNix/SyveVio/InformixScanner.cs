@@ -615,7 +615,7 @@ namespace CyviNix.SyveVio
 
 		public override Token NextToken()
 		{
-			while (this.ch != -1 && this.AllowSpaces && this.ignore[this.ch])
+			while (this.ch != Helpers.EOF && this.AllowSpaces && this.ignore[this.ch])
 				this.NextCh();
 			if (this.AllowComments && (this.ch == 47 && Comment0() || this.ch == 45 && Comment1()))
 				return NextToken();
@@ -1528,7 +1528,7 @@ namespace CyviNix.SyveVio
 			if (ch == '-') {
 				NextCh();
 				for(;;) {
-					if (ch == 13 || ch == 10) {
+					if (ch == 13 || ch == Helpers.EOL) {
 						level--;
 						if (level == 0) { oldEols = line - line0; NextCh(); return true; }
 						NextCh();

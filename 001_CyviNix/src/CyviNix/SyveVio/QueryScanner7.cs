@@ -417,8 +417,8 @@ namespace CyviNix.SyveVio
 
 		public override Token NextToken()
 		{
-			if (ch != -1 && AllowSpaces)
-				while (ch != -1 && ignore[ch])
+			if (ch != Helpers.EOF && AllowSpaces)
+				while (ch != Helpers.EOF && ignore[ch])
 					NextCh();
 
 			if (AllowComments)
@@ -986,8 +986,8 @@ namespace CyviNix.SyveVio
 			t.pos.line = line;
 
 			t.comment = true;
-			int comOldEols = 1;
-			int cl = line;
+			int level = 1;
+			int startLine = line;
 			StringBuilder buf = new StringBuilder();
 
 			buf.Append(valCh);
@@ -1018,10 +1018,10 @@ namespace CyviNix.SyveVio
 				{
 					if (ch == '\r' || ch == '\n')
 					{
-						--comOldEols;
-						if (comOldEols == 0)
+						--level;
+						if (level == 0)
 						{
-							oldEols = line - cl;
+							oldEols = line - startLine;
 							buf.Append(valCh);
 							NextCh();
 
@@ -1058,8 +1058,8 @@ namespace CyviNix.SyveVio
 			t.pos.line = line;
 
 			t.comment = true;
-			int comOldEols = 1;
-			int cl = line;
+			int level = 1;
+			int startLine = line;
 			StringBuilder buf = new StringBuilder();
 
 			buf.Append(valCh);
@@ -1094,10 +1094,10 @@ namespace CyviNix.SyveVio
 						NextCh();
 						if (ch == '/')
 						{
-							--comOldEols;
-							if (comOldEols == 0)
+							--level;
+							if (level == 0)
 							{
-								oldEols = line - cl;
+								oldEols = line - startLine;
 								buf.Append(valCh);
 								NextCh();
 

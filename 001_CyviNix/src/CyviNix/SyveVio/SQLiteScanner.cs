@@ -517,8 +517,8 @@ namespace CyviNix.SyveVio
 		/// </summary>
 		public override CyviNix.SyveVio.Token NextToken()
 		{
-			if (ch != -1 && AllowSpaces)
-				while (ch != -1 && ignore[ch]) NextCh();
+			if (ch != Helpers.EOF && AllowSpaces)
+				while (ch != Helpers.EOF && ignore[ch]) NextCh();
 			// Characters 47 '/' and 45 '-' only start a comment when the next character completes
 			// the opener; otherwise Comment0 and Comment1 restore the reader and the token is
 			// scanned as an operator.
@@ -530,7 +530,7 @@ namespace CyviNix.SyveVio
 			t.pos.pos = pos; t.pos.col = pos - lineStart + 1; t.pos.line = line;
 			int state;
 			if (ch == Helpers.EOF) state = -1;
-			else state = (int)start[(int)ch];
+			else state = (int)start[ch];
 			// The first character is taken before the state switch, so every state only looks at
 			// what follows it.
 			buf.Append(valCh); NextCh();
@@ -786,7 +786,7 @@ namespace CyviNix.SyveVio
 				{
 					// CR or LF ends the comment; text with no line end after it runs to EOF and
 					// returns false.
-					if (ch == 13 || ch == 10)
+					if (ch == 13 || ch == Helpers.EOL)
 					{
 						--level;
 						if (level == 0) { oldEols = line - line0; NextCh(); return true; }

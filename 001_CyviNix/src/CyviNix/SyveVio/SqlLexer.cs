@@ -529,9 +529,9 @@ namespace CyviNix.SyveVio
 
         public override Token NextToken()
         {
-            if (ch != -1 && AllowSpaces)
+            if (ch != Helpers.EOF && AllowSpaces)
             {
-                while (ch != -1 && ignore[ch])
+                while (ch != Helpers.EOF && ignore[ch])
                 {
                     NextCh();
                 }
