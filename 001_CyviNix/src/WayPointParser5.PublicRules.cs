@@ -166,7 +166,7 @@ internal partial class WayPointParser5 : BaseParser {
         Expect(wayPoints, 41);
         Expect(wayPoints, 26);
         ParsePrimaryOperand(wayPoints);
-        ParseRepeatedItem27Luk(wayPoints);
+        ParseRepeatedItem27PrimaryOperand(wayPoints);
     }
 
     public void ParseAdditiveExpression(WayPointList wayPoints) {

@@ -29,7 +29,7 @@ internal partial class WayPointParser5: BaseParser
         {
             if (CheckLAToken(waypoints, new int[] {24}))
             {
-                AddWayNode(waypoints, (int)1);
+                AddWayNode(waypoints, 1);
                 Expect(waypoints, 24);
             }
         }
@@ -62,7 +62,7 @@ internal partial class WayPointParser5: BaseParser
         {
             if (CheckLAToken(waypoints, new int[] {25}))
             {
-                AddWayNode(waypoints, (int)1);
+                AddWayNode(waypoints, 1);
                 ParseParenthesizedList(waypoints);
             }
         }
@@ -90,7 +90,7 @@ internal partial class WayPointParser5: BaseParser
         {
             if (CheckLAToken(waypoints, new int[] {31}))
             {
-                AddWayNode(waypoints, (int)1);
+                AddWayNode(waypoints, 1);
                 ParseKeywordClause2(waypoints);
             }
         }
@@ -118,7 +118,7 @@ internal partial class WayPointParser5: BaseParser
         {
             if (CheckLAToken(waypoints, new int[] {24}))
             {
-                AddWayNode(waypoints, (int)1);
+                AddWayNode(waypoints, 1);
                 Expect(waypoints, 24);
             }
         }
@@ -152,7 +152,7 @@ internal partial class WayPointParser5: BaseParser
             {
                 if (CheckLAToken(waypoints, new int[] {35, 33, 36}))
                 {
-                    AddWayNode(waypoints, (int)1);
+                    AddWayNode(waypoints, 1);
                     ParseClauseAlternatives(waypoints);
                     ParseComparisonTerm(waypoints);
                     // The exits are collected into SavedWayPoints, not into waypoints, so that the
@@ -195,7 +195,7 @@ internal partial class WayPointParser5: BaseParser
         {
             if (CheckLAToken(waypoints, new int[] {33}))
             {
-                AddWayNode(waypoints, (int)0);
+                AddWayNode(waypoints, 0);
                 Expect(waypoints, 33);
                 ParseOptionalPairA(waypoints);
                 SourceWS.AddFrom(waypoints);
@@ -205,7 +205,7 @@ internal partial class WayPointParser5: BaseParser
         {
             if (CheckLAToken(waypoints, new int[] {35}))
             {
-                AddWayNode(waypoints, (int)1);
+                AddWayNode(waypoints, 1);
                 Expect(waypoints, 35);
                 SourceWS.AddFrom(waypoints);
             }
@@ -214,7 +214,7 @@ internal partial class WayPointParser5: BaseParser
         {
             if (CheckLAToken(waypoints, new int[] {36}))
             {
-                AddWayNode(waypoints, (int)2);
+                AddWayNode(waypoints, 2);
                 Expect(waypoints, 36);
                 SourceWS.AddFrom(waypoints);
             }
@@ -250,13 +250,13 @@ internal partial class WayPointParser5: BaseParser
         {
             if (CheckLAToken(SavedWayPoints, new int[] {39}))
             {
-                AddWayNode(SavedWayPoints, (int)0);
+                AddWayNode(SavedWayPoints, 0);
             }
         }
         {
             if (CheckLAToken(waypoints, new int[] {34}))
             {
-                AddWayNode(waypoints, (int)1);
+                AddWayNode(waypoints, 1);
                 Expect(waypoints, 34);
             }
         }
@@ -287,7 +287,7 @@ internal partial class WayPointParser5: BaseParser
             {
                 if (CheckLAToken(waypoints, new int[] {27}))
                 {
-                    AddWayNode(waypoints, (int)1);
+                    AddWayNode(waypoints, 1);
                     Expect(waypoints, 27);
                     ParseSetItems(waypoints);
                     ListAddWithWayNode(SavedWayPoints, waypoints, 0);
@@ -323,7 +323,7 @@ internal partial class WayPointParser5: BaseParser
         {
             if (CheckLAToken(waypoints, new int[] {1}))
             {
-                AddWayNode(waypoints, (int)0);
+                AddWayNode(waypoints, 0);
                 Expect(waypoints, 1);
                 Expect(waypoints, 32);
                 Expect(waypoints, 1);
@@ -334,7 +334,7 @@ internal partial class WayPointParser5: BaseParser
         {
             if (CheckLAToken(waypoints, new int[] {1}))
             {
-                AddWayNode(waypoints, (int)1);
+                AddWayNode(waypoints, 1);
                 Expect(waypoints, 1);
                 Expect(waypoints, 27);
                 Expect(waypoints, 1);
@@ -345,7 +345,7 @@ internal partial class WayPointParser5: BaseParser
         {
             if (CheckLAToken(waypoints, new int[] {1}))
             {
-                AddWayNode(waypoints, (int)2);
+                AddWayNode(waypoints, 2);
                 Expect(waypoints, 1);
                 SourceWS.AddFrom(waypoints);
             }
@@ -379,7 +379,7 @@ internal partial class WayPointParser5: BaseParser
         {
             if (CheckLAToken(waypoints, new int[] {25}))
             {
-                AddWayNode(waypoints, (int)1);
+                AddWayNode(waypoints, 1);
                 ParseParenthesizedList(waypoints);
             }
         }
@@ -407,7 +407,7 @@ internal partial class WayPointParser5: BaseParser
         {
             if (CheckLAToken(waypoints, new int[] {31}))
             {
-                AddWayNode(waypoints, (int)1);
+                AddWayNode(waypoints, 1);
                 ParseKeywordClause2(waypoints);
             }
         }
@@ -435,7 +435,7 @@ internal partial class WayPointParser5: BaseParser
         {
             if (CheckLAToken(waypoints, new int[] {28}))
             {
-                AddWayNode(waypoints, (int)1);
+                AddWayNode(waypoints, 1);
                 Expect(waypoints, 28);
                 ParseUnaryOperand(waypoints);
             }
@@ -465,7 +465,7 @@ internal partial class WayPointParser5: BaseParser
         {
             if (CheckLAToken(waypoints, new int[] {30, 29}))
             {
-                AddWayNode(waypoints, (int)1);
+                AddWayNode(waypoints, 1);
                 ParseRangeAlternatives(waypoints);
             }
         }
@@ -497,7 +497,7 @@ internal partial class WayPointParser5: BaseParser
         {
             if (CheckLAToken(waypoints, new int[] {29}))
             {
-                AddWayNode(waypoints, (int)0);
+                AddWayNode(waypoints, 0);
                 Expect(waypoints, 29);
                 SourceWS.AddFrom(waypoints);
             }
@@ -506,7 +506,7 @@ internal partial class WayPointParser5: BaseParser
         {
             if (CheckLAToken(waypoints, new int[] {30}))
             {
-                AddWayNode(waypoints, (int)1);
+                AddWayNode(waypoints, 1);
                 Expect(waypoints, 30);
                 SourceWS.AddFrom(waypoints);
             }
@@ -543,7 +543,7 @@ internal partial class WayPointParser5: BaseParser
             {
                 if (CheckLAToken(waypoints, new int[] {56}))
                 {
-                    AddWayNode(waypoints, (int)1);
+                    AddWayNode(waypoints, 1);
                     Expect(waypoints, 56);
                     ParseValueExpression2(waypoints);
                     ListAddWithWayNode(SavedWayPoints, waypoints, 0);
@@ -578,7 +578,7 @@ internal partial class WayPointParser5: BaseParser
         {
             if (CheckLAToken(waypoints, new int[] {4}))
             {
-                AddWayNode(waypoints, (int)0);
+                AddWayNode(waypoints, 0);
                 Expect(waypoints, 4);
                 SourceWS.AddFrom(waypoints);
             }
@@ -587,7 +587,7 @@ internal partial class WayPointParser5: BaseParser
         {
             if (CheckLAToken(waypoints, new int[] {5}))
             {
-                AddWayNode(waypoints, (int)1);
+                AddWayNode(waypoints, 1);
                 Expect(waypoints, 5);
                 SourceWS.AddFrom(waypoints);
             }
@@ -596,7 +596,7 @@ internal partial class WayPointParser5: BaseParser
         {
             if (CheckLAToken(waypoints, new int[] {6}))
             {
-                AddWayNode(waypoints, (int)2);
+                AddWayNode(waypoints, 2);
                 Expect(waypoints, 6);
                 SourceWS.AddFrom(waypoints);
             }
@@ -605,7 +605,7 @@ internal partial class WayPointParser5: BaseParser
         {
             if (CheckLAToken(waypoints, new int[] {14, 143, 61, 117, 18, 17, 15, 98, 19, 16}))
             {
-                AddWayNode(waypoints, (int)3);
+                AddWayNode(waypoints, 3);
                 ParseBlock(waypoints);
                 SourceWS.AddFrom(waypoints);
             }
@@ -639,7 +639,7 @@ internal partial class WayPointParser5: BaseParser
         {
             if (CheckLAToken(waypoints, new int[] {45}))
             {
-                AddWayNode(waypoints, (int)1);
+                AddWayNode(waypoints, 1);
                 ParseLikePrefix(waypoints);
             }
         }
@@ -667,7 +667,7 @@ internal partial class WayPointParser5: BaseParser
         {
             if (CheckLAToken(waypoints, new int[] {37}))
             {
-                AddWayNode(waypoints, (int)1);
+                AddWayNode(waypoints, 1);
                 Expect(waypoints, 37);
                 ParseSimpleOperand(waypoints);
             }
@@ -696,7 +696,7 @@ internal partial class WayPointParser5: BaseParser
         {
             if (CheckLAToken(waypoints, new int[] {41}))
             {
-                AddWayNode(waypoints, (int)1);
+                AddWayNode(waypoints, 1);
                 ParseInTail(waypoints);
             }
         }
@@ -724,7 +724,7 @@ internal partial class WayPointParser5: BaseParser
         {
             if (CheckLAToken(waypoints, new int[] {38}))
             {
-                AddWayNode(waypoints, (int)1);
+                AddWayNode(waypoints, 1);
                 Expect(waypoints, 38);
                 ParseSimpleOperand(waypoints);
             }
@@ -754,13 +754,13 @@ internal partial class WayPointParser5: BaseParser
         try
         {
         waypoints.CopyFrom(SourceW4);
-        AddWayNode(waypoints, (int)0);
+        AddWayNode(waypoints, 0);
         SourceWS.AddFrom(waypoints);
         waypoints.CopyFrom(SourceW4);
         {
             if (CheckLAToken(waypoints, new int[] {34}))
             {
-                AddWayNode(waypoints, (int)1);
+                AddWayNode(waypoints, 1);
                 Expect(waypoints, 34);
                 SourceWS.AddFrom(waypoints);
             }
@@ -769,7 +769,7 @@ internal partial class WayPointParser5: BaseParser
         {
             if (CheckLAToken(waypoints, new int[] {40}))
             {
-                AddWayNode(waypoints, (int)2);
+                AddWayNode(waypoints, 2);
                 Expect(waypoints, 40);
                 SourceWS.AddFrom(waypoints);
             }
@@ -804,7 +804,7 @@ internal partial class WayPointParser5: BaseParser
         {
             if (CheckLAToken(waypoints, new int[] {14, 143, 6, 4, 117, 46, 17, 15, 98, 5, 61, 19, 16, 18}))
             {
-                AddWayNode(waypoints, (int)1);
+                AddWayNode(waypoints, 1);
                 ParseCaseExpression2(waypoints);
             }
         }
@@ -819,7 +819,7 @@ internal partial class WayPointParser5: BaseParser
     /// <summary>
     /// Zero or more repeats of 27 followed by a primary operand.
     /// </summary>
-    protected void ParseRepeatedItem27Luk(WayPointList waypoints)
+    protected void ParseRepeatedItem27PrimaryOperand(WayPointList waypoints)
     {
         if (waypoints.Count == 0)
             return;
@@ -834,7 +834,7 @@ internal partial class WayPointParser5: BaseParser
             {
                 if (CheckLAToken(waypoints, new int[] {27}))
                 {
-                    AddWayNode(waypoints, (int)1);
+                    AddWayNode(waypoints, 1);
                     Expect(waypoints, 27);
                     ParsePrimaryOperand(waypoints);
                     ListAddWithWayNode(SavedWayPoints, waypoints, 0);
@@ -866,9 +866,9 @@ internal partial class WayPointParser5: BaseParser
         {
             if (CheckLAToken(waypoints, new int[] {14, 61, 141, 143, 20, 46, 76, 4, 60, 142, 10, 18, 21, 146, 138, 145, 98, 3, 12, 71, 13, 58, 144, 16, 77, 64, 15, 140, 11, 75, 117, 19, 147, 80, 1, 62, 7, 74, 65, 78, 8, 6, 2, 42, 70, 79, 17, 59, 5}))
             {
-                AddWayNode(waypoints, (int)1);
+                AddWayNode(waypoints, 1);
                 ParseMultiplicativeExpression(waypoints);
-                ParseRepeatedItem27Lut(waypoints);
+                ParseRepeatedItem27MultiplicativeExpression(waypoints);
             }
         }
         waypoints.AddFrom(SavedWayPoints);
@@ -883,7 +883,7 @@ internal partial class WayPointParser5: BaseParser
     /// Separator loop used by ParseOptionalSetWithRepeat. The exit rules match the other repeat
     /// methods.
     /// </summary>
-    protected void ParseRepeatedItem27Lut(WayPointList waypoints)
+    protected void ParseRepeatedItem27MultiplicativeExpression(WayPointList waypoints)
     {
         if (waypoints.Count == 0)
             return;
@@ -898,7 +898,7 @@ internal partial class WayPointParser5: BaseParser
             {
                 if (CheckLAToken(waypoints, new int[] {27}))
                 {
-                    AddWayNode(waypoints, (int)1);
+                    AddWayNode(waypoints, 1);
                     Expect(waypoints, 27);
                     ParseMultiplicativeExpression(waypoints);
                     ListAddWithWayNode(SavedWayPoints, waypoints, 0);
@@ -934,7 +934,7 @@ internal partial class WayPointParser5: BaseParser
         {
             if (CheckLAToken(waypoints, new int[] {42}))
             {
-                AddWayNode(waypoints, (int)0);
+                AddWayNode(waypoints, 0);
                 Expect(waypoints, 42);
                 SourceWS.AddFrom(waypoints);
             }
@@ -943,7 +943,7 @@ internal partial class WayPointParser5: BaseParser
         {
             if (CheckLAToken(waypoints, new int[] {15, 14, 143, 6, 4, 117, 18, 17, 98, 5, 61, 16, 19}))
             {
-                AddWayNode(waypoints, (int)1);
+                AddWayNode(waypoints, 1);
                 ParseConcatenation(waypoints);
                 Expect(waypoints, 43);
                 SourceWS.AddFrom(waypoints);
@@ -953,7 +953,7 @@ internal partial class WayPointParser5: BaseParser
         {
             if (CheckLAToken(waypoints, new int[] {14, 12, 18, 141, 143, 20, 7, 142, 76, 4, 60, 46, 10, 144, 21, 146, 138, 145, 98, 117, 71, 13, 58, 3, 16, 77, 64, 15, 140, 11, 75, 59, 19, 147, 80, 1, 62, 74, 61, 65, 78, 8, 6, 2, 70, 79, 17, 5}))
             {
-                AddWayNode(waypoints, (int)2);
+                AddWayNode(waypoints, 2);
                 ParsePrimaryOperand(waypoints);
                 ParseOptionalSetPair(waypoints);
                 SourceWS.AddFrom(waypoints);
@@ -989,7 +989,7 @@ internal partial class WayPointParser5: BaseParser
         {
             if (CheckLAToken(waypoints, new int[] {14, 143, 6, 8, 4, 117, 17, 44, 15, 98, 5, 61, 19, 16, 18}))
             {
-                AddWayNode(waypoints, (int)1);
+                AddWayNode(waypoints, 1);
                 ParseOptional44(waypoints);
                 ParseExistsPredicate(waypoints);
             }
@@ -1018,13 +1018,13 @@ internal partial class WayPointParser5: BaseParser
         {
             if (CheckLAToken(SavedWayPoints, new int[] {15, 14, 143, 6, 8, 4, 117, 18, 17, 98, 5, 61, 16, 19}))
             {
-                AddWayNode(SavedWayPoints, (int)0);
+                AddWayNode(SavedWayPoints, 0);
             }
         }
         {
             if (CheckLAToken(waypoints, new int[] {44}))
             {
-                AddWayNode(waypoints, (int)1);
+                AddWayNode(waypoints, 1);
                 Expect(waypoints, 44);
             }
         }
@@ -1052,13 +1052,13 @@ internal partial class WayPointParser5: BaseParser
         {
             if (CheckLAToken(SavedWayPoints, new int[] {15, 14, 143, 6, 4, 117, 18, 17, 98, 5, 61, 16, 19}))
             {
-                AddWayNode(SavedWayPoints, (int)0);
+                AddWayNode(SavedWayPoints, 0);
             }
         }
         {
             if (CheckLAToken(waypoints, new int[] {15, 14, 143, 6, 4, 117, 18, 17, 98, 5, 61, 16, 19}))
             {
-                AddWayNode(waypoints, (int)1);
+                AddWayNode(waypoints, 1);
                 ParseUnaryOperand(waypoints);
                 Expect(waypoints, 139);
             }
