@@ -473,7 +473,7 @@ internal partial class UniversalExpressionParser : BaseParser
 							default:
 								throw new Exception(StringResolver.Decode("", 61205));
 						}
-						a = new SQLExpressionOperatorBinary(SQLContext, a, comparison, (SQLExpressionItem)nullConstant);
+						a = new SQLExpressionOperatorBinary(SQLContext, a, comparison, nullConstant);
 						return;
 					case 1:
 						ParseComparisonOperator(out comparison);

@@ -469,15 +469,12 @@ internal partial class UniversalExpressionParser : CyviNix.SyveVio.BaseParser
         try
         {
             list2.CopyFrom(wayPointList);
-            bool flag;
-            int[] parameters = new int[] { 50 };
-            if (CheckLAToken(list2, parameters))
+            if (CheckLAToken(list2, new int[] { 50 }))
                 AddWayNode(list2, 0);
 
             // This set overlaps the tokens ParseAlternativeTail and ParseNamedSegment begin with.
             // Those tokens can therefore start further clause terms here.
-            flag = CheckLAToken(wayPointList, new int[] { 46, 43, 48, 44, 11, 47, 45 });
-            if (flag)
+            if (CheckLAToken(wayPointList, new int[] { 46, 43, 48, 44, 11, 47, 45 }))
             {
                 AddWayNode(wayPointList, 1);
                 ParseUnaryOperand(wayPointList);
@@ -504,19 +501,16 @@ internal partial class UniversalExpressionParser : CyviNix.SyveVio.BaseParser
         try
         {
             list2.CopyFrom(wayPointList);
-            bool flag;
-            int[] parameters = new int[] { 50 };
             // The zero-repetition exit is marked only when token 50 follows. It is kept in list2
             // either way.
-            if (CheckLAToken(list2, parameters))
+            if (CheckLAToken(list2, new int[] { 50 }))
                 AddWayNode(list2, 0);
 
             // The loop ends only when wayPointList is empty, so every iteration must consume or
             // drop way points. The exit states already live in list2.
             do
             {
-                flag = CheckLAToken(wayPointList, new int[] { 46, 43, 48, 44, 11, 47, 45 });
-                if (flag)
+                if (CheckLAToken(wayPointList, new int[] { 46, 43, 48, 44, 11, 47, 45 }))
                 {
                     AddWayNode(wayPointList, 1);
                     ParseUnaryOperand(wayPointList);
@@ -654,13 +648,7 @@ internal partial class UniversalExpressionParser : CyviNix.SyveVio.BaseParser
             AddWayNode(list2, 0);
             do
             {
-                // list1 is just an alias of wayPointList, not a pooled list, so it is not returned
-                // to the cache.
-                CyviNix.SyveVio.WayPointList list1 = wayPointList;
-                bool flag;
-                int[] parameters = new int[] { 11 };
-                flag = CheckLAToken(list1, parameters);
-                if (flag)
+                if (CheckLAToken(wayPointList, new int[] { 11 }))
                 {
                     AddWayNode(wayPointList, 1);
                     Expect(wayPointList, 11);
@@ -899,11 +887,7 @@ internal partial class UniversalExpressionParser : CyviNix.SyveVio.BaseParser
                 }
 
                 wayPointList.CopyFrom(list2);
-                CyviNix.SyveVio.WayPointList list11 = wayPointList;
-                bool flag;
-                int[] parameters = new int[] { 59 };
-                flag = CheckLAToken(list11, parameters);
-                if (flag)
+                if (CheckLAToken(wayPointList, new int[] { 59 }))
                 {
                     AddWayNode(wayPointList, 2);
                     Expect(wayPointList, 59);

@@ -17,7 +17,7 @@ namespace CyviNix.SyveVio
 
 		public override void Assign(object source)
 		{
-			base.Assign((object) source);
+			base.Assign(source);
 			if (source is InformixSQLConctructorExpression)
 			{
 				Name = ((InformixSQLConctructorExpression) source).Name;

@@ -13,7 +13,7 @@ namespace CyviNix.SyveVio
 
 		public override void Assign(object source)
 		{
-			base.Assign((object) source);
+			base.Assign(source);
 			if (source is InformixSQLSubQuerySelectExpressionExtender)
 			{
 				SkipCount = ((InformixSQLSubQuerySelectExpressionExtender) source).SkipCount;

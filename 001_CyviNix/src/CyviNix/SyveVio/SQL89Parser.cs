@@ -2502,7 +2502,7 @@ namespace CyviNix.SyveVio
 				case 0:				{Get();c.AddKeyword("True", false, 2);break;}
 				case 1:				{Get();c.AddKeyword("False", false, 2);break;}
 				default: throw new Exception("Inadmissible value.");					}
-					ei=new SQLExpressionOperatorBinary(SQLContext,ei,o,(SQLExpressionItem)c);
+					ei=new SQLExpressionOperatorBinary(SQLContext,ei,o,c);
 					break;}
 				case 1:
 					{comparisonOperator(out o);
