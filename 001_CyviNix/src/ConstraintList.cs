@@ -13,14 +13,14 @@ internal class ConstraintList : ArrayList
 	public Constraint FindConstraint(AstTokenIdentifier parentName, AstTokenIdentifier name)
 	{
         Constraint constraint;
-		int num = 0;
+		int index = 0;
 		while (true)
 		{
-			if (num >= Count)
+			if (index >= Count)
 			{
 				return null;
 			}
-			constraint = (Constraint)this[num];
+			constraint = (Constraint)this[index];
 			if (name.SQLContext.IsIdentifiersEqual(constraint.Name, name))
 			{
 				if (name.SQLContext.IsIdentifiersEqual(constraint.ParentName, parentName))
@@ -28,7 +28,7 @@ internal class ConstraintList : ArrayList
 					break;
 				}
 			}
-			num++;
+			index++;
 		}
 		return constraint;
 	}

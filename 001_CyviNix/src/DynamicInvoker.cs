@@ -28,8 +28,7 @@ internal sealed class DynamicInvoker
 		}
 		// Without a cache, a delegate bound to this target is created on every call, so each
 		// invocation pays the creation cost.
-		Delegate @delegate = this.method.CreateDelegate(this.delegateType, target);
-		return @delegate.DynamicInvoke(args);
+		return this.method.CreateDelegate(this.delegateType, target).DynamicInvoke(args);
 	}
 }
 }

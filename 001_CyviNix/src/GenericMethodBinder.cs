@@ -10,7 +10,7 @@ internal sealed class GenericMethodBinder : Binder
 {
 	Type type;
 	Type[] types;
-	bool unknown;
+	bool genericOnly;
 
 	public GenericMethodBinder(Type baseType)
 	{
@@ -23,7 +23,7 @@ internal sealed class GenericMethodBinder : Binder
 		types = genericTypes;
 		// Generic-only matching is on only when generic argument types are supplied. A null or
 		// empty array leaves it off, and only non-generic methods are considered.
-		unknown = (genericTypes != null && genericTypes.Length > 0);
+		genericOnly = (genericTypes != null && genericTypes.Length > 0);
 	}
 
 	public override FieldInfo BindToField(BindingFlags bindingAttr, FieldInfo[] match, object value, CultureInfo culture)
@@ -46,12 +46,12 @@ internal sealed class GenericMethodBinder : Binder
 		for (int i = 0; i < match.Length; i++)
 		{
 			MethodBase method = match[i];
-			if (unknown && !method.IsGenericMethodDefinition)
+			if (genericOnly && !method.IsGenericMethodDefinition)
 				continue;
 
 			// Because of the skip above, this holds exactly when the method's genericity fits the
 			// mode.
-			if (unknown || !method.IsGenericMethodDefinition)
+			if (genericOnly || !method.IsGenericMethodDefinition)
 			{
 				ParameterInfo[] pi = method.GetParameters();
 				if (MatchParameters(pi, args))
@@ -93,7 +93,7 @@ internal sealed class GenericMethodBinder : Binder
 		for (int i = 0; i < match.Length; i++)
 		{
 			MethodBase mi = match[i];
-			if (unknown)
+			if (genericOnly)
 			{
 				if (!mi.IsGenericMethodDefinition)
 					continue;
@@ -107,7 +107,7 @@ internal sealed class GenericMethodBinder : Binder
 			if (mi is MethodInfo)
 			{
 				var methInfo = (MethodInfo)mi;
-				if (unknown)
+				if (genericOnly)
 					mi = methInfo = methInfo.MakeGenericMethod(this.types);
 
 				if (!methInfo.ReturnType.Equals(type))

@@ -5,9 +5,9 @@ internal static class Module1
     /// <summary>
     /// Returns its argument unchanged, so callers get back exactly the value they pass in.
     /// </summary>
-    public static int Identity(int a)
+    public static int Identity(int value)
     {
-        return a;
+        return value;
     }
 }
 }

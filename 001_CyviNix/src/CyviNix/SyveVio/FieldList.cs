@@ -33,12 +33,12 @@ namespace CyviNix.SyveVio
 		{
 			// Uppercasing both sides makes the lookup case-insensitive; a null fieldName throws
 			// here.
-			string text = fieldName.ToUpper();
+			string upperName = fieldName.ToUpper();
 			for (int i = 0; i < Count; i++)
 			{
 				// Only single-part names match; a qualified name such as two identifiers never
 				// matches a bare field name.
-				if (this[i] != null && this[i].Count == 1 && this[i][0] is AstTokenIdentifier && text == ((AstTokenIdentifier)this[i][0]).Token.ToUpper())
+				if (this[i] != null && this[i].Count == 1 && this[i][0] is AstTokenIdentifier && upperName == ((AstTokenIdentifier)this[i][0]).Token.ToUpper())
 				{
 					return i;
 				}

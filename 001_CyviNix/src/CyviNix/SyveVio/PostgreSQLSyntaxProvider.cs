@@ -385,8 +385,8 @@ namespace CyviNix.SyveVio
 		public override string GetQueryToLoadFieldsForObject(string fieldName, string objectExpression)
 		{
 			// 2.x contract: an empty field name means all columns; the result schema's columns are the object's fields
-			string text = string.IsNullOrEmpty(fieldName) ? "*" : fieldName;
-			return "SELECT " + text + " FROM " + objectExpression + " WHERE 1<>1";
+			string columns = string.IsNullOrEmpty(fieldName) ? "*" : fieldName;
+			return "SELECT " + columns + " FROM " + objectExpression + " WHERE 1<>1";
 		}
 		public override bool LoadDatabases(MetadataList databases, MetadataLoadingOptions loadingOptions)
 		{

@@ -109,7 +109,6 @@ namespace CyviNix.SyveVio
 		/// </summary>
 		protected override void SaveProps()
 		{
-			bool flag2;
 			base.SaveProps();
 			if (this.cbxUseFirst.Checked)
 			{
@@ -136,15 +135,13 @@ namespace CyviNix.SyveVio
 				this.subQuery.SelectMode.Dispose();
 				this.subQuery.SelectMode = null;
 			}
-			flag2 = this.rbDistinct.Checked;
-			if (flag2)
+			if (this.rbDistinct.Checked)
 			{
 				this.subQuery.SelectMode = new SQLSubQuerySelectModeDistinct(this.SQLContext);
 			}
 			else
             {
-                bool flag1 = this.rbAll.Checked;
-                if (flag1)
+                if (this.rbAll.Checked)
                 {
                     this.subQuery.SelectMode = new SQLSubQuerySelectModeAll(this.SQLContext);
                 }

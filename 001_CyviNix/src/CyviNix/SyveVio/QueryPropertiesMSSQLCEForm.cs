@@ -79,12 +79,12 @@ namespace CyviNix.SyveVio
 			fTopRowsCheck.Checked = fExtender.Top != null;
 			if (fExtender.Top != null)
 			{
-				string text = ((SQLSubQueryTopRows)fExtender.Top).Count.SimpleSQL(SQLContext.SQLBuilderExpression);
-				if (text.StartsWith("(") && text.EndsWith(")"))
+				string topRows = ((SQLSubQueryTopRows)fExtender.Top).Count.SimpleSQL(SQLContext.SQLBuilderExpression);
+				if (topRows.StartsWith("(") && topRows.EndsWith(")"))
 				{
-					text = text.Substring(1, text.Length - 2);
+					topRows = topRows.Substring(1, topRows.Length - 2);
 				}
-				fTopRowsEdit.Text = text;
+				fTopRowsEdit.Text = topRows;
 			}
 			TopRowsCheckChanged(this, System.EventArgs.Empty);
 		}

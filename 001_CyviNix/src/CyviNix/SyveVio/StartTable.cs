@@ -38,15 +38,15 @@ namespace CyviNix.SyveVio
 		{
 			get
 			{
-				object obj;
+				object state;
 				// Hashtable gives null for a missing key. So an input class with no entry, or one
 				// stored as null, resolves to DefaultState instead of null.
-				obj = base[key];
-				if ((obj == null))
+				state = base[key];
+				if ((state == null))
 				{
 					return DefaultState;
 				}
-				return obj;
+				return state;
 			}
 			set
 			{
