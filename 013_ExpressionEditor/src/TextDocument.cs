@@ -130,68 +130,68 @@ internal class TextDocument {
     }
 
     public void Replace(int offset, int len, string str) {
-        TextPosition atOffset = GetPosition(offset);
+        TextPosition startPos = GetPosition(offset);
         if (len > 0) {
-            TextPosition atOffset2 = GetPosition(offset + len);
-            int _tolen = lines[atOffset2.Line].Length - atOffset2.Column;
+            TextPosition endPos = GetPosition(offset + len);
+            int tailLength = lines[endPos.Line].Length - endPos.Column;
             if (!UndoSuspended)
                 undoManager.Record(new RemoveTextEdit(this, offset, text.Substring(offset, len)));
             text = text.Remove(offset, len);
-            ScanContext fromElement = lines[atOffset.Line];
-            if (atOffset.Line == atOffset2.Line) {
-                fromElement.State = Placement.Changed;
-                fromElement.Length -= len;
-                fromElement.Text = Text.Substring(fromElement.StartOffset, fromElement.Length);
+            ScanContext firstLine = lines[startPos.Line];
+            if (startPos.Line == endPos.Line) {
+                firstLine.State = Placement.Changed;
+                firstLine.Length -= len;
+                firstLine.Text = Text.Substring(firstLine.StartOffset, firstLine.Length);
             }
             else {
-                for (int index = atOffset2.Line; index > atOffset.Line; --index) {
+                for (int index = endPos.Line; index > startPos.Line; --index) {
                     lines[index].State = Placement.Removed;
                     lines.RemoveAt(index);
                 }
-                fromElement.State = Placement.Changed;
-                fromElement.KeywordText = string.Empty;
-                fromElement.Length = atOffset.Column + _tolen;
-                fromElement.Text = Text.Substring(fromElement.StartOffset, fromElement.Length);
+                firstLine.State = Placement.Changed;
+                firstLine.LineBreakText = string.Empty;
+                firstLine.Length = startPos.Column + tailLength;
+                firstLine.Text = Text.Substring(firstLine.StartOffset, firstLine.Length);
             }
-            SyntaxHighlighter.ParseTokens(fromElement, Keywords, AdvancedKeywords);
-            for (int index = atOffset.Line + 1; index < lines.Count; ++index)
+            SyntaxHighlighter.ParseTokens(firstLine, Keywords, AdvancedKeywords);
+            for (int index = startPos.Line + 1; index < lines.Count; ++index)
                 lines[index].StartOffset -= len;
         }
         if (!string.IsNullOrEmpty(str)) {
             if (!UndoSuspended)
                 undoManager.Record(new InsertTextEdit(this, offset, str));
-            MatchCollection matchCollection = lineRegex.Matches(str);
-            ScanContext element = lines[atOffset.Line];
-            int num = 0;
+            MatchCollection lineMatches = lineRegex.Matches(str);
+            ScanContext firstLine = lines[startPos.Line];
+            int tailLength = 0;
             text = text.Insert(offset, str);
-            for (int index = 0; index < matchCollection.Count; ++index) {
-                Match match = matchCollection[index];
+            for (int index = 0; index < lineMatches.Count; ++index) {
+                Match match = lineMatches[index];
                 if (index == 0) {
-                    if (matchCollection.Count == 1)
-                        element.Length += str.Length;
+                    if (lineMatches.Count == 1)
+                        firstLine.Length += str.Length;
                     else {
-                        num = element.Length - atOffset.Column;
-                        element.KeywordText = string.Empty;
-                        element.Length = atOffset.Column + match.Length;
+                        tailLength = firstLine.Length - startPos.Column;
+                        firstLine.LineBreakText = string.Empty;
+                        firstLine.Length = startPos.Column + match.Length;
                     }
-                    element.State = Placement.Changed;
-                    element.Text = Text.Substring(element.StartOffset, element.Length);
+                    firstLine.State = Placement.Changed;
+                    firstLine.Text = Text.Substring(firstLine.StartOffset, firstLine.Length);
                 }
-                else if (index != matchCollection.Count - 1) {
-                    ScanContext line = new ScanContext(this, element.StartOffset + atOffset.Column + match.Index, match.Length);
+                else if (index != lineMatches.Count - 1) {
+                    ScanContext line = new ScanContext(this, firstLine.StartOffset + startPos.Column + match.Index, match.Length);
                     line.State = Placement.Added;
                     line.Text = Text.Substring(line.StartOffset, line.Length);
-                    lines.Insert(atOffset.Line + index, line);
+                    lines.Insert(startPos.Line + index, line);
                 }
                 else {
-                    ScanContext line = new ScanContext(this, element.StartOffset + atOffset.Column + match.Index, match.Length + num);
+                    ScanContext line = new ScanContext(this, firstLine.StartOffset + startPos.Column + match.Index, match.Length + tailLength);
                     line.State = Placement.Added;
                     line.Text = Text.Substring(line.StartOffset, line.Length);
-                    lines.Insert(atOffset.Line + index, line);
+                    lines.Insert(startPos.Line + index, line);
                 }
-                SyntaxHighlighter.ParseTokens(lines[atOffset.Line + index], Keywords, AdvancedKeywords);
+                SyntaxHighlighter.ParseTokens(lines[startPos.Line + index], Keywords, AdvancedKeywords);
             }
-            for (int index = atOffset.Line + matchCollection.Count; index < lines.Count; ++index)
+            for (int index = startPos.Line + lineMatches.Count; index < lines.Count; ++index)
                 lines[index].StartOffset += str.Length;
         }
         highlighter.RestartDebounce();
@@ -230,10 +230,10 @@ internal class TextDocument {
     }
 
     public int FindLineIndex(int offset) {
-        int num = lines.BinarySearch(new ScanContext(null, offset, 0), new LineContainsComparer());
-        if (num < 0)
-            num = lines.Count - 1;
-        return num;
+        int index = lines.BinarySearch(new ScanContext(null, offset, 0), new LineContainsComparer());
+        if (index < 0)
+            index = lines.Count - 1;
+        return index;
     }
 
     private class OffsetComparer : IComparer<ScanContext> {

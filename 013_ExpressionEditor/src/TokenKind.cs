@@ -3,7 +3,7 @@
 /// <summary>
 /// Width leaves out only a trailing Symbol (the line break), so reordering these values does not change that check.
 /// The highlighter names kinds by what it found (normal, comment, stringType text; keyword is the line end it keeps
-/// in KeywordText), layout and painting by how they are measured.
+/// in LineBreakText), layout and painting by how they are measured.
 /// </summary>
 internal enum TokenKind
 {

@@ -26,7 +26,7 @@ namespace CyviNix.ExpressionEditor
 				{
 					SyntaxHighlighter.ParseTokens(this, document.Keywords, document.AdvancedKeywords);
 				}
-				return this.length - keywordText.Length;
+				return this.length - lineBreakText.Length;
 			}
 		}
 		public int Length
@@ -34,14 +34,14 @@ namespace CyviNix.ExpressionEditor
 			get { return length; }
 			set { length = value; }
 		}
-		public string KeywordText
+		public string LineBreakText
 		{
-			get { return keywordText; }
-			set { keywordText = value; }
+			get { return lineBreakText; }
+			set { lineBreakText = value; }
 		}
-		public int KeywordLength
+		public int LineBreakLength
 		{
-			get { return keywordText.Length; }
+			get { return lineBreakText.Length; }
 		}
 		public List<TextSpan> Tokens
 		{
@@ -66,7 +66,7 @@ namespace CyviNix.ExpressionEditor
 			set { state = value; }
 		}
 		private string text = string.Empty;
-		private string keywordText = string.Empty;
+		private string lineBreakText = string.Empty;
 		public ScanContext(TextDocument document, int startOffset, int length)
 		{
 			this.document = document;

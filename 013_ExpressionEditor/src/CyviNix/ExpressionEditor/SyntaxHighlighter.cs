@@ -316,7 +316,7 @@ namespace CyviNix.ExpressionEditor
 									break;
 								case 7:
 									spans.Add(new TextSpan(context, TokenKind.keyword, group.Index, group.Length));
-									context.KeywordText = group.Value;
+									context.LineBreakText = group.Value;
 									break;
 							}
 						}
