@@ -202,8 +202,8 @@ class SuggestionCatalog
 		bool showSystemProcedures = showSystemTables;
 		bool showSystemSynonyms = showSystemTables;
 
-		Dictionary<string, object> openDictionaryOfDatabases1 = new Dictionary<string, object>();
-		Dictionary<string, object> openDictionaryOfDatabases2 = new Dictionary<string, object>();
+		Dictionary<string, object> addedDatabases = new Dictionary<string, object>();
+		Dictionary<string, object> addedSchemas = new Dictionary<string, object>();
 
 		string defaultDatabaseStr = String.Empty;
 		bool defaultDatabase = false;
@@ -240,7 +240,7 @@ class SuggestionCatalog
 
 				if (!String.IsNullOrEmpty(database))
 				{
-					if (!openDictionaryOfDatabases1.ContainsKey(database))
+					if (!addedDatabases.ContainsKey(database))
 					{
 						_objectList.Add(new SimpleSuggestion(database.ToLower(), defaultDatabaseStr, defaultDatabaseStr));
 
@@ -250,7 +250,7 @@ class SuggestionCatalog
 								defaultDatabaseStr, defaultDatabaseStr));
 						}
 
-						openDictionaryOfDatabases1.Add(database, null);
+						addedDatabases.Add(database, null);
 					}
 				}
 			}
@@ -264,7 +264,7 @@ class SuggestionCatalog
 
 				if (!String.IsNullOrEmpty(schema))
 				{
-					if (!openDictionaryOfDatabases2.ContainsKey(schema))
+					if (!addedSchemas.ContainsKey(schema))
 					{
 						_objectList.Add(new LiteralSuggestion(schema.ToLower(),
 							defaultSchemaStr, defaultSchemaStr));
@@ -282,7 +282,7 @@ class SuggestionCatalog
 								s, s));
 						}
 
-						openDictionaryOfDatabases2.Add(schema, null);
+						addedSchemas.Add(schema, null);
 					}
 				}
 			}

@@ -16,84 +16,84 @@ internal static class TextHelper {
     }
 
     public static int FindPreviousWordStart(TextDocument model, int offset) {
-        int num = offset;
-        if (num > 0) {
-            ScanContext lineWithOffset = model.Lines[model.GetPosition(num).Line];
-            LoadMode characterClass = TextHelper.ClassifyChar(model.Text[num - 1]);
-            while (num > lineWithOffset.StartOffset && TextHelper.ClassifyChar(model.Text[num - 1]) == characterClass)
-                --num;
-            if (num > lineWithOffset.StartOffset && characterClass == LoadMode.Whitespace) {
-                characterClass = TextHelper.ClassifyChar(model.Text[num - 1]);
-                while (num > lineWithOffset.StartOffset && TextHelper.ClassifyChar(model.Text[num - 1]) == characterClass)
-                    --num;
+        int pos = offset;
+        if (pos > 0) {
+            ScanContext line = model.Lines[model.GetPosition(pos).Line];
+            LoadMode characterClass = TextHelper.ClassifyChar(model.Text[pos - 1]);
+            while (pos > line.StartOffset && TextHelper.ClassifyChar(model.Text[pos - 1]) == characterClass)
+                --pos;
+            if (pos > line.StartOffset && characterClass == LoadMode.Whitespace) {
+                characterClass = TextHelper.ClassifyChar(model.Text[pos - 1]);
+                while (pos > line.StartOffset && TextHelper.ClassifyChar(model.Text[pos - 1]) == characterClass)
+                    --pos;
             }
         }
-        return num;
+        return pos;
     }
 
     public static int FindNextWordEnd(TextDocument model, int offset) {
-        int num1 = offset;
-        ScanContext level = model.Lines[model.GetPosition(num1).Line];
-        int num2 = level.StartOffset + level.ContentEnd;
-        if (num1 < num2) {
-            LoadMode characterClass = TextHelper.ClassifyChar(model.Text[num1]);
-            while (num1 < num2 && TextHelper.ClassifyChar(model.Text[num1]) == characterClass)
-                ++num1;
-            while (num1 < num2 && TextHelper.ClassifyChar(model.Text[num1]) == LoadMode.Whitespace)
-                ++num1;
+        int pos = offset;
+        ScanContext line = model.Lines[model.GetPosition(pos).Line];
+        int lineEnd = line.StartOffset + line.ContentEnd;
+        if (pos < lineEnd) {
+            LoadMode characterClass = TextHelper.ClassifyChar(model.Text[pos]);
+            while (pos < lineEnd && TextHelper.ClassifyChar(model.Text[pos]) == characterClass)
+                ++pos;
+            while (pos < lineEnd && TextHelper.ClassifyChar(model.Text[pos]) == LoadMode.Whitespace)
+                ++pos;
         }
-        return num1;
+        return pos;
     }
 
     public static int FindLineWordStart(TextDocument model, int offset) {
-        int num = offset;
-        ScanContext level = model.Lines[model.GetPosition(num).Line];
-        while (num > level.StartOffset && TextHelper.IsWordChar(model.Text[num - 1]))
-            --num;
-        return num;
+        int pos = offset;
+        ScanContext line = model.Lines[model.GetPosition(pos).Line];
+        while (pos > line.StartOffset && TextHelper.IsWordChar(model.Text[pos - 1]))
+            --pos;
+        return pos;
     }
 
     public static int FindLineWordEnd(TextDocument model, int offset) {
-        int num = offset;
-        ScanContext level = model.Lines[model.GetPosition(num).Line];
-        while (num < level.StartOffset + level.ContentEnd && TextHelper.IsWordChar(model.Text[num]))
-            ++num;
-        return num;
+        int pos = offset;
+        ScanContext line = model.Lines[model.GetPosition(pos).Line];
+        while (pos < line.StartOffset + line.ContentEnd && TextHelper.IsWordChar(model.Text[pos]))
+            ++pos;
+        return pos;
     }
 
     public static int FindWordStartInText(string text, int offset) {
-        int num = offset;
-        while (num > 0 && TextHelper.IsWordChar(text[num - 1]))
-            --num;
-        return num;
+        int pos = offset;
+        while (pos > 0 && TextHelper.IsWordChar(text[pos - 1]))
+            --pos;
+        return pos;
     }
 
     public static int FindWordEndInText(string text, int offset) {
-        int num = offset;
-        while (num < text.Length && TextHelper.IsWordChar(text[num]))
-            ++num;
-        return num;
+        int pos = offset;
+        while (pos < text.Length && TextHelper.IsWordChar(text[pos]))
+            ++pos;
+        return pos;
     }
 
     public static string WrapText(string text, int length) {
         if (text.Length == 0) return string.Empty;
         string normalized = text.Replace(ResourceStrings.ReadString("", 58881), ResourceStrings.ReadString("", 63304));
-        string[] items = normalized.Split(' ');
-        List<string> stringList = new List<string>();
-        string str = "";
-        for (int index = 0; index < items.Length; ++index) {
-            if (str.Length > length || str.Length + items[index].Length > length) {
-                stringList.Add(str);
-                str = "";
+        string[] words = normalized.Split(' ');
+        List<string> lines = new List<string>();
+        string currentLine = "";
+        for (int index = 0; index < words.Length; ++index) {
+            if (currentLine.Length > length || currentLine.Length + words[index].Length > length) {
+                lines.Add(currentLine);
+                currentLine = "";
             }
-            if (str.Length > 0)
-                str = str + ResourceStrings.ReadString("", 58752) + items[index];
+            if (currentLine.Length > 0)
+                currentLine = currentLine + ResourceStrings.ReadString("", 58752) + words[index];
             else
-                str += items[index];
+                currentLine += words[index];
         }
-        if (str.Length > 0)
-            stringList.Add(str);
-        return string.Join(ResourceStrings.ReadString("", 63304), stringList.ToArray());
+        if (currentLine.Length > 0)
+            lines.Add(currentLine);
+        return string.Join(ResourceStrings.ReadString("", 63304), lines.ToArray());
     }
 
     public static bool ContainsRightToLeft(string text) {

@@ -526,29 +526,27 @@ internal class ExpressionEditorHost : IDisposable
         {
 
             Boolean filterObjects = this.view.FilterObjects;
-            Boolean flag1 = filterObjects;
             String filterTextForObjects = this.view.FilterTextForObjects;
             List<NodeData> nodeDataList = new List<NodeData>();
-            BaseSyntaxProvider baseSyntaxProvider = this.SyntaxProvider;
-            if (baseSyntaxProvider != null)
+            if (this.SyntaxProvider != null)
             {
                 IList<MetadataObject> metadataObjectList = this.QueryBuilder.MetadataContainer.FindItems<MetadataObject>(MetadataType.Table | MetadataType.View | MetadataType.Procedure | MetadataType.Synonym);
-                for (Int32 index1 = metadataObjectList.Count - 1; index1 >= 0; --index1)
+                for (Int32 index = metadataObjectList.Count - 1; index >= 0; --index)
                 {
-                    MetadataObject metadataObject1 = metadataObjectList[index1];
-                    if (flag1 && filterTextForObjects.Length > 0)
+                    MetadataObject metadataObject = metadataObjectList[index];
+                    if (filterObjects && filterTextForObjects.Length > 0)
                     {
-                        if (this.UseAltNames && !String.IsNullOrEmpty(metadataObject1.AltName))
+                        if (this.UseAltNames && !String.IsNullOrEmpty(metadataObject.AltName))
                         {
-                            if (metadataObject1.AltName.IndexOf(filterTextForObjects, StringComparison.InvariantCultureIgnoreCase) == -1)
+                            if (metadataObject.AltName.IndexOf(filterTextForObjects, StringComparison.InvariantCultureIgnoreCase) == -1)
                             {
-                                metadataObjectList.Remove(metadataObject1);
+                                metadataObjectList.Remove(metadataObject);
                                 continue;
                             }
                         }
-                        else if (metadataObject1.Name.IndexOf(filterTextForObjects, StringComparison.InvariantCultureIgnoreCase) == -1)
+                        else if (metadataObject.Name.IndexOf(filterTextForObjects, StringComparison.InvariantCultureIgnoreCase) == -1)
                         {
-                            metadataObjectList.Remove(metadataObject1);
+                            metadataObjectList.Remove(metadataObject);
                             continue;
                         }
                     }
@@ -556,24 +554,24 @@ internal class ExpressionEditorHost : IDisposable
                     String text;
                     String hint;
 
-                    if (this.UseAltNames && !String.IsNullOrEmpty(metadataObject1.AltName))
+                    if (this.UseAltNames && !String.IsNullOrEmpty(metadataObject.AltName))
                     {
-                        text = metadataObject1.AltName;
-                        hint = String.Format(ResourceStrings.GetString("", 59927), metadataObject1.AltName, metadataObject1.NameQuoted, metadataObject1.NameFull);
+                        text = metadataObject.AltName;
+                        hint = String.Format(ResourceStrings.GetString("", 59927), metadataObject.AltName, metadataObject.NameQuoted, metadataObject.NameFull);
                     }
                     else
                     {
-                        text = metadataObject1.Name;
-                        hint = String.Format(ResourceStrings.GetString("", 60988), metadataObject1.NameQuoted, metadataObject1.NameFull);
+                        text = metadataObject.Name;
+                        hint = String.Format(ResourceStrings.GetString("", 60988), metadataObject.NameQuoted, metadataObject.NameFull);
                     }
 
-                    NodeData nodeData1 = new NodeData(text)
+                    NodeData objectNode = new NodeData(text)
                     {
-                        Tag = metadataObject1,
+                        Tag = metadataObject,
                         ToolTipText = hint
                     };
 
-                    switch (metadataObject1.Type)
+                    switch (metadataObject.Type)
                     {
                         case MetadataType.Table:
                             imageIndex = 1;
@@ -589,9 +587,9 @@ internal class ExpressionEditorHost : IDisposable
                             break;
                     }
 
-                    nodeData1.ImageIndex = imageIndex;
+                    objectNode.ImageIndex = imageIndex;
 
-                    var metadataObjectFields = metadataObject1.Items.Fields;
+                    var metadataObjectFields = metadataObject.Items.Fields;
                     if (metadataObjectFields.IsLoaded())
                     {
                         foreach (MetadataField metadataField in metadataObjectFields)
@@ -607,19 +605,19 @@ internal class ExpressionEditorHost : IDisposable
                                 hint = String.Format(ResourceStrings.GetString("", 58460), metadataField.NameQuoted, String.IsNullOrEmpty(metadataField.FieldTypeName) ? metadataField.FieldType.ToString() : metadataField.FieldTypeName);
                             }
 
-                            NodeData nodeData2 = new NodeData(text)
+                            NodeData fieldNode = new NodeData(text)
                             {
                                 Tag = metadataField,
                                 ToolTipText = hint,
                                 ImageIndex = 0
                             };
-                            nodeData1.Children.Add(nodeData2);
+                            objectNode.Children.Add(fieldNode);
                         }
                     }
                     else
-                        nodeData1.Children.Add(new NodeData(ResourceStrings.GetString("", 57673)));
+                        objectNode.Children.Add(new NodeData(ResourceStrings.GetString("", 57673)));
 
-                    nodeDataList.Add(nodeData1);
+                    nodeDataList.Add(objectNode);
                 }
             }
             this.view.FillObjectTree(nodeDataList);
@@ -629,33 +627,32 @@ internal class ExpressionEditorHost : IDisposable
     public void RebuildQueryObjectsTree()
     {
         Boolean filterObjects = this.view.FilterObjects;
-        Boolean flag = filterObjects;
         String filterTextForObjects = this.view.FilterTextForObjects;
-        ArrayList arrayList = new ArrayList();
+        ArrayList shownSources = new ArrayList();
         List<NodeData> nodeDataList = new List<NodeData>();
         if (this.UnionQuery != null)
         {
             foreach (DataSource dataSource in this.UnionQuery.GetVisibleDataSources())
             {
-                String str = dataSource.NameInQuery;
+                String nodeText = dataSource.NameInQuery;
                 if (dataSource.AliasAST != null && !(dataSource is DataSourceQuery))
-                   str = (str + ResourceStrings.GetString("", 61665) + dataSource.GetObjectNameInQuery(dataSource.SQLContext.SQLBuilderExpression)) + ResourceStrings.GetString("", 58539);
-                if (flag)
+                   nodeText = (nodeText + ResourceStrings.GetString("", 61665) + dataSource.GetObjectNameInQuery(dataSource.SQLContext.SQLBuilderExpression)) + ResourceStrings.GetString("", 58539);
+                if (filterObjects)
                 {
-                    if (filterTextForObjects.Length > 0 && str.IndexOf(filterTextForObjects, StringComparison.InvariantCultureIgnoreCase) != -1)
-                        arrayList.Add(dataSource);
+                    if (filterTextForObjects.Length > 0 && nodeText.IndexOf(filterTextForObjects, StringComparison.InvariantCultureIgnoreCase) != -1)
+                        shownSources.Add(dataSource);
                 }
                 else
-                    arrayList.Add(dataSource);
+                    shownSources.Add(dataSource);
             }
-            foreach (Object value in arrayList)
+            foreach (Object value in shownSources)
             {
                 if (value is DataSource dataSource)
                 {
-                    String str = dataSource.NameInQuery;
+                    String nodeText = dataSource.NameInQuery;
                     if (dataSource.AliasAST != null && !(dataSource is DataSourceQuery))
-                        str = (str + ResourceStrings.GetString("", 61665) + dataSource.GetObjectNameInQuery(dataSource.SQLContext.SQLBuilderExpression)) + ResourceStrings.GetString("", 58539);
-                    NodeData nodeData1 = new NodeData(str)
+                        nodeText = (nodeText + ResourceStrings.GetString("", 61665) + dataSource.GetObjectNameInQuery(dataSource.SQLContext.SQLBuilderExpression)) + ResourceStrings.GetString("", 58539);
+                    NodeData sourceNode = new NodeData(nodeText)
                     {
                         Tag = dataSource,
                         ImageIndex = 1
@@ -666,27 +663,27 @@ internal class ExpressionEditorHost : IDisposable
                         foreach (MetadataField metadataField in metadataObjectFields)
                         {
                             if (this.UseAltNames && !String.IsNullOrEmpty(metadataField.AltName))
-                                str = metadataField.AltName;
+                                nodeText = metadataField.AltName;
                             else
-                                str = metadataField.Name;
-                            NodeData nodeData2 = new NodeData(str)
+                                nodeText = metadataField.Name;
+                            NodeData fieldNode = new NodeData(nodeText)
                             {
                                 Tag = metadataField,
                                 ImageIndex = 0
                             };
-                            nodeData1.Children.Add(nodeData2);
+                            sourceNode.Children.Add(fieldNode);
                         }
                     }
                     else
-                        nodeData1.Children.Add(new NodeData(ResourceStrings.GetString("", 57673)));
+                        sourceNode.Children.Add(new NodeData(ResourceStrings.GetString("", 57673)));
 
-                    nodeDataList.Add(nodeData1);
+                    nodeDataList.Add(sourceNode);
                }
                 else
                 {
                     SQLWithClauseItem sqlWithClauseItem = (SQLWithClauseItem)value;
-                    String str = sqlWithClauseItem.Name.Token;
-                    NodeData nodeData1 = new NodeData(str)
+                    String nodeText = sqlWithClauseItem.Name.Token;
+                    NodeData sourceNode = new NodeData(nodeText)
                     {
                         Tag = sqlWithClauseItem,
                         ImageIndex = 1
@@ -697,21 +694,21 @@ internal class ExpressionEditorHost : IDisposable
                         foreach (MetadataField metadataField in metadataObjectFields)
                         {
                             if (this.UseAltNames && !String.IsNullOrEmpty(metadataField.AltName))
-                                str = metadataField.AltName;
+                                nodeText = metadataField.AltName;
                             else
-                                str = metadataField.Name;
-                            NodeData nodeData2 = new NodeData(str)
+                                nodeText = metadataField.Name;
+                            NodeData fieldNode = new NodeData(nodeText)
                             {
                                 Tag = metadataField,
                                 ImageIndex = 0
                             };
-                            nodeData1.Children.Add(nodeData2);
+                            sourceNode.Children.Add(fieldNode);
                         }
                     }
                     else
-                        nodeData1.Children.Add(new NodeData(ResourceStrings.GetString("", 57673)));
+                        sourceNode.Children.Add(new NodeData(ResourceStrings.GetString("", 57673)));
 
-                    nodeDataList.Add(nodeData1);
+                    nodeDataList.Add(sourceNode);
 
                 }
             }
@@ -723,8 +720,7 @@ internal class ExpressionEditorHost : IDisposable
     public void FillOperatorList()
     {
         List<String> operators = new List<String>();
-        BaseSyntaxProvider baseSyntaxProvider = this.SyntaxProvider;
-        if (baseSyntaxProvider != null)
+        if (this.SyntaxProvider != null)
             this.SyntaxProvider.GetComparisonOperators(operators);
         this.view.FillOperators(operators);
     }
@@ -732,7 +728,6 @@ internal class ExpressionEditorHost : IDisposable
     public void RebuildFunctionTree()
     {
         Boolean filterFunctions = this.view.FilterFunctions;
-        Boolean flag = filterFunctions;
         String filterTextForFunctions = this.view.FilterTextForFunctions;
         List<NodeData> nodeDataList = new List<NodeData>();
         if (this.QueryBuilder != null)
@@ -740,7 +735,7 @@ internal class ExpressionEditorHost : IDisposable
             foreach (KeyValuePair<String, TextEditorControl.AdvancedKeywordInfo> keyValuePair in this.textEditor.Engine.AdvancedKeywords)
             {
                 NodeData nodeData1;
-                if (flag)
+                if (filterFunctions)
                 {
                     if (filterTextForFunctions.Length > 0 && keyValuePair.Key.IndexOf(filterTextForFunctions, StringComparison.InvariantCultureIgnoreCase) != -1)
                     {
@@ -770,9 +765,7 @@ internal class ExpressionEditorHost : IDisposable
 
     private void OnSelectedTabChanged(Object sender, EventArgs e)
     {
-        Int32 selectedTabIndex = this.view.SelectedTabIndex;
-        Int32 num = 1;
-        if (selectedTabIndex == num && this.view.IsMetadataEmpty)
+        if (this.view.SelectedTabIndex == 1 && this.view.IsMetadataEmpty)
             this.RebuildObjectTree();
     }
 
@@ -888,34 +881,33 @@ internal class ExpressionEditorHost : IDisposable
     {
         if (item == null)
             return;
-        String str;
+        String sqlName;
         if (this.UseAltNames && !String.IsNullOrEmpty(item.AltName))
         {
             if (this.QueryBuilder.SQLContext.IsValidIdent(item.AltName))
-                str = item.AltName;
+                sqlName = item.AltName;
             else
-                str = this.SyntaxProvider.QuoteBegin + item.AltName + this.SyntaxProvider.QuoteEnd;
+                sqlName = this.SyntaxProvider.QuoteBegin + item.AltName + this.SyntaxProvider.QuoteEnd;
         }
         else
-            str = item.GetNameSQL(item.SQLContext.SQLBuilderExpression);
-        this.InsertText(str);
+            sqlName = item.GetNameSQL(item.SQLContext.SQLBuilderExpression);
+        this.InsertText(sqlName);
     }
 
     public void InsertText(String str)
     {
-        Int32 num1 = str.IndexOf(ResourceStrings.GetString("", 60603), StringComparison.Ordinal);
-        Int32 cursor = num1 != -1 ? this.textEditor.SelectionStart : -1;
+        Int32 caretOffset = str.IndexOf(ResourceStrings.GetString("", 60603), StringComparison.Ordinal);
+        Int32 cursor = caretOffset != -1 ? this.textEditor.SelectionStart : -1;
         str = str.Replace(ResourceStrings.GetString("", 60603), "");
         this.textEditor.ReplaceSelection(str);
-        if (num1 != -1)
-            this.textEditor.SelectionStart = cursor + num1;
+        if (caretOffset != -1)
+            this.textEditor.SelectionStart = cursor + caretOffset;
         this.textEditor.Focus();
     }
 
     public void PrepareContextMenu(Object sender, ICustomContextMenu menu)
     {
-        TextEditorControl.ValidateContextMenuEventHandler validateContextMenuEventHandler = this.validateContextMenu;
-        if (validateContextMenuEventHandler != null)
+        if (this.validateContextMenu != null)
             this.validateContextMenu(this, menu);
         menu.InsertItem(0, ResourceStrings.GetString("", 62235), null, false, false, null, null).Font = new Font(menu.Font, FontStyle.Bold);
         menu.InsertSeparator(1);
@@ -938,25 +930,25 @@ internal class ExpressionEditorHost : IDisposable
             try
             {
                 Object selectedTreeNode = this.view.GetSelectedTreeNode(this.view.ObjectsTree);
-                Object rootTreeNode;
+                Object node;
                 if (isNext || selectedTreeNode == null)
-                    rootTreeNode = this.view.GetRootTreeNode(this.view.ObjectsTree);
+                    node = this.view.GetRootTreeNode(this.view.ObjectsTree);
                 else
                 {
-                    rootTreeNode = isPreserveSelectedNode ? this.GetPrevNode(selectedTreeNode) : this.GetNextNode(selectedTreeNode);
-                    if (rootTreeNode == null)
+                    node = isPreserveSelectedNode ? this.GetPrevNode(selectedTreeNode) : this.GetNextNode(selectedTreeNode);
+                    if (node == null)
                         return;
                 }
-                Boolean flag;
+                Boolean found;
                 do
                 {
-                    flag = this.view.GetNodeTag(rootTreeNode) != null && this.view.GetNodeText(rootTreeNode).IndexOf(text, StringComparison.InvariantCultureIgnoreCase) != -1;
-                    if (!flag)
-                        rootTreeNode = isPreserveSelectedNode ? this.GetPrevNode(rootTreeNode) : this.GetNextNode(rootTreeNode);
+                    found = this.view.GetNodeTag(node) != null && this.view.GetNodeText(node).IndexOf(text, StringComparison.InvariantCultureIgnoreCase) != -1;
+                    if (!found)
+                        node = isPreserveSelectedNode ? this.GetPrevNode(node) : this.GetNextNode(node);
                 }
-                while (rootTreeNode != null && !flag);
-                if (flag)
-                    this.view.SetSelectedTreeNode(this.view.ObjectsTree, rootTreeNode);
+                while (node != null && !found);
+                if (found)
+                    this.view.SetSelectedTreeNode(this.view.ObjectsTree, node);
             }
             finally
             {
@@ -1005,25 +997,25 @@ internal class ExpressionEditorHost : IDisposable
             try
             {
                 Object selectedTreeNode = this.view.GetSelectedTreeNode(this.view.QueryObjectsTree);
-                Object rootTreeNode;
+                Object node;
                 if (isNext || selectedTreeNode == null)
-                    rootTreeNode = this.view.GetRootTreeNode(this.view.QueryObjectsTree);
+                    node = this.view.GetRootTreeNode(this.view.QueryObjectsTree);
                 else
                 {
-                    rootTreeNode = isPreserveSelectedNode ? this.GetPrevNode(selectedTreeNode) : this.GetNextNode(selectedTreeNode);
-                    if (rootTreeNode == null)
+                    node = isPreserveSelectedNode ? this.GetPrevNode(selectedTreeNode) : this.GetNextNode(selectedTreeNode);
+                    if (node == null)
                         return;
                 }
-                Boolean flag;
+                Boolean found;
                 do
                 {
-                    flag = this.view.GetNodeTag(rootTreeNode) != null && this.view.GetNodeText(rootTreeNode).IndexOf(text, StringComparison.InvariantCultureIgnoreCase) != -1;
-                    if (!flag)
-                        rootTreeNode = isPreserveSelectedNode ? this.GetPrevNode(rootTreeNode) : this.GetNextNode(rootTreeNode);
+                    found = this.view.GetNodeTag(node) != null && this.view.GetNodeText(node).IndexOf(text, StringComparison.InvariantCultureIgnoreCase) != -1;
+                    if (!found)
+                        node = isPreserveSelectedNode ? this.GetPrevNode(node) : this.GetNextNode(node);
                 }
-                while (rootTreeNode != null && !flag);
-                if (flag)
-                    this.view.SetSelectedTreeNode(this.view.QueryObjectsTree, rootTreeNode);
+                while (node != null && !found);
+                if (found)
+                    this.view.SetSelectedTreeNode(this.view.QueryObjectsTree, node);
             }
             finally
             {
@@ -1046,25 +1038,25 @@ internal class ExpressionEditorHost : IDisposable
         else
         {
             Object selectedTreeNode = this.view.GetSelectedTreeNode(this.view.FunctionsTree);
-            Object rootTreeNode;
+            Object node;
             if (isNext || selectedTreeNode == null)
-                rootTreeNode = this.view.GetRootTreeNode(this.view.FunctionsTree);
+                node = this.view.GetRootTreeNode(this.view.FunctionsTree);
             else
             {
-                rootTreeNode = isPreserveSelectedNode ? this.GetPrevNode(selectedTreeNode) : this.GetNextNode(selectedTreeNode);
-                if (rootTreeNode == null)
+                node = isPreserveSelectedNode ? this.GetPrevNode(selectedTreeNode) : this.GetNextNode(selectedTreeNode);
+                if (node == null)
                     return;
             }
-            Boolean flag;
+            Boolean found;
             while (true)
             {
-                flag = this.view.GetNodeText(rootTreeNode).IndexOf(text, StringComparison.InvariantCultureIgnoreCase) != -1;
-                if (!flag)
-                    rootTreeNode = isPreserveSelectedNode ? this.GetPrevNode(rootTreeNode) : this.GetNextNode(rootTreeNode);
-                if (rootTreeNode != null && !flag) continue; else break;
+                found = this.view.GetNodeText(node).IndexOf(text, StringComparison.InvariantCultureIgnoreCase) != -1;
+                if (!found)
+                    node = isPreserveSelectedNode ? this.GetPrevNode(node) : this.GetNextNode(node);
+                if (node != null && !found) continue; else break;
             }
-            if (flag)
-                this.view.SetSelectedTreeNode(this.view.FunctionsTree, rootTreeNode);
+            if (found)
+                this.view.SetSelectedTreeNode(this.view.FunctionsTree, node);
         }
         this.view.FunctionsTree.Invalidate();
     }
@@ -1073,9 +1065,7 @@ internal class ExpressionEditorHost : IDisposable
     {
         if (e.KeyCode == Keys.F3)
         {
-            Int32 selectedTabIndex = this.view.SelectedTabIndex;
-            Int32 index2 = 0;
-            if (selectedTabIndex == index2)
+            if (this.view.SelectedTabIndex == 0)
                 this.FindInQueryObjectsTree(false, e.Shift && !e.Control && !e.Alt);
             else
                 this.FindInObjectsTree(false, e.Shift && !e.Control && !e.Alt);
@@ -1138,9 +1128,8 @@ internal class ExpressionEditorHost : IDisposable
     private void OnObjectTreeDoubleClick(Object sender, EventArgs e)
     {
         Object selectedTreeNode = this.view.GetSelectedTreeNode(this.view.ObjectsTree);
-        Object obj = selectedTreeNode;
-        if (obj != null)
-            this.InsertMetadataItem(this.view.GetNodeTag(obj) as MetadataItem);
+        if (selectedTreeNode != null)
+            this.InsertMetadataItem(this.view.GetNodeTag(selectedTreeNode) as MetadataItem);
     }
 
     private void OnFunctionTreeDoubleClick(Object sender, EventArgs e)
@@ -1205,9 +1194,9 @@ internal class ExpressionEditorHost : IDisposable
             return;
         ICustomContextMenu customContextMenu = ControlFactory.GetCustomContextMenu();
         Object selectedTreeNode = this.view.GetSelectedTreeNode(this.view.FunctionsTree);
-        Object obj1;
-        if (selectedTreeNode != null && (obj1 = this.view.GetNodeTag(selectedTreeNode)) is TextEditorControl.AdvancedKeywordInfo)
-            customContextMenu.AddItem(ResourceStrings.GetString("", 62025), this.OnMenuItemClick, false, true, null, ((TextEditorControl.AdvancedKeywordInfo)obj1).Template);
+        Object nodeTag;
+        if (selectedTreeNode != null && (nodeTag = this.view.GetNodeTag(selectedTreeNode)) is TextEditorControl.AdvancedKeywordInfo)
+            customContextMenu.AddItem(ResourceStrings.GetString("", 62025), this.OnMenuItemClick, false, true, null, ((TextEditorControl.AdvancedKeywordInfo)nodeTag).Template);
         this.PrepareContextMenu(this, customContextMenu);
         customContextMenu.Show(this.view.FunctionsTree, e.Location);
     }
@@ -1220,28 +1209,27 @@ internal class ExpressionEditorHost : IDisposable
     private void OnQueryObjectTreeDoubleClick(Object sender, EventArgs e)
     {
         Object selectedTreeNode = this.view.GetSelectedTreeNode(this.view.QueryObjectsTree);
-        Object obj = selectedTreeNode;
-        if (obj == null)
+        if (selectedTreeNode == null)
             return;
-        Object nodeTag = this.view.GetNodeTag(obj);
-        String str = "";
+        Object nodeTag = this.view.GetNodeTag(selectedTreeNode);
+        String sqlText = "";
         if (nodeTag is DataSource)
-            str = ((DataSource)nodeTag).NameInQuery;
+            sqlText = ((DataSource)nodeTag).NameInQuery;
         else if (nodeTag is MetadataField)
         {
             MetadataField metadataField = (MetadataField)nodeTag;
             if (this.UseAltNames && !String.IsNullOrEmpty(metadataField.AltName))
             {
                 if (this.QueryBuilder.SQLContext.IsValidIdent(metadataField.AltName))
-                    str = metadataField.AltName;
+                    sqlText = metadataField.AltName;
                 else
-                    str = this.SyntaxProvider.QuoteBegin + metadataField.AltName + this.SyntaxProvider.QuoteEnd;
+                    sqlText = this.SyntaxProvider.QuoteBegin + metadataField.AltName + this.SyntaxProvider.QuoteEnd;
             }
             else
-                str = metadataField.NameQuoted;
-            str = (((DataSource)this.view.GetNodeTag((Object)this.view.GetParentNode(obj))).NameInQuery + ResourceStrings.GetString("", 60889)) + str;
+                sqlText = metadataField.NameQuoted;
+            sqlText = (((DataSource)this.view.GetNodeTag(this.view.GetParentNode(selectedTreeNode))).NameInQuery + ResourceStrings.GetString("", 60889)) + sqlText;
         }
-        this.InsertText(str);
+        this.InsertText(sqlText);
     }
 
     private void OnQueryObjectTreeMouseUp(Object sender, MouseEventArgs e)
@@ -1269,12 +1257,12 @@ internal class ExpressionEditorHost : IDisposable
                 MetadataField metadataField = (MetadataField)nodeTag;
                 if (this.UseAltNames && !String.IsNullOrEmpty(metadataField.AltName))
                 {
-                    String str;
+                    String altNameSQL;
                     if (this.QueryBuilder.SQLContext.IsValidIdent(metadataField.AltName))
-                        str = metadataField.AltName;
+                        altNameSQL = metadataField.AltName;
                     else
-                        str = this.SyntaxProvider.QuoteBegin + metadataField.AltName + this.SyntaxProvider.QuoteEnd;
-                    customContextMenu.AddItem(ResourceStrings.GetString("", 58749), this.OnMenuItemClick, false, true, null, str);
+                        altNameSQL = this.SyntaxProvider.QuoteBegin + metadataField.AltName + this.SyntaxProvider.QuoteEnd;
+                    customContextMenu.AddItem(ResourceStrings.GetString("", 58749), this.OnMenuItemClick, false, true, null, altNameSQL);
                     customContextMenu.AddItem(ResourceStrings.GetString("", 62755), this.OnMenuItemClick, false, true, null, metadataField.NameQuoted);
                 }
                 else
@@ -1288,25 +1276,24 @@ internal class ExpressionEditorHost : IDisposable
     private void OnObjectTreeMouseMove(Object sender, MouseEventArgs e)
     {
         Object selectedTreeNode = this.view.GetSelectedTreeNode(this.view.ObjectsTree);
-        Object obj = selectedTreeNode;
-        if (obj != null)
+        if (selectedTreeNode != null)
         {
-            Object nodeTag = this.view.GetNodeTag(obj);
+            Object nodeTag = this.view.GetNodeTag(selectedTreeNode);
             if ((e.Button & MouseButtons.Left) == MouseButtons.Left && this.view.ShouldBeginDrag(e.X, e.Y))
             {
-                String str = "";
+                String dragText = "";
                 if (nodeTag is MetadataObject)
                 {
                     MetadataObject metadataObject = (MetadataObject)nodeTag;
                     if (this.UseAltNames && !String.IsNullOrEmpty(metadataObject.AltName))
                     {
                         if (this.QueryBuilder.SQLContext.IsValidIdent(metadataObject.AltName))
-                            str = metadataObject.AltName;
+                            dragText = metadataObject.AltName;
                         else
-                            str = this.SyntaxProvider.QuoteBegin + metadataObject.AltName + this.SyntaxProvider.QuoteEnd;
+                            dragText = this.SyntaxProvider.QuoteBegin + metadataObject.AltName + this.SyntaxProvider.QuoteEnd;
                     }
                     else
-                        str = metadataObject.NameQuoted;
+                        dragText = metadataObject.NameQuoted;
                 }
                 else if (nodeTag is MetadataField)
                 {
@@ -1314,16 +1301,16 @@ internal class ExpressionEditorHost : IDisposable
                     if (this.UseAltNames && !String.IsNullOrEmpty(metadataField.AltName))
                     {
                         if (this.QueryBuilder.SQLContext.IsValidIdent(metadataField.AltName))
-                            str = metadataField.AltName;
+                            dragText = metadataField.AltName;
                         else
-                            str = this.SyntaxProvider.QuoteBegin + metadataField.AltName + this.SyntaxProvider.QuoteEnd;
+                            dragText = this.SyntaxProvider.QuoteBegin + metadataField.AltName + this.SyntaxProvider.QuoteEnd;
                     }
                     else
-                        str = metadataField.NameQuoted;
+                        dragText = metadataField.NameQuoted;
                 }
-                if (String.IsNullOrEmpty(str))
+                if (String.IsNullOrEmpty(dragText))
                     return;
-                this.view.ObjectsTree.DoDragDrop(str, DragDropEffects.Copy);
+                this.view.ObjectsTree.DoDragDrop(dragText, DragDropEffects.Copy);
             }
         }
     }
@@ -1331,32 +1318,30 @@ internal class ExpressionEditorHost : IDisposable
     private void OnFunctionTreeMouseMove(Object sender, MouseEventArgs e)
     {
         Object selectedTreeNode = this.view.GetSelectedTreeNode(this.view.FunctionsTree);
-        Object obj1 = selectedTreeNode;
-        if (obj1 == null)
+        if (selectedTreeNode == null)
             return;
-        Object nodeTag = this.view.GetNodeTag(obj1);
+        Object nodeTag = this.view.GetNodeTag(selectedTreeNode);
         if (nodeTag == null || (e.Button & MouseButtons.Left) != MouseButtons.Left)
             return;
         if (!this.view.ShouldBeginDrag(e.X, e.Y))
             return;
-        String str = ((TextEditorControl.AdvancedKeywordInfo)nodeTag).Template;
-        if (String.IsNullOrEmpty(str))
+        String dragText = ((TextEditorControl.AdvancedKeywordInfo)nodeTag).Template;
+        if (String.IsNullOrEmpty(dragText))
             return;
-        this.view.FunctionsTree.DoDragDrop(str, DragDropEffects.Copy);
+        this.view.FunctionsTree.DoDragDrop(dragText, DragDropEffects.Copy);
     }
 
     private void OnQueryObjectTreeMouseMove(Object sender, MouseEventArgs e)
     {
         Object selectedTreeNode = this.view.GetSelectedTreeNode(this.view.QueryObjectsTree);
-        Object obj = selectedTreeNode;
-        if (obj != null)
+        if (selectedTreeNode != null)
         {
-            Object nodeTag = this.view.GetNodeTag(obj);
+            Object nodeTag = this.view.GetNodeTag(selectedTreeNode);
             if ((e.Button & MouseButtons.Left) == MouseButtons.Left && this.view.ShouldBeginDrag(e.X, e.Y))
             {
-                String str = "";
+                String dragText = "";
                 if (nodeTag is DataSource)
-                    str = ((DataSource)nodeTag).NameInQuery;
+                    dragText = ((DataSource)nodeTag).NameInQuery;
                 else if (nodeTag is MetadataField)
                 {
                     MetadataField metadataField = (MetadataField)nodeTag;
@@ -1364,17 +1349,17 @@ internal class ExpressionEditorHost : IDisposable
                     if (this.UseAltNames && !String.IsNullOrEmpty(metadataField.AltName))
                     {
                         if (this.QueryBuilder.SQLContext.IsValidIdent(metadataField.AltName))
-                            str = metadataField.AltName;
+                            dragText = metadataField.AltName;
                         else
-                            str = this.SyntaxProvider.QuoteBegin + metadataField.AltName + this.SyntaxProvider.QuoteEnd;
+                            dragText = this.SyntaxProvider.QuoteBegin + metadataField.AltName + this.SyntaxProvider.QuoteEnd;
                     }
                     else
-                        str = metadataField.NameQuoted;
-                    str = (((DataSource)this.view.GetNodeTag(this.view.GetParentNode(obj))).NameInQuery + ResourceStrings.GetString("", 60889)) + str;
+                        dragText = metadataField.NameQuoted;
+                    dragText = (((DataSource)this.view.GetNodeTag(this.view.GetParentNode(selectedTreeNode))).NameInQuery + ResourceStrings.GetString("", 60889)) + dragText;
                 }
-                if (String.IsNullOrEmpty(str))
+                if (String.IsNullOrEmpty(dragText))
                     return;
-                this.view.QueryObjectsTree.DoDragDrop(str, DragDropEffects.Copy);
+                this.view.QueryObjectsTree.DoDragDrop(dragText, DragDropEffects.Copy);
             }
         }
     }

@@ -57,7 +57,7 @@ internal class PanelSplitter : Splitter
 
 	protected override void OnMouseMove(System.Windows.Forms.MouseEventArgs e)
 	{
-		bool flag = this.hovering;
+		bool wasHovering = this.hovering;
 		this.hovering = this.arrowBounds.Contains(e.Location);
 		if (this.hovering || !this.TargetPanel.Visible)
 		{
@@ -67,8 +67,7 @@ internal class PanelSplitter : Splitter
 		{
 			base.Cursor = Cursors.VSplit;
 		}
-		bool flag2 = this.hovering;
-		if (flag != flag2)
+		if (wasHovering != this.hovering)
 		{
 			base.Invalidate();
 		}

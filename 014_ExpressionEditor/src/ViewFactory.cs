@@ -5,18 +5,18 @@ using System.Reflection;
 
 internal static class ViewFactory
 {
-    private static Type _ee2Type;
+    private static Type _devExpressType;
     public static Type DevExpressType
     {
         get
         {
-            if (_ee2Type is null)
+            if (_devExpressType is null)
             {
                 try
                 {
-                    Assembly _ee2 = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SyveVio.DevExpressControlFactory.dll"));
-                    if (!(_ee2 is null))
-                        _ee2Type = _ee2.GetType("CyviNix.SyveVio.DevExpressControlFactory");
+                    Assembly assembly = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SyveVio.DevExpressControlFactory.dll"));
+                    if (!(assembly is null))
+                        _devExpressType = assembly.GetType("CyviNix.SyveVio.DevExpressControlFactory");
                 }
                 catch (Exception ex)
                 {
@@ -24,10 +24,10 @@ internal static class ViewFactory
                 }
             }
 
-            return _ee2Type;
+            return _devExpressType;
         }
 
-        set => _ee2Type = value;
+        set => _devExpressType = value;
     }
 
     public static IExpressionEditorView GetExpressionEditorView()

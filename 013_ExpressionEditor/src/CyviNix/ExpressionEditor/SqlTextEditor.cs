@@ -666,7 +666,7 @@ namespace CyviNix.ExpressionEditor
 
         private bool ShowSuggestions(bool explicitRequest)
         {
-            bool flag = explicitRequest;
+            bool showPopup = explicitRequest;
 
             if (scanner == null)
                 return false;
@@ -674,64 +674,64 @@ namespace CyviNix.ExpressionEditor
             if (this.DisableCodeCompletion)
                 return false;
 
-            string str = string.Empty;
-            string[] strArray = null;
+            string word = string.Empty;
+            string[] parts = null;
             this.replaceStart = -1;
 
             if (explicitRequest || this.Core.IsPlainKey || this.Core.IsPrintableKey)
             {
-                int num1 = this.GetFirstCharIndexOfCurrentLine();
-                string strOriginalString = this.Text.Substring(num1,
-                                                               Math.Min(this.SelectionStart - num1,
-                                                                        this.TextLength - num1));
+                int lineStart = this.GetFirstCharIndexOfCurrentLine();
+                string strOriginalString = this.Text.Substring(lineStart,
+                                                               Math.Min(this.SelectionStart - lineStart,
+                                                                        this.TextLength - lineStart));
                 this.scanner.Init(strOriginalString);
-                int num2 = this.scanner.Count - 2;
+                int lastTokenIndex = this.scanner.Count - 2;
 
-                if (num2 >= 0 && !IsWhitespace(this.scanner[num2].val))
+                if (lastTokenIndex >= 0 && !IsWhitespace(this.scanner[lastTokenIndex].val))
                 {
-                    str = this.GetCurrentWord(num2, out strArray);
-                    flag = str.Length >= this.ShowSuggestionAfterCharCount;
+                    word = this.GetCurrentWord(lastTokenIndex, out parts);
+                    showPopup = word.Length >= this.ShowSuggestionAfterCharCount;
 
                     if (strOriginalString.EndsWith("."))
                     {
-                        str = "";
-                        flag = false;
+                        word = "";
+                        showPopup = false;
                     }
                     else if (strOriginalString.EndsWith(" "))
                     {
-                        if (strArray == null || !strArray[strArray.Length - 1].EndsWith(" "))
+                        if (parts == null || !parts[parts.Length - 1].EndsWith(" "))
                         {
-                            str = "";
+                            word = "";
                             this.replaceStart = strOriginalString.Length;
                             if (this.Core.IsNavigationKey)
-                                flag = false;
+                                showPopup = false;
                         }
                     }
                 }
             }
 
-            if (flag)
-                flag = this.FillSuggestionList(str, strArray);
+            if (showPopup)
+                showPopup = this.FillSuggestionList(word, parts);
 
-            if (flag)
+            if (showPopup)
             {
                 Point location = this.PointToScreen(this.GetCharPos(this.SelectionStart));
-                location.Y += (int)Math.Ceiling((double)this.Font.GetHeight());
+                location.Y += (int)Math.Ceiling(this.Font.GetHeight());
                 location.Y -= (this.View.VerticalScrollBar.Value * this.Core.LineHeight);
                 location.X -= this.View.HorizontalScrollBar.Value;
-                if (location.X + 200 > Screen.FromPoint(location).Bounds.Right)
-                    location.X = Screen.FromPoint(location).Bounds.Right - 200;
+                if (location.X + SuggestionPopup.DefaultSize > Screen.FromPoint(location).Bounds.Right)
+                    location.X = Screen.FromPoint(location).Bounds.Right - SuggestionPopup.DefaultSize;
 
                 suggestionPopup.Location = location;
                 suggestionPopup.Owner = this.FindForm();
             }
 
-            suggestionPopup.Visible = flag;
+            suggestionPopup.Visible = showPopup;
 
-            if (!flag)
+            if (!showPopup)
                 this.replaceStart = -1;
 
-            return flag;
+            return showPopup;
         }
 
         private string ReadQualifier(int lastToken, IList<string> parts, out int start)
@@ -740,7 +740,7 @@ namespace CyviNix.ExpressionEditor
             start = -1;
             if (parts != null)
                 parts.Clear();
-            bool flag = scanner[lastToken].val == ".";
+            bool expectDot = scanner[lastToken].val == ".";
 
             for (int index = lastToken; index >= 0; --index)
             {
@@ -748,7 +748,7 @@ namespace CyviNix.ExpressionEditor
                 if (IsWhitespace(val))
                     break;
 
-                if (flag && val != ".")
+                if (expectDot && val != ".")
                 {
                     start = scanner[index + 1].pos.pos;
                     break;
@@ -758,7 +758,7 @@ namespace CyviNix.ExpressionEditor
                 if (val != "." && parts != null)
                     parts.Insert(0, val);
                 stringBuilder.Insert(0, val);
-                flag = !flag;
+                expectDot = !expectDot;
             }
 
             return stringBuilder.ToString();
@@ -766,18 +766,18 @@ namespace CyviNix.ExpressionEditor
 
         private string GetCurrentWord(int tokenIndex, out string[] parts)
         {
-            string str = scanner[tokenIndex].val;
-            if (IsWhitespace(str))
+            string token = scanner[tokenIndex].val;
+            if (IsWhitespace(token))
             {
                 parts = null;
                 return "";
             }
 
-            if (str != "." && tokenIndex - 1 >= 0 && scanner[tokenIndex - 1].val != ".")
+            if (token != "." && tokenIndex - 1 >= 0 && scanner[tokenIndex - 1].val != ".")
             {
                 this.replaceStart = scanner[tokenIndex].pos.pos;
                 parts = null;
-                return str;
+                return token;
             }
 
             List<string> stringList = new List<string>();
@@ -793,13 +793,12 @@ namespace CyviNix.ExpressionEditor
             listBox.BeginUpdate();
             try
             {
-                bool flag = this.useStatistics;
-                if (flag)
+                if (this.useStatistics)
                 {
-                    IList<Suggestion> filteredSuggestionList = (IList<Suggestion>) this.catalog.SearchStatistics(text.ToLower(), UseAltNames);
+                    IList<Suggestion> filteredSuggestionList = this.catalog.SearchStatistics(text.ToLower(), UseAltNames);
                     if (filteredSuggestionList.Count == 0 || (filteredSuggestionList.Count == 1 && string.Compare(text, filteredSuggestionList[0].Name, StringComparison.OrdinalIgnoreCase) == 0))
                         return false;
-                    this.suggestionPopup.list.DataSource = (object) filteredSuggestionList;
+                    this.suggestionPopup.list.DataSource = filteredSuggestionList;
                 }
                 else
                 {
@@ -836,23 +835,23 @@ namespace CyviNix.ExpressionEditor
                                 {
                                     MetadataField mDetailObj = mObject.Items.Fields[index];
                                     string altName;
-                                    string str1;
+                                    string sqlName;
                                     if (this.UseAltNames && !string.IsNullOrEmpty(mDetailObj.AltName))
                                     {
                                         altName = mDetailObj.AltName;
                                         if (this.queryBuilder.SQLContext.IsValidIdent(altName))
-                                            str1 = altName;
+                                            sqlName = altName;
                                         else
-                                            str1 = this.queryBuilder.SyntaxProvider.QuoteBegin + altName + this.queryBuilder.SyntaxProvider.QuoteEnd;
+                                            sqlName = this.queryBuilder.SyntaxProvider.QuoteBegin + altName + this.queryBuilder.SyntaxProvider.QuoteEnd;
                                     }
                                     else
                                     {
                                         altName = mDetailObj.Name;
-                                        str1 = mDetailObj.GetNameSQL(this.queryBuilder.SQLContext.SQLBuilderExpression);
+                                        sqlName = mDetailObj.GetNameSQL(this.queryBuilder.SQLContext.SQLBuilderExpression);
                                     }
 
-                                    if(objNameChunks.Length >= parts.Length || str1.StartsWith(parts[parts.Length - 1], StringComparison.CurrentCultureIgnoreCase))
-                                        suggestionList.Add(new FieldSuggestion(altName.ToLower(), altName, str1, mDetailObj));
+                                    if(objNameChunks.Length >= parts.Length || sqlName.StartsWith(parts[parts.Length - 1], StringComparison.CurrentCultureIgnoreCase))
+                                        suggestionList.Add(new FieldSuggestion(altName.ToLower(), altName, sqlName, mDetailObj));
                                 }
                                 suggestionList.Sort(new SuggestionComparer());
 
@@ -869,9 +868,9 @@ namespace CyviNix.ExpressionEditor
                                 {
                                     int startRegion = this.Document.GetPosition(match.Index).Line;
                                     int offset = this.Document.Lines[startRegion].StartOffset;
-                                    string xxx = Text.Substring(offset, match.Index - offset);
+                                    string linePrefix = Text.Substring(offset, match.Index - offset);
 
-                                    scanner.Init(xxx);
+                                    scanner.Init(linePrefix);
                                     int index = scanner.Count - 2;
                                     if (index >= 0)
                                     {
@@ -905,26 +904,26 @@ namespace CyviNix.ExpressionEditor
                                                             if (suggestionList == null)
                                                                 suggestionList = new List<Suggestion>();
 
-                                                            for (int jj = 0; jj < mObject.Items.Fields.Count; ++jj)
+                                                            for (int fieldIndex = 0; fieldIndex < mObject.Items.Fields.Count; ++fieldIndex)
                                                             {
-                                                                MetadataField mDetailObj = mObject.Items.Fields[jj];
+                                                                MetadataField mDetailObj = mObject.Items.Fields[fieldIndex];
                                                                 string altName;
-                                                                string str1;
+                                                                string sqlName;
                                                                 if (this.UseAltNames && !string.IsNullOrEmpty(mDetailObj.AltName))
                                                                 {
                                                                     altName = mDetailObj.AltName;
                                                                     if (this.queryBuilder.SQLContext.IsValidIdent(altName))
-                                                                        str1 = altName;
+                                                                        sqlName = altName;
                                                                     else
-                                                                        str1 = this.queryBuilder.SyntaxProvider.QuoteBegin + altName + this.queryBuilder.SyntaxProvider.QuoteEnd;
+                                                                        sqlName = this.queryBuilder.SyntaxProvider.QuoteBegin + altName + this.queryBuilder.SyntaxProvider.QuoteEnd;
                                                                 }
                                                                 else
                                                                 {
                                                                     altName = mDetailObj.Name;
-                                                                    str1 = mDetailObj.GetNameSQL(this.queryBuilder.SQLContext.SQLBuilderExpression);
+                                                                    sqlName = mDetailObj.GetNameSQL(this.queryBuilder.SQLContext.SQLBuilderExpression);
                                                                 }
 
-                                                                suggestionList.Add(new FieldSuggestion(altName.ToLower(), altName, str1, mDetailObj));
+                                                                suggestionList.Add(new FieldSuggestion(altName.ToLower(), altName, sqlName, mDetailObj));
                                                             }
                                                             suggestionList.Sort(new SuggestionComparer());
 
@@ -951,7 +950,7 @@ namespace CyviNix.ExpressionEditor
                     }
                     else if (suggestionList.Count == 1 && string.Compare(text, suggestionList[0].Name, StringComparison.OrdinalIgnoreCase) == 0)
                         return false;
-                    this.suggestionPopup.list.DataSource = (object)suggestionList;
+                    this.suggestionPopup.list.DataSource = suggestionList;
                 }
 
                 if (this.suggestionPopup.list.Items.Count > 0)
@@ -997,10 +996,10 @@ namespace CyviNix.ExpressionEditor
             if (this.Visible && this.suggestionPopup.list.SelectedIndex != -1)
             {
                 Suggestion mDetail = (Suggestion) this.suggestionPopup.list.SelectedItem;
-                string str1 = mDetail.Hint;
-                int num1 = str1.IndexOf(ResourceStrings.ReadString("", 61903));
-                if (num1 != -1)
-                    str1 = str1.Replace(ResourceStrings.ReadString("", 61903), "");
+                string insertText = mDetail.Hint;
+                int caretOffset = insertText.IndexOf(ResourceStrings.ReadString("", 61903));
+                if (caretOffset != -1)
+                    insertText = insertText.Replace(ResourceStrings.ReadString("", 61903), "");
                 if (mDetail is MetadataSuggestion || mDetail is FieldSuggestion || (mDetail is SimpleSuggestion || mDetail is LiteralSuggestion))
                 {
                     // do nothing
@@ -1010,33 +1009,33 @@ namespace CyviNix.ExpressionEditor
                     switch (this.KeywordsCasing)
                     {
                         case AutocompletedKeywordsCasing.Lowercase:
-                            str1 = str1.ToLower();
+                            insertText = insertText.ToLower();
                             break;
                         case AutocompletedKeywordsCasing.Capitalized:
-                            if (str1.Length > 1)
+                            if (insertText.Length > 1)
                             {
-                                str1 = str1.ToLower();
-                                string[] strArray = str1.Split(new char[1] {' '});
-                                if (strArray.Length == 1)
+                                insertText = insertText.ToLower();
+                                string[] words = insertText.Split(new char[1] {' '});
+                                if (words.Length == 1)
                                 {
-                                    str1 = char.ToUpper(str1[0]) + str1.Substring(1);
+                                    insertText = char.ToUpper(insertText[0]) + insertText.Substring(1);
                                 }
                                 else
                                 {
-                                    for (int index = 0; index < strArray.Length; ++index)
+                                    for (int index = 0; index < words.Length; ++index)
                                     {
-                                        if (strArray[index].Length > 0)
-                                            strArray[index] = char.ToUpper(strArray[index][0]) +
-                                                              strArray[index].Substring(1);
+                                        if (words[index].Length > 0)
+                                            words[index] = char.ToUpper(words[index][0]) +
+                                                              words[index].Substring(1);
                                     }
-                                    str1 = string.Join(" ", strArray);
+                                    insertText = string.Join(" ", words);
                                 }
                             }
                             else
-                                str1 = str1.ToUpper();
+                                insertText = insertText.ToUpper();
                             break;
                         default:
-                            str1 = str1.ToUpper();
+                            insertText = insertText.ToUpper();
                             break;
                     }
                 }
@@ -1048,12 +1047,12 @@ namespace CyviNix.ExpressionEditor
                     this.SetSelection(lineOffset + this.replaceStart, selEnd - lineOffset - this.replaceStart);
                 }
 
-                int num2 = this.SelectionStart;
+                int selectionStart = this.SelectionStart;
 
-                this.SelectedText = str1;
-                if (num1 != -1)
+                this.SelectedText = insertText;
+                if (caretOffset != -1)
                 {
-                    this.SelectionStart = num2 + num1;
+                    this.SelectionStart = selectionStart + caretOffset;
                 }
             }
             replaceStart = -1;
