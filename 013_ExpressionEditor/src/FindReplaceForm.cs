@@ -204,8 +204,7 @@ internal class FindReplaceForm : System.Windows.Forms.Form, System.Windows.Forms
 	}
 	private void OnMatchCaseCheckedChanged(object sender, System.EventArgs e)
 	{
-		bool flag = ((System.Windows.Forms.CheckBox)sender).Checked;
-		this.MatchCase = flag;
+		this.MatchCase = ((System.Windows.Forms.CheckBox)sender).Checked;
 		this.checkReplaceMatchCase.CheckedChanged -= new System.EventHandler(this.OnReplaceMatchCaseCheckedChanged);
 		this.checkReplaceMatchCase.Checked = this.MatchCase;
 		this.editor.MatchCase = this.MatchCase;
@@ -213,8 +212,7 @@ internal class FindReplaceForm : System.Windows.Forms.Form, System.Windows.Forms
 	}
 	private void OnReplaceMatchCaseCheckedChanged(object sender, System.EventArgs e)
 	{
-		bool flag = ((System.Windows.Forms.CheckBox)sender).Checked;
-		this.MatchCase = flag;
+		this.MatchCase = ((System.Windows.Forms.CheckBox)sender).Checked;
 		this.checkMatchCase.CheckedChanged -= new System.EventHandler(this.OnMatchCaseCheckedChanged);
 		this.checkMatchCase.Checked = this.MatchCase;
 		this.editor.MatchCase = this.MatchCase;
@@ -222,8 +220,7 @@ internal class FindReplaceForm : System.Windows.Forms.Form, System.Windows.Forms
 	}
 	private void OnWholeWordCheckedChanged(object sender, System.EventArgs e)
 	{
-		bool flag = ((System.Windows.Forms.CheckBox)sender).Checked;
-		this.WholeWord = flag;
+		this.WholeWord = ((System.Windows.Forms.CheckBox)sender).Checked;
 		this.checkReplaceWholeWord.CheckedChanged -= new System.EventHandler(this.OnReplaceWholeWordCheckedChanged);
 		this.checkReplaceWholeWord.Checked = this.WholeWord;
 		this.editor.WholeWord = this.WholeWord;
@@ -231,8 +228,7 @@ internal class FindReplaceForm : System.Windows.Forms.Form, System.Windows.Forms
 	}
 	private void OnReplaceWholeWordCheckedChanged(object sender, System.EventArgs e)
 	{
-		bool flag = ((System.Windows.Forms.CheckBox)sender).Checked;
-		this.WholeWord = flag;
+		this.WholeWord = ((System.Windows.Forms.CheckBox)sender).Checked;
 		this.checkWholeWord.CheckedChanged -= new System.EventHandler(this.OnWholeWordCheckedChanged);
 		this.checkWholeWord.Checked = this.WholeWord;
 		this.editor.WholeWord = this.WholeWord;
@@ -240,16 +236,14 @@ internal class FindReplaceForm : System.Windows.Forms.Form, System.Windows.Forms
 	}
 	private void OnWrapAroundCheckedChanged(object sender, System.EventArgs e)
 	{
-		bool flag = ((System.Windows.Forms.CheckBox)sender).Checked;
-		this.WrapAround = flag;
+		this.WrapAround = ((System.Windows.Forms.CheckBox)sender).Checked;
 		this.checkReplaceWrapAround.CheckedChanged -= new System.EventHandler(this.OnReplaceWrapAroundCheckedChanged);
 		this.checkReplaceWrapAround.Checked = this.WrapAround;
 		this.checkReplaceWrapAround.CheckedChanged += new System.EventHandler(this.OnReplaceWrapAroundCheckedChanged);
 	}
 	private void OnReplaceWrapAroundCheckedChanged(object sender, System.EventArgs e)
 	{
-		bool flag = ((System.Windows.Forms.CheckBox)sender).Checked;
-		this.WrapAround = flag;
+		this.WrapAround = ((System.Windows.Forms.CheckBox)sender).Checked;
 		this.checkWrapAround.CheckedChanged -= new System.EventHandler(this.OnWrapAroundCheckedChanged);
 		this.checkWrapAround.Checked = this.WrapAround;
 		this.checkWrapAround.CheckedChanged += new System.EventHandler(this.OnWrapAroundCheckedChanged);

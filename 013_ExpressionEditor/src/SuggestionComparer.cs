@@ -29,8 +29,7 @@ class SuggestionComparer : IComparer<Suggestion>
 	public int Compare(Suggestion x, Suggestion y)
 	{
 		int returnResult = 0;
-		bool metadataFirst = this._metadataFirst;
-		if (metadataFirst)
+		if (this._metadataFirst)
 		{
 			switch (x.ObjectType)
 			{

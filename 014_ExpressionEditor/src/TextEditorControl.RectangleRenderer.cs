@@ -87,7 +87,7 @@ internal class TextAreaPainter
     /// </summary>
     public void UpdateMetrics()
     {
-        _charHeight = System.Math.Max(TextRenderer.MeasureText(ResourceStrings.GetString("▀█a{th|(@bcDHJIGKzeO*EWSL{", 57533), this._textEditorControl.Font).Height, (int) System.Math.Ceiling((double) this._textEditorControl.Font.GetHeight())) + 1;
+        _charHeight = System.Math.Max(TextRenderer.MeasureText(ResourceStrings.GetString("▀█a{th|(@bcDHJIGKzeO*EWSL{", 57533), this._textEditorControl.Font).Height, (int) System.Math.Ceiling(this._textEditorControl.Font.GetHeight())) + 1;
         this._spaceCharWidth = System.Math.Max(this.GetCharWidth(' ', this.EditorFont), 1);
         this._monospaceCharWidth = System.Math.Max(_spaceCharWidth, this.GetCharWidth('x', this.EditorFont));
     }

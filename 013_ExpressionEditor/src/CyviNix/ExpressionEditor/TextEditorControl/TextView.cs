@@ -265,7 +265,7 @@ namespace CyviNix.ExpressionEditor.TextEditorControl
         {
             // Characters below space are control codes such as backspace, tab and enter; those are
             // left to key handling rather than inserted as text.
-            if ((int)c >= (int)' ')
+            if (c >= ' ')
                 InsertString(c);
         }
 
