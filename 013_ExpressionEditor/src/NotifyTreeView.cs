@@ -54,7 +54,7 @@ internal class NotifyTreeView : TreeView
 	{
 		// 0x0203 is WmLButtonDblClk. When a handler is attached, the message never reaches the
 		// base class.
-		if (m.Msg == 0x0203)
+		if (m.Msg == WmLButtonDblClk)
 		{
 			if (LeftButtonPressed != null)
 			{

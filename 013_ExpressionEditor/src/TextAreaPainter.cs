@@ -431,16 +431,16 @@ internal class EditorPainter
             return 0;
         }
 
-        if (text.Length > 1000)
+        if (text.Length > SEGMENT_LENGTH)
         {
             var colWidth = 0;
-            for (int i = 0; i < text.Length; i += 1000)
+            for (int i = 0; i < text.Length; i += SEGMENT_LENGTH)
             {
                 var curX = x + colWidth;
 
-                if (i + 1000 < text.Length)
+                if (i + SEGMENT_LENGTH < text.Length)
                 {
-                    colWidth += PaintClippedText(graphics, text.Substring(i, 1000), curX, y, font, backgroundBrush, textColor);
+                    colWidth += PaintClippedText(graphics, text.Substring(i, SEGMENT_LENGTH), curX, y, font, backgroundBrush, textColor);
                 }
                 else
                 {

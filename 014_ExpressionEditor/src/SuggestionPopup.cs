@@ -78,7 +78,7 @@ internal sealed class SuggestionPopup : Form
 
 		this.TopLevel = true;
 		this.FormBorderStyle = FormBorderStyle.FixedToolWindow;
-		this.Size = new Size(200, 200);
+		this.Size = new Size(DefaultPopupSize, DefaultPopupSize);
 		this.Visible = false;
 		this.StartPosition = FormStartPosition.Manual;
 		this.ShowInTaskbar = false;

@@ -668,8 +668,8 @@ namespace CyviNix.ExpressionEditor
 				pos.X -= this.View.bdc.Value;
 				
 				// check if it fits
-				if (pos.X + 200 > Screen.FromPoint(pos).Bounds.Right)
-					pos.X = Screen.FromPoint(pos).Bounds.Right - 200;
+				if (pos.X + SuggestionPopup.DefaultPopupSize > Screen.FromPoint(pos).Bounds.Right)
+					pos.X = Screen.FromPoint(pos).Bounds.Right - SuggestionPopup.DefaultPopupSize;
 				
 				this.suggestionPopup.Location = pos;
 				this.suggestionPopup.Owner = FindForm();
