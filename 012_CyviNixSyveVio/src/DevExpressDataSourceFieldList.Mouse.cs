@@ -16,7 +16,7 @@ namespace CyviNix.SyveVio
             return ((TextAndObject<MetadataField>)((CheckedListBoxItem)Items[index]).Value).obj;
         }
 
-        private void ic(object sender, ListBoxDrawItemEventArgs e)
+        private void OnDrawFieldItem(object sender, ListBoxDrawItemEventArgs e)
         {
             if (e.Index < 0 || e.Index >= Items.Count)
                 return;

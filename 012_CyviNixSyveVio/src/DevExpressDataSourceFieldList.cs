@@ -48,7 +48,7 @@ namespace CyviNix.SyveVio
 			UpdateStyles();
 
 			this.options.Updated += OnOptionsUpdated;
-			DrawItem += ic;
+			DrawItem += OnDrawFieldItem;
 
 			toolTip = new ToolTip();
 			toolTip.Popup += OnToolTipPopup;
@@ -443,8 +443,7 @@ namespace CyviNix.SyveVio
 			toolTipTimer.Stop();
 
 			var point = PointToClient(Cursor.Position);
-			var hitIndex = IndexFromPoint(point);
-			var index = hitIndex;
+			var index = IndexFromPoint(point);
 
 			if (index == -1)
 				return;

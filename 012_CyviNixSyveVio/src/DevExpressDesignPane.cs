@@ -543,14 +543,14 @@ namespace CyviNix.SyveVio
 				}
 				grid.Add(column);
 			}
-			foreach (Control control2 in Controls)
+			foreach (Control control in Controls)
 			{
-				if (control2.Visible && control2 != excluded && control2 is IDataSourceControl)
+				if (control.Visible && control != excluded && control is IDataSourceControl)
 				{
-					int left = control2.Left;
-					int right = control2.Left + control2.Width;
-					int top = control2.Top;
-					int bottom = control2.Top + control2.Height;
+					int left = control.Left;
+					int right = control.Left + control.Width;
+					int top = control.Top;
+					int bottom = control.Top + control.Height;
 					int leftIndex = 0;
 					int rightIndex = 0;
 					// For a control spanning 100..250 with cuts 0,100,180,250,800, leftIndex is 1
@@ -769,8 +769,7 @@ namespace CyviNix.SyveVio
 
 		protected override void OnKeyDown(KeyEventArgs e)
 		{
-			Keys keyCode = e.KeyCode;
-			if (keyCode == Keys.Delete && FocusedControl is LinkControl linkControl)
+			if (e.KeyCode == Keys.Delete && FocusedControl is LinkControl linkControl)
 			{
 				Link link = linkControl.Link;
 				if (link.IsDisposing)

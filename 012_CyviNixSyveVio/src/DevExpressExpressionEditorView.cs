@@ -739,25 +739,25 @@ namespace CyviNix.SyveVio
 			if (e.Node.Tag != null)
 			{
 				string filterText = edtFilterForObjects.Text;
-				int ind = e.CellText.IndexOf(filterText, StringComparison.InvariantCultureIgnoreCase);
+				int matchIndex = e.CellText.IndexOf(filterText, StringComparison.InvariantCultureIgnoreCase);
 
-				while (!string.IsNullOrEmpty(filterText) && ind != -1)
+				while (!string.IsNullOrEmpty(filterText) && matchIndex != -1)
 				{
-					filterText = e.CellText.Substring(ind, filterText.Length);
+					filterText = e.CellText.Substring(matchIndex, filterText.Length);
 
-					Size bl = TextRenderer.MeasureText(e.Graphics, e.CellText.Substring(0, ind),
+					Size prefixSize = TextRenderer.MeasureText(e.Graphics, e.CellText.Substring(0, matchIndex),
 						objectsTreeList.Font, new Size(),
 						TextFormatFlags.NoClipping | TextFormatFlags.NoPrefix | TextFormatFlags.SingleLine
 							| TextFormatFlags.VerticalCenter | TextFormatFlags.NoPadding);
-					Size al = TextRenderer.MeasureText(e.Graphics, filterText, objectsTreeList.Font, new Size(),
+					Size matchSize = TextRenderer.MeasureText(e.Graphics, filterText, objectsTreeList.Font, new Size(),
 						TextFormatFlags.NoClipping | TextFormatFlags.NoPrefix | TextFormatFlags.SingleLine
 							| TextFormatFlags.VerticalCenter | TextFormatFlags.NoPadding);
-					al.Height = textBounds.Height - 2;
-					e.Graphics.CopyFromScreen(textBounds.X + bl.Width, textBounds.Y + 1, textBounds.X + bl.Width,
-						textBounds.Y + 1, al, CopyPixelOperation.PatInvert);
+					matchSize.Height = textBounds.Height - 2;
+					e.Graphics.CopyFromScreen(textBounds.X + prefixSize.Width, textBounds.Y + 1, textBounds.X + prefixSize.Width,
+						textBounds.Y + 1, matchSize, CopyPixelOperation.PatInvert);
 
-					int offset = ind + filterText.Length;
-					ind = e.CellText.IndexOf(filterText, offset, StringComparison.Ordinal);
+					int offset = matchIndex + filterText.Length;
+					matchIndex = e.CellText.IndexOf(filterText, offset, StringComparison.Ordinal);
 				}
 			}
 			e.Handled = true;
@@ -905,25 +905,25 @@ namespace CyviNix.SyveVio
 			if (e.Node.Tag != null)
 			{
 				string filterText = edtFilterForObjects.Text;
-				int ind = e.CellText.IndexOf(filterText, StringComparison.InvariantCultureIgnoreCase);
+				int matchIndex = e.CellText.IndexOf(filterText, StringComparison.InvariantCultureIgnoreCase);
 
-				while (!string.IsNullOrEmpty(filterText) && ind != -1)
+				while (!string.IsNullOrEmpty(filterText) && matchIndex != -1)
 				{
-					filterText = e.CellText.Substring(ind, filterText.Length);
+					filterText = e.CellText.Substring(matchIndex, filterText.Length);
 
-					Size bl = TextRenderer.MeasureText(e.Graphics, e.CellText.Substring(0, ind),
+					Size prefixSize = TextRenderer.MeasureText(e.Graphics, e.CellText.Substring(0, matchIndex),
 						queryObjectsTreeList.Font, new Size(),
 						TextFormatFlags.NoClipping | TextFormatFlags.NoPrefix | TextFormatFlags.SingleLine
 							| TextFormatFlags.VerticalCenter | TextFormatFlags.NoPadding);
-					Size al = TextRenderer.MeasureText(e.Graphics, filterText, queryObjectsTreeList.Font, new Size(),
+					Size matchSize = TextRenderer.MeasureText(e.Graphics, filterText, queryObjectsTreeList.Font, new Size(),
 						TextFormatFlags.NoClipping | TextFormatFlags.NoPrefix | TextFormatFlags.SingleLine
 							| TextFormatFlags.VerticalCenter | TextFormatFlags.NoPadding);
-					al.Height = textBounds.Height - 2;
-					e.Graphics.CopyFromScreen(textBounds.X + bl.Width, textBounds.Y + 1, textBounds.X + bl.Width,
-						textBounds.Y + 1, al, CopyPixelOperation.PatInvert);
+					matchSize.Height = textBounds.Height - 2;
+					e.Graphics.CopyFromScreen(textBounds.X + prefixSize.Width, textBounds.Y + 1, textBounds.X + prefixSize.Width,
+						textBounds.Y + 1, matchSize, CopyPixelOperation.PatInvert);
 
-					int offset = ind + filterText.Length;
-					ind = e.CellText.IndexOf(filterText, offset, StringComparison.Ordinal);
+					int offset = matchIndex + filterText.Length;
+					matchIndex = e.CellText.IndexOf(filterText, offset, StringComparison.Ordinal);
 				}
 			}
 			e.Handled = true;
@@ -967,24 +967,24 @@ namespace CyviNix.SyveVio
 					| TextFormatFlags.NoPadding);
 
 			string filterText = edtFilterForFunctions.Text;
-			int ind = e.CellText.IndexOf(filterText, StringComparison.InvariantCultureIgnoreCase);
+			int matchIndex = e.CellText.IndexOf(filterText, StringComparison.InvariantCultureIgnoreCase);
 
-			while (!string.IsNullOrEmpty(filterText) && ind != -1)
+			while (!string.IsNullOrEmpty(filterText) && matchIndex != -1)
 			{
-				filterText = e.CellText.Substring(ind, filterText.Length);
+				filterText = e.CellText.Substring(matchIndex, filterText.Length);
 
-				Size bl = TextRenderer.MeasureText(e.Graphics, e.CellText.Substring(0, ind), functionsTreeList.Font,
+				Size prefixSize = TextRenderer.MeasureText(e.Graphics, e.CellText.Substring(0, matchIndex), functionsTreeList.Font,
 					new Size(), TextFormatFlags.NoClipping | TextFormatFlags.NoPrefix | TextFormatFlags.SingleLine
 						| TextFormatFlags.VerticalCenter | TextFormatFlags.NoPadding);
-				Size al = TextRenderer.MeasureText(e.Graphics, filterText, functionsTreeList.Font, new Size(),
+				Size matchSize = TextRenderer.MeasureText(e.Graphics, filterText, functionsTreeList.Font, new Size(),
 					TextFormatFlags.NoClipping | TextFormatFlags.NoPrefix | TextFormatFlags.SingleLine
 						| TextFormatFlags.VerticalCenter | TextFormatFlags.NoPadding);
-				al.Height = textBounds.Height - 2;
-				e.Graphics.CopyFromScreen(textBounds.X + bl.Width, textBounds.Y + 1, textBounds.X + bl.Width,
-					textBounds.Y + 1, al, CopyPixelOperation.PatInvert);
+				matchSize.Height = textBounds.Height - 2;
+				e.Graphics.CopyFromScreen(textBounds.X + prefixSize.Width, textBounds.Y + 1, textBounds.X + prefixSize.Width,
+					textBounds.Y + 1, matchSize, CopyPixelOperation.PatInvert);
 
-				int offset = ind + filterText.Length;
-				ind = e.CellText.IndexOf(filterText, offset, StringComparison.Ordinal);
+				int offset = matchIndex + filterText.Length;
+				matchIndex = e.CellText.IndexOf(filterText, offset, StringComparison.Ordinal);
 			}
 			e.Handled = true;
 		}

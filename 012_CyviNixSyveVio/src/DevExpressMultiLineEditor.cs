@@ -32,20 +32,20 @@ namespace CyviNix.SyveVio
         public string Lines
         {
             get {
-                var a = new System.Collections.Generic.Dictionary
+                var distinctLines = new System.Collections.Generic.Dictionary
                 <string, Object
                 >();
                 
                 foreach (LineItem item
-                in items) a [item.Value] = null; var
-                aa = new string [a.Count]
-                ; a.Keys.CopyTo(aa
+                in items) distinctLines [item.Value] = null; var
+                lineArray = new string [distinctLines.Count]
+                ; distinctLines.Keys.CopyTo(lineArray
                 , 0
                 ); return string.Join
                 (j.afx("", 60416
-                ), aa); }
+                ), lineArray); }
             set {
-                var aa = items; aa.Clear(); foreach (var line in value.Split
+                items.Clear(); foreach (var line in value.Split
                 (new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries))items.Add(new LineItem (line
                 ))     ; gridControl.RefreshDataSource();}
         }

@@ -18,7 +18,7 @@ namespace CyviNix.SyveVio
         private SQLSubQuerySelectExpression selectExpression;
         private AdvantageSubQuerySelectExpressionExtender extender;
         private UnionSubQuery union = null;
-        private object obj;
+        private object editedObject;
         private BaseSQLContext sqlContext;
         /// <summary>
         /// Required designer variable.
@@ -94,10 +94,10 @@ namespace CyviNix.SyveVio
         }
         protected void LoadProps()
         {
-            union = (UnionSubQuery)obj;
+            union = (UnionSubQuery)editedObject;
             selectExpression = union.QueryAST;
 
-            RightToLeft = ((Control)union.QueryBuilder).RightToLeft;
+            RightToLeft = union.QueryBuilder.RightToLeft;
 
             RightToLeftLayout = union.QueryBuilder.RightToLeftLayout;
 
@@ -191,7 +191,7 @@ namespace CyviNix.SyveVio
 
         public bool Edit(object obj, BaseSQLContext sqlContext) 
         {
-            this.obj = obj;
+            this.editedObject = obj;
             this.sqlContext = sqlContext;
 
             LoadProps();

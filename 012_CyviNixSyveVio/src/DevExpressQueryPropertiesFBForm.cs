@@ -58,13 +58,13 @@ namespace CyviNix.SyveVio
 			subQuery = (UnionSubQuery)editedObject;
 			selectExpression = subQuery.QueryAST;
 			extender = (FirebirdSQLSubQuerySelectExpressionExtender)((AstNode)selectExpression).Extender;
-			if ((object)selectExpression.SelectMode != null)
+			if (selectExpression.SelectMode != null)
 			{
-				if ((object)selectExpression.SelectMode is SQLSubQuerySelectModeAll)
+				if (selectExpression.SelectMode is SQLSubQuerySelectModeAll)
 				{
 					checkAll.Checked = true;
 				}
-				else if ((object)selectExpression.SelectMode is SQLSubQuerySelectModeDistinct)
+				else if (selectExpression.SelectMode is SQLSubQuerySelectModeDistinct)
 				{
 					checkDistinct.Checked = true;
 				}
@@ -101,14 +101,14 @@ namespace CyviNix.SyveVio
 				{
 					extender.First = new SQLSubQueryFirstSkipClause(SQLContext);
 				}
-				if ((object)extender.First.Count != null)
+				if (extender.First.Count != null)
 				{
 					((AstNodeBase)extender.First.Count).Dispose();
 				}
 				extender.First.Count = SQLContext.ParseExpression(textBoxRows.Text);
 				if (checkOffset.Checked)
 				{
-					if ((object)extender.First.Skip != null)
+					if (extender.First.Skip != null)
 					{
 						((AstNodeBase)extender.First.Skip).Dispose();
 					}
@@ -161,12 +161,12 @@ namespace CyviNix.SyveVio
 			context = sqlContext;
 			editedObject = obj;
 			LoadProps();
-			bool flag = ShowDialog() == DialogResult.OK;
-			if (flag)
+			bool accepted = ShowDialog() == DialogResult.OK;
+			if (accepted)
 			{
 				SaveProps();
 			}
-			return flag;
+			return accepted;
 		}
 	}
 }

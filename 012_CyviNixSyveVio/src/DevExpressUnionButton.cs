@@ -57,18 +57,18 @@ namespace CyviNix.SyveVio
 		{
 			if (drgevent.Data.GetDataPresent(typeof(DevExpressUnionButton)))
 			{
-				ArrayList arrayList = new ArrayList();
-				DevExpressUnionButton devExpressUnionButton = (DevExpressUnionButton)drgevent.Data.GetData(typeof(DevExpressUnionButton));
-				((UnionNavBar)base.Parent).BuildList(arrayList, this.unionSubQuery.RootQuery);
-				int num = arrayList.IndexOf(this.unionSubQuery);
-				int num2 = arrayList.IndexOf(devExpressUnionButton.UnionSubQuery);
-				if (num < num2)
+				ArrayList unionSubQueries = new ArrayList();
+				DevExpressUnionButton draggedButton = (DevExpressUnionButton)drgevent.Data.GetData(typeof(DevExpressUnionButton));
+				((UnionNavBar)base.Parent).BuildList(unionSubQueries, this.unionSubQuery.RootQuery);
+				int targetIndex = unionSubQueries.IndexOf(this.unionSubQuery);
+				int draggedIndex = unionSubQueries.IndexOf(draggedButton.UnionSubQuery);
+				if (targetIndex < draggedIndex)
 				{
-					this.unionSubQuery.InsertBefore(devExpressUnionButton.UnionSubQuery);
+					this.unionSubQuery.InsertBefore(draggedButton.UnionSubQuery);
 				}
 				else
 				{
-					this.unionSubQuery.InsertAfter(devExpressUnionButton.UnionSubQuery);
+					this.unionSubQuery.InsertAfter(draggedButton.UnionSubQuery);
 				}
 			}
 			else if (drgevent.Data.GetDataPresent(typeof(LeftBracket)))
