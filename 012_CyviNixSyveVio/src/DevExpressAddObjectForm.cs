@@ -223,8 +223,7 @@ namespace CyviNix.SyveVio
 
 		private void treeList_KeyDown(object sender, KeyEventArgs e)
 		{
-			var key = e.KeyCode;
-			if (key == Keys.Return)
+			if (e.KeyCode == Keys.Return)
 			{
 				if (this.treeList.Selection.Count == 1)
 					this.treeList_DoubleClick(this, EventArgs.Empty);
@@ -407,8 +406,7 @@ namespace CyviNix.SyveVio
 
 		private void buttonEdit_KeyDown(object sender, KeyEventArgs e)
 		{
-			var key = e.KeyCode;
-			if (key == Keys.Enter)
+			if (e.KeyCode == Keys.Enter)
 			{
 				e.Handled = e.SuppressKeyPress = true;
 				metadataSearch((this.buttonEdit.Text.ToLower()));
@@ -585,8 +583,7 @@ namespace CyviNix.SyveVio
 		private void workerThread_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
 			this.Cursor = Cursors.Default;
-			bool cancelled = e.Cancelled;
-			if (!cancelled && (bool)e.Result)
+			if (!e.Cancelled && (bool)e.Result)
 				if (this.treeList.Nodes.Count == 0)
 					this.treeList.AppendNode(new object[] { Helpers.Localizer.GetString("AddObjectFormNoObjectsFound", Constants.strNoObjectsFound) }, null);
 

@@ -366,8 +366,7 @@ namespace CyviNix.SyveVio
 
         public void RequestAlign()
         {
-            Control c = Parent;
-            if (c != null)
+            if (Parent != null)
             {
                 if (Parent.IsHandleCreated)
                 {

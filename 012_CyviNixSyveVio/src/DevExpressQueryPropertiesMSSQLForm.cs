@@ -68,8 +68,7 @@ namespace CyviNix.SyveVio
         #region "SubQuery Properties"
         private void LoadProperties()
         {
-            UnionSubQuery uq = (UnionSubQuery)_editedObject;
-            _unionSubQuery = uq;
+            _unionSubQuery = (UnionSubQuery)_editedObject;
             _selectExpression = _unionSubQuery.QueryAST;
 
             if (_selectExpression.SelectMode is SQLSubQuerySelectModeAll)

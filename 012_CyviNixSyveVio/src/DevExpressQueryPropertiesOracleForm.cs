@@ -103,8 +103,7 @@ namespace CyviNix.SyveVio
 			this.editedObject = obj;
 			this.sqlContext = sqlContext;
 			this.LoadProps();
-			var modalResult = ShowDialog();
-			bool result = modalResult == DialogResult.OK;
+			bool result = ShowDialog() == DialogResult.OK;
 			if (result)
 			{
 				this.SaveProps();

@@ -43,8 +43,7 @@ namespace CyviNix.SyveVio
 		{
 			if (disposing)
 			{
-				var queryBuilder = _queryBuilder;
-				if (queryBuilder != null)
+				if (_queryBuilder != null)
 					if (!_queryBuilder.IsDisposed && !_queryBuilder.IsDisposing)
 						_queryBuilder.PanesConfigurationOptions.Updated -= PanesConfigurationOptions_Updated;
 

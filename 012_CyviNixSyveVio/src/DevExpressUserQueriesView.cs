@@ -47,7 +47,7 @@ namespace CyviNix.SyveVio
 				{
 					var tree = (DevExpress.XtraTreeList.TreeList)this.treeView;
 					tree.OptionsDragAndDrop.DragNodesMode = DevExpress.XtraTreeList.DragNodesMode.Single;
-					this.treePanel.Controls.Add((Control)tree);
+					this.treePanel.Controls.Add(tree);
 					tree.BringToFront();
 				}
 			}
