@@ -79,11 +79,11 @@ namespace CyviNix.SyveVio
 		{
 			get
 			{
-				return (ImageList)(object)this.SelectImageList;
+				return (ImageList)this.SelectImageList;
 			}
 			set
 			{
-				SelectImageList = (object)value;
+				SelectImageList = value;
 			}
 		}
 
@@ -143,11 +143,9 @@ namespace CyviNix.SyveVio
 			DragOver -= new DragEventHandler(TreeDragOver);
 			DoubleClick -= new EventHandler(TreeDoubleClick);
 			CellValueChanged -= new CellValueChangedEventHandler(TreeCellValueChanged);
-			EventHandler oldMetadataContainerUpdate = metadataUpdateHandler;
-			if (oldMetadataContainerUpdate != null)
+			if (metadataUpdateHandler != null)
 			{
-				MetadataContainer m = MetadataContainer;
-				if (m != null)
+				if (MetadataContainer != null)
 					MetadataContainer.UnregisterUpdateNotification(metadataUpdateHandler);
 				metadataUpdateHandler = null;
 			}
@@ -266,8 +264,7 @@ namespace CyviNix.SyveVio
 				txt = "].." + ((AstNode)obj.DBLink).SimpleSQL(obj.SQLContext.SQLBuilderMetadata);
 			else
 				txt = Helpers.Localizer.GetString("rsMetadataTreeCurrentDatabase", Helpers.strMetadataTreeCurrentDatabase);
-			TreeListNode result = FindOrAddNode(parentNode, txt, state.DatabaseImage, null);
-			return result;
+			return FindOrAddNode(parentNode, txt, state.DatabaseImage, null);
 		}
 
 		private TreeListNode AddSchemaNode(TreeListNode parentNode, MetadataObject obj, NodeParams state)
@@ -298,16 +295,16 @@ namespace CyviNix.SyveVio
 			TreeListNode foundNode = null;
 			for (int nodeCreateActionsIndex = nodeCreateActions.GetLowerBound(0); nodeCreateActionsIndex <= nodeCreateActions.GetUpperBound(0); nodeCreateActionsIndex ++)
 			{
-				CreateNodeAction nca = nodeCreateActions[nodeCreateActionsIndex];
-				switch (nca)
+				CreateNodeAction action = nodeCreateActions[nodeCreateActionsIndex];
+				switch (action)
 				{
-					case CreateNodeAction.arA:
+					case CreateNodeAction.Type:
 						foundNode = AddGroupNode(foundNode, state);
 						break;
-					case CreateNodeAction.arB:
+					case CreateNodeAction.Database:
 						foundNode = AddDatabaseNode(foundNode, obj, state, hideDatabaseNode);
 						break;
-					case CreateNodeAction.arC:
+					case CreateNodeAction.Schema:
 						foundNode = AddSchemaNode(foundNode, obj, state);
 						break;
 				}
@@ -317,7 +314,7 @@ namespace CyviNix.SyveVio
 
 		private void AddObjectNode(NodeParams state, bool hideDatabaseNode)
 		{
-			TreeListNode hasOBjectsNode;
+			TreeListNode parentNode;
 			string displayText;
 			if (!state.MetadataEntry.Visible)
 				return;
@@ -326,9 +323,9 @@ namespace CyviNix.SyveVio
 			switch (this.QueryBuilder.MetadataTreeOptions.GroupingType)
 			{
 				case ObjectsGroupingType.ogtDatabases:
-					hasOBjectsNode = CreateParentNodes(state.MetadataEntry, new CreateNodeAction[]
+					parentNode = CreateParentNodes(state.MetadataEntry, new CreateNodeAction[]
 						{
-							CreateNodeAction.arB
+							CreateNodeAction.Database
 						}, state, hideDatabaseNode);
 					if (this.QueryBuilder.SQLContext.SQLBuilderMetadata.UseAltNames && !string.IsNullOrEmpty(state.MetadataEntry.AltName))
 						displayText = state.MetadataEntry.AltName;
@@ -336,9 +333,9 @@ namespace CyviNix.SyveVio
 						displayText = state.MetadataEntry.GetNameAsString(false, true, true, this.QueryBuilder.SQLContext.SQLBuilderMetadata);
 					break;
 				case ObjectsGroupingType.ogtTypes:
-					hasOBjectsNode = CreateParentNodes(state.MetadataEntry, new CreateNodeAction[]
+					parentNode = CreateParentNodes(state.MetadataEntry, new CreateNodeAction[]
 						{
-							CreateNodeAction.arA
+							CreateNodeAction.Type
 						}, state, hideDatabaseNode);
 					if (this.QueryBuilder.SQLContext.SQLBuilderMetadata.UseAltNames && !string.IsNullOrEmpty(state.MetadataEntry.AltName))
 						displayText = state.MetadataEntry.AltName;
@@ -346,10 +343,10 @@ namespace CyviNix.SyveVio
 						displayText = state.MetadataEntry.GetNameAsString(true, true, true, this.QueryBuilder.SQLContext.SQLBuilderMetadata);
 					break;
 				case ObjectsGroupingType.ogtDatabasesTypes:
-					hasOBjectsNode = CreateParentNodes(state.MetadataEntry, new CreateNodeAction[]
+					parentNode = CreateParentNodes(state.MetadataEntry, new CreateNodeAction[]
 						{
-							CreateNodeAction.arB,
-							CreateNodeAction.arA
+							CreateNodeAction.Database,
+							CreateNodeAction.Type
 						}, state, hideDatabaseNode);
 					if (this.QueryBuilder.SQLContext.SQLBuilderMetadata.UseAltNames && !string.IsNullOrEmpty(state.MetadataEntry.AltName))
 						displayText = state.MetadataEntry.AltName;
@@ -357,10 +354,10 @@ namespace CyviNix.SyveVio
 						displayText = state.MetadataEntry.GetNameAsString(false, true, true, this.QueryBuilder.SQLContext.SQLBuilderMetadata);
 					break;
 				case ObjectsGroupingType.ogtDatabasesSchemas:
-					hasOBjectsNode = CreateParentNodes(state.MetadataEntry, new CreateNodeAction[]
+					parentNode = CreateParentNodes(state.MetadataEntry, new CreateNodeAction[]
 						{
-							CreateNodeAction.arB,
-							CreateNodeAction.arC
+							CreateNodeAction.Database,
+							CreateNodeAction.Schema
 						}, state, hideDatabaseNode);
 					if (this.QueryBuilder.SQLContext.SQLBuilderMetadata.UseAltNames && !string.IsNullOrEmpty(state.MetadataEntry.AltName))
 						displayText = state.MetadataEntry.AltName;
@@ -368,10 +365,10 @@ namespace CyviNix.SyveVio
 						displayText = ((AstNode)state.MetadataEntry.Name).SimpleSQL(this.QueryBuilder.SQLContext.SQLBuilderMetadata);
 					break;
 				case ObjectsGroupingType.ogtTypesDatabases:
-					hasOBjectsNode = CreateParentNodes(state.MetadataEntry, new CreateNodeAction[]
+					parentNode = CreateParentNodes(state.MetadataEntry, new CreateNodeAction[]
 						{
-							CreateNodeAction.arA,
-							CreateNodeAction.arB
+							CreateNodeAction.Type,
+							CreateNodeAction.Database
 						}, state, hideDatabaseNode);
 					if (this.QueryBuilder.SQLContext.SQLBuilderMetadata.UseAltNames && !string.IsNullOrEmpty(state.MetadataEntry.AltName))
 						displayText = state.MetadataEntry.AltName;
@@ -379,11 +376,11 @@ namespace CyviNix.SyveVio
 						displayText = state.MetadataEntry.GetNameAsString(false, true, true, this.QueryBuilder.SQLContext.SQLBuilderMetadata);
 					break;
 				case ObjectsGroupingType.ogtDatabasesSchemasTypes:
-					hasOBjectsNode = CreateParentNodes(state.MetadataEntry, new CreateNodeAction[]
+					parentNode = CreateParentNodes(state.MetadataEntry, new CreateNodeAction[]
 						{
-							CreateNodeAction.arB,
-							CreateNodeAction.arC,
-							CreateNodeAction.arA
+							CreateNodeAction.Database,
+							CreateNodeAction.Schema,
+							CreateNodeAction.Type
 						}, state, hideDatabaseNode);
 					if (this.QueryBuilder.SQLContext.SQLBuilderMetadata.UseAltNames && !string.IsNullOrEmpty(state.MetadataEntry.AltName))
 						displayText = state.MetadataEntry.AltName;
@@ -391,11 +388,11 @@ namespace CyviNix.SyveVio
 						displayText = ((AstNode)state.MetadataEntry.Name).SimpleSQL(this.QueryBuilder.SQLContext.SQLBuilderMetadata);
 					break;
 				case ObjectsGroupingType.ogtDatabasesTypesSchemas:
-					hasOBjectsNode = CreateParentNodes(state.MetadataEntry, new CreateNodeAction[]
+					parentNode = CreateParentNodes(state.MetadataEntry, new CreateNodeAction[]
 						{
-							CreateNodeAction.arB,
-							CreateNodeAction.arA,
-							CreateNodeAction.arC
+							CreateNodeAction.Database,
+							CreateNodeAction.Type,
+							CreateNodeAction.Schema
 						}, state, hideDatabaseNode);
 					if (this.QueryBuilder.SQLContext.SQLBuilderMetadata.UseAltNames && !string.IsNullOrEmpty(state.MetadataEntry.AltName))
 						displayText = state.MetadataEntry.AltName;
@@ -403,11 +400,11 @@ namespace CyviNix.SyveVio
 						displayText = ((AstNode)state.MetadataEntry.Name).SimpleSQL(this.QueryBuilder.SQLContext.SQLBuilderMetadata);
 					break;
 				case ObjectsGroupingType.ogtTypesDatabasesSchemas:
-					hasOBjectsNode = CreateParentNodes(state.MetadataEntry, new CreateNodeAction[]
+					parentNode = CreateParentNodes(state.MetadataEntry, new CreateNodeAction[]
 						{
-							CreateNodeAction.arA,
-							CreateNodeAction.arB,
-							CreateNodeAction.arC
+							CreateNodeAction.Type,
+							CreateNodeAction.Database,
+							CreateNodeAction.Schema
 						}, state, hideDatabaseNode);
 					if (this.QueryBuilder.SQLContext.SQLBuilderMetadata.UseAltNames && !string.IsNullOrEmpty(state.MetadataEntry.AltName))
 						displayText = state.MetadataEntry.AltName;
@@ -415,7 +412,7 @@ namespace CyviNix.SyveVio
 						displayText = ((AstNode)state.MetadataEntry.Name).SimpleSQL(this.QueryBuilder.SQLContext.SQLBuilderMetadata);
 					break;
 				default:
-					hasOBjectsNode = CreateParentNodes(state.MetadataEntry, new CreateNodeAction[]
+					parentNode = CreateParentNodes(state.MetadataEntry, new CreateNodeAction[]
 						{
 						}, state, hideDatabaseNode);
 					if (this.QueryBuilder.SQLContext.SQLBuilderMetadata.UseAltNames && !string.IsNullOrEmpty(state.MetadataEntry.AltName))
@@ -425,9 +422,9 @@ namespace CyviNix.SyveVio
 					break;
 			}
 			if (state.MetadataEntry.System)
-				FindOrAddNode(hasOBjectsNode, displayText, state.SystemImage, state.MetadataEntry);
+				FindOrAddNode(parentNode, displayText, state.SystemImage, state.MetadataEntry);
 			else
-				FindOrAddNode(hasOBjectsNode, displayText, state.UserImage, state.MetadataEntry);
+				FindOrAddNode(parentNode, displayText, state.UserImage, state.MetadataEntry);
 		}
 
 		private static bool IsSingleDatabase(IList<MetadataObject> list)
@@ -601,8 +598,7 @@ namespace CyviNix.SyveVio
 
 		void IMetadataTree.Clear()
 		{
-			QueryBuilder db = this.QueryBuilder;
-			if (db != null && !this.QueryBuilder.IsDisposing)
+			if (this.QueryBuilder != null && !this.QueryBuilder.IsDisposing)
 			{
 				Selection.Clear();
 				ClearNodes();

@@ -349,8 +349,7 @@ namespace CyviNix.SyveVio
 		protected override void OnSizeChanged(EventArgs e)
 		{
             RequestAlign();
-			IDiagramPane dpTemp = fDiagramPane;
-			if (dpTemp != null)
+			if (fDiagramPane != null)
 				fDiagramPane.GetControl().Invalidate();
 			base.OnSizeChanged(e);
 			fCollapseExpand.Width = fToolStrip.Width - 2;
@@ -370,8 +369,7 @@ namespace CyviNix.SyveVio
         /// </summary>
 		public void RequestAlign()
 		{
-            Control parent = Parent;
-            if (parent != null && Parent.IsHandleCreated)
+            if (Parent != null && Parent.IsHandleCreated)
                 Parent.PerformLayout();
 		}
 

@@ -117,31 +117,31 @@ namespace CyviNix.SyveVio
 						MetadataRelation relation;
 						if (descObject != null && thisObject != null)
 						{
-							MetadataQualifiedNameList list1 = new MetadataQualifiedNameList(null, this.DataSourceControl.DataSource.SQLContext);
+							MetadataQualifiedNameList descFieldNames = new MetadataQualifiedNameList(null, this.DataSourceControl.DataSource.SQLContext);
 							try
 							{
-								list1.Add(descField.Name);
-								MetadataQualifiedNameList list2 = new MetadataQualifiedNameList(null, this.DataSourceControl.DataSource.SQLContext);
+								descFieldNames.Add(descField.Name);
+								MetadataQualifiedNameList thisFieldNames = new MetadataQualifiedNameList(null, this.DataSourceControl.DataSource.SQLContext);
 								try
 								{
-									list2.Add(thisField.Name);
-									int i = descObject.Relations.FindRelation(list1, thisObject.Schema, thisObject.Name, list2, thisObject.Database);
-									if (i != -1)
-										relation = descObject.Relations[i];
+									thisFieldNames.Add(thisField.Name);
+									int relationIndex = descObject.Relations.FindRelation(descFieldNames, thisObject.Schema, thisObject.Name, thisFieldNames, thisObject.Database);
+									if (relationIndex != -1)
+										relation = descObject.Relations[relationIndex];
 									else
 									{
-										i = thisObject.Relations.FindRelation(list2, descObject.Schema, descObject.Name, list1, descObject.Database);
-										relation = (i != -1) ? thisObject.Relations[i] : null;
+										relationIndex = thisObject.Relations.FindRelation(thisFieldNames, descObject.Schema, descObject.Name, descFieldNames, descObject.Database);
+										relation = (relationIndex != -1) ? thisObject.Relations[relationIndex] : null;
 									}
 								}
 								finally
 								{
-									list2.Dispose();
+									thisFieldNames.Dispose();
 								}
 							}
 							finally
 							{
-								list1.Dispose();
+								descFieldNames.Dispose();
 							}
 						}
 						else
@@ -291,31 +291,31 @@ namespace CyviNix.SyveVio
 						MetadataRelation relation;
 						if (descObject != null && thisObject != null)
 						{
-							MetadataQualifiedNameList list1 = new MetadataQualifiedNameList(null, this.DataSourceControl.DataSource.SQLContext);
+							MetadataQualifiedNameList descFieldNames = new MetadataQualifiedNameList(null, this.DataSourceControl.DataSource.SQLContext);
 							try
 							{
-								list1.Add(descField.Name);
-								MetadataQualifiedNameList list2 = new MetadataQualifiedNameList(null, this.DataSourceControl.DataSource.SQLContext);
+								descFieldNames.Add(descField.Name);
+								MetadataQualifiedNameList thisFieldNames = new MetadataQualifiedNameList(null, this.DataSourceControl.DataSource.SQLContext);
 								try
 								{
-									list2.Add(thisField.Name);
-									int i = descObject.Relations.FindRelation(list1, thisObject.Schema, thisObject.Name, list2, thisObject.Database);
-									if (i != -1)
-										relation = descObject.Relations[i];
+									thisFieldNames.Add(thisField.Name);
+									int relationIndex = descObject.Relations.FindRelation(descFieldNames, thisObject.Schema, thisObject.Name, thisFieldNames, thisObject.Database);
+									if (relationIndex != -1)
+										relation = descObject.Relations[relationIndex];
 									else
 									{
-										i = thisObject.Relations.FindRelation(list2, descObject.Schema, descObject.Name, list1, descObject.Database);
-										relation = (i != -1) ? thisObject.Relations[i] : null;
+										relationIndex = thisObject.Relations.FindRelation(thisFieldNames, descObject.Schema, descObject.Name, descFieldNames, descObject.Database);
+										relation = (relationIndex != -1) ? thisObject.Relations[relationIndex] : null;
 									}
 								}
 								finally
 								{
-									list2.Dispose();
+									thisFieldNames.Dispose();
 								}
 							}
 							finally
 							{
-								list1.Dispose();
+								descFieldNames.Dispose();
 							}
 						}
 						else
@@ -359,8 +359,7 @@ namespace CyviNix.SyveVio
 
 		protected override void WndProc(ref Message msg)
 		{
-			int msgId = msg.Msg;
-			switch (msgId)
+			switch (msg.Msg)
 			{
 				case WM_KEYDOWN:
 				{

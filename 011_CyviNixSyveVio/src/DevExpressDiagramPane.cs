@@ -46,8 +46,7 @@ namespace CyviNix.SyveVio
 
         private void OnLinkLabel(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            var str = e.Link.LinkData as string;
-            Process.Start(str);
+            Process.Start(e.Link.LinkData as string);
         }
 
         /// <summary>

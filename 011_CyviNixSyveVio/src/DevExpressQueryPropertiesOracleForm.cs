@@ -100,12 +100,12 @@ namespace CyviNix.SyveVio
             this._object = obj;
             this._SQLContext = sqlContext;
             this.LoadProps();
-            bool flag = this.ShowDialog() == DialogResult.OK;
-            if (flag)
+            bool accepted = this.ShowDialog() == DialogResult.OK;
+            if (accepted)
             {
                 this.SaveProps();
             }
-            return flag;
+            return accepted;
         }
 
         private void InitializeComponent()
