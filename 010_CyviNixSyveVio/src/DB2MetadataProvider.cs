@@ -187,9 +187,9 @@ namespace CyviNix.SyveVio {
 			try {
 				// the foreign keys of the table being loaded
 				MetadataObject table = foreignKeys.Parent.Object;
-				DataTable reader = RowsOf(fConnection.GetSchema(DB2MetaDataCollectionNames.ForeignKeys, null), "FKEY_NAME", table.Name);
+				DataTable foreignKeyRows = RowsOf(fConnection.GetSchema(DB2MetaDataCollectionNames.ForeignKeys, null), "FKEY_NAME", table.Name);
 				if (table.Schema != null)
-					reader = RowsOf(reader, "FKEY_OWNER", table.Schema.Name);
+					foreignKeyRows = RowsOf(foreignKeyRows, "FKEY_OWNER", table.Schema.Name);
 				MetadataForeignKeysFetcherFromDatatable mdFetcher = new MetadataForeignKeysFetcherFromDatatable(foreignKeys, loadingOptions);
 				mdFetcher.PkSchemaFieldName = "UNIQUE_OWNER" ;
 				mdFetcher.PkDatabaseFieldName = "UNIQUE_OWNER" ;
@@ -197,7 +197,7 @@ namespace CyviNix.SyveVio {
 				mdFetcher.PkFieldName = "PK_COLUMN" ;
 				mdFetcher.FkFieldName = "FK_COLUMN" ;
 				mdFetcher.OrdinalFieldName = "ORDINAL" ;
-				mdFetcher.Datatable = reader;
+				mdFetcher.Datatable = foreignKeyRows;
 				mdFetcher.LoadMetadata();
 			}
 			catch (DB2Exception e) {

@@ -55,12 +55,12 @@ namespace CyviNix.SyveVio
                     leDBX.Text = current.Database;
                     leUser.Text = current.UserID;
                     lePassword.Text = current.Password;
-                    EditFormInit();
+                    UpdateConnectionString();
                 }
             }
         }
 
-        private void EditFormInit()
+        private void UpdateConnectionString()
         {
             MySql.Data.MySqlClient.MySqlConnectionStringBuilder connStrBuilder =
                 new MySql.Data.MySqlClient.MySqlConnectionStringBuilder();
@@ -81,25 +81,25 @@ namespace CyviNix.SyveVio
         private void leServer_Leave(object sender, EventArgs e)
         {
             if (leServer.Modified)
-                EditFormInit();
+                UpdateConnectionString();
         }
 
         private void leDBX_Leave(object sender, EventArgs e)
         {
             if (leDBX.Modified)
-                EditFormInit();
+                UpdateConnectionString();
         }
 
         private void cbUser_Leave(object sender, EventArgs e)
         {
             if (leUser.Modified)
-                EditFormInit();
+                UpdateConnectionString();
         }
 
         private void cbPassword_Leave(object sender, EventArgs e)
         {
             if (lePassword.Modified)
-                EditFormInit();
+                UpdateConnectionString();
         }
 
 

@@ -216,7 +216,7 @@ namespace CyviNix.SyveVio
         /// <returns> Returns the default database </returns> 
         public SQLQualifiedName GetDefaultDatabaseName(BaseSQLContext sqlContext)
         {
-            IDataReader dr = null;
+            IDataReader reader = null;
 
             while (fDefaultDatabases != null)
             {
@@ -229,16 +229,16 @@ namespace CyviNix.SyveVio
             // Get the default database
             try
             {
-                dr = base.ExecSQL("SELECT DATABASE()", false);
+                reader = base.ExecSQL("SELECT DATABASE()", false);
 
                 // Fill the list of default databases
-                if (dr.Read())
+                if (reader.Read())
                 {
-                    while (dr.FieldCount > 0)
+                    while (reader.FieldCount > 0)
                     {
-                        while (!dr.IsDBNull(0))
+                        while (!reader.IsDBNull(0))
                         {
-                            fDefaultDatabases.AddName(dr.GetString(0), false);
+                            fDefaultDatabases.AddName(reader.GetString(0), false);
                             break;
                         }
 
@@ -253,11 +253,11 @@ namespace CyviNix.SyveVio
 
             finally
             {
-                while (dr != null)
+                while (reader != null)
                 {
-                    if (dr.IsClosed == false)
+                    if (reader.IsClosed == false)
                         // Close the data reader.
-                        dr.Close();
+                        reader.Close();
 
                     break;
                 }
@@ -289,18 +289,16 @@ namespace CyviNix.SyveVio
 					MetadataObjectFetcherFromDatatable fetcher = 
                         new MetadataObjectFetcherFromDatatable(objects, loadingOptions);
 
-					DataTable dt = schema;
-
 					fetcher.NameFieldName = "TABLE_NAME";
 					fetcher.TypeFieldName = "TABLE_TYPE";
                     fetcher.TableType = new string[] { "BASE TABLE" };
 					fetcher.SystemTableType = new string[] { "SYSTEM TABLE" };
-					fetcher.Datatable = dt;
+					fetcher.Datatable = schema;
 					fetcher.LoadMetadata();
 				}
 
 				{
-                    DataTable schema_1 = fConnection.GetSchema("Views", new string[] { null, database });
+                    DataTable viewSchema = fConnection.GetSchema("Views", new string[] { null, database });
 					MetadataObjectFetcherFromDatatable fetcher = 
                         new MetadataObjectFetcherFromDatatable(objects, loadingOptions);
 
@@ -308,7 +306,7 @@ namespace CyviNix.SyveVio
 					{
 						//set properties
 						fetcher.NameFieldName = "TABLE_NAME";
-						fetcher.Datatable = schema_1;
+						fetcher.Datatable = viewSchema;
 						fetcher.DefaultObjectType = MetadataType.View;
 						fetcher.LoadMetadata();
 					}

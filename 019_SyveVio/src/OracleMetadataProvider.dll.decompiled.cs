@@ -21,10 +21,10 @@ internal class AliasList : System.Collections.ArrayList
         CyviNix.SyveVio.AstTokenIdentifier value
     )
     {
-        int num = 0;
-        while (num < Count)
+        int index = 0;
+        while (index < Count)
         {
-            AliasScope entry = (AliasScope)this[num];
+            AliasScope entry = (AliasScope)this[index];
             // Matches the value token first, then the name, and returns the first matching entry
             // in list order. The comparison uses value's SQLContext, so value must be non-null.
             if (value.SQLContext.IsIdentifiersEqual(entry.ValueToken, value)
@@ -33,7 +33,7 @@ internal class AliasList : System.Collections.ArrayList
             {
                 return entry;
             }
-            num++;
+            index++;
         }
         return null;
     }

@@ -36,7 +36,7 @@ namespace CyviNix.SyveVio
       }
       set
       {
-        if ((object)currentConnection != (object)value)
+        if (currentConnection != value)
         {
           currentConnection = (OracleConnection)value;
         }

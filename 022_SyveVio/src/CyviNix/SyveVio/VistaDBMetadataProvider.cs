@@ -58,7 +58,7 @@ namespace CyviNix.SyveVio
 
 		private void SetConnectionObj(IDbConnection value)
 		{
-			if (this.internalConnectionObj != (object)value)
+			if (this.internalConnectionObj != value)
 				this.internalConnectionObj = (VistaDBConnection)value;
 		}
 
@@ -97,9 +97,8 @@ namespace CyviNix.SyveVio
 
 			try
 			{
-				bool connectedStateBefore = this.Connected;
 				VistaDBCommand command;
-				if (!connectedStateBefore)
+				if (!this.Connected)
 					this.Connect();
 				command = this.internalConnectionObj.CreateCommand();
 				command.CommandText = sql;
@@ -121,9 +120,8 @@ namespace CyviNix.SyveVio
 		{
 			try
 			{
-				bool connectedStateBefore = this.Connected;
 				VistaDBCommand command;
-				if (!connectedStateBefore)
+				if (!this.Connected)
 					this.Connect();
 				command = this.internalConnectionObj.CreateCommand();
 				command.CommandText = sql;
@@ -137,8 +135,7 @@ namespace CyviNix.SyveVio
 
 		public override void LoadObjects(MetadataList objects, MetadataLoadingOptions loadingOptions)
 		{
-			bool wasConnected = this.Connected;
-			if (!wasConnected)
+			if (!this.Connected)
 			{
 				this.Connect();
 			}
@@ -147,20 +144,20 @@ namespace CyviNix.SyveVio
 			{
 				DataTable tables = this.internalConnectionObj.GetSchema("Tables", null);
 
-				MetadataObjectFetcherFromDatatable mainQuery = new MetadataObjectFetcherFromDatatable(objects, loadingOptions);
-				mainQuery.NameFieldName = "TableName";
-				mainQuery.TypeFieldName = StringDecoder.DecodeString("", 60375);
-				mainQuery.TableType = new string[]{VistaDBConnection.UserTableType};
-				mainQuery.SystemTableType = new string[]{VistaDBConnection.SystemTableType};
-				mainQuery.Datatable = tables;
-				mainQuery.LoadMetadata();
+				MetadataObjectFetcherFromDatatable fetcher = new MetadataObjectFetcherFromDatatable(objects, loadingOptions);
+				fetcher.NameFieldName = "TableName";
+				fetcher.TypeFieldName = StringDecoder.DecodeString("", 60375);
+				fetcher.TableType = new string[]{VistaDBConnection.UserTableType};
+				fetcher.SystemTableType = new string[]{VistaDBConnection.SystemTableType};
+				fetcher.Datatable = tables;
+				fetcher.LoadMetadata();
 
 				DataTable views = internalConnectionObj.GetSchema("Views", null);
-				mainQuery = new MetadataObjectFetcherFromDatatable(objects, loadingOptions);
-				mainQuery.NameFieldName = "TableName";
-				mainQuery.Datatable = views;
-				mainQuery.DefaultObjectType = MetadataType.View;
-				mainQuery.LoadMetadata();
+				fetcher = new MetadataObjectFetcherFromDatatable(objects, loadingOptions);
+				fetcher.NameFieldName = "TableName";
+				fetcher.Datatable = views;
+				fetcher.DefaultObjectType = MetadataType.View;
+				fetcher.LoadMetadata();
 			}
 			catch (VistaDBException ex)
 			{
@@ -175,8 +172,7 @@ namespace CyviNix.SyveVio
 		
 		public override void LoadForeignKeys(MetadataList foreignKeys, MetadataLoadingOptions loadingOptions)
 		{
-			bool wasConnected = this.Connected;
-			if (!wasConnected)
+			if (!this.Connected)
 			{
 				this.Connect();
 			}
@@ -191,16 +187,16 @@ namespace CyviNix.SyveVio
 					if (Convert.ToString(row["ForeignKeyTable"]) == foreignKeys.Parent.Object.Name)
 						tableKeys.ImportRow(row);
 
-				MetadataForeignKeysFetcherFromDatatable mainQuery = new MetadataForeignKeysFetcherFromDatatable(foreignKeys, loadingOptions);
-				mainQuery.PkSchemaFieldName = "TableSchema";
-				mainQuery.PkNameFieldName = "TableName";
-				mainQuery.PkFieldName = "PrimaryKeyColumn";
-				mainQuery.ForeignKeyIdFieldName = "TableName";
+				MetadataForeignKeysFetcherFromDatatable fetcher = new MetadataForeignKeysFetcherFromDatatable(foreignKeys, loadingOptions);
+				fetcher.PkSchemaFieldName = "TableSchema";
+				fetcher.PkNameFieldName = "TableName";
+				fetcher.PkFieldName = "PrimaryKeyColumn";
+				fetcher.ForeignKeyIdFieldName = "TableName";
 
-				mainQuery.FkFieldName = "ForeignKeyColumn";
-				mainQuery.Datatable = tableKeys;
+				fetcher.FkFieldName = "ForeignKeyColumn";
+				fetcher.Datatable = tableKeys;
 
-				mainQuery.LoadMetadata();
+				fetcher.LoadMetadata();
 			}
 			catch (VistaDBException ex)
 			{
