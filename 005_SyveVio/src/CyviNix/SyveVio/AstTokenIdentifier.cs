@@ -81,17 +81,17 @@ namespace CyviNix.SyveVio
 		internal XmlElement WriteToXml(XmlDocument doc, string name)
 		{
 			var result = doc.CreateElement(name);
-			result.SetAttribute(Constants.ddv, Token);
-			result.SetAttribute(Constants.ddw, caseSensitive ? ResourceStrings.GetInternedString("", 63320) : ResourceStrings.GetInternedString("", 59701));
+			result.SetAttribute(Constants.XmlValue, Token);
+			result.SetAttribute(Constants.XmlCaseSensitive, caseSensitive ? ResourceStrings.GetInternedString("", 63320) : ResourceStrings.GetInternedString("", 59701));
 			return result;
 		}
 
 		internal void ReadFromXml(XmlElement edv)
 		{
-			var strValue = edv.GetAttribute(Constants.ddv);
+			var strValue = edv.GetAttribute(Constants.XmlValue);
 			if (strValue != null)
 				Token = strValue;
-			strValue = edv.GetAttribute(Constants.ddw);
+			strValue = edv.GetAttribute(Constants.XmlCaseSensitive);
 			if (strValue != null)
 				caseSensitive = strValue == ResourceStrings.GetInternedString("", 63320);
 		}

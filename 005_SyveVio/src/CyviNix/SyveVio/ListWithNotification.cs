@@ -19,22 +19,22 @@ namespace CyviNix.SyveVio
         public override void WriteXMLNode(XmlWriter writer, ICollection<MetadataItem> itemsToSave = null)
         {
             writer.WriteStartElement(Type.ToString().ToLower());
-            writer.WriteAttributeString(Constants.dbx, Name);
+            writer.WriteAttributeString(Constants.AttributeNameAttribute, Name);
             if (!string.IsNullOrEmpty(AltName))
             {
-                writer.WriteAttributeString(Constants.dby, AltName);
+                writer.WriteAttributeString(Constants.AttributeAltNameAttribute, AltName);
             }
             if (Default)
             {
-                writer.WriteAttributeString(Constants.dbz, Default.ToString(CultureInfo.InvariantCulture));
+                writer.WriteAttributeString(Constants.AttributeDefaultAttribute, Default.ToString(CultureInfo.InvariantCulture));
             }
             if (this.System)
             {
-                writer.WriteAttributeString(Constants.dca, this.System.ToString(CultureInfo.InvariantCulture));
+                writer.WriteAttributeString(Constants.AttributeSystemAttribute, this.System.ToString(CultureInfo.InvariantCulture));
             }
             if (!string.IsNullOrEmpty(UserData))
             {
-                writer.WriteElementString(Constants.ddk, UserData);
+                writer.WriteElementString(Constants.StringUserData, UserData);
             }
             writer.WriteEndElement();
         }
@@ -43,19 +43,19 @@ namespace CyviNix.SyveVio
         {
             while (reader.MoveToNextAttribute())
             {
-                if (reader.Name == Constants.dbx)
+                if (reader.Name == Constants.AttributeNameAttribute)
                 {
                     Name = reader.Value;
                 }
-                else if (reader.Name == Constants.dby)
+                else if (reader.Name == Constants.AttributeAltNameAttribute)
                 {
                     AltName = reader.Value;
                 }
-                else if (reader.Name == Constants.dbz)
+                else if (reader.Name == Constants.AttributeDefaultAttribute)
                 {
                     Default = bool.Parse(reader.Value);
                 }
-                else if (reader.Name == Constants.dca)
+                else if (reader.Name == Constants.AttributeSystemAttribute)
                 {
                     this.System = bool.Parse(reader.Value);
                 }
@@ -63,12 +63,12 @@ namespace CyviNix.SyveVio
             reader.MoveToElement();
             if (!reader.IsEmptyElement)
             {
-                int num = reader.Depth;
-                while (reader.Read() && reader.Depth > num)
+                int depth = reader.Depth;
+                while (reader.Read() && reader.Depth > depth)
                 {
                     if (reader.IsStartElement())
                     {
-                        if (reader.LocalName == Constants.ddk)
+                        if (reader.LocalName == Constants.StringUserData)
                         {
                             UserData = reader.ReadString();
                         }
@@ -213,36 +213,36 @@ namespace CyviNix.SyveVio
                 MetadataContainer metadataContainer = this.Namespaces.Parent.MetadataContainer;
                 while (!metadataContainer.IsAborting && this.NextRecord())
                 {
-                    string text = this.CalcNamespaceName();
-                    if (this.NamespaceType == MetadataType.Schema && string.IsNullOrEmpty(text))
+                    string namespaceName = this.CalcNamespaceName();
+                    if (this.NamespaceType == MetadataType.Schema && string.IsNullOrEmpty(namespaceName))
                     {
-                        text = this.Namespaces.SQLContext.SyntaxProvider.GetEmptySchemaName();
+                        namespaceName = this.Namespaces.SQLContext.SyntaxProvider.GetEmptySchemaName();
                     }
-                    if (text != null)
+                    if (namespaceName != null)
                     {
-                        MetadataNamespace metadataNamespace = this.Namespaces.FindItem<MetadataNamespace>(text, this.NamespaceType);
-                        bool flag = metadataNamespace == null;
-                        if (flag)
+                        MetadataNamespace metadataNamespace = this.Namespaces.FindItem<MetadataNamespace>(namespaceName, this.NamespaceType);
+                        bool isNew = metadataNamespace == null;
+                        if (isNew)
                         {
                             metadataNamespace = new MetadataNamespace(this.Namespaces, this.NamespaceType);
-                            metadataNamespace.Name = text;
+                            metadataNamespace.Name = namespaceName;
                         }
                         using (metadataNamespace.GetUpdateRegion())
                         {
                             if (!metadataNamespace.Default)
                             {
-                                metadataNamespace.Default = this.CalcNamespaceDefault(text);
+                                metadataNamespace.Default = this.CalcNamespaceDefault(namespaceName);
                             }
                             if (!metadataNamespace.System)
                             {
-                                metadataNamespace.System = this.CalcNamespaceSystem(text);
+                                metadataNamespace.System = this.CalcNamespaceSystem(namespaceName);
                             }
                             if (string.IsNullOrEmpty(metadataNamespace.Description))
                             {
                                 metadataNamespace.Description = this.CalcNamespaceDescription();
                             }
                         }
-                        if (flag)
+                        if (isNew)
                         {
                             this.Namespaces.Add(metadataNamespace);
                         }

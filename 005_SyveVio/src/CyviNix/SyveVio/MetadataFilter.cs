@@ -365,7 +365,7 @@ namespace CyviNix.SyveVio
         
         internal virtual void WriteXMLNode(XmlWriter writer)
         {
-            writer.WriteStartElement(Constants.dcx);
+            writer.WriteStartElement(Constants.SQLBUILDER_METADATA_FILTER);
 
             foreach (MetadataFilterItem mfi in this)
             {
@@ -386,7 +386,7 @@ namespace CyviNix.SyveVio
                 if (reader.Depth <= oldRowDepth)
                     break;
 
-                if (reader.IsStartElement(Constants.dcy))
+                if (reader.IsStartElement(Constants.XmlFilterItem))
                 {
                     Add().ReadXMLNode(reader);
                 }

@@ -449,32 +449,32 @@ namespace CyviNix.SyveVio
 
         internal virtual void WriteXMLNode(XmlWriter writer)
         {
-            writer.WriteStartElement(Constants.dcy);
+            writer.WriteStartElement(Constants.XmlFilterItem);
 
-            writer.WriteElementString(Constants.dcz, Exclude.ToString(CultureInfo.InvariantCulture));
-            writer.WriteElementString(Constants.dda, ObjectTypes.ToString());
-            writer.WriteElementString(Constants.ddb, FlagUser.ToString(CultureInfo.InvariantCulture));
-            writer.WriteElementString(Constants.ddc, FlagSystem.ToString(CultureInfo.InvariantCulture));
+            writer.WriteElementString(Constants.XmlExclude, Exclude.ToString(CultureInfo.InvariantCulture));
+            writer.WriteElementString(Constants.XmlObjectTypes, ObjectTypes.ToString());
+            writer.WriteElementString(Constants.XmlFlagUser, FlagUser.ToString(CultureInfo.InvariantCulture));
+            writer.WriteElementString(Constants.XmlFlagSystem, FlagSystem.ToString(CultureInfo.InvariantCulture));
             
 			if (!String.IsNullOrEmpty(Server))
-                writer.WriteElementString(Constants.ddd, Server);
+                writer.WriteElementString(Constants.XmlServer, Server);
 
             if (!String.IsNullOrEmpty(Database))
-                writer.WriteElementString(Constants.dde, Database);
+                writer.WriteElementString(Constants.XmlDatabase, Database);
 
             if (!String.IsNullOrEmpty(Schema))
-                writer.WriteElementString(Constants.ddf, Schema);
+                writer.WriteElementString(Constants.XmlSchema, Schema);
 
             if (!String.IsNullOrEmpty(Package))
-                writer.WriteElementString(Constants.ddg, Package);
+                writer.WriteElementString(Constants.XmlPackage, Package);
 
             if (!String.IsNullOrEmpty(Object))
-				writer.WriteElementString(Constants.ddh, Object);
+				writer.WriteElementString(Constants.XmlObject, Object);
 
             if (!String.IsNullOrEmpty(Field))
-				writer.WriteElementString(Constants.ddi, Field);
+				writer.WriteElementString(Constants.XmlField, Field);
 
-			writer.WriteElementString(Constants.ddj, CaseSensitive.ToString(CultureInfo.InvariantCulture));
+			writer.WriteElementString(Constants.XmlCaseSensitive, CaseSensitive.ToString(CultureInfo.InvariantCulture));
 
             writer.WriteEndElement();
         }
@@ -494,27 +494,27 @@ namespace CyviNix.SyveVio
 				{
 					string s = reader.LocalName;
 
-					if (s == Constants.dcz)
+					if (s == Constants.XmlExclude)
 						Exclude = Boolean.Parse(reader.ReadString());
-					else if (s == Constants.dda)
+					else if (s == Constants.XmlObjectTypes)
 						ObjectTypes = (MetadataType)Enum.Parse(typeof(MetadataType), reader.ReadString(), true);
-                    else if (s == Constants.ddb)
+                    else if (s == Constants.XmlFlagUser)
                         FlagUser = Boolean.Parse(reader.ReadString());
-                    else if (s == Constants.ddc)
+                    else if (s == Constants.XmlFlagSystem)
                         FlagSystem = Boolean.Parse(reader.ReadString());
-                    else if (s == Constants.ddd)
+                    else if (s == Constants.XmlServer)
 						Server = reader.ReadString();
-                    else if (s == Constants.dde)
+                    else if (s == Constants.XmlDatabase)
                         Database = reader.ReadString();
-                    else if (s == Constants.ddf)
+                    else if (s == Constants.XmlSchema)
                         Schema = reader.ReadString();
-                    else if (s == Constants.ddg)
+                    else if (s == Constants.XmlPackage)
                         Package = reader.ReadString();
-                    else if (s == Constants.ddh)
+                    else if (s == Constants.XmlObject)
                         Object = reader.ReadString();
-                    else if (s == Constants.ddi)
+                    else if (s == Constants.XmlField)
                         Field = reader.ReadString();
-					else if (s == Constants.ddj)
+					else if (s == Constants.XmlCaseSensitive)
 						CaseSensitive = Boolean.Parse(reader.ReadString());
 				}
 			}

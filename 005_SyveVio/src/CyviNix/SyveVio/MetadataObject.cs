@@ -193,31 +193,31 @@ namespace CyviNix.SyveVio
 		public override void WriteXMLNode(XmlWriter writer, ICollection<MetadataItem> itemsToSave = null)
 		{
 			writer.WriteStartElement(Type.ToString().ToLower());
-			writer.WriteAttributeString(Constants.dbx, Name);
+			writer.WriteAttributeString(Constants.AttributeNameAttribute, Name);
 
 			if (!String.IsNullOrEmpty(AltName))
-				writer.WriteAttributeString(Constants.dby, AltName);
+				writer.WriteAttributeString(Constants.AttributeAltNameAttribute, AltName);
 			
 			if (Default)
-				writer.WriteAttributeString(Constants.dbz, Default.ToString(global::System.Globalization.CultureInfo.InvariantCulture));
+				writer.WriteAttributeString(Constants.AttributeDefaultAttribute, Default.ToString(global::System.Globalization.CultureInfo.InvariantCulture));
 
 			if (System)
-				writer.WriteAttributeString(Constants.dca, System.ToString(global::System.Globalization.CultureInfo.InvariantCulture));
+				writer.WriteAttributeString(Constants.AttributeSystemAttribute, System.ToString(global::System.Globalization.CultureInfo.InvariantCulture));
 
 			if (!HasNoReferencedObjectName())
 			{
-				writer.WriteStartElement(Constants.dcl);
+				writer.WriteStartElement(Constants.XmlReferencedObject);
 				for (var i = 0; i < this.ReferencedObjectName.Count; i++)
-					writer.WriteElementString(Constants.dbx, ReferencedObjectName[i].Name);
+					writer.WriteElementString(Constants.AttributeNameAttribute, ReferencedObjectName[i].Name);
 				writer.WriteEndElement();
 			}
 
 			if (!String.IsNullOrEmpty(Expression))
-				writer.WriteElementString(Constants.dck, Expression);
+				writer.WriteElementString(Constants.XmlExpression, Expression);
 			if (!String.IsNullOrEmpty(Description))
-				writer.WriteElementString(Constants.dcb, Description);
+				writer.WriteElementString(Constants.StringDescription, Description);
 			if (!String.IsNullOrEmpty(UserData))
-				writer.WriteElementString(Constants.ddk, UserData);
+				writer.WriteElementString(Constants.StringUserData, UserData);
 
 			foreach (MetadataItem i in Items)
 				if ((itemsToSave == null) || (itemsToSave.Contains(i)))
@@ -234,13 +234,13 @@ namespace CyviNix.SyveVio
 		{
 			while (reader.MoveToNextAttribute())
 			{
-				if (reader.Name == Constants.dbx)
+				if (reader.Name == Constants.AttributeNameAttribute)
 					Name = reader.Value;
-				else if (reader.Name == Constants.dby)
+				else if (reader.Name == Constants.AttributeAltNameAttribute)
 					AltName = reader.Value;
-				else if (reader.Name == Constants.dbz)
+				else if (reader.Name == Constants.AttributeDefaultAttribute)
 					Default = Boolean.Parse(reader.Value);
-				else if (reader.Name == Constants.dca)
+				else if (reader.Name == Constants.AttributeSystemAttribute)
 					System = Boolean.Parse(reader.Value);
 			}
 
@@ -261,23 +261,23 @@ namespace CyviNix.SyveVio
 				{
 					String localName = reader.LocalName;
 
-					if (localName == Constants.dcl)
+					if (localName == Constants.XmlReferencedObject)
 					{
 						var depth = reader.Depth;
 						while (reader.Read() && (reader.Depth > depth))
-							if (reader.IsStartElement(Constants.dbx))
+							if (reader.IsStartElement(Constants.AttributeNameAttribute))
 								ReferencedObjectName.Add(reader.ReadString());
 
 					}
-					else if (localName == Constants.dck)
+					else if (localName == Constants.XmlExpression)
 					{
 						Expression = reader.ReadString();
 					}
-					else if (localName == Constants.dcb)
+					else if (localName == Constants.StringDescription)
 					{
 						Description = reader.ReadString();
 					}
-					else if (localName == Constants.ddk)
+					else if (localName == Constants.StringUserData)
 					{
 						UserData = reader.ReadString();
 					}

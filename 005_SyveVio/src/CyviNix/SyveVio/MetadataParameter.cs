@@ -206,31 +206,31 @@ namespace CyviNix.SyveVio
 			writer.WriteStartElement(Type.ToString().ToLower());
 			
 			if (!String.IsNullOrEmpty(Name))
-				writer.WriteAttributeString(Constants.dbx, Name);
+				writer.WriteAttributeString(Constants.AttributeNameAttribute, Name);
 			
 			if (!String.IsNullOrEmpty(AltName))
-				writer.WriteAttributeString(Constants.dby, AltName);
+				writer.WriteAttributeString(Constants.AttributeAltNameAttribute, AltName);
 
 			if (!String.IsNullOrEmpty(DataTypeName))
-				writer.WriteAttributeString(Constants.dcc, DataTypeName);
+				writer.WriteAttributeString(Constants.XmlTypeName, DataTypeName);
 			
-			writer.WriteAttributeString(Constants.dcd, DataType.ToString());
+			writer.WriteAttributeString(Constants.XmlType, DataType.ToString());
 
 			if (Size != 0)
-				writer.WriteAttributeString(Constants.dch, Size.ToString(CultureInfo.InvariantCulture));
+				writer.WriteAttributeString(Constants.XmlSize, Size.ToString(CultureInfo.InvariantCulture));
 
 			if (Precision != 0)
-				writer.WriteAttributeString(Constants.dci, Precision.ToString(CultureInfo.InvariantCulture));
+				writer.WriteAttributeString(Constants.XmlPrecision, Precision.ToString(CultureInfo.InvariantCulture));
 
 			if (Scale != 0)
-				writer.WriteAttributeString(Constants.dce, Scale.ToString(CultureInfo.InvariantCulture));
+				writer.WriteAttributeString(Constants.XmlScale, Scale.ToString(CultureInfo.InvariantCulture));
 
-			writer.WriteAttributeString(Constants.dcq, Direction.ToString());
+			writer.WriteAttributeString(Constants.XmlDirection, Direction.ToString());
 
 			if (!String.IsNullOrEmpty(Description))
-				writer.WriteElementString(Constants.dcb, Description);
+				writer.WriteElementString(Constants.StringDescription, Description);
 			if (!String.IsNullOrEmpty(UserData))
-				writer.WriteElementString(Constants.ddk, UserData);
+				writer.WriteElementString(Constants.StringUserData, UserData);
 
 			writer.WriteEndElement();
 		}
@@ -243,21 +243,21 @@ namespace CyviNix.SyveVio
 		{
 			while (reader.MoveToNextAttribute())
 			{
-				if (reader.Name == Constants.dbx)
+				if (reader.Name == Constants.AttributeNameAttribute)
 					Name = reader.Value;
-				else if (reader.Name == Constants.dby)
+				else if (reader.Name == Constants.AttributeAltNameAttribute)
 					AltName = reader.Value;
-				else if (reader.Name == Constants.dcc)
+				else if (reader.Name == Constants.XmlTypeName)
 					DataTypeName = reader.Value;
-				else if (reader.Name == Constants.dcd)
+				else if (reader.Name == Constants.XmlType)
 					DataType = (DbType)Enum.Parse(typeof(DbType), reader.Value);
-				else if (reader.Name == Constants.dch)
+				else if (reader.Name == Constants.XmlSize)
 					Size = Int32.Parse(reader.Value);
-				else if (reader.Name == Constants.dci)
+				else if (reader.Name == Constants.XmlPrecision)
 					Precision = Int32.Parse(reader.Value);
-				else if (reader.Name == Constants.dce)
+				else if (reader.Name == Constants.XmlScale)
 					Scale = Int32.Parse(reader.Value);
-				else if (reader.Name == Constants.dcq)
+				else if (reader.Name == Constants.XmlDirection)
 					Direction = (ParameterDirection)Enum.Parse(typeof(ParameterDirection), reader.Value, true);
 			}
 
@@ -272,9 +272,9 @@ namespace CyviNix.SyveVio
 					{
 						String localName = reader.LocalName;
 
-						if (localName == Constants.dcb)
+						if (localName == Constants.StringDescription)
 							Description = reader.ReadString();
-						else if (localName == Constants.ddk)
+						else if (localName == Constants.StringUserData)
 							UserData = reader.ReadString();
 					}
 				}

@@ -183,7 +183,7 @@ namespace CyviNix.SyveVio
         /// </summary>
         private void SetReferencedObjectName(MetadataQualifiedName value)
         {
-            if ((object)this._referencedObjectName != (object)value)
+            if (this._referencedObjectName != value)
             {
                 this._referencedObjectName.Assign(value);
             }
@@ -191,7 +191,7 @@ namespace CyviNix.SyveVio
 
         private void SetReferencedFields(MetadataNameList value)
         {
-            if ((object)this._referencedFields != (object)value)
+            if (this._referencedFields != value)
             {
                 this._referencedFields.Assign(value);
             }
@@ -223,7 +223,7 @@ namespace CyviNix.SyveVio
 
         private void SetFields(MetadataNameList value)
         {
-            if ((object)this._fields != (object)value)
+            if (this._fields != value)
             {
                 this._fields.Assign(value);
             }
@@ -255,33 +255,33 @@ namespace CyviNix.SyveVio
             // The element name is the lower-cased type name, so it matches the node name that
             // readers dispatch on.
             writer.WriteStartElement(this.Type.ToString().ToLower());
-            writer.WriteStartElement(Constants.dcl);
+            writer.WriteStartElement(Constants.XmlReferencedObject);
             // Each part of the qualified name becomes its own child element, in order, so
             // multi-part names round-trip.
             for (int i = 0; i < this.ReferencedObjectName.Count; i++)
             {
-                writer.WriteElementString(Constants.dbx, this.ReferencedObjectName[i].Name);
+                writer.WriteElementString(Constants.AttributeNameAttribute, this.ReferencedObjectName[i].Name);
             }
             writer.WriteEndElement();
             for (int j = 0; j < this.Fields.Count; j++)
             {
-                writer.WriteStartElement(Constants.dcm);
+                writer.WriteStartElement(Constants.XmlFieldPair);
                 // Child and referenced fields are written as pairs by position: Fields[j] goes
                 // with ReferencedFields[j]. Both lists are expected to be the same length.
-                writer.WriteAttributeString(Constants.dbx, this.Fields[j]);
+                writer.WriteAttributeString(Constants.AttributeNameAttribute, this.Fields[j]);
                 // Reading back adds one entry to each list per pair element, which keeps the
                 // positions aligned.
-                writer.WriteAttributeString(Constants.dcn, this.ReferencedFields[j]);
+                writer.WriteAttributeString(Constants.XmlReferencedField, this.ReferencedFields[j]);
                 writer.WriteEndElement();
             }
             // Cardinalities are written as enum names, and reading parses them case-insensitively.
-            writer.WriteElementString(Constants.dco, this.Cardinality.ToString());
-            writer.WriteElementString(Constants.dcp, this.ReferencedCardinality.ToString());
+            writer.WriteElementString(Constants.XmlCardinality, this.Cardinality.ToString());
+            writer.WriteElementString(Constants.XmlReferencedCardinality, this.ReferencedCardinality.ToString());
             // User data is written only when it is non-empty. A missing element on read leaves
             // UserData unchanged.
             if (!string.IsNullOrEmpty(this.UserData))
             {
-                writer.WriteElementString(Constants.ddk, this.UserData);
+                writer.WriteElementString(Constants.StringUserData, this.UserData);
             }
             writer.WriteEndElement();
         }
@@ -298,43 +298,43 @@ namespace CyviNix.SyveVio
             {
                 return;
             }
-            int num = reader.Depth;
-            while (reader.Read() && reader.Depth > num)
+            int depth = reader.Depth;
+            while (reader.Read() && reader.Depth > depth)
             {
                 if (!reader.IsStartElement())
                 {
                     continue;
                 }
                 string localName = reader.LocalName;
-                if (localName == Constants.dcl)
+                if (localName == Constants.XmlReferencedObject)
                 {
                     // The name parts are read in a nested loop bounded by this element's depth, so
                     // sibling elements after it are still seen by the outer loop.
-                    int num1 = reader.Depth;
-                    while (reader.Read() && reader.Depth > num1)
+                    int nameDepth = reader.Depth;
+                    while (reader.Read() && reader.Depth > nameDepth)
                     {
-                        if (reader.IsStartElement(Constants.dbx))
+                        if (reader.IsStartElement(Constants.AttributeNameAttribute))
                         {
                             this.ReferencedObjectName.Add(reader.ReadString());
                         }
                     }
                 }
-                if (localName == Constants.dcm)
+                if (localName == Constants.XmlFieldPair)
                 {
-                    this.Fields.Add(reader.GetAttribute(Constants.dbx));
-                    this.ReferencedFields.Add(reader.GetAttribute(Constants.dcn));
+                    this.Fields.Add(reader.GetAttribute(Constants.AttributeNameAttribute));
+                    this.ReferencedFields.Add(reader.GetAttribute(Constants.XmlReferencedField));
                 }
-                if (localName == Constants.dco)
+                if (localName == Constants.XmlCardinality)
                 {
                     // Enum.Parse throws on a name that is not in MetadataForeignKeyCardinality,
                     // which aborts reading the rest of the node.
                     this.Cardinality = (MetadataForeignKeyCardinality)Enum.Parse(typeof(MetadataForeignKeyCardinality), reader.ReadString(), true);
                 }
-                if (localName == Constants.dcp)
+                if (localName == Constants.XmlReferencedCardinality)
                 {
                     this.ReferencedCardinality = (MetadataForeignKeyCardinality)Enum.Parse(typeof(MetadataForeignKeyCardinality), reader.ReadString(), true);
                 }
-                if (localName != Constants.ddk)
+                if (localName != Constants.StringUserData)
                 {
                     continue;
                 }
@@ -471,7 +471,7 @@ namespace CyviNix.SyveVio
 
         protected virtual long CalcSize()
         {
-            return (long)0;
+            return 0;
         }
 
         protected virtual bool CanCalcPrecision()
@@ -528,11 +528,11 @@ namespace CyviNix.SyveVio
                 {
                     while (this.NextRecord() && !fields.Parent.MetadataContainer.IsAborting)
                     {
-                        string str = this.CalcFieldName();
+                        string fieldName = this.CalcFieldName();
                         // Records without a field name are skipped entirely.
-                        if (!string.IsNullOrEmpty(str))
+                        if (!string.IsNullOrEmpty(fieldName))
                         {
-                            MetadataField metadataField = fields.FindItem<MetadataField>(str, MetadataType.Field);
+                            MetadataField metadataField = fields.FindItem<MetadataField>(fieldName, MetadataType.Field);
                             if (metadataField == null)
                             {
                                 metadataField = new MetadataField(fields, MetadataType.Field);
@@ -540,7 +540,7 @@ namespace CyviNix.SyveVio
                             }
                             using (metadataField.GetUpdateRegion())
                             {
-                                metadataField.Name = str;
+                                metadataField.Name = fieldName;
                                 // An existing description is kept; the source is asked for one
                                 // only when the field has none yet.
                                 if (string.IsNullOrEmpty(metadataField.Description) && this.CanCalcDescription())
@@ -549,16 +549,16 @@ namespace CyviNix.SyveVio
                                 }
                                 if (this.CanCalcTypeOnServer())
                                 {
-                                    string strs = this.CalcTypeOnServer();
+                                    string typeName = this.CalcTypeOnServer();
                                     // Everything from the first parenthesis on is dropped. For
                                     // example, "varchar(50)" becomes "varchar", and "numeric
                                     // (10,2)" becomes "numeric" after trimming.
-                                    int num = strs.IndexOf('(');
-                                    if (num > -1)
+                                    int bracketIndex = typeName.IndexOf('(');
+                                    if (bracketIndex > -1)
                                     {
-                                        strs = strs.Substring(0, num);
+                                        typeName = typeName.Substring(0, bracketIndex);
                                     }
-                                    metadataField.FieldTypeName = strs.Trim();
+                                    metadataField.FieldTypeName = typeName.Trim();
                                 }
                                 // Each attribute is written only when the subclass reports it can
                                 // supply it, so values from earlier loads survive for attributes
@@ -934,25 +934,25 @@ namespace CyviNix.SyveVio
                 while (!metadataContainer.IsAborting && this.NextRecord())
                 {
                     MetadataType metadataType = this.CalcMetadataObjectType();
-                    string str = this.CalcObjectName();
-                    MetadataObject metadataObject1 = this.Objects.FindItem<MetadataObject>(str, metadataType);
-                    if (metadataObject1 == null)
+                    string objectName = this.CalcObjectName();
+                    MetadataObject metadataObject = this.Objects.FindItem<MetadataObject>(objectName, metadataType);
+                    if (metadataObject == null)
                     {
-                        metadataObject1 = new MetadataObject(this.Objects, metadataType)
+                        metadataObject = new MetadataObject(this.Objects, metadataType)
                         {
-                            Name = str
+                            Name = objectName
                         };
-                        this.Objects.Add(metadataObject1);
+                        this.Objects.Add(metadataObject);
                     }
                     // The system flag is sticky: once set, later records for the same object never
                     // clear it.
-                    metadataObject1.System = (!metadataObject1.System ? this.CalcSystemFlag() : true);
+                    metadataObject.System = (!metadataObject.System ? this.CalcSystemFlag() : true);
                     string description = this.GetDescription();
                     // An empty description from the source leaves any existing description in
                     // place.
                     if (!string.IsNullOrEmpty(description))
                     {
-                        metadataObject1.Description = description;
+                        metadataObject.Description = description;
                     }
                     // The name returned by the subclass is disposed after use, so the object's
                     // setter has to copy it rather than keep the instance.
@@ -960,7 +960,7 @@ namespace CyviNix.SyveVio
                     {
                         if (!MetadataQualifiedName.IsNullOrEmpty(metadataQualifiedName))
                         {
-                            metadataObject1.ReferencedObjectName = metadataQualifiedName;
+                            metadataObject.ReferencedObjectName = metadataQualifiedName;
                         }
                     }
                 }

@@ -401,7 +401,7 @@ namespace CyviNix.SyveVio
 			var result = document.CreateElement(rootElement);
 
 			for (var i = 0; i < _listNames.Count; i++)
-				result.AppendChild(_listNames[i].ToXmlElement(document, itemsName, Constants.ddu));
+				result.AppendChild(_listNames[i].ToXmlElement(document, itemsName, Constants.ItemElementName));
 
 			return result;
 		}
@@ -427,7 +427,7 @@ namespace CyviNix.SyveVio
 					continue;
 
 				var name = new SQLQualifiedName(SQLContext);
-				name.LoadFromXMLNode(nameItem, Constants.ddu);
+				name.LoadFromXMLNode(nameItem, Constants.ItemElementName);
 				Add(name);
 			}
 		}

@@ -682,9 +682,9 @@ namespace CyviNix.SyveVio
         /// <param name="writer">The <see cref="XmlWriter" /> instance.</param>
         internal void WriteXml(XmlWriter writer)
         {
-            writer.WriteStartElement(Constants.ddl);
+            writer.WriteStartElement(Constants.XmlUserQueries);
             {
-                writer.WriteStartElement(Constants.dbt);
+                writer.WriteStartElement(Constants.XmlQueries);
                 {
                     List<MetadataObject> items = this.QueryBuilder.MetadataContainer.Items.GetItems<MetadataObject>(MetadataType.UserQuery);
                     for (int i = 0; i < items.Count; i++)
@@ -709,7 +709,7 @@ namespace CyviNix.SyveVio
             {
                 if (reader.IsStartElement())
                 {
-                    if (reader.LocalName == Constants.ddl)
+                    if (reader.LocalName == Constants.XmlUserQueries)
                     {
                         int oldDepth = reader.Depth;
                         while (reader.Read())
@@ -719,12 +719,12 @@ namespace CyviNix.SyveVio
 
                             if (reader.IsStartElement())
                             {
-                                if (reader.LocalName == Constants.dbt)
+                                if (reader.LocalName == Constants.XmlQueries)
                                 {
                                     int dataBaseDepth = reader.Depth;
                                     while (reader.Read() && reader.Depth > dataBaseDepth)
                                     {
-                                        if (reader.IsStartElement() && reader.LocalName == Constants.strdac)
+                                        if (reader.IsStartElement() && reader.LocalName == Constants.XmlUserQuery)
                                         {
                                             MetadataObject item = new MetadataObject(this.QueryBuilder.MetadataContainer.Items, MetadataType.UserQuery);
                                             item.ReadXMLNode(reader);

@@ -176,8 +176,8 @@ namespace CyviNix.SyveVio
 
                     try
                     {
-                        if (dr[Constants.dbp] != global::System.DBNull.Value)
-                            isFullSource = Convert.ToBoolean(dr[Constants.dbp]);
+                        if (dr[Constants.SchemaIsExpression] != global::System.DBNull.Value)
+                            isFullSource = Convert.ToBoolean(dr[Constants.SchemaIsExpression]);
                     }
                     catch (ArgumentException)
                     {
@@ -189,7 +189,7 @@ namespace CyviNix.SyveVio
                         {
                             try
                             {
-                                this.Name = Convert.ToString(dr[Constants.dbm]);
+                                this.Name = Convert.ToString(dr[Constants.SchemaColumnName]);
                             }
                             catch (ArgumentException)
                             {
@@ -197,7 +197,7 @@ namespace CyviNix.SyveVio
 
                             try
                             {
-                                this.FieldType = Helpers.TypeToDbType(global::System.Type.GetType(Convert.ToString(dr[Constants.dbl]), false));
+                                this.FieldType = Helpers.TypeToDbType(global::System.Type.GetType(Convert.ToString(dr[Constants.SchemaDataType]), false));
                             }
                             catch (ArgumentException)
                             {
@@ -205,7 +205,7 @@ namespace CyviNix.SyveVio
 
                             try
                             {
-                                this.Size = Convert.ToInt32(dr[Constants.dbq]);
+                                this.Size = Convert.ToInt32(dr[Constants.SchemaColumnSize]);
                             }
                             catch (ArgumentException)
                             {
@@ -213,7 +213,7 @@ namespace CyviNix.SyveVio
 
                             try
                             {
-                                this.Precision = Convert.ToInt32(dr[Constants.dbk]);
+                                this.Precision = Convert.ToInt32(dr[Constants.SchemaNumericPrecision]);
                             }
                             catch (ArgumentException)
                             {
@@ -221,7 +221,7 @@ namespace CyviNix.SyveVio
 
                             try
                             {
-                                this.Scale = Convert.ToInt32(dr[Constants.dbo]);
+                                this.Scale = Convert.ToInt32(dr[Constants.SchemaNumericScale]);
                             }
                             catch (ArgumentException)
                             {
@@ -229,7 +229,7 @@ namespace CyviNix.SyveVio
 
                             try
                             {
-                                this.Nullable = Convert.ToInt32(dr[Constants.dbg]) > 0;
+                                this.Nullable = Convert.ToInt32(dr[Constants.SchemaAllowDBNull]) > 0;
                             }
                             catch (ArgumentException)
                             {
@@ -237,7 +237,7 @@ namespace CyviNix.SyveVio
 
                             try
                             {
-                                this.ReadOnly = Convert.ToInt32(dr[Constants.dbr]) > 0;
+                                this.ReadOnly = Convert.ToInt32(dr[Constants.SchemaIsReadOnly]) > 0;
                             }
                             catch (ArgumentException)
                             {
@@ -245,8 +245,8 @@ namespace CyviNix.SyveVio
 
                             try
                             {
-                                if (dr.IsNull(Constants.dbn) == false)
-                                    this.PrimaryKey = Convert.ToBoolean(dr[Constants.dbn]);
+                                if (dr.IsNull(Constants.SchemaIsKey) == false)
+                                    this.PrimaryKey = Convert.ToBoolean(dr[Constants.SchemaIsKey]);
                             }
                             catch (ArgumentException)
                             {
@@ -434,42 +434,42 @@ namespace CyviNix.SyveVio
         {
             writer.WriteStartElement(this.Type.ToString().ToLower());
 
-            writer.WriteAttributeString(Constants.dbx, this.Name);
+            writer.WriteAttributeString(Constants.AttributeNameAttribute, this.Name);
 
             if (!String.IsNullOrEmpty(this.AltName))
-                writer.WriteAttributeString(Constants.dby, this.AltName);
+                writer.WriteAttributeString(Constants.AttributeAltNameAttribute, this.AltName);
 
             if (this.PrimaryKey)
-                writer.WriteAttributeString(Constants.dcf, this.PrimaryKey.ToString(CultureInfo.InvariantCulture));
+                writer.WriteAttributeString(Constants.XmlPrimaryKey, this.PrimaryKey.ToString(CultureInfo.InvariantCulture));
 
             if (!String.IsNullOrEmpty(this.FieldTypeName))
-                writer.WriteAttributeString(Constants.dcc, this.FieldTypeName);
+                writer.WriteAttributeString(Constants.XmlTypeName, this.FieldTypeName);
 
-            writer.WriteAttributeString(Constants.dcd, this.FieldType.ToString());
+            writer.WriteAttributeString(Constants.XmlType, this.FieldType.ToString());
 
             if (this.Size != 0)
-                writer.WriteAttributeString(Constants.dch, this.Size.ToString(CultureInfo.InvariantCulture));
+                writer.WriteAttributeString(Constants.XmlSize, this.Size.ToString(CultureInfo.InvariantCulture));
 
             if (this.Precision != 0)
-                writer.WriteAttributeString(Constants.dci, this.Precision.ToString(CultureInfo.InvariantCulture));
+                writer.WriteAttributeString(Constants.XmlPrecision, this.Precision.ToString(CultureInfo.InvariantCulture));
 
             if (this.Scale != 0)
-                writer.WriteAttributeString(Constants.dce, this.Scale.ToString(CultureInfo.InvariantCulture));
+                writer.WriteAttributeString(Constants.XmlScale, this.Scale.ToString(CultureInfo.InvariantCulture));
 
             if (!this.Nullable)
-                writer.WriteAttributeString(Constants.dcg, this.Nullable.ToString(CultureInfo.InvariantCulture));
+                writer.WriteAttributeString(Constants.XmlNullable, this.Nullable.ToString(CultureInfo.InvariantCulture));
 
             if (this.ReadOnly)
-                writer.WriteAttributeString(Constants.dcj, this.ReadOnly.ToString(CultureInfo.InvariantCulture));
+                writer.WriteAttributeString(Constants.XmlReadOnly, this.ReadOnly.ToString(CultureInfo.InvariantCulture));
 
             if (!String.IsNullOrEmpty(this.Expression))
-                writer.WriteElementString(Constants.dck, this.Expression);
+                writer.WriteElementString(Constants.XmlExpression, this.Expression);
 
             if (!String.IsNullOrEmpty(this.Description))
-                writer.WriteElementString(Constants.dcb, this.Description);
+                writer.WriteElementString(Constants.StringDescription, this.Description);
 
             if (!String.IsNullOrEmpty(this.UserData))
-                writer.WriteElementString(Constants.ddk, this.UserData);
+                writer.WriteElementString(Constants.StringUserData, this.UserData);
 
             writer.WriteEndElement();
         }
@@ -478,25 +478,25 @@ namespace CyviNix.SyveVio
         {
             while (reader.MoveToNextAttribute())
             {
-                if (reader.Name == Constants.dbx)
+                if (reader.Name == Constants.AttributeNameAttribute)
                     this.Name = reader.Value;
-                else if (reader.Name == Constants.dby)
+                else if (reader.Name == Constants.AttributeAltNameAttribute)
                     this.AltName = reader.Value;
-                else if (reader.Name == Constants.dcf)
+                else if (reader.Name == Constants.XmlPrimaryKey)
                     this.PrimaryKey = Boolean.Parse(reader.Value);
-                else if (reader.Name == Constants.dcc)
+                else if (reader.Name == Constants.XmlTypeName)
                     this.FieldTypeName = reader.Value;
-                else if (reader.Name == Constants.dcd)
+                else if (reader.Name == Constants.XmlType)
                     this.FieldType = (System.Data.DbType)Enum.Parse(typeof(System.Data.DbType), reader.Value);
-                else if (reader.Name == Constants.dch)
+                else if (reader.Name == Constants.XmlSize)
                     this.Size = Int64.Parse(reader.Value);
-                else if (reader.Name == Constants.dci)
+                else if (reader.Name == Constants.XmlPrecision)
                     this.Precision = Int32.Parse(reader.Value);
-                else if (reader.Name == Constants.dce)
+                else if (reader.Name == Constants.XmlScale)
                     this.Scale = Int32.Parse(reader.Value);
-                else if (reader.Name == Constants.dcg)
+                else if (reader.Name == Constants.XmlNullable)
                     this.Nullable = Boolean.Parse(reader.Value);
-                else if (reader.Name == Constants.dcj)
+                else if (reader.Name == Constants.XmlReadOnly)
                     this.ReadOnly = Boolean.Parse(reader.Value);
             }
 
@@ -512,11 +512,11 @@ namespace CyviNix.SyveVio
                     {
                         string localName = reader.LocalName;
 
-                        if (localName == Constants.dck)
+                        if (localName == Constants.XmlExpression)
                             this.Expression = reader.ReadString();
-                        else if (localName == Constants.dcb)
+                        else if (localName == Constants.StringDescription)
                             this.Description = reader.ReadString();
-                        else if (localName == Constants.ddk)
+                        else if (localName == Constants.StringUserData)
                             this.UserData = reader.ReadString();
                     }
                 }
