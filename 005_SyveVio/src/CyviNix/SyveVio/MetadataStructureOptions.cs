@@ -18,18 +18,18 @@ namespace CyviNix.SyveVio
 		/// Gets or sets which image is displayed for the server node in the visual designer metadata tree.
 		/// </summary>
 		/// <value>Index of image which is displayed for the server node in the visual designer metadata tree. If there is no image, it is set to -1.</value>
-		[DefaultValue((int) 1)]
+		[DefaultValue(1)]
 		public int ServerImageIndex
 		{
 			get
 			{
-				return (int) serverImageIndex;
+				return serverImageIndex;
 			}
 			set
 			{
 				// This early return keeps a no-op assignment from opening an update region or
 				// reporting a change. Every setter in this class follows the same pattern.
-				if ((int) serverImageIndex == (int) value)
+				if (serverImageIndex == value)
 				{
 					return;
 				}
@@ -59,16 +59,16 @@ namespace CyviNix.SyveVio
 		/// Gets or sets which image is displayed for the database node in the visual designer metadata tree.
 		/// </summary>
 		/// <value>Index of image which is displayed for the database node in the visual designer metadata tree. If there is no image, it is set to -1.</value>
-		[DefaultValue((int) 2)]
+		[DefaultValue(2)]
 		public int DatabaseImageIndex
 		{
 			get
 			{
-				return (int) databaseImageIndex;
+				return databaseImageIndex;
 			}
 			set
 			{
-				if ((int) databaseImageIndex == (int) value)
+				if (databaseImageIndex == value)
 				{
 					return;
 				}
@@ -92,16 +92,16 @@ namespace CyviNix.SyveVio
 		/// Gets or sets which image is displayed for the schema node in the visual designer metadata tree.
 		/// </summary>
 		/// <value>Index of image which is displayed for the schema node in the visual designer metadata tree. If there is no image, it is set to -1.</value>
-		[DefaultValue((int) 3)]
+		[DefaultValue(3)]
 		public int SchemaImageIndex
 		{
 			get
 			{
-				return (int) schemaImageIndex;
+				return schemaImageIndex;
 			}
 			set
 			{
-				if ((int) schemaImageIndex == (int) value)
+				if (schemaImageIndex == value)
 				{
 					return;
 				}
@@ -125,16 +125,16 @@ namespace CyviNix.SyveVio
 		/// Gets or sets which image is displayed for the package node in the visual designer metadata tree.
 		/// </summary>
 		/// <value>Index of image which is displayed for the package node in the visual designer metadata tree. If there is no image, it is set to -1.</value>
-		[DefaultValue((int) 4)]
+		[DefaultValue(4)]
 		public int PackageImageIndex
 		{
 			get
 			{
-				return (int) packageImageIndex;
+				return packageImageIndex;
 			}
 			set
 			{
-				if ((int) packageImageIndex == (int) value)
+				if (packageImageIndex == value)
 				{
 					return;
 				}
@@ -158,16 +158,16 @@ namespace CyviNix.SyveVio
 		/// Gets or sets which image is displayed for the parameter node in the visual designer metadata tree.
 		/// </summary>
 		/// <value>Index of image which is displayed for the parameter node in the visual designer metadata tree. If there is no image, it is set to -1.</value>
-		[DefaultValue((int) 11)]
+		[DefaultValue(11)]
 		public int ParameterImageIndex
 		{
 			get
 			{
-				return (int) parameterImageIndex;
+				return parameterImageIndex;
 			}
 			set
 			{
-				if ((int) parameterImageIndex == (int) value)
+				if (parameterImageIndex == value)
 				{
 					return;
 				}
@@ -191,16 +191,16 @@ namespace CyviNix.SyveVio
 		/// Gets or sets which image is displayed for the foreign key node in the visual designer metadata tree.
 		/// </summary>
 		/// <value>Index of image which is displayed for the foreign key node in the visual designer metadata tree. If there is no image, it is set to -1.</value>
-		[DefaultValue((int) 9)]
+		[DefaultValue(9)]
 		public int ForeignKeyImageIndex
 		{
 			get
 			{
-				return (int) foreignKeyImageIndex;
+				return foreignKeyImageIndex;
 			}
 			set
 			{
-				if ((int) foreignKeyImageIndex == (int) value)
+				if (foreignKeyImageIndex == value)
 				{
 					return;
 				}
@@ -225,21 +225,19 @@ namespace CyviNix.SyveVio
 		/// If <see cref="CyviNix.SyveVio.MetadataStructureOptions.GroupByServers">MetadataStructureOptions.GroupByServers</see> is set to false, objects of all servers are displayed at the same level, without server nodes.
 		/// </summary>
 		/// <value>Indicates whether to group metadata objects by servers in the tree.</value>
-		[DefaultValue((bool) true)]
+		[DefaultValue(true)]
 		[Description("Group objects by servers in the tree.")]
 		public bool GroupByServers
 		{
 			get
 			{
-				return (bool) groupByServers;
+				return groupByServers;
 			}
 			set
 			{
-				bool flag = value;
-				bool flag2 = (bool) groupByServers;
 				// This loop runs at most once, because its body always returns. It acts as an if
 				// that skips a no-op assignment.
-				while (flag == flag2)
+				while (value == groupByServers)
 				{
 					return;
 				}
@@ -264,19 +262,17 @@ namespace CyviNix.SyveVio
 		/// If <see cref="CyviNix.SyveVio.MetadataStructureOptions.GroupByDatabases">MetadataStructureOptions.GroupByDatabases</see> is set to false, objects of all databases are displayed at the same level, without database nodes.
 		/// </summary>
 		/// <value>Indicates whether to group metadata objects by databases in the tree.</value>
-		[DefaultValue((bool) true)]
+		[DefaultValue(true)]
 		[Description("Group objects by databases in the tree.")]
 		public bool GroupByDatabases
 		{
 			get
 			{
-				return (bool) groupByDatabases;
+				return groupByDatabases;
 			}
 			set
 			{
-				bool flag = value;
-				bool flag2 = (bool) groupByDatabases;
-				while (flag == flag2)
+				while (value == groupByDatabases)
 				{
 					return;
 				}
@@ -301,19 +297,17 @@ namespace CyviNix.SyveVio
 		/// If <see cref="CyviNix.SyveVio.MetadataStructureOptions.GroupBySchemas">MetadataStructureOptions.GroupBySchemas</see> is set to false, objects of all schemas are displayed at the same level, without schema nodes.
 		/// </summary>
 		/// <value>Indicates whether to group metadata objects by schemas in the tree.</value>
-		[DefaultValue((bool) true)]
+		[DefaultValue(true)]
 		[Description("Group objects by schemas in the tree.")]
 		public bool GroupBySchemas
 		{
 			get
 			{
-				return (bool) groupBySchemas;
+				return groupBySchemas;
 			}
 			set
 			{
-				bool flag = value;
-				bool flag2 = (bool) groupBySchemas;
-				while (flag == flag2)
+				while (value == groupBySchemas)
 				{
 					return;
 				}
@@ -338,19 +332,17 @@ namespace CyviNix.SyveVio
 		/// If <see cref="CyviNix.SyveVio.MetadataStructureOptions.GroupByTypes">MetadataStructureOptions.GroupByTypes</see> is set to false, objects of all types are displayed at the same level, without type nodes.
 		/// </summary>
 		/// <value>Indicates whether to group metadata objects by types in the tree.</value>
-		[DefaultValue((bool) false)]
+		[DefaultValue(false)]
 		[Description("Group objects by types in the tree.")]
 		public bool GroupByTypes
 		{
 			get
 			{
-				return (bool) groupByTypes;
+				return groupByTypes;
 			}
 			set
 			{
-				bool flag = value;
-				bool flag2 = (bool) groupByTypes;
-				while (flag == flag2)
+				while (value == groupByTypes)
 				{
 					return;
 				}
@@ -374,19 +366,17 @@ namespace CyviNix.SyveVio
 		/// Determines whether to show table fields in the metadata tree.
 		/// </summary>
 		/// <value>true if the table fields will be shown, otherwise false.</value>
-		[DefaultValue((bool) true)]
+		[DefaultValue(true)]
 		[Description("Shows table fields in the tree.")]
 		public bool ShowFields
 		{
 			get
 			{
-				return (bool) showFields;
+				return showFields;
 			}
 			set
 			{
-				bool flag = value;
-				bool flag2 = (bool) showFields;
-				while (flag == flag2)
+				while (value == showFields)
 				{
 					return;
 				}
@@ -410,20 +400,18 @@ namespace CyviNix.SyveVio
 		/// Gets or sets a collection of images used to render the metadata tree in the visual designer.
 		/// </summary>
 		/// <value>An ImageList containing the icons to be used when rendering the tree. You can use standard images set delivered with AQB.</value>
-		[DefaultValue((string) null)]
+		[DefaultValue(null)]
 		public ImageList ImageList
 		{
 			get
 			{
-				return (ImageList) treeImageList;
+				return treeImageList;
 			}
 			set
 			{
-				ImageList imageList = (ImageList) treeImageList;
-				ImageList imageList2 = value;
 				// ImageList equality here is by reference, so assigning the same instance again
 				// does not report a change. This loop runs at most once.
-				while (imageList == imageList2)
+				while (treeImageList == value)
 				{
 					return;
 				}
@@ -448,32 +436,32 @@ namespace CyviNix.SyveVio
 		{
 			// This compares references, not contents. A separate ImageList holding the same images
 			// as the default still counts as non-default.
-			return (object)this.ImageList != (object)QueryBuilder.DefaultImageList;
+			return this.ImageList != QueryBuilder.DefaultImageList;
 		}
 
 		private void ApplyDefaultImageList()
 		{
 			// This goes through the property setter, so it reports a change only when the current
 			// list is a different instance.
-			this.ImageList = (ImageList)QueryBuilder.DefaultImageList;
+			this.ImageList = QueryBuilder.DefaultImageList;
 		}
 
 		/// <summary>
 		/// Gets or sets what image index to show for the user table nodes in the visual designer metadata tree.
 		/// </summary>
 		/// <value>Index of image which is displayed in the visual designer metadata tree to identify user tables. If there is no image, it is set to -1.</value>
-		[DefaultValue((int) 5)]
+		[DefaultValue(5)]
 		public int UserTableImageIndex
 		{
 			get
 			{
-				return (int) userTableImageIndex;
+				return userTableImageIndex;
 			}
 			set
 			{
 				// No range check is made: any int, including -1 for no image or an index past the
 				// end of the list, is stored as given.
-				if ((int) userTableImageIndex == (int) value)
+				if (userTableImageIndex == value)
 				{
 					return;
 				}
@@ -497,18 +485,16 @@ namespace CyviNix.SyveVio
 		/// Gets or sets what image index is displayed for the user view nodes in the visual designer metadata tree.
 		/// </summary>
 		/// <value>Index of image which is displayed in the visual designer metadata tree to identify user views. If there is no image, it is set to -1.</value>
-		[DefaultValue((int) 6)]
+		[DefaultValue(6)]
 		public int UserViewImageIndex
 		{
 			get
 			{
-				return (int) userViewImageIndex;
+				return userViewImageIndex;
 			}
 			set
 			{
-				int num = (int) userViewImageIndex;
-				int num2 = value;
-				while (num == num2)
+				while (userViewImageIndex == value)
 				{
 					return;
 				}
@@ -532,18 +518,16 @@ namespace CyviNix.SyveVio
 		/// Gets or sets what image index is displayed for the user procedure nodes in the visual designer metadata tree.
 		/// </summary>
 		/// <value>Index of image which is displayed in the visual designer metadata tree to identify user procedures. If there is no image, it is set to -1.</value>
-		[DefaultValue((int) 7)]
+		[DefaultValue(7)]
 		public int UserProcedureImageIndex
 		{
 			get
 			{
-				return (int) userProcedureImageIndex;
+				return userProcedureImageIndex;
 			}
 			set
 			{
-				int num = (int) userProcedureImageIndex;
-				int num2 = value;
-				while (num == num2)
+				while (userProcedureImageIndex == value)
 				{
 					return;
 				}
@@ -567,18 +551,16 @@ namespace CyviNix.SyveVio
 		/// Gets or sets what image index is displayed for the user synonym nodes in the visual designer metadata tree.
 		/// </summary>
 		/// <value>Index of image which is displayed in the visual designer metadata tree to identify user synonyms. If there is no image, it is set to -1.</value>
-		[DefaultValue((int) 8)]
+		[DefaultValue(8)]
 		public int UserSynonymImageIndex
 		{
 			get
 			{
-				return (int) userSynonymImageIndex;
+				return userSynonymImageIndex;
 			}
 			set
 			{
-				int num = (int) userSynonymImageIndex;
-				int num2 = value;
-				while (num == num2)
+				while (userSynonymImageIndex == value)
 				{
 					return;
 				}
@@ -602,18 +584,16 @@ namespace CyviNix.SyveVio
 		/// Gets or sets what image index is displayed for the system table nodes in the visual designer metadata tree.
 		/// </summary>
 		/// <value>Index of image which is displayed in the visual designer metadata tree to identify system tables. If there is no image, it is set to -1.</value>
-		[DefaultValue((int) 5)]
+		[DefaultValue(5)]
 		public int SystemTableImageIndex
 		{
 			get
 			{
-				return (int) systemTableImageIndex;
+				return systemTableImageIndex;
 			}
 			set
 			{
-				int num = (int) systemTableImageIndex;
-				int num2 = value;
-				while (num == num2)
+				while (systemTableImageIndex == value)
 				{
 					return;
 				}
@@ -637,18 +617,16 @@ namespace CyviNix.SyveVio
 		/// Gets or sets what image index is displayed for the system view nodes in the visual designer metadata tree.
 		/// </summary>
 		/// <value>Index of image which is displayed in the visual designer metadata tree to identify system views. If there is no image, it is set to -1.</value>
-		[DefaultValue((int) 6)]
+		[DefaultValue(6)]
 		public int SystemViewImageIndex
 		{
 			get
 			{
-				return (int) systemViewImageIndex;
+				return systemViewImageIndex;
 			}
 			set
 			{
-				int num = (int) systemViewImageIndex;
-				int num2 = value;
-				while (num == num2)
+				while (systemViewImageIndex == value)
 				{
 					return;
 				}
@@ -672,18 +650,16 @@ namespace CyviNix.SyveVio
 		/// Gets or sets what image index is displayed for the system procedure nodes in the visual designer metadata tree.
 		/// </summary>
 		/// <value>Index of image which is displayed in the visual designer metadata tree to identify system procedures. If there is no image, it is set to -1.</value>
-		[DefaultValue((int) 7)]
+		[DefaultValue(7)]
 		public int SystemProcedureImageIndex
 		{
 			get
 			{
-				return (int) systemProcedureImageIndex;
+				return systemProcedureImageIndex;
 			}
 			set
 			{
-				int num = (int) systemProcedureImageIndex;
-				int num2 = value;
-				while (num == num2)
+				while (systemProcedureImageIndex == value)
 				{
 					return;
 				}
@@ -707,18 +683,16 @@ namespace CyviNix.SyveVio
 		/// Gets or sets what image index is displayed for the system synonym nodes in the visual designer metadata tree.
 		/// </summary>
 		/// <value>Index of image which is displayed in the visual designer metadata tree to identify system synonyms. If there is no image, it is set to -1.</value>
-		[DefaultValue((int) 8)]
+		[DefaultValue(8)]
 		public int SystemSynonymImageIndex
 		{
 			get
 			{
-				return (int) systemSynonymImageIndex;
+				return systemSynonymImageIndex;
 			}
 			set
 			{
-				int num = (int) systemSynonymImageIndex;
-				int num2 = value;
-				while (num == num2)
+				while (systemSynonymImageIndex == value)
 				{
 					return;
 				}
@@ -742,18 +716,16 @@ namespace CyviNix.SyveVio
 		/// Gets or sets what image index is displayed for the field nodes in the visual designer metadata tree.
 		/// </summary>
 		/// <value>Index of image which is displayed in the visual designer metadata tree to identify fields. If there is no image, it is set to -1.</value>
-		[DefaultValue((int) 11)]
+		[DefaultValue(11)]
 		public int FieldImageIndex
 		{
 			get
 			{
-				return (int) fieldImageIndex;
+				return fieldImageIndex;
 			}
 			set
 			{
-				int num = (int) fieldImageIndex;
-				int num2 = value;
-				while (num == num2)
+				while (fieldImageIndex == value)
 				{
 					return;
 				}
@@ -777,18 +749,16 @@ namespace CyviNix.SyveVio
 		/// Gets or sets what image index is displayed for the primary key nodes in the visual designer metadata tree.
 		/// </summary>
 		/// <value>Index of image which is displayed in the visual designer metadata tree to identify primary keys. If there is no image, it is set to -1.</value>
-		[DefaultValue((int) 10)]
+		[DefaultValue(10)]
 		public int PrimaryKeyImageIndex
 		{
 			get
 			{
-				return (int) primaryKeyImageIndex;
+				return primaryKeyImageIndex;
 			}
 			set
 			{
-				int num = (int) primaryKeyImageIndex;
-				int num2 = value;
-				while (num == num2)
+				while (primaryKeyImageIndex == value)
 				{
 					return;
 				}
@@ -812,18 +782,16 @@ namespace CyviNix.SyveVio
 		/// Gets or sets what image index is displayed for folder nodes in the visual designer metadata tree.
 		/// </summary>
 		/// <value>Index of image which is displayed in the visual designer metadata tree to identify folder objects. If there is no image, it is set to -1.</value>
-		[DefaultValue((int) 13)]
+		[DefaultValue(13)]
 		public int FolderImageIndex
 		{
 			get
 			{
-				return (int) folderImageIndex;
+				return folderImageIndex;
 			}
 			set
 			{
-				int num = (int) folderImageIndex;
-				int num2 = value;
-				while (num == num2)
+				while (folderImageIndex == value)
 				{
 					return;
 				}
@@ -847,22 +815,22 @@ namespace CyviNix.SyveVio
 		/// Gets or sets what text to show for the tables folder node in the visual designer metadata tree.
 		/// </summary>
 		/// <value>A string to be displayed in the metadata tree as a caption for the tables folder node.</value>
-		[DefaultValue((string) "")]
+		[DefaultValue("")]
 		[Description("Default is \"Tables\" or its localized counterpart.")]
 		[Localizable(true)]
 		public string TablesFolderText
 		{
 			get
 			{
-				return (string) tablesFolderText;
+				return tablesFolderText;
 			}
 			set
 			{
 				// String != compares by value, so assigning an equal string from a different
 				// instance does not report a change. Null and the empty string are not equal, so
 				// switching between them does.
-				bool flag = (string) tablesFolderText != value;
-				while (!flag)
+				bool changed = tablesFolderText != value;
+				while (!changed)
 				{
 					return;
 				}
@@ -886,22 +854,22 @@ namespace CyviNix.SyveVio
 		/// Gets or sets what text to show for the views folder node in the visual designer metadata tree.
 		/// </summary>
 		/// <value>A string to be displayed in the metadata tree as a caption for the views folder node.</value>
-		[DefaultValue((string) "")]
+		[DefaultValue("")]
 		[Localizable(true)]
 		[Description("Default is \"Views\" or its localized counterpart.")]
 		public string ViewsFolderText
 		{
 			get
 			{
-				return (string) viewsFolderText;
+				return viewsFolderText;
 			}
 			set
 			{
 				// String != compares by value, so assigning an equal string from a different
 				// instance does not report a change. Null and the empty string are not equal, so
 				// switching between them does.
-				bool flag = (string) viewsFolderText != value;
-				while (!flag)
+				bool changed = viewsFolderText != value;
+				while (!changed)
 				{
 					return;
 				}
@@ -926,21 +894,21 @@ namespace CyviNix.SyveVio
 		/// </summary>
 		/// <value>A string to be displayed in the metadata tree as an caption for the procedures folder node.</value>
 		[Description("Default is \"Procedures\" or its localized counterpart.")]
-		[DefaultValue((string) "")]
+		[DefaultValue("")]
 		[Localizable(true)]
 		public string ProceduresFolderText
 		{
 			get
 			{
-				return (string) proceduresFolderText;
+				return proceduresFolderText;
 			}
 			set
 			{
 				// String != compares by value, so assigning an equal string from a different
 				// instance does not report a change. Null and the empty string are not equal, so
 				// switching between them does.
-				bool flag = (string) proceduresFolderText != value;
-				while (!flag)
+				bool changed = proceduresFolderText != value;
+				while (!changed)
 				{
 					return;
 				}
@@ -966,20 +934,20 @@ namespace CyviNix.SyveVio
 		/// <value>A string to be displayed in the metadata tree as a caption for the synonyms folder node.</value>
 		[Localizable(true)]
 		[Description("Default is \"Synonyms\" or its localized counterpart.")]
-		[DefaultValue((string) "")]
+		[DefaultValue("")]
 		public string SynonymsFolderText
 		{
 			get
 			{
-				return (string) synonymsFolderText;
+				return synonymsFolderText;
 			}
 			set
 			{
 				// String != compares by value, so assigning an equal string from a different
 				// instance does not report a change. Null and the empty string are not equal, so
 				// switching between them does.
-				bool flag = (string) synonymsFolderText != value;
-				while (!flag)
+				bool changed = synonymsFolderText != value;
+				while (!changed)
 				{
 					return;
 				}
@@ -1003,16 +971,16 @@ namespace CyviNix.SyveVio
 		/// Gets or sets which image is displayed in the metadata tree for a virtual object. A virtual object can be created by a LoadVirtualObject event handler when lazy loading is turned on and QueryDesigner.InstantLoad is False.
 		/// </summary>
 		/// <value>Index of image which is displayed for the virtual object node in the visual designer metadata tree. If there is no image, it is set to -1.</value>
-		[DefaultValue((int) 15)]
+		[DefaultValue(15)]
 		public int VirtualObjectImageIndex
 		{
 			get
 			{
-				return (int) virtualObjectImageIndex;
+				return virtualObjectImageIndex;
 			}
 			set
 			{
-				if ((int) virtualObjectImageIndex == (int) value)
+				if (virtualObjectImageIndex == value)
 				{
 					return;
 				}
@@ -1036,16 +1004,16 @@ namespace CyviNix.SyveVio
 		/// Gets or sets which image is displayed in the metadata tree for a virtual field. A virtual field can be created by a LoadVirtualObject event handler when lazy loading is turned on and QueryDesigner.InstantLoad is False.
 		/// </summary>
 		/// <value>Index of image which is displayed for the virtual field node in the visual designer metadata tree. If there is no image, it is set to -1.</value>
-		[DefaultValue((int) 16)]
+		[DefaultValue(16)]
 		public int VirtualFieldImageIndex
 		{
 			get
 			{
-				return (int) virtualFieldImageIndex;
+				return virtualFieldImageIndex;
 			}
 			set
 			{
-				if ((int) virtualFieldImageIndex == (int) value)
+				if (virtualFieldImageIndex == value)
 				{
 					return;
 				}
