@@ -351,7 +351,7 @@ namespace CyviNix.SyveVio
 
                         SQLExpressionOperatorPrefix prefix = new SQLExpressionOperatorPrefix(SQLContext, t.val);
                         a = prefix;
-                        ParseUnaryExpression(out ((SQLExpressionExpressionItem)prefix).LExpression);
+                        ParseUnaryExpression(out prefix.LExpression);
                         break;
                     }
 

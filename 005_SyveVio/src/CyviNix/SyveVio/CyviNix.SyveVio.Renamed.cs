@@ -270,7 +270,7 @@ namespace CyviNix.SyveVio
     public int InsertAfter( SyveVio.QueryBase q )
     {
       int offset = 0;
-      if ( (object)q.ParentQuery != (object)ParentQuery )
+      if ( q.ParentQuery != ParentQuery )
       {
         offset = 1;
         q.ParentQuery = ParentQuery;
@@ -292,9 +292,7 @@ namespace CyviNix.SyveVio
       {
         return;
       }
-      UnionOperator B = UnionOperatorNode;
-      bool A = SubQueryExpression != null && ParentQuery != null && ParentQuery.Items.IndexOf( this ) > 0;
-      B.Visible = A;
+      UnionOperatorNode.Visible = SubQueryExpression != null && ParentQuery != null && ParentQuery.Items.IndexOf( this ) > 0;
       if ( UnionOperatorNode.Visible )
       {
         UnionOperatorNode.Operator = SubQueryExpression.UnionOperator;
@@ -343,7 +341,7 @@ namespace CyviNix.SyveVio
     }
     private void FSetParentQuery( UnionGroup value )
     {
-      if ( (object)FParent == (object)value )
+      if ( FParent == value )
       {
         return;
       }

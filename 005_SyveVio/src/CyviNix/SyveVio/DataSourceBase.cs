@@ -218,8 +218,7 @@ namespace CyviNix.SyveVio
 			{
                 SQLFromSource o = _FromSource.Clone(SQLContext);
 				
-                AstNode res = o;
-                res.Data = this;
+                o.Data = this;
 
                 if (Group != null && Group.LinkCount > 0)
 				{

@@ -478,7 +478,7 @@ namespace CyviNix.SyveVio
 			if (loaded)
 				_loadedTypes |= types;
 			else
-				_loadedTypes = (_loadedTypes & ~(MetadataType)types);
+				_loadedTypes = (_loadedTypes & ~types);
 		}
 
         private void LoadImpl(MetadataType loadTypes, bool defferedLoad, string mask)

@@ -134,9 +134,7 @@ namespace CyviNix.SyveVio
 		public override void Dispose()
 		{
 			_subQuery.Updated -= SubQueryUpdatedHandler;
-			ControlOwner owner=Owner;
-			SubSelectStatementProxy tempThis=this;
-			owner.UnregisterSubQueryProxy(tempThis);
+			Owner.UnregisterSubQueryProxy(this);
 			Helpers.Free(ref _subQuery);
 			base.Dispose();
 		}

@@ -63,7 +63,7 @@ namespace CyviNix.SyveVio
 
     public IEnumerator<FieldInfo> GetEnumerator()
     {
-      return (IEnumerator<FieldInfo>) this.Fields.GetEnumerator();
+      return this.Fields.GetEnumerator();
     }
 
     IEnumerator IEnumerable.GetEnumerator()

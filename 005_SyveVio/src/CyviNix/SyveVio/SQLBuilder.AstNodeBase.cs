@@ -37,7 +37,7 @@ namespace CyviNix.SyveVio
     public virtual void Dispose()
     {
       var children = new ArrayList();
-      this.GetMyChildren((IList) children);
+      this.GetMyChildren(children);
       foreach (object child in children)
         ((AstNodeBase) child).Dispose();
       this.astFieldList = null;
@@ -132,7 +132,7 @@ namespace CyviNix.SyveVio
         if (child == null)
           continue;
         var datasources = new ArrayList();
-        child.GetReferencedDatasourcesRecursive((IList) datasources);
+        child.GetReferencedDatasourcesRecursive(datasources);
         if (datasources.IndexOf(fs) != -1)
         {
           child.Dispose();
@@ -185,7 +185,7 @@ namespace CyviNix.SyveVio
       var children = new ArrayList();
       try
       {
-        this.GetMyChildren((IList) children);
+        this.GetMyChildren(children);
         for (int i = 0; i < children.Count; i++)
         {
           AstNodeBase child = (AstNodeBase) children[i];
@@ -204,7 +204,7 @@ namespace CyviNix.SyveVio
       var children = new ArrayList();
       try
       {
-        this.GetMyChildren((IList) children);
+        this.GetMyChildren(children);
         for (int i = 0; i < children.Count; i++)
           traverseProc((AstNodeBase) children[i]);
         for (int i = 0; i < children.Count; i++)
@@ -221,7 +221,7 @@ namespace CyviNix.SyveVio
       var children = new ArrayList();
       try
       {
-        this.GetMyChildren((IList) children);
+        this.GetMyChildren(children);
         for (int i = 0; i < children.Count; i++)
           list.Add(children[i]);
         for (int i = 0; i < children.Count; i++)
@@ -242,7 +242,7 @@ namespace CyviNix.SyveVio
     {
       var cteList = new ArrayList();
       var fromSourcesList = new ArrayList();
-      this.PrepareAndFixupRecursive((IList) cteList, (IList) fromSourcesList, allowVirtualObjects);
+      this.PrepareAndFixupRecursive(cteList, fromSourcesList, allowVirtualObjects);
     }
 
     public void SimplifyTreeRecursive()
@@ -250,7 +250,7 @@ namespace CyviNix.SyveVio
       var children = new ArrayList();
       try
       {
-        this.GetMyChildren((IList) children);
+        this.GetMyChildren(children);
         for (int i = 0; i < children.Count; i++)
           ((AstNodeBase) children[i]).SimplifyTree();
       }
@@ -266,7 +266,7 @@ namespace CyviNix.SyveVio
       this.MoveSubQueryInProxy(parameter, type);
       try
       {
-        this.GetMyChildren((IList) children);
+        this.GetMyChildren(children);
         for (int i = 0; i < children.Count; i++)
           ((AstNodeBase) children[i]).MoveSubQueryInProxyRecursive(parameter, type);
       }
@@ -279,12 +279,12 @@ namespace CyviNix.SyveVio
     public bool RemoveReferencesToDatasource(SQLFromSource fs)
     {
       var children = new ArrayList();
-      this.GetMyChildren((IList) children);
+      this.GetMyChildren(children);
       foreach (object child in children)
         ((AstNodeBase) child).RemoveReferencesToDatasource(fs);
       this.RemoveReferencesToDatasourceInternal(fs);
       var datasources = new ArrayList();
-      this.GetReferencedDatasourcesRecursive((IList) datasources);
+      this.GetReferencedDatasourcesRecursive(datasources);
       return datasources.IndexOf(fs) == -1;
     }
 
@@ -292,7 +292,7 @@ namespace CyviNix.SyveVio
     {
       this.GetReferencedDatasources(l);
       var children = new ArrayList();
-      this.GetMyChildren((IList) children);
+      this.GetMyChildren(children);
       foreach (object child in children)
         ((AstNodeBase) child).GetReferencedDatasourcesRecursive(l);
     }
@@ -303,7 +303,7 @@ namespace CyviNix.SyveVio
       this.GetReferencedColumns(l);
       try
       {
-        this.GetMyChildren((IList) children);
+        this.GetMyChildren(children);
         foreach (object child in children)
           ((AstNodeBase) child).GetReferencedColumnsRecursive(l);
       }
@@ -324,7 +324,7 @@ namespace CyviNix.SyveVio
         this.RestoreColumnPrefix();
       try
       {
-        this.GetMyChildren((IList) children);
+        this.GetMyChildren(children);
         foreach (object child in children)
           ((AstNodeBase) child).RestoreColumnPrefixRecursive(true);
       }
@@ -343,10 +343,10 @@ namespace CyviNix.SyveVio
     {
       bool replaced = this.ReplaceReferencesToDatasource(fsFrom, fsTo);
       var children = new ArrayList();
-      this.GetMyChildren((IList) children);
+      this.GetMyChildren(children);
       foreach (AstNodeBase child in children)
       {
-        if ((object) child != (object) fsFrom)
+        if (child != fsFrom)
           replaced = child.ReplaceReferencesToDatasourceRecursive(fsFrom, fsTo) | replaced;
       }
       return replaced;

@@ -65,7 +65,7 @@ namespace CyviNix.SyveVio
                     if (!(Datasource is SQLFromFunction && ((SQLFromFunction)Datasource).Name == this))
                     {
 	                    if (Datasource.Alias != null)
-                            AddPrefix((AstToken)Datasource.Alias.Alias.Clone(SQLContext));
+                            AddPrefix(Datasource.Alias.Alias.Clone(SQLContext));
                         else if (Datasource is SQLFromObject)
                         {
 	                        for (var i = 0; i < ((SQLFromObject)Datasource).Name.Count; i++)

@@ -32,16 +32,16 @@ namespace CyviNix.SyveVio
 		{
 			base.BuildSQLDirect(builder, format);
 
-			builder.WriteSymbol((string)"(");
+			builder.WriteSymbol("(");
 			if (Items != null)
 				using (AstNodeWithList L = new AstNodeWithList(SQLContext))
 				{
 					//Note, that 2 symbols is used here to avoid incorrect tabulations.
-					L.AddSymbol((string)",");
+					L.AddSymbol(",");
 					L.AddSpace();
 					Items.BuildList(builder, format, L);
 				}
-			builder.WriteSymbol((string)")");
+			builder.WriteSymbol(")");
 		}
 	}
 
@@ -62,14 +62,14 @@ namespace CyviNix.SyveVio
 		{
 			builder.WriteKeyword("CONVERT");
 
-			builder.WriteSymbol((string)"(");
+			builder.WriteSymbol("(");
 			base.BuildSQLDirect(builder, format);
-			builder.WriteSymbol((string)",");
+			builder.WriteSymbol(",");
 	        builder.Space();
 
 			BuildASTField(CastToType, builder, format);
 
-			builder.WriteSymbol((string)")");
+			builder.WriteSymbol(")");
 		}
 	}
 	
@@ -90,16 +90,16 @@ namespace CyviNix.SyveVio
 		public override void BuildSQLDirect(SQLBuilder builder, SQLBuilderSelectFormat format)
 		{
 
-			builder.WriteSymbol((string)"(");
+			builder.WriteSymbol("(");
 			if (Items != null)
 				using (AstNodeWithList L = new AstNodeWithList(SQLContext))
 				{
-					L.AddSymbol((string)",");
+					L.AddSymbol(",");
 					L.AddSpace();
 					Items.BuildList(builder, format, L);
 				}
 
-			builder.WriteSymbol((string)")");
+			builder.WriteSymbol(")");
 		}
 	}
 
@@ -180,7 +180,7 @@ namespace CyviNix.SyveVio
 		{
 			base.BuildSQLDirect(builder, format);
 
-			builder.WriteSymbol((string)".");
+			builder.WriteSymbol(".");
 
 			BuildASTField(MethodCall, builder, format);
 		}

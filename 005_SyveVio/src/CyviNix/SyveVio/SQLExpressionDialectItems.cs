@@ -23,7 +23,7 @@ namespace CyviNix.SyveVio
 						builder.WriteKeyword(i == 1 ? "FROM" : "FOR");
 						builder.Space();
 					}
-					((AstNode)Params.Items[i]).BuildSQL(builder, format);
+					Params.Items[i].BuildSQL(builder, format);
 				}
 			}
 			builder.WriteSymbol(")");

@@ -32,7 +32,7 @@ namespace CyviNix.SyveVio
 		{
 			if (Datasource != null) {
 				if (Datasource.Alias != null) {
-					AddPrefix((AstToken)Datasource.Alias.Alias.Clone(SQLContext));
+					AddPrefix(Datasource.Alias.Alias.Clone(SQLContext));
 				} else if (Datasource is SQLFromObject) {
 					for (int i = 0; i < ((SQLFromObject)Datasource).Name.Count; i++) {
 						AddPrefix(((SQLFromObject)Datasource).Name[i].Clone(SQLContext));
@@ -66,7 +66,7 @@ namespace CyviNix.SyveVio
 				MetadataField tableField = this.MetadataField;
 				if (tableField != null && builder.ExpandVirtualObjects && tableField.IsVirtual()) {
 					MetadataField mergedField = null;
-					if (Datasource.MetadataObject != null) mergedField = (MetadataField)Datasource.MetadataObject.FindItem<MetadataField>(tableField.Name);
+					if (Datasource.MetadataObject != null) mergedField = Datasource.MetadataObject.FindItem<MetadataField>(tableField.Name);
 					if (mergedField != null && builder.metadataFields.Contains(mergedField)) {
 						throw new QueryBuilderException("Circular dependency of VirtualExpression at: " + mergedField.GetQualifiedNameSQL(null, SQLContext.SQLBuilderExpression));
 					}

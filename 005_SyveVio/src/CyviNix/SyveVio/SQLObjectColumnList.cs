@@ -110,8 +110,8 @@ namespace CyviNix.SyveVio
           break;
         }
 
-        var sfn1 = sqlObjectColumn.Datasource as SQLFromSource;
-        var sfn2 = obj.Datasource as SQLFromSource;
+        var sfn1 = sqlObjectColumn.Datasource;
+        var sfn2 = obj.Datasource;
         if (SQLContext.IsQualifiedNamesEqual(sqlObjectColumn, obj) && sfn1 != null && sfn2 != null)
         {
           var name1 = GetFromSourceName(sfn1);

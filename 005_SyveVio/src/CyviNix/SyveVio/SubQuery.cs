@@ -709,7 +709,7 @@ namespace CyviNix.SyveVio
                 cteItemAST.Name = alias.Clone(this.SQLContext);
 
                 if (subQuery != null)
-                    cteItemAST.SubQuery = (SQLSubSelectStatement)subQuery.Clone(this.SQLContext);
+                    cteItemAST.SubQuery = subQuery.Clone(this.SQLContext);
                 else
                 {
                     SQLSubSelectStatement stmt = new SQLSubSelectStatement(this.SQLContext);
@@ -893,7 +893,7 @@ namespace CyviNix.SyveVio
                 cteItemAST.Name = alias.Clone(this.SQLContext);
 
                 if (subQuery != null)
-                    cteItemAST.SubQuery = (SQLSubSelectStatement)subQuery.Clone(this.SQLContext);
+                    cteItemAST.SubQuery = subQuery.Clone(this.SQLContext);
                 else
                 {
                     SQLSubSelectStatement stmt = new SQLSubSelectStatement(this.SQLContext);

@@ -416,7 +416,7 @@ namespace CyviNix.SyveVio {
         }
 
         public DataSource AddObject(SQLQualifiedName name) {
-            return AddObject(name, (AstTokenIdentifier)null);
+            return AddObject(name, null);
         }
 
         public DataSource AddObject(MetadataObject metadataObject, AstTokenIdentifier alias) {
@@ -453,7 +453,7 @@ namespace CyviNix.SyveVio {
         }
 
         public DataSource AddObjectAt(SQLQualifiedName name, Point pos) {
-            return AddObjectAt(name, pos, (AstTokenIdentifier)null);
+            return AddObjectAt(name, pos, null);
         }
 
         public DataSource AddObjectAt(MetadataObject metadataObject, Point pos, AstTokenIdentifier alias) {
@@ -1167,7 +1167,7 @@ namespace CyviNix.SyveVio {
             SQLWithClauseItem item = (SQLWithClauseItem)((ICustomMenuItem)sender).Tag;
             AstTokenIdentifier cteIdentifier = item.Name;
             using (SQLQualifiedName qualifiedName = new SQLQualifiedName(SQLContext)) {
-                qualifiedName.Add((AstTokenIdentifier)cteIdentifier.Clone(SQLContext));
+                qualifiedName.Add(cteIdentifier.Clone(SQLContext));
                 if (IsUniqueAlias(cteIdentifier)) {
                     AddObject(qualifiedName);
                 } else {

@@ -892,7 +892,7 @@ namespace CyviNix.SyveVio.QueryTransformer
             if (addTemporaryUnion)
                 newQueryBuilder.Query.Add();
 
-            SQLSubSelectStatement currentSelectStatement = (SQLSubSelectStatement)newQueryBuilder.ResultQueryAST.Clone(newQueryBuilder.SQLContext);
+            SQLSubSelectStatement currentSelectStatement = newQueryBuilder.ResultQueryAST.Clone(newQueryBuilder.SQLContext);
 
             // Expand some constants like Access's '*' specifier
             newQueryBuilder.SQLContext.SyntaxProvider.ExpandQueryColumns(currentSelectStatement.FirstUnionSubQuery());
@@ -1402,7 +1402,7 @@ namespace CyviNix.SyveVio.QueryTransformer
                     }
 
                     // Copy result ast, not all SQL
-                    _resultAst = (SQLSubSelectStatement)newQueryBuilder.ResultQueryAST.Clone(QueryBuilder.SQLContext);
+                    _resultAst = newQueryBuilder.ResultQueryAST.Clone(QueryBuilder.SQLContext);
                     ArrayList outputColumnsForPrepare = new ArrayList();
                     ArrayList outputColumnsForFixup = new ArrayList();
 

@@ -110,7 +110,7 @@ namespace CyviNix.SyveVio.QueryTransformer
 		public int IndexOf(SelectedColumn item)
 		{
 			for (int i = 0; i < storage.Count; i++)
-				if ((object)storage[i].Key == (object)item)
+				if (storage[i].Key == item)
 					return i;
 
 			return -1;
@@ -120,7 +120,7 @@ namespace CyviNix.SyveVio.QueryTransformer
 		public int IndexOf(OutputColumn column)
 		{
 			for (int i = 0; i < Count; i++)
-				if ((object)storage[i].Key.Column == (object)column)
+				if (storage[i].Key.Column == column)
 					return i;
 
 			return -1;

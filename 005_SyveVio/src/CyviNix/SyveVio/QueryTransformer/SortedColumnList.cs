@@ -103,7 +103,7 @@ namespace CyviNix.SyveVio.QueryTransformer
         public int IndexOf(OutputColumn column)
         {
             for (int i = 0; i < Count; i++)
-                if ((object)storage[i].Column == (object)column)
+                if (storage[i].Column == column)
                     return i;
 
             return -1;
