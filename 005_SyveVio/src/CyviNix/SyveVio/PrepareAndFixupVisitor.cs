@@ -315,7 +315,7 @@ namespace CyviNix.SyveVio
                 return;
             var sqlContext = databaseObject.SQLContext;
             var syntaxProvider = sqlContext.SyntaxProvider;
-            var flag = true;
+            var canClear = true;
             databaseObject.Datasource = null;
             for (var index = ((VisitContext)param).Children.Count - 1; index >= 0; --index)
             {
@@ -325,20 +325,20 @@ namespace CyviNix.SyveVio
                 if (fromSource is SQLFromObject && ((SQLFromObject)fromSource).Name == databaseObject)
                 {
                     databaseObject.Datasource = fromSource;
-                    flag = false;
+                    canClear = false;
                 }
                 else if (fromSource is SQLFromFunction && ((SQLFromFunction)fromSource).Name == databaseObject)
                 {
                     databaseObject.Datasource = fromSource;
-                    flag = false;
+                    canClear = false;
                 }
-                if (databaseObject.Count == 1 && fromSource.Alias != null && databaseObject[0] is AstTokenIdentifier && (fromSource.Alias.Alias != null && sqlContext.CompareTokens((AstToken) fromSource.Alias.Alias, databaseObject[0]) == 0))
+                if (databaseObject.Count == 1 && fromSource.Alias != null && databaseObject[0] is AstTokenIdentifier && (fromSource.Alias.Alias != null && sqlContext.CompareTokens(fromSource.Alias.Alias, databaseObject[0]) == 0))
                     databaseObject.Datasource = fromSource;
                 else if (fromSource.Alias == null && databaseObject.Count == 1 && (databaseObject[0] is AstTokenIdentifier && fromSource.MetadataObject != null) && (!string.IsNullOrEmpty(fromSource.MetadataObject.AltName) && syntaxProvider.CompareNames(fromSource.MetadataObject.AltName, databaseObject[0]) == 0))
                     databaseObject.Datasource = fromSource;
-                else if (sqlFromObject != null && fromSource.Alias == null && sqlContext.IsObjectNamesEqual(sqlFromObject.Name, (SQLQualifiedName) databaseObject))
+                else if (sqlFromObject != null && fromSource.Alias == null && sqlContext.IsObjectNamesEqual(sqlFromObject.Name, databaseObject))
                     databaseObject.Datasource = fromSource;
-                else if (sqlFromFunction != null && fromSource.Alias == null && sqlContext.IsObjectNamesEqual(sqlFromFunction.Name, (SQLQualifiedName) databaseObject))
+                else if (sqlFromFunction != null && fromSource.Alias == null && sqlContext.IsObjectNamesEqual(sqlFromFunction.Name, databaseObject))
                     databaseObject.Datasource = fromSource;
                 if (databaseObject.Datasource != null)
                     break;
@@ -351,16 +351,16 @@ namespace CyviNix.SyveVio
                     var fromSource = (SQLFromSource)((VisitContext)param).Children[number];
                     var sqlFromObject = fromSource as SQLFromObject;
                     var sqlFromFunction = fromSource as SQLFromFunction;
-                    if (sqlFromObject != null && databaseObject.SQLContext.IsQualifiedNamesEqual(sqlFromObject.Name, (SQLQualifiedName) databaseObject))
+                    if (sqlFromObject != null && databaseObject.SQLContext.IsQualifiedNamesEqual(sqlFromObject.Name, databaseObject))
                         databaseObject.Datasource = fromSource;
-                    else if (sqlFromFunction != null && databaseObject.SQLContext.IsQualifiedNamesEqual(sqlFromFunction.Name, (SQLQualifiedName) databaseObject))
+                    else if (sqlFromFunction != null && databaseObject.SQLContext.IsQualifiedNamesEqual(sqlFromFunction.Name, databaseObject))
                         databaseObject.Datasource = fromSource;
                     if (databaseObject.Datasource != null)
                         break;
                     --number;
                 }
             }
-            if (databaseObject.Datasource != null & flag)
+            if (databaseObject.Datasource != null & canClear)
                 databaseObject.Clear();
         }
 
@@ -385,15 +385,15 @@ namespace CyviNix.SyveVio
                 objectColumn))
                 return;
             objectColumn.Datasource = null;
-            var sqlContext1 = objectColumn.SQLContext;
-            var syntaxProvider = sqlContext1.SyntaxProvider;
-            var ParamObj = (VisitContext)param;
-            for (var index = ParamObj.Children.Count - 1; index >= 0; --index)
+            var sqlContext = objectColumn.SQLContext;
+            var syntaxProvider = sqlContext.SyntaxProvider;
+            var visitContext = (VisitContext)param;
+            for (var index = visitContext.Children.Count - 1; index >= 0; --index)
             {
-                var fromSource = (SQLFromSource)ParamObj.Children[index];
+                var fromSource = (SQLFromSource)visitContext.Children[index];
                 if (objectColumn.Count == 1 & 0 == fromSource.Metadata.Fields.Count)
                     break;
-                if (objectColumn.Count > 1 && fromSource.Alias != null && (objectColumn[objectColumn.Count - 1] is AstTokenIdentifier && sqlContext1.CompareIdentifiers(fromSource.Alias.Alias, (AstTokenIdentifier) objectColumn[objectColumn.Count - 1]) == 0))
+                if (objectColumn.Count > 1 && fromSource.Alias != null && (objectColumn[objectColumn.Count - 1] is AstTokenIdentifier && sqlContext.CompareIdentifiers(fromSource.Alias.Alias, (AstTokenIdentifier) objectColumn[objectColumn.Count - 1]) == 0))
                 {
                     objectColumn.RemoveFirstPrefix();
                     objectColumn.Datasource = fromSource;
@@ -405,13 +405,13 @@ namespace CyviNix.SyveVio
                     objectColumn.Datasource = fromSource;
                     break;
                 }
-                if (fromSource.Alias == null && fromSource is SQLFromObject && (((SQLFromObject)fromSource).Name != null && ((SQLFromObject)fromSource).Name.Count > 0) && (((SQLFromObject)fromSource).Name[0] is AstTokenIdentifier && objectColumn.Count == 2 && (objectColumn[objectColumn.Count - 1] is AstTokenIdentifier && sqlContext1.CompareIdentifiers((AstTokenIdentifier) ((SQLFromObject) fromSource).Name[0], (AstTokenIdentifier) objectColumn[objectColumn.Count - 1]) == 0)))
+                if (fromSource.Alias == null && fromSource is SQLFromObject && (((SQLFromObject)fromSource).Name != null && ((SQLFromObject)fromSource).Name.Count > 0) && (((SQLFromObject)fromSource).Name[0] is AstTokenIdentifier && objectColumn.Count == 2 && (objectColumn[objectColumn.Count - 1] is AstTokenIdentifier && sqlContext.CompareIdentifiers((AstTokenIdentifier) ((SQLFromObject) fromSource).Name[0], (AstTokenIdentifier) objectColumn[objectColumn.Count - 1]) == 0)))
                 {
                     objectColumn.RemoveFirstPrefix();
                     objectColumn.Datasource = fromSource;
                     break;
                 }
-                if (fromSource.Alias == null && fromSource is SQLFromFunction && (((SQLFromFunction)fromSource).Name != null && ((SQLFromFunction)fromSource).Name.Count > 0) && (((SQLFromFunction)fromSource).Name[0] is AstTokenIdentifier && objectColumn.Count == 2 && (objectColumn[objectColumn.Count - 1] is AstTokenIdentifier && sqlContext1.CompareIdentifiers((AstTokenIdentifier) ((SQLFromFunction) fromSource).Name[0], (AstTokenIdentifier) objectColumn[objectColumn.Count - 1]) == 0)))
+                if (fromSource.Alias == null && fromSource is SQLFromFunction && (((SQLFromFunction)fromSource).Name != null && ((SQLFromFunction)fromSource).Name.Count > 0) && (((SQLFromFunction)fromSource).Name[0] is AstTokenIdentifier && objectColumn.Count == 2 && (objectColumn[objectColumn.Count - 1] is AstTokenIdentifier && sqlContext.CompareIdentifiers((AstTokenIdentifier) ((SQLFromFunction) fromSource).Name[0], (AstTokenIdentifier) objectColumn[objectColumn.Count - 1]) == 0)))
                 {
                     objectColumn.RemoveFirstPrefix();
                     objectColumn.Datasource = fromSource;
@@ -427,15 +427,15 @@ namespace CyviNix.SyveVio
                 }
                 if (objectColumn.Count > 1 && fromSource is SQLFromObject && fromSource.Alias == null)
                 {
-                    var num = syntaxProvider.IsColumnOfDBObject(objectColumn, ((SQLFromObject)fromSource).Name);
-                    if (num >= 0)
+                    var prefixCount = syntaxProvider.IsColumnOfDBObject(objectColumn, ((SQLFromObject)fromSource).Name);
+                    if (prefixCount >= 0)
                     {
                         if (objectColumn.DBLink != null)
                         {
-                            --num;
+                            --prefixCount;
                             Helpers.Free(ref objectColumn.DBLink);
                         }
-                        for (var index1 = 0; index1 < num; ++index1)
+                        for (var index1 = 0; index1 < prefixCount; ++index1)
                             objectColumn.RemoveFirstPrefix();
                         objectColumn.Datasource = fromSource;
                         break;
@@ -453,9 +453,9 @@ namespace CyviNix.SyveVio
             }
             if (objectColumn.Datasource == null)
             {
-                for (var Num = ParamObj.Children.Count - 1; Num >= 0; --Num)
+                for (var childIndex = visitContext.Children.Count - 1; childIndex >= 0; --childIndex)
                 {
-                    var fromSource = (SQLFromSource)ParamObj.Children[Num];
+                    var fromSource = (SQLFromSource)visitContext.Children[childIndex];
                     if (objectColumn.Count > 1 && fromSource.Alias != null && (objectColumn[objectColumn.Count - 1] is AstTokenIdentifier && fromSource.MetadataObject != null) && (!string.IsNullOrEmpty(fromSource.MetadataObject.AltName) && string.Equals(fromSource.MetadataObject.AltName, objectColumn[objectColumn.Count - 1].Token, StringComparison.OrdinalIgnoreCase)))
                     {
                         objectColumn.RemoveFirstPrefix();
@@ -463,7 +463,7 @@ namespace CyviNix.SyveVio
                         break;
                     }
                     var sqlFromObject = fromSource as SQLFromObject;
-                    if (fromSource.Alias != null && sqlFromObject != null && (sqlFromObject.Name != null && sqlFromObject.Name.Count > 0) && (sqlFromObject.Name[0] is AstTokenIdentifier && objectColumn.Count == 2 && (objectColumn[objectColumn.Count - 1] is AstTokenIdentifier && sqlContext1.CompareIdentifiers((AstTokenIdentifier) sqlFromObject.Name[0], (AstTokenIdentifier) objectColumn[objectColumn.Count - 1]) == 0)))
+                    if (fromSource.Alias != null && sqlFromObject != null && (sqlFromObject.Name != null && sqlFromObject.Name.Count > 0) && (sqlFromObject.Name[0] is AstTokenIdentifier && objectColumn.Count == 2 && (objectColumn[objectColumn.Count - 1] is AstTokenIdentifier && sqlContext.CompareIdentifiers((AstTokenIdentifier) sqlFromObject.Name[0], (AstTokenIdentifier) objectColumn[objectColumn.Count - 1]) == 0)))
                     {
                         objectColumn.RemoveFirstPrefix();
                         objectColumn.Datasource = fromSource;
@@ -471,10 +471,10 @@ namespace CyviNix.SyveVio
                     }
                     if (objectColumn.Count > 1 && fromSource.Alias != null && sqlFromObject != null)
                     {
-                        var num = syntaxProvider.IsColumnOfDBObject(objectColumn, sqlFromObject.Name);
-                        if (num >= 0)
+                        var prefixCount = syntaxProvider.IsColumnOfDBObject(objectColumn, sqlFromObject.Name);
+                        if (prefixCount >= 0)
                         {
-                            for (var index = 0; index < num; ++index)
+                            for (var index = 0; index < prefixCount; ++index)
                                 objectColumn.RemoveFirstPrefix();
                             Helpers.Free(ref objectColumn.DBLink);
                             objectColumn.DBLink = null;
@@ -486,10 +486,10 @@ namespace CyviNix.SyveVio
             }
             if (objectColumn.Datasource != null)
             {
-                var num = syntaxProvider.FindFieldInMetadata(objectColumn, objectColumn.Datasource.Metadata);
-                if (num != -1)
+                var fieldIndex = syntaxProvider.FindFieldInMetadata(objectColumn, objectColumn.Datasource.Metadata);
+                if (fieldIndex != -1)
                 {
-                    var metadataField = (MetadataField)objectColumn.Datasource.Metadata[num];
+                    var metadataField = (MetadataField)objectColumn.Datasource.Metadata[fieldIndex];
                     var fullName = metadataField.GetSQLQualifiedName(metadataField.Object);
                     try
                     {
@@ -544,8 +544,7 @@ namespace CyviNix.SyveVio
 
         private void DoBinaryOperator(SQLExpressionOperatorBinary binaryOp, object param)
         {
-            var flag = binaryOp.IsLogical();
-            if (!flag)
+            if (!binaryOp.IsLogical())
                 return;
             var notBracedExpr1 = Helpers.ExpressionRemoveBrackets(binaryOp.LExpression);
             var notBracedExpr2 = Helpers.ExpressionRemoveBrackets(binaryOp.RExpression);
@@ -737,7 +736,7 @@ namespace CyviNix.SyveVio
                         if (IsSourceUnprocessed(fromSource))
                         {
                             if (((SQLFromSource)node).JoinOn != null)
-                                nodeChildren.Remove((object)((SQLFromSource)node).JoinOn);
+                                nodeChildren.Remove(((SQLFromSource)node).JoinOn);
                             if (node is SQLFromGroup && ((SQLFromGroup)node).Count > 0)
                             {
                                 for (var i = 0; i < ((SQLFromGroup)node).Count; i++)
@@ -759,7 +758,7 @@ namespace CyviNix.SyveVio
                         {
                             nodeChildren.Clear();
                             if (((SQLFromSource)node).JoinOn != null)
-                                nodeChildren.Add((object)((SQLFromSource)node).JoinOn);
+                                nodeChildren.Add(((SQLFromSource)node).JoinOn);
                         }
                     }
                 }
@@ -973,10 +972,10 @@ namespace CyviNix.SyveVio
         public void FixupInContext(AstNodeBase rootNode, IList cteItems, IList fromItems)
         {
             ClearContext(rootNode);
-            var obj = new VisitContext(null, rootNode);
-            obj.AssignCteItems(cteItems);
-            obj.AssignFromItems(fromItems);
-            Visit(rootNode, obj);
+            var context = new VisitContext(null, rootNode);
+            context.AssignCteItems(cteItems);
+            context.AssignFromItems(fromItems);
+            Visit(rootNode, context);
         }
 
         /// <summary>
@@ -985,8 +984,8 @@ namespace CyviNix.SyveVio
         /// <param name="rootNode">root node of an expression that is inspected</param>
         public void Fixup(AstNodeBase rootNode)
         {
-            var obj = new VisitContext(null, rootNode);
-            Visit(rootNode, obj);
+            var context = new VisitContext(null, rootNode);
+            Visit(rootNode, context);
             FixSourceMetadataObjects();
         }
 
