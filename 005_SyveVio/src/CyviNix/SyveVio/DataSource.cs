@@ -22,10 +22,10 @@ namespace CyviNix.SyveVio
         private ArrayList _selectedFields;
         private MetadataList _deletedFields;
 
-        private int _l;
-        private int _t;
-        private int _w;
-        private int _h;
+        private int _left;
+        private int _top;
+        private int _width;
+        private int _height;
         private bool _collapsed;
 
         /// <summary>
@@ -194,93 +194,93 @@ namespace CyviNix.SyveVio
         private int GetHeight()
         {
             if (DSControl != null)
-                _h = DSControl.Height;
-            return _h;
+                _height = DSControl.Height;
+            return _height;
         }
 
         private int GetLeft()
         {
             if (DSControl != null)
-                _l = DSControl.Left - Query.DesignPane.AutoScrollPosition.X;
-            return _l;
+                _left = DSControl.Left - Query.DesignPane.AutoScrollPosition.X;
+            return _left;
         }
 
         private int GetTop()
         {
             if (DSControl != null)
-                _t = DSControl.Top - Query.DesignPane.AutoScrollPosition.Y;
-            return _t;
+                _top = DSControl.Top - Query.DesignPane.AutoScrollPosition.Y;
+            return _top;
         }
 
         private int GetWidth()
         {
             if (DSControl != null)
-                _w = DSControl.Width;
-            return _w;
+                _width = DSControl.Width;
+            return _width;
         }
 
         private Rectangle GetBounds()
         {
             if (DSControl != null)
             {
-                _l = DSControl.Left - Query.DesignPane.AutoScrollPosition.X;
-                _t = DSControl.Top - Query.DesignPane.AutoScrollPosition.Y;
-                _w = DSControl.Width;
-                _h = DSControl.Height;
+                _left = DSControl.Left - Query.DesignPane.AutoScrollPosition.X;
+                _top = DSControl.Top - Query.DesignPane.AutoScrollPosition.Y;
+                _width = DSControl.Width;
+                _height = DSControl.Height;
             }
-            return new Rectangle(_l, _t, _w, _h);
+            return new Rectangle(_left, _top, _width, _height);
         }
 
 
         private void SetHeight(int value)
         {
-            _h = value;
+            _height = value;
             if (DSControl != null)
-                DSControl.Height = _h;
+                DSControl.Height = _height;
         }
 
         private void SetLeft(int value)
         {
             if (DSControl != null)
             {
-                _l = value + Query.DesignPane.AutoScrollPosition.X;
-                DSControl.Left = _l;
+                _left = value + Query.DesignPane.AutoScrollPosition.X;
+                DSControl.Left = _left;
             }
             else
-                _l = value;
+                _left = value;
         }
 
         private void SetTop(int value)
         {
             if (DSControl != null)
             {
-                _t = value + Query.DesignPane.AutoScrollPosition.Y;
-                DSControl.Top = _t;
+                _top = value + Query.DesignPane.AutoScrollPosition.Y;
+                DSControl.Top = _top;
             }
             else
-                _t = value;
+                _top = value;
         }
 
         private void SetWidth(int value)
         {
-            _w = value;
+            _width = value;
             if (DSControl != null)
-                DSControl.Width = _w;
+                DSControl.Width = _width;
         }
 
         private void SetBounds(Rectangle value)
         {
             if (DSControl != null)
             {
-                _l = value.Left + Query.DesignPane.AutoScrollPosition.X;
-                _t = value.Top + Query.DesignPane.AutoScrollPosition.Y;
-                _w = value.Width;
-                _h = value.Height;
-                DSControl.Bounds = new Rectangle(_l, _t, _w, _h);
+                _left = value.Left + Query.DesignPane.AutoScrollPosition.X;
+                _top = value.Top + Query.DesignPane.AutoScrollPosition.Y;
+                _width = value.Width;
+                _height = value.Height;
+                DSControl.Bounds = new Rectangle(_left, _top, _width, _height);
             }
             else
             {
-                _l = value.Left; _t = value.Top; _w = value.Width; _h = value.Height;
+                _left = value.Left; _top = value.Top; _width = value.Width; _height = value.Height;
             }
         }
 
@@ -363,10 +363,10 @@ namespace CyviNix.SyveVio
         {
             base.SaveControlState(i);
 
-            _l = DSControl.Left;
-            _t = DSControl.Top;
-            _w = DSControl.Width;
-            _h = DSControl.Height;
+            _left = DSControl.Left;
+            _top = DSControl.Top;
+            _width = DSControl.Width;
+            _height = DSControl.Height;
             _collapsed = DSControl.Collapsed;
         }
 
@@ -382,12 +382,12 @@ namespace CyviNix.SyveVio
                 DSControl.ReloadMetadata(SQLContext, FromSource.Metadata);
             }
 
-            if ((_w == 0) && (_h == 0)
-                && (_t == 0) && (_l == 0))
+            if ((_width == 0) && (_height == 0)
+                && (_top == 0) && (_left == 0))
             {
                 DSControl.TuneSize();
-                _w = DSControl.Width;
-                _h = DSControl.Height;
+                _width = DSControl.Width;
+                _height = DSControl.Height;
 
                 Point p = Query.DesignPane.FindPositionForNewDataSource(DSControl);
 
@@ -396,18 +396,18 @@ namespace CyviNix.SyveVio
             }
             else
             {
-                DSControl.Left = _l;
-                DSControl.Top = _t;
-                if ((_w == 0) || (_h == 0))
+                DSControl.Left = _left;
+                DSControl.Top = _top;
+                if ((_width == 0) || (_height == 0))
                 {
                     DSControl.TuneSize();
-                    _w = DSControl.Width;
-                    _h = DSControl.Height;
+                    _width = DSControl.Width;
+                    _height = DSControl.Height;
                 }
                 else
                 {
-                    DSControl.Width = _w;
-                    DSControl.Height = _h;
+                    DSControl.Width = _width;
+                    DSControl.Height = _height;
                 }
 
                 DSControl.Collapsed = _collapsed;
@@ -817,7 +817,7 @@ namespace CyviNix.SyveVio
                     DSControl.SetOptimalHeight();
                 }
                 else
-                    _h = 0;
+                    _height = 0;
 
                 UpdateChecks();
 
