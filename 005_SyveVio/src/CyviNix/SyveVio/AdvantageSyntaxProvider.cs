@@ -283,7 +283,7 @@ namespace CyviNix.SyveVio
 
 			var SQLContext = query.SQLContext;
 
-			var result = (SQLSubSelectStatement)query.Clone(SQLContext);
+			var result = query.Clone(SQLContext);
 			result.RestoreColumnPrefixRecursive(true);
 			if (result.Count > 1 || !(result[0] is SQLSubQuerySelectExpression))
 			{

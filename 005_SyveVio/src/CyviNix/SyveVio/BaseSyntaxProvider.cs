@@ -771,16 +771,10 @@ namespace CyviNix.SyveVio
 		public bool ValidateQuery(string sql, ref string errorInfo)
 		{
 			var scan = CreateScanner();
-			{
-				var withBlock = scan;
-				withBlock.Init(sql);
-			}
+			scan.Init(sql);
 
 			var cntxt = new BaseSQLContext(null);
-			{
-				var withBlock = cntxt;
-				withBlock.SyntaxProvider = this;
-			}
+			cntxt.SyntaxProvider = this;
 
 			var parser = CreateParser(scan, cntxt);
 			parser.AllowEmptySelectList = false;
@@ -867,10 +861,7 @@ namespace CyviNix.SyveVio
 		public BaseParser CreateParser(BaseScanner scanner, BaseSQLContext sqlContext)
 		{
 			BaseParser result = (BaseParser)Activator.CreateInstance(this.GetParserClass(), scanner, sqlContext);
-			{
-				var withBlock = result;
-				ApplyParserParams(withBlock);
-			}
+			ApplyParserParams(result);
 
 			return result;
 		}
@@ -881,10 +872,7 @@ namespace CyviNix.SyveVio
 		public BaseScanner CreateScanner()
 		{
 			BaseScanner result = (BaseScanner)Activator.CreateInstance(this.GetScannerClass());
-			{
-				var withBlock = result;
-				ApplyScannerParams(withBlock);
-			}
+			ApplyScannerParams(result);
 
 			return result;
 		}
@@ -1006,12 +994,12 @@ namespace CyviNix.SyveVio
 							}
 							else
 							{
-								var withBlock = IdentCaseSens;
-								if (withBlock == IdentCaseSensitivity.SensitiveUpperCase)
+								var caseSensitivity = IdentCaseSens;
+								if (caseSensitivity == IdentCaseSensitivity.SensitiveUpperCase)
 								{
 									return token.Token.ToUpper();
 								}
-								else if (withBlock == IdentCaseSensitivity.SensitiveLowerCase)
+								else if (caseSensitivity == IdentCaseSensitivity.SensitiveLowerCase)
 								{
 									return token.Token.ToLower();
 								}
@@ -1041,12 +1029,12 @@ namespace CyviNix.SyveVio
 					{
 						if (token is AstTokenIdentifier && !((AstTokenIdentifier)token).CaseSensitive)
 						{
-							var withBlock = IdentCaseSens;
-							if (withBlock == IdentCaseSensitivity.SensitiveUpperCase)
+							var caseSensitivity = IdentCaseSens;
+							if (caseSensitivity == IdentCaseSensitivity.SensitiveUpperCase)
 							{
 								return token.Token.ToUpper();
 							}
-							else if (withBlock == IdentCaseSensitivity.SensitiveLowerCase)
+							else if (caseSensitivity == IdentCaseSensitivity.SensitiveLowerCase)
 							{
 								return token.Token.ToLower();
 							}
@@ -1271,8 +1259,7 @@ namespace CyviNix.SyveVio
 
 		public virtual bool GetQueryLimits(SQLSubSelectStatement query, out string limitOffset, out string limitCount)
 		{
-			string limitOffsetTemp = null;
-			limitOffset = limitOffsetTemp;
+			limitOffset = null;
 			limitCount = null;
 			return false;
 		}
@@ -1300,15 +1287,14 @@ namespace CyviNix.SyveVio
 			result.Add(unionItem);
 
 			{
-				var withBlock = unionItem;
-				withBlock.SelectItems = new SQLSelectItems(ctx);
-				withBlock.SelectItems.Add(new SQLSelectItemAllColumns(ctx));
+				unionItem.SelectItems = new SQLSelectItems(ctx);
+				unionItem.SelectItems.Add(new SQLSelectItemAllColumns(ctx));
 
 				{
-					var withBlock1 = new SQLFromClause(ctx);
-					withBlock.From = withBlock1;
+					var fromClause = new SQLFromClause(ctx);
+					unionItem.From = fromClause;
 					var fromQuery1 = new SQLFromQuery(ctx);
-					withBlock1.Add(fromQuery1);
+					fromClause.Add(fromQuery1);
 					fromQuery1.SubQuery = query;
 					fromQuery1.Alias = new SQLAliasObjectAlias(ctx);
 					fromQuery1.Alias.Alias = new AstTokenIdentifier(ctx, "__aggregated_query");
@@ -1321,7 +1307,7 @@ namespace CyviNix.SyveVio
 							col.Datasource = fromQuery1;
 						}
 
-						withBlock.OrderBy = queryOrderBy;
+						unionItem.OrderBy = queryOrderBy;
 					}
 				}
 			}
@@ -1497,10 +1483,10 @@ namespace CyviNix.SyveVio
 				return null;
 			}
 
-			var cabsex = Helpers.ExpressionRemoveBrackets(expression) as SQLExpressionCast;
-			if (cabsex is SQLExpressionCast && cabsex.LExpression != null && cabsex.CastToType != null)
+			var castExpression = Helpers.ExpressionRemoveBrackets(expression) as SQLExpressionCast;
+			if (castExpression is SQLExpressionCast && castExpression.LExpression != null && castExpression.CastToType != null)
 			{
-				var q = cabsex.CastToType as SQLTypeStandard;
+				var q = castExpression.CastToType as SQLTypeStandard;
 				if (q != null && q.Tokens != null && q.Tokens.Count == 1)
 				{
 					var s = q.Tokens[0] as AstToken;
@@ -1510,18 +1496,18 @@ namespace CyviNix.SyveVio
 						return null;
 					}
 
-					var cabex2 = Helpers.ExpressionRemoveBrackets(cabsex.LExpression) as SQLExpressionConstant;
-					if (cabex2 == null)
+					var constant = Helpers.ExpressionRemoveBrackets(castExpression.LExpression) as SQLExpressionConstant;
+					if (constant == null)
 					{
 						return null;
 					}
 
-					if (cabex2.Count != 1)
+					if (constant.Count != 1)
 					{
 						return null;
 					}
 
-					var constToken = cabex2[0] as AstTokenString;
+					var constToken = constant[0] as AstTokenString;
 					if (constToken == null)
 					{
 						return null;

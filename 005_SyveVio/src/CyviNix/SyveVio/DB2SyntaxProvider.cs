@@ -225,7 +225,7 @@ namespace CyviNix.SyveVio
 
 			BaseSQLContext context = query.SQLContext;
 
-			SQLSubSelectStatement queryCopy = (SQLSubSelectStatement)query.Clone(context);
+			SQLSubSelectStatement queryCopy = query.Clone(context);
 			query = queryCopy;
 
 			query.RestoreColumnPrefixRecursive(true);

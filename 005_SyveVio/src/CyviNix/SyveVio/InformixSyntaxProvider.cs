@@ -307,7 +307,7 @@ public class InformixSyntaxProvider : BaseSyntaxProvider
 			if (query != null)
 			{
 				// clone query for not to work directly with parsed tree
-				result = (SQLSubSelectStatement)query.Clone(query.SQLContext);
+				result = query.Clone(query.SQLContext);
 			}
 
 			if (result != null)

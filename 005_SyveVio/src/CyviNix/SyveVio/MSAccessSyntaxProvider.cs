@@ -469,7 +469,7 @@ namespace CyviNix.SyveVio
 			SQLSubSelectStatement result = null;
 			if (query != null)
 			{
-				SQLSubSelectStatement clonedQuery = (SQLSubSelectStatement)query.Clone(query.SQLContext);
+				SQLSubSelectStatement clonedQuery = query.Clone(query.SQLContext);
 				SQLSubSelectStatement q = clonedQuery;
 				
 				q.RestoreColumnPrefixRecursive(true);

@@ -97,7 +97,7 @@ namespace CyviNix.SyveVio
             // disable an offset support
             if (query != null)
             {
-                resultQuery = (SQLSubSelectStatement)query.Clone(query.SQLContext);
+                resultQuery = query.Clone(query.SQLContext);
                 resultQuery.RestoreColumnPrefixRecursive(true);
 
                 BaseSQLContext SQLContext = resultQuery.SQLContext;

@@ -560,7 +560,7 @@ namespace CyviNix.SyveVio
 				throw new ArgumentNullException("query");
 
 			var ctx = query.SQLContext;
-			var queryCopy = (SQLSubSelectStatement)query.Clone(ctx);
+			var queryCopy = query.Clone(ctx);
 			query = queryCopy;
 
 			query.RestoreColumnPrefixRecursive(true);

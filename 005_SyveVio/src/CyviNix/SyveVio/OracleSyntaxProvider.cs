@@ -726,7 +726,7 @@ namespace CyviNix.SyveVio
 
             if (query != null)
             {
-                result = (SQLSubSelectStatement)query.Clone(query.SQLContext);
+                result = query.Clone(query.SQLContext);
                 result.RestoreColumnPrefixRecursive(true);
                 var context = result.SQLContext;
 

@@ -260,7 +260,7 @@ namespace CyviNix.SyveVio
                 throw new ArgumentNullException("query");
 
             var sqlContext = query.SQLContext;
-            var result = (SQLSubSelectStatement) query.Clone(sqlContext);
+            var result = query.Clone(sqlContext);
 
             result.RestoreColumnPrefixRecursive(true);
 

@@ -440,7 +440,7 @@ namespace CyviNix.SyveVio
 			return "SELECT " + s + " FROM " + objectExpression + " LIMIT 0";
 		}
 
-		private string IntToStringMySQL0(int value)
+		private string IntToTwoDigitStringMySQL(int value)
 		{
 			var result = value.ToString();
 			while (value != 0)
@@ -459,13 +459,13 @@ namespace CyviNix.SyveVio
 			if (minor > 9 && (minor % 10) == 0)
 				result = result + "." + (value % 10000 / 1000).ToString();
 			else
-				result = result + "." + IntToStringMySQL0(minor);
+				result = result + "." + IntToTwoDigitStringMySQL(minor);
 			if ((value % 100) == 0)
 				return result;
 			if ((value % 100) > 9 && (value % 100) % 10 == 0)
 				result = result + "." + (value % 100 / 10).ToString();
 			else
-				result = result + "." + IntToStringMySQL0(value % 100);
+				result = result + "." + IntToTwoDigitStringMySQL(value % 100);
 			return result;
 		}
 
@@ -517,7 +517,7 @@ namespace CyviNix.SyveVio
 			SQLSubSelectStatement result = null;
 			if (query != null && query.Count == 1 && query[0] is SQLSubQuerySelectExpression)
 			{
-				result = (SQLSubSelectStatement) query.Clone(query.SQLContext);
+				result = query.Clone(query.SQLContext);
 				result.RestoreColumnPrefixRecursive(true);
 				MySQLSubQuerySelectExpressionExtender extender = (MySQLSubQuerySelectExpressionExtender) result[0].Extender;
 				Helpers.Free<SQLLimit>(ref extender.Limit);
