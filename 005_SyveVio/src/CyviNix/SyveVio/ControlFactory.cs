@@ -156,7 +156,7 @@ namespace CyviNix.SyveVio
 
             return queryBuilder.PanesConfigurationOptions.SubQueryTabsVisible
                 ? new QueryTabControl2(queryBuilder)
-                : (ICustomTabControl)new QueryTabControl(queryBuilder);
+                : new QueryTabControl(queryBuilder);
         }
 
         public static IQueryTabPage GetQueryTabPage(QueryBuilder queryBuilder, SubQuery query)
@@ -179,7 +179,7 @@ namespace CyviNix.SyveVio
             }
             return queryBuilder.PanesConfigurationOptions.SubQueryTabsVisible
                 ? new QueryTabPage(queryBuilder, query)
-                : (IQueryTabPage)new SubQueryTabPage(queryBuilder, query);
+                : new SubQueryTabPage(queryBuilder, query);
         }
 
 		public static IDataSourceControl GetDataSourceControl(DataSource owner, IDesignPane designPane)

@@ -204,9 +204,8 @@ namespace CyviNix.SyveVio
 		public void PaintLink(Graphics g)
 		{
             g.SmoothingMode = SmoothingMode.AntiAlias;
-			DataSource r = ownerLink.RightDatasource;
-			DataSource lts = r;
-			if(lts == null || !lts.ControlsCreated || lts.DSControl == null || lts.DSControl.Disposing)
+			DataSource rs = ownerLink.RightDatasource;
+			if(rs == null || !rs.ControlsCreated || rs.DSControl == null || rs.DSControl.Disposing)
 				return;
 
 			DataSource ls = ownerLink.LeftDatasource;
@@ -215,8 +214,8 @@ namespace CyviNix.SyveVio
 
 			Rectangle rect1 = ls.CalcFieldRect(ownerLink.LeftField);
 			rect1 = designPane.GetControl().RectangleToClient(ls.DSControl.RectangleToScreen(rect1));
-			Rectangle rect2 = lts.CalcFieldRect(ownerLink.RightField);
-			rect2 = designPane.GetControl().RectangleToClient(lts.DSControl.RectangleToScreen(rect2));
+			Rectangle rect2 = rs.CalcFieldRect(ownerLink.RightField);
+			rect2 = designPane.GetControl().RectangleToClient(rs.DSControl.RectangleToScreen(rect2));
 			_Recalc(rect1, rect2);
 
             if (ownerLink.QueryBuilder.DesignPaneOptions.LinkStyle == null)

@@ -2228,7 +2228,7 @@ namespace CyviNix.SyveVio
         dialog.Filter = ResourceStrings.GetInternedString("", 58868);
         if (dialog.ShowDialog() == DialogResult.OK)
         {
-          _metadataContainer.ExportToXML(dialog.FileName, (ICollection<MetadataItem>)null);
+          _metadataContainer.ExportToXML(dialog.FileName, null);
           ShowMessageString("Export to XML complete");
         }
       }

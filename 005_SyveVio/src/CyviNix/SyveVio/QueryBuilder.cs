@@ -166,7 +166,7 @@ namespace CyviNix.SyveVio
                 // silently drop a subscriber added concurrently. Combine with a null previous
                 // yields value alone. Adding the same handler twice makes it run twice per raise.
                 System.EventHandler current = this.destroyingHandler ; do
-{ previous = current ; updated = ( System.EventHandler )System.Delegate.Combine( ( System.Delegate )previous ,( System.Delegate )value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.destroyingHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
+{ previous = current ; updated = ( System.EventHandler )System.Delegate.Combine( previous ,value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.destroyingHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
 			}
 			remove
 			{
@@ -178,7 +178,7 @@ namespace CyviNix.SyveVio
                 // handler leaves the field null, so any code raising the event must check for null
                 // before invoking.
                 System.EventHandler current = this.destroyingHandler ; do
-{ previous = current ; updated = ( System.EventHandler )System.Delegate.Remove( ( System.Delegate )previous ,( System.Delegate )value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.destroyingHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
+{ previous = current ; updated = ( System.EventHandler )System.Delegate.Remove( previous ,value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.destroyingHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
 			}
 		}
 
@@ -194,14 +194,14 @@ namespace CyviNix.SyveVio
                 SqlErrorEvenHandler previous ;
                 SqlErrorEvenHandler updated;
                 SqlErrorEvenHandler current = this.sqlErrorHandler ; do
-{ previous = current ; updated = ( SqlErrorEvenHandler )System.Delegate.Combine( ( System.Delegate )previous ,( System.Delegate )value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.sqlErrorHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
+{ previous = current ; updated = ( SqlErrorEvenHandler )System.Delegate.Combine( previous ,value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.sqlErrorHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
 			}
 			remove
 			{
                 SqlErrorEvenHandler previous ;
                 SqlErrorEvenHandler updated;
                 SqlErrorEvenHandler current = this.sqlErrorHandler ; do
-{ previous = current ; updated = ( SqlErrorEvenHandler )System.Delegate.Remove( ( System.Delegate )previous ,( System.Delegate )value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.sqlErrorHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
+{ previous = current ; updated = ( SqlErrorEvenHandler )System.Delegate.Remove( previous ,value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.sqlErrorHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
 			}
 		}
 
@@ -216,14 +216,14 @@ namespace CyviNix.SyveVio
 				DataSourceAddingEventHandler previous ;
                 DataSourceAddingEventHandler updated;
                 DataSourceAddingEventHandler current = this.dataSourceAddingHandler ; do
-{ previous = current ; updated = ( DataSourceAddingEventHandler )System.Delegate.Combine( ( System.Delegate )previous ,( System.Delegate )value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.dataSourceAddingHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
+{ previous = current ; updated = ( DataSourceAddingEventHandler )System.Delegate.Combine( previous ,value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.dataSourceAddingHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
 			}
 			remove
 			{
 				DataSourceAddingEventHandler previous ;
                 DataSourceAddingEventHandler updated;
                 DataSourceAddingEventHandler current = this.dataSourceAddingHandler ; do
-{ previous = current ; updated = ( DataSourceAddingEventHandler )System.Delegate.Remove( ( System.Delegate )previous ,( System.Delegate )value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.dataSourceAddingHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
+{ previous = current ; updated = ( DataSourceAddingEventHandler )System.Delegate.Remove( previous ,value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.dataSourceAddingHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
 			}
 		}
 
@@ -234,14 +234,14 @@ namespace CyviNix.SyveVio
 				DataSourceAddedEventHandler previous ;
                 DataSourceAddedEventHandler updated;
                 DataSourceAddedEventHandler current = this.dataSourceAddedHandler ; do
-{ previous = current ; updated = ( DataSourceAddedEventHandler )System.Delegate.Combine( ( System.Delegate )previous ,( System.Delegate )value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.dataSourceAddedHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
+{ previous = current ; updated = ( DataSourceAddedEventHandler )System.Delegate.Combine( previous ,value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.dataSourceAddedHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
 			}
 			remove
 			{
 				DataSourceAddedEventHandler previous ;
                 DataSourceAddedEventHandler updated;
                 DataSourceAddedEventHandler current = this.dataSourceAddedHandler ; do
-{ previous = current ; updated = ( DataSourceAddedEventHandler )System.Delegate.Remove( ( System.Delegate )previous ,( System.Delegate )value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.dataSourceAddedHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
+{ previous = current ; updated = ( DataSourceAddedEventHandler )System.Delegate.Remove( previous ,value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.dataSourceAddedHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
 			}
 		}
 
@@ -252,14 +252,14 @@ namespace CyviNix.SyveVio
 				DataSourceDeletingEventHandler previous ;
                 DataSourceDeletingEventHandler updated;
                 DataSourceDeletingEventHandler current = this.dataSourceDeletingHandler ; do
-{ previous = current ; updated = ( DataSourceDeletingEventHandler )System.Delegate.Combine( ( System.Delegate )previous ,( System.Delegate )value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.dataSourceDeletingHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
+{ previous = current ; updated = ( DataSourceDeletingEventHandler )System.Delegate.Combine( previous ,value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.dataSourceDeletingHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
 			}
 			remove
 			{
 				DataSourceDeletingEventHandler previous ;
                 DataSourceDeletingEventHandler updated;
                 DataSourceDeletingEventHandler current = this.dataSourceDeletingHandler ; do
-{ previous = current ; updated = ( DataSourceDeletingEventHandler )System.Delegate.Remove( ( System.Delegate )previous ,( System.Delegate )value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.dataSourceDeletingHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
+{ previous = current ; updated = ( DataSourceDeletingEventHandler )System.Delegate.Remove( previous ,value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.dataSourceDeletingHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
 			}
 		}
     
@@ -275,14 +275,14 @@ namespace CyviNix.SyveVio
 				PopupMenuEventHandler previous ;
                 PopupMenuEventHandler updated;
                 PopupMenuEventHandler current = this.popupMenuHandler ; do
-{ previous = current ; updated = ( PopupMenuEventHandler )System.Delegate.Combine( ( System.Delegate )previous ,( System.Delegate )value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.popupMenuHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
+{ previous = current ; updated = ( PopupMenuEventHandler )System.Delegate.Combine( previous ,value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.popupMenuHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
 			}
 			remove
 			{
 				PopupMenuEventHandler previous ;
                 PopupMenuEventHandler updated;
                 PopupMenuEventHandler current = this.popupMenuHandler ; do
-{ previous = current ; updated = ( PopupMenuEventHandler )System.Delegate.Remove( ( System.Delegate )previous ,( System.Delegate )value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.popupMenuHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
+{ previous = current ; updated = ( PopupMenuEventHandler )System.Delegate.Remove( previous ,value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.popupMenuHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
 			}
 		}
 
@@ -297,14 +297,14 @@ namespace CyviNix.SyveVio
 				System.EventHandler previous ;
                 System.EventHandler updated ;
                 System.EventHandler current = this.activeSubQueryChangedHandler ; do
-{ previous = current ; updated = ( System.EventHandler )System.Delegate.Combine( ( System.Delegate )previous ,( System.Delegate )value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.activeSubQueryChangedHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
+{ previous = current ; updated = ( System.EventHandler )System.Delegate.Combine( previous ,value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.activeSubQueryChangedHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
 			}
 			remove
 			{
 				System.EventHandler previous ;
                 System.EventHandler updated ;
                 System.EventHandler current = this.activeSubQueryChangedHandler ; do
-{ previous = current ; updated = ( System.EventHandler )System.Delegate.Remove( ( System.Delegate )previous ,( System.Delegate )value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.activeSubQueryChangedHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
+{ previous = current ; updated = ( System.EventHandler )System.Delegate.Remove( previous ,value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.activeSubQueryChangedHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
 			}
 		}
 
@@ -319,14 +319,14 @@ namespace CyviNix.SyveVio
 				System.EventHandler previous ;
                 System.EventHandler updated ;
                 System.EventHandler current = this.activeUnionSubQueryChangedHandler ; do
-{ previous = current ; updated = ( System.EventHandler )System.Delegate.Combine( ( System.Delegate )previous ,( System.Delegate )value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.activeUnionSubQueryChangedHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
+{ previous = current ; updated = ( System.EventHandler )System.Delegate.Combine( previous ,value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.activeUnionSubQueryChangedHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
 			}
 			remove
 			{
 				System.EventHandler previous ;
                 System.EventHandler updated ;
                 System.EventHandler current = this.activeUnionSubQueryChangedHandler ; do
-{ previous = current ; updated = ( System.EventHandler )System.Delegate.Remove( ( System.Delegate )previous ,( System.Delegate )value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.activeUnionSubQueryChangedHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
+{ previous = current ; updated = ( System.EventHandler )System.Delegate.Remove( previous ,value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.activeUnionSubQueryChangedHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
 			}
 		}
 
@@ -340,14 +340,14 @@ namespace CyviNix.SyveVio
 				System.EventHandler previous ;
                 System.EventHandler updated ;
                 System.EventHandler current = this.sleepChangedHandler ; do
-{ previous = current ; updated = ( System.EventHandler )System.Delegate.Combine( ( System.Delegate )previous ,( System.Delegate )value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.sleepChangedHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
+{ previous = current ; updated = ( System.EventHandler )System.Delegate.Combine( previous ,value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.sleepChangedHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
 			}
 			remove
 			{
 				System.EventHandler previous ;
                 System.EventHandler updated ;
                 System.EventHandler current = this.sleepChangedHandler ; do
-{ previous = current ; updated = ( System.EventHandler )System.Delegate.Remove( ( System.Delegate )previous ,( System.Delegate )value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.sleepChangedHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
+{ previous = current ; updated = ( System.EventHandler )System.Delegate.Remove( previous ,value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.sleepChangedHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
 			}
 		}
 
@@ -362,14 +362,14 @@ namespace CyviNix.SyveVio
 				QueryAwakeEventHandler previous ;
                 QueryAwakeEventHandler updated;
                 QueryAwakeEventHandler current = this.awakeHandler ; do
-{ previous = current ; updated = ( QueryAwakeEventHandler )System.Delegate.Combine( ( System.Delegate )previous ,( System.Delegate )value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.awakeHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
+{ previous = current ; updated = ( QueryAwakeEventHandler )System.Delegate.Combine( previous ,value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.awakeHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
 			}
 			remove
 			{
 				QueryAwakeEventHandler previous ;
                 QueryAwakeEventHandler updated;
                 QueryAwakeEventHandler current = this.awakeHandler ; do
-{ previous = current ; updated = ( QueryAwakeEventHandler )System.Delegate.Remove( ( System.Delegate )previous ,( System.Delegate )value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.awakeHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
+{ previous = current ; updated = ( QueryAwakeEventHandler )System.Delegate.Remove( previous ,value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.awakeHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
 			}
 		}
     
@@ -380,14 +380,14 @@ namespace CyviNix.SyveVio
 				CustomExpressionBuilderEventHandler previous ;
                 CustomExpressionBuilderEventHandler updated;
                 CustomExpressionBuilderEventHandler current = this.customExpressionBuilderHandler ; do
-{ previous = current ; updated = ( CustomExpressionBuilderEventHandler )System.Delegate.Combine( ( System.Delegate )previous ,( System.Delegate )value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.customExpressionBuilderHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
+{ previous = current ; updated = ( CustomExpressionBuilderEventHandler )System.Delegate.Combine( previous ,value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.customExpressionBuilderHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
 			}
 			remove
 			{
 				CustomExpressionBuilderEventHandler previous ;
                 CustomExpressionBuilderEventHandler updated;
                 CustomExpressionBuilderEventHandler current = this.customExpressionBuilderHandler ; do
-{ previous = current ; updated = ( CustomExpressionBuilderEventHandler )System.Delegate.Remove( ( System.Delegate )previous ,( System.Delegate )value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.customExpressionBuilderHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
+{ previous = current ; updated = ( CustomExpressionBuilderEventHandler )System.Delegate.Remove( previous ,value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.customExpressionBuilderHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
 			}
 		}
 
@@ -398,14 +398,14 @@ namespace CyviNix.SyveVio
 				CustomizeDatasourceFieldListEventHandler previous ;
                 CustomizeDatasourceFieldListEventHandler updated;
                 CustomizeDatasourceFieldListEventHandler current = this.customizeDatasourceFieldListHandler ; do
-{ previous = current ; updated = ( CustomizeDatasourceFieldListEventHandler )System.Delegate.Combine( ( System.Delegate )previous ,( System.Delegate )value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.customizeDatasourceFieldListHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
+{ previous = current ; updated = ( CustomizeDatasourceFieldListEventHandler )System.Delegate.Combine( previous ,value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.customizeDatasourceFieldListHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
 			}
 			remove
 			{
 				CustomizeDatasourceFieldListEventHandler previous ;
                 CustomizeDatasourceFieldListEventHandler updated;
                 CustomizeDatasourceFieldListEventHandler current = this.customizeDatasourceFieldListHandler ; do
-{ previous = current ; updated = ( CustomizeDatasourceFieldListEventHandler )System.Delegate.Remove( ( System.Delegate )previous ,( System.Delegate )value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.customizeDatasourceFieldListHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
+{ previous = current ; updated = ( CustomizeDatasourceFieldListEventHandler )System.Delegate.Remove( previous ,value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.customizeDatasourceFieldListHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
 			}
 		}
 
@@ -416,14 +416,14 @@ namespace CyviNix.SyveVio
 				FieldListDrawItemEventHandler previous ;
                 FieldListDrawItemEventHandler updated;
                 FieldListDrawItemEventHandler current = this.fieldListDrawItemHandler ; do
-{ previous = current ; updated = ( FieldListDrawItemEventHandler )System.Delegate.Combine( ( System.Delegate )previous ,( System.Delegate )value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.fieldListDrawItemHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
+{ previous = current ; updated = ( FieldListDrawItemEventHandler )System.Delegate.Combine( previous ,value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.fieldListDrawItemHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
 			}
 			remove
 			{
 				FieldListDrawItemEventHandler previous ;
                 FieldListDrawItemEventHandler updated;
                 FieldListDrawItemEventHandler current = this.fieldListDrawItemHandler ; do
-{ previous = current ; updated = ( FieldListDrawItemEventHandler )System.Delegate.Remove( ( System.Delegate )previous ,( System.Delegate )value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.fieldListDrawItemHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
+{ previous = current ; updated = ( FieldListDrawItemEventHandler )System.Delegate.Remove( previous ,value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.fieldListDrawItemHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
 			}
 		}
     
@@ -434,14 +434,14 @@ namespace CyviNix.SyveVio
 				FocusedDesignPaneControlChangedEventHandler previous ;
                 FocusedDesignPaneControlChangedEventHandler updated;
                 FocusedDesignPaneControlChangedEventHandler current = this.focusedDesignPaneControlChangedHandler ; do
-{ previous = current ; updated = ( FocusedDesignPaneControlChangedEventHandler )System.Delegate.Combine( ( System.Delegate )previous ,( System.Delegate )value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.focusedDesignPaneControlChangedHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
+{ previous = current ; updated = ( FocusedDesignPaneControlChangedEventHandler )System.Delegate.Combine( previous ,value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.focusedDesignPaneControlChangedHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
 			}
 			remove
 			{
 				FocusedDesignPaneControlChangedEventHandler previous ;
                 FocusedDesignPaneControlChangedEventHandler updated;
                 FocusedDesignPaneControlChangedEventHandler current = this.focusedDesignPaneControlChangedHandler ; do
-{ previous = current ; updated = ( FocusedDesignPaneControlChangedEventHandler )System.Delegate.Remove( ( System.Delegate )previous ,( System.Delegate )value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.focusedDesignPaneControlChangedHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
+{ previous = current ; updated = ( FocusedDesignPaneControlChangedEventHandler )System.Delegate.Remove( previous ,value ) ; current = System.Threading.Interlocked.CompareExchange( ref this.focusedDesignPaneControlChangedHandler , updated , previous ) ; } while( !object.ReferenceEquals( current , previous ) );
 			}
 		}
 

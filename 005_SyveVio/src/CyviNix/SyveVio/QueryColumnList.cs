@@ -135,7 +135,7 @@ namespace CyviNix.SyveVio
             switch (i)
             {
                 case 0:
-                    Control result = (ControlFactory.GetQueryColumnListControl(this).GetControl() as Control);
+                    Control result = ControlFactory.GetQueryColumnListControl(this).GetControl();
                     this.UnionSubQuery.UnionPage.PlaceControl(result);
                     controls[i] = (result);
                     return result;
@@ -576,10 +576,10 @@ namespace CyviNix.SyveVio
 
                         // Secondary, try to identify row by column number
                         SQLExpressionConstant constant = (orderByClause[i].Expression as SQLExpressionConstant);
-                        int num;
+                        int columnNumber;
                         // A plain integer constant is read as a 1-based position in the output
                         // columns. Example: "ORDER BY 2" takes output column index 1.
-                        if (item == null && (constant != null) && (constant.Count == 1) && (constant[0] is AstTokenNumber) && int.TryParse(((AstTokenNumber)constant[0]).Token, out num))
+                        if (item == null && (constant != null) && (constant.Count == 1) && (constant[0] is AstTokenNumber) && int.TryParse(((AstTokenNumber)constant[0]).Token, out columnNumber))
                         {
                             using (SQLSubQuerySelectExpression ast = this.UnionSubQuery.ResultQueryAST)
                             {
@@ -589,9 +589,9 @@ namespace CyviNix.SyveVio
                                     // Positions past the end, and also zero or negative numbers,
                                     // find no column; the entry then falls back to the expression
                                     // search below.
-                                    if (statOutColList.Count > num - 1)
+                                    if (statOutColList.Count > columnNumber - 1)
                                     {
-                                        StatisticsOutputColumn soc = statOutColList[num - 1];
+                                        StatisticsOutputColumn soc = statOutColList[columnNumber - 1];
                                         if (soc.QueryColumnListItem != null)
                                         {
                                             item = soc.QueryColumnListItem;

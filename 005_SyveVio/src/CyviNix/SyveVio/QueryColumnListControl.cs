@@ -442,8 +442,7 @@ namespace CyviNix.SyveVio
 
 	    private void EditingControl_MouseUp(object sender, MouseEventArgs e)
 		{
-			MouseButtons button = (MouseButtons)e.Button;
-			if (button == MouseButtons.Right)
+			if (e.Button == MouseButtons.Right)
 			{
 				ICustomContextMenu menu = ControlFactory.GetCustomContextMenu();
 				if (_hasCustomExpressionBuilder && CurrentCell.OwningColumn == _dataGridViewColumnExpression || _dataGridViewOrColumns.Contains(CurrentCell.OwningColumn) && _hasCustomExpressionBuilderForCondition)
@@ -452,7 +451,7 @@ namespace CyviNix.SyveVio
 
 				if (EditingControl is DataGridViewTextBoxEditingControl)
 				{
-					ICustomContextMenuBase editMenu = (ICustomContextMenuBase)menu.AddSubMenu(Helpers.Localizer.GetString("EditSubMenu", Constants.strEditSubMenu));
+					ICustomContextMenuBase editMenu = menu.AddSubMenu(Helpers.Localizer.GetString("EditSubMenu", Constants.strEditSubMenu));
 					editMenu.AddItem(Helpers.Localizer.GetString("menuUndo", Constants.strUndo), EditMenuHandlerUndo, false, ((TextBox)EditingControl).CanUndo, null, null);
 					editMenu.AddSeparator();
 					editMenu.AddItem(Helpers.Localizer.GetString("MenuCut", Constants.strCut), EditMenuHandlerCut, false, ((TextBox)EditingControl).SelectionLength > 0, null, null);
@@ -1260,8 +1259,7 @@ namespace CyviNix.SyveVio
 
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
-			MouseButtons button = (MouseButtons)e.Button;
-			if (button == MouseButtons.Left)
+			if (e.Button == MouseButtons.Left)
 			{
 				this.tRectLDragBox = Rectangle.Empty;
 				DataGridView.HitTestInfo hittest = HitTest(e.X, e.Y);
@@ -1309,8 +1307,7 @@ namespace CyviNix.SyveVio
 		}
 		protected override void OnMouseMove(MouseEventArgs e)
 		{
-			MouseButtons mousebButtons = (MouseButtons)e.Button;
-			if (mousebButtons == MouseButtons.Left)
+			if (e.Button == MouseButtons.Left)
 			{
 				if (this.tRectLDragBox != Rectangle.Empty)
 				{
@@ -1349,18 +1346,18 @@ namespace CyviNix.SyveVio
 				if (e.Data.GetDataPresent(typeof(int)))
 				{
 					Point p = PointToClient(new Point(e.X, e.Y));
-					int msorw = (int)e.Data.GetData(typeof(int));
-					int mtorw = HitTest(p.X, p.Y).RowIndex;
+					int sourceRow = (int)e.Data.GetData(typeof(int));
+					int targetRow = HitTest(p.X, p.Y).RowIndex;
 					// show graph
-					if ((msorw >= 0 && msorw < QueryColumnList.Count - 1) && (mtorw < QueryColumnList.Count && mtorw != -1) && mtorw != msorw)
+					if ((sourceRow >= 0 && sourceRow < QueryColumnList.Count - 1) && (targetRow < QueryColumnList.Count && targetRow != -1) && targetRow != sourceRow)
 					{
 						e.Effect = DragDropEffects.Move;
 						// draw arrow for inserting after elements
 						Rectangle rect = new Rectangle();
-						if (mtorw >= 0 && mtorw < msorw)
+						if (targetRow >= 0 && targetRow < sourceRow)
 						{
-							rect = GetRowDisplayRectangle(mtorw, true);
-							if (mtorw == (msorw - 1))
+							rect = GetRowDisplayRectangle(targetRow, true);
+							if (targetRow == (sourceRow - 1))
 								rect.Y -= 1;
 							else if (p.Y < (rect.Top + rect.Height / 2))
 								rect.Y -= 1;
@@ -1368,10 +1365,10 @@ namespace CyviNix.SyveVio
 								rect.Y += rect.Height - 1;
 							rect.Height = 2;
 						}
-						else if (mtorw < QueryColumnList.Count - 1 && mtorw > msorw)
+						else if (targetRow < QueryColumnList.Count - 1 && targetRow > sourceRow)
 						{
-							rect = GetRowDisplayRectangle(mtorw, true);
-							if (mtorw == (msorw + 1))
+							rect = GetRowDisplayRectangle(targetRow, true);
+							if (targetRow == (sourceRow + 1))
 								rect.Y += rect.Height - 1;
 							else if (p.Y < (rect.Top + rect.Height / 2))
 								rect.Y -= 1;
@@ -1484,28 +1481,28 @@ namespace CyviNix.SyveVio
 			else if (e.Data.GetDataPresent(typeof(int)))
 			{
 				Point p = PointToClient(new Point(e.X, e.Y));
-				int msorw = (int)e.Data.GetData(typeof(int));
-				int mtorw = HitTest(p.X, p.Y).RowIndex;
-				if ((msorw >= 0 && msorw < QueryColumnList.Count - 1) && (mtorw < QueryColumnList.Count - 1 && mtorw != -1) && mtorw != msorw)
+				int sourceRow = (int)e.Data.GetData(typeof(int));
+				int targetRow = HitTest(p.X, p.Y).RowIndex;
+				if ((sourceRow >= 0 && sourceRow < QueryColumnList.Count - 1) && (targetRow < QueryColumnList.Count - 1 && targetRow != -1) && targetRow != sourceRow)
 				{
 					e.Effect = DragDropEffects.Move;
 					Rectangle rect;
-					if (mtorw >= 0 && mtorw < msorw)
+					if (targetRow >= 0 && targetRow < sourceRow)
 					{
-						rect = GetRowDisplayRectangle(mtorw, true);
-						if (mtorw < (msorw - 1) && p.Y >= (rect.Top + rect.Height / 2))
-							mtorw++;
+						rect = GetRowDisplayRectangle(targetRow, true);
+						if (targetRow < (sourceRow - 1) && p.Y >= (rect.Top + rect.Height / 2))
+							targetRow++;
 					}
-					else if (mtorw < QueryColumnList.Count - 1 && mtorw > msorw)
+					else if (targetRow < QueryColumnList.Count - 1 && targetRow > sourceRow)
 					{
-						rect = GetRowDisplayRectangle(mtorw, true);
-						if (mtorw > (msorw + 1) && p.Y < (rect.Top + rect.Height / 2))
-							mtorw--;
+						rect = GetRowDisplayRectangle(targetRow, true);
+						if (targetRow > (sourceRow + 1) && p.Y < (rect.Top + rect.Height / 2))
+							targetRow--;
 					}
 				}
                 ((IQueryColumnListControl)this).BeforeQueryColumnListChanges();
-				QueryColumnList.Move(msorw, mtorw);
-				QueryColumnList.QueryColumnListControl.SetCurrentCell(QueryColumnList.QueryColumnListControl.CurrentColumn, mtorw);
+				QueryColumnList.Move(sourceRow, targetRow);
+				QueryColumnList.QueryColumnListControl.SetCurrentCell(QueryColumnList.QueryColumnListControl.CurrentColumn, targetRow);
                 ((IQueryColumnListControl)this).AfterQueryColumnListChanges();
 				if (!_rectDrag.IsEmpty)
 				{

@@ -2749,7 +2749,7 @@ namespace CyviNix.SyveVio
             }
             else if (this.IsValueInSet(expStrOrg))
             {
-                var ast = (SQLExpressionItem)this.SQLContext.ParseLogicalExpression(expStrOrg, false, false);
+                var ast = this.SQLContext.ParseLogicalExpression(expStrOrg, false, false);
                 if (ast is SQLExpressionInSet)
                 {
                     var exList = ((SQLExpressionInSet)ast).SetItems;

@@ -129,7 +129,7 @@ namespace CyviNix.SyveVio
 			else
 				noneRadioButton.Checked = true;
 
-			extender = (AdvantageSubQuerySelectExpressionExtender)((AstNode)selectExpression).Extender;
+			extender = (AdvantageSubQuerySelectExpressionExtender)selectExpression.Extender;
 
 			if (extender.Top is SQLSubQueryTopPercent)
 			{

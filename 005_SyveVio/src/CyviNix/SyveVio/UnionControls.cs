@@ -333,7 +333,7 @@ namespace CyviNix.SyveVio
             var menu = ControlFactory.GetCustomContextMenu();
             _qb.QueryBuilder.SyntaxProvider.GetUnionOperatorList(operators);
             for (var j = 0; j < operators.Count; j++)
-                menu.AddItem(operators[j], _qb.OnMenuItemClicked, op == operators[j].ToUpper(), true, (Image)null, null);
+                menu.AddItem(operators[j], _qb.OnMenuItemClicked, op == operators[j].ToUpper(), true, null, null);
 
             return menu;
         }
