@@ -580,11 +580,11 @@ namespace CyviNix.SyveVio
 
             switch (m.Msg)
             {
-                case 0xa1:
+                case Win32.WM_NCLBUTTONDOWN:
                     //mouse down on title bar
                     this.TakeFocus();
                     break;
-                case 0xa3:
+                case Win32.WM_NCLBUTTONDBLCLK:
                     {
                         // double click on title bar
                         DataSourceQuery dataSourceQuery = this.dataSource as DataSourceQuery;
@@ -599,7 +599,7 @@ namespace CyviNix.SyveVio
                             return;
                         }
                     }
-                case 0xa5:
+                case Win32.WM_NCRBUTTONUP:
                     {
                         // Handles opening of the DS context menu.
                         ICustomContextMenu menu = dataSource.GetPopupMenu();

@@ -139,11 +139,11 @@ namespace CyviNix.SyveVio
 				e.Effect = DragDropEffects.None;
 			else if (dataSourceFieldList != null && dataSourceFieldList.DataSourceControl.DesignPane == DataSourceControl.DesignPane)
 			{
-				int num = IndexFromPoint(PointToClient(new Point(e.X, e.Y)));
+				int targetIndex = IndexFromPoint(PointToClient(new Point(e.X, e.Y)));
 
-				if (num != -1)
+				if (targetIndex != -1)
 				{
-					MetadataField metadataField = ((TextAndObject<MetadataField>)Items[num]).obj;
+					MetadataField metadataField = ((TextAndObject<MetadataField>)Items[targetIndex]).obj;
 
 					DataSource dataSource = DataSourceControl.DataSource;
 					int selectedIndex = dataSourceFieldList.SelectedIndex;
@@ -173,32 +173,32 @@ namespace CyviNix.SyveVio
 					    else
 					        metadataForeignKey = null;
 
-						bool flag = DataSourceControl.DataSource.Query.FindLink(dataSource2, metadataField2.Name, dataSource, metadataField.Name) == null &&
+						bool canLink = DataSourceControl.DataSource.Query.FindLink(dataSource2, metadataField2.Name, dataSource, metadataField.Name) == null &&
 									DataSourceControl.DataSource.Query.FindLink(dataSource, metadataField.Name, dataSource2, metadataField2.Name) == null;
 
-						if (flag)
+						if (canLink)
 						{
-							flag = (DataSourceControl.DataSource.QueryBuilder.BehaviorOptions.LinkManipulations == LinkManipulations.Allow)
+							canLink = (DataSourceControl.DataSource.QueryBuilder.BehaviorOptions.LinkManipulations == LinkManipulations.Allow)
 							        || (DataSourceControl.DataSource.QueryBuilder.BehaviorOptions.LinkManipulations == LinkManipulations.AllowForeignKeysOnly && metadataForeignKey != null);
 						}
 
-						if (flag && DataSourceControl.DataSource.QueryBuilder.BehaviorOptions.LinkManipulations == LinkManipulations.LinkCompatibleTypesOnly)
+						if (canLink && DataSourceControl.DataSource.QueryBuilder.BehaviorOptions.LinkManipulations == LinkManipulations.LinkCompatibleTypesOnly)
 						{
-							flag = metadataField2.FieldType == metadataField.FieldType;
+							canLink = metadataField2.FieldType == metadataField.FieldType;
 						}
 
-						if (flag)
+						if (canLink)
 						{
 							bool cancel = false;
 							DataSourceControl.DataSource.QueryBuilder.FireLinkDragOverEvent(dataSource2, metadataField2, dataSource, metadataField, metadataForeignKey, ref cancel);
 
 							if (cancel)
 							{
-								flag = false;
+								canLink = false;
 							}
 						}
 
-						e.Effect = (flag ? DragDropEffects.Link : DragDropEffects.None);
+						e.Effect = (canLink ? DragDropEffects.Link : DragDropEffects.None);
 					}
 					else
 						e.Effect = DragDropEffects.None;
@@ -333,10 +333,10 @@ namespace CyviNix.SyveVio
 			}
 			if (dataSourceFieldList != null && dataSourceFieldList.DataSourceControl.DesignPane == DataSourceControl.DesignPane && dataSourceFieldList != this)
 			{
-				int num = IndexFromPoint(PointToClient(new Point(e.X, e.Y)));
-				if (num != -1)
+				int targetIndex = IndexFromPoint(PointToClient(new Point(e.X, e.Y)));
+				if (targetIndex != -1)
 				{
-					MetadataField metadataField = ((TextAndObject<MetadataField>)Items[num]).obj;
+					MetadataField metadataField = ((TextAndObject<MetadataField>)Items[targetIndex]).obj;
 
 					DataSource dataSource = DataSourceControl.DataSource;
 					int selectedIndex = dataSourceFieldList.SelectedIndex;
@@ -367,20 +367,20 @@ namespace CyviNix.SyveVio
 					    else
 					        metadataForeignKey = null;
 
-						bool flag = DataSourceControl.DataSource.Query.FindLink(dataSource2, metadataField2.Name, dataSource, metadataField.Name) == null &&
+						bool canLink = DataSourceControl.DataSource.Query.FindLink(dataSource2, metadataField2.Name, dataSource, metadataField.Name) == null &&
 									DataSourceControl.DataSource.Query.FindLink(dataSource, metadataField.Name, dataSource2, metadataField2.Name) == null;
-						if (flag)
+						if (canLink)
 						{
-							flag = DataSourceControl.DataSource.QueryBuilder.BehaviorOptions.LinkManipulations == LinkManipulations.Allow
+							canLink = DataSourceControl.DataSource.QueryBuilder.BehaviorOptions.LinkManipulations == LinkManipulations.Allow
 							       || (DataSourceControl.DataSource.QueryBuilder.BehaviorOptions.LinkManipulations == LinkManipulations.AllowForeignKeysOnly && metadataForeignKey != null);
 						}
 
-						if (flag && DataSourceControl.DataSource.QueryBuilder.BehaviorOptions.LinkManipulations == LinkManipulations.LinkCompatibleTypesOnly)
+						if (canLink && DataSourceControl.DataSource.QueryBuilder.BehaviorOptions.LinkManipulations == LinkManipulations.LinkCompatibleTypesOnly)
 						{
-							flag = metadataField2.FieldType == metadataField.FieldType;
+							canLink = metadataField2.FieldType == metadataField.FieldType;
 						}
 
-						if (flag)
+						if (canLink)
 						{
 							bool cancel = false;
 							DataSourceControl.DataSource.QueryBuilder.FireLinkCreatingEvent(dataSource2, metadataField2, dataSource, metadataField, metadataForeignKey, ref cancel);
@@ -404,7 +404,7 @@ namespace CyviNix.SyveVio
 		{
 			switch (msg.Msg)
 			{
-				case 277:
+				case Win32.WM_VSCROLL:
 				{
 					if (DataSourceControl != null)
 					{
@@ -415,7 +415,7 @@ namespace CyviNix.SyveVio
 					}
 					break;
 				}
-				case 513:
+				case Win32.WM_LBUTTONDOWN:
 				{
 					if (Disposing)
 						return;
@@ -431,12 +431,12 @@ namespace CyviNix.SyveVio
 						Focus();
 					break;
 				}
-				case 258:
+				case Win32.WM_CHAR:
 					if (msg.WParam.ToInt32() == 32)
 						return;
 					else
 						break;
-				case 515:
+				case Win32.WM_LBUTTONDBLCLK:
 				{
 					if(this.SelectedItem == null)
 						return;
@@ -454,15 +454,15 @@ namespace CyviNix.SyveVio
 					dataSource.QueryBuilder.FireDataSourceFieldAddedEvent(dataSource, metadataField, queryColumnListItem);
 					return;
 				}
-				case 256:
+				case Win32.WM_KEYDOWN:
 					
-					if (msg.WParam.ToInt32() == 46 && DataSourceControl.ContainsFocus)
+					if (msg.WParam.ToInt32() == Win32.VK_DELETE && DataSourceControl.ContainsFocus)
 					{
 						DataSourceControl.Close();
 						return;
 					}
 
-					if (msg.WParam.ToInt32() == 32 || msg.WParam.ToInt32() == 13)
+					if (msg.WParam.ToInt32() == Win32.VK_SPACE || msg.WParam.ToInt32() == Win32.VK_RETURN)
 					{
 					    if (SelectedIndex == -1)
 					        return;
@@ -483,7 +483,7 @@ namespace CyviNix.SyveVio
 					    return;
 					}
 
-					if (msg.WParam.ToInt32() != 38 && msg.WParam.ToInt32() != 40)
+					if (msg.WParam.ToInt32() != Win32.VK_UP && msg.WParam.ToInt32() != Win32.VK_DOWN)
 						return;
 
 					break;
@@ -647,7 +647,7 @@ namespace CyviNix.SyveVio
                 }
 
                 // behavior
-                TextFormatFlags behaviorFlags = (TextFormatFlags)flags;
+                TextFormatFlags behaviorFlags = flags;
                 Rectangle columnArea = bounds;
 
                 // remove padding except for Italic style, because style clips right part
@@ -754,7 +754,7 @@ namespace CyviNix.SyveVio
             Color color = (state & DrawItemState.Selected) == DrawItemState.Selected ?
                                                                 SystemColors.HighlightText : options.Color;
 
-            TextFormatFlags behaviorFlags = (TextFormatFlags)flags;
+            TextFormatFlags behaviorFlags = flags;
             if ((options.FontStyle & FontStyle.Italic) != FontStyle.Italic)
                 behaviorFlags |= TextFormatFlags.NoPadding;
 
@@ -806,7 +806,7 @@ namespace CyviNix.SyveVio
             Color color = (state & DrawItemState.Selected) == DrawItemState.Selected ?
                                                                 SystemColors.HighlightText : options.Color;
 
-            TextFormatFlags behaviorFlags = (TextFormatFlags)flags;
+            TextFormatFlags behaviorFlags = flags;
             if ((options.FontStyle & FontStyle.Italic) != FontStyle.Italic)
                 behaviorFlags |= TextFormatFlags.NoPadding;
 

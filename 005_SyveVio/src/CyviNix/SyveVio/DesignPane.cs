@@ -815,7 +815,7 @@ namespace CyviNix.SyveVio
         /// <param name="msg">The Windows message to process.</param>
         protected override void WndProc(ref Message msg)
         {
-            if (msg.Msg == 0x0201) // WM_LBUTTONDOWN
+            if (msg.Msg == Win32.WM_LBUTTONDOWN)
             {
                 if (!this.QueryBuilder.Focused)
                 {
