@@ -12,11 +12,11 @@ namespace CyviNix.SyveVio
 	public abstract class BaseMetadataProvider : Component
 	{
 
-		private bool __connected;
+		private bool _connected;
 
 		private readonly ArrayList internalConnectionObjects = new ArrayList();
 		
-		private int __CommandTimeout = 30;
+		private int _commandTimeout = 30;
 
 		protected BaseMetadataProvider()
 		{
@@ -53,17 +53,17 @@ namespace CyviNix.SyveVio
 
 		protected virtual bool IsConnected()
 		{
-			return __connected;
+			return _connected;
 		}
 
 		protected virtual void DoConnect()
 		{
-			__connected = true;
+			_connected = true;
 		}
 
 		protected virtual void DoDisconnect()
 		{
-			__connected = false;
+			_connected = false;
 		}
 
 		protected virtual void CheckConnectionSet()
@@ -101,9 +101,7 @@ namespace CyviNix.SyveVio
 			IDataReader result = null;
 			try
 			{
-				var ssql = sql;
-				var soly = schemaOnly;
-				DoBeforeSqlExec(ssql, soly);
+				DoBeforeSqlExec(sql, schemaOnly);
 				result = PrepareSQLDatasetInternal(sql, schemaOnly);
 				DoAfterSqlExec(sql, schemaOnly);
 			}
@@ -201,9 +199,7 @@ namespace CyviNix.SyveVio
 
 			try
 			{
-				var ssql = sql;
-				var soly = false;
-				DoBeforeSqlExec(ssql, soly);
+				DoBeforeSqlExec(sql, false);
 				ExecSQLInternal(sql);
 				DoAfterSqlExec(sql, false);
 			}
@@ -393,11 +389,11 @@ namespace CyviNix.SyveVio
 		{
 			get
 			{
-				return __CommandTimeout;
+				return _commandTimeout;
 			}
 			set
 			{
-				__CommandTimeout = value;
+				_commandTimeout = value;
 			}
 		}
 		
@@ -418,12 +414,11 @@ namespace CyviNix.SyveVio
 		private void FillMetadataFieldFromDataRow(DataRow row, MetadataField metadataField, MetadataLoadingOptions loadingOptions)
 		{
 			{
-				var withBlock = metadataField;
-				withBlock.Name = System.Convert.ToString(row["ColumnName"]);
-				withBlock.FieldType = Helpers.TypeToDbType(System.Type.GetType(System.Convert.ToString(row["DataType"]), false, false));
-				if ((withBlock.Size == 0))
+				metadataField.Name = System.Convert.ToString(row["ColumnName"]);
+				metadataField.FieldType = Helpers.TypeToDbType(System.Type.GetType(System.Convert.ToString(row["DataType"]), false, false));
+				if ((metadataField.Size == 0))
 				{
-					withBlock.Size = System.Convert.ToInt64(row["ColumnSize"]);
+					metadataField.Size = System.Convert.ToInt64(row["ColumnSize"]);
 				}
 
 				if (!loadingOptions.IgnoreNumericPrecisionForNonNumericTypes || Helpers.NumericTypes.Contains(metadataField.FieldType))

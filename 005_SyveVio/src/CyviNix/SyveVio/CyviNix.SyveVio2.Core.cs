@@ -7,25 +7,23 @@ namespace CyviNix.SyveVio {
   /// </summary>
   public static partial class LoadMetadataHelpers
   {
-    private delegate T0 ResultFactory<out T0>();
+    private delegate T ResultFactory<out T>();
 
     private sealed partial class MetadataLoader
     {
       internal bool TryLoadProcedures(string levelField, string prefix)
       {
-        string text = "";
-        bool flag = Metadata.SQLContext.IsTableExists(prefix + "ROUTINE_PARAMETERS");
-        if (flag) {
-          bool flag2 = Metadata.SQLContext.IsTableExists(prefix + "Parameters");
-          if (flag2) {
-            text = "SELECT " + prefix + "Routines.SPECIFIC_CATALOG AS CATALOG_NAME, SPECIFIC_SCHEMA AS SCHEMA_NAME, SPECIFIC_NAME AS PROCEDURE_NAME, " + prefix + "Routines." + levelField + " AS PROCEDURE_LEVEL FROM Routines";
+        string query = "";
+        if (Metadata.SQLContext.IsTableExists(prefix + "ROUTINE_PARAMETERS")) {
+          if (Metadata.SQLContext.IsTableExists(prefix + "Parameters")) {
+            query = "SELECT " + prefix + "Routines.SPECIFIC_CATALOG AS CATALOG_NAME, SPECIFIC_SCHEMA AS SCHEMA_NAME, SPECIFIC_NAME AS PROCEDURE_NAME, " + prefix + "Routines." + levelField + " AS PROCEDURE_LEVEL FROM Routines";
           }
         }
-        if (text == "") {
+        if (query == "") {
           return false;
         }
         MetadataObjectFetcherFromQuery metadataObjectFetcherFromQuery = new MetadataObjectFetcherFromQuery(Metadata, LoadingOptions);
-        metadataObjectFetcherFromQuery.Query = text;
+        metadataObjectFetcherFromQuery.Query = query;
         metadataObjectFetcherFromQuery.NameFieldName = "PROCEDURE_NAME";
         metadataObjectFetcherFromQuery.DefaultObjectType = MetadataType.Procedure;
         metadataObjectFetcherFromQuery.SystemFieldName = "TYPE";
@@ -39,12 +37,10 @@ namespace CyviNix.SyveVio {
 
       internal bool TryLoadSynonyms(string originField, string prefix)
       {
-        bool flag = Metadata.SQLContext.IsTableExists(prefix + "SYNONYMS");
-        if (!flag) {
+        if (!Metadata.SQLContext.IsTableExists(prefix + "SYNONYMS")) {
           return true;
         }
-        bool flag2 = Metadata.SQLContext.IsTableExists(prefix + "Parameters");
-        if (!flag2) {
+        if (!Metadata.SQLContext.IsTableExists(prefix + "Parameters")) {
           return true;
         }
         MetadataObjectFetcherFromQuery metadataObjectFetcherFromQuery = new MetadataObjectFetcherFromQuery(Metadata, LoadingOptions);
@@ -63,15 +59,15 @@ namespace CyviNix.SyveVio {
       }
     }
 
-    private sealed class FirstTableChecker
+    private sealed class ParametersTableChecker
     {
       public BaseSQLContext Context;
 
-      public FirstTableChecker()
+      public ParametersTableChecker()
       {
       }
 
-      internal bool HasFirstTable()
+      internal bool HasParametersTable()
       {
         return Context.IsTableExists("Parameters");
       }
@@ -85,7 +81,7 @@ namespace CyviNix.SyveVio {
       {
       }
 
-      internal bool HasSecondTable()
+      internal bool HasSynonymsTable()
       {
         return Context.IsTableExists("Synonyms");
       }
@@ -99,7 +95,7 @@ namespace CyviNix.SyveVio {
       {
       }
 
-      internal bool HasThirdTable()
+      internal bool HasRoutinesTable()
       {
         return Context.IsTableExists("Routines");
       }

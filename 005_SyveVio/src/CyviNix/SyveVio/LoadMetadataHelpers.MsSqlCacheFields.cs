@@ -8,30 +8,30 @@ namespace CyviNix.SyveVio
 		public static bool LoadFieldsMsSqlCache(MetadataList fields, MetadataLoadingOptions loadingOptions, IDictionary<string, object> serverProps)
 		{
 			MetadataItem item = fields.Parent.Object;
-			string name = item.Name;
-			MetadataNamespace item2 = item.Schema;
-			if (item2 == null)
+			string objectName = item.Name;
+			MetadataNamespace schema = item.Schema;
+			if (schema == null)
 			{
 				return false;
 			}
-			string str = item2.Name;
-			MetadataItem parentMetadata = item.Database;
-			if (parentMetadata == null)
+			string schemaName = schema.Name;
+			MetadataItem database = item.Database;
+			if (database == null)
 			{
 				return false;
 			}
-			string name2 = parentMetadata.Name;
-			string nameSQL = parentMetadata.GetNameSQL(fields.SQLContext.SQLBuilderExpressionForServer) + ".";
-			MetadataItem metadataItem = item.Server;
-			string text = (metadataItem != null) ? metadataItem.Name : string.Empty;
-			string key = text + ":" + name2 + "." + str + ResourceStrings.GetInternedString("", 62751);
+			string databaseName = database.Name;
+			string nameSQL = database.GetNameSQL(fields.SQLContext.SQLBuilderExpressionForServer) + ".";
+			MetadataItem server = item.Server;
+			string serverName = (server != null) ? server.Name : string.Empty;
+			string key = serverName + ":" + databaseName + "." + schemaName + ResourceStrings.GetInternedString("", 62751);
 			if (!serverProps.ContainsKey(key))
 			{
-				FillFieldsCacheMsSql(fields.SQLContext, fields, text, name2, nameSQL, str, loadingOptions, serverProps);
+				FillFieldsCacheMsSql(fields.SQLContext, fields, serverName, databaseName, nameSQL, schemaName, loadingOptions, serverProps);
 			}
 			DataTable datatable = (DataTable)serverProps[key];
-			string filterName = (name != null) ? name.Replace("'", "''") : null;
-			if (metadataItem == null)
+			string filterName = (objectName != null) ? objectName.Replace("'", "''") : null;
+			if (server == null)
 			{
 				DataView dataView = new DataView(datatable)
 				{

@@ -11,8 +11,7 @@ namespace CyviNix.SyveVio
 		/// </summary>
 		public static bool LoadFieldsMsSqlCompact(MetadataList fields, MetadataLoadingOptions loadingOptions, IDictionary<string, object> serverProps)
 		{
-			MetadataObject obj = fields.Parent.Object;
-			MetadataItem item = obj as MetadataItem;
+			MetadataItem item = fields.Parent.Object;
 			if (item == null)
 				return false;
 
@@ -47,8 +46,7 @@ namespace CyviNix.SyveVio
 		/// </summary>
 		public static bool LoadForeignKeysMsSqlCompact(MetadataList foreignKeys, MetadataLoadingOptions loadingOptions, IDictionary<string, object> serverProps)
 		{
-			MetadataObject obj = foreignKeys.Parent.Object;
-			MetadataItem item = obj as MetadataItem;
+			MetadataItem item = foreignKeys.Parent.Object;
 			if (item == null)
 				return false;
 
@@ -89,8 +87,7 @@ namespace CyviNix.SyveVio
 		/// </summary>
 		public static bool LoadReferencingObjectNamesMsSqlCompact(UpdatableObjectList<MetadataQualifiedName> list, MetadataObject forObject, MetadataLoadingOptions loadingOptions, IDictionary<string, object> serverProps)
 		{
-			MetadataObject obj = forObject;
-			if (obj == null)
+			if (forObject == null)
 				return false;
 			if (forObject.Schema != null)
 				return false;

@@ -16,7 +16,7 @@ namespace CyviNix.SyveVio
             {
                 return false;
             }
-            string schemaqName = schema.Name;
+            string schemaName = schema.Name;
             var db = obj.Database;
             if (db == null)
             {
@@ -28,7 +28,7 @@ namespace CyviNix.SyveVio
             }
             string databaseName = db.GetNameSQL(fields.SQLContext.SQLBuilderExpressionForServer) + ResourceStrings.GetInternedString("", 59902);
 
-            string Query = ResourceStrings.GetInternedString("", 63639) + databaseName +
+            string query = ResourceStrings.GetInternedString("", 63639) + databaseName +
                            ResourceStrings.GetInternedString("", 60815) + databaseName +
                            ResourceStrings.GetInternedString("", 62326) + databaseName +
                            ResourceStrings.GetInternedString("", 61228) + databaseName +
@@ -36,30 +36,30 @@ namespace CyviNix.SyveVio
                            ResourceStrings.GetInternedString("", 63614) + databaseName +
                            ResourceStrings.GetInternedString("", 62499) + databaseName +
                            ResourceStrings.GetInternedString("", 62355) + EscapeSqlLiteral(objName) +
-                           ResourceStrings.GetInternedString("", 62796) + EscapeSqlLiteral(schemaqName) +
+                           ResourceStrings.GetInternedString("", 62796) + EscapeSqlLiteral(schemaName) +
                            ResourceStrings.GetInternedString("", 58297);
 
-            MetadataFieldsFetcherFromQuery msim = new MetadataFieldsFetcherFromQuery(fields.SQLContext);
-            msim.Query = Query;
+            MetadataFieldsFetcherFromQuery fieldsFetcher = new MetadataFieldsFetcherFromQuery(fields.SQLContext);
+            fieldsFetcher.Query = query;
 
-            msim.NameFieldName = "col_name";
-            msim.ServerTypeFieldName = "server_type";
-            msim.SizeFieldName = "size";
-            msim.PrecisionFieldName = "prec";
-            msim.NullableFieldName = "nullable";
-            msim.NullableValue = 1;
+            fieldsFetcher.NameFieldName = "col_name";
+            fieldsFetcher.ServerTypeFieldName = "server_type";
+            fieldsFetcher.SizeFieldName = "size";
+            fieldsFetcher.PrecisionFieldName = "prec";
+            fieldsFetcher.NullableFieldName = "nullable";
+            fieldsFetcher.NullableValue = 1;
 
-            msim.PrimaryFieldName = "primary_key";
-            msim.PrimaryValue = 1;
+            fieldsFetcher.PrimaryFieldName = "primary_key";
+            fieldsFetcher.PrimaryValue = 1;
 
-            msim.ReadOnlyFieldName = "IsReadOnly";
-            msim.ReadOnlyValue = 1;
-            msim.DescriptionFieldName = "description";
+            fieldsFetcher.ReadOnlyFieldName = "IsReadOnly";
+            fieldsFetcher.ReadOnlyValue = 1;
+            fieldsFetcher.DescriptionFieldName = "description";
 
             try
             {
                 // Load the metadata
-                msim.LoadFields(fields);
+                fieldsFetcher.LoadFields(fields);
                 return true;
             }
             catch
@@ -76,13 +76,13 @@ namespace CyviNix.SyveVio
 
         public static SyntaxSupportsConectedServer IsConnectedServerIsMySQL(BaseMetadataProvider metadataProvider)
         {
-            IDataReader rSystem_SysindexKeys = null;
+            IDataReader reader = null;
             if (metadataProvider.CanExecSQL)
             {
                 try
                 {
-                    rSystem_SysindexKeys = metadataProvider.ExecSQL("show databases;", false);
-                    if (rSystem_SysindexKeys == null)
+                    reader = metadataProvider.ExecSQL("show databases;", false);
+                    if (reader == null)
                     {
                         return SyntaxSupportsConectedServer.No;
                     }
@@ -95,12 +95,11 @@ namespace CyviNix.SyveVio
                 }
                 finally
                 {
-                    IDataReader rSystem_SysindexKeysI = rSystem_SysindexKeys;
-                    if (rSystem_SysindexKeysI != null)
+                    if (reader != null)
                     {
-                        if (!rSystem_SysindexKeys.IsClosed)
+                        if (!reader.IsClosed)
                         {
-                            rSystem_SysindexKeys.Close();
+                            reader.Close();
                         }
                     }
                 }
@@ -154,7 +153,7 @@ namespace CyviNix.SyveVio
 
         public static int CalcServerVersionMySQL(BaseMetadataProvider metadataProvider)
         {
-            IDataReader rSystem_SysindexKeys = null;
+            IDataReader reader = null;
             if (metadataProvider.CanExecSQL)
             {
                 // Return the server version let the output value be VersionMaior * 10000 + VersionMinor * 100 + VersionRelease
@@ -162,13 +161,13 @@ namespace CyviNix.SyveVio
                 int ret;
                 try
                 {
-                    rSystem_SysindexKeys = metadataProvider.ExecSQL("select VERSION();", false);
-                    rSystem_SysindexKeys.Read();
-                    if (rSystem_SysindexKeys.FieldCount > 0 && !string.IsNullOrEmpty(Convert.ToString(rSystem_SysindexKeys.GetValue(0))))
+                    reader = metadataProvider.ExecSQL("select VERSION();", false);
+                    reader.Read();
+                    if (reader.FieldCount > 0 && !string.IsNullOrEmpty(Convert.ToString(reader.GetValue(0))))
                     {
                         try
                         {
-                            ret = ParseServerVersionMySQL(Convert.ToString(rSystem_SysindexKeys.GetValue(0)));
+                            ret = ParseServerVersionMySQL(Convert.ToString(reader.GetValue(0)));
                         }
                         catch
                         {
@@ -189,9 +188,9 @@ namespace CyviNix.SyveVio
                 }
                 finally
                 {
-                    if (rSystem_SysindexKeys != null && !rSystem_SysindexKeys.IsClosed)
+                    if (reader != null && !reader.IsClosed)
                     {
-                        rSystem_SysindexKeys.Close();
+                        reader.Close();
                     }
                 }
             }

@@ -11,22 +11,21 @@ namespace CyviNix.SyveVio
         public static bool LoadFieldsOracleCache(MetadataList fields, MetadataLoadingOptions loadingOptions, IDictionary<string, object> serverProps)
         {
             MetadataNamespace server = fields.Parent.Server;
-            string str = string.Empty;
+            string serverPrefix = string.Empty;
             if (server != null)
             {
-                str = @"""" + server.GetNameSQL(server.SQLContext.SQLBuilderExpressionForServer);
+                serverPrefix = @"""" + server.GetNameSQL(server.SQLContext.SQLBuilderExpressionForServer);
             }
-            string str2 = str;
             MetadataNamespace schema = fields.Parent.Schema;
-            string str3 = (schema != null) ? schema.Name : fields.SQLContext.SyntaxProvider.GetEmptySchemaName();
-            string str5 = fields.Parent.Object.Name;
-            string str6 = (str3 + str2) + @"\FIELD";
-            if (!serverProps.ContainsKey(str6))
+            string schemaName = (schema != null) ? schema.Name : fields.SQLContext.SyntaxProvider.GetEmptySchemaName();
+            string objectName = fields.Parent.Object.Name;
+            string cacheKey = (schemaName + serverPrefix) + @"\FIELD";
+            if (!serverProps.ContainsKey(cacheKey))
             {
-                LoadSchemaTable(fields.SQLContext, fields, str2, str3, loadingOptions, serverProps);
+                LoadSchemaTable(fields.SQLContext, fields, serverPrefix, schemaName, loadingOptions, serverProps);
             }
-            DataView view = new DataView((DataTable)serverProps[str6]) {
-                RowFilter = "object_name = '" + (str5 ?? string.Empty).Replace("'", "''") + "'"
+            DataView view = new DataView((DataTable)serverProps[cacheKey]) {
+                RowFilter = "object_name = '" + (objectName ?? string.Empty).Replace("'", "''") + "'"
             };
             new MetadataFieldsFetcherFromDatatable(fields.SQLContext) { 
                 Datatable = view.ToTable(), NameFieldName = "column_name", ServerTypeFieldName = "data_type", SizeFieldName = "data_length", PrecisionFieldName = "data_precision", ScaleFieldName = "data_scale", DefaultValueFieldName = "DATA_DEFAULT", NullableFieldName = "nullable", NullableValue = "Y", PrimaryFieldName = "PrimaryKey", NonPrimaryValue = DBNull.Value, 
@@ -38,21 +37,21 @@ namespace CyviNix.SyveVio
         public static bool LoadFieldsOracleQuery(MetadataList fields, MetadataLoadingOptions loadingOptions, IDictionary<string, object> serverProps)
         {
             MetadataNamespace server = fields.Parent.Server;
-            string str2 = string.Empty;
+            string serverPrefix = string.Empty;
             if (server != null)
             {
-                str2 = @"""" + server.GetNameSQL(server.SQLContext.SQLBuilderExpressionForServer);
+                serverPrefix = @"""" + server.GetNameSQL(server.SQLContext.SQLBuilderExpressionForServer);
             }
-            MetadataNamespace namespace1 = fields.Parent.Schema;
-            string emptySchemaName = (namespace1 != null) ? namespace1.Name : fields.SQLContext.SyntaxProvider.GetEmptySchemaName();
-            string name = fields.Parent.Object.Name;
+            MetadataNamespace schema = fields.Parent.Schema;
+            string schemaName = (schema != null) ? schema.Name : fields.SQLContext.SyntaxProvider.GetEmptySchemaName();
+            string objectName = fields.Parent.Object.Name;
             MetadataFieldsFetcherFromQuery fetcher = new MetadataFieldsFetcherFromQuery(fields.SQLContext);
             if (!serverProps.ContainsKey("CalcServerProps"))
             {
                 serverProps.Add("CalcServerProps", CalcserverPropsOracleIsDba(fields.SQLContext));
             }
             bool isDba = (bool) serverProps["CalcServerProps"];
-            fetcher.Query = string.Format(isDba ? "SELECT \r\n       COLUMN_NAME, DATA_TYPE, DATA_LENGTH, DATA_PRECISION, DATA_SCALE, NULLABLE, DATA_DEFAULT, \r\n       (SELECT COUNT(1) \r\n          FROM (SELECT ai.TABLE_OWNER AS OWNER, ai.TABLE_NAME AS TABLE_NAME, ic.COLUMN_NAME AS COLUMN_NAME \r\n                  FROM  SYS.ALL_IND_COLUMNS ic \r\n                        INNER JOIN SYS.ALL_INDEXES ai ON ic.INDEX_OWNER = ai.OWNER AND ic.INDEX_NAME = ai.INDEX_NAME \r\n                WHERE ai.UNIQUENESS = 'UNIQUE' \r\n                UNION  \r\n                SELECT c.OWNER AS OWNER, c.TABLE_NAME AS TABLE_NAME, cc.COLUMN_NAME AS COLUMN_NAME \r\n                FROM  SYS.ALL_CONSTRAINTS c \r\n                      INNER JOIN SYS.ALL_CONS_COLUMNS cc ON c.TABLE_NAME = cc.TABLE_NAME AND c.CONSTRAINT_NAME = cc.CONSTRAINT_NAME \r\n                WHERE c.CONSTRAINT_TYPE = 'P' \r\n               ) u \r\n         WHERE u.OWNER = s.OWNER AND u.TABLE_NAME =s.TABLE_NAME AND u.COLUMN_NAME = s.COLUMN_NAME \r\n       ) AS PrimaryKey \r\nFROM ALL_TAB_COLUMNS s \r\nWHERE TABLE_NAME = '{2}' AND s.OWNER = '{1}'" : "SELECT COLUMN_NAME, DATA_TYPE, DATA_LENGTH, DATA_PRECISION, DATA_SCALE, NULLABLE, DATA_DEFAULT, \r\n       (SELECT COUNT(0) FROM USER_TAB_COLUMNS Where TABLE_NAME = '{2}' AND OWNER = '{1}') AS PrimaryKey \r\nFROM ALL_TAB_COLUMNS s\r\nWHERE TABLE_NAME = '{2}' AND s.OWNER = '{1}'", str2, (emptySchemaName ?? string.Empty).Replace("'", "''"), (name ?? string.Empty).Replace("'", "''"));
+            fetcher.Query = string.Format(isDba ? "SELECT \r\n       COLUMN_NAME, DATA_TYPE, DATA_LENGTH, DATA_PRECISION, DATA_SCALE, NULLABLE, DATA_DEFAULT, \r\n       (SELECT COUNT(1) \r\n          FROM (SELECT ai.TABLE_OWNER AS OWNER, ai.TABLE_NAME AS TABLE_NAME, ic.COLUMN_NAME AS COLUMN_NAME \r\n                  FROM  SYS.ALL_IND_COLUMNS ic \r\n                        INNER JOIN SYS.ALL_INDEXES ai ON ic.INDEX_OWNER = ai.OWNER AND ic.INDEX_NAME = ai.INDEX_NAME \r\n                WHERE ai.UNIQUENESS = 'UNIQUE' \r\n                UNION  \r\n                SELECT c.OWNER AS OWNER, c.TABLE_NAME AS TABLE_NAME, cc.COLUMN_NAME AS COLUMN_NAME \r\n                FROM  SYS.ALL_CONSTRAINTS c \r\n                      INNER JOIN SYS.ALL_CONS_COLUMNS cc ON c.TABLE_NAME = cc.TABLE_NAME AND c.CONSTRAINT_NAME = cc.CONSTRAINT_NAME \r\n                WHERE c.CONSTRAINT_TYPE = 'P' \r\n               ) u \r\n         WHERE u.OWNER = s.OWNER AND u.TABLE_NAME =s.TABLE_NAME AND u.COLUMN_NAME = s.COLUMN_NAME \r\n       ) AS PrimaryKey \r\nFROM ALL_TAB_COLUMNS s \r\nWHERE TABLE_NAME = '{2}' AND s.OWNER = '{1}'" : "SELECT COLUMN_NAME, DATA_TYPE, DATA_LENGTH, DATA_PRECISION, DATA_SCALE, NULLABLE, DATA_DEFAULT, \r\n       (SELECT COUNT(0) FROM USER_TAB_COLUMNS Where TABLE_NAME = '{2}' AND OWNER = '{1}') AS PrimaryKey \r\nFROM ALL_TAB_COLUMNS s\r\nWHERE TABLE_NAME = '{2}' AND s.OWNER = '{1}'", serverPrefix, (schemaName ?? string.Empty).Replace("'", "''"), (objectName ?? string.Empty).Replace("'", "''"));
             fetcher.NameFieldName = "column_name";
             fetcher.ServerTypeFieldName = "data_type";
             fetcher.SizeFieldName = "data_length";

@@ -5,17 +5,17 @@ namespace CyviNix.SyveVio {
     public static partial class LoadMetadataHelpers {
         public static bool LoadParamsOracle(MetadataList @params, MetadataLoadingOptions loadingOptions,
             IDictionary<string, object> serverProps) {
-            var @object = @params.Parent.Object;
-            var @namespace = @object.Schema;
-            if (@namespace == null) {
+            var metadataObject = @params.Parent.Object;
+            var schema = metadataObject.Schema;
+            if (schema == null) {
                 return false;
             }
 
-            if (@object.Database != null) {
+            if (metadataObject.Database != null) {
                 return false;
             }
 
-            if (@object.Server != null) {
+            if (metadataObject.Server != null) {
                 return false;
             }
 
@@ -26,23 +26,23 @@ namespace CyviNix.SyveVio {
                       WHERE OBJECT_NAME = '{0}'
                       AND OWNER = '{1}'
                       AND POSITION = 0 GROUP BY ARGUMENT_NAME HAVING COUNT(*) = 1",
-                @object.Name?.Replace("'", "''"), @namespace.Name?.Replace("'", "''"));
+                metadataObject.Name?.Replace("'", "''"), schema.Name?.Replace("'", "''"));
             try {
                 using (var dataReader = baseMetadataProvider.ExecSQL(sql, false)) {
                     if (dataReader == null || dataReader.FieldCount <= 0) {
                         return false;
                     }
 
-                    var num = Helpers.FindFieldIndexInDataReader(dataReader, "S");
-                    if (num == -1) {
+                    var nameIndex = Helpers.FindFieldIndexInDataReader(dataReader, "S");
+                    if (nameIndex == -1) {
                         return false;
                     }
 
                     while (dataReader.Read()) {
-                        var @string = dataReader.GetString(num);
-                        var metadataParameter = @params.FindItem<MetadataParameter>(@string);
+                        var parameterName = dataReader.GetString(nameIndex);
+                        var metadataParameter = @params.FindItem<MetadataParameter>(parameterName);
                         if (metadataParameter == null) {
-                            metadataParameter = new MetadataParameter(@params) { Name = @string };
+                            metadataParameter = new MetadataParameter(@params) { Name = parameterName };
                             @params.Add(metadataParameter);
                         }
                     }

@@ -245,7 +245,7 @@ ORDER BY syscon.constrid, sysone.colno ", (mnsSchema.Name ?? string.Empty).Repla
         /// </summary>
         public static bool LoadSchemasTeradata(MetadataList schemas, MetadataLoadingOptions loadingOptions, IDictionary<string, object> serverProps)
         {
-            FirstTableChecker checker = new FirstTableChecker();
+            ParametersTableChecker checker = new ParametersTableChecker();
 
             if (schemas.Parent.Server != null)
                 return false;
@@ -254,7 +254,7 @@ ORDER BY syscon.constrid, sysone.colno ", (mnsSchema.Name ?? string.Empty).Repla
 
             checker.Context = schemas.Parent.SQLContext;
 
-            bool hasSystemSchemas = GetOrAddCached<bool>(serverProps, @"HasSystemSchemas", new ResultFactory<bool>(checker.HasFirstTable));
+            bool hasSystemSchemas = GetOrAddCached<bool>(serverProps, @"HasSystemSchemas", new ResultFactory<bool>(checker.HasParametersTable));
 
             // loading system schemas
             using (MetadataNamespacesFetcherFromQuery mcp = new MetadataNamespacesFetcherFromQuery(schemas, MetadataType.Schema, loadingOptions))

@@ -76,7 +76,7 @@ namespace CyviNix.SyveVio
         var sServer_2 = forObject.Server;
         if (sServer_2 == null)
         {
-         var sDBName_2 = sDatabase_2 != null ? sDatabase_2.GetQualifiedNameSQL((MetadataItem)null, forObject.SQLContext.SQLBuilderExpressionForServer) + "." : "";
+         var sDBName_2 = sDatabase_2 != null ? sDatabase_2.GetQualifiedNameSQL(null, forObject.SQLContext.SQLBuilderExpressionForServer) + "." : "";
          var query = string.Format(@"SELECT U3.table_name fkTableName, U1.user_name fkTableSchema FROM {0}SYSFOREIGNKEY P
                                   JOIN {0}SYSTABLE U2 ON P.primary_table_id = U2.table_id
                                   JOIN {0}SYSTABLE U3 ON U3.table_id = P.foreign_table_id

@@ -17,7 +17,7 @@ namespace CyviNix.SyveVio
 
             var loadContext = new ObjectsLoadContext { Context = objects.SQLContext };
 
-            var isDbNamespace = GetOrAddCached<bool>(serverProps, "TERADATA_DBSCHEMA2TABLES", new ResultFactory<bool>(loadContext.HasSecondTable)) ? " and tablename <> 'All'" : string.Empty;
+            var isDbNamespace = GetOrAddCached<bool>(serverProps, "TERADATA_DBSCHEMA2TABLES", new ResultFactory<bool>(loadContext.HasSynonymsTable)) ? " and tablename <> 'All'" : string.Empty;
 
             new MetadataObjectFetcherFromQuery(objects, loadingOptions)
             {
@@ -52,7 +52,7 @@ namespace CyviNix.SyveVio
                 return false;
 
             var loadContext = new FieldsLoadContext { Context = fields.SQLContext };
-            var isDbNamespace = GetOrAddCached<bool>(serverProps, "TERADATA_DBSCHEMA2TABLES", new ResultFactory<bool>(loadContext.HasThirdTable)) ? " and tablename <> 'All'" : string.Empty;
+            var isDbNamespace = GetOrAddCached<bool>(serverProps, "TERADATA_DBSCHEMA2TABLES", new ResultFactory<bool>(loadContext.HasRoutinesTable)) ? " and tablename <> 'All'" : string.Empty;
 
 
             new MetadataFieldsFetcherFromQuery(fields.SQLContext)

@@ -44,14 +44,14 @@ namespace CyviNix.SyveVio
 
 		static T GetOrAddCached<T>(IDictionary<string, object> serverProps, string name, ResultFactory<T> cachedFunc)
 		{
-			object obj;
-			if (!serverProps.TryGetValue(name, out obj))
+			object value;
+			if (!serverProps.TryGetValue(name, out value))
 			{
-				obj = cachedFunc();
-				serverProps[name] = obj;
+				value = cachedFunc();
+				serverProps[name] = value;
 			}
 
-			return (T)obj;
+			return (T)value;
 		}
 
 		static string EscapeQuotes(string value, string quote)

@@ -816,15 +816,15 @@ namespace CyviNix.SyveVio
 			if (!item.MetadataContainer.LoadingOptions.DisableAutomaticMetadataLoading && !list.IsLoaded(type))
 				list.LoadWhenOnline(type);
 
-			foreach (var item2 in list)
+			foreach (var child in list)
 			{
-				if (!item2.Default)
+				if (!child.Default)
 					continue;
 
 				// Only Default items are descended into and added. Children are added before their
 				// default parent.
-				FindDefaultItems(item2, type, target);
-				target.Add(item2);
+				FindDefaultItems(child, type, target);
+				target.Add(child);
 			}
 		}
 
@@ -969,18 +969,18 @@ namespace CyviNix.SyveVio
 			
 			// A filter applies at every level, so a container it rejects also hides all of its
 			// descendants.
-			var list2 = (filter != null) ? filter.Filter(item.Items.GetItems<MetadataItem>(type)) : item.Items.GetItems<MetadataItem>(type);
+			var childItems = (filter != null) ? filter.Filter(item.Items.GetItems<MetadataItem>(type)) : item.Items.GetItems<MetadataItem>(type);
 			
-			foreach (var item2 in list2)
-				list.Add(item2);
+			foreach (var child in childItems)
+				list.Add(child);
 			
-			foreach (var item2 in list2)
+			foreach (var child in childItems)
 			{
 				// The search recurses only into children whose type value is no greater than the
 				// widened type, which stops it from descending into kinds of items outside the
 				// search.
-				if (item2.Type <= type)
-					CollectItemsRecursive(item2, filter, type, list);
+				if (child.Type <= type)
+					CollectItemsRecursive(child, filter, type, list);
 			}
 		}
 

@@ -104,12 +104,12 @@ namespace CyviNix.SyveVio
 
         public bool Remove(T item)
         {
-            bool flag = this.items.Remove(item);
-            if (flag)
+            bool removed = this.items.Remove(item);
+            if (removed)
             {
                 this.FireChangedEvent(item, CollectionNotification.Removed);
             }
-            return flag;
+            return removed;
         }
 
         public int Count
