@@ -13,8 +13,8 @@ namespace CyviNix.SyveVio
             MetadataNamespace server = forObject.Server;
             if (server != null || database == null || schema == null)
                 return false;
-            string str = database.GetQualifiedNameSQL(null, forObject.SQLContext.SQLBuilderExpressionForServer) + ".dbo.";
-            string sql = string.Format("select so1.name as referenced_object, so1.type as referenced_object_type, so2.name as table_referenced, db_name() as database_name from {0}sysdepends sd inner join {0}sysobjects so1 on sd.id = so1.id inner join {0}sysobjects so2 on sd.depid = so2.id where so1.type in ('U', 'V')", str, EscapeSqlLiteralValue(forObject.Name), EscapeSqlLiteralValue(schema.Name), EscapeSqlLiteralValue(database.Name));
+            string databasePrefix = database.GetQualifiedNameSQL(null, forObject.SQLContext.SQLBuilderExpressionForServer) + ".dbo.";
+            string sql = string.Format("select so1.name as referenced_object, so1.type as referenced_object_type, so2.name as table_referenced, db_name() as database_name from {0}sysdepends sd inner join {0}sysobjects so1 on sd.id = so1.id inner join {0}sysobjects so2 on sd.depid = so2.id where so1.type in ('U', 'V')", databasePrefix, EscapeSqlLiteralValue(forObject.Name), EscapeSqlLiteralValue(schema.Name), EscapeSqlLiteralValue(database.Name));
             IDataReader dataReader = forObject.SQLContext.MetadataProvider.ExecSQL(sql, false);
             try
             {
@@ -23,13 +23,13 @@ namespace CyviNix.SyveVio
                 int index = dataReader.GetOrdinal("referenced_object");
                 while (dataReader.Read())
                 {
-                    string str2 = dataReader.GetString(index);
-                    string str3 = dataReader.GetString(ordinal);
-                    string str4 = dataReader.GetString(ordinal);
+                    string objectName = dataReader.GetString(index);
+                    string schemaName = dataReader.GetString(ordinal);
+                    string databaseName = dataReader.GetString(ordinal);
                     MetadataQualifiedName metadataQualifiedName = new MetadataQualifiedName();
-                    metadataQualifiedName.Add(str2, MetadataType.Objects);
-                    metadataQualifiedName.Add(str3, MetadataType.Schema);
-                    metadataQualifiedName.Add(str4, MetadataType.Database);
+                    metadataQualifiedName.Add(objectName, MetadataType.Objects);
+                    metadataQualifiedName.Add(schemaName, MetadataType.Schema);
+                    metadataQualifiedName.Add(databaseName, MetadataType.Database);
                     list.Add(metadataQualifiedName);
                 }
                 return true;
@@ -43,12 +43,12 @@ namespace CyviNix.SyveVio
 
         public static SyntaxSupportsConectedServer IsConnectedServerIsSybaseIQ(BaseMetadataProvider metadataProvider)
         {
-            IDataReader dataReader = (IDataReader)null;
+            IDataReader dataReader = null;
             try
             {
                 dataReader = metadataProvider.ExecSQL("SELECT Version from SysServers where ServerID = 0", false);
-                int num = !(dataReader == null || (!dataReader.Read() || (dataReader.FieldCount <= 0 || !Convert.ToString(dataReader.GetValue(0)).Contains("Sybase IQ")))) ? 1 : 0;
-                return num != 0 ? SyntaxSupportsConectedServer.Yes : SyntaxSupportsConectedServer.No;
+                int isSybaseIQ = !(dataReader == null || (!dataReader.Read() || (dataReader.FieldCount <= 0 || !Convert.ToString(dataReader.GetValue(0)).Contains("Sybase IQ")))) ? 1 : 0;
+                return isSybaseIQ != 0 ? SyntaxSupportsConectedServer.Yes : SyntaxSupportsConectedServer.No;
             }
             catch
             {
@@ -73,13 +73,13 @@ namespace CyviNix.SyveVio
                         dataReader.Read();
                         switch (dataReader.GetInt32(0))
                         {
-                            case 8:
-                            case 9:
-                            case 10:
-                            case 11:
+                            case ServerVersionInformixDS8:
+                            case ServerVersionInformixDS9:
+                            case ServerVersionInformixDS10:
+                            case ServerVersionInformixDS11:
                                 return dataReader.GetInt32(0);
                             default:
-                                return dataReader.GetInt32(0) > 10 ? 11 : 8;
+                                return dataReader.GetInt32(0) > ServerVersionInformixDS10 ? ServerVersionInformixMax : ServerVersionInformixMin;
                         }
                     }
                     finally
@@ -115,7 +115,7 @@ namespace CyviNix.SyveVio
 
         public static SyntaxSupportsConectedServer IsConnectedServerIsInformix(BaseMetadataProvider metadataProvider)
         {
-            IDataReader dataReader = (IDataReader)null;
+            IDataReader dataReader = null;
             if (metadataProvider.CanExecSQL)
             {
                 try
@@ -162,10 +162,10 @@ namespace CyviNix.SyveVio
         public static bool LoadObjectsInformix(MetadataList objects, MetadataLoadingOptions loadingOptions, IDictionary<string, object> serverProps)
         {
             MetadataNamespace metadataNamespace = objects.Parent.Schema;
-            string name = metadataNamespace != null ? metadataNamespace.Name : "";
+            string schemaName = metadataNamespace != null ? metadataNamespace.Name : "";
             new LoadMetadataHelpers.ObjectTypeFetcher(objects, loadingOptions, serverProps)
             {
-                Query = string.Format("select trim(tabname) as \"object\", iif(tabtype = 'V', 'V', 'T') as \"type\" from \"informix\".systables where owner = '{0}'", (object)EscapeSqlLiteralValue(name)),
+                Query = string.Format("select trim(tabname) as \"object\", iif(tabtype = 'V', 'V', 'T') as \"type\" from \"informix\".systables where owner = '{0}'", EscapeSqlLiteralValue(schemaName)),
                 NameFieldName = "object",
                 TypeFieldName = "type",
                 TrimSpaces = true
@@ -177,14 +177,14 @@ namespace CyviNix.SyveVio
         {
             MetadataObject metadataObject = fields.Parent.Object;
             MetadataNamespace schema = fields.Parent.Schema;
-            string name2 = schema != null ? schema.Name : "";
+            string schemaName = schema != null ? schema.Name : "";
             new LoadMetadataHelpers.FieldsFetcherFromQuery(fields.SQLContext)
             {
-                Query = string.Format("select colname as \"field\", coltype as \"servertype\", coltype as \"nullable\" from \"informix\".syscolumns where tabname = '{1}'", (object)EscapeSqlLiteralValue(name2), (object)EscapeSqlLiteralValue(metadataObject.Name)),
+                Query = string.Format("select colname as \"field\", coltype as \"servertype\", coltype as \"nullable\" from \"informix\".syscolumns where tabname = '{1}'", EscapeSqlLiteralValue(schemaName), EscapeSqlLiteralValue(metadataObject.Name)),
                 NameFieldName = "field",
                 ServerTypeFieldName = "servertype",
                 NullableFieldName = "servertype",
-                NonNullableValue = (object)true
+                NonNullableValue = true
             }.LoadFields(fields);
             return true;
         }

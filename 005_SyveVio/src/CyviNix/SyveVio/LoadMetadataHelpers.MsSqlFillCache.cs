@@ -220,11 +220,11 @@ namespace CyviNix.SyveVio
 			}
 			else
 			{
-				if (!serverProps.ContainsKey(LookupText))
-					serverProps[LookupText] = CalcServerVersionMSSQL(fields.SQLContext.MetadataProvider);
+				if (!serverProps.ContainsKey(MSSQLServerVersionKey))
+					serverProps[MSSQLServerVersionKey] = CalcServerVersionMSSQL(fields.SQLContext.MetadataProvider);
 
 				// SQL Server versions before 2005 have no extended properties for column descriptions
-				fullSql = string.Format((int)serverProps[LookupText] >= 9 ? mssqlcolumnsSqlFmt90 : mssqlcolumnsSqlFmt, databaseSql, schemaNameSql);
+				fullSql = string.Format((int)serverProps[MSSQLServerVersionKey] >= ServerVersionMSSQL2005 ? mssqlcolumnsSqlFmt90 : mssqlcolumnsSqlFmt, databaseSql, schemaNameSql);
 			}
 
 			using (var reader = sqlContext.MetadataProvider.ExecSQL(fullSql, false))

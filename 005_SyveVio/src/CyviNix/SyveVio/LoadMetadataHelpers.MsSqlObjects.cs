@@ -29,13 +29,13 @@ namespace CyviNix.SyveVio
                 if (loadingOptions.LoadDefaultDatabaseOnly)
                     return LoadDatabases(databases, loadingOptions, "", "name", "comment");
 
-                if (version >= 9 && LoadDatabases(databases, loadingOptions, "database_id", "name", "comment"))
+                if (version >= ServerVersionMSSQL2005 && LoadDatabases(databases, loadingOptions, "database_id", "name", "comment"))
                     return true;
 
                 return LoadDatabases(databases, loadingOptions, "dbid", "name", "comment");
             }
 
-            if (version >= 9)
+            if (version >= ServerVersionMSSQL2005)
             using (MetadataNamespacesFetcherFromQuery fetcher = new MetadataNamespacesFetcherFromQuery(databases, MetadataType.Database, loadingOptions))
             {
                 fetcher.Query = "SELECT d.[name], OBJECT_NAME(d.database_id, d.database_id) AS DbName, d.database_id, d.[comment] FROM " + srv.GetNameSQL(databases.Parent.SQLContext.SQLBuilderExpressionForServer) + ".master.sys.databases AS d ORDER BY d.name";
@@ -75,7 +75,7 @@ namespace CyviNix.SyveVio
                 {
                     string dbName = db.Name;
                     string dbNameSQL = db.GetNameSQL(schemas.Parent.SQLContext.SQLBuilderExpressionForServer) + ".";
-                    string queryFormat = version >= 9
+                    string queryFormat = version >= ServerVersionMSSQL2005
                         ? "USE {0}; SELECT CONVERT(nvarchar(512), name) COLLATE database_default as name, schema_id FROM sys.schemas"
                         : "USE {0}; SELECT CONVERT(nvarchar(512), name) COLLATE database_default as name, uid FROM sys.schemas";
 
@@ -97,7 +97,7 @@ namespace CyviNix.SyveVio
                         }
                     }
                 }
-                else if (version >= 9)
+                else if (version >= ServerVersionMSSQL2005)
                 {
                     string dbSuffix = !String.IsNullOrEmpty(db.Name) ? "[" + EscapeBracketedName(db.Name) + "].[" : "[";
 

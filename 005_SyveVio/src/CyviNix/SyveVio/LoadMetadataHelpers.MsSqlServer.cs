@@ -13,8 +13,7 @@ namespace CyviNix.SyveVio
         {
             string tableName = foreignKeys.Parent.Name;
             MetadataNamespace schema = foreignKeys.Parent.Schema;
-            MetadataNamespace dschema = schema;
-            string dschemaName = (dschema != null) ? dschema.Name : "";
+            string schemaName = (schema != null) ? schema.Name : "";
             MetadataNamespace database = foreignKeys.Parent.Database;
             string catalogName = (database != null) ? database.Name : "";
             string catalogNameSQL = (database != null) ? database.GetNameSQL(foreignKeys.SQLContext.SQLBuilderExpressionForServer) + "." : "";
@@ -37,7 +36,7 @@ WHERE fk.name = '{2}' AND pk.name = pkc.name AND fk.xtype = 'F' --AND pk.xtype =
 	AND pk.name = pkc.name AND r.pkeydb = '{3}' AND r.pkey_qualifier = '{1}'
 
 -- Param: {1} = schema
-          ", catalogNameSQL, EscapeSqlLiteral(tableName), EscapeSqlLiteral(dschemaName), EscapeSqlLiteral(catalogName)); 
+          ", catalogNameSQL, EscapeSqlLiteral(tableName), EscapeSqlLiteral(schemaName), EscapeSqlLiteral(catalogName)); 
             fetch.FkFieldName = "SchemaName";
             fetch.PkDatabaseFieldName = "PK_DATABASE";
 
@@ -121,13 +120,13 @@ SELECT @num AS 'Version';
                         int ver = readerVer.GetInt32(0);
                         switch (ver)
                         {
-                            case 7: return 7;
-                            case 8: return 8;
-                            case 9: return 9;
-                            case 10: return 10;
-                            case 11: return 11;
-                            case 12: return 12;
-                            default: if (ver > 10) return 12; else return 7;
+                            case ServerVersionMSSQL7: return ServerVersionMSSQL7;
+                            case ServerVersionMSSQL2000: return ServerVersionMSSQL2000;
+                            case ServerVersionMSSQL2005: return ServerVersionMSSQL2005;
+                            case ServerVersionMSSQL2008: return ServerVersionMSSQL2008;
+                            case ServerVersionMSSQL2012: return ServerVersionMSSQL2012;
+                            case ServerVersionMSSQL2014: return ServerVersionMSSQL2014;
+                            default: if (ver > ServerVersionMSSQL2008) return ServerVersionMSSQLMax; else return ServerVersionMSSQLMin;
                         }
                     }
                     finally
@@ -137,11 +136,11 @@ SELECT @num AS 'Version';
                 }
                 catch 
                 {
-                    return 12;
+                    return ServerVersionMSSQLDefault;
                 }
             }
 
-            return 12;
+            return ServerVersionMSSQLDefault;
         }
 
         public static bool LoadAggregatesMSSQL(MetadataList aggregates, MetadataLoadingOptions loadingOptions, 
@@ -192,7 +191,7 @@ AND s.name = '{1}'
         public static bool LoadServersMsSql(MetadataList servers, MetadataLoadingOptions loadingOptions,  
                                           IDictionary<string, object> serverProps)
         {
-            if (LoadMetadataHelpers.CalcServerVersionMSSQL(servers.Parent.SQLContext.MetadataProvider) >= 9)
+            if (LoadMetadataHelpers.CalcServerVersionMSSQL(servers.Parent.SQLContext.MetadataProvider) >= ServerVersionMSSQL2005)
             {
                 using (MetadataNamespacesFetcherFromQuery fetch = new MetadataNamespacesFetcherFromQuery(servers, MetadataType.Server, loadingOptions))
                 {

@@ -46,11 +46,11 @@ namespace CyviNix.SyveVio
         public static bool LoadFieldsMySQL(MetadataList fields, MetadataLoadingOptions loadingOptions, IDictionary<string, object> serverProps)
         {
             var database = fields.Parent.Database;
-            var text = (database != null) ? (database.GetNameSQL(fields.SQLContext.SQLBuilderExpressionForServer) + ".") : "";
-            text += fields.Parent.GetNameSQL(fields.SQLContext.SQLBuilderExpressionForServer);
+            var objectNameSQL = (database != null) ? (database.GetNameSQL(fields.SQLContext.SQLBuilderExpressionForServer) + ".") : "";
+            objectNameSQL += fields.Parent.GetNameSQL(fields.SQLContext.SQLBuilderExpressionForServer);
             new MetadataFieldsFetcherFromQuery(fields.SQLContext)
             {
-                Query = "show fields from " + text,
+                Query = "show fields from " + objectNameSQL,
                 NameFieldName = "Field",
                 ServerTypeFieldName = "Type",
                 DefaultValueFieldName = "Default",
@@ -66,11 +66,11 @@ namespace CyviNix.SyveVio
         {
             var metadataObject = fields.Parent.Object;
             var database = metadataObject.Database;
-            var text = (database == null) ? string.Empty : database.Name;
+            var databaseName = (database == null) ? string.Empty : database.Name;
             var fetcher = new MetadataFieldsFetcherFromQuery(fields.SQLContext)
             {
                 Query =
-                    "select COLUMN_NAME as 'Column', DATA_TYPE as 'Type',CHARACTER_MAXIMUM_LENGTH as 'Size',NUMERIC_PRECISION as 'Precision',NUMERIC_SCALE as 'Scale',COLUMN_DEFAULT as 'Default',IS_NULLABLE as 'Nullable',COLUMN_KEY as 'Key',COLUMN_COMMENT from information_schema.COLUMNS where TABLE_NAME = '" + EscapeSqlLiteral(metadataObject.Name) + "' and TABLE_SCHEMA = '" + EscapeSqlLiteral(text) + "'",
+                    "select COLUMN_NAME as 'Column', DATA_TYPE as 'Type',CHARACTER_MAXIMUM_LENGTH as 'Size',NUMERIC_PRECISION as 'Precision',NUMERIC_SCALE as 'Scale',COLUMN_DEFAULT as 'Default',IS_NULLABLE as 'Nullable',COLUMN_KEY as 'Key',COLUMN_COMMENT from information_schema.COLUMNS where TABLE_NAME = '" + EscapeSqlLiteral(metadataObject.Name) + "' and TABLE_SCHEMA = '" + EscapeSqlLiteral(databaseName) + "'",
                 NameFieldName = "Column",
                 ServerTypeFieldName = "Type",
                 SizeFieldName = "Size",
@@ -177,9 +177,9 @@ namespace CyviNix.SyveVio
 
         public static int CalcServerVersionOracle(BaseMetadataProvider metadataProvider)
         {
-            var result = 12;
+            var result = ServerVersionOracleDefault;
             if (metadataProvider == null || !metadataProvider.CanExecSQL)
-                return 12;
+                return ServerVersionOracleDefault;
 
             IDataReader dataReader = null;
             try
@@ -187,31 +187,31 @@ namespace CyviNix.SyveVio
                 dataReader = metadataProvider.ExecSQL("SELECT * FROM V$VERSION", false);
                 dataReader.Read();
                 var ordinal = dataReader.GetOrdinal("BANNER");
-                if (ordinal == -1) return 12;
+                if (ordinal == -1) return ServerVersionOracleDefault;
 
                 try
                 {
-                    var text = Convert.ToString(dataReader.GetValue(ordinal));
+                    var banner = Convert.ToString(dataReader.GetValue(ordinal));
                     var i = 0;
-                    Helpers.SkipSeparators(text, ref i);
-                    if (int.TryParse(Helpers.GetDigits(text, ref i), out result))
+                    Helpers.SkipSeparators(banner, ref i);
+                    if (int.TryParse(Helpers.GetDigits(banner, ref i), out result))
                     {
-                        if (result < 7) result = 7;
-                        if (result > 12) result = 12;
+                        if (result < ServerVersionOracleMin) result = ServerVersionOracleMin;
+                        if (result > ServerVersionOracleMax) result = ServerVersionOracleMax;
                     }
                     else
                     {
-                        result = 12;
+                        result = ServerVersionOracleDefault;
                     }
                 }
                 catch
                 {
-                    result = 12;
+                    result = ServerVersionOracleDefault;
                 }
             }
             catch
             {
-                result = 12;
+                result = ServerVersionOracleDefault;
             }
             finally
             {

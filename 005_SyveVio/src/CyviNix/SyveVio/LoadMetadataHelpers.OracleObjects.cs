@@ -142,7 +142,7 @@ namespace CyviNix.SyveVio
 				dataFetcher.LoadMetadata();
 			}
 
-			if (objects.Parent.SQLContext.IsTableExists(ResourceStrings.GetInternedString("",62494) + serverNameSQL) && CalcServerVersionOracle(objects.Parent.SQLContext.MetadataProvider) >= 9)
+			if (objects.Parent.SQLContext.IsTableExists(ResourceStrings.GetInternedString("",62494) + serverNameSQL) && CalcServerVersionOracle(objects.Parent.SQLContext.MetadataProvider) >= ServerVersionOracle9)
 			{
 				dataFetcher = new MetadataObjectFetcherFromQuery(objects, loadingOptions);
 				dataFetcher.Query = ResourceStrings.GetInternedString("",58905) + serverNameSQL + ResourceStrings.GetInternedString("",61821) + ownerName + ResourceStrings.GetInternedString("",60236)+ Constants.strObjectsFilterMacro + ResourceStrings.GetInternedString("",62372);

@@ -11,7 +11,7 @@ namespace CyviNix.SyveVio
 {
 	public static partial class LoadMetadataHelpers
 	{
-		private static readonly string LookupText = "{SystemTableSynonymMacro}";
+		private static readonly string MSSQLServerVersionKey = "{SystemTableSynonymMacro}";
 
 		private static string EscapeQuickBooksLiteral(string value)
 		{
