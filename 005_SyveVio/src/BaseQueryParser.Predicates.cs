@@ -542,7 +542,7 @@ internal partial class BaseQueryParser : BaseParser
         column.Insert(0, part);
     }
 
-    public void ParseComparison(out SQLExpressionItem expression)
+    public void ParseBitwise(out SQLExpressionItem expression)
     {
         ParseAdditive(out expression);
         while (GetWayNode().Data == 1)

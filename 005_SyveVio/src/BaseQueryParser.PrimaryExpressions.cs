@@ -4,7 +4,7 @@ namespace CyviNix.SyveVio
 {
 
 /// <summary>
-/// Advantage grammar, parse pass of the primary expressions; reads the way nodes that yr and the rules
+/// Advantage grammar, parse pass of the primary expressions; reads the way nodes that PrimaryExpressionWay and the rules
 /// it calls (BaseQueryParser.WayCalc.cs, BaseQueryParser.cs) add.
 /// </summary>
 internal partial class BaseQueryParser : BaseParser

@@ -6,7 +6,7 @@ namespace CyviNix.SyveVio
 /// <summary>
 /// Advantage grammar (scanner QueryScanner5): constructor, entry points and the way-calc rules that the
 /// rules in BaseQueryParser.cs call. Each rule adds its way nodes in the order in which the parse pass
-/// (BaseQueryParser.cs, .2.cs, .4.cs) reads them with GetWayNode().
+/// (BaseQueryParser.cs, .Predicates.cs, .PrimaryExpressions.cs) reads them with GetWayNode().
 /// Symbols: 2 integer, 3 float, 4 identifier, 5 [identifier], 6 "identifier", 7 hex, 8 string, 9 '.',
 /// 10 ',', 107 ';', 108 '(', 109 ')', 113 '*', 114 '=', 115 '.*', 119-123 bitwise operators, 124 '+',
 /// 125 '-', 126 '/', 127 '%', 128 prefix operator, 129 '?', 130 ':', 131 '{', 135 '}', 137 '?=',
@@ -43,7 +43,7 @@ internal partial class BaseQueryParser : BaseParser
 
   public override void ParseSelectWayCalc(WayPointList ways)
   {
-    this.ParseWayPointSimple(ways);
+    this.ParseSelectStatement(ways);
   }
 
   public override SQLSelectStatement ParseSelect()
@@ -55,7 +55,7 @@ internal partial class BaseQueryParser : BaseParser
 
   public override void ParseSubQueryWayCalc(WayPointList ways)
   {
-    this.yw(ways);
+    this.SubSelectStatementWay(ways);
   }
 
   public override SQLSubSelectStatement ParseSubQuery()
@@ -67,7 +67,7 @@ internal partial class BaseQueryParser : BaseParser
 
   public override void ParseExpressionWayCalc(WayPointList ways)
   {
-    this.yy(ways);
+    this.ValueExpressionWay(ways);
   }
 
   public override SQLExpressionItem ParseExpression()
@@ -91,7 +91,7 @@ internal partial class BaseQueryParser : BaseParser
 
   public override void ParseSelectItemWayCalc(WayPointList ways)
   {
-    this.ParseTableAlias(ways);
+    this.ParseSelectItem(ways);
   }
 
   public override SQLSelectItem ParseSelectItem()
@@ -103,7 +103,7 @@ internal partial class BaseQueryParser : BaseParser
 
   public override void ParseFromSourceWayCalc(WayPointList ways)
   {
-    this.ParseTableReferences(ways);
+    this.ParseFromSource(ways);
   }
 
   public override SQLFromSource ParseFromSource()
@@ -115,7 +115,7 @@ internal partial class BaseQueryParser : BaseParser
 
   public override void ParseIdentifierWayCalc(WayPointList ways)
   {
-    this.ParseTrailingClause(ways);
+    this.ParseIdentifier(ways);
   }
 
   public override AstTokenIdentifier ParseIdentifier()
@@ -127,7 +127,7 @@ internal partial class BaseQueryParser : BaseParser
 
   public override void ParseObjectNameWayCalc(WayPointList ways)
   {
-    this.ParseQueryWithSuffix(ways);
+    this.ParseDatabaseObjectName(ways);
   }
 
   public override SQLDatabaseObject ParseObjectName()
@@ -241,39 +241,39 @@ internal partial class BaseQueryParser : BaseParser
   }
 
   // ParseSelectStatement: ';'* union [ORDER BY] ';'*
-  private void vi(WayPointList wayPoints)
+  private void SelectStatementWay(WayPointList wayPoints)
   {
     this.RepeatWay(wayPoints, w => this.Expect(w, 107));
-    this.ParseQueryTail(wayPoints);
+    this.ParseUnionQueries(wayPoints);
     this.OptionalWay(wayPoints, this.ParseOrderByClause);
     this.RepeatWay(wayPoints, w => this.Expect(w, 107));
   }
 
   // ParseSubSelectStatement: union [ORDER BY]
-  private void yw(WayPointList wayPoints)
+  private void SubSelectStatementWay(WayPointList wayPoints)
   {
-    this.ParseQueryTail(wayPoints);
+    this.ParseUnionQueries(wayPoints);
     this.OptionalWay(wayPoints, this.ParseOrderByClause);
   }
 
   // ParseUnionQueries, the repeated part: UNION [ALL] sub-query
-  private void vc(WayPointList wayPoints)
+  private void UnionTailWay(WayPointList wayPoints)
   {
     this.RepeatWay(wayPoints, w =>
     {
       this.Expect(w, KwUnion);
       this.OptionalWay(w, x => this.Expect(x, KwAll));
-      this.ParseQueryHead(w);
+      this.ParseSubQueryExpression(w);
     });
   }
 
   // ParseSubQueryExpression: select | '(' union ')'
-  private void vd(WayPointList wayPoints)
+  private void SubQueryExpressionWay(WayPointList wayPoints)
   {
-    this.AlternativeWays(wayPoints, this.ParseLeadingClause, w =>
+    this.AlternativeWays(wayPoints, this.ParseSubQuerySelect, w =>
     {
       this.Expect(w, 108);
-      this.ParseQueryTail(w);
+      this.ParseUnionQueries(w);
       this.Expect(w, 109);
     });
   }
@@ -283,28 +283,28 @@ internal partial class BaseQueryParser : BaseParser
   {
     this.Expect(wayPoints, KwOrder);
     this.Expect(wayPoints, KwBy);
-    this.ParseSelectOptions(wayPoints);
+    this.ParseOrderByItem(wayPoints);
     this.RepeatWay(wayPoints, w =>
     {
       this.Expect(w, 10);
-      this.ParseSelectOptions(w);
+      this.ParseOrderByItem(w);
     });
   }
 
   // ParseOrderByItem, the sort order: [ASC | DESC]
-  private void vt(WayPointList wayPoints)
+  private void SortOrderWay(WayPointList wayPoints)
   {
     this.OptionalWay(wayPoints, w => this.TokenWays(w, KwAsc, KwDesc));
   }
 
   // ParseValueExpression
-  private void yy(WayPointList wayPoints)
+  private void ValueExpressionWay(WayPointList wayPoints)
   {
-    this.ParseJoinClause(wayPoints);
+    this.ParseBitwise(wayPoints);
   }
 
   // ParseSubQuerySelect: modifiers [FROM] [WHERE] [GROUP BY] [HAVING]
-  private void vq(WayPointList wayPoints)
+  private void SubQuerySelectWay(WayPointList wayPoints)
   {
     this.ParseSelectModifiers(wayPoints);
     this.OptionalWay(wayPoints, this.ParseFromClause);
@@ -329,22 +329,22 @@ internal partial class BaseQueryParser : BaseParser
     this.OptionalWay(wayPoints, w =>
     {
       this.Expect(w, KwTop);
-      this.yy(w);
+      this.ValueExpressionWay(w);
       this.AlternativeWays(w, null, x => this.Expect(x, KwPercent), x =>
       {
         this.Expect(x, KwStart);
         this.Expect(x, KwAt);
-        this.yy(x);
+        this.ValueExpressionWay(x);
       });
     });
-    this.ParseColumnList(wayPoints);
+    this.ParseSelectItemList(wayPoints);
   }
 
   // ParseFromClause: FROM [sources]
   public void ParseFromClause(WayPointList wayPoints)
   {
     this.Expect(wayPoints, KwFrom);
-    this.OptionalWay(wayPoints, this.ParseSelectHeader);
+    this.OptionalWay(wayPoints, this.ParseFromGroupSources);
   }
 
   // ParseGroupByClause: GROUP BY expression {',' expression}
@@ -352,80 +352,80 @@ internal partial class BaseQueryParser : BaseParser
   {
     this.Expect(wayPoints, KwGroup);
     this.Expect(wayPoints, KwBy);
-    this.ParseSetItemsWay(wayPoints);
+    this.ExpressionListWay(wayPoints);
   }
 
-  private void ParseSetItemsWay(WayPointList wayPoints)
+  private void ExpressionListWay(WayPointList wayPoints)
   {
-    this.yy(wayPoints);
+    this.ValueExpressionWay(wayPoints);
     this.RepeatWay(wayPoints, w =>
     {
       this.Expect(w, 10);
-      this.yy(w);
+      this.ValueExpressionWay(w);
     });
   }
 
   // ParseSetItems
-  private void yq(WayPointList wayPoints)
+  private void SetItemsWay(WayPointList wayPoints)
   {
-    this.ParseSetItemsWay(wayPoints);
+    this.ExpressionListWay(wayPoints);
   }
 
   // ParseSelectItemList: nothing | item {',' item}
-  private void vw(WayPointList wayPoints)
+  private void SelectItemListWay(WayPointList wayPoints)
   {
     this.AlternativeWays(wayPoints, null, w =>
     {
-      this.ParseTableAlias(w);
+      this.ParseSelectItem(w);
       this.RepeatWay(w, x =>
       {
         this.Expect(x, 10);
-        this.ParseTableAlias(x);
+        this.ParseSelectItem(x);
       });
     });
   }
 
   // ParseSelectItem: '*' | alias '=' expression | object '.*' | expression [[AS] alias]
-  private void xa(WayPointList wayPoints)
+  private void SelectItemWay(WayPointList wayPoints)
   {
     this.AlternativeWays(wayPoints,
       w => this.Expect(w, 113),
       w =>
       {
-        this.ParseAliasName(w);
+        this.ParseAliasExpression(w);
         this.Expect(w, 114);
-        this.yy(w);
+        this.ValueExpressionWay(w);
       },
       w =>
       {
-        this.ParseQueryWithSuffix(w);
+        this.ParseDatabaseObjectName(w);
         this.Expect(w, 115);
       },
       w =>
       {
-        this.yy(w);
+        this.ValueExpressionWay(w);
         this.OptionalWay(w, x =>
         {
-          this.uz(x);
-          this.ParseAliasName(x);
+          this.AsKeywordWay(x);
+          this.ParseAliasExpression(x);
         });
       });
   }
 
   // ParseAliasExpression: identifier | string
-  private void wx(WayPointList wayPoints)
+  private void AliasExpressionWay(WayPointList wayPoints)
   {
-    this.AlternativeWays(wayPoints, this.ParseTrailingClause, this.ParseSeparatorToken);
+    this.AlternativeWays(wayPoints, this.ParseIdentifier, this.ParseStringToken);
   }
 
   // ParseAlias, the keyword: [AS]
-  private void uz(WayPointList wayPoints)
+  private void AsKeywordWay(WayPointList wayPoints)
   {
     this.OptionalWay(wayPoints, w => this.Expect(w, KwAs));
   }
 
   // ParseIdentifier: identifier | [identifier] | "identifier" | non-reserved keyword
-  private void vs(WayPointList wayPoints)
+  private void IdentifierWay(WayPointList wayPoints)
   {
     this.AlternativeWays(wayPoints, w => this.Expect(w, 4), w => this.Expect(w, 5), w => this.Expect(w, 6), this.ParseKeywordAsIdentifier);
   }
@@ -436,19 +436,19 @@ internal partial class BaseQueryParser : BaseParser
   }
 
   // ParseDatabaseObjectName, the prefix: [[[name '.'] name '.'] name '.']
-  private void vp(WayPointList wayPoints)
+  private void ObjectNamePrefixWay(WayPointList wayPoints)
   {
     this.QualifierWay(wayPoints, 3);
   }
 
   // ParseColumnReference, the prefix: [[[[name '.'] name '.'] name '.'] name '.']
-  private void wk(WayPointList wayPoints)
+  private void ColumnPrefixWay(WayPointList wayPoints)
   {
     this.QualifierWay(wayPoints, 4);
   }
 
   // function name, the prefix: [name '.']
-  private void xr(WayPointList wayPoints)
+  private void FunctionNamePrefixWay(WayPointList wayPoints)
   {
     this.QualifierWay(wayPoints, 1);
   }
@@ -460,19 +460,19 @@ internal partial class BaseQueryParser : BaseParser
     this.OptionalWay(wayPoints, w =>
     {
       this.QualifierWay(w, depth - 1);
-      this.ParseTrailingClause(w);
+      this.ParseIdentifier(w);
       this.Expect(w, 9);
     });
   }
 
   // ParseFromGroupSources, the joined sources
-  private void vu(WayPointList wayPoints)
+  private void JoinedSourcesWay(WayPointList wayPoints)
   {
-    this.RepeatWay(wayPoints, this.ParseIsNullCheck);
+    this.RepeatWay(wayPoints, this.ParseJoinedSource);
   }
 
   // ParseFromSource: '(' (sources ')' | sub-query ')' [alias]) | name '(' arguments ')' [alias] | name [alias]
-  private void vv(WayPointList wayPoints)
+  private void FromSourceWay(WayPointList wayPoints)
   {
     this.AlternativeWays(wayPoints,
       w =>
@@ -480,44 +480,44 @@ internal partial class BaseQueryParser : BaseParser
         this.Expect(w, 108);
         this.AlternativeWays(w, x =>
         {
-          this.ParseSelectHeader(x);
+          this.ParseFromGroupSources(x);
           this.Expect(x, 109);
         }, x =>
         {
-          this.yw(x);
+          this.SubSelectStatementWay(x);
           this.Expect(x, 109);
-          this.OptionalWay(x, this.ParseQueryPrefix);
+          this.OptionalWay(x, this.ParseAlias);
         });
       },
       w =>
       {
-        this.ParseQueryWithSuffix(w);
+        this.ParseDatabaseObjectName(w);
         this.Expect(w, 108);
-        this.ParseLikePattern(w);
+        this.ParseFunctionArguments(w);
         this.Expect(w, 109);
-        this.OptionalWay(w, this.ParseQueryPrefix);
+        this.OptionalWay(w, this.ParseAlias);
       },
       w =>
       {
-        this.ParseQueryWithSuffix(w);
-        this.OptionalWay(w, this.ParseQueryPrefix);
+        this.ParseDatabaseObjectName(w);
+        this.OptionalWay(w, this.ParseAlias);
       });
   }
 
   // ParseJoinedSource: ',' source | CROSS JOIN source | [INNER | (LEFT | RIGHT | FULL) [OUTER]] JOIN source [joins] ON condition
-  private void ym(WayPointList wayPoints)
+  private void JoinedSourceWay(WayPointList wayPoints)
   {
     this.AlternativeWays(wayPoints,
       w =>
       {
         this.Expect(w, 10);
-        this.ParseTableReferences(w);
+        this.ParseFromSource(w);
       },
       w =>
       {
         this.Expect(w, KwCross);
         this.Expect(w, KwJoin);
-        this.ParseTableReferences(w);
+        this.ParseFromSource(w);
       },
       w =>
       {
@@ -527,11 +527,11 @@ internal partial class BaseQueryParser : BaseParser
           this.OptionalWay(y, z => this.Expect(z, KwOuter));
         }), null);
         this.Expect(w, KwJoin);
-        this.ParseTableReferences(w);
+        this.ParseFromSource(w);
         this.OptionalWay(w, x =>
         {
-          this.ParseIsNullCheck(x);
-          this.RepeatWay(x, this.ParseIsNullCheck);
+          this.ParseJoinedSource(x);
+          this.RepeatWay(x, this.ParseJoinedSource);
         });
         this.Expect(w, KwOn);
         this.ParseCondition(w);
@@ -539,40 +539,40 @@ internal partial class BaseQueryParser : BaseParser
   }
 
   // ParseFunctionArguments(out): [expression {',' expression}]
-  private void yk(WayPointList wayPoints)
+  private void FunctionArgumentsWay(WayPointList wayPoints)
   {
-    this.OptionalWay(wayPoints, this.ParseSetItemsWay);
+    this.OptionalWay(wayPoints, this.ExpressionListWay);
   }
 
   // ParseOrExpression: and-chain {OR and-chain}
-  private void wh(WayPointList wayPoints)
+  private void OrExpressionWay(WayPointList wayPoints)
   {
-    this.ParseBetweenRange(wayPoints);
+    this.ParseAndChain(wayPoints);
     this.RepeatWay(wayPoints, w =>
     {
       this.Expect(w, KwOr);
-      this.ParseBetweenRange(w);
+      this.ParseAndChain(w);
     });
   }
 
   // ParseAndChain, the repeated part: {AND not-expression}
-  private void yj(WayPointList wayPoints)
+  private void AndTailWay(WayPointList wayPoints)
   {
     this.RepeatWay(wayPoints, w =>
     {
       this.Expect(w, KwAnd);
-      this.ParseAdditiveTerm(w);
+      this.ParseNotExpression(w);
     });
   }
 
   // ParseNotExpression: NOT not-expression | predicate
-  private void xq(WayPointList wayPoints)
+  private void NotExpressionWay(WayPointList wayPoints)
   {
     this.AlternativeWays(wayPoints, w =>
     {
       this.Expect(w, KwNot);
-      this.ParseAdditiveTerm(w);
-    }, this.ParseNegatedExpression);
+      this.ParseNotExpression(w);
+    }, this.ParsePredicate);
   }
 
   private void NotWay(WayPointList wayPoints)
@@ -581,7 +581,7 @@ internal partial class BaseQueryParser : BaseParser
   }
 
   // ParsePredicate
-  private void xo(WayPointList wayPoints)
+  private void PredicateWay(WayPointList wayPoints)
   {
     this.AlternativeWays(wayPoints,
       w =>
@@ -592,7 +592,7 @@ internal partial class BaseQueryParser : BaseParser
       },
       w =>
       {
-        this.AlternativeWays(w, null, this.yy);
+        this.AlternativeWays(w, null, this.ValueExpressionWay);
         this.AlternativeWays(w,
           x =>
           {
@@ -601,8 +601,8 @@ internal partial class BaseQueryParser : BaseParser
           },
           x =>
           {
-            this.ParseComparisonOperand(x);
-            this.AlternativeWays(x, this.yy, this.ParseParenthesizedList);
+            this.ParseComparisonOperator(x);
+            this.AlternativeWays(x, this.ValueExpressionWay, this.ParseQuantifiedSubQuery);
           },
           x =>
           {
@@ -614,27 +614,27 @@ internal partial class BaseQueryParser : BaseParser
           {
             this.OptionalWay(x, this.NotWay);
             this.Expect(x, KwLike);
-            this.yy(x);
+            this.ValueExpressionWay(x);
             this.OptionalWay(x, y =>
             {
               this.Expect(y, KwEscape);
-              this.yy(y);
+              this.ValueExpressionWay(y);
             });
           },
           x =>
           {
             this.OptionalWay(x, this.NotWay);
             this.Expect(x, KwBetween);
-            this.yy(x);
+            this.ValueExpressionWay(x);
             this.Expect(x, KwAnd);
-            this.yy(x);
+            this.ValueExpressionWay(x);
           },
           x =>
           {
             this.OptionalWay(x, this.NotWay);
             this.Expect(x, KwIn);
             this.Expect(x, 108);
-            this.AlternativeWays(x, this.yw, this.ParseInListValues);
+            this.AlternativeWays(x, this.SubSelectStatementWay, this.ParseSetItems);
             this.Expect(x, 109);
           });
       },
@@ -642,110 +642,110 @@ internal partial class BaseQueryParser : BaseParser
       {
         this.Expect(w, KwExists);
         this.Expect(w, 108);
-        this.yw(w);
+        this.SubSelectStatementWay(w);
         this.Expect(w, 109);
       },
-      this.ParseNestedGroup);
+      this.ParseFulltextSearch);
   }
 
   // ParseComparisonOperator
-  private void xp(WayPointList wayPoints)
+  private void ComparisonOperatorWay(WayPointList wayPoints)
   {
     this.TokenWays(wayPoints, 114, 191, 192, 193, 194, 195);
   }
 
   // ParseQuantifiedSubQuery, the quantifier: ALL | SOME | ANY
-  private void wi(WayPointList wayPoints)
+  private void QuantifierWay(WayPointList wayPoints)
   {
     this.TokenWays(wayPoints, KwAll, KwSome, KwAny);
   }
 
   // ParseFulltextSearch, the column: column | '*'
-  private void wj(WayPointList wayPoints)
+  private void FulltextColumnWay(WayPointList wayPoints)
   {
-    this.AlternativeWays(wayPoints, this.ParseFilterClause, w => this.Expect(w, 113));
+    this.AlternativeWays(wayPoints, this.ParseColumnReference, w => this.Expect(w, 113));
   }
 
-  // ParseComparison, the repeated part
-  private void wo(WayPointList wayPoints)
+  // ParseBitwise, the repeated part
+  private void BitwiseTailWay(WayPointList wayPoints)
   {
     this.RepeatWay(wayPoints, w =>
     {
       this.TokenWays(w, 119, 120, 121, 122, 123);
-      this.ParseJoinTail(w);
+      this.ParseAdditive(w);
     });
   }
 
   // ParseAdditive, the repeated part
-  private void wr(WayPointList wayPoints)
+  private void AdditiveTailWay(WayPointList wayPoints)
   {
     this.RepeatWay(wayPoints, w =>
     {
       this.TokenWays(w, 124, 125);
-      this.ParseOnClause(w);
+      this.ParseMultiplicative(w);
     });
   }
 
   // ParseMultiplicative, the repeated part
-  private void wt(WayPointList wayPoints)
+  private void MultiplicativeTailWay(WayPointList wayPoints)
   {
     this.RepeatWay(wayPoints, w =>
     {
       this.TokenWays(w, 113, 126, 127);
-      this.ParseJoinOperand(w);
+      this.ParseUnary(w);
     });
   }
 
   // ParseUnary: prefix operator unary | primary
-  private void wv(WayPointList wayPoints)
+  private void UnaryWay(WayPointList wayPoints)
   {
     this.AlternativeWays(wayPoints, w =>
     {
       this.TokenWays(w, 124, 125, 128);
-      this.ParseJoinOperand(w);
-    }, this.ParseExistsPredicate);
+      this.ParseUnary(w);
+    }, this.ParsePrimaryExpression);
   }
 
   // ParsePrimaryExpression
-  private void yr(WayPointList wayPoints)
+  private void PrimaryExpressionWay(WayPointList wayPoints)
   {
     this.AlternativeWays(wayPoints,
       w => this.TokenWays(w, 2, 3, 7),
-      this.ParseSeparatorToken,
+      this.ParseStringToken,
       w => this.Expect(w, KwNull),
       w => this.Expect(w, 129),
       w =>
       {
         this.Expect(w, 130);
-        this.ParseTrailingClause(w);
+        this.ParseIdentifier(w);
       },
       w =>
       {
         this.Expect(w, 108);
-        this.AlternativeWays(w, this.yy, this.yw);
+        this.AlternativeWays(w, this.ValueExpressionWay, this.SubSelectStatementWay);
         this.Expect(w, 109);
       },
-      this.ParseValueRow,
-      this.ParseInsertColumns,
-      this.ParseUpdateAssignments,
-      this.ParseAssignmentTarget,
-      this.ParseDeleteTargets,
-      this.ParseCaseWhenClause,
-      this.ParseCaseElseClause,
-      this.ParseCaseBranch,
-      this.ParseCaseEnd,
-      this.ParseBracketedList,
-      this.ParseFilterClause);
+      this.ParseCaseExpression,
+      this.ParseCastExpression,
+      this.ParseIntervalFunction,
+      this.ParseExtractFunction,
+      this.ParseSubstringFunction,
+      this.ParseEscapeLiteralOfThreeKinds,
+      this.ParseEscapeLiteralOfOneKind,
+      this.ParseEscapeCall,
+      this.ParseEscapeFunction,
+      this.ParseFunctionCall,
+      this.ParseColumnReference);
   }
 
   // CASE, the branches: expression WHEN expression THEN expression {...} | WHEN condition THEN expression {...}
-  private void xf(WayPointList wayPoints)
+  private void CaseBranchesWay(WayPointList wayPoints)
   {
     this.AlternativeWays(wayPoints, w =>
     {
-      this.yy(w);
-      this.CaseWhenWay(w, this.yy);
-      this.RepeatWay(w, x => this.CaseWhenWay(x, this.yy));
+      this.ValueExpressionWay(w);
+      this.CaseWhenWay(w, this.ValueExpressionWay);
+      this.RepeatWay(w, x => this.CaseWhenWay(x, this.ValueExpressionWay));
     }, w =>
     {
       this.CaseWhenWay(w, this.ParseCondition);
@@ -758,21 +758,21 @@ internal partial class BaseQueryParser : BaseParser
     this.Expect(wayPoints, KwWhen);
     test(wayPoints);
     this.Expect(wayPoints, KwThen);
-    this.yy(wayPoints);
+    this.ValueExpressionWay(wayPoints);
   }
 
   // CASE, the else branch: [ELSE expression]
-  private void xi(WayPointList wayPoints)
+  private void CaseElseWay(WayPointList wayPoints)
   {
     this.OptionalWay(wayPoints, w =>
     {
       this.Expect(w, KwElse);
-      this.yy(w);
+      this.ValueExpressionWay(w);
     });
   }
 
   // CAST, the type: type name ['(' integer [',' integer] ')']
-  private void xs(WayPointList wayPoints)
+  private void DataTypeWay(WayPointList wayPoints)
   {
     this.TokenWays(wayPoints, DataTypeKeywords);
     this.OptionalWay(wayPoints, w =>
@@ -789,64 +789,64 @@ internal partial class BaseQueryParser : BaseParser
   }
 
   // the 140 function, the interval name
-  private void zd(WayPointList wayPoints)
+  private void IntervalNameWay(WayPointList wayPoints)
   {
     this.TokenWays(wayPoints, IntervalKeywords);
   }
 
   // the 141 function, the date part
-  private void xn(WayPointList wayPoints)
+  private void DatePartWay(WayPointList wayPoints)
   {
     this.TokenWays(wayPoints, DatePartKeywords);
   }
 
   // the 172 function, the length: [FOR expression]
-  private void xj(WayPointList wayPoints)
+  private void SubstringLengthWay(WayPointList wayPoints)
   {
     this.OptionalWay(wayPoints, w =>
     {
       this.Expect(w, KwFor);
-      this.yy(w);
+      this.ValueExpressionWay(w);
     });
   }
 
   // '{' literal escape, the kind
-  private void xk(WayPointList wayPoints)
+  private void EscapeLiteralKindWay(WayPointList wayPoints)
   {
     this.TokenWays(wayPoints, 132, 133, 134);
   }
 
   // '{' call escape, the result marker: ['?=']
-  private void xl(WayPointList wayPoints)
+  private void EscapeCallResultWay(WayPointList wayPoints)
   {
     this.OptionalWay(wayPoints, w => this.Expect(w, 137));
   }
 
   // '{' call escape, the procedure: name ['(' arguments ')']
-  private void xm(WayPointList wayPoints)
+  private void EscapeCallProcedureWay(WayPointList wayPoints)
   {
-    this.ParseMultiplicativeTerm(wayPoints);
+    this.ParseFunctionName(wayPoints);
     this.OptionalWay(wayPoints, w =>
     {
       this.Expect(w, 108);
-      this.ParseLikePattern(w);
+      this.ParseFunctionArguments(w);
       this.Expect(w, 109);
     });
   }
 
   // function call, the name: name | LEFT | RIGHT
-  private void xb(WayPointList wayPoints)
+  private void FunctionCallNameWay(WayPointList wayPoints)
   {
-    this.AlternativeWays(wayPoints, this.ParseMultiplicativeTerm, w => this.Expect(w, KwLeft), w => this.Expect(w, KwRight));
+    this.AlternativeWays(wayPoints, this.ParseFunctionName, w => this.Expect(w, KwLeft), w => this.Expect(w, KwRight));
   }
 
   // function call, the arguments: '*' | [ALL | DISTINCT] arguments
-  private void xc(WayPointList wayPoints)
+  private void FunctionCallArgumentsWay(WayPointList wayPoints)
   {
     this.AlternativeWays(wayPoints, w => this.Expect(w, 113), w =>
     {
       this.OptionalWay(w, x => this.TokenWays(x, KwAll, KwDistinct));
-      this.ParseLikePattern(w);
+      this.ParseFunctionArguments(w);
     });
   }
 }

@@ -5,196 +5,196 @@ namespace CyviNix.SyveVio
 
 internal partial class BaseQueryParser : BaseParser
 {
-  public void ParseQueryPrefix(WayPointList wayPoints)
+  public void ParseAlias(WayPointList wayPoints)
   {
-    this.uz(wayPoints);
-    this.ParseTrailingClause(wayPoints);
+    this.AsKeywordWay(wayPoints);
+    this.ParseIdentifier(wayPoints);
   }
 
-  public void ParseQueryTail(WayPointList wayPoints)
+  public void ParseUnionQueries(WayPointList wayPoints)
   {
-    this.ParseQueryHead(wayPoints);
-    this.vc(wayPoints);
+    this.ParseSubQueryExpression(wayPoints);
+    this.UnionTailWay(wayPoints);
   }
 
-  public void ParseQueryHead(WayPointList wayPoints)
+  public void ParseSubQueryExpression(WayPointList wayPoints)
   {
-    this.vd(wayPoints);
+    this.SubQueryExpressionWay(wayPoints);
   }
 
-  public void ParseWayPointSimple(WayPointList wayPoints)
+  public void ParseSelectStatement(WayPointList wayPoints)
   {
-    this.vi(wayPoints);
+    this.SelectStatementWay(wayPoints);
   }
 
-  public void ParseQueryWithSuffix(WayPointList wayPoints)
+  public void ParseDatabaseObjectName(WayPointList wayPoints)
   {
-    this.vp(wayPoints);
-    this.ParseTrailingClause(wayPoints);
+    this.ObjectNamePrefixWay(wayPoints);
+    this.ParseIdentifier(wayPoints);
   }
 
-  public void ParseLeadingClause(WayPointList wayPoints)
+  public void ParseSubQuerySelect(WayPointList wayPoints)
   {
-    this.vq(wayPoints);
+    this.SubQuerySelectWay(wayPoints);
   }
 
-  public void ParseTrailingClause(WayPointList wayPoints)
+  public void ParseIdentifier(WayPointList wayPoints)
   {
-    this.vs(wayPoints);
+    this.IdentifierWay(wayPoints);
   }
 
-  public void ParseSeparatorToken(WayPointList wayPoints)
+  public void ParseStringToken(WayPointList wayPoints)
   {
     this.Expect(wayPoints, 8);
   }
 
-  public void ParseSelectOptions(WayPointList wayPoints)
+  public void ParseOrderByItem(WayPointList wayPoints)
   {
-    this.yy(wayPoints);
-    this.vt(wayPoints);
+    this.ValueExpressionWay(wayPoints);
+    this.SortOrderWay(wayPoints);
   }
 
-  public void ParseSelectHeader(WayPointList wayPoints)
+  public void ParseFromGroupSources(WayPointList wayPoints)
   {
-    this.ParseTableReferences(wayPoints);
-    this.vu(wayPoints);
+    this.ParseFromSource(wayPoints);
+    this.JoinedSourcesWay(wayPoints);
   }
 
-  public void ParseTableReferences(WayPointList wayPoints)
+  public void ParseFromSource(WayPointList wayPoints)
   {
-    this.vv(wayPoints);
+    this.FromSourceWay(wayPoints);
   }
 
-  public void ParseColumnList(WayPointList wayPoints)
+  public void ParseSelectItemList(WayPointList wayPoints)
   {
-    this.vw(wayPoints);
+    this.SelectItemListWay(wayPoints);
   }
 
   public void ParseCondition(WayPointList wayPoints)
   {
-    this.wh(wayPoints);
+    this.OrExpressionWay(wayPoints);
   }
 
-  public void ParseParenthesizedList(WayPointList wayPoints)
+  public void ParseQuantifiedSubQuery(WayPointList wayPoints)
   {
-    this.wi(wayPoints);
+    this.QuantifierWay(wayPoints);
     this.Expect(wayPoints, 108);
-    this.yw(wayPoints);
+    this.SubSelectStatementWay(wayPoints);
     this.Expect(wayPoints, 109);
   }
 
-  public void ParseNestedGroup(WayPointList wayPoints)
+  public void ParseFulltextSearch(WayPointList wayPoints)
   {
     this.Expect(wayPoints, 117);
     this.Expect(wayPoints, 108);
-    this.wj(wayPoints);
+    this.FulltextColumnWay(wayPoints);
     this.Expect(wayPoints, 10);
-    this.ParseSeparatorToken(wayPoints);
+    this.ParseStringToken(wayPoints);
     this.Expect(wayPoints, 109);
   }
 
-  public void ParseFilterClause(WayPointList wayPoints)
+  public void ParseColumnReference(WayPointList wayPoints)
   {
-    this.wk(wayPoints);
-    this.ParseTrailingClause(wayPoints);
+    this.ColumnPrefixWay(wayPoints);
+    this.ParseIdentifier(wayPoints);
   }
 
-  public void ParseJoinClause(WayPointList wayPoints)
+  public void ParseBitwise(WayPointList wayPoints)
   {
-    this.ParseJoinTail(wayPoints);
-    this.wo(wayPoints);
+    this.ParseAdditive(wayPoints);
+    this.BitwiseTailWay(wayPoints);
   }
 
-  public void ParseJoinTail(WayPointList wayPoints)
+  public void ParseAdditive(WayPointList wayPoints)
   {
-    this.ParseOnClause(wayPoints);
-    this.wr(wayPoints);
+    this.ParseMultiplicative(wayPoints);
+    this.AdditiveTailWay(wayPoints);
   }
 
-  public void ParseOnClause(WayPointList wayPoints)
+  public void ParseMultiplicative(WayPointList wayPoints)
   {
-    this.ParseJoinOperand(wayPoints);
-    this.wt(wayPoints);
+    this.ParseUnary(wayPoints);
+    this.MultiplicativeTailWay(wayPoints);
   }
 
-  public void ParseJoinOperand(WayPointList wayPoints)
+  public void ParseUnary(WayPointList wayPoints)
   {
-    this.wv(wayPoints);
+    this.UnaryWay(wayPoints);
   }
 
-  public void ParseAliasName(WayPointList wayPoints)
+  public void ParseAliasExpression(WayPointList wayPoints)
   {
-    this.wx(wayPoints);
+    this.AliasExpressionWay(wayPoints);
   }
 
-  public void ParseTableAlias(WayPointList wayPoints)
+  public void ParseSelectItem(WayPointList wayPoints)
   {
-    this.xa(wayPoints);
+    this.SelectItemWay(wayPoints);
   }
 
-  public void ParseBracketedList(WayPointList wayPoints)
+  public void ParseFunctionCall(WayPointList wayPoints)
   {
-    this.xb(wayPoints);
+    this.FunctionCallNameWay(wayPoints);
     this.Expect(wayPoints, 108);
-    this.xc(wayPoints);
+    this.FunctionCallArgumentsWay(wayPoints);
     this.Expect(wayPoints, 109);
   }
 
-  public void ParseValueRow(WayPointList wayPoints)
+  public void ParseCaseExpression(WayPointList wayPoints)
   {
     this.Expect(wayPoints, 27);
-    this.xf(wayPoints);
-    this.xi(wayPoints);
+    this.CaseBranchesWay(wayPoints);
+    this.CaseElseWay(wayPoints);
     this.Expect(wayPoints, 43);
   }
 
-  public void ParseInsertColumns(WayPointList wayPoints)
+  public void ParseCastExpression(WayPointList wayPoints)
   {
     this.Expect(wayPoints, 28);
     this.Expect(wayPoints, 108);
-    this.yy(wayPoints);
-    this.Expect(wayPoints, 21);
-    this.ParseLiteralValue(wayPoints);
+    this.ValueExpressionWay(wayPoints);
+    this.Expect(wayPoints, KwAs);
+    this.ParseDataType(wayPoints);
     this.Expect(wayPoints, 109);
   }
 
-  public void ParseUpdateAssignments(WayPointList wayPoints)
+  public void ParseIntervalFunction(WayPointList wayPoints)
   {
     this.Expect(wayPoints, 140);
     this.Expect(wayPoints, 108);
-    this.zd(wayPoints);
+    this.IntervalNameWay(wayPoints);
     this.Expect(wayPoints, 10);
-    this.yy(wayPoints);
+    this.ValueExpressionWay(wayPoints);
     this.Expect(wayPoints, 10);
-    this.yy(wayPoints);
+    this.ValueExpressionWay(wayPoints);
     this.Expect(wayPoints, 109);
   }
 
-  public void ParseAssignmentTarget(WayPointList wayPoints)
+  public void ParseExtractFunction(WayPointList wayPoints)
   {
-    this.ParseFunctionArguments(wayPoints);
+    this.ExtractFunctionWay(wayPoints);
   }
 
-  public void ParseDeleteTargets(WayPointList wayPoints)
+  public void ParseSubstringFunction(WayPointList wayPoints)
   {
     this.Expect(wayPoints, 172);
     this.Expect(wayPoints, 108);
-    this.yy(wayPoints);
-    this.Expect(wayPoints, 49);
-    this.yy(wayPoints);
-    this.xj(wayPoints);
+    this.ValueExpressionWay(wayPoints);
+    this.Expect(wayPoints, KwFrom);
+    this.ValueExpressionWay(wayPoints);
+    this.SubstringLengthWay(wayPoints);
     this.Expect(wayPoints, 109);
   }
 
-  public void ParseCaseWhenClause(WayPointList wayPoints)
+  public void ParseEscapeLiteralOfThreeKinds(WayPointList wayPoints)
   {
     this.Expect(wayPoints, 131);
-    this.xk(wayPoints);
+    this.EscapeLiteralKindWay(wayPoints);
     this.Expect(wayPoints, 8);
     this.Expect(wayPoints, 135);
   }
 
-  public void ParseCaseElseClause(WayPointList wayPoints)
+  public void ParseEscapeLiteralOfOneKind(WayPointList wayPoints)
   {
     this.Expect(wayPoints, 131);
     this.Expect(wayPoints, 136);
@@ -202,93 +202,93 @@ internal partial class BaseQueryParser : BaseParser
     this.Expect(wayPoints, 135);
   }
 
-  public void ParseCaseBranch(WayPointList wayPoints)
+  public void ParseEscapeCall(WayPointList wayPoints)
   {
     this.Expect(wayPoints, 131);
-    this.xl(wayPoints);
+    this.EscapeCallResultWay(wayPoints);
     this.Expect(wayPoints, 138);
-    this.xm(wayPoints);
+    this.EscapeCallProcedureWay(wayPoints);
     this.Expect(wayPoints, 135);
   }
 
-  public void ParseCaseEnd(WayPointList wayPoints)
+  public void ParseEscapeFunction(WayPointList wayPoints)
   {
     this.Expect(wayPoints, 131);
     this.Expect(wayPoints, 139);
-    this.ParseBracketedList(wayPoints);
+    this.ParseFunctionCall(wayPoints);
     this.Expect(wayPoints, 135);
+  }
+
+  public void ExtractFunctionWay(WayPointList wayPoints)
+  {
+    this.Expect(wayPoints, 141);
+    this.Expect(wayPoints, 108);
+    this.ParseDatePart(wayPoints);
+    this.Expect(wayPoints, KwFrom);
+    this.ValueExpressionWay(wayPoints);
+    this.Expect(wayPoints, 109);
+  }
+
+  public void ParseDatePart(WayPointList wayPoints)
+  {
+    this.DatePartWay(wayPoints);
+  }
+
+  public void ParsePredicate(WayPointList wayPoints)
+  {
+    this.PredicateWay(wayPoints);
+  }
+
+  public void ParseComparisonOperator(WayPointList wayPoints)
+  {
+    this.ComparisonOperatorWay(wayPoints);
+  }
+
+  public void ParseNotExpression(WayPointList wayPoints)
+  {
+    this.NotExpressionWay(wayPoints);
+  }
+
+  public void ParseFunctionName(WayPointList wayPoints)
+  {
+    this.FunctionNameWay(wayPoints);
+  }
+
+  public void FunctionNameWay(WayPointList wayPoints)
+  {
+    this.FunctionNamePrefixWay(wayPoints);
+    this.ParseIdentifier(wayPoints);
+  }
+
+  public void ParseDataType(WayPointList wayPoints)
+  {
+    this.DataTypeWay(wayPoints);
+  }
+
+  public void ParseAndChain(WayPointList wayPoints)
+  {
+    this.ParseNotExpression(wayPoints);
+    this.AndTailWay(wayPoints);
   }
 
   public void ParseFunctionArguments(WayPointList wayPoints)
   {
-    this.Expect(wayPoints, 141);
-    this.Expect(wayPoints, 108);
-    this.ParseArgumentValue(wayPoints);
-    this.Expect(wayPoints, 49);
-    this.yy(wayPoints);
-    this.Expect(wayPoints, 109);
+    this.FunctionArgumentsWay(wayPoints);
   }
 
-  public void ParseArgumentValue(WayPointList wayPoints)
+  public void ParseJoinedSource(WayPointList wayPoints)
   {
-    this.xn(wayPoints);
+    this.JoinedSourceWay(wayPoints);
   }
 
-  public void ParseNegatedExpression(WayPointList wayPoints)
+  public void ParseSetItems(WayPointList wayPoints)
   {
-    this.xo(wayPoints);
+    this.SetItemsWay(wayPoints);
   }
 
-  public void ParseComparisonOperand(WayPointList wayPoints)
+  public void ParsePrimaryExpression(WayPointList wayPoints)
   {
-    this.xp(wayPoints);
-  }
-
-  public void ParseAdditiveTerm(WayPointList wayPoints)
-  {
-    this.xq(wayPoints);
-  }
-
-  public void ParseMultiplicativeTerm(WayPointList wayPoints)
-  {
-    this.ParseUnaryTerm(wayPoints);
-  }
-
-  public void ParseUnaryTerm(WayPointList wayPoints)
-  {
-    this.xr(wayPoints);
-    this.ParseTrailingClause(wayPoints);
-  }
-
-  public void ParseLiteralValue(WayPointList wayPoints)
-  {
-    this.xs(wayPoints);
-  }
-
-  public void ParseBetweenRange(WayPointList wayPoints)
-  {
-    this.ParseAdditiveTerm(wayPoints);
-    this.yj(wayPoints);
-  }
-
-  public void ParseLikePattern(WayPointList wayPoints)
-  {
-    this.yk(wayPoints);
-  }
-
-  public void ParseIsNullCheck(WayPointList wayPoints)
-  {
-    this.ym(wayPoints);
-  }
-
-  public void ParseInListValues(WayPointList wayPoints)
-  {
-    this.yq(wayPoints);
-  }
-
-  public void ParseExistsPredicate(WayPointList wayPoints)
-  {
-    this.yr(wayPoints);
+    this.PrimaryExpressionWay(wayPoints);
   }
 
   public void ParseSelectQuery()
@@ -318,19 +318,19 @@ internal partial class BaseQueryParser : BaseParser
     while (this.GetWayNode().Data == 1)
     {
       this.Get();
-      string val = this.t.val;
-      bool flag = false;
+      string unionOperator = this.t.val;
+      bool all = false;
       if (this.GetWayNode().Data == 1)
       {
         this.Get();
-        flag = true;
+        all = true;
       }
       this.ParseSubQueryExpression(out sqlSubQueryExpression);
       if (sqlSubQueryExpression != null)
       {
         expressions.Add(sqlSubQueryExpression);
-        sqlSubQueryExpression.UnionOperator = val;
-        sqlSubQueryExpression.All = flag;
+        sqlSubQueryExpression.UnionOperator = unionOperator;
+        sqlSubQueryExpression.All = all;
       }
     }
   }
@@ -381,7 +381,7 @@ internal partial class BaseQueryParser : BaseParser
 
   public void ParseValueExpression(out SQLExpressionItem expression)
   {
-    this.ParseComparison(out expression);
+    this.ParseBitwise(out expression);
   }
 
   public void ParseSubQueryExpression(out SQLSubQueryExpression expression)
