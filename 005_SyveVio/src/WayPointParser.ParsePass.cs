@@ -28,7 +28,7 @@ internal partial class WayPointParser : BaseParser
 		return nodeList;
 	}
 
-	// ParseWayPointList: {';'} union chain [ORDER BY] {';'}
+	// ParseSelectStatement: {';'} union chain [ORDER BY] {';'}
 	public void ParseSelectStatement(out SQLSelectStatement statement)
 	{
 		statement = new SQLSelectStatement(SQLContext);
@@ -41,7 +41,7 @@ internal partial class WayPointParser : BaseParser
 			Get();
 	}
 
-	// ParseSubqueryTail: union chain [ORDER BY]
+	// ParseSubSelectStatement: union chain [ORDER BY]
 	public void ParseSubSelectStatement(out SQLSubSelectStatement statement)
 	{
 		statement = new SQLSubSelectStatement(SQLContext);
@@ -50,7 +50,7 @@ internal partial class WayPointParser : BaseParser
 			ParseOrderByClause(out statement.OrderBy);
 	}
 
-	// ParseStatementPart: query term {UNION [ALL] query term}
+	// ParseUnionChain: query term {UNION [ALL] query term}
 	public void ParseUnionChain(SQLSubQueryExpressions expressions)
 	{
 		SQLSubQueryExpression expression;
@@ -73,7 +73,7 @@ internal partial class WayPointParser : BaseParser
 		}
 	}
 
-	// ParseSimpleStatement: select | '(' union chain ')'
+	// ParseQueryTerm: select | '(' union chain ')'
 	public void ParseQueryTerm(out SQLSubQueryExpression expression)
 	{
 		switch (GetWayNode().Data)
@@ -93,7 +93,7 @@ internal partial class WayPointParser : BaseParser
 		}
 	}
 
-	// ParseGroupedExpressionOptions: ORDER BY item {',' item}
+	// ParseOrderByClause: ORDER BY item {',' item}
 	public void ParseOrderByClause(out SQLOrderByClause orderBy)
 	{
 		orderBy = new SQLOrderByClause(SQLContext);
@@ -110,7 +110,7 @@ internal partial class WayPointParser : BaseParser
 		}
 	}
 
-	// ParseOperandGroup: expression [ASC | DESC]
+	// ParseOrderByItem: expression [ASC | DESC]
 	public void ParseOrderByItem(out SQLOrderByItem item)
 	{
 		item = new SQLOrderByItem(SQLContext);
@@ -131,7 +131,7 @@ internal partial class WayPointParser : BaseParser
 		}
 	}
 
-	// ParseSelectItemList: SELECT [ALL | DISTINCT] [TOP n [PERCENT]] list [FROM] [WHERE] [GROUP BY] [HAVING]
+	// ParseQuerySelect: SELECT [ALL | DISTINCT] [TOP n [PERCENT]] list [FROM] [WHERE] [GROUP BY] [HAVING]
 	public void ParseQuerySelect(out SQLSubQueryExpression expression)
 	{
 		SQLSubQuerySelectExpression select = new SQLSubQuerySelectExpression(SQLContext);
@@ -192,7 +192,7 @@ internal partial class WayPointParser : BaseParser
 		}
 	}
 
-	// ParseFactor: nothing | item {',' item}
+	// ParseSelectList: nothing | item {',' item}
 	public void ParseSelectList(out SQLSelectItems selectItems)
 	{
 		selectItems = new SQLSelectItems(SQLContext);
@@ -254,7 +254,7 @@ internal partial class WayPointParser : BaseParser
 		}
 	}
 
-	// ParseWhereGroup: GROUP BY expression {',' expression}
+	// ParseGroupByClause: GROUP BY expression {',' expression}
 	public void ParseGroupByClause(out SQLGroupByList groupBy)
 	{
 		groupBy = new SQLGroupByList(SQLContext);
@@ -387,7 +387,7 @@ internal partial class WayPointParser : BaseParser
 		ParseIdentifier(out alias.Alias);
 	}
 
-	// ParseIdentifierReference: name | [name] | "name"; the quotes are those of the token
+	// ParseIdentifier: name | [name] | "name"; the quotes are those of the token
 	public void ParseIdentifier(out AstTokenIdentifier identifier)
 	{
 		switch (GetWayNode().Data)
@@ -430,7 +430,7 @@ internal partial class WayPointParser : BaseParser
 		databaseObject.Insert(0, part);
 	}
 
-	// ParseFromClauseItem: and-chain {OR and-chain}
+	// ParseOrExpression: and-chain {OR and-chain}
 	public void ParseOrExpression(out SQLExpressionItem expression)
 	{
 		SQLExpressionOr orExpression = null;
@@ -450,7 +450,7 @@ internal partial class WayPointParser : BaseParser
 			expression = orExpression;
 	}
 
-	// ParseUnaryExpression: not-expression {AND not-expression}
+	// ParseAndExpression: not-expression {AND not-expression}
 	public void ParseAndExpression(out SQLExpressionItem expression)
 	{
 		SQLExpressionAnd andExpression = null;
@@ -470,7 +470,7 @@ internal partial class WayPointParser : BaseParser
 			expression = andExpression;
 	}
 
-	// ParsePrimaryPrefix: NOT not-expression | predicate
+	// ParseNotExpression: NOT not-expression | predicate
 	public void ParseNotExpression(out SQLExpressionItem expression)
 	{
 		switch (GetWayNode().Data)
@@ -488,7 +488,7 @@ internal partial class WayPointParser : BaseParser
 		}
 	}
 
-	// ParseNegation: '(' condition ')' | expression predicate part | EXISTS '(' sub-query ')'
+	// ParsePredicate: '(' condition ')' | expression predicate part | EXISTS '(' sub-query ')'
 	public void ParsePredicate(out SQLExpressionItem expression)
 	{
 		switch (GetWayNode().Data)
@@ -516,7 +516,7 @@ internal partial class WayPointParser : BaseParser
 		}
 	}
 
-	// ParseConcatenation: comparison | IS [NOT] NULL | [NOT] LIKE | [NOT] BETWEEN | [NOT] IN
+	// ParsePredicatePart: comparison | IS [NOT] NULL | [NOT] LIKE | [NOT] BETWEEN | [NOT] IN
 	public void ParsePredicatePart(ref SQLExpressionItem expression)
 	{
 		bool hasNot = false;
@@ -613,7 +613,7 @@ internal partial class WayPointParser : BaseParser
 		}
 	}
 
-	// ParseOrderedItem: (ALL | SOME | ANY) '(' sub-query ')'
+	// ParseQuantifiedSubQuery: (ALL | SOME | ANY) '(' sub-query ')'
 	public void ParseQuantifiedSubQuery(out SQLExpressionItem expression)
 	{
 		SQLCompareWithSet compareType;
@@ -640,7 +640,7 @@ internal partial class WayPointParser : BaseParser
 		expression = comparison;
 	}
 
-	// ParseExpressionTail: expression {',' expression}
+	// ParseExpressionList: expression {',' expression}
 	public void ParseExpressionList(out SQLExpressionList items)
 	{
 		items = new SQLExpressionList(SQLContext);
@@ -655,7 +655,7 @@ internal partial class WayPointParser : BaseParser
 		}
 	}
 
-	// ParseTerm (ParseComparison): product {('+' | '-' | '||') product}
+	// ParseValueExpression (ValueExpressionWay): product {('+' | '-' | '||') product}
 	public void ParseValueExpression(out SQLExpressionItem expression)
 	{
 		ParseProduct(out expression);
@@ -668,7 +668,7 @@ internal partial class WayPointParser : BaseParser
 		}
 	}
 
-	// ParseAdditive: signed {('*' | '/' | '%') signed}
+	// ParseProduct: signed {('*' | '/' | '%') signed}
 	public void ParseProduct(out SQLExpressionItem expression)
 	{
 		ParseSigned(out expression);
@@ -681,7 +681,7 @@ internal partial class WayPointParser : BaseParser
 		}
 	}
 
-	// ParseMultiplicative: ('+' | '-') signed | primary
+	// ParseSigned: ('+' | '-') signed | primary
 	public void ParseSigned(out SQLExpressionItem expression)
 	{
 		switch (GetWayNode().Data)
@@ -700,7 +700,7 @@ internal partial class WayPointParser : BaseParser
 		}
 	}
 
-	// ParseCastExpression: literal | parameter | '(' ... ')' [path] | CASE | CAST | INTERVAL | function [path] | column [path]
+	// ParsePrimaryExpression: literal | parameter | '(' ... ')' [path] | CASE | CAST | INTERVAL | function [path] | column [path]
 	public void ParsePrimaryExpression(out SQLExpressionItem expression)
 	{
 		switch (GetWayNode().Data)
@@ -770,7 +770,7 @@ internal partial class WayPointParser : BaseParser
 		}
 	}
 
-	// ParseLiteralValue: number | string | NULL | TRUE | FALSE
+	// ParseLiteral: number | string | NULL | TRUE | FALSE
 	public void ParseLiteral(out SQLExpressionItem expression)
 	{
 		SQLExpressionConstant constant = new SQLExpressionConstant(SQLContext);
@@ -803,7 +803,7 @@ internal partial class WayPointParser : BaseParser
 		expression = constant;
 	}
 
-	// ParseSuffixOperator: {':' name}, kept as written after the value it reads from
+	// ParsePath: {':' name}, kept as written after the value it reads from
 	public void ParsePath(ref SQLExpressionItem expression)
 	{
 		SQLExpressionNodeList nodeList = null;
@@ -822,7 +822,7 @@ internal partial class WayPointParser : BaseParser
 			expression = nodeList;
 	}
 
-	// ParseExistsTail: CASE [expression] WHEN ... THEN ... {...} [ELSE expression] END
+	// ParseCaseFunction: CASE [expression] WHEN ... THEN ... {...} [ELSE expression] END
 	public void ParseCaseFunction(out SQLExpressionItem expression)
 	{
 		SQLExpressionCaseFunction caseFunction = new SQLExpressionCaseFunction(SQLContext);
@@ -865,7 +865,7 @@ internal partial class WayPointParser : BaseParser
 		ParseValueExpression(out caseItem.Result);
 	}
 
-	// ParseLikeSuffix: CAST '(' expression AS type ')'
+	// ParseCast: CAST '(' expression AS type ')'
 	public void ParseCast(out SQLExpressionItem expression)
 	{
 		SQLExpressionCast cast = new SQLExpressionCast(SQLContext);
@@ -878,7 +878,7 @@ internal partial class WayPointParser : BaseParser
 		Get();
 	}
 
-	// ParseAggregateCall: ([name '.'] name | LEFT | RIGHT) '(' ('*' | [ALL | DISTINCT] [arguments]) ')'
+	// ParseFunctionCall: ([name '.'] name | LEFT | RIGHT) '(' ('*' | [ALL | DISTINCT] [arguments]) ')'
 	public void ParseFunctionCall(out SQLExpressionItem expression)
 	{
 		SQLQualifiedName name = new SQLQualifiedName(SQLContext);
@@ -992,7 +992,7 @@ internal partial class WayPointParser : BaseParser
 		tokens.Space().Keyword(t.val);
 	}
 
-	// biy: the data type after CAST ... AS
+	// DataTypeWay: the data type after CAST ... AS
 	public void ParseDataType(out SQLType type)
 	{
 		SQLTypeStandard standardType = new SQLTypeStandard(SQLContext);
@@ -1042,7 +1042,7 @@ internal partial class WayPointParser : BaseParser
 		}
 	}
 
-	// ParseJoinSpecification: start field TO end field | single field
+	// ParseIntervalQualifier: start field TO end field | single field
 	public void ParseIntervalQualifier(AstNodeWithList tokens)
 	{
 		switch (GetWayNode().Data)

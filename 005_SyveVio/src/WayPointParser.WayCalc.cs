@@ -32,7 +32,7 @@ internal partial class WayPointParser : BaseParser
 
 	/// <summary>Comparison operators: = &lt;&gt; != &lt;= !&gt; &lt; &gt;= !&lt; &gt;.</summary>
 	private static readonly int[] ComparisonOperators = { 248, 267, 268, 269, 270, 271, 272, 273, 274 };
-	/// <summary>Interval fields other than SECOND (the lookahead set of ParseJoinSpecification).</summary>
+	/// <summary>Interval fields other than SECOND (the lookahead set of ParseIntervalQualifier).</summary>
 	private static readonly int[] IntervalFields = { 239, 146, 71, 116, 144 };
 
 	public WayPointParser(BaseScanner scanner, BaseSQLContext context) : base(scanner, context)
@@ -41,7 +41,7 @@ internal partial class WayPointParser : BaseParser
 
 	public override void ParseSelectWayCalc(WayPointList ways)
 	{
-		ParseWayPointList(ways);
+		ParseSelectStatement(ways);
 	}
 
 	public override SQLSelectStatement ParseSelect()
@@ -53,7 +53,7 @@ internal partial class WayPointParser : BaseParser
 
 	public override void ParseSubQueryWayCalc(WayPointList ways)
 	{
-		ParseSubqueryTail(ways);
+		ParseSubSelectStatement(ways);
 	}
 
 	public override SQLSubSelectStatement ParseSubQuery()
@@ -65,7 +65,7 @@ internal partial class WayPointParser : BaseParser
 
 	public override void ParseExpressionWayCalc(WayPointList ways)
 	{
-		ParseTerm(ways);
+		ParseValueExpression(ways);
 	}
 
 	public override SQLExpressionItem ParseExpression()
@@ -77,7 +77,7 @@ internal partial class WayPointParser : BaseParser
 
 	public override void ParseLogicalExpressionWayCalc(WayPointList ways)
 	{
-		ParseFromClauseItem(ways);
+		ParseOrExpression(ways);
 	}
 
 	public override SQLExpressionItem ParseLogicalExpression()
@@ -113,7 +113,7 @@ internal partial class WayPointParser : BaseParser
 
 	public override void ParseIdentifierWayCalc(WayPointList ways)
 	{
-		ParseIdentifierReference(ways);
+		ParseIdentifier(ways);
 	}
 
 	public override AstTokenIdentifier ParseIdentifier()
@@ -248,113 +248,113 @@ internal partial class WayPointParser : BaseParser
 		OptionalWay(a, w =>
 		{
 			QualifierWay(w, depth - 1);
-			ParseIdentifierReference(w);
+			ParseIdentifier(w);
 			Expect(w, SymDot);
 		});
 	}
 
 	// statement, the leading part: {';'}
-	private void bch(WayPointList a)
+	private void LeadingSemicolonsWay(WayPointList a)
 	{
 		RepeatWay(a, w => Expect(w, SymSemicolon));
 	}
 
 	// statement, the sort order: [ORDER BY ...]
-	private void bci(WayPointList a)
+	private void StatementOrderByWay(WayPointList a)
 	{
-		OptionalWay(a, ParseGroupedExpressionOptions);
+		OptionalWay(a, ParseOrderByClause);
 	}
 
 	// statement, the trailing part: {';'}
-	private void bcj(WayPointList a)
+	private void TrailingSemicolonsWay(WayPointList a)
 	{
 		RepeatWay(a, w => Expect(w, SymSemicolon));
 	}
 
 	// union chain, the repeated part: {UNION [ALL] query}
-	private void bck(WayPointList a)
+	private void UnionTailWay(WayPointList a)
 	{
 		RepeatWay(a, w =>
 		{
 			Expect(w, KwUnion);
 			OptionalWay(w, x => Expect(x, KwAll));
-			ParseSimpleStatement(w);
+			ParseQueryTerm(w);
 		});
 	}
 
 	// ORDER BY, the further items: {',' item}
-	private void bcn(WayPointList a)
+	private void OrderByTailWay(WayPointList a)
 	{
 		RepeatWay(a, w =>
 		{
 			Expect(w, SymComma);
-			ParseOperandGroup(w);
+			ParseOrderByItem(w);
 		});
 	}
 
 	// sub-query, the sort order: [ORDER BY ...]
-	private void bco(WayPointList a)
+	private void SubQueryOrderByWay(WayPointList a)
 	{
-		OptionalWay(a, ParseGroupedExpressionOptions);
+		OptionalWay(a, ParseOrderByClause);
 	}
 
 	// ORDER BY item, the direction: [ASC | DESC]
-	private void bcp(WayPointList a)
+	private void SortOrderWay(WayPointList a)
 	{
 		OptionalWay(a, w => TokenWays(w, KwAsc, KwDesc));
 	}
 
 	// query term: select | '(' union chain ')'
-	private void bcr(WayPointList a)
+	private void QueryTermWay(WayPointList a)
 	{
-		AlternativeWays(a, ParseSelectItemList, w =>
+		AlternativeWays(a, ParseQuerySelect, w =>
 		{
 			Expect(w, SymLParen);
-			ParseStatementPart(w);
+			ParseUnionChain(w);
 			Expect(w, SymRParen);
 		});
 	}
 
 	// select: [FROM ...]
-	private void bcs(WayPointList a)
+	private void OptionalFromWay(WayPointList a)
 	{
-		OptionalWay(a, ParseAsKeywordClause);
+		OptionalWay(a, ParseFromClause);
 	}
 
 	// select: [WHERE condition]
-	private void bct(WayPointList a)
+	private void OptionalWhereWay(WayPointList a)
 	{
 		OptionalWay(a, w =>
 		{
 			Expect(w, KwWhere);
-			ParseFromClauseItem(w);
+			ParseOrExpression(w);
 		});
 	}
 
 	// select: [GROUP BY ...]
-	private void bcu(WayPointList a)
+	private void OptionalGroupByWay(WayPointList a)
 	{
-		OptionalWay(a, ParseWhereGroup);
+		OptionalWay(a, ParseGroupByClause);
 	}
 
 	// select: [HAVING condition]
-	private void bcv(WayPointList a)
+	private void OptionalHavingWay(WayPointList a)
 	{
 		OptionalWay(a, w =>
 		{
 			Expect(w, KwHaving);
-			ParseFromClauseItem(w);
+			ParseOrExpression(w);
 		});
 	}
 
 	// SELECT, the mode: [ALL | DISTINCT]
-	private void bcw(WayPointList a)
+	private void SelectModeWay(WayPointList a)
 	{
 		AlternativeWays(a, null, w => Expect(w, KwAll), w => Expect(w, KwDistinct));
 	}
 
 	// SELECT, the row limit: [TOP number [PERCENT]]
-	private void bcx(WayPointList a)
+	private void RowLimitWay(WayPointList a)
 	{
 		OptionalWay(a, w =>
 		{
@@ -365,34 +365,34 @@ internal partial class WayPointParser : BaseParser
 	}
 
 	// FROM, the sources: source {joined source}
-	private void bcy(WayPointList a)
+	private void FromSourcesWay(WayPointList a)
 	{
 		FromSourceWay(a);
 		RepeatWay(a, JoinedSourceWay);
 	}
 
 	// condition, the repeated part: {OR and-chain}
-	private void bcz(WayPointList a)
+	private void OrTailWay(WayPointList a)
 	{
 		RepeatWay(a, w =>
 		{
 			Expect(w, KwOr);
-			ParseUnaryExpression(w);
+			ParseAndExpression(w);
 		});
 	}
 
 	// GROUP BY, the further items: {',' expression}
-	private void bda(WayPointList a)
+	private void GroupByTailWay(WayPointList a)
 	{
 		RepeatWay(a, w =>
 		{
 			Expect(w, SymComma);
-			ParseTerm(w);
+			ParseValueExpression(w);
 		});
 	}
 
 	// select list: nothing (while a query is being built) | item {',' item}
-	private void bdb(WayPointList a)
+	private void SelectListWay(WayPointList a)
 	{
 		AlternativeWays(a, w =>
 		{
@@ -418,175 +418,175 @@ internal partial class WayPointParser : BaseParser
 			Expect(w, SymDotStar);
 		}, w =>
 		{
-			ParseTerm(w);
+			ParseValueExpression(w);
 			OptionalWay(w, ParseAliasDeclaration);
 		});
 	}
 
 	// literal: number | string | NULL | TRUE | FALSE
-	private void bdd(WayPointList a)
+	private void LiteralWay(WayPointList a)
 	{
-		AlternativeWays(a, ParseNumericLiteral, ParseStarToken, w => TokenWays(w, KwNull, KwTrue, KwFalse));
+		AlternativeWays(a, ParseNumericLiteral, ParseString, w => TokenWays(w, KwNull, KwTrue, KwFalse));
 	}
 
 	// identifier: name | [name] | "name"
-	private void bdg(WayPointList a)
+	private void IdentifierWay(WayPointList a)
 	{
 		TokenWays(a, 4, 5, 6);
 	}
 
 	// column: [[[name '.'] name '.'] name '.'] name
-	private void bdh(WayPointList a)
+	private void ColumnNameWay(WayPointList a)
 	{
 		QualifierWay(a, 3);
-		ParseIdentifierReference(a);
+		ParseIdentifier(a);
 	}
 
 	// table: [alias]
-	private void bdl(WayPointList a)
+	private void OptionalAliasWay(WayPointList a)
 	{
 		OptionalWay(a, ParseAliasDeclaration);
 	}
 
 	// object name: [[name '.'] name '.'] name
-	private void bdm(WayPointList a)
+	private void ObjectNameWay(WayPointList a)
 	{
 		QualifierWay(a, 2);
-		ParseIdentifierReference(a);
+		ParseIdentifier(a);
 	}
 
 	// alias: [AS] name
-	private void bdp(WayPointList a)
+	private void AliasWay(WayPointList a)
 	{
 		OptionalWay(a, w => Expect(w, KwAs));
-		ParseIdentifierReference(a);
+		ParseIdentifier(a);
 	}
 
 	// number: integer | float | hex
-	private void bdw(WayPointList a)
+	private void NumberWay(WayPointList a)
 	{
 		TokenWays(a, 2, 3, 7);
 	}
 
 	// function call: ([name '.'] name | LEFT | RIGHT) '(' ('*' | [ALL | DISTINCT] [arguments]) ')'
-	private void bdy(WayPointList a)
+	private void FunctionCallWay(WayPointList a)
 	{
 		AlternativeWays(a, w =>
 		{
 			QualifierWay(w, 1);
-			ParseIdentifierReference(w);
+			ParseIdentifier(w);
 		}, w => TokenWays(w, KwLeft, KwRight));
 		Expect(a, SymLParen);
 		AlternativeWays(a, w => Expect(w, SymStar), w =>
 		{
 			OptionalWay(w, x => TokenWays(x, KwAll, KwDistinct));
-			OptionalWay(w, ParseExpressionTail);
+			OptionalWay(w, ParseExpressionList);
 		});
 		Expect(a, SymRParen);
 	}
 
 	// path into a semi-structured value: {':' name}
-	private void bdz(WayPointList a)
+	private void PathWay(WayPointList a)
 	{
 		RepeatWay(a, w => Expect(w, SymPath));
 	}
 
 	// expression list, the further items: {',' expression}
-	private void bea(WayPointList a)
+	private void ExpressionListTailWay(WayPointList a)
 	{
 		RepeatWay(a, w =>
 		{
 			Expect(w, SymComma);
-			ParseTerm(w);
+			ParseValueExpression(w);
 		});
 	}
 
 	// and-chain, the repeated part: {AND not-expression}
-	private void beb(WayPointList a)
+	private void AndTailWay(WayPointList a)
 	{
 		RepeatWay(a, w =>
 		{
 			Expect(w, KwAnd);
-			ParsePrimaryPrefix(w);
+			ParseNotExpression(w);
 		});
 	}
 
 	// not-expression: NOT not-expression | predicate
-	private void bec(WayPointList a)
+	private void NotExpressionWay(WayPointList a)
 	{
 		AlternativeWays(a, w =>
 		{
 			Expect(w, KwNot);
-			ParsePrimaryPrefix(w);
-		}, ParseNegation);
+			ParseNotExpression(w);
+		}, ParsePredicate);
 	}
 
 	// primary expression
-	private void bed(WayPointList a)
+	private void PrimaryExpressionWay(WayPointList a)
 	{
 		AlternativeWays(a,
-			ParseLiteralValue,
+			ParseLiteral,
 			w => TokenWays(w, 9, 10, 11),
-			ParseBetweenSuffix,
-			ParseExistsTail,
-			ParseLikeSuffix,
-			ParseCaseExpression,
-			ParseAggregateCall,
+			ParseBracketedExpression,
+			ParseCaseFunction,
+			ParseCast,
+			ParseIntervalLiteral,
+			ParseFunctionCall,
 			ParseColumnReference);
 	}
 
 	// interval literal: INTERVAL string qualifier
-	private void beo(WayPointList a)
+	private void IntervalLiteralWay(WayPointList a)
 	{
 		Expect(a, KwInterval);
-		ParseStarToken(a);
-		ParseJoinSpecification(a);
+		ParseString(a);
+		ParseIntervalQualifier(a);
 	}
 
 	// quantifier: ALL | SOME | ANY
-	private void bep(WayPointList a)
+	private void QuantifierWay(WayPointList a)
 	{
 		TokenWays(a, KwAll, KwSome, KwAny);
 	}
 
 	// additive, the repeated part: {('+' | '-' | '||') multiplicative}
-	private void beq(WayPointList a)
+	private void AdditiveTailWay(WayPointList a)
 	{
 		RepeatWay(a, w =>
 		{
 			TokenWays(w, SymPlus, SymMinus, SymConcat);
-			ParseAdditive(w);
+			ParseProduct(w);
 		});
 	}
 
 	// multiplicative, the repeated part: {('*' | '/' | '%') unary}
-	private void bes(WayPointList a)
+	private void MultiplicativeTailWay(WayPointList a)
 	{
 		RepeatWay(a, w =>
 		{
 			TokenWays(w, SymStar, SymSlash, SymPercent);
-			ParseMultiplicative(w);
+			ParseSigned(w);
 		});
 	}
 
 	// unary: ('+' | '-') unary | primary
-	private void beu(WayPointList a)
+	private void SignedWay(WayPointList a)
 	{
 		AlternativeWays(a, w =>
 		{
 			TokenWays(w, SymPlus, SymMinus);
-			ParseMultiplicative(w);
-		}, ParseCastExpression);
+			ParseSigned(w);
+		}, ParsePrimaryExpression);
 	}
 
 	// predicate, the part after the first expression
-	private void bew(WayPointList a)
+	private void PredicatePartWay(WayPointList a)
 	{
 		AlternativeWays(a,
 			w =>
 			{
 				TokenWays(w, ComparisonOperators);
-				AlternativeWays(w, ParseTerm, ParseOrderedItem);
+				AlternativeWays(w, ParseValueExpression, ParseQuantifiedSubQuery);
 			},
 			w =>
 			{
@@ -598,78 +598,78 @@ internal partial class WayPointParser : BaseParser
 			{
 				OptionalWay(w, x => Expect(x, KwNot));
 				Expect(w, KwLike);
-				ParseTerm(w);
+				ParseValueExpression(w);
 				OptionalWay(w, x =>
 				{
 					Expect(x, KwEscape);
-					ParseTerm(x);
+					ParseValueExpression(x);
 				});
 			},
 			w =>
 			{
 				OptionalWay(w, x => Expect(x, KwNot));
 				Expect(w, KwBetween);
-				ParseTerm(w);
+				ParseValueExpression(w);
 				Expect(w, KwAnd);
-				ParseTerm(w);
+				ParseValueExpression(w);
 			},
-			ParseInListSuffix);
+			ParseInPredicate);
 	}
 
 	// predicate: '(' condition ')' | expression predicate part | EXISTS '(' sub-query ')'
-	private void bex(WayPointList a)
+	private void PredicateWay(WayPointList a)
 	{
 		AlternativeWays(a, w =>
 		{
 			Expect(w, SymLParen);
-			ParseFromClauseItem(w);
+			ParseOrExpression(w);
 			Expect(w, SymRParen);
 		}, w =>
 		{
-			ParseTerm(w);
-			ParseConcatenation(w);
+			ParseValueExpression(w);
+			ParsePredicatePart(w);
 		}, w =>
 		{
 			Expect(w, KwExists);
 			Expect(w, SymLParen);
-			ParseSubqueryTail(w);
+			ParseSubSelectStatement(w);
 			Expect(w, SymRParen);
 		});
 	}
 
 	// bracketed expression (before its path): '(' (expression | sub-query) ')'
-	private void bey(WayPointList a)
+	private void BracketedExpressionWay(WayPointList a)
 	{
 		Expect(a, SymLParen);
-		AlternativeWays(a, ParseTerm, ParseSubqueryTail);
+		AlternativeWays(a, ParseValueExpression, ParseSubSelectStatement);
 		Expect(a, SymRParen);
 	}
 
 	// IN predicate, the head: [NOT] IN
-	private void bfd(WayPointList a)
+	private void InHeadWay(WayPointList a)
 	{
 		OptionalWay(a, w => Expect(w, KwNot));
 		Expect(a, KwIn);
 	}
 
 	// IN predicate, the set: sub-query | expression list
-	private void bfe(WayPointList a)
+	private void InSetWay(WayPointList a)
 	{
-		AlternativeWays(a, ParseSubqueryTail, ParseExpressionTail);
+		AlternativeWays(a, ParseSubSelectStatement, ParseExpressionList);
 	}
 
 	// CASE, the branches: expression WHEN expression THEN expression {...} | WHEN condition THEN expression {...}
-	private void bfh(WayPointList a)
+	private void CaseBranchesWay(WayPointList a)
 	{
 		AlternativeWays(a, w =>
 		{
-			ParseTerm(w);
-			CaseWhenWay(w, ParseTerm);
-			RepeatWay(w, x => CaseWhenWay(x, ParseTerm));
+			ParseValueExpression(w);
+			CaseWhenWay(w, ParseValueExpression);
+			RepeatWay(w, x => CaseWhenWay(x, ParseValueExpression));
 		}, w =>
 		{
-			CaseWhenWay(w, ParseFromClauseItem);
-			RepeatWay(w, x => CaseWhenWay(x, ParseFromClauseItem));
+			CaseWhenWay(w, ParseOrExpression);
+			RepeatWay(w, x => CaseWhenWay(x, ParseOrExpression));
 		});
 	}
 
@@ -678,27 +678,27 @@ internal partial class WayPointParser : BaseParser
 		Expect(a, KwWhen);
 		test(a);
 		Expect(a, KwThen);
-		ParseTerm(a);
+		ParseValueExpression(a);
 	}
 
 	// CASE, the else branch: [ELSE expression]
-	private void bfk(WayPointList a)
+	private void CaseElseWay(WayPointList a)
 	{
 		OptionalWay(a, w =>
 		{
 			Expect(w, KwElse);
-			ParseTerm(w);
+			ParseValueExpression(w);
 		});
 	}
 
 	// interval field other than SECOND
-	private void biv(WayPointList a)
+	private void IntervalFieldWay(WayPointList a)
 	{
 		TokenWays(a, IntervalFields);
 	}
 
 	// data type
-	private void biy(WayPointList a)
+	private void DataTypeWay(WayPointList a)
 	{
 		AlternativeWays(a,
 			w =>
@@ -715,39 +715,39 @@ internal partial class WayPointParser : BaseParser
 			},
 			w =>
 			{
-				ParseSortDirectionOptions(w);
+				ParseScaledTypeName(w);
 				ParseBracketedGroupWithNested(w);
 			},
 			w =>
 			{
-				ParseNullsOrderOptions(w);
+				ParseTimeTypeName(w);
 				ParseParenthesizedLiteral(w);
-				ParseTokenTripleSuffix(w);
+				ParseOptionalWithTimeZone(w);
 			},
 			w =>
 			{
 				Expect(w, KwInterval);
-				ParseJoinSpecification(w);
+				ParseIntervalQualifier(w);
 			});
 	}
 
 	// interval qualifier, the start field: field ['(' precision ')']
-	private void biz(WayPointList a)
+	private void IntervalStartFieldWay(WayPointList a)
 	{
-		biv(a);
+		IntervalFieldWay(a);
 		ParseBracketedGroupE(a);
 	}
 
 	// interval qualifier, the end field
-	private void bja(WayPointList a)
+	private void IntervalEndFieldWay(WayPointList a)
 	{
-		ParseOptionalCompoundExpression(a);
+		ParseIntervalEndField(a);
 	}
 
 	// interval qualifier, the single field
-	private void bjb(WayPointList a)
+	private void IntervalSingleFieldWay(WayPointList a)
 	{
-		ParseCompoundWithOperator(a);
+		ParseIntervalSingleField(a);
 	}
 
 	// FROM source: table [alias] | '(' sources ')'
@@ -756,7 +756,7 @@ internal partial class WayPointParser : BaseParser
 		AlternativeWays(a, ParseTableReference, w =>
 		{
 			Expect(w, SymLParen);
-			bcy(w);
+			FromSourcesWay(w);
 			Expect(w, SymRParen);
 		});
 	}
@@ -786,7 +786,7 @@ internal partial class WayPointParser : BaseParser
 				Expect(w, KwJoin);
 				FromSourceWay(w);
 				Expect(w, KwOn);
-				ParseFromClauseItem(w);
+				ParseOrExpression(w);
 			});
 	}
 }

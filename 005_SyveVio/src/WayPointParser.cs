@@ -124,12 +124,12 @@ internal partial class WayPointParser : BaseParser
 		{
 			c.CopyFrom(a);
 			AddWayNode(c, 0);
-			if (CheckLAToken(a, new int[]{244}))
+			if (CheckLAToken(a, new int[]{SymLParen}))
 			{
 				AddWayNode(a, 1);
-				Expect(a, 244);
+				Expect(a, SymLParen);
 				Expect(a, 2);
-				Expect(a, 245);
+				Expect(a, SymRParen);
 			}
 			a.AddFrom(c);
 		}
@@ -143,7 +143,7 @@ internal partial class WayPointParser : BaseParser
 	/// Choice among three alternatives. Unlike the optional rules there is no skip branch, so if no
 	/// lookahead matches, the list ends up empty.
 	/// </summary>
-	protected void ParseSortDirectionOptions(WayPointList a)
+	protected void ParseScaledTypeName(WayPointList a)
 	{
 
 		if (a.Count == 0)
@@ -218,13 +218,13 @@ internal partial class WayPointParser : BaseParser
 		{
 			c.CopyFrom(a);
 			AddWayNode(c, 0);
-			if (CheckLAToken(a, new int[]{244}))
+			if (CheckLAToken(a, new int[]{SymLParen}))
 			{
 				AddWayNode(a, 1);
-				Expect(a, 244);
+				Expect(a, SymLParen);
 				Expect(a, 2);
 				ParseOptionalRangeSuffix(a);
-				Expect(a, 245);
+				Expect(a, SymRParen);
 			}
 			a.AddFrom(c);
 		}
@@ -252,16 +252,16 @@ internal partial class WayPointParser : BaseParser
 			c.CopyFrom(a);
 			// The lookahead is tested on the copy here, not on a, because it decides whether the
 			// skip path gets its marker.
-			if (CheckLAToken(c, new int[]{245}))
+			if (CheckLAToken(c, new int[]{SymRParen}))
 			{
 				AddWayNode(c, 0);
 			}
 			// A path can take the suffix while its copy also remains as the unmarked skip path,
 			// because the copy is merged back regardless.
-			if (CheckLAToken(a, new int[]{13}))
+			if (CheckLAToken(a, new int[]{SymComma}))
 			{
 				AddWayNode(a, 1);
-				Expect(a, 13);
+				Expect(a, SymComma);
 				Expect(a, 2);
 			}
 			a.AddFrom(c);
@@ -274,9 +274,9 @@ internal partial class WayPointParser : BaseParser
 
 	/// <summary>
 	/// Choice between 209 and 210. If neither matches, the list is left empty, as in
-	/// ParseSortDirectionOptions.
+	/// ParseScaledTypeName.
 	/// </summary>
-	protected void ParseNullsOrderOptions(WayPointList a)
+	protected void ParseTimeTypeName(WayPointList a)
 	{
 
 		if (a.Count == 0)
@@ -335,12 +335,12 @@ internal partial class WayPointParser : BaseParser
 		{
 			c.CopyFrom(a);
 			AddWayNode(c, 0);
-			if (CheckLAToken(a, new int[]{244}))
+			if (CheckLAToken(a, new int[]{SymLParen}))
 			{
 				AddWayNode(a, 1);
-				Expect(a, 244);
+				Expect(a, SymLParen);
 				Expect(a, 2);
-				Expect(a, 245);
+				Expect(a, SymRParen);
 			}
 			a.AddFrom(c);
 		}
@@ -354,7 +354,7 @@ internal partial class WayPointParser : BaseParser
 	/// Optional fixed run 236, 209, 240. Only the first token is checked by lookahead, and the rest
 	/// is required once it matches.
 	/// </summary>
-	protected void ParseTokenTripleSuffix(WayPointList a)
+	protected void ParseOptionalWithTimeZone(WayPointList a)
 	{
 
 		if (a.Count == 0)
@@ -386,7 +386,7 @@ internal partial class WayPointParser : BaseParser
 	/// The two lookahead sets share 146, 116, 144, 239 and 71, so on those tokens both alternatives
 	/// are followed and their paths are merged.
 	/// </summary>
-	protected void ParseJoinSpecification(WayPointList a)
+	protected void ParseIntervalQualifier(WayPointList a)
 	{
 
 		if (a.Count == 0)
@@ -405,16 +405,16 @@ internal partial class WayPointParser : BaseParser
 				if (CheckLAToken(a, new int[]{146, 116, 144, 239, 71}))
 				{
 					AddWayNode(a, 0);
-					biz(a);
+					IntervalStartFieldWay(a);
 					Expect(a, 213);
-					bja(a);
+					IntervalEndFieldWay(a);
 					e.AddFrom(a);
 				}
 				a.CopyFrom(c);
 				if (CheckLAToken(a, new int[]{239, 190, 71, 144, 116, 146}))
 				{
 					AddWayNode(a, 1);
-					bjb(a);
+					IntervalSingleFieldWay(a);
 					e.AddFrom(a);
 				}
 				a.MoveFrom(e);
@@ -447,12 +447,12 @@ internal partial class WayPointParser : BaseParser
 		{
 			c.CopyFrom(a);
 			AddWayNode(c, 0);
-			if (CheckLAToken(a, new int[]{244}))
+			if (CheckLAToken(a, new int[]{SymLParen}))
 			{
 				AddWayNode(a, 1);
-				Expect(a, 244);
+				Expect(a, SymLParen);
 				Expect(a, 2);
-				Expect(a, 245);
+				Expect(a, SymRParen);
 			}
 			a.AddFrom(c);
 		}
@@ -463,10 +463,10 @@ internal partial class WayPointParser : BaseParser
 	}
 
 	/// <summary>
-	/// Alternatives: the shared lookahead set leads to biv, and 190 leads to a bracketed group. If
+	/// Alternatives: the shared lookahead set leads to IntervalFieldWay, and 190 leads to a bracketed group. If
 	/// neither matches, the list is left empty.
 	/// </summary>
-	protected void ParseOptionalCompoundExpression(WayPointList a)
+	protected void ParseIntervalEndField(WayPointList a)
 	{
 
 		if (a.Count == 0)
@@ -485,7 +485,7 @@ internal partial class WayPointParser : BaseParser
 				if (CheckLAToken(a, new int[]{146, 116, 144, 239, 71}))
 				{
 					AddWayNode(a, 0);
-					biv(a);
+					IntervalFieldWay(a);
 					e.AddFrom(a);
 				}
 				a.CopyFrom(c);
@@ -526,12 +526,12 @@ internal partial class WayPointParser : BaseParser
 		{
 			c.CopyFrom(a);
 			AddWayNode(c, 0);
-			if (CheckLAToken(a, new int[]{244}))
+			if (CheckLAToken(a, new int[]{SymLParen}))
 			{
 				AddWayNode(a, 1);
-				Expect(a, 244);
+				Expect(a, SymLParen);
 				Expect(a, 2);
-				Expect(a, 245);
+				Expect(a, SymRParen);
 			}
 			a.AddFrom(c);
 		}
@@ -542,10 +542,10 @@ internal partial class WayPointParser : BaseParser
 	}
 
 	/// <summary>
-	/// Like ParseOptionalCompoundExpression, but each alternative is followed by its own optional
+	/// Like ParseIntervalEndField, but each alternative is followed by its own optional
 	/// bracketed group.
 	/// </summary>
-	protected void ParseCompoundWithOperator(WayPointList a)
+	protected void ParseIntervalSingleField(WayPointList a)
 	{
 
 		if (a.Count == 0)
@@ -564,7 +564,7 @@ internal partial class WayPointParser : BaseParser
 				if (CheckLAToken(a, new int[]{146, 116, 144, 239, 71}))
 				{
 					AddWayNode(a, 0);
-					biv(a);
+					IntervalFieldWay(a);
 					ParseBracketedGroupE(a);
 					e.AddFrom(a);
 				}
@@ -606,12 +606,12 @@ internal partial class WayPointParser : BaseParser
 		{
 			c.CopyFrom(a);
 			AddWayNode(c, 0);
-			if (CheckLAToken(a, new int[]{244}))
+			if (CheckLAToken(a, new int[]{SymLParen}))
 			{
 				AddWayNode(a, 1);
-				Expect(a, 244);
+				Expect(a, SymLParen);
 				Expect(a, 2);
-				Expect(a, 245);
+				Expect(a, SymRParen);
 			}
 			a.AddFrom(c);
 		}
@@ -637,13 +637,13 @@ internal partial class WayPointParser : BaseParser
 		{
 			c.CopyFrom(a);
 			AddWayNode(c, 0);
-			if (CheckLAToken(a, new int[]{244}))
+			if (CheckLAToken(a, new int[]{SymLParen}))
 			{
 				AddWayNode(a, 1);
-				Expect(a, 244);
+				Expect(a, SymLParen);
 				Expect(a, 2);
 				ParseOptionalRangeSuffixB(a);
-				Expect(a, 245);
+				Expect(a, SymRParen);
 			}
 			a.AddFrom(c);
 		}
@@ -668,14 +668,14 @@ internal partial class WayPointParser : BaseParser
 		try
 		{
 			c.CopyFrom(a);
-			if (CheckLAToken(c, new int[]{245}))
+			if (CheckLAToken(c, new int[]{SymRParen}))
 			{
 				AddWayNode(c, 0);
 			}
-			if (CheckLAToken(a, new int[]{13}))
+			if (CheckLAToken(a, new int[]{SymComma}))
 			{
 				AddWayNode(a, 1);
-				Expect(a, 13);
+				Expect(a, SymComma);
 				Expect(a, 2);
 			}
 			a.AddFrom(c);
@@ -955,256 +955,256 @@ internal partial class WayPointParser : BaseParser
 		}
 	}
 
-	public void ParseWayPointList(WayPointList a)
+	public void ParseSelectStatement(WayPointList a)
 	{
-		ParseStatementSequence(a);
+		SelectStatementWay(a);
 	}
 
 	/// <summary>
 	/// These steps run in order on one shared list. Each rule narrows or extends the live paths
 	/// that the next one starts from.
 	/// </summary>
-	public void ParseStatementSequence(WayPointList a)
+	public void SelectStatementWay(WayPointList a)
 	{
-		bch(a);
-		ParseStatementPart(a);
-		bci(a);
-		bcj(a);
+		LeadingSemicolonsWay(a);
+		ParseUnionChain(a);
+		StatementOrderByWay(a);
+		TrailingSemicolonsWay(a);
 	}
 
-	public void ParseStatementPart(WayPointList a)
+	public void ParseUnionChain(WayPointList a)
 	{
-		ParseSimpleStatement(a);
-		bck(a);
+		ParseQueryTerm(a);
+		UnionTailWay(a);
 	}
 
-	public void ParseGroupedExpressionOptions(WayPointList a)
+	public void ParseOrderByClause(WayPointList a)
 	{
 		Expect(a, 164);
 		Expect(a, 38);
-		ParseOperandGroup(a);
-		bcn(a);
+		ParseOrderByItem(a);
+		OrderByTailWay(a);
 	}
 
-	public void ParseSubqueryTail(WayPointList a)
+	public void ParseSubSelectStatement(WayPointList a)
 	{
-		ParseStatementPart(a);
-		bco(a);
+		ParseUnionChain(a);
+		SubQueryOrderByWay(a);
 	}
 
-	public void ParseOperandGroup(WayPointList a)
+	public void ParseOrderByItem(WayPointList a)
 	{
-		ParseTerm(a);
-		bcp(a);
+		ParseValueExpression(a);
+		SortOrderWay(a);
 	}
 
-	public void ParseTerm(WayPointList a)
+	public void ParseValueExpression(WayPointList a)
 	{
-		ParseComparison(a);
+		ValueExpressionWay(a);
 	}
 
-	public void ParseSimpleStatement(WayPointList a)
+	public void ParseQueryTerm(WayPointList a)
 	{
-		bcr(a);
+		QueryTermWay(a);
 	}
 
-	public void ParseSelectItemList(WayPointList a)
+	public void ParseQuerySelect(WayPointList a)
 	{
-		ParseSelectTerm(a);
-		bcs(a);
-		bct(a);
-		bcu(a);
-		bcv(a);
+		ParseSelectClause(a);
+		OptionalFromWay(a);
+		OptionalWhereWay(a);
+		OptionalGroupByWay(a);
+		OptionalHavingWay(a);
 	}
 
-	public void ParseSelectTerm(WayPointList a)
+	public void ParseSelectClause(WayPointList a)
 	{
 		Expect(a, 192);
-		bcw(a);
-		bcx(a);
-		ParseFactor(a);
+		SelectModeWay(a);
+		RowLimitWay(a);
+		ParseSelectList(a);
 	}
 
-	public void ParseAsKeywordClause(WayPointList a)
+	public void ParseFromClause(WayPointList a)
 	{
 		Expect(a, 107);
-		bcy(a);
+		FromSourcesWay(a);
 	}
 
-	public void ParseFromClauseItem(WayPointList a)
+	public void ParseOrExpression(WayPointList a)
 	{
-		ParseUnaryExpression(a);
-		bcz(a);
+		ParseAndExpression(a);
+		OrTailWay(a);
 	}
 
-	public void ParseWhereGroup(WayPointList a)
+	public void ParseGroupByClause(WayPointList a)
 	{
 		Expect(a, 114);
 		Expect(a, 38);
-		ParseTerm(a);
-		bda(a);
+		ParseValueExpression(a);
+		GroupByTailWay(a);
 	}
 
-	public void ParseFactor(WayPointList a)
+	public void ParseSelectList(WayPointList a)
 	{
-		bdb(a);
+		SelectListWay(a);
 	}
 
-	public void ParseLiteralValue(WayPointList a)
+	public void ParseLiteral(WayPointList a)
 	{
-		bdd(a);
+		LiteralWay(a);
 	}
 
-	public void ParseIdentifierReference(WayPointList a)
+	public void ParseIdentifier(WayPointList a)
 	{
-		bdg(a);
+		IdentifierWay(a);
 	}
 
 	public void ParseColumnReference(WayPointList a)
 	{
-		bdh(a);
-		ParseSuffixOperator(a);
+		ColumnNameWay(a);
+		ParsePath(a);
 	}
 
 	public void ParseTableReference(WayPointList a)
 	{
 		ParseQualifiedName(a);
-		bdl(a);
+		OptionalAliasWay(a);
 	}
 
 	public void ParseQualifiedName(WayPointList a)
 	{
-		bdm(a);
+		ObjectNameWay(a);
 	}
 
 	public void ParseAliasDeclaration(WayPointList a)
 	{
-		bdp(a);
+		AliasWay(a);
 	}
 
 	public void ParseNumericLiteral(WayPointList a)
 	{
-		bdw(a);
+		NumberWay(a);
 	}
 
-	public void ParseAggregateCall(WayPointList a)
+	public void ParseFunctionCall(WayPointList a)
 	{
-		bdy(a);
-		ParseSuffixOperator(a);
+		FunctionCallWay(a);
+		ParsePath(a);
 	}
 
-	public void ParseSuffixOperator(WayPointList a)
+	public void ParsePath(WayPointList a)
 	{
-		bdz(a);
+		PathWay(a);
 	}
 
-	public void ParseStarToken(WayPointList a)
+	public void ParseString(WayPointList a)
 	{
 		Expect(a, 8);
 	}
 
-	public void ParseExpressionTail(WayPointList a)
+	public void ParseExpressionList(WayPointList a)
 	{
-		ParseTerm(a);
-		bea(a);
+		ParseValueExpression(a);
+		ExpressionListTailWay(a);
 	}
 
-	public void ParseUnaryExpression(WayPointList a)
+	public void ParseAndExpression(WayPointList a)
 	{
-		ParsePrimaryPrefix(a);
-		beb(a);
+		ParseNotExpression(a);
+		AndTailWay(a);
 	}
 
-	public void ParsePrimaryPrefix(WayPointList a)
+	public void ParseNotExpression(WayPointList a)
 	{
-		bec(a);
+		NotExpressionWay(a);
 	}
 
-	public void ParseCastExpression(WayPointList a)
+	public void ParsePrimaryExpression(WayPointList a)
 	{
-		bed(a);
+		PrimaryExpressionWay(a);
 	}
 
-	public void ParseCaseExpression(WayPointList a)
+	public void ParseIntervalLiteral(WayPointList a)
 	{
-		beo(a);
+		IntervalLiteralWay(a);
 	}
 
 	/// <summary>
 	/// The bracket tokens are required: a path without 244 or 245 at these points fails in Expect.
 	/// </summary>
-	public void ParseOrderedItem(WayPointList a)
+	public void ParseQuantifiedSubQuery(WayPointList a)
 	{
-		bep(a);
-		Expect(a, 244);
-		ParseSubqueryTail(a);
-		Expect(a, 245);
+		QuantifierWay(a);
+		Expect(a, SymLParen);
+		ParseSubSelectStatement(a);
+		Expect(a, SymRParen);
 	}
 
-	public void ParseComparison(WayPointList a)
+	public void ValueExpressionWay(WayPointList a)
 	{
-		ParseAdditive(a);
-		beq(a);
+		ParseProduct(a);
+		AdditiveTailWay(a);
 	}
 
-	public void ParseAdditive(WayPointList a)
+	public void ParseProduct(WayPointList a)
 	{
-		ParseMultiplicative(a);
-		bes(a);
+		ParseSigned(a);
+		MultiplicativeTailWay(a);
 	}
 
-	public void ParseMultiplicative(WayPointList a)
+	public void ParseSigned(WayPointList a)
 	{
-		beu(a);
+		SignedWay(a);
 	}
 
-	public void ParseConcatenation(WayPointList a)
+	public void ParsePredicatePart(WayPointList a)
 	{
-		bew(a);
+		PredicatePartWay(a);
 	}
 
-	public void ParseNegation(WayPointList a)
+	public void ParsePredicate(WayPointList a)
 	{
-		bex(a);
+		PredicateWay(a);
 	}
 
-	public void ParseBetweenSuffix(WayPointList a)
+	public void ParseBracketedExpression(WayPointList a)
 	{
-		bey(a);
-		ParseSuffixOperator(a);
+		BracketedExpressionWay(a);
+		ParsePath(a);
 	}
 
-	public void ParseInListSuffix(WayPointList a)
+	public void ParseInPredicate(WayPointList a)
 	{
-		bfd(a);
-		Expect(a, 244);
-		bfe(a);
-		Expect(a, 245);
+		InHeadWay(a);
+		Expect(a, SymLParen);
+		InSetWay(a);
+		Expect(a, SymRParen);
 	}
 
 	/// <summary>
 	/// Starts with the required 41 and must end with 90. The rules in between operate on whatever
 	/// paths survive.
 	/// </summary>
-	public void ParseExistsTail(WayPointList a)
+	public void ParseCaseFunction(WayPointList a)
 	{
 		Expect(a, 41);
-		bfh(a);
-		bfk(a);
+		CaseBranchesWay(a);
+		CaseElseWay(a);
 		Expect(a, 90);
 	}
 
 	/// <summary>
-	/// Required sequence: 42, an opening 244, a term, 28, then biy, then the closing 245.
+	/// Required sequence: 42, an opening 244, a term, 28, then DataTypeWay, then the closing 245.
 	/// </summary>
-	public void ParseLikeSuffix(WayPointList a)
+	public void ParseCast(WayPointList a)
 	{
 		Expect(a, 42);
-		Expect(a, 244);
-		ParseTerm(a);
-		Expect(a, 28);
-		biy(a);
-		Expect(a, 245);
+		Expect(a, SymLParen);
+		ParseValueExpression(a);
+		Expect(a, KwAs);
+		DataTypeWay(a);
+		Expect(a, SymRParen);
 	}
 }
 }
