@@ -411,7 +411,7 @@ internal partial class SqlQueryParser : CyviNix.SyveVio.BaseParser
           } while(GetWayNode().Data==1);
     }
 
-    public void ParseOrExpression(out CyviNix.SyveVio.SQLExpressionItem expression)
+    public void ParseAndExpression(out CyviNix.SyveVio.SQLExpressionItem expression)
     {
       CyviNix.SyveVio.SQLExpressionAnd andExpression=null;
 

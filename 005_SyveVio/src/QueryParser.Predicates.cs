@@ -131,7 +131,7 @@ internal partial class QueryParser : BaseParser
         }
     }
 
-    public void ParseOrExpression2(out SQLExpressionItem a)
+    public void ParseAndExpression(out SQLExpressionItem a)
     {
         SQLExpressionAnd sqlExpressionAnd = null;
         this.ParseNotExpression(out a);
@@ -230,7 +230,7 @@ internal partial class QueryParser : BaseParser
             default:
                 throw new Exception(ResourceStrings.GetInternedString("", 63448));
             }
-            a = new SQLExpressionOperatorBinary(this.SQLContext, a, op, (SQLExpressionItem) sqlExpressionConstant);
+            a = new SQLExpressionOperatorBinary(this.SQLContext, a, op, sqlExpressionConstant);
             break;
         case 2:
             this.ParseComparisonOperator(out op);
@@ -560,7 +560,7 @@ internal partial class QueryParser : BaseParser
         a.Insert(0, identifier);
     }
 
-    public void ParseOrCondition(out SQLExpressionItem a)
+    public void ParseAndCondition(out SQLExpressionItem a)
     {
         SQLExpressionAnd sqlExpressionAnd = null;
         this.ParseNotCondition(out a);

@@ -312,7 +312,7 @@ internal partial class QueryParser : CyviNix.SyveVio.BaseParser {
     }
     public void ParseOrExpression(out CyviNix.SyveVio.SQLExpressionItem expression) {
         CyviNix.SyveVio.SQLExpressionOr orExpression = null;
-        ParseOrExpression2(out expression);
+        ParseAndExpression(out expression);
         while (this.GetWayNode().Data == 1) {
             int way = this.GetWayNode().Data;
             if (way == 0) {
@@ -328,7 +328,7 @@ internal partial class QueryParser : CyviNix.SyveVio.BaseParser {
                 orExpression = new CyviNix.SyveVio.SQLExpressionOr(SQLContext);
                 orExpression.Add(expression);
             }
-            ParseOrExpression2(out expression);
+            ParseAndExpression(out expression);
             orExpression.Add(expression);
         }
         if (orExpression != null) {
@@ -479,14 +479,14 @@ internal partial class QueryParser : CyviNix.SyveVio.BaseParser {
     }
     public void ParseOrExpressionTerm(out CyviNix.SyveVio.SQLExpressionItem expression) {
         CyviNix.SyveVio.SQLExpressionOr orExpression = null;
-        ParseOrCondition(out expression);
+        ParseAndCondition(out expression);
         while (this.GetWayNode().Data == 1) {
             Get();
             if (orExpression == null) {
                 orExpression = new CyviNix.SyveVio.SQLExpressionOr(SQLContext);
                 orExpression.Add(expression);
             }
-            ParseOrCondition(out expression);
+            ParseAndCondition(out expression);
             orExpression.Add(expression);
         }
         if (orExpression != null) {

@@ -539,14 +539,14 @@ internal partial class SqlQueryParser : BaseParser
 
 	public void ReadWhereCondition(out SQLExpressionItem expression) {
 		SQLExpressionOr orExpression = null;
-		ParseOrExpression(out expression);
+		ParseAndExpression(out expression);
 		for(; (GetWayNode().Data == 1);) {
 			Get();
 			if (orExpression == null) {
 				orExpression = new SQLExpressionOr(SQLContext);
 				orExpression.Add(expression);
 			}
-			ParseOrExpression(out expression);
+			ParseAndExpression(out expression);
 			orExpression.Add(expression);
 		}
 		if (orExpression != null) {

@@ -211,7 +211,7 @@ a.Add(c);
 }
 
 public
-void ParseOrExpression2(out SQLExpressionItem  a)
+void ParseAndExpression(out SQLExpressionItem  a)
 {
 SQLExpressionAnd bc = null;
 ParseNotExpression(out a);

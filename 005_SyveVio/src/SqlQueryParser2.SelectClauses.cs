@@ -347,14 +347,14 @@ internal partial class SqlQueryParser2: BaseParser {
 	public void ParseOrExpression(out SQLExpressionItem expression)
 	{
 		SQLExpressionOr orExpression=null;
-		ParseOrExpression2(out expression);
+		ParseAndExpression(out expression);
 		while (GetWayNode().Data == 1) {
 			Get();
 			if (orExpression==null) {
 				orExpression=new SQLExpressionOr(SQLContext);
 				orExpression.Add(expression);
 			}
-			ParseOrExpression2(out expression);
+			ParseAndExpression(out expression);
 			orExpression.Add(expression);
 		}
 		if (orExpression!=null) {
