@@ -26,8 +26,7 @@ internal partial class SqlQueryParser : CyviNix.SyveVio.BaseParser
 		ParseConjunction(out a);
 		while (GetWayNode().Data == 1)
 		{
-			int data = GetWayNode().Data;
-			switch (data)
+			switch (GetWayNode().Data)
 			{
 			case 0:
 				Get();
@@ -52,8 +51,7 @@ internal partial class SqlQueryParser : CyviNix.SyveVio.BaseParser
 		ParsePrefixExpression(out a);
 		while (GetWayNode().Data == 1)
 		{
-			int data = GetWayNode().Data;
-			switch (data)
+			switch (GetWayNode().Data)
 			{
 			case 0:
 				Get();
@@ -107,8 +105,7 @@ internal partial class SqlQueryParser : CyviNix.SyveVio.BaseParser
 
 	public void ParsePrimaryExpression(out CyviNix.SyveVio.SQLExpressionItem a)
 	{
-		int data = GetWayNode().Data;
-		switch (data)
+		switch (GetWayNode().Data)
 		{
 		case 0:
 			Get();
@@ -132,7 +129,7 @@ internal partial class SqlQueryParser : CyviNix.SyveVio.BaseParser
 			}
 			CyviNix.SyveVio.SQLExpressionAnalytic sQLExpressionAnalytic = new CyviNix.SyveVio.SQLExpressionAnalytic(SQLContext);
 			CyviNix.SyveVio.AstNodeWithList astNodeWithList2 = new CyviNix.SyveVio.AstNodeWithList(SQLContext);
-			((CyviNix.SyveVio.SQLExpressionNodeList)sQLExpressionAnalytic).Items = astNodeWithList2;
+                        sQLExpressionAnalytic.Items = astNodeWithList2;
 			astNodeWithList2.Add(a);
 			astNodeWithList2.Space();
 			a = sQLExpressionAnalytic;
@@ -537,8 +534,7 @@ internal partial class SqlQueryParser : CyviNix.SyveVio.BaseParser
 		a = caseFunction;
 		Get();
 		CyviNix.SyveVio.SQLCaseFunctionItem caseItem;
-		int data = GetWayNode().Data;
-		switch (data)
+		switch (GetWayNode().Data)
 		{
 		case 0:
 			ReadExpressionItem(out caseFunction.Value);

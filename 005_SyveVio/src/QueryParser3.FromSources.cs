@@ -5,8 +5,7 @@ internal partial class QueryParser3: BaseParser
     {
         public void ParseAliasExpression(SQLAliasExpression a)
         {
-            int t_ = GetWayNode().Data;
-            switch (t_)
+            switch (GetWayNode().Data)
             {
                 case 0:
                     {
@@ -110,8 +109,7 @@ internal partial class QueryParser3: BaseParser
 
         public void ReadFromSource(out SQLFromSource a)
         {
-            int t_ = GetWayNode().Data;
-            switch (t_)
+            switch (GetWayNode().Data)
             {
                 case 0:
                     Get();
@@ -228,8 +226,7 @@ internal partial class QueryParser3: BaseParser
 
         public void ReadJoinedSource(out SQLFromSource a)
         {
-            int t_ = GetWayNode().Data;
-            switch (t_)
+            switch (GetWayNode().Data)
             {
                 case 0:
                     Get();

@@ -9,8 +9,7 @@ internal partial class SqlQueryParser : BaseParser
 
 	public void ParseCreateStatement(AstNodeWithList Node)
 	{
-		int currentToken = GetWayNode().Data;
-		switch (currentToken)
+		switch (GetWayNode().Data)
 		{
 			case 0:
 			{
@@ -64,8 +63,7 @@ internal partial class SqlQueryParser : BaseParser
 
 	public void ParseTypeWithLength(AstNodeWithList Node)
 	{
-		int currentToken = GetWayNode().Data;
-		switch (currentToken)
+		switch (GetWayNode().Data)
 		{
 			case 0:
 			{
@@ -144,8 +142,7 @@ internal partial class SqlQueryParser : BaseParser
 
 	public void ParseCharacterType(AstNodeWithList Node)
 	{
-		int currentToken = GetWayNode().Data;
-		switch (currentToken)
+		switch (GetWayNode().Data)
 		{
 			case 0:
 			{
@@ -188,8 +185,7 @@ internal partial class SqlQueryParser : BaseParser
 
 	public void ParseNullability(AstNodeWithList Node)
 	{
-		int currentToken = GetWayNode().Data;
-		switch (currentToken)
+		switch (GetWayNode().Data)
 		{
 			case 0:
 			{
@@ -212,8 +208,7 @@ internal partial class SqlQueryParser : BaseParser
 
 	public void ParseSymbolOperator(AstNodeWithList Node)
 	{
-		int currentToken = GetWayNode().Data;
-		switch (currentToken)
+		switch (GetWayNode().Data)
 		{
 			case 0:
 			{
@@ -243,8 +238,7 @@ internal partial class SqlQueryParser : BaseParser
 
 	public void ParseTemporalOption(AstNodeWithList Node)
 	{
-		int currentToken = GetWayNode().Data;
-		switch (currentToken)
+		switch (GetWayNode().Data)
 		{
 			case 0:
 			{
@@ -279,8 +273,7 @@ internal partial class SqlQueryParser : BaseParser
 
 	public void ParseTableReference2(AstNodeWithList Node)
 	{
-		int currentToken = GetWayNode().Data;
-		switch (currentToken)
+		switch (GetWayNode().Data)
 		{
 			case 0:
 			{
@@ -348,8 +341,7 @@ internal partial class SqlQueryParser : BaseParser
 
 	public void ParseNamedReference(AstNodeWithList Node)
 	{
-		int currentToken = GetWayNode().Data;
-		switch (currentToken)
+		switch (GetWayNode().Data)
 		{
 			case 0:
 			{
@@ -373,8 +365,7 @@ internal partial class SqlQueryParser : BaseParser
 
 	public void ParseLimitClause(AstNodeWithList Node)
 	{
-		int currentToken = GetWayNode().Data;
-		switch (currentToken)
+		switch (GetWayNode().Data)
 		{
 			case 0:
 			{
@@ -421,8 +412,7 @@ internal partial class SqlQueryParser : BaseParser
 
 	public void ParseSortDirection(AstNodeWithList Node)
 	{
-		int currentToken = GetWayNode().Data;
-		switch (currentToken)
+		switch (GetWayNode().Data)
 		{
 			case 0:
 			{
@@ -480,8 +470,7 @@ internal partial class SqlQueryParser : BaseParser
 
 	public void ParseOffsetClause(AstNodeWithList Node)
 	{
-		int currentToken = GetWayNode().Data;
-		switch (currentToken)
+		switch (GetWayNode().Data)
 		{
 			case 0:
 			{
@@ -513,8 +502,7 @@ internal partial class SqlQueryParser : BaseParser
 	public void ParseBuiltinType(out SQLQualifiedName Node)
 	{
 		Node = new SQLQualifiedName(SQLContext);
-		int currentToken = GetWayNode().Data;
-		switch (currentToken)
+		switch (GetWayNode().Data)
 		{
 			case 0:
 				Get();

@@ -6,7 +6,7 @@ internal partial class SqlQueryParser2 : CyviNix.SyveVio.BaseParser
 {
   public void ParseConstantExpression(out CyviNix.SyveVio.SQLExpressionItem result)
   {
-    result = (CyviNix.SyveVio.SQLExpressionItem) new CyviNix.SyveVio.SQLExpressionConstant(this.SQLContext);
+    result = new CyviNix.SyveVio.SQLExpressionConstant(this.SQLContext);
     CyviNix.SyveVio.AstTokenString nameToken;
     switch (this.GetWayNode().Data)
     {
@@ -163,7 +163,7 @@ internal partial class SqlQueryParser2 : CyviNix.SyveVio.BaseParser
     {
       case 0:
         this.Get();
-        result = (CyviNix.SyveVio.SQLExpressionItem) new CyviNix.SyveVio.SQLExpressionAggregate(this.SQLContext)
+        result = new CyviNix.SyveVio.SQLExpressionAggregate(this.SQLContext)
         {
           Name = name
         };
@@ -188,7 +188,7 @@ internal partial class SqlQueryParser2 : CyviNix.SyveVio.BaseParser
         this.ParseExpressionList(out expressionList);
         if (this.SQLContext.IsNameOfPrefixedAggregate(name) || this.SQLContext.IsNameOfAggregate(name) || this.SQLContext.IsNameOfCustomAggregate(name))
         {
-          result = (CyviNix.SyveVio.SQLExpressionItem) new CyviNix.SyveVio.SQLExpressionAggregate(this.SQLContext)
+          result = new CyviNix.SyveVio.SQLExpressionAggregate(this.SQLContext)
           {
             Name = name
           };
@@ -198,7 +198,7 @@ internal partial class SqlQueryParser2 : CyviNix.SyveVio.BaseParser
         }
         else
         {
-          result = (CyviNix.SyveVio.SQLExpressionItem) new CyviNix.SyveVio.SQLExpressionFunction(this.SQLContext)
+          result = new CyviNix.SyveVio.SQLExpressionFunction(this.SQLContext)
           {
             Name = name
           };
@@ -215,10 +215,9 @@ internal partial class SqlQueryParser2 : CyviNix.SyveVio.BaseParser
     out CyviNix.SyveVio.SQLExpressionItem result)
   {
     CyviNix.SyveVio.SQLExpressionCaseFunction caseFunction = new CyviNix.SyveVio.SQLExpressionCaseFunction(this.SQLContext);
-    result = (CyviNix.SyveVio.SQLExpressionItem) caseFunction;
+    result = caseFunction;
     this.Get();
-    int num = this.GetWayNode().Data;
-    switch (num)
+    switch (this.GetWayNode().Data)
     {
       case 0:
         this.ParseExpressionItem(out caseFunction.Value);
@@ -270,7 +269,7 @@ internal partial class SqlQueryParser2 : CyviNix.SyveVio.BaseParser
     out CyviNix.SyveVio.SQLExpressionItem result)
   {
     CyviNix.SyveVio.SQLExpressionCast sqlExpressionCast = new CyviNix.SyveVio.SQLExpressionCast(this.SQLContext);
-    result = (CyviNix.SyveVio.SQLExpressionItem) sqlExpressionCast;
+    result = sqlExpressionCast;
     this.Get();
     this.Get();
     this.ParseExpressionItem(out sqlExpressionCast.LExpression);
@@ -292,7 +291,7 @@ internal partial class SqlQueryParser2 : CyviNix.SyveVio.BaseParser
     this.Get();
     CyviNix.SyveVio.SQLExpressionItem item;
     this.ParseExpressionItem(out item);
-    result = (CyviNix.SyveVio.SQLExpressionItem) new CyviNix.SyveVio.SQLExpressionFunctionSubString(this.SQLContext);
+    result = new CyviNix.SyveVio.SQLExpressionFunctionSubString(this.SQLContext);
     ((CyviNix.SyveVio.SQLExpressionFunctionSubString) result).Params = new CyviNix.SyveVio.SQLExpressionList(this.SQLContext);
     ((CyviNix.SyveVio.SQLExpressionFunctionSubString) result).Params.Add(item);
     this.Get();
@@ -310,7 +309,7 @@ internal partial class SqlQueryParser2 : CyviNix.SyveVio.BaseParser
   public void ParseArithmeticTerm(out CyviNix.SyveVio.SQLExpressionItem result)
   {
     CyviNix.SyveVio.SQLExpressionNodeList sqlExpressionNodeList = new CyviNix.SyveVio.SQLExpressionNodeList(this.SQLContext);
-    result = (CyviNix.SyveVio.SQLExpressionItem) sqlExpressionNodeList;
+    result = sqlExpressionNodeList;
     CyviNix.SyveVio.AstNodeWithList items = new CyviNix.SyveVio.AstNodeWithList(this.SQLContext);
     sqlExpressionNodeList.Items = items;
     this.Get();
@@ -341,7 +340,7 @@ internal partial class SqlQueryParser2 : CyviNix.SyveVio.BaseParser
   public void ParseUnaryOperation(out CyviNix.SyveVio.SQLExpressionItem result)
   {
     CyviNix.SyveVio.SQLExpressionNodeList sqlExpressionNodeList = new CyviNix.SyveVio.SQLExpressionNodeList(this.SQLContext);
-    result = (CyviNix.SyveVio.SQLExpressionItem) sqlExpressionNodeList;
+    result = sqlExpressionNodeList;
     CyviNix.SyveVio.AstNodeWithList items = new CyviNix.SyveVio.AstNodeWithList(this.SQLContext);
     sqlExpressionNodeList.Items = items;
     this.Get();
@@ -357,7 +356,7 @@ internal partial class SqlQueryParser2 : CyviNix.SyveVio.BaseParser
   public void ParseOptionalQuantifiedOperand(out CyviNix.SyveVio.SQLExpressionItem result)
   {
     CyviNix.SyveVio.SQLExpressionNodeList sqlExpressionNodeList = new CyviNix.SyveVio.SQLExpressionNodeList(this.SQLContext);
-    result = (CyviNix.SyveVio.SQLExpressionItem) sqlExpressionNodeList;
+    result = sqlExpressionNodeList;
     CyviNix.SyveVio.AstNodeWithList items = new CyviNix.SyveVio.AstNodeWithList(this.SQLContext);
     sqlExpressionNodeList.Items = items;
     this.Get();
@@ -392,7 +391,7 @@ internal partial class SqlQueryParser2 : CyviNix.SyveVio.BaseParser
     out CyviNix.SyveVio.SQLExpressionItem result)
   {
     CyviNix.SyveVio.SQLExpressionNodeList sqlExpressionNodeList = new CyviNix.SyveVio.SQLExpressionNodeList(this.SQLContext);
-    result = (CyviNix.SyveVio.SQLExpressionItem) sqlExpressionNodeList;
+    result = sqlExpressionNodeList;
     CyviNix.SyveVio.AstNodeWithList items = new CyviNix.SyveVio.AstNodeWithList(this.SQLContext);
     sqlExpressionNodeList.Items = items;
     this.Get();
@@ -410,7 +409,7 @@ internal partial class SqlQueryParser2 : CyviNix.SyveVio.BaseParser
     out CyviNix.SyveVio.SQLExpressionItem result)
   {
     CyviNix.SyveVio.AstNodeWithList items = new CyviNix.SyveVio.AstNodeWithList(this.SQLContext);
-    result = (CyviNix.SyveVio.SQLExpressionItem) new CyviNix.SyveVio.SQLExpressionNodeList(this.SQLContext);
+    result = new CyviNix.SyveVio.SQLExpressionNodeList(this.SQLContext);
     CyviNix.SyveVio.SQLExpressionNodeList sqlExpressionNodeList = (CyviNix.SyveVio.SQLExpressionNodeList) result;
     sqlExpressionNodeList.Items = items;
     this.Get();

@@ -86,8 +86,7 @@ internal partial class WayPointParser3 : BaseParser
 		{
 			int pleft0 = GetWayNode().Data;
 			if ( pleft0 == 0 ) {
-				int pleft1 = GetWayNode().Data;
-				switch ( pleft1 ) {
+				switch ( GetWayNode().Data ) {
 					case 0 : Get( ); break;
 					case 1 : Get( ); break;
 					case 2 : Get( ); break;
@@ -138,8 +137,7 @@ internal partial class WayPointParser3 : BaseParser
 
 		 public void ParsePrimaryExpression( out SQLExpressionItem synValue )
 		{
-			int Incl_1 = GetWayNode().Data;
-			switch ( Incl_1 ) {
+			switch ( GetWayNode().Data ) {
 				case 0 : Get( ); break;
 				case 1: ParseConstantExpression( out synValue ); return;
 				case 2 : 
