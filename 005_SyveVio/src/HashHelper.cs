@@ -11,7 +11,7 @@ internal sealed class HashHelper
 			result = (uint)offsetBasis;
 			for (int i = 0; i < text.Length; i++)
 			{
-				result = ((uint)text[i] ^ result) * 16777619U;
+				result = (text[i] ^ result) * 16777619U;
 			}
 		}
 		return result;

@@ -35,7 +35,7 @@ internal class JoinTreeBuilder
             // sources they relate.
             if ((remainingSources.Count == 1 && remainingLinks.Count > 0)
                 || link.RelatedSources.IndexOf(dataSource) != -1
-                || DataSources.IndexOf((DataSourceBase)link.LeftDatasource) != -1)
+                || DataSources.IndexOf(link.LeftDatasource) != -1)
             {
                 remainingLinks.RemoveAt(index);
                 Links.Add(link);

@@ -378,112 +378,112 @@ internal partial class KeywordScanner : CyviNix.SyveVio.BaseScanner
         start.DefaultState = 8;
         // The skipped characters 1 through 32 are also given state 0 here. These entries matter
         // only if a caller looks them up without first applying the skip set.
-        start[(object)1] = 0;
-        start[(object)2] = 0;
-        start[(object)3] = 0;
-        start[(object)4] = 0;
-        start[(object)5] = 0;
-        start[(object)6] = 0;
-        start[(object)7] = 0;
-        start[(object)8] = 0;
-        start[(object)9] = 0;
-        start[(object)10] = 0;
-        start[(object)11] = 0;
-        start[(object)12] = 0;
-        start[(object)13] = 0;
-        start[(object)14] = 0;
-        start[(object)15] = 0;
-        start[(object)16] = 0;
-        start[(object)17] = 0;
-        start[(object)18] = 0;
-        start[(object)19] = 0;
-        start[(object)20] = 0;
-        start[(object)21] = 0;
-        start[(object)22] = 0;
-        start[(object)23] = 0;
-        start[(object)24] = 0;
-        start[(object)25] = 0;
-        start[(object)26] = 0;
-        start[(object)27] = 0;
-        start[(object)28] = 0;
-        start[(object)29] = 0;
-        start[(object)30] = 0;
-        start[(object)31] = 0;
-        start[(object)32] = 0;
+        start[1] = 0;
+        start[2] = 0;
+        start[3] = 0;
+        start[4] = 0;
+        start[5] = 0;
+        start[6] = 0;
+        start[7] = 0;
+        start[8] = 0;
+        start[9] = 0;
+        start[10] = 0;
+        start[11] = 0;
+        start[12] = 0;
+        start[13] = 0;
+        start[14] = 0;
+        start[15] = 0;
+        start[16] = 0;
+        start[17] = 0;
+        start[18] = 0;
+        start[19] = 0;
+        start[20] = 0;
+        start[21] = 0;
+        start[22] = 0;
+        start[23] = 0;
+        start[24] = 0;
+        start[25] = 0;
+        start[26] = 0;
+        start[27] = 0;
+        start[28] = 0;
+        start[29] = 0;
+        start[30] = 0;
+        start[31] = 0;
+        start[32] = 0;
         // From here on, each printable ASCII character gets its own state. For example, '!' (33)
         // starts in 95 and '"' (34) starts in 19.
-        start[(object)33] = 95;
-        start[(object)34] = 19;
-        start[(object)35] = 22;
+        start[33] = 95;
+        start[34] = 19;
+        start[35] = 22;
         // '$' (36) and '%' (37) are mapped to state 0 along with the control characters, not left
         // to the default of 8.
-        start[(object)36] = 0;
-        start[(object)37] = 0;
-        start[(object)38] = 67;
+        start[36] = 0;
+        start[37] = 0;
+        start[38] = 67;
         // The single quote (39) starts in 16, separate from the double quote (34), which starts in
         // 19.
-        start[(object)39] = 16;
-        start[(object)40] = 57;
-        start[(object)41] = 58;
-        start[(object)42] = 59;
-        start[(object)43] = 65;
-        start[(object)44] = 56;
-        start[(object)45] = 66;
-        start[(object)46] = 96;
-        start[(object)47] = 68;
+        start[39] = 16;
+        start[40] = 57;
+        start[41] = 58;
+        start[42] = 59;
+        start[43] = 65;
+        start[44] = 56;
+        start[45] = 66;
+        start[46] = 96;
+        start[47] = 68;
         // '0' (48) starts in 42, apart from '1' through '9', which start in 41. Any rule that
         // treats all digits alike has to handle both states.
-        start[(object)48] = 42;
+        start[48] = 42;
         // '1' through '9' (49 to 57) share state 41.
-        start[(object)49] = 41;
-        start[(object)50] = 41;
-        start[(object)51] = 41;
-        start[(object)52] = 41;
-        start[(object)53] = 41;
-        start[(object)54] = 41;
-        start[(object)55] = 41;
-        start[(object)56] = 41;
-        start[(object)57] = 41;
+        start[49] = 41;
+        start[50] = 41;
+        start[51] = 41;
+        start[52] = 41;
+        start[53] = 41;
+        start[54] = 41;
+        start[55] = 41;
+        start[56] = 41;
+        start[57] = 41;
         // ':' (58) starts in 43 and '@' (64) starts in 44. Each has its own state, distinct from
         // the digits and letters.
-        start[(object)58] = 43;
-        start[(object)59] = 55;
+        start[58] = 43;
+        start[59] = 55;
         // '<' (60) starts in 99, '=' (61) in 61, and '>' (62) in 100. Each comparison character
         // has its own entry.
-        start[(object)60] = 99;
-        start[(object)61] = 61;
-        start[(object)62] = 100;
-        start[(object)63] = 97;
-        start[(object)64] = 44;
+        start[60] = 99;
+        start[61] = 61;
+        start[62] = 100;
+        start[63] = 97;
+        start[64] = 44;
         // '[' (91) starts in 9, while ']' (93) is mapped to 0. Only the opening bracket has a real
         // start state.
-        start[(object)91] = 9;
-        start[(object)92] = 69;
-        start[(object)93] = 0;
-        start[(object)94] = 70;
+        start[91] = 9;
+        start[92] = 69;
+        start[93] = 0;
+        start[94] = 70;
         // The backquote (96) starts in 11. '_' (95) has no entry, so it falls back to the default
         // state 8, the same as letters.
-        start[(object)96] = 11;
+        start[96] = 11;
         // Only these lowercase letters have their own start states: c, d, e, f, h, l, m, o, r, s,
         // t, u. The uppercase forms have no entries and start in the default state 8, so text that
         // differs only in letter case takes a different first state.
-        start[(object)99] = 101;
-        start[(object)100] = 102;
-        start[(object)101] = 98;
-        start[(object)102] = 103;
-        start[(object)104] = 104;
-        start[(object)108] = 105;
-        start[(object)109] = 106;
-        start[(object)111] = 107;
-        start[(object)114] = 108;
-        start[(object)115] = 109;
-        start[(object)116] = 110;
-        start[(object)117] = 111;
+        start[99] = 101;
+        start[100] = 102;
+        start[101] = 98;
+        start[102] = 103;
+        start[104] = 104;
+        start[108] = 105;
+        start[109] = 106;
+        start[111] = 107;
+        start[114] = 108;
+        start[115] = 109;
+        start[116] = 110;
+        start[117] = 111;
         // '{' (123) starts in 71 and '}' (125) starts in 72, while '|' (124) is mapped to 0. No
         // character above 125 has an entry.
-        start[(object)123] = 71;
-        start[(object)124] = 0;
-        start[(object)125] = 72;
+        start[123] = 71;
+        start[124] = 0;
+        start[125] = 72;
     }
 }
 }

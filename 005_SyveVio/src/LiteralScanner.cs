@@ -353,7 +353,7 @@ internal partial class LiteralScanner: BaseScanner
 						// The buffer position, line start, current character and its value are
 						// saved so that a lone '-' can be pushed back and scanned again as an
 						// ordinary token.
-						int oldFFPos = (int)fBuffer.Pos;
+						int oldFFPos = fBuffer.Pos;
 						int oldCh = ch;
 						char oldVal = valCh;
 
@@ -429,7 +429,7 @@ internal partial class LiteralScanner: BaseScanner
 						sb.Append(valCh);
 						int oldLineStart = lineStart;
 						int oldPos = pos;
-						int oldFFPos = (int)fBuffer.Pos;
+						int oldFFPos = fBuffer.Pos;
 						int oldCh = ch;
 						char oldVal = valCh;
 

@@ -249,14 +249,14 @@ internal partial class QueryGrammarParser3 : CyviNix.SyveVio.BaseParser
             if (column != null && call is CyviNix.SyveVio.SQLExpressionFunction)
             {
                 CyviNix.SyveVio.SQLExpressionFunction function = (CyviNix.SyveVio.SQLExpressionFunction)call;
-                function.Name.AddPrefix((CyviNix.SyveVio.SQLQualifiedName)((CyviNix.SyveVio.SQLExpressionColumn)expression).Column);
+                function.Name.AddPrefix(((CyviNix.SyveVio.SQLExpressionColumn)expression).Column);
                 expression.Dispose();
                 expression = function;
                 if (function.Name[0] is CyviNix.SyveVio.AstTokenIdentifier)
                     continue;
                 CyviNix.SyveVio.AstTokenIdentifier identifier = new CyviNix.SyveVio.AstTokenIdentifier(SQLContext, function.Name[0].Token);
                 function.Name.RemoveLastName();
-                function.Name.AddName((CyviNix.SyveVio.AstToken)identifier);
+                function.Name.AddName(identifier);
             }
             else
             {

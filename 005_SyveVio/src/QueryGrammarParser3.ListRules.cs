@@ -12,10 +12,10 @@ internal partial class QueryGrammarParser3: BaseParser {
 		// Alternatives pattern: start takes over the incoming paths, each branch restarts from a
 		// copy of them, and every path that survives a branch is pooled in merged. If no branch
 		// matches, ways ends up empty.
-		WayPointList start=(WayPointList)(WayPointListCache.Get());
+		WayPointList start=WayPointListCache.Get();
 		try {
 		start.MoveFrom(ways);
-		WayPointList merged=(WayPointList)(WayPointListCache.Get());
+		WayPointList merged=WayPointListCache.Get();
 		try {
 		// Each branch must begin from a fresh copy of start, because the previous branch consumed
 		// or filtered ways.
@@ -48,7 +48,7 @@ internal partial class QueryGrammarParser3: BaseParser {
 		if (ways.Count==0) {
 			return;
 		}
-		WayPointList start=(WayPointList)(WayPointListCache.Get());
+		WayPointList start=WayPointListCache.Get();
 		try {
 		// List pattern: start keeps a copy of the current paths marked with node 0, which is the
 		// way out of the list after any number of items.
@@ -79,7 +79,7 @@ internal partial class QueryGrammarParser3: BaseParser {
 		if (ways.Count==0) {
 			return;
 		}
-		WayPointList start=(WayPointList)(WayPointListCache.Get());
+		WayPointList start=WayPointListCache.Get();
 		try {
 		// Same list pattern as the comma-separated items, but each element after the separator is
 		// parsed as a way-point operand.
@@ -104,7 +104,7 @@ internal partial class QueryGrammarParser3: BaseParser {
 		if (ways.Count==0) {
 			return;
 		}
-		WayPointList start=(WayPointList)(WayPointListCache.Get());
+		WayPointList start=WayPointListCache.Get();
 		try {
 		// Same list pattern, with token 25 as separator between name parts.
 		start.CopyFrom(ways);
@@ -128,10 +128,10 @@ internal partial class QueryGrammarParser3: BaseParser {
 		if (ways.Count==0) {
 			return;
 		}
-		WayPointList start=(WayPointList)(WayPointListCache.Get());
+		WayPointList start=WayPointListCache.Get();
 		try {
 		start.MoveFrom(ways);
-		WayPointList merged=(WayPointList)(WayPointListCache.Get());
+		WayPointList merged=WayPointListCache.Get();
 		try {
 		ways.CopyFrom(start);
 		// Token 80 followed by 70, 30 or 60 is not taken here. Those two-token starts match the
@@ -163,10 +163,10 @@ internal partial class QueryGrammarParser3: BaseParser {
 		if (ways.Count==0) {
 			return;
 		}
-		WayPointList start=(WayPointList)(WayPointListCache.Get());
+		WayPointList start=WayPointListCache.Get();
 		try {
 		start.MoveFrom(ways);
-		WayPointList merged=(WayPointList)(WayPointListCache.Get());
+		WayPointList merged=WayPointListCache.Get();
 		try {
 		ways.CopyFrom(start);
 		// 132 and 133 bracket the inner spec; both must be present for a path to survive.
@@ -218,10 +218,10 @@ internal partial class QueryGrammarParser3: BaseParser {
 		if (ways.Count==0) {
 			return;
 		}
-		WayPointList start=(WayPointList)(WayPointListCache.Get());
+		WayPointList start=WayPointListCache.Get();
 		try {
 		start.MoveFrom(ways);
-		WayPointList merged=(WayPointList)(WayPointListCache.Get());
+		WayPointList merged=WayPointListCache.Get();
 		try {
 		ways.CopyFrom(start);
 		// When fStrictLogicalExpressions is set, this empty prefix branch is disabled. The
@@ -248,10 +248,10 @@ internal partial class QueryGrammarParser3: BaseParser {
 		if (ways.Count==0) {
 			return;
 		}
-		WayPointList start=(WayPointList)(WayPointListCache.Get());
+		WayPointList start=WayPointListCache.Get();
 		try {
 		start.MoveFrom(ways);
-		WayPointList merged=(WayPointList)(WayPointListCache.Get());
+		WayPointList merged=WayPointListCache.Get();
 		try {
 		ways.CopyFrom(start);
 		// Also disabled under fStrictLogicalExpressions. It is the only place that leads to the
@@ -327,10 +327,10 @@ internal partial class QueryGrammarParser3: BaseParser {
 		if (ways.Count==0) {
 			return;
 		}
-		WayPointList start=(WayPointList)(WayPointListCache.Get());
+		WayPointList start=WayPointListCache.Get();
 		try {
 		start.MoveFrom(ways);
-		WayPointList merged=(WayPointList)(WayPointListCache.Get());
+		WayPointList merged=WayPointListCache.Get();
 		try {
 		ways.CopyFrom(start);
 		// Exactly one of two direction tokens; a path with neither is dropped here.
@@ -357,10 +357,10 @@ internal partial class QueryGrammarParser3: BaseParser {
 		if (ways.Count==0) {
 			return;
 		}
-		WayPointList start=(WayPointList)(WayPointListCache.Get());
+		WayPointList start=WayPointListCache.Get();
 		try {
 		start.MoveFrom(ways);
-		WayPointList merged=(WayPointList)(WayPointListCache.Get());
+		WayPointList merged=WayPointListCache.Get();
 		try {
 		ways.CopyFrom(start);
 		if (this.CheckLAToken(ways, new int[] {200,310,226,11,185,255,140,313,282,318,222,9,300,138,4,290,16,283,188,311,299,261,213,69,309,286,164,202,291,281,225,314,196,158,154,173,320,238,20,224,257,95,293,285,302,307,191,316,117,304,193,248,165,190,256,288,194,150,19,223,312,175,298,306,46,18,301,5,292,7,187,132,82,184,295,264,176,172,201,192,144,92,110,315,181,276,317,274,212,14,319,115,195,305,103,6,17,308,23,189,119,279,211,174,284,287,2,186,218,12,3,217,13,289,15,8,297,10,161,296,215,143,41,198,206,266,303,214,171,294}
@@ -387,7 +387,7 @@ internal partial class QueryGrammarParser3: BaseParser {
 		if (ways.Count==0) {
 			return;
 		}
-		WayPointList skipped=(WayPointList)(WayPointListCache.Get());
+		WayPointList skipped=WayPointListCache.Get();
 		try {
 		// Optional pattern: skipped keeps the paths that omit the token, ways keeps the ones that
 		// consume it, and both are joined at the end.
@@ -412,7 +412,7 @@ internal partial class QueryGrammarParser3: BaseParser {
 		if (ways.Count==0) {
 			return;
 		}
-		WayPointList skipped=(WayPointList)(WayPointListCache.Get());
+		WayPointList skipped=WayPointListCache.Get();
 		try {
 		skipped.CopyFrom(ways);
 		// The skip is allowed only before 70, which the caller expects right after this helper.
@@ -434,7 +434,7 @@ internal partial class QueryGrammarParser3: BaseParser {
 		if (ways.Count==0) {
 			return;
 		}
-		WayPointList skipped=(WayPointList)(WayPointListCache.Get());
+		WayPointList skipped=WayPointListCache.Get();
 		try {
 		skipped.CopyFrom(ways);
 		// The skip path is unconditional: the clause after 166 may always be left out.
@@ -454,7 +454,7 @@ internal partial class QueryGrammarParser3: BaseParser {
 		if (ways.Count==0) {
 			return;
 		}
-		WayPointList skipped=(WayPointList)(WayPointListCache.Get());
+		WayPointList skipped=WayPointListCache.Get();
 		try {
 		skipped.CopyFrom(ways);
 		// The skip is allowed only before 30, the token the caller expects next.
@@ -476,7 +476,7 @@ internal partial class QueryGrammarParser3: BaseParser {
 		if (ways.Count==0) {
 			return;
 		}
-		WayPointList skipped=(WayPointList)(WayPointListCache.Get());
+		WayPointList skipped=WayPointListCache.Get();
 		try {
 		skipped.CopyFrom(ways);
 		// The skip is allowed only before 60, the token the caller expects next.
@@ -498,10 +498,10 @@ internal partial class QueryGrammarParser3: BaseParser {
 		if (ways.Count==0) {
 			return;
 		}
-		WayPointList start=(WayPointList)(WayPointListCache.Get());
+		WayPointList start=WayPointListCache.Get();
 		try {
 		start.MoveFrom(ways);
-		WayPointList merged=(WayPointList)(WayPointListCache.Get());
+		WayPointList merged=WayPointListCache.Get();
 		try {
 		ways.CopyFrom(start);
 		// One branch per operator token. The node index 0 to 8 records which operator was taken,
@@ -578,10 +578,10 @@ internal partial class QueryGrammarParser3: BaseParser {
 		if (ways.Count==0) {
 			return;
 		}
-		WayPointList start=(WayPointList)(WayPointListCache.Get());
+		WayPointList start=WayPointListCache.Get();
 		try {
 		start.MoveFrom(ways);
-		WayPointList merged=(WayPointList)(WayPointListCache.Get());
+		WayPointList merged=WayPointListCache.Get();
 		try {
 		ways.CopyFrom(start);
 		// The node index 0, 1 or 2 records which of the three tokens was taken.
@@ -615,10 +615,10 @@ internal partial class QueryGrammarParser3: BaseParser {
 		if (ways.Count==0) {
 			return;
 		}
-		WayPointList start=(WayPointList)(WayPointListCache.Get());
+		WayPointList start=WayPointListCache.Get();
 		try {
 		start.MoveFrom(ways);
-		WayPointList merged=(WayPointList)(WayPointListCache.Get());
+		WayPointList merged=WayPointListCache.Get();
 		try {
 		ways.CopyFrom(start);
 		// 132 appears in both lookahead sets, so a path starting with it follows both branches.
@@ -645,7 +645,7 @@ internal partial class QueryGrammarParser3: BaseParser {
 		if (ways.Count==0) {
 			return;
 		}
-		WayPointList skipped=(WayPointList)(WayPointListCache.Get());
+		WayPointList skipped=WayPointListCache.Get();
 		try {
 		skipped.CopyFrom(ways);
 		// The skip path is marked with node 0 and kept whatever the next token is, so the whole

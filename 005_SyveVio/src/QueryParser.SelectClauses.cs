@@ -353,14 +353,14 @@ partial class QueryParser : BaseParser
         MySQLastTokenStringExtender extender = (MySQLastTokenStringExtender)tokenString.Extender;
         if (GetWayNode().Data == 1)
         {
-            ParseIdentifier(out ((MySQLastTokenStringExtender)extender).Charset);
+            ParseIdentifier(out extender.Charset);
         }
         Get();
         tokenString.Token = CurrentToken.val;
         if (GetWayNode().Data == 1)/*COLLATE*/
         {
             Get();
-            ParseIdentifier(out ((MySQLastTokenStringExtender)extender).Collation);
+            ParseIdentifier(out extender.Collation);
         }
     }
     public void ParseSelectItem7(out SQLSelectItem item)

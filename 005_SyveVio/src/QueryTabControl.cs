@@ -64,7 +64,7 @@ internal class QueryTabControl : Panel, ICustomTabControl
     set
     {
       for (int i = 0; i < _pages.Count; i++)
-        if ((object)_pages[i] == (object)value)
+        if (_pages[i] == value)
         {
           SelectedIndex = i;
           break;

@@ -59,7 +59,7 @@ internal class AstWalker
   {
     this.AddItem(WalkStage.NodeEnter, node);
     var arrayList = new ArrayList();
-    node.GetMyChildren((IList) arrayList);
+    node.GetMyChildren(arrayList);
     foreach (AstNodeBase child in arrayList)
       this.Walk(child);
     this.AddItem(WalkStage.NodeExit, node);
@@ -67,23 +67,23 @@ internal class AstWalker
 
   private void WalkSubSelect(SQLSubSelectStatement node)
   {
-    this.AddItem(WalkStage.NodeEnter, (AstNodeBase) node);
+    this.AddItem(WalkStage.NodeEnter, node);
     var arrayList = new ArrayList();
-    node.GetMyChildren((IList) arrayList);
+    node.GetMyChildren(arrayList);
     SQLWithClause withClause = node.WithClause;
     if (withClause != null)
     {
-      this.Walk((AstNodeBase) withClause);
-      arrayList.Remove((object) withClause);
+      this.Walk(withClause);
+      arrayList.Remove(withClause);
     }
     SQLOrderByClause orderBy = node.OrderBy;
     if (orderBy != null)
-      arrayList.Remove((object) orderBy);
+      arrayList.Remove(orderBy);
     foreach (AstNodeBase child in arrayList)
       this.Walk(child);
     if (orderBy != null)
-      this.Walk((AstNodeBase) orderBy);
-    this.AddItem(WalkStage.NodeExit, (AstNodeBase) node);
+      this.Walk(orderBy);
+    this.AddItem(WalkStage.NodeExit, node);
   }
 
   private void WalkWithItem(SQLWithClauseItem withItem)
@@ -91,53 +91,53 @@ internal class AstWalker
     SQLSubSelectStatement subQuery = withItem.SubQuery;
     if (subQuery != null)
     {
-      AstNodeBase firstUnion = (AstNodeBase) withItem.SubQuery.FirstUnionSubQuery();
+      AstNodeBase firstUnion = withItem.SubQuery.FirstUnionSubQuery();
       if (firstUnion != null)
-        this.LinkScope(firstUnion, (AstNodeBase) withItem);
+        this.LinkScope(firstUnion, withItem);
     }
     else
     {
-      this.LinkScope((AstNodeBase) withItem, (AstNodeBase) withItem);
+      this.LinkScope(withItem, withItem);
     }
-    this.WalkChildren((AstNodeBase) withItem);
+    this.WalkChildren(withItem);
   }
 
   private void WalkSubQuery(SQLSubQuerySelectExpression node)
   {
-    this.AddItem(WalkStage.NodeEnter, (AstNodeBase) node);
+    this.AddItem(WalkStage.NodeEnter, node);
     var arrayList = new ArrayList();
-    node.GetMyChildren((IList) arrayList);
+    node.GetMyChildren(arrayList);
     SQLFromClause from = node.From;
     if (from != null)
     {
-      this.Walk((AstNodeBase) from);
-      arrayList.Remove((object) from);
+      this.Walk(from);
+      arrayList.Remove(from);
     }
     foreach (AstNodeBase child in arrayList)
       this.Walk(child);
-    this.AddItem(WalkStage.NodeExit, (AstNodeBase) node);
+    this.AddItem(WalkStage.NodeExit, node);
   }
 
-  private void WalkFromSource(SQLFromSource bin)
+  private void WalkFromSource(SQLFromSource source)
   {
-    this.AddItem(WalkStage.NodeEnter, (AstNodeBase) bin);
-    IList arrayList = (IList) new ArrayList();
-    bin.GetMyChildren(arrayList);
-    SQLJoinKind joinKind = bin.JoinKind;
+    this.AddItem(WalkStage.NodeEnter, source);
+    IList arrayList = new ArrayList();
+    source.GetMyChildren(arrayList);
+    SQLJoinKind joinKind = source.JoinKind;
     if (joinKind != null)
-      arrayList.Remove((object) joinKind);
-    SQLExpressionItem joinOn = bin.JoinOn;
+      arrayList.Remove(joinKind);
+    SQLExpressionItem joinOn = source.JoinOn;
     if (joinOn != null)
-      arrayList.Remove((object) joinOn);
+      arrayList.Remove(joinOn);
     foreach (AstNodeBase child in arrayList)
       this.Walk(child);
-    if (!(bin is SQLFromGroup))
-      this.AddItem(WalkStage.ScopeEnter, (AstNodeBase) bin);
+    if (!(source is SQLFromGroup))
+      this.AddItem(WalkStage.ScopeEnter, source);
     if (joinKind != null)
-      this.Walk((AstNodeBase) joinKind);
+      this.Walk(joinKind);
     if (joinOn != null)
-      this.Walk((AstNodeBase) joinOn);
-    this.AddItem(WalkStage.NodeExit, (AstNodeBase) bin);
+      this.Walk(joinOn);
+    this.AddItem(WalkStage.NodeExit, source);
   }
 
   private void Walk(AstNodeBase node)
@@ -160,10 +160,10 @@ internal class AstWalker
       this.WalkSubQuery(subQuerySelectExpression);
       return;
     }
-    SQLFromSource bin = node as SQLFromSource;
-    if (bin != null)
+    SQLFromSource source = node as SQLFromSource;
+    if (source != null)
     {
-      this.WalkFromSource(bin);
+      this.WalkFromSource(source);
       return;
     }
     this.WalkChildren(node);

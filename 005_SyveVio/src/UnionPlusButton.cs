@@ -33,7 +33,7 @@ internal sealed class UnionPlusButton : Button, ISimpleButton
 		// active; the update region groups the change into a single update.
 		using (new UpdateRegion(cur.ParentQuery))
 		{
-			cur.RootQuery.ActiveUnionSubquery = (UnionSubQuery)cur.ParentQuery.Add();
+			cur.RootQuery.ActiveUnionSubquery = cur.ParentQuery.Add();
 		}
 		// The navbar is realigned after the update region closes, so the new button is already in
 		// place.

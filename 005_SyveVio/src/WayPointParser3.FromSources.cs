@@ -535,7 +535,7 @@ internal partial class WayPointParser3 : BaseParser
 							default:
 								throw new Exception (ResourceStrings.GetInternedString ("", 63448));
 						}
-						AST = new SQLExpressionOperatorBinary (SQLContext, AN1, sop, (SQLExpressionItem)cons);
+						AST = new SQLExpressionOperatorBinary (SQLContext, AN1, sop, cons);
 						break;
 
 					case 1:

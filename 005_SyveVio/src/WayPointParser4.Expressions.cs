@@ -276,11 +276,11 @@ internal partial class WayPointParser4 : BaseParser
         switch(this.GetWayNode().Data) {
             case 0:
                 this.Get();
-                a.AddKeyword(ResourceStrings.GetInternedString("", 59099), false, (short)(2));
+                a.AddKeyword(ResourceStrings.GetInternedString("", 59099), false, 2);
                 break;
             case 1:
                 this.Get();
-                a.AddKeyword(ResourceStrings.GetInternedString("", 59706), false, (short)(2));
+                a.AddKeyword(ResourceStrings.GetInternedString("", 59706), false, 2);
                 break;
             case 2:
                 this.Get();
@@ -394,28 +394,28 @@ internal partial class WayPointParser4 : BaseParser
             a.AddSpace(2);
             a.Symbol(")");
             this.ParseOrderByClause(out b);
-            a.AddKeyword("PARTITION", false, (short)(2));
-            a.AddKeyword(ResourceStrings.GetInternedString("", 63667), true, (short)(2));
+            a.AddKeyword("PARTITION", false, 2);
+            a.AddKeyword(ResourceStrings.GetInternedString("", 63667), true, 2);
             a.AddSpace(2);
             a.Add(b);
             this.Get();
             a.Symbol(ResourceStrings.GetInternedString("", 62372)).AddSpace(2);
         }
         this.Get();
-        a.AddKeyword("ORDER", false, (short)(2));
+        a.AddKeyword("ORDER", false, 2);
         a.AddSpace(2);
         this.Get();
-        a.AddSymbol(")", false, (short)(2));
+        a.AddSymbol(")", false, 2);
         bool c = false;
         bool d = false;
         if (this.GetWayNode().Data == 1)
         {
             this.Get();
             c = true;
-            a.AddKeyword("ROWS", false, (short)(2));
+            a.AddKeyword("ROWS", false, 2);
             a.AddSpace(2);
             this.Get();
-            a.AddKeyword(ResourceStrings.GetInternedString("", 63667), false, (short)(2));
+            a.AddKeyword(ResourceStrings.GetInternedString("", 63667), false, 2);
             a.AddSpace(2);
             this.ParseExpression(out CyviNix.SyveVio.SQLExpressionItem e);
             a.Add(e);
@@ -423,7 +423,7 @@ internal partial class WayPointParser4 : BaseParser
             {
                 this.Get();
                 this.ParseExpression(out e);
-                a.AddSymbol(",", false, (short)(2));
+                a.AddSymbol(",", false, 2);
                 a.AddSpace(2);
                 a.Add(e);
             }
@@ -436,8 +436,8 @@ internal partial class WayPointParser4 : BaseParser
                 a.AddSpace(2);
             }
             this.ParseOrderByClause(out b);
-            a.AddKeyword("PARTITION", false, (short)(2));
-            a.AddKeyword(ResourceStrings.GetInternedString("", 63667), true, (short)(2));
+            a.AddKeyword("PARTITION", false, 2);
+            a.AddKeyword(ResourceStrings.GetInternedString("", 63667), true, 2);
             a.AddSpace(2);
             a.Add(b);
         }
@@ -450,7 +450,7 @@ internal partial class WayPointParser4 : BaseParser
             this.ParseSetQuantifier(a);
         }
         this.Get();
-        a.AddSymbol(ResourceStrings.GetInternedString("", 62372), false, (short)(2));
+        a.AddSymbol(ResourceStrings.GetInternedString("", 62372), false, 2);
     }
 
     public void ParseCaseFunction(out CyviNix.SyveVio.SQLExpressionItem a)
