@@ -9,12 +9,12 @@ namespace CyviNix.SyveVio
 
 internal class RelationEditor : UserControl
 {
-	public RelationEditor(TreeNode a)
+	public RelationEditor(TreeNode node)
 	{
-		_node = a;
-		fk = (MetadataForeignKey)a.Tag;
+		_node = node;
+		fk = (MetadataForeignKey)node.Tag;
 		this.InitializeComponent();
-		foreach (MetadataObject metadataObject in ((MetadataForeignKey)a.Tag).SQLContext.MetadataContainer.FindItems<MetadataObject>(MetadataType.Table | MetadataType.View | MetadataType.Synonym))
+		foreach (MetadataObject metadataObject in ((MetadataForeignKey)node.Tag).SQLContext.MetadataContainer.FindItems<MetadataObject>(MetadataType.Table | MetadataType.View | MetadataType.Synonym))
 		{
 			this.lbRefObjs.Items.Add(metadataObject);
 		}
@@ -62,16 +62,16 @@ internal class RelationEditor : UserControl
 		this.btnClear.Click -= this.ClearButton_Click;
 		if (disposing)
 		{
-			IContainer converted_contaner = this.components;
-			if (converted_contaner != null)
+			IContainer container = this.components;
+			if (container != null)
 			{
-				converted_contaner.Dispose();
+				container.Dispose();
 			}
 		}
 		base.Dispose(disposing);
 	}
 
-	private void RefObjs_SelectedIndexChanged(object A_1, EventArgs A_2)
+	private void RefObjs_SelectedIndexChanged(object sender, EventArgs e)
 	{
 		this.lbRefFields.BeginUpdate();
 		this.lbRefFields.Items.Clear();
@@ -116,25 +116,24 @@ internal class RelationEditor : UserControl
 		this.Refresh();
 	}
 
-	private void RefObjPanel_Resize(object A_1, EventArgs A_2)
+	private void RefObjPanel_Resize(object sender, EventArgs e)
 	{
 		this.pnlRefObj.Refresh();
 	}
 
-	private void Panel_Paint(object A_1, PaintEventArgs A_2)
+	private void Panel_Paint(object sender, PaintEventArgs e)
 	{
-		this.DrawLinks(A_2.Graphics, (Control)A_1);
+		this.DrawLinks(e.Graphics, (Control)sender);
 	}
 
-	private void DrawLinks(Graphics A_1, Control A_2)
+	private void DrawLinks(Graphics graphics, Control control)
 	{
 		for (int i = 0; i < this.fk.Fields.Count; i++)
 		{
-			int num = this.lbFields.Items.IndexOf(this.fk.Fields[i]);
-			int num2 = this.lbRefFields.Items.IndexOf(this.fk.ReferencedFields[i]);
-			Rectangle itemRectangle = this.lbFields.GetItemRectangle(num);
-			int width = itemRectangle.Width;
-			itemRectangle.Width = width + (this.lbFields.Right - itemRectangle.Right);
+			int fieldIndex = this.lbFields.Items.IndexOf(this.fk.Fields[i]);
+			int refFieldIndex = this.lbRefFields.Items.IndexOf(this.fk.ReferencedFields[i]);
+			Rectangle itemRectangle = this.lbFields.GetItemRectangle(fieldIndex);
+			itemRectangle.Width = itemRectangle.Width + (this.lbFields.Right - itemRectangle.Right);
 			if (itemRectangle.Y < 0)
 			{
 				itemRectangle.Y = -itemRectangle.Height / 2;
@@ -143,119 +142,119 @@ internal class RelationEditor : UserControl
 			{
 				itemRectangle.Y = this.lbFields.Bottom - itemRectangle.Height / 2;
 			}
-			Rectangle itemRectangle3 = this.lbRefFields.GetItemRectangle(num2);
-			if (itemRectangle3.Y < 0)
+			Rectangle refItemRectangle = this.lbRefFields.GetItemRectangle(refFieldIndex);
+			if (refItemRectangle.Y < 0)
 			{
-				itemRectangle3.Y = -itemRectangle3.Height / 2;
+				refItemRectangle.Y = -refItemRectangle.Height / 2;
 			}
-			if (itemRectangle3.Y > this.lbFields.Bottom)
+			if (refItemRectangle.Y > this.lbFields.Bottom)
 			{
-				itemRectangle3.Y = this.lbFields.Bottom - itemRectangle.Height / 2;
+				refItemRectangle.Y = this.lbFields.Bottom - itemRectangle.Height / 2;
 			}
-			itemRectangle = A_2.RectangleToClient(this.lbFields.RectangleToScreen(itemRectangle));
-			itemRectangle3 = A_2.RectangleToClient(this.lbRefFields.RectangleToScreen(itemRectangle3));
-			A_1.SmoothingMode = SmoothingMode.AntiAlias;
-			A_1.DrawLine(this.ourLinePen, itemRectangle.Right + 1, itemRectangle.Top + itemRectangle.Height / 2, itemRectangle3.Left - 2, itemRectangle3.Top + itemRectangle3.Height / 2);
-			A_1.FillEllipse(this.pinBrush, itemRectangle.Right - 4, itemRectangle.Top + itemRectangle.Height / 2 - 4, 8, 8);
-			A_1.FillEllipse(this.pinBrush, itemRectangle3.Left - 5, itemRectangle3.Top + itemRectangle3.Height / 2 - 4, 8, 8);
+			itemRectangle = control.RectangleToClient(this.lbFields.RectangleToScreen(itemRectangle));
+			refItemRectangle = control.RectangleToClient(this.lbRefFields.RectangleToScreen(refItemRectangle));
+			graphics.SmoothingMode = SmoothingMode.AntiAlias;
+			graphics.DrawLine(this.ourLinePen, itemRectangle.Right + 1, itemRectangle.Top + itemRectangle.Height / 2, refItemRectangle.Left - 2, refItemRectangle.Top + refItemRectangle.Height / 2);
+			graphics.FillEllipse(this.pinBrush, itemRectangle.Right - 4, itemRectangle.Top + itemRectangle.Height / 2 - 4, 8, 8);
+			graphics.FillEllipse(this.pinBrush, refItemRectangle.Left - 5, refItemRectangle.Top + refItemRectangle.Height / 2 - 4, 8, 8);
 		}
 	}
 
-	private void Fields_MouseDown(object A_1, MouseEventArgs A_2)
+	private void Fields_MouseDown(object sender, MouseEventArgs e)
 	{
-		if (A_2.Button == MouseButtons.Left)
+		if (e.Button == MouseButtons.Left)
 		{
-			int num = this.lbFields.IndexFromPoint(A_2.X, A_2.Y);
-			if (num != -1)
+			int index = this.lbFields.IndexFromPoint(e.X, e.Y);
+			if (index != -1)
 			{
-				this.lbFields.SelectedIndex = num;
-				Rectangle itemRectangle = this.lbFields.GetItemRectangle(num);
+				this.lbFields.SelectedIndex = index;
+				Rectangle itemRectangle = this.lbFields.GetItemRectangle(index);
 				itemRectangle.X += itemRectangle.Height;
-				if (itemRectangle.Contains(A_2.X, A_2.Y))
+				if (itemRectangle.Contains(e.X, e.Y))
 				{
-					this.DoDragDrop(new RelationEditor.DragItem(this.lbFields, num), DragDropEffects.Copy | DragDropEffects.Move | DragDropEffects.Link);
+					this.DoDragDrop(new RelationEditor.DragItem(this.lbFields, index), DragDropEffects.Copy | DragDropEffects.Move | DragDropEffects.Link);
 				}
 			}
 		}
 	}
 
-	private void RefFields_MouseDown(object A_1, MouseEventArgs A_2)
+	private void RefFields_MouseDown(object sender, MouseEventArgs e)
 	{
-		if (A_2.Button == MouseButtons.Left)
+		if (e.Button == MouseButtons.Left)
 		{
-			int num = this.lbRefFields.IndexFromPoint(A_2.X, A_2.Y);
-			if (num != -1)
+			int index = this.lbRefFields.IndexFromPoint(e.X, e.Y);
+			if (index != -1)
 			{
-				this.lbRefFields.SelectedIndex = num;
-				Rectangle itemRectangle = this.lbRefFields.GetItemRectangle(num);
+				this.lbRefFields.SelectedIndex = index;
+				Rectangle itemRectangle = this.lbRefFields.GetItemRectangle(index);
 				itemRectangle.X += itemRectangle.Height;
-				if (itemRectangle.Contains(A_2.X, A_2.Y))
+				if (itemRectangle.Contains(e.X, e.Y))
 				{
-					this.DoDragDrop(new RelationEditor.DragItem(this.lbRefFields, num), DragDropEffects.Copy | DragDropEffects.Move | DragDropEffects.Link);
+					this.DoDragDrop(new RelationEditor.DragItem(this.lbRefFields, index), DragDropEffects.Copy | DragDropEffects.Move | DragDropEffects.Link);
 				}
 			}
 		}
 	}
 
-	private void Fields_DragOver(object A_1, DragEventArgs A_2)
+	private void Fields_DragOver(object sender, DragEventArgs e)
 	{
-		if (A_2.Data.GetDataPresent(typeof(RelationEditor.DragItem)) && ((RelationEditor.DragItem)A_2.Data.GetData(typeof(RelationEditor.DragItem))).Source == this.lbRefFields)
+		if (e.Data.GetDataPresent(typeof(RelationEditor.DragItem)) && ((RelationEditor.DragItem)e.Data.GetData(typeof(RelationEditor.DragItem))).Source == this.lbRefFields)
 		{
-			this.lbFields.SelectedIndex = this.lbFields.IndexFromPoint(this.lbFields.PointToClient(new Point(A_2.X, A_2.Y)));
-			A_2.Effect = ((this.lbFields.SelectedIndex != -1) ? DragDropEffects.Move : DragDropEffects.None);
+			this.lbFields.SelectedIndex = this.lbFields.IndexFromPoint(this.lbFields.PointToClient(new Point(e.X, e.Y)));
+			e.Effect = ((this.lbFields.SelectedIndex != -1) ? DragDropEffects.Move : DragDropEffects.None);
 		}
 	}
 
-	private void RefFields_DragOver(object A_1, DragEventArgs A_2)
+	private void RefFields_DragOver(object sender, DragEventArgs e)
 	{
-		if (A_2.Data.GetDataPresent(typeof(RelationEditor.DragItem)) && ((RelationEditor.DragItem)A_2.Data.GetData(typeof(RelationEditor.DragItem))).Source == this.lbFields)
+		if (e.Data.GetDataPresent(typeof(RelationEditor.DragItem)) && ((RelationEditor.DragItem)e.Data.GetData(typeof(RelationEditor.DragItem))).Source == this.lbFields)
 		{
-			this.lbRefFields.SelectedIndex = this.lbRefFields.IndexFromPoint(this.lbRefFields.PointToClient(new Point(A_2.X, A_2.Y)));
-			A_2.Effect = ((this.lbRefFields.SelectedIndex != -1) ? DragDropEffects.Move : DragDropEffects.None);
+			this.lbRefFields.SelectedIndex = this.lbRefFields.IndexFromPoint(this.lbRefFields.PointToClient(new Point(e.X, e.Y)));
+			e.Effect = ((this.lbRefFields.SelectedIndex != -1) ? DragDropEffects.Move : DragDropEffects.None);
 		}
 	}
 
-	private void Fields_DragDrop(object A_1, DragEventArgs A_2)
+	private void Fields_DragDrop(object sender, DragEventArgs e)
 	{
 		int selectedIndex = this.lbFields.SelectedIndex;
-		int selectedIndex2 = this.lbRefFields.SelectedIndex;
-		string text = (string)this.lbFields.Items[selectedIndex];
-		string text2 = (string)this.lbRefFields.Items[selectedIndex2];
+		int refSelectedIndex = this.lbRefFields.SelectedIndex;
+		string fieldName = (string)this.lbFields.Items[selectedIndex];
+		string refFieldName = (string)this.lbRefFields.Items[refSelectedIndex];
 		for (int i = this.fk.Fields.Count - 1; i >= 0; i--)
 		{
-			if (this.fk.Fields[i] == text || this.fk.ReferencedFields[i] == text2)
+			if (this.fk.Fields[i] == fieldName || this.fk.ReferencedFields[i] == refFieldName)
 			{
 				this.fk.Fields.RemoveAt(i);
 				this.fk.ReferencedFields.RemoveAt(i);
 			}
 		}
-		this.fk.Fields.Add(text);
-		this.fk.ReferencedFields.Add(text2);
+		this.fk.Fields.Add(fieldName);
+		this.fk.ReferencedFields.Add(refFieldName);
 		this.Refresh();
 		MetadataEditorControl.UpdateForeignKeyText(this._node);
 	}
 
-	private void RefFields_DragDrop(object A_1, DragEventArgs A_2)
+	private void RefFields_DragDrop(object sender, DragEventArgs e)
 	{
 		int selectedIndex = this.lbFields.SelectedIndex;
-		int selectedIndex2 = this.lbRefFields.SelectedIndex;
-		string text = (string)this.lbFields.Items[selectedIndex];
-		string text2 = (string)this.lbRefFields.Items[selectedIndex2];
+		int refSelectedIndex = this.lbRefFields.SelectedIndex;
+		string fieldName = (string)this.lbFields.Items[selectedIndex];
+		string refFieldName = (string)this.lbRefFields.Items[refSelectedIndex];
 		for (int i = this.fk.Fields.Count - 1; i >= 0; i--)
 		{
-			if (this.fk.Fields[i] == text || this.fk.ReferencedFields[i] == text2)
+			if (this.fk.Fields[i] == fieldName || this.fk.ReferencedFields[i] == refFieldName)
 			{
 				this.fk.Fields.RemoveAt(i);
 				this.fk.ReferencedFields.RemoveAt(i);
 			}
 		}
-		this.fk.Fields.Add(text);
-		this.fk.ReferencedFields.Add(text2);
+		this.fk.Fields.Add(fieldName);
+		this.fk.ReferencedFields.Add(refFieldName);
 		this.Refresh();
 		MetadataEditorControl.UpdateForeignKeyText(this._node);
 	}
 
-	private void ClearButton_Click(object A_1, EventArgs A_2)
+	private void ClearButton_Click(object sender, EventArgs e)
 	{
 		this.fk.Fields.Clear();
 		this.fk.ReferencedFields.Clear();
@@ -263,16 +262,16 @@ internal class RelationEditor : UserControl
 		MetadataEditorControl.UpdateForeignKeyText(this._node);
 	}
 
-	private void ListBox_Scrolled(object A_1, EventArgs A_2)
+	private void ListBox_Scrolled(object sender, EventArgs e)
 	{
 		this.Refresh();
 	}
 
-	private void Editor_QueryContinueDrag(object A_1, QueryContinueDragEventArgs A_2)
+	private void Editor_QueryContinueDrag(object sender, QueryContinueDragEventArgs e)
 	{
-		if (A_2.EscapePressed || !base.RectangleToScreen(base.Bounds).Contains(Control.MousePosition))
+		if (e.EscapePressed || !base.RectangleToScreen(base.Bounds).Contains(Control.MousePosition))
 		{
-			A_2.Action = DragAction.Cancel;
+			e.Action = DragAction.Cancel;
 		}
 	}
 

@@ -21,13 +21,13 @@ internal class LinkPainterConverter : TypeConverter
 
 	public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
 	{
-		string text = value as string;
-		if (text != null)
+		string friendlyName = value as string;
+		if (friendlyName != null)
 		{
 			// The context instance is cast to QueryBuilder, so this converter only works for
 			// properties whose owner is a QueryBuilder.
 			QueryBuilder queryBuilder = (context == null) ? null : ((QueryBuilder) context.Instance);
-			return LinkPainterRegistry.CreateByFriendlyName((string) value, queryBuilder);
+			return LinkPainterRegistry.CreateByFriendlyName(friendlyName, queryBuilder);
 		}
 		return base.ConvertFrom(context, culture, value);
 	}

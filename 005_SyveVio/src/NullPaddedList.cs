@@ -27,8 +27,7 @@ internal class NullPaddedList : ArrayList
         // Walks backward, so removing an entry does not shift the ones still to be checked.
         for (int i = Count - 1; i >= 0; i--)
         {
-            object value = this[i];
-            if (value == null)
+            if (this[i] == null)
             {
                 RemoveAt(i);
             }

@@ -165,19 +165,18 @@ internal class SqlAstXmlWriter : AstNodeVisitor
 		{
 			name = ((SqlAstXmlWriter.ElementScope)parentScope).GetText(node);
 		}
-		string str = name;
-		if (!string.IsNullOrEmpty(str))
+		if (!string.IsNullOrEmpty(name))
 		{
-			return str;
+			return name;
 		}
 		return defaultName;
 	}
 
 	private SqlAstXmlWriter.ElementScope CreateScope(AstNodeBase node, object parentScope, string defaultName, bool writeStatistics, bool writeText)
 	{
-		string str = this.GetElementName(node, parentScope, defaultName);
+		string elementName = this.GetElementName(node, parentScope, defaultName);
 		XmlElement xmlElement;
-		if (string.IsNullOrEmpty(str))
+		if (string.IsNullOrEmpty(elementName))
 		{
 			xmlElement = ((SqlAstXmlWriter.ElementScope)parentScope).Element;
 			return new SqlAstXmlWriter.ElementScope()
@@ -185,7 +184,7 @@ internal class SqlAstXmlWriter : AstNodeVisitor
 				Element = xmlElement
 			};
 		}
-		xmlElement = this.Document.CreateElement(str);
+		xmlElement = this.Document.CreateElement(elementName);
 		if (parentScope != null)
 		{
 			((SqlAstXmlWriter.ElementScope)parentScope).Element.AppendChild(xmlElement);
@@ -193,9 +192,9 @@ internal class SqlAstXmlWriter : AstNodeVisitor
 		else
 		{
 			this.Document.AppendChild(xmlElement);
-			string str1 = string.Empty;
-			xmlElement.SetAttribute("xmlns", str1);
-			xmlElement.SetAttribute("xmlns:sq", str1, "http://www.cyvinix.com/2012/11/SQLQuery");
+			string emptyNamespace = string.Empty;
+			xmlElement.SetAttribute("xmlns", emptyNamespace);
+			xmlElement.SetAttribute("xmlns:sq", emptyNamespace, "http://www.cyvinix.com/2012/11/SQLQuery");
 		}
 		if (writeStatistics)
 		{
@@ -214,12 +213,12 @@ internal class SqlAstXmlWriter : AstNodeVisitor
 
 	private XmlElement CreateValueElement(AstNodeBase node, object parentScope, string defaultName, object value, bool writeText)
 	{
-		string str = this.GetElementName(node, parentScope, defaultName);
-		if (string.IsNullOrEmpty(str))
+		string elementName = this.GetElementName(node, parentScope, defaultName);
+		if (string.IsNullOrEmpty(elementName))
 		{
 			return null;
 		}
-		XmlElement xmlElement = this.Document.CreateElement(str);
+		XmlElement xmlElement = this.Document.CreateElement(elementName);
 		((SqlAstXmlWriter.ElementScope)parentScope).Element.AppendChild(xmlElement);
 		if (writeText)
 		{
@@ -349,29 +348,29 @@ internal class SqlAstXmlWriter : AstNodeVisitor
 			SQLExpressionLogicalCollection sQLExpressionLogicalCollection = node as SQLExpressionLogicalCollection;
 			if (sQLExpressionLogicalCollection != null)
 			{
-				string str = "";
+				string childName = "";
 				if (node is SQLExpressionOr)
 				{
-					str = "or";
+					childName = "or";
 				}
 				else if (node is SQLExpressionAnd)
 				{
-					str = "and";
+					childName = "and";
 				}
-				if (str != "")
+				if (childName != "")
 				{
 					for (int i = 0; i < sQLExpressionLogicalCollection.Count; i++)
 					{
-						item.AddNode(sQLExpressionLogicalCollection[i], str);
+						item.AddNode(sQLExpressionLogicalCollection[i], childName);
 					}
 				}
 			}
 			else if (node is SQLExpressionNot)
 			{
-				SQLExpressionNot lExpression = (SQLExpressionNot)node;
-				if (lExpression.LExpression != null)
+				SQLExpressionNot notExpression = (SQLExpressionNot)node;
+				if (notExpression.LExpression != null)
 				{
-					item.AddNode(lExpression.LExpression, "not");
+					item.AddNode(notExpression.LExpression, "not");
 				}
 			}
 			else if (node is SQLExpressionParameter)
