@@ -311,7 +311,7 @@ internal partial class ExpressionParser : BaseParser {
     public void ParseOrExpression(out SQLExpressionItem expression)
     {
         SQLExpressionOr orExpression = null;
-        ParseOrExpression2(out expression);
+        ParseAndExpression(out expression);
         while (GetWayNode().Data == 1)
         {
             Get();
@@ -321,7 +321,7 @@ internal partial class ExpressionParser : BaseParser {
                 orExpression.Add(expression);
             }
 
-            ParseOrExpression2(out expression);
+            ParseAndExpression(out expression);
             orExpression.Add(expression);
         }
 

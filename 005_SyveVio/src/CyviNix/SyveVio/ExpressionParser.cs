@@ -177,7 +177,7 @@ namespace CyviNix.SyveVio
             }
         }
         /// <summary> EXPRESSION </summary>
-        public void ParseOrExpression2(out SQLExpressionItem _result)
+        public void ParseAndExpression(out SQLExpressionItem _result)
         {
             // NOT_OPERATOR_EXPRESSIONS { "and" ! NOT_OPERATOR_EXPRESSIONS }
             ParseNotExpression(out _result);
