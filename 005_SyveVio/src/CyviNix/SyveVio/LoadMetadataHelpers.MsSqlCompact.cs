@@ -172,9 +172,9 @@ namespace CyviNix.SyveVio
 			if (null == db)
 				return false;
 
-			TextEqualityCallback loadObjectTypes = new TextEqualityCallback(loader.TryLoadObjectTypes);
-			TextEqualityCallback loadProcedures = new TextEqualityCallback(loader.TryLoadProcedures);
-			TextEqualityCallback loadSynonyms = new TextEqualityCallback(loader.TryLoadSynonyms);
+			CompactMetadataLoadCallback loadObjectTypes = new CompactMetadataLoadCallback(loader.TryLoadObjectTypes);
+			CompactMetadataLoadCallback loadProcedures = new CompactMetadataLoadCallback(loader.TryLoadProcedures);
+			CompactMetadataLoadCallback loadSynonyms = new CompactMetadataLoadCallback(loader.TryLoadSynonyms);
 
 			var nameDatabase = db.GetNameSQL(loader.Metadata.SQLContext.SQLBuilderExpressionForServer) + ".dbo";
 			string nameSchema = nmsp.Name;

@@ -139,9 +139,9 @@ namespace CyviNix.SyveVio
                     MetadataNamespace srv = context.Metadata.Parent.Server;
                     if (srv == null)
                     {
-                        TextMatchCallback fetchObjects = new TextMatchCallback(context.TryLoadObjects);
-                        TextMatchCallback fetchProcedures = new TextMatchCallback(context.TryLoadProcedures);
-                        TextMatchCallback fetchSynonyms = new TextMatchCallback(context.TryLoadSynonyms);
+                        MetadataLoadCallback fetchObjects = new MetadataLoadCallback(context.TryLoadObjects);
+                        MetadataLoadCallback fetchProcedures = new MetadataLoadCallback(context.TryLoadProcedures);
+                        MetadataLoadCallback fetchSynonyms = new MetadataLoadCallback(context.TryLoadSynonyms);
 
                         string dbNameSQL = db.GetNameSQL(context.Metadata.SQLContext.SQLBuilderExpressionForServer) + ".";
                         string schemaName = schema.Name;

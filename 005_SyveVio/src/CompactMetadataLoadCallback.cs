@@ -1,0 +1,4 @@
+namespace CyviNix.SyveVio
+{
+internal delegate bool CompactMetadataLoadCallback(string schemaName, string prefix);
+}

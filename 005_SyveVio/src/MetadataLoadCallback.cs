@@ -1,0 +1,4 @@
+namespace CyviNix.SyveVio
+{
+internal delegate bool MetadataLoadCallback(string schemaName, string prefix, int serverVersion);
+}

@@ -1,4 +1,0 @@
-namespace CyviNix.SyveVio
-{
-internal delegate bool TextEqualityCallback(string first, string second);
-}

@@ -1,4 +1,0 @@
-namespace CyviNix.SyveVio
-{
-internal delegate bool TextMatchCallback(string text, string value, int index);
-}
