@@ -6,7 +6,7 @@ namespace CyviNix.SyveVio
 
 /// <summary>
 /// Sequence rules of the way pass that the alternatives call but that were declared nowhere.
-/// Each one runs its steps in grammar order, like the sequences in CyviNix.SyveVio.cs; the parse
+/// Each one runs its steps in grammar order, like the sequences in ActiveQueryParser.SequenceRules.cs; the parse
 /// pass reads them in the same order (see the parse method named in each comment).
 /// </summary>
 internal partial class ActiveQueryParser : BaseParser

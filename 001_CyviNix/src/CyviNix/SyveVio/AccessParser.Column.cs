@@ -3,7 +3,7 @@ namespace CyviNix.SyveVio
     /// <summary>
     /// The rules of the column reference and of the function call (dbColumn, SQLFunction), which
     /// the rest of the parser calls but which were missing: Alt32 to Alt34 and Opt32 on the way
-    /// side, dbColumn on the parse side (Alt31 is in SyveVio.Parser.Access.cs). They keep the
+    /// side, dbColumn on the parse side (Alt31 is in AccessParser.KeywordWays.cs). They keep the
     /// shape of the other Opt/Alt rules, so every AddWayNode here has its GetWayNode read in the
     /// parse method, in the same order.
     /// </summary>
