@@ -1,5 +1,5 @@
 // Stand-in for the DRAVEVEX libraries (DRAVEVEXProgramCore, DRAVEVEXOmniServerCore, DRAVEVEXGlobalCore),
-// which no registry serves. It holds only the members 025_VelnoVio calls: a project is loaded as the
+// which no registry serves. It holds only the members VelnoVio calls: a project is loaded as the
 // file's bytes, a validation file records the project's path and SHA-256 checksum, and errors are
 // appended to a log file.
 using System;

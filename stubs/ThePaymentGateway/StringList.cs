@@ -1,5 +1,5 @@
 // Stand-in for ThePaymentGateway.Common.StringList of the payment gateway's client library, which no
-// registry serves: a list of strings with the Count and indexer that 031_PSCardSave reads.
+// registry serves: a list of strings with the Count and indexer that PSCardSave reads.
 using System.Collections.Generic;
 
 namespace ThePaymentGateway.Common
