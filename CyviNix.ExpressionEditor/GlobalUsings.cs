@@ -1,4 +1,4 @@
-// The un-namespaced inner editor (013) and the outer layer (014) use the types declared in these two
+// The un-namespaced inner editor (013) and the outer layer (CyviNix.ExpressionEditor) use the types declared in these two
 // namespaces (ScanContext, TextPosition, SyntaxHighlighter, SqlTextEditor, TextEditor...) by their short names.
 global using CyviNix.ExpressionEditor;
 global using CyviNix.ExpressionEditor.TextEditorControl;

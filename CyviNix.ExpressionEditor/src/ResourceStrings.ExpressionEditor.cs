@@ -1,5 +1,5 @@
 /// <summary>
-/// The names under which the expression editor reads its hidden strings (013: ReadString, 014: GetString);
+/// The names under which the expression editor reads its hidden strings (013: ReadString, CyviNix.ExpressionEditor: GetString);
 /// both go to the one decoder of ResourceStrings.cs.
 /// </summary>
 internal sealed partial class ResourceStrings

@@ -1,7 +1,7 @@
 namespace CyviNix.SyveVio
 {
 	/// <summary>
-	/// The hidden-string entry points the factory's controls call (j.afx in 012, ResourceText.DecodeString
+	/// The hidden-string entry points the factory's controls call (j.afx in SyveVio.DevExpressControlFactory, ResourceText.DecodeString
 	/// in the Teradata form from 011); each hands its call to the existing decoder (ResourceStrings) unchanged.
 	/// </summary>
 	internal static class j

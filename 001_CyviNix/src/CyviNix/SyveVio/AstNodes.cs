@@ -230,8 +230,8 @@ namespace CyviNix.SyveVio
     }
   }
 
-  // The 1.x copies of these expression classes; 005 builds its own (superset) copies of all of them,
-  // some in 005 SQLExpression.cs beside other classes, so these stay out of the build.
+  // The 1.x copies of these expression classes; CyviNix.SyveVio builds its own (superset) copies of all of them,
+  // some in CyviNix.SyveVio's SQLExpression.cs beside other classes, so these stay out of the build.
 #if SYVEVIO_V1_EXPRESSIONS
   public class SQLAliasEqualsExpression : SQLAliasExpression
   {
