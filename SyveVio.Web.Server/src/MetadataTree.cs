@@ -182,14 +182,7 @@ namespace CyviNix.SyveVio.Web.Server
             {
                 // The one-second match timeout limits how long a client-supplied pattern can run.
                 // A filter that is not a valid expression is matched as plain text.
-                try
-                {
-                    rgx = new Regex(intputTreeDto.Filter, RegexOptions.IgnoreCase | RegexOptions.Compiled, TimeSpan.FromSeconds(1));
-                }
-                catch (ArgumentException)
-                {
-                    rgx = new Regex(Regex.Escape(intputTreeDto.Filter), RegexOptions.IgnoreCase | RegexOptions.Compiled, TimeSpan.FromSeconds(1));
-                }
+                rgx = MetadataTreeView.CreateFilter(intputTreeDto.Filter);
                 outputTreeDto.ItemsListIncomplete = true;
             }
 

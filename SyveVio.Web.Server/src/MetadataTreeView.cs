@@ -51,6 +51,22 @@ namespace CyviNix.SyveVio.Web.Server
 			return false;
 		}
 
+		/// <summary>
+		/// A client's tree filter: matched without regard to case, each match limited to one second; a
+		/// filter that is not a valid expression is matched as plain text.
+		/// </summary>
+		internal static Regex CreateFilter(string filter)
+		{
+			try
+			{
+				return new Regex(filter, RegexOptions.IgnoreCase | RegexOptions.Compiled, TimeSpan.FromSeconds(1));
+			}
+			catch (ArgumentException)
+			{
+				return new Regex(Regex.Escape(filter), RegexOptions.IgnoreCase | RegexOptions.Compiled, TimeSpan.FromSeconds(1));
+			}
+		}
+
 		private static List<MetadataStructureItemDto> GetFilteredItems(string filterStr, SessionStoreItem current, string path)
 		{
 			var result = new List<MetadataStructureItemDto>();
@@ -58,15 +74,7 @@ namespace CyviNix.SyveVio.Web.Server
 				return result;
 			// A filter that is not a valid expression is matched as plain text; a name whose match
 			// runs past one second is left out.
-			Regex filter;
-			try
-			{
-				filter = new Regex(filterStr, RegexOptions.IgnoreCase | RegexOptions.Compiled, TimeSpan.FromSeconds(1));
-			}
-			catch (ArgumentException)
-			{
-				filter = new Regex(Regex.Escape(filterStr), RegexOptions.IgnoreCase | RegexOptions.Compiled, TimeSpan.FromSeconds(1));
-			}
+			Regex filter = CreateFilter(filterStr);
 
 			var activeItem = string.IsNullOrEmpty(path) ? current.QueryBuilder.MetadataStructure : GetNode(current, path);
 
