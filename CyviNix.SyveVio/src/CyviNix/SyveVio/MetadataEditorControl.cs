@@ -588,7 +588,7 @@ namespace CyviNix.SyveVio
 
         if (selectedItem.IsDisposing)
         {
-          while (panelProperties.Controls.Count > 0) { Control page = panelProperties.Controls[0]; panelProperties.Controls.Remove(page); page.Dispose(); }
+          ClearPropertyPages();
           return;
         }
 
@@ -601,7 +601,7 @@ namespace CyviNix.SyveVio
             var frm = new MetadataDatabasePropertiesFrame(treeDatabaseSchema.SelectedNode);
             frm.Dock = DockStyle.Fill;
             panelProperties.Controls.Add(frm);
-            if (oldPropertyPage != null) { panelProperties.Controls.Remove(oldPropertyPage); oldPropertyPage.Dispose(); }
+            ReleasePropertyPage(oldPropertyPage);
             lblProperties.Text = Helpers.Localizer.GetString("CaptionDatabaseProperties",
               Constants.strDatabaseProperties);
             return;
@@ -614,13 +614,13 @@ namespace CyviNix.SyveVio
             var frm = new MetadataSchemaPropertiesFrame(treeDatabaseSchema.SelectedNode);
             frm.Dock = DockStyle.Fill;
             panelProperties.Controls.Add(frm);
-            if (oldPropertyPage != null) { panelProperties.Controls.Remove(oldPropertyPage); oldPropertyPage.Dispose(); }
+            ReleasePropertyPage(oldPropertyPage);
             lblProperties.Text = Helpers.Localizer.GetString("CaptionSchemaProperties",
               Constants.strSchemaProperties);
             return;
           }
 
-          while (panelProperties.Controls.Count > 0) { Control page = panelProperties.Controls[0]; panelProperties.Controls.Remove(page); page.Dispose(); }
+          ClearPropertyPages();
         }
         else if (selectedItem is MetadataObject)
         {
@@ -631,7 +631,7 @@ namespace CyviNix.SyveVio
             var frm = new MetadataVirtualObjectPropertiesFrame(treeDatabaseSchema.SelectedNode);
             frm.Dock = DockStyle.Fill;
             panelProperties.Controls.Add(frm);
-            if (oldPropertyPage != null) { panelProperties.Controls.Remove(oldPropertyPage); oldPropertyPage.Dispose(); }
+            ReleasePropertyPage(oldPropertyPage);
             lblProperties.Text = Helpers.Localizer.GetString("CaptionVirtualObjectProperties",
               Constants.strVirtualObjectProperties);
           }
@@ -640,7 +640,7 @@ namespace CyviNix.SyveVio
             var frm = new MetadataObjectPropertiesFrame(treeDatabaseSchema.SelectedNode);
             frm.Dock = DockStyle.Fill;
             panelProperties.Controls.Add(frm);
-            if (oldPropertyPage != null) { panelProperties.Controls.Remove(oldPropertyPage); oldPropertyPage.Dispose(); }
+            ReleasePropertyPage(oldPropertyPage);
             lblProperties.Text = Helpers.Localizer.GetString("CaptionObjectProperties",
               Constants.strObjectProperties);
           }
@@ -654,7 +654,7 @@ namespace CyviNix.SyveVio
             var frm = new MetadataVirtualFieldPropertiesFrame(treeDatabaseSchema.SelectedNode);
             frm.Dock = DockStyle.Fill;
             panelProperties.Controls.Add(frm);
-            if (oldPropertyPage != null) { panelProperties.Controls.Remove(oldPropertyPage); oldPropertyPage.Dispose(); }
+            ReleasePropertyPage(oldPropertyPage);
             lblProperties.Text = Helpers.Localizer.GetString("CaptionVirtualFieldProperties",
               Constants.strVirtualFieldProperties);
           }
@@ -663,7 +663,7 @@ namespace CyviNix.SyveVio
             var frm = new MetadataFieldPropertiesFrame(treeDatabaseSchema.SelectedNode);
             frm.Dock = DockStyle.Fill;
             panelProperties.Controls.Add(frm);
-            if (oldPropertyPage != null) { panelProperties.Controls.Remove(oldPropertyPage); oldPropertyPage.Dispose(); }
+            ReleasePropertyPage(oldPropertyPage);
             lblProperties.Text = Helpers.Localizer.GetString("CaptionFieldProperties",
               Constants.strFieldProperties);
           }
@@ -675,13 +675,13 @@ namespace CyviNix.SyveVio
           var frm = new MetadataRelationPropertiesFrame(treeDatabaseSchema.SelectedNode);
           frm.Dock = DockStyle.Fill;
           panelProperties.Controls.Add(frm);
-          if (oldPropertyPage != null) { panelProperties.Controls.Remove(oldPropertyPage); oldPropertyPage.Dispose(); }
+          ReleasePropertyPage(oldPropertyPage);
           lblProperties.Text = Helpers.Localizer.GetString("CaptionForeignKeyProperties",
             Constants.strForeignKeyProperties);
         }
         else
         {
-          while (panelProperties.Controls.Count > 0) { Control page = panelProperties.Controls[0]; panelProperties.Controls.Remove(page); page.Dispose(); }
+          ClearPropertyPages();
         }
       }
       else if (tvCustomStructure.ContainsFocus && tvCustomStructure.SelectedNode != null)
@@ -697,7 +697,7 @@ namespace CyviNix.SyveVio
             frm.metadataNameBox.AutoCompleteCustomSource = autoCompleteForClassGUID;
             frm.Dock = DockStyle.Fill;
             panelProperties.Controls.Add(frm);
-            if (oldPropertyPage != null) { panelProperties.Controls.Remove(oldPropertyPage); oldPropertyPage.Dispose(); }
+            ReleasePropertyPage(oldPropertyPage);
             lblProperties.Text = Helpers.Localizer.GetString("CaptionCustomItemProperties",
               Constants.strCustomItemProperties);
             return;
@@ -710,19 +710,33 @@ namespace CyviNix.SyveVio
             var frm = new MetadataFilterDialog(tvCustomStructure.SelectedNode, _metadataContainer.SQLContext);
             frm.Dock = DockStyle.Fill;
             panelProperties.Controls.Add(frm);
-            if (oldPropertyPage != null) { panelProperties.Controls.Remove(oldPropertyPage); oldPropertyPage.Dispose(); }
+            ReleasePropertyPage(oldPropertyPage);
             lblProperties.Text = Helpers.Localizer.GetString("CaptionFilterProperties",
               Constants.strFilterProperties);
             return;
           }
         }
 
-        while (panelProperties.Controls.Count > 0) { Control page = panelProperties.Controls[0]; panelProperties.Controls.Remove(page); page.Dispose(); }
+        ClearPropertyPages();
       }
       else
       {
-        while (panelProperties.Controls.Count > 0) { Control page = panelProperties.Controls[0]; panelProperties.Controls.Remove(page); page.Dispose(); }
+        ClearPropertyPages();
       }
+    }
+
+    /// <summary>
+    /// A page is taken off the panel before it is disposed, so a text box that loses focus on the way
+    /// still commits what the user typed.
+    /// </summary>
+    void ReleasePropertyPage(Control page)
+    {
+      if (page != null) { panelProperties.Controls.Remove(page); page.Dispose(); }
+    }
+
+    void ClearPropertyPages()
+    {
+      while (panelProperties.Controls.Count > 0) ReleasePropertyPage(panelProperties.Controls[0]);
     }
 
     void ApplicationIdle(object sender, EventArgs e)
