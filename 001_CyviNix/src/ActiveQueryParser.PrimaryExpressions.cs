@@ -235,6 +235,7 @@ internal partial class ActiveQueryParser : BaseParser
             case 8:
                 Get();
                 ParseStringLiteral(out str);
+                constant.Keyword(StringResolver.Decode("", 62546)).Space().Add(str);
                 return;
             case 9:
                 Get();
