@@ -483,16 +483,17 @@ namespace CyviNix.SyveVio
             visitor.FixupInContext(this, cteList, fromSourcesList);
         }
         /// <summary>
-        /// Calls <see>SimplifyTree</see> on each direct child of the node.
+        /// Calls <see>SimplifyTree</see> on the node and, recursively, on all its descendants.
         /// </summary>
         public void SimplifyTreeRecursive()
         {
             ArrayList t = new ArrayList();
+            SimplifyTree();
             try
             {
                 GetMyChildren(t);
                 for (int i = 0; i < t.Count; i++)
-                    ((AstNodeBase)t[i]).SimplifyTree();
+                    ((AstNodeBase)t[i]).SimplifyTreeRecursive();
 
             }
             finally

@@ -248,11 +248,12 @@ namespace CyviNix.SyveVio
     public void SimplifyTreeRecursive()
     {
       var children = new ArrayList();
+      this.SimplifyTree();
       try
       {
         this.GetMyChildren(children);
         for (int i = 0; i < children.Count; i++)
-          ((AstNodeBase) children[i]).SimplifyTree();
+          ((AstNodeBase) children[i]).SimplifyTreeRecursive();
       }
       finally
       {
