@@ -41,6 +41,18 @@ namespace CyviNix.Tests
             Assert.EndsWith("union all select b from u", back);
         }
 
+        class AnySqlRuns : BaseMetadataProvider { protected override bool GetCanExecSQL() { return true; } }
+
+        // A table name goes to the server only once the syntax provider has read it as a name.
+        [Fact]
+        public void TableCheckSendsOnlyAParsedName()
+        {
+            BaseSQLContext context = new BaseSQLContext(null) { MetadataProvider = new AnySqlRuns() };
+            Assert.False(context.IsTableExists("t u"));
+            context.SyntaxProvider = new FirebirdSyntaxProvider();
+            Assert.True(context.IsTableExists("t"));
+        }
+
         [Fact]
         public void PlainTextBuilderLaysTheQueryOutAsSet()
         {

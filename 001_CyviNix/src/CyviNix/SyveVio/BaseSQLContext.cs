@@ -1077,7 +1077,7 @@ namespace CyviNix.SyveVio
 		public bool IsTableExists(string tableName)
 		{
 			IDataReader reader = null;
-			if (MetadataProvider.CanExecSQL)
+			if (SyntaxProvider != null && MetadataProvider.CanExecSQL)
 				try
 				{
 					if (ParseObjectName(tableName) == null)

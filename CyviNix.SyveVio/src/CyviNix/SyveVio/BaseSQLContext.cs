@@ -950,7 +950,7 @@ namespace CyviNix.SyveVio{
 		/// 	<c>true</c> if the specified table is exists; otherwise, <c>false</c>.
 		/// </returns>
 		public bool IsTableExists(string tableName){
-			if (MetadataProvider.CanExecSQL){
+			if (SyntaxProvider != null && MetadataProvider.CanExecSQL){
 				IDataReader reader = null;
 				try{
 					using (var parsedName = ParseObjectName(tableName)){
