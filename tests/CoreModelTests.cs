@@ -98,6 +98,18 @@ namespace CyviNix.Tests
             }
         }
 
+        [Theory]
+        [InlineData("SELECT SKIP 2 a FROM t", "2 ")]
+        [InlineData("SELECT SKIP 2 LIMIT 3 a FROM t", "2 3")]
+        [InlineData("SELECT FIRST 3 a FROM t", " 3")]
+        public void InformixLimitsReadSkipAndFirst(string sql, string offsetAndCount)
+        {
+            InformixSyntaxProvider informix = new InformixSyntaxProvider();
+            string offset, count;
+            Assert.True(informix.GetQueryLimits(new BaseSQLContext(null) { SyntaxProvider = informix }.ParseSubQuery(sql), out offset, out count));
+            Assert.Equal(offsetAndCount, offset + " " + count);
+        }
+
         [Fact]
         public void TransformerXmlLoadsWhatItSaves()
         {

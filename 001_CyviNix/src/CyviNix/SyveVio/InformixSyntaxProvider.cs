@@ -480,13 +480,13 @@ namespace CyviNix.SyveVio
 			{
 				var subQuerySelectExpression = (SQLSubQuerySelectExpression)query[0];
 				var extender = (InformixSQLSubQuerySelectExpressionExtender)subQuerySelectExpression.Extender;
-				if (extender.SkipCount != null && extender.SelectCount != null)
+				if (extender.SkipCount != null || extender.SelectCount != null)
 				{
-					limitCount = extender.SelectCount;
+					limitOffset = extender.SkipCount ?? "";
 					if (extender.SelectRowsType != null && extender.SelectRowsType is AstTokenKeyword &&
-						(((AstTokenKeyword)extender.SelectRowsType).Token == "FIRST" ||
-						((AstTokenKeyword)extender.SelectRowsType).Token == "LIMIT"))
-						limitOffset = extender.SkipCount;
+						(string.Equals(((AstTokenKeyword)extender.SelectRowsType).Token, "FIRST", StringComparison.OrdinalIgnoreCase) ||
+						string.Equals(((AstTokenKeyword)extender.SelectRowsType).Token, "LIMIT", StringComparison.OrdinalIgnoreCase)))
+						limitCount = extender.SelectCount;
 					return true;
 				}
 			}

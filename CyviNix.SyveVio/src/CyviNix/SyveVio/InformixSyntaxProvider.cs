@@ -285,12 +285,12 @@ public class InformixSyntaxProvider : BaseSyntaxProvider
 			// SELECT FIRST 10 * FROM table
 			if (query.Count == 1 && query[0] is SQLSubQuerySelectExpression) {
 				InformixSQLSubQuerySelectExpressionExtender extender = (InformixSQLSubQuerySelectExpressionExtender)(((SQLSubQuerySelectExpression)query[0]).Extender);
-				if (extender.SkipCount != null && extender.SelectCount != null)
+				if (extender.SkipCount != null || extender.SelectCount != null)
 				{
-					limitCount = extender.SelectCount;
-					if (extender.SelectRowsType != null && extender.SelectRowsType is AstTokenKeyword && (((AstTokenKeyword)extender.SelectRowsType).Token == "First" || ((AstTokenKeyword)extender.SelectRowsType).Token == "FIRST"))
+					limitOffset = extender.SkipCount ?? string.Empty;
+					if (extender.SelectRowsType != null && extender.SelectRowsType is AstTokenKeyword && (string.Equals(((AstTokenKeyword)extender.SelectRowsType).Token, "FIRST", StringComparison.OrdinalIgnoreCase) || string.Equals(((AstTokenKeyword)extender.SelectRowsType).Token, "LIMIT", StringComparison.OrdinalIgnoreCase)))
 					{
-						limitOffset = extender.SkipCount;
+						limitCount = extender.SelectCount;
 					}
 					return true;
 				}
