@@ -826,8 +826,10 @@ namespace CyviNix.SyveVio
 						Token = scan.GetToken(prs.BadToken);
 					else
 						Token = null;
-					if (errorInfo != null)
+					if (errorInfo != null && Token != null)
 						errorInfo = string.Format(Helpers.Localizer.GetString("strBadSelectStatement", Helpers.strBadSelectStatement) + ": " + Helpers.Localizer.GetString("strUnexpectedTokenAt", Helpers.strUnexpectedTokenAt), Token.val, Token.pos.line, Token.pos.col);
+					else if (errorInfo != null)
+						errorInfo = Helpers.Localizer.GetString("strBadSelectStatement", Helpers.strBadSelectStatement);
 				}
 			}
 			finally
