@@ -362,7 +362,7 @@ namespace CyviNix.SyveVio
 		/// <include file='Include/SQLBuilder.xml' path='doc/member[@name="MSAccessSyntaxProvider.GetUpperCaseFunctionName"]/*'/>
 		public override string GetUpperCaseFunctionName()
 		{
-			return "MAX";
+			return "UCASE";
 		}
 
         /// <summary>
