@@ -176,6 +176,17 @@ namespace CyviNix.Tests
         }
 
         [Fact]
+        public void ARowDroppedOutsideTheGridRowsStaysInPlace()
+        {
+            Show(Join, qb =>
+            {
+                string before = qb.SQL;
+                Raise(All(qb).OfType<QueryColumnListControl>().Single(), "OnDragDrop", new DragEventArgs(new DataObject(0), 0, -1000, -1000, DragDropEffects.Move, DragDropEffects.Move));
+                Assert.Equal(before, qb.SQL);
+            });
+        }
+
+        [Fact]
         public void UnionBarAddsAUnionPart()
         {
             Show(Join, qb =>

@@ -1647,12 +1647,12 @@ namespace CyviNix.SyveVio
                             endRowIndex -= 1;
                         }
                     }
-                }
 
-                ((ICriteriaListControl)this).BeforeCriteriaListChanges();
-                CriteriaList.Move(startRowIndex, endRowIndex);
-                CriteriaList.CriteriaListControl.SetCurrentCell(CriteriaList.CriteriaListControl.CurrentColumn, endRowIndex);
-                ((ICriteriaListControl)this).AfterCriteriaListChanges();
+                    ((ICriteriaListControl)this).BeforeCriteriaListChanges();
+                    CriteriaList.Move(startRowIndex, endRowIndex);
+                    CriteriaList.CriteriaListControl.SetCurrentCell(CriteriaList.CriteriaListControl.CurrentColumn, endRowIndex);
+                    ((ICriteriaListControl)this).AfterCriteriaListChanges();
+                }
 
                 if (!_rectDragOver.IsEmpty)
                 {

@@ -1499,11 +1499,11 @@ namespace CyviNix.SyveVio
 						if (targetRow > (sourceRow + 1) && p.Y < (rect.Top + rect.Height / 2))
 							targetRow--;
 					}
+					((IQueryColumnListControl)this).BeforeQueryColumnListChanges();
+					QueryColumnList.Move(sourceRow, targetRow);
+					QueryColumnList.QueryColumnListControl.SetCurrentCell(QueryColumnList.QueryColumnListControl.CurrentColumn, targetRow);
+					((IQueryColumnListControl)this).AfterQueryColumnListChanges();
 				}
-                ((IQueryColumnListControl)this).BeforeQueryColumnListChanges();
-				QueryColumnList.Move(sourceRow, targetRow);
-				QueryColumnList.QueryColumnListControl.SetCurrentCell(QueryColumnList.QueryColumnListControl.CurrentColumn, targetRow);
-                ((IQueryColumnListControl)this).AfterQueryColumnListChanges();
 				if (!_rectDrag.IsEmpty)
 				{
 					this.Invalidate(_rectDrag);
