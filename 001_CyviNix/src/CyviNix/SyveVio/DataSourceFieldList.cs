@@ -46,7 +46,7 @@ namespace CyviNix.SyveVio {
       SetStyle(ControlStyles.UserMouse, true);
       SetStyle(ControlStyles.UserPaint | ControlStyles.ResizeRedraw | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
       UpdateStyles();
-      GetType().GetProperty("CheckOnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(this, true, null);
+      GetType().GetProperty("CheckOnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public).SetValue(this, true, null);
 
       _ToolTip = new ToolTip();
       _ToolTip.Popup += _ToolTip_Popup;
