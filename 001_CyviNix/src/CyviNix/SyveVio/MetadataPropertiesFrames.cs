@@ -32,11 +32,13 @@ namespace CyviNix.SyveVio
 			}
 
 			textDefaultDatabaseName.Leave += new EventHandler(defaultDatabase_Leave);
+			textDefaultSchemaName.Leave += new EventHandler(defaultDatabase_Leave);
 		}
 
 		protected override void Dispose(bool disposing)
 		{
 			textDefaultDatabaseName.Leave -= new EventHandler(defaultDatabase_Leave);
+			textDefaultSchemaName.Leave -= new EventHandler(defaultDatabase_Leave);
 
 			if (disposing && (components != null))
 				components.Dispose();
