@@ -21,7 +21,7 @@ namespace CyviNix.SyveVio
 		private int pkField;
 		private int fkField;
 		private int ordinalField;
-		private int foreignKeyIdField;
+		private int foreignKeyIdField = -1;
 		private string fieldsSeparator;
 		private int currentOrdinal = int.MaxValue;
 		private int currentRelationIndex;
@@ -489,7 +489,7 @@ namespace CyviNix.SyveVio
             
             CurrentOrdinal = int.MinValue;
             if (ForeignKeyIdField != -1)
-                currentRelationIndex = ForeignKeyIdField;
+                currentRelationIndex = Convert.ToInt32(Datatable.Rows[currentRecordIndex][ForeignKeyIdField]);
         }
     }
     
