@@ -56,9 +56,9 @@ namespace CyviNix.SyveVio
 					"	sys.schemas.name AS schemaname\r\n" +
 					"	, sys.tables.name\r\n" +
 					"	, [type]\r\n" +
-					"FROM " + currentDatabaseName + ".sys.tables" + databaseName + "\r\n" +
+					"FROM " + databasePrefix + currentDatabaseName + ".sys.tables\r\n" +
 					"INNER JOIN\r\n" +
-					"	sys.schemas\r\n" +
+					"	" + databasePrefix + currentDatabaseName + ".sys.schemas\r\n" +
 					"	ON sys.tables.schema_id = sys.schemas.schema_id\r\n";
 
 				fetcher.MetadataFilter = metadataFilter;
@@ -159,7 +159,7 @@ namespace CyviNix.SyveVio
 				fetcher = new MetadataObjectFetcherFromQuery(sqlContext);
 				fetcher.Query = "SELECT\r\n" +
 								"  u.name AS schemaname, o.name, o.xtype\r\n" +
-								"FROM " + databasePrefix + "dbo.sysobjects o, dbo.sysusers u\r\n" +
+								"FROM " + databasePrefix + "dbo.sysobjects o, " + databasePrefix + "dbo.sysusers u\r\n" +
 								"  WHERE o.xtype IN ('U', 'V', 'S') AND u.uid = o.uid\r\n";
 
 				fetcher.MetadataFilter = metadataFilter;
@@ -192,7 +192,7 @@ namespace CyviNix.SyveVio
 						databasePrefix +
 						"INFORMATION_SCHEMA.ROUTINES r JOIN " +
 						databasePrefix +
-						"DBO.sysobjects o ON o.name = r.SPECIFIC_NAME JOIN DBO.sysusers u ON u.uid = o.uid\r\n";
+						"DBO.sysobjects o ON o.name = r.SPECIFIC_NAME JOIN " + databasePrefix + "DBO.sysusers u ON u.uid = o.uid\r\n";
 				}
 				else
 				{
@@ -206,9 +206,9 @@ namespace CyviNix.SyveVio
 					query =
 						"SELECT\r\n" +
 						"sys.schemas.name AS schemaname, specific_name AS name, type FROM " + databasePrefix + "INFORMATION_SCHEMA.ROUTINES\r\n" +
-						"INNER JOIN SYS.all_objects \r\n" +
+						"INNER JOIN " + databasePrefix + "SYS.all_objects \r\n" +
 						"ON ROUTINES.ROUTINE_NAME = all_objects.name\r\n" +
-						"INNER JOIN SYS.schemas\r\n" +
+						"INNER JOIN " + databasePrefix + "SYS.schemas\r\n" +
 						"ON all_objects.schema_id = schemas.schema_id";
 				}
 				else
