@@ -180,7 +180,7 @@ namespace CyviNix.SyveVio
         {
             #region MySQL v. 5 uses 'information_schema.key_column_usage'
 
-            if (sqlContext.MetadataProvider.CanExecSQL && sqlContext.IsTableExists(SystemTableNames.INFORMATION_SCHEMA_KEYCOLUMNUSAGE))
+            if (sqlContext.MetadataProvider != null && sqlContext.MetadataProvider.CanExecSQL && sqlContext.IsTableExists(SystemTableNames.INFORMATION_SCHEMA_KEYCOLUMNUSAGE))
             {
                 string defaultDBName;
                 if (Helpers.IsQualifiedNameEmpty(database))
