@@ -690,9 +690,8 @@ namespace CyviNix.SyveVio
 							String s = Convert.ToString(row[Helpers.COLUMN_NAME]);
 							SQLQualifiedName qn = new SQLQualifiedName(SQLContext);
 							qn.AddName(s, SQLContext.SyntaxProvider.IsIdentifiersCaseSensitive());
-							if (Name != null)
-								Name.Dispose();
 							Name = qn;
+							qn.Dispose();
 						}
 						catch (ArgumentException)
 						{
