@@ -78,7 +78,9 @@ namespace CyviNix.SyveVio
         public MetadataField Insert(int index, MetadataField item)
         {
             FLoaded = true;
-            return (MetadataField)base.Insert(index);
+            Items.Insert(index, item);
+            NotifyUpdated();
+            return item;
         }
 
         public int Remove(MetadataField item)
