@@ -41,6 +41,24 @@ namespace CyviNix.Tests
             Assert.Equal("customers", orders.Items.ForeignKeys[0].ReferencedObject.Name);
         }
 
+        // A provider that runs SQL but returns no reader (BaseMetadataProvider's own PrepareSQLDatasetInternal).
+        class NoReaderProvider : BaseMetadataProvider
+        {
+            protected override bool GetCanExecSQL() { return true; }
+        }
+
+        [Fact]
+        public void FieldsFetcherLoadsNothingWhenTheProviderReturnsNoReader()
+        {
+            var c = NewContainer();
+            c.OfflineMode = true;
+            c.XML = Xml;
+            c.SQLContext.MetadataProvider = new NoReaderProvider();
+            var orders = c.FindItem<MetadataObject>(Name("shop", "orders"));
+            new MetadataFieldsFetcherFromQuery(c.SQLContext) { Query = "show fields from orders", NameFieldName = "Field" }.LoadFields(orders.Items);
+            Assert.Equal("note", Assert.Single(orders.Items.Fields).Name);
+        }
+
         [Fact]
         public void MalformedXmlIsReported()
         {

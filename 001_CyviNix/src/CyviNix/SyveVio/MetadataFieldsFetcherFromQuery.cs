@@ -82,7 +82,7 @@ namespace CyviNix.SyveVio
 			{
 				this.dataReader = this.SQLContext.MetadataProvider.ExecSQL(this.Query, false);
 
-				this.NameField = this.DataReader.GetOrdinal(NameFieldName);
+				this.NameField = this.DataReader != null ? this.DataReader.GetOrdinal(NameFieldName) : -1;
 
 				if (this.DataReader != null && !string.IsNullOrEmpty(this.PrimaryFieldName))
 				{
