@@ -60,6 +60,17 @@ namespace CyviNix.Tests
         }
 
         [Fact]
+        public void QualifiedNameListRemoveAtNotifiesUpdate()
+        {
+            var list = new MetadataQualifiedNameList(null, NewContainer().SQLContext);
+            list.Add("a");
+            bool updated = false;
+            list.Updated += (s, e) => updated = true;
+            list.RemoveAt(0);
+            Assert.True(updated);
+        }
+
+        [Fact]
         public void MalformedXmlIsReported()
         {
             Assert.Throws<QueryBuilderException>(() => NewContainer().XML = "<metadata");

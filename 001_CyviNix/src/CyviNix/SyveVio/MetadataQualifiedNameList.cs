@@ -198,6 +198,7 @@ namespace CyviNix.SyveVio
     public void RemoveAt(int index)
     {
       Items.RemoveAt(index);
+      NotifyUpdated();
     }
     /// <summary>
     /// Searches the following sql name in the metadata list of qualified sql names.

@@ -471,6 +471,7 @@ namespace CyviNix.SyveVio
         public void RemoveAt(int index)
         {
             Items.RemoveAt(index);
+            NotifyUpdated();
         }
 
         public int FindByName(SQLQualifiedName name)
