@@ -155,6 +155,11 @@ namespace CyviNix.Tests
         }
 
         [Fact]
+        public void ATableSeesTheTablesBeforeIt()
+        {
+            Show(Join, qb => Assert.Equal(new[] { "o", "c" }, DataSources(qb).Single(d => d.DataSource.Alias == "o").DataSource.GetVisibleDataSources().Select(d => d.Alias)));
+        }
+
         public void GridEditsAliasSortGroupingAggregateAndCriteria()
         {
             Show(Join, qb =>

@@ -402,7 +402,7 @@ namespace CyviNix.SyveVio
                 DatasourceGroup subGroup = item as DatasourceGroup;
                 if (subGroup != null)
                 {
-                    this.CollectGroupDataSources(dataSourceList, subGroup, subGroup.Count - 1);
+                    this.CollectGroupDataSources(dataSourceList, subGroup, subGroup.Count);
                 }
                 else
                 {
@@ -545,7 +545,7 @@ namespace CyviNix.SyveVio
             while (group != null)
             {
                 int index = group.IndexOf(current);
-                this.CollectGroupDataSources(dataSourceList, group, index - 1);
+                this.CollectGroupDataSources(dataSourceList, group, index);
                 current = group;
                 group = current.Group;
             }

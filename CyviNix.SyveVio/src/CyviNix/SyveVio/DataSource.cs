@@ -967,7 +967,7 @@ namespace CyviNix.SyveVio
             {
                 object o = g[i];
                 if (o is DataSourceGroup)
-                    EnumDataSources(l, (DataSourceGroup)o, ((DataSourceGroup)o).Count - 1);
+                    EnumDataSources(l, (DataSourceGroup)o, ((DataSourceGroup)o).Count);
                 else
                     l.Add((DataSource)o);
             }
@@ -981,7 +981,7 @@ namespace CyviNix.SyveVio
             for (DataSourceGroup g = o.Group ; g != null ; o = g, g = o.Group)
             {
                 int i = g.IndexOf(o);
-                EnumDataSources(dl, g, i - 1);
+                EnumDataSources(dl, g, i);
             }
 
             ControlOwner owner = this;
