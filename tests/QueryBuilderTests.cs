@@ -160,6 +160,23 @@ namespace CyviNix.Tests
             Show(Join, qb => Assert.Equal(new[] { "o", "c" }, DataSources(qb).Single(d => d.DataSource.Alias == "o").DataSource.GetVisibleDataSources().Select(d => d.Alias)));
         }
 
+        // Firebird's parser with the WHERE joins of Oracle or Transact-SQL allowed (the parsers of those dialects do not run here)
+        class OracleJoinsFirebird : FirebirdSyntaxProvider { public override bool IsSupportOracleJoins() { return true; } }
+        class TransactSQLJoinsFirebird : FirebirdSyntaxProvider { public override bool IsSupportTransactSQLJoins() { return true; } }
+
+        [Fact]
+        public void MakingAJoinOuterLeavesTheWhereLinksOfOtherTablesAsTheyWere()
+        {
+            Show(null, qb =>
+            {
+                qb.SyntaxProvider = new OracleJoinsFirebird();
+                qb.SQL = Join + ", Big_Orders b WHERE b.Order_Id = o.Order_Id";
+                List<Link> links = qb.ActiveSubQuery.ActiveUnionSubquery.FromClause.Links;
+                links[0].SetJoinKindClass(typeof(SQLJoinKindLeft));
+                Assert.Equal(LinkSideType.Inner, links[1].LeftType);
+            });
+        }
+
         public void GridEditsAliasSortGroupingAggregateAndCriteria()
         {
             Show(Join, qb =>

@@ -135,8 +135,8 @@ namespace CyviNix.SyveVio
 						for (int i = 0; i < Group.Links.Count; i++)
 						{
 							Link link = Group.Links[i];
-							if (link.DatasourceOwner == this && link.Place == LinkPlace.From || (link.Place == LinkPlace.Where && (SQLContext.SyntaxProvider.IsSupportOracleJoins() ||
-							    SQLContext.SyntaxProvider.IsSupportTransactSQLJoins())))
+							if (link.DatasourceOwner == this && (link.Place == LinkPlace.From || (link.Place == LinkPlace.Where && (SQLContext.SyntaxProvider.IsSupportOracleJoins() ||
+							    SQLContext.SyntaxProvider.IsSupportTransactSQLJoins()))))
 							{
 								if (!link.Simple || link.DatasourceOwner.ContainsDatasource(link.RightDatasource, true))
 								{

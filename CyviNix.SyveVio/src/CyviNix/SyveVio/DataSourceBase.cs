@@ -133,7 +133,7 @@ namespace CyviNix.SyveVio
 						Link l = Group.Links[i];
 
 						bool ownJoin = l.DatasourceOwner == this && l.Place == LinkPlace.From;
-						bool whereJoin = l.Place == LinkPlace.Where &&
+						bool whereJoin = l.DatasourceOwner == this && l.Place == LinkPlace.Where &&
 						                 (SQLContext.SyntaxProvider.IsSupportOracleJoins() || SQLContext.SyntaxProvider.IsSupportTransactSQLJoins());
 
 						if (!ownJoin && !whereJoin)
