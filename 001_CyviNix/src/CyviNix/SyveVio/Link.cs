@@ -745,6 +745,9 @@ namespace CyviNix.SyveVio
 					fieldNameList.Clear();
 				}
 			}
+			if ( !Simple )
+				RefreshDatasources();
+
 			CalcLeftTypeInternal();
 			CalcRightTypeInternal();
 
@@ -754,9 +757,6 @@ namespace CyviNix.SyveVio
 				CalcCardinality();
 			else
 				ResetCardinality();
-
-			if ( !Simple )
-				RefreshDatasources();
 		}
 
 		protected void CalcLeftTypeInternal()

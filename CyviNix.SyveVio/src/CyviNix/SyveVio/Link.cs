@@ -804,6 +804,9 @@ namespace CyviNix.SyveVio
 				}
 			}
 
+			if (!Simple)
+				AssignDefaultSources();
+
 			CalcLeftTypeInternal();
 
 			CalcRightTypeInternal();
@@ -814,9 +817,6 @@ namespace CyviNix.SyveVio
 				CalcCardinality();
 			else
 				ResetCardinality();
-
-			if (!Simple)
-				AssignDefaultSources();
 		}
 
 		protected void CalcLeftTypeInternal()
