@@ -177,6 +177,24 @@ namespace CyviNix.Tests
             });
         }
 
+        [Fact]
+        public void TheSidesOfAnOuterWhereJoinCanBeChangedInItsProperties()
+        {
+            Show("SELECT c.Name, o.Amount FROM Customers c, Orders o", qb =>
+            {
+                qb.SyntaxProvider = new TransactSQLJoinsFirebird();
+                var join = (SQLExpressionOperatorBinary)qb.SQLContext.ParseLogicalExpression("c.Customer_Id = o.Customer_Id", true);
+                join.OperatorObj.OperatorName = "*="; // as Sybase's parser names a left outer join; Firebird's does not read it
+                UnionSubQuery query = qb.ActiveSubQuery.ActiveUnionSubquery;
+                Link link = query.AddLink((DataSource)query.FromClause[0], (DataSource)query.FromClause[1], join, LinkPlace.Where);
+                var form = new LinkPropertiesForm();
+                bool enabled = false;
+                form.Shown += (s, e) => { enabled = All(form).OfType<CheckBox>().All(c => c.Enabled); form.DialogResult = DialogResult.Cancel; };
+                form.Edit(link, qb.SQLContext);
+                Assert.True(enabled);
+            });
+        }
+
         public void GridEditsAliasSortGroupingAggregateAndCriteria()
         {
             Show(Join, qb =>

@@ -221,10 +221,10 @@ namespace CyviNix.SyveVio
           SQLExpressionOperatorBinary eob = (SQLExpressionOperatorBinary)binaryOperator;
 
           if (eob.OperatorObj != null && (eob.OperatorObj.OperatorName == "=" ||
-            eob.OperatorObj.OperatorName == ">"))
+            eob.OperatorObj.OperatorName == "*="))
             return true;
 
-          return eob.OperatorObj != null && eob.OperatorObj.OperatorName == "<=";
+          return eob.OperatorObj != null && eob.OperatorObj.OperatorName == "=*";
         }
 
         return false;
