@@ -195,6 +195,22 @@ namespace CyviNix.Tests
             });
         }
 
+        [Fact]
+        public void AssignedOptionsKeepTheirSettings()
+        {
+            var options = new DataSourceOptions(null);
+            options.TypeColumnOptions.Case = FieldTypeCase.Uppercase;
+            options.SortType = FieldListSortType.Name;
+            var copy = new DataSourceOptions(null);
+            copy.Assign(options);
+            Assert.Equal(FieldTypeCase.Uppercase, copy.TypeColumnOptions.Case);
+            Assert.Equal(FieldListSortType.Name, copy.SortType);
+            var links = new LinkOptions(null);
+            links.Assign(new LinkOptions(null) { AddLinkedObjects = true, DeleteUnusedObjects = true });
+            Assert.True(links.AddLinkedObjects && links.DeleteUnusedObjects);
+        }
+
+        [Fact]
         public void GridEditsAliasSortGroupingAggregateAndCriteria()
         {
             Show(Join, qb =>

@@ -371,6 +371,20 @@ namespace CyviNix.SyveVio
           this.NameColumnOptions = ((DataSourceOptions)source).NameColumnOptions;
           this.TypeColumnOptions = ((DataSourceOptions)source).TypeColumnOptions;
           this.DescriptionColumnOptions = ((DataSourceOptions)source).DescriptionColumnOptions;
+          this.HideAsteriskItem = ((DataSourceOptions)source).HideAsteriskItem;
+          this.DefaultWidth = ((DataSourceOptions)source).DefaultWidth;
+          this.MaxHeight = ((DataSourceOptions)source).MaxHeight;
+          this.ShowLinkedObjectsButton = ((DataSourceOptions)source).ShowLinkedObjectsButton;
+          this.SelectedFieldsCountInCaption = ((DataSourceOptions)source).SelectedFieldsCountInCaption;
+          this.ShowDescriptionTooltips = ((DataSourceOptions)source).ShowDescriptionTooltips;
+          this.DescriptionTooltipsDelay = ((DataSourceOptions)source).DescriptionTooltipsDelay;
+          this.BackgroundColor = ((DataSourceOptions)source).BackgroundColor;
+          this.FocusedBackgroundColor = ((DataSourceOptions)source).FocusedBackgroundColor;
+          this.Font = ((DataSourceOptions)source).Font;
+          this.SortType = ((DataSourceOptions)source).SortType;
+          this.KeyFieldsFirst = ((DataSourceOptions)source).KeyFieldsFirst;
+          this.ShowCollapseExpandButton = ((DataSourceOptions)source).ShowCollapseExpandButton;
+          this.CollapseExpandButtonLocation = ((DataSourceOptions)source).CollapseExpandButtonLocation;
         }
       }
       finally
@@ -510,6 +524,7 @@ namespace CyviNix.SyveVio
         {
           this.FontStyle = ((FieldListTypeColumnOptions)source).FontStyle;
           this.Color = ((FieldListTypeColumnOptions)source).Color;
+          this.Case = ((FieldListTypeColumnOptions)source).Case;
         }
       }
       finally

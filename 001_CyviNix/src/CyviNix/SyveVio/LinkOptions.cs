@@ -161,6 +161,8 @@ namespace CyviNix.SyveVio
           CreateLinksFromRelations = ((LinkOptions)source).CreateLinksFromRelations;
           CreateLinksByIdenticalFieldNames = ((LinkOptions)source).CreateLinksByIdenticalFieldNames;
           LinkCompatibleTypesOnly = ((LinkOptions)source).LinkCompatibleTypesOnly;
+          AddLinkedObjects = ((LinkOptions)source).AddLinkedObjects;
+          DeleteUnusedObjects = ((LinkOptions)source).DeleteUnusedObjects;
         }
         else
           base.Assign(source);
