@@ -41,13 +41,11 @@ namespace CyviNix.Tests
             Assert.EndsWith("union all select b from u", back);
         }
 
-        class AnySqlRuns : BaseMetadataProvider { protected override bool GetCanExecSQL() { return true; } }
-
         // A table name goes to the server only once the syntax provider has read it as a name.
         [Fact]
         public void TableCheckSendsOnlyAParsedName()
         {
-            BaseSQLContext context = new BaseSQLContext(null) { MetadataProvider = new AnySqlRuns() };
+            BaseSQLContext context = new BaseSQLContext(null) { MetadataProvider = new MetadataTests.NoReaderProvider() };
             Assert.False(context.IsTableExists("t u"));
             context.SyntaxProvider = new FirebirdSyntaxProvider();
             Assert.True(context.IsTableExists("t"));

@@ -42,7 +42,7 @@ namespace CyviNix.Tests
         }
 
         // A provider that runs SQL but returns no reader (BaseMetadataProvider's own PrepareSQLDatasetInternal).
-        class NoReaderProvider : BaseMetadataProvider
+        internal class NoReaderProvider : BaseMetadataProvider
         {
             protected override bool GetCanExecSQL() { return true; }
         }
