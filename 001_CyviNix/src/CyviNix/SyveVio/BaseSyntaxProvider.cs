@@ -826,10 +826,10 @@ namespace CyviNix.SyveVio
 						Token = scan.GetToken(prs.BadToken);
 					else
 						Token = null;
-					if (errorInfo != null && Token != null)
-						errorInfo = string.Format(Helpers.Localizer.GetString("strBadSelectStatement", Helpers.strBadSelectStatement) + ": " + Helpers.Localizer.GetString("strUnexpectedTokenAt", Helpers.strUnexpectedTokenAt), Token.val, Token.pos.line, Token.pos.col);
-					else if (errorInfo != null)
-						errorInfo = Helpers.Localizer.GetString("strBadSelectStatement", Helpers.strBadSelectStatement);
+					if (errorInfo != null)
+						errorInfo = Token != null
+							? string.Format(Helpers.Localizer.GetString("strBadSelectStatement", Helpers.strBadSelectStatement) + ": " + Helpers.Localizer.GetString("strUnexpectedTokenAt", Helpers.strUnexpectedTokenAt), Token.val, Token.pos.line, Token.pos.col)
+							: Helpers.Localizer.GetString("strBadSelectStatement", Helpers.strBadSelectStatement);
 				}
 			}
 			finally
