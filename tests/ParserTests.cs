@@ -112,5 +112,13 @@ namespace CyviNix.Tests
             var ctx = Context(provider);
             Assert.Equal(expected, ctx.ParseSelect(sql).GetSQL(ctx.SQLBuilderExpression), StringComparer.OrdinalIgnoreCase);
         }
+
+        // PostgreSQL's SELECT INTO keeps its TEMPORARY modifier.
+        [Fact]
+        public void PostgreSQLSelectIntoTemporaryRoundTrips()
+        {
+            var ctx = Context(typeof(PostgreSQLSyntaxProvider));
+            Same("SELECT a INTO TEMPORARY TABLE x FROM t", ctx.ParseSelect("SELECT a INTO TEMP TABLE x FROM t"), ctx);
+        }
     }
 }

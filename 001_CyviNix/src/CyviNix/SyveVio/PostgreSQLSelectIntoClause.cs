@@ -32,7 +32,7 @@ public class PostgreSQLSelectIntoClause : AstNode
         builder.NewLineOrSpace(format.NewLineAfterPartKeywords);
         if (Temporary)
         {
-            builder.WriteKeyword("TABLE");
+            builder.WriteKeyword("TEMPORARY");
             builder.Space();
         }
 
