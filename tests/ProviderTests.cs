@@ -144,5 +144,12 @@ namespace CyviNix.Tests
             }
             CheckSchema(new ODBCMetadataProvider { Connection = new OdbcConnection(cs) }, new PostgreSQLSyntaxProvider(), "postgres");
         }
+
+        [Fact]
+        public void MSSQLCEAndAzureSelectFieldsFromTheObject()
+        {
+            Assert.Equal("SELECT * FROM Orders WHERE 1 = 0", new MSSQLCESyntaxProvider().GetQueryToLoadFieldsForObject("", "Orders"));
+            Assert.Equal("SELECT Id FROM Orders WHERE 1 = 0", new MSSQLAzureSyntaxProvider().GetQueryToLoadFieldsForObject("Id", "Orders"));
+        }
     }
 }

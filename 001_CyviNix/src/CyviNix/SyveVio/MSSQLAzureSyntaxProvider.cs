@@ -91,9 +91,7 @@ namespace CyviNix.SyveVio
         /// <returns>An SQL query to load fields of the object from the server.</returns>
         public override string GetQueryToLoadFieldsForObject(string fieldName, string objectExpression)
         {
-            return "SELECT * FROM " + (string.IsNullOrEmpty(fieldName) ? "sysobjects.name" : fieldName) + " o, dbo.syscolumns c " +
-            "LEFT JOIN dbo.syscomments com ON c.cdefault=com.id " +
-            "WHERE o.id=c.id AND o.name=" + objectExpression + ResourceStrings.Decode("", 58024);
+            return "SELECT " + (string.IsNullOrEmpty(fieldName) ? "*" : fieldName) + " FROM " + objectExpression + ResourceStrings.Decode("", 58024);
         }
 
         /// <summary>

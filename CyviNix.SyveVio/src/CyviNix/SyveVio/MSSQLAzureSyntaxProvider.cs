@@ -62,8 +62,8 @@ namespace CyviNix.SyveVio
 
 		public override String GetQueryToLoadFieldsForObject(string fieldName, string objectExpression)
 		{
-			string field = String.IsNullOrEmpty(fieldName) ? "TABLE_NAME" : fieldName;
-			return "SELECT " + field + " FROM information_schema.COLUMNS WHERE table_name=" + objectExpression;
+			string field = String.IsNullOrEmpty(fieldName) ? "*" : fieldName;
+			return "SELECT " + field + " FROM " + objectExpression + " WHERE 1 = 0";
 		}
 
 		public override bool LoadFields(MetadataList fields, MetadataLoadingOptions loadingOptions)
