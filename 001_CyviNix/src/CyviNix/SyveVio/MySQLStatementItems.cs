@@ -290,8 +290,6 @@ namespace CyviNix.SyveVio
 					builder.WriteKeyword("IN");
 					builder.Space();
 					builder.WriteKeyword("SHARE MODE");
-					builder.Space();
-					builder.WriteKeyword("ROWS");
 				}
 				builder.EndIndent();
 			}
