@@ -214,6 +214,7 @@ namespace CyviNix.SyveVio
 
 		public override void BuildSQLDirect(SQLBuilder builder, SQLBuilderSelectFormat format)
 		{
+			builder.WriteKeyword("RULES"); builder.Space();
 			switch (UpdateType)
 			{
 				case OracleSQLModelUpdateType.Update:
@@ -227,9 +228,9 @@ namespace CyviNix.SyveVio
 			switch (OrderType)
 			{
 				case OracleSQLModelOrderType.Automatic:
-					builder.WriteKeyword("AUTOMATIC"); builder.Space(); break;
+					builder.WriteKeyword("AUTOMATIC"); builder.Space(); builder.WriteKeyword("ORDER"); builder.Space(); break;
 				case OracleSQLModelOrderType.Sequental:
-					builder.WriteKeyword("SEQUENTAL"); builder.Space(); break;
+					builder.WriteKeyword("SEQUENTIAL"); builder.Space(); builder.WriteKeyword("ORDER"); builder.Space(); break;
 			}
 			if (IterateCount != null)
 			{
