@@ -227,7 +227,7 @@ namespace CyviNix.SyveVio
 
 		public override string GetSimpleEmptyFromSubquery()
 		{
-			return "DECODE";
+			return "dual";
 		}
 
 		public override System.Type GetEditPropsFormClass(object forObj)
