@@ -231,7 +231,7 @@ namespace CyviNix.SyveVio.QueryTransformer
 
 		public FilterCondition Not_IsNull()
 		{
-			return Condition("NOT IS NULL");
+			return Condition("IS NOT NULL");
 		}
 
 		/// <summary>
