@@ -4,11 +4,11 @@ using System.Windows.Forms;
 namespace CyviNix.SyveVio
 {
 	/// <summary>
-	/// Describes the TOP DBMS clause of a query
+	/// Describes the FIRST DBMS clause of a query
 	/// </summary>
 	/// <remarks>
 	///   <para><b>Usage example:</b></para>
-	/// 	<para><c>SELECT TOP 1 * FROM Orders</c></para>
+	/// 	<para><c>SELECT FIRST 1 * FROM Orders</c></para>
 	/// </remarks>
 	public class SQLSubQueryFirstSkipClause : SQLSubQueryTopPart
 	{
@@ -39,7 +39,7 @@ namespace CyviNix.SyveVio
 		
 		public override void BuildSQLDirect(SQLBuilder builder, SQLBuilderSelectFormat format)
 		{
-			builder.WriteKeyword("TOP");
+			builder.WriteKeyword("FIRST");
 			if (Count != null)
 			{
 				builder.Space();
