@@ -19,9 +19,9 @@ namespace CyviNix.SyveVio
 
 		public override void BuildSQLDirect(SQLBuilder Builder, SQLBuilderSelectFormat Format)
 		{
-			Builder.WriteKeyword(SQLTags.SELECT);
+			Builder.WriteKeyword("STARTING");
 			Builder.Space();
-			Builder.WriteKeyword(SQLTags.TOP);
+			Builder.WriteKeyword("AT");
 			Builder.Space();
 			BuildASTField(StartingAt, Builder, Format);
 		}
