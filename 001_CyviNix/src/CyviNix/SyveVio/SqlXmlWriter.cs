@@ -149,9 +149,8 @@ namespace CyviNix.SyveVio
                 {
                     Document.AppendChild(xmlElement);
 
-                    var text2 = "xml";
-                    xmlElement.SetAttribute("version", text2);
-                    xmlElement.SetAttribute("encoding", text2, "utf-8");
+                    if (!(Document.FirstChild is XmlDeclaration))
+                        Document.InsertBefore(Document.CreateXmlDeclaration("1.0", "utf-8", null), Document.FirstChild);
                 }
                 else
                 {
