@@ -264,9 +264,9 @@ namespace CyviNix.SyveVio
 				{
 					CurrentOrdinal = 0;
 					string s = TrimName(Convert.ToString(DataReader.GetValue(PkField)));
-					CurrentKeyFields = s.Split(';');
+					CurrentKeyFields = s.Split(new string[] { FieldsSeparator }, StringSplitOptions.None);
 					s = TrimName(Convert.ToString(DataReader.GetValue(FkField)));
-					CurrentChildFields = s.Split(';');
+					CurrentChildFields = s.Split(new string[] { FieldsSeparator }, StringSplitOptions.None);
 				}
 			}
 		}
