@@ -70,6 +70,8 @@ namespace CyviNix.SyveVio
 			_isDisposing = true;
 			if (Destroying != null)
 				Destroying(this, EventArgs.Empty);
+			if (Disposing != null)
+				Disposing(this, EventArgs.Empty);
 		}
 
 		public virtual void Assign(object source)
