@@ -147,7 +147,7 @@ namespace CyviNix.SyveVio
           if (GetWayNode().Data == 1)
           {
             Get();
-            a.AddSymbol(")", false, 2);
+            a.AddSymbol(",", false, 2);
             Get();
             a.AddNumber(currentToken.Text2, false, 2);
           }
