@@ -22,7 +22,7 @@ internal partial class ExpressionParser2 : BaseParser
                     ParsePrefixExpression(out ((SQLExpressionOperatorBinary)a).RExpression);
                     break;
                 case 1:
-                    ParseCompareWithSet(a, new SQLOperator(SQLContext, "::"), out a);
+                    ParseCompareWithSet(a, new SQLOperator(SQLContext, currentToken.Text2), out a);
                     break;
                 default:
                     throw new Exception("ParsingException");
