@@ -1003,7 +1003,7 @@ internal class QueryScanner2 : BaseScanner
 		}
 		else
 		{
-			if (ch == 13)
+			if (ch == 10)
 			{
 				--line;
 				lineStart = oldLineStart;
@@ -1065,7 +1065,7 @@ internal class QueryScanner2 : BaseScanner
 		}
 		else
 		{
-			if (ch == 13)
+			if (ch == 10)
 			{
 				--line;
 				lineStart = oldLineStart;
