@@ -412,7 +412,7 @@ internal partial class QueryGrammarParser : CyviNix.SyveVio.BaseParser
                                     {
                                         case 0:
                                             this.Get();
-                                            sQLExpressionConstant.AddKeyword("NOT");
+                                            sQLExpressionConstant.AddKeyword("FALSE");
                                             break;
                                         case 1:
                                             this.Get();
