@@ -346,7 +346,7 @@ internal partial class QueryParser2 : BaseParser
                   return;
             case 8:
                  Get();
-                 name.AddBuiltin("COUNT");
+                 name.AddBuiltin(currentToken.Text2);
                   return;
             case 9:
                  Get();
