@@ -429,11 +429,13 @@ internal partial class SqlQueryParser : CyviNix.SyveVio.BaseParser
 			Get();
 			Get();
 			extender.First = new SQLSubQueryFirstSkipClause(SQLContext);
-			extender.First.Count = new SQLExpressionItem(SQLContext);
+			extender.First.Count = new SQLExpressionConstant(SQLContext);
+			((SQLExpressionConstant)extender.First.Count).AddNumber(currentToken.Text2, false, 2);
 			if (GetWayNode().Data == 1) {
 				Get();
 				Get();
-				extender.First.Skip = new SQLExpressionItem(SQLContext);
+				extender.First.Skip = new SQLExpressionConstant(SQLContext);
+				((SQLExpressionConstant)extender.First.Skip).AddNumber(currentToken.Text2, false, 2);
 			}
 		}
 
@@ -565,7 +567,7 @@ internal partial class SqlQueryParser : CyviNix.SyveVio.BaseParser
 
 		Get();
 		Get();
-		node.AddKeyword("INDEX", false, 2);
+		node.AddKeyword("SORT", false, 2);
 		node.AddSpace(2);
 		node.AddSymbol("(", false, 2);
 		AstNodeWithList expressions;
