@@ -34,6 +34,14 @@ namespace CyviNix.Tests
                  "LEFT OUTER JOIN items i ON i.order_id = o.id WHERE o.total > 10 GROUP BY o.id, c.name ORDER BY c.name DESC"), ctx);
         }
 
+        // A Firebird plan's index list keeps its closing bracket.
+        [Fact]
+        public void PlanIndexListKeepsClosingBracket()
+        {
+            var ctx = Context(typeof(FirebirdSyntaxProvider));
+            Same("SELECT a FROM t PLAN (t INDEX (i1, i2))", ctx.ParseSelect("SELECT a FROM t PLAN (t INDEX (i1, i2))"), ctx);
+        }
+
         [Fact]
         public void BrokenStatementNamesTheBadToken()
         {

@@ -132,6 +132,7 @@ internal partial class SqlQueryParser : gg.BaseParser
 			result.Add(identifier);
 		}
 		Get();
+		result.AddSymbol(StringResolver.Decode("", 60589), false, 2);
 	}
 
 	public void ParseParenthesizedExpressionList(out gg.AstNodeWithList result)

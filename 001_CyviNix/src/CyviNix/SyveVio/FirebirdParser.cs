@@ -5535,6 +5535,7 @@ internal class FirebirdParser : BaseParser
 			l.Add(idx);
 		}
 		Get();
+		l.AddSymbol(")", false, 2);
 	}
 	public void sortedStreamsList(out AstNodeWithList l)
 	{
