@@ -128,5 +128,15 @@ namespace CyviNix.Tests
             var ctx = Context(typeof(PostgreSQLSyntaxProvider));
             Same("SELECT a INTO TEMPORARY TABLE x FROM t", ctx.ParseSelect("SELECT a INTO TEMP TABLE x FROM t"), ctx);
         }
+
+        // Advantage's "//" comment ends at a bare line feed too, and a "/" that starts no comment leaves the line count as it was.
+        [Fact]
+        public void AdvantageLineFeedEndsSlashCommentAndKeepsLineCount()
+        {
+            var ctx = Context(typeof(AdvantageSyntaxProvider));
+            Same("a + b", ctx.ParseExpression("a // note\n+ b"), ctx);
+            var e = Assert.Throws<SQLParsingException>(() => ctx.ParseExpression("a /\nb )"));
+            Assert.Contains("\")\" at line 2, pos 3", e.Message);
+        }
     }
 }

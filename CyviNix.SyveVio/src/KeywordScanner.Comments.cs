@@ -101,11 +101,11 @@ internal partial class KeywordScanner : BaseScanner
         }
 
         // No comment here: restore every value changed so far
-        if (this.ch == '\r')
+        if (this.ch == '\n')
         {
             // Go back a line
             this.line--;
-            // When the lookahead char is '\r', line goes back by one and lineStart takes its saved
+            // When the lookahead char is '\n', line goes back by one and lineStart takes its saved
             // value.
             this.lineStart = oldLineStart;
         }
@@ -213,7 +213,7 @@ internal partial class KeywordScanner : BaseScanner
         }
 
         // No comment here: restore every value changed so far
-        if (this.ch == '\r')
+        if (this.ch == '\n')
         {
             // Go back a line
             this.line--;

@@ -1329,7 +1329,7 @@ internal class QueryScanner5 : CyviNix.SyveVio.BaseScanner
 		}
 		else
 		{
-			if (ch == 13)
+			if (ch == 10)
 			{
 				line--;
 				lineStart = oldLineStart;
@@ -1366,7 +1366,7 @@ internal class QueryScanner5 : CyviNix.SyveVio.BaseScanner
 			NextCh();
 			for (;;)
 			{
-				if (ch == 13)
+				if (ch == 13 || ch == 10)
 				{
 					level--;
 					if (level == 0)
@@ -1393,7 +1393,7 @@ internal class QueryScanner5 : CyviNix.SyveVio.BaseScanner
 		}
 		else
 		{
-			if (ch == 13)
+			if (ch == 10)
 			{
 				line--;
 				lineStart = oldLineStart;
@@ -1462,7 +1462,7 @@ internal class QueryScanner5 : CyviNix.SyveVio.BaseScanner
 		}
 		else
 		{
-			if (ch == 13)
+			if (ch == 10)
 			{
 				line--;
 				lineStart = oldLineStart;

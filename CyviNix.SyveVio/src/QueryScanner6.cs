@@ -1243,7 +1243,7 @@ internal class QueryScanner6 : BaseScanner
 		}
 		else
 		{
-			if (ch == CharCodes.cr) { line -= 1; lineStart = saveLineStart; }
+			if (ch == Helpers.EOL) { line -= 1; lineStart = saveLineStart; }
 			pos = savepos; fBuffer.Pos = saveFilePos; ch = saveCh; valCh = saveValCh;
 			return null;
 		}
@@ -1299,7 +1299,7 @@ internal class QueryScanner6 : BaseScanner
 		}
 		else
 		{
-			if (ch == CharCodes.cr) { line -= 1; lineStart = saveLineStart; }
+			if (ch == Helpers.EOL) { line -= 1; lineStart = saveLineStart; }
 			pos = savepos; fBuffer.Pos = saveFilePos; ch = saveCh; valCh = saveValCh;
 			return null;
 		}

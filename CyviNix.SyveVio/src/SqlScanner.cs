@@ -1139,7 +1139,7 @@ internal class SqlScanner : BaseScanner
       }
     }
 
-    if (ch == '\x000d')
+    if (ch == '\x000a')
     {
       line--;
       lineStart = restoreLineStart;
