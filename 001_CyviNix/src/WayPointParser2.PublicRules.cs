@@ -409,15 +409,15 @@ internal partial class WayPointParser2 : CyviNix.SyveVio.BaseParser {
         statement = new CyviNix.SyveVio.SQLSelectStatement(SQLContext);
         CyviNix.SyveVio.DB2SQLSelectStatementExtender extender = (CyviNix.SyveVio.DB2SQLSelectStatementExtender) statement.Extender;
         int kind = GetWayNode().Data;
-        if (kind == 64) {
+        if (kind == 1) {
             ref CyviNix.SyveVio.SQLWithClause withClause = ref statement.WithClause;
             ParseWithClause(out withClause);
         }
         ParseUnionItems(statement);
-        if (GetWayNode().Data == 270) {
+        if (GetWayNode().Data == 1) {
             ParseOrderByClause(out statement.OrderBy);
         }
-        if (GetWayNode().Data == 76) {
+        if (GetWayNode().Data == 1) {
             switch (GetWayNode().Data) {
                 case 0:
                     ParseForUpdateClause(out extender.ForClause);
@@ -429,10 +429,10 @@ internal partial class WayPointParser2 : CyviNix.SyveVio.BaseParser {
                     throw new System.Exception("P3002: Syntax error");
             }
         }
-        if (GetWayNode().Data == 287) {
+        if (GetWayNode().Data == 1) {
             ParseOptimizeForClause(out extender.OptimizeForClause);
         }
-        if (GetWayNode().Data == 297) {
+        if (GetWayNode().Data == 1) {
             ParseIsolationClause(out extender.IsolationClause);
         }
         if (GetWayNode().Data == 1) {
