@@ -73,7 +73,7 @@ internal partial class WayPointParser2 : CyviNix.SyveVio.BaseParser
 		result = new CyviNix.SyveVio.SQLExpressionNodeList(this.SQLContext);
 		((CyviNix.SyveVio.SQLExpressionNodeList)result).Items = list;
 		Get();
-		list.AddBuiltin("when");
+		list.AddBuiltin("extract");
 		Get();
 		list.AddSymbol("(");
 		CyviNix.SyveVio.AstTokenKeyword keyword;
@@ -81,7 +81,7 @@ internal partial class WayPointParser2 : CyviNix.SyveVio.BaseParser
 		list.Add(keyword);
 		list.AddSpace();
 		Get();
-		list.AddKeyword("is");
+		list.AddKeyword("from");
 		list.AddSpace();
 		CyviNix.SyveVio.SQLExpressionItem expression;
 		ParseExpressionItem(out expression);
@@ -116,7 +116,7 @@ internal partial class WayPointParser2 : CyviNix.SyveVio.BaseParser
 		result = new CyviNix.SyveVio.SQLExpressionNodeList(this.SQLContext);
 		((CyviNix.SyveVio.SQLExpressionNodeList)result).Items = list;
 		Get();
-		list.AddBuiltin("substring");
+		list.AddBuiltin("position");
 		Get();
 		list.AddSymbol("(");
 		CyviNix.SyveVio.AstTokenKeyword keyword;
@@ -129,7 +129,7 @@ internal partial class WayPointParser2 : CyviNix.SyveVio.BaseParser
 		case 0:
 			Get();
 			list.AddSpace();
-			list.AddKeyword("from");
+			list.AddKeyword("in");
 			ParseExpressionItem(out expression);
 			list.AddSpace();
 			list.Add(expression);
@@ -138,7 +138,7 @@ internal partial class WayPointParser2 : CyviNix.SyveVio.BaseParser
 				Get();
 				ParseOptionalModifierKeyword(out keyword);
 				list.AddSpace();
-				list.AddKeyword("for");
+				list.AddKeyword("using");
 				list.AddSpace();
 				list.Add(keyword);
 			}
@@ -168,7 +168,7 @@ internal partial class WayPointParser2 : CyviNix.SyveVio.BaseParser
 		((CyviNix.SyveVio.SQLExpressionNodeList)result).Items = list;
 		Get();
 		Get();
-		list.AddBuiltin("extract");
+		list.AddBuiltin("trim");
 		list.AddSymbol("(");
 		CyviNix.SyveVio.SQLExpressionItem expression;
 		int choice = GetWayNode().Data;
@@ -178,32 +178,32 @@ internal partial class WayPointParser2 : CyviNix.SyveVio.BaseParser
 			break;
 		case 1:
 			Get();
-			list.AddKeyword("from");
+			list.AddKeyword("both");
 			list.AddSpace();
 			break;
 		case 2:
 			Get();
-			list.AddKeyword("for");
+			list.AddKeyword("b");
 			list.AddSpace();
 			break;
 		case 3:
 			Get();
-			list.AddKeyword("month");
+			list.AddKeyword("leading");
 			list.AddSpace();
 			break;
 		case 4:
 			Get();
-			list.AddKeyword("second");
+			list.AddKeyword("l");
 			list.AddSpace();
 			break;
 		case 5:
 			Get();
-			list.AddKeyword("timezone_hour");
+			list.AddKeyword("trailing");
 			list.AddSpace();
 			break;
 		case 6:
 			Get();
-			list.AddKeyword("timezone_minute");
+			list.AddKeyword("t");
 			list.AddSpace();
 			break;
 		default:
@@ -230,15 +230,15 @@ internal partial class WayPointParser2 : CyviNix.SyveVio.BaseParser
 		{
 		case 0:
 			Get();
-			result = new CyviNix.SyveVio.AstTokenKeyword(this.SQLContext, "day");
+			result = new CyviNix.SyveVio.AstTokenKeyword(this.SQLContext, "codeunits16");
 			return;
 		case 1:
 			Get();
-			result = new CyviNix.SyveVio.AstTokenKeyword(this.SQLContext, "hour");
+			result = new CyviNix.SyveVio.AstTokenKeyword(this.SQLContext, "codeunits32");
 			return;
 		case 2:
 			Get();
-			result = new CyviNix.SyveVio.AstTokenKeyword(this.SQLContext, "minute");
+			result = new CyviNix.SyveVio.AstTokenKeyword(this.SQLContext, "octets");
 			return;
 		default:
 			throw new System.Exception("ba.fcm");
@@ -269,7 +269,7 @@ internal partial class WayPointParser2 : CyviNix.SyveVio.BaseParser
 			return;
 		case 1:
 			Get();
-			result = new CyviNix.SyveVio.AstTokenKeyword(this.SQLContext, "year");
+			result = new CyviNix.SyveVio.AstTokenKeyword(this.SQLContext, "second");
 			return;
 		default:
 			throw new System.Exception("ba.fco");
@@ -282,11 +282,11 @@ internal partial class WayPointParser2 : CyviNix.SyveVio.BaseParser
 		{
 		case 0:
 			Get();
-			result = new CyviNix.SyveVio.AstTokenKeyword(this.SQLContext, "normal");
+			result = new CyviNix.SyveVio.AstTokenKeyword(this.SQLContext, "timezone_hour");
 			return;
 		case 1:
 			Get();
-			result = new CyviNix.SyveVio.AstTokenKeyword(this.SQLContext, "grouping");
+			result = new CyviNix.SyveVio.AstTokenKeyword(this.SQLContext, "timezone_minute");
 			return;
 		default:
 			throw new System.Exception("ba.fcp");
@@ -299,23 +299,23 @@ internal partial class WayPointParser2 : CyviNix.SyveVio.BaseParser
 		{
 		case 0:
 			Get();
-			result = new CyviNix.SyveVio.AstTokenKeyword(this.SQLContext, "sum");
+			result = new CyviNix.SyveVio.AstTokenKeyword(this.SQLContext, "year");
 			return;
 		case 1:
 			Get();
-			result = new CyviNix.SyveVio.AstTokenKeyword(this.SQLContext, "count");
+			result = new CyviNix.SyveVio.AstTokenKeyword(this.SQLContext, "month");
 			return;
 		case 2:
 			Get();
-			result = new CyviNix.SyveVio.AstTokenKeyword(this.SQLContext, "avg");
+			result = new CyviNix.SyveVio.AstTokenKeyword(this.SQLContext, "day");
 			return;
 		case 3:
 			Get();
-			result = new CyviNix.SyveVio.AstTokenKeyword(this.SQLContext, "stddev");
+			result = new CyviNix.SyveVio.AstTokenKeyword(this.SQLContext, "hour");
 			return;
 		case 4:
 			Get();
-			result = new CyviNix.SyveVio.AstTokenKeyword(this.SQLContext, "variance");
+			result = new CyviNix.SyveVio.AstTokenKeyword(this.SQLContext, "minute");
 			return;
 		default:
 			throw new System.Exception("ba.fcq");
