@@ -276,7 +276,7 @@ internal partial class WayPointParser4 : BaseParser
 				}
 				if (GetWayNode().Data != 1)
 					return;
-				node.AddSymbol(StringResolver.Decode("", 60589), false, 2);
+				node.AddSpace(2);
 				ParseRangeCondition(node);
 				return;
 			case 2:
@@ -293,7 +293,7 @@ internal partial class WayPointParser4 : BaseParser
 				}
 				if (GetWayNode().Data != 1)
 					return;
-				node.AddSymbol(StringResolver.Decode("", 60589), false, 2);
+				node.AddSpace(2);
 				ParseRangeCondition(node);
 				return;
 			default:
