@@ -47,7 +47,7 @@ internal class QueryStructureOptionsPanel : UserControl
         InitializeComponent();
         Localizer.LocalizeUserControl(this);
         showFieldsCheckbox.Checked = this.queryBuilder.QueryStructureTreeOptions.ShowFields;
-        expandFromCheckbox.Checked = this.queryBuilder.QueryStructureTreeOptions.ExpandFromNodes;
+        expandFromCheckbox.Checked = this.queryBuilder.QueryStructureTreeOptions.ShowFrom;
         fieldsNodeTextTextbox.Text = this.queryBuilder.QueryStructureTreeOptions.FieldsNodeText;
         fromNodeTextTextbox.Text = this.queryBuilder.QueryStructureTreeOptions.FromNodeText;
         unionsNodeTextTextbox.Text = this.queryBuilder.QueryStructureTreeOptions.UnionsNodeText;
@@ -98,7 +98,7 @@ internal class QueryStructureOptionsPanel : UserControl
             try
             {
                 queryBuilder.QueryStructureTreeOptions.ShowFields = showFieldsCheckbox.Checked;
-                queryBuilder.QueryStructureTreeOptions.ExpandFromNodes = expandFromCheckbox.Checked;
+                queryBuilder.QueryStructureTreeOptions.ShowFrom = expandFromCheckbox.Checked;
                 queryBuilder.QueryStructureTreeOptions.FieldsNodeText = fieldsNodeTextTextbox.Text;
                 queryBuilder.QueryStructureTreeOptions.FromNodeText = fromNodeTextTextbox.Text;
                 queryBuilder.QueryStructureTreeOptions.UnionsNodeText = unionsNodeTextTextbox.Text;
