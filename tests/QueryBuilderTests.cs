@@ -366,5 +366,31 @@ namespace CyviNix.Tests
                 Assert.Equal(new[] { "CUSTOMERS", "ORDERS", "BIG_ORDERS" }, dialogTreeItems);
             });
         }
+
+        [Fact]
+        public void DraggingAFieldOntoOneOfTheSameTypeLinksWhenOnlyCompatibleTypesMayLink()
+        {
+            Show("SELECT c.Name, o.Amount FROM Customers c, Orders o", qb =>
+            {
+                qb.BehaviorOptions.LinkManipulations = LinkManipulations.LinkCompatibleTypesOnly;
+                int from, to;
+                DataSourceFieldList source = Fields(qb, "c", "CUSTOMER_ID", out from), target = Fields(qb, "o", "CUSTOMER_ID", out to);
+                source.SelectedIndex = from;
+                Point drop = target.PointToScreen(target.GetItemRectangle(to).Location + new Size(20, 3));
+                Raise(target, "OnDragDrop", new DragEventArgs(new DataObject(source), 0, drop.X, drop.Y, DragDropEffects.All, DragDropEffects.Link));
+                Assert.Contains("Inner Join ORDERS o On c.CUSTOMER_ID = o.CUSTOMER_ID", qb.SQL);
+            });
+        }
+
+        [Fact]
+        public void ResolvingColumnNamingConflictsSurvivesTheDesignersSaveAndLoad()
+        {
+            var options = new BehaviorOptions(null) { ResolveColumnNamingConflictsAutomatically = true };
+            var property = System.ComponentModel.TypeDescriptor.GetProperties(options)["ResolveColumnNamingConflictsAutomatically"];
+            var loaded = new BehaviorOptions(null);
+            if (property.ShouldSerializeValue(options))
+                property.SetValue(loaded, property.GetValue(options));
+            Assert.True(loaded.ResolveColumnNamingConflictsAutomatically);
+        }
     }
 }

@@ -28,7 +28,7 @@ namespace CyviNix.SyveVio
 		bool FCreateWhereJoinsByDefault;
 		QueryPart FFilterTabsByActiveQueryPart;
 		bool FUseAltNames = true;
-		bool FResolveColumnNamingConflictsAutomatically;
+		bool FResolveColumnNamingConflictsAutomatically = true;
 
 		#region Properties
 

@@ -179,6 +179,7 @@ namespace CyviNix.SyveVio
 						if (canLink)
 						{
 							canLink = (DataSourceControl.DataSource.QueryBuilder.BehaviorOptions.LinkManipulations == LinkManipulations.Allow)
+							        || (DataSourceControl.DataSource.QueryBuilder.BehaviorOptions.LinkManipulations == LinkManipulations.LinkCompatibleTypesOnly)
 							        || (DataSourceControl.DataSource.QueryBuilder.BehaviorOptions.LinkManipulations == LinkManipulations.AllowForeignKeysOnly && metadataForeignKey != null);
 						}
 
@@ -372,6 +373,7 @@ namespace CyviNix.SyveVio
 						if (canLink)
 						{
 							canLink = DataSourceControl.DataSource.QueryBuilder.BehaviorOptions.LinkManipulations == LinkManipulations.Allow
+							       || DataSourceControl.DataSource.QueryBuilder.BehaviorOptions.LinkManipulations == LinkManipulations.LinkCompatibleTypesOnly
 							       || (DataSourceControl.DataSource.QueryBuilder.BehaviorOptions.LinkManipulations == LinkManipulations.AllowForeignKeysOnly && metadataForeignKey != null);
 						}
 
