@@ -168,5 +168,33 @@ namespace CyviNix.Tests
             BaseSQLContext context = new BaseSQLContext(null) { SyntaxProvider = new FirebirdSyntaxProvider() };
             Assert.ThrowsAny<SQLParsingException>(() => context.ParseSelect("SELECT a FROM t WHERE"));
         }
+
+        // A CTE's column names and its items are each separated by a comma.
+        [Fact]
+        public void WithClauseSeparatesItsItemsAndColumnsByCommas()
+        {
+            BaseSQLContext context = new BaseSQLContext(null) { SyntaxProvider = new FirebirdSyntaxProvider() };
+            SQLSelectStatement statement = context.ParseSelect("WITH c (x, y) AS (SELECT a, b FROM t), d AS (SELECT b FROM u) SELECT x FROM c, d");
+            Assert.StartsWith("with c(x, y) as (select a, b from t), d as (select b from u) select", OneLine(statement.GetSQL(context.SQLBuilderExpression)).ToLowerInvariant());
+        }
+
+        // The columns selected through a virtual object are its virtual columns, not the query's own (Firebird reads names in upper case).
+        [Fact]
+        public void StatisticsRecordTheSelectedVirtualColumns()
+        {
+            BaseSQLContext context = new BaseSQLContext(null) { SyntaxProvider = new FirebirdSyntaxProvider() };
+            context.MetadataContainer = new MetadataContainer(context) { OfflineMode = true };
+            context.MetadataContainer.XML = "<metadata><table name=\"T\"><field name=\"A\" /></table>"
+                + "<table name=\"V\"><expression>SELECT t.a FROM t</expression><field name=\"A\" /></table></metadata>";
+            using (SQLSelectStatement statement = context.ParseSelect("SELECT v.a FROM v"))
+            {
+                statement.PrepareAndFixupRecursive(true);
+                using (AstStatistics statistics = new AstStatistics(statement))
+                {
+                    Assert.NotEmpty(statistics.SelectedVirtualColumns[statement]);
+                    Assert.True(statistics.SelectedVirtualColumns[statement].SetEquals(statistics.UsedVirtualColumns[statement]));
+                }
+            }
+        }
     }
 }

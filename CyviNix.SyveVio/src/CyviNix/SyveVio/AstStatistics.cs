@@ -179,7 +179,7 @@ namespace CyviNix.SyveVio
 			selectedColumns[subQuerySelectExpr].UnionWith(nodeSelectedColumns);
 			selectedColumns[subSelect].UnionWith(nodeSelectedColumns);
 
-			var nodeTreeSelectedColumns = usedColumns[node];
+			var nodeTreeSelectedColumns = usedVirtualColumns[node];
 			selectedVirtualColumns[subQuerySelectExpr].UnionWith(nodeTreeSelectedColumns);
 			selectedVirtualColumns[subSelect].UnionWith(nodeTreeSelectedColumns);
 		}

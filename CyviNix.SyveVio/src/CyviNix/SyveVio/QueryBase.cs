@@ -33,7 +33,7 @@ namespace CyviNix.SyveVio
         builder.WriteSymbol( "(" );
         builder.AddIndent( format.IndentInPart );
         SyveVio.AstNodeWithList wrapNode = new SyveVio.AstNodeWithList( SQLContext );
-        wrapNode.AddSymbol( "(" );
+        wrapNode.AddSymbol( "," );
         wrapNode.AddSpace();
         ColumnNamesList.BuildList( builder, format, wrapNode );
         wrapNode.Dispose();
@@ -149,7 +149,7 @@ namespace CyviNix.SyveVio
         SyveVio.AstNodeWithList wrapNode = new SyveVio.AstNodeWithList( SQLContext );
         try
         {
-          wrapNode.AddSymbol( "(" );
+          wrapNode.AddSymbol( "," );
           wrapNode.AddNewLine();
           BuildList( builder, format, wrapNode );
         }
