@@ -110,5 +110,31 @@ namespace CyviNix.Tests
                 }
             }
         }
+
+        // A provider that keeps the SQL it is given and returns no reader.
+        class SqlKeepingProvider : NoReaderProvider
+        {
+            public string Sql;
+            protected override System.Data.IDataReader PrepareSQLDatasetInternal(string sql, bool schemaOnly) { Sql = sql; return null; }
+        }
+
+        // SQL Server reads a four-part name as server.database.schema.table.
+        [Fact]
+        public void MsSqlForeignKeyQueryNamesTheTableServerFirst()
+        {
+            var c = NewContainer();
+            c.OfflineMode = true;
+            c.XML = "<metadata><server name=\"srv\"><database name=\"shop\"><schema name=\"dbo\"><table name=\"orders\" /></schema></database></server></metadata>";
+            var provider = new SqlKeepingProvider();
+            c.SQLContext.MetadataProvider = provider;
+            var name = new MetadataQualifiedName();
+            name.Add("orders", MetadataType.Objects);
+            name.Add("dbo", MetadataType.Schema);
+            name.Add("shop", MetadataType.Database);
+            name.Add("srv", MetadataType.Server);
+            var orders = c.FindItem<MetadataObject>(name);
+            LoadMetadataHelpers.LoadForeignKeysMsSql2005Query(orders.Items, c.LoadingOptions, new System.Collections.Generic.Dictionary<string, object>());
+            Assert.Contains("OBJECT_ID('srv.shop.dbo.orders')", provider.Sql);
+        }
     }
 }

@@ -113,7 +113,7 @@ ORDINAL,
 FROM {0}sys.foreign_key_columns fk_info
 INNER JOIN {0}sys.indexes i ON (fk_info.[referenced_object_id] = i.[object_id])
 INNER JOIN {0}sys.foreign_keys Const_key ON (Const_key.object_id = fk_info.constraint_object_id)
-WHERE (fk_info.referenced_object_id= OBJECT_ID('{1}.{2}.{3}.{4}'))
+WHERE (fk_info.referenced_object_id= OBJECT_ID('{4}.{3}.{2}.{1}'))
 ORDER BY fk_info.constraint_object_id, ordinal";
 
 			AMetadataForeignKeysBindingMsSQLDataProvider.Query = String.Format(AMetadataForeignKeysBindingMsSQLDataProvider.Query, DatabaseNameEsc, EscapeSqlLiteral(TableName), EscapeSqlLiteral(SchemaName), EscapeSqlLiteral(DatabaseName), EscapeSqlLiteral(ServerName));
