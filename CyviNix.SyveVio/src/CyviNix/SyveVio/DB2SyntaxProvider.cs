@@ -258,13 +258,13 @@ namespace CyviNix.SyveVio
 
 				if (!String.IsNullOrEmpty(limitOffset))
 				{
-					SQLExpressionItem eItem = context.ParseLogicalExpression("(" + limitOffset + ")");
+					SQLExpressionItem eItem = context.ParseLogicalExpression("ROW_NUM > (" + limitOffset + ")");
 					where.Add(eItem);
 				}
 
 				if (!String.IsNullOrEmpty(limitCount))
 				{
-					string realTo = String.Format("(" + (!String.IsNullOrEmpty(limitOffset) ? "{0} + {1}" : "0 + {1}") + ")", limitOffset, limitCount);
+					string realTo = String.Format("ROW_NUM <= (" + (!String.IsNullOrEmpty(limitOffset) ? "{0} + {1}" : "0 + {1}") + ")", limitOffset, limitCount);
 					SQLExpressionItem toItem = context.ParseLogicalExpression(realTo);
 					where.Add(toItem);
 				}
