@@ -178,14 +178,16 @@ namespace CyviNix.Tests
             Assert.StartsWith("with c(x, y) as (select a, b from t), d as (select b from u) select", OneLine(statement.GetSQL(context.SQLBuilderExpression)).ToLowerInvariant());
         }
 
+        const string VirtualObjectXml = "<metadata><table name=\"T\"><field name=\"A\" /></table>"
+            + "<table name=\"V\"><expression>SELECT t.a FROM t</expression><field name=\"A\" /></table></metadata>";
+
         // The columns selected through a virtual object are its virtual columns, not the query's own (Firebird reads names in upper case).
         [Fact]
         public void StatisticsRecordTheSelectedVirtualColumns()
         {
             BaseSQLContext context = new BaseSQLContext(null) { SyntaxProvider = new FirebirdSyntaxProvider() };
             context.MetadataContainer = new MetadataContainer(context) { OfflineMode = true };
-            context.MetadataContainer.XML = "<metadata><table name=\"T\"><field name=\"A\" /></table>"
-                + "<table name=\"V\"><expression>SELECT t.a FROM t</expression><field name=\"A\" /></table></metadata>";
+            context.MetadataContainer.XML = VirtualObjectXml;
             using (SQLSelectStatement statement = context.ParseSelect("SELECT v.a FROM v"))
             {
                 statement.PrepareAndFixupRecursive(true);
@@ -195,6 +197,11 @@ namespace CyviNix.Tests
                     Assert.True(statistics.SelectedVirtualColumns[statement].SetEquals(statistics.UsedVirtualColumns[statement]));
                 }
             }
+            QueryBuilder qb = new QueryBuilder { SyntaxProvider = new FirebirdSyntaxProvider() };
+            qb.MetadataContainer.OfflineMode = true;
+            qb.MetadataContainer.XML = VirtualObjectXml;
+            qb.SQL = "SELECT v.a FROM v";
+            Assert.Contains(qb.QueryStatistics.UsedDatabaseObjectFields, f => f.IsFromVirtual && f.Selected);
         }
     }
 }

@@ -377,7 +377,7 @@ namespace CyviNix.SyveVio
 
 			FillFieldsList(descriptor.UsedColumns[descriptor.RootNode], true, false, resultFields);
 
-			if (!descriptor.SelectedColumns.TryGetValue(descriptor.RootNode, out resultFields))
+			if (!descriptor.SelectedVirtualColumns.TryGetValue(descriptor.RootNode, out resultFields))
 				resultFields = new HashSet<SQLObjectColumn>();
 
 			FillFieldsList(descriptor.UsedVirtualColumns[descriptor.RootNode], false, true, resultFields);
