@@ -203,5 +203,70 @@ namespace CyviNix.Tests
             qb.SQL = "SELECT v.a FROM v";
             Assert.Contains(qb.QueryStatistics.UsedDatabaseObjectFields, f => f.IsFromVirtual && f.Selected);
         }
+
+        // Copying a table statistics list keeps each table's aliases, as adding the list does.
+        [Fact]
+        public void StatsObjectsAssignKeepsTheAliases()
+        {
+            BaseSQLContext context = new BaseSQLContext(null) { SyntaxProvider = new FirebirdSyntaxProvider() };
+            using (SQLSelectStatement statement = context.ParseSelect("SELECT u.a FROM t u"))
+            using (StatsObjects source = new StatsObjects(context))
+            using (StatsObjects copy = new StatsObjects(context))
+            {
+                System.Collections.ArrayList nodes = new System.Collections.ArrayList();
+                statement.GetMyChildrenRecursive(nodes);
+                SQLFromObject from = nodes.OfType<SQLFromObject>().Single();
+                source.AddObjectIfNotExists(null, from.Name, from.Alias);
+                copy.Assign(source);
+                Assert.Equal(1, copy[0].Aliases.Count);
+            }
+        }
+
+        // Adding the missing items keeps the items the list already holds.
+        [Fact]
+        public void MergeListsAddMissingKeepsTheExistingItems()
+        {
+            Type helpers = typeof(Helpers);
+            Type mode = helpers.GetNestedType("ListMergeMode", System.Reflection.BindingFlags.NonPublic);
+            System.Collections.ArrayList dest = new System.Collections.ArrayList { 1, 2 };
+            helpers.GetMethod("MergeLists", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
+                .Invoke(null, new object[] { dest, new System.Collections.ArrayList { 2, 3 }, Enum.Parse(mode, "AddMissing"), null });
+            Assert.Equal(new object[] { 1, 2, 3 }, dest.ToArray());
+        }
+
+        // The designer writes an exclude filter's object types when they are set to all objects, since a new filter has none.
+        [Fact]
+        public void SimpleFilterTypesSetOnANewFilterAreSaved()
+        {
+            MetadataSimpleFilter filter = new MetadataLoadingOptions(null).ExcludeFilter;
+            filter.Types = MetadataType.Objects;
+            Assert.True(System.ComponentModel.TypeDescriptor.GetProperties(filter)["Types"].ShouldSerializeValue(filter));
+        }
+
+        class GroupByAliasFirebird : FirebirdSyntaxProvider
+        {
+            public override bool IsSupportGroupByAlias()
+            {
+                return true;
+            }
+        }
+
+        // Where GROUP BY may name a select item's alias, that name stays the alias and is not bound to a table's field of that name.
+        [Fact]
+        public void GroupByAliasIsNotBoundToATableField()
+        {
+            BaseSQLContext context = new BaseSQLContext(null) { SyntaxProvider = new GroupByAliasFirebird() };
+            context.MetadataContainer = new MetadataContainer(context) { OfflineMode = true };
+            context.MetadataContainer.XML = "<metadata><table name=\"T\"><field name=\"A\" /><field name=\"B\" /></table></metadata>";
+            using (SQLSelectStatement statement = context.ParseSelect("SELECT t.a AS b FROM t GROUP BY b"))
+            {
+                statement.PrepareAndFixupRecursive(true);
+                System.Collections.ArrayList nodes = new System.Collections.ArrayList();
+                statement.GetMyChildrenRecursive(nodes);
+                SQLExpressionColumn grouped = (SQLExpressionColumn)nodes.OfType<SQLGroupByList>().Single()[0];
+                Assert.NotNull(nodes.OfType<SQLFromObject>().Single().MetadataObject);
+                Assert.Null(grouped.Column.Datasource);
+            }
+        }
     }
 }

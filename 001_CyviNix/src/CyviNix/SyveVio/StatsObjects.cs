@@ -54,7 +54,9 @@ namespace CyviNix.SyveVio
 				for (int i = 0; i < ((StatsObjects)source).Count; i++)
 				{
 					StatsObject value = ((StatsObjects)source)[i];
-					AddObject(value.MetadataObject, value.Name);
+					StatsObject table = AddObject(value.MetadataObject, value.Name);
+					for (int j = 0; j < value.Aliases.Count; j++)
+						table.Aliases.Add(value.Aliases[j].Clone(SQLContext));
     }
 			}
     	}

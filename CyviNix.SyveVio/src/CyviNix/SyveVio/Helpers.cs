@@ -464,7 +464,7 @@ namespace CyviNix.SyveVio
                                 if (dest.IndexOf(items[i]) == -1)
                                     missingItems.Add(items[i]);
                             }
-                            MergeLists(dest, missingItems, ListMergeMode.Assign, null);
+                            MergeLists(dest, missingItems, ListMergeMode.Union, null);
                         }
                         finally { missingItems = null; }
 

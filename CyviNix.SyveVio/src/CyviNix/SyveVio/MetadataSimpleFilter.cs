@@ -47,7 +47,7 @@ namespace CyviNix.SyveVio
     /// <summary>
     /// Specifies types of objects to include or exclude.
     /// </summary>
-    [DefaultValue(MetadataType.Objects), TypeConverter(typeof(FlagsEnumConverter))]
+    [DefaultValue((MetadataType)0), TypeConverter(typeof(FlagsEnumConverter))]
     public MetadataType Types
     {
       get { return fTypes; }

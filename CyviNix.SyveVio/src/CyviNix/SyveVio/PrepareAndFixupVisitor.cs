@@ -1098,7 +1098,7 @@ namespace CyviNix.SyveVio
 
         private bool IsColumnReferencedToFrom(SQLQualifiedName qname)
         {
-            return _fromColumns.Contains(qname);
+            return _selectColumns.Contains(qname);
         }
 
         private static bool IsColumnReferencedToCte(SQLExpressionItem expression, object tag, SQLGroupByList groupByItem, object param)

@@ -322,7 +322,12 @@ namespace CyviNix.SyveVio
             {
                 Clear();
                 foreach (StatsObject obj in objs)
-                    Add(new StatsObject(SQLContext, obj.MetadataObject, obj.ObjectName));
+                {
+                    StatsObject objectItem = new StatsObject(SQLContext, obj.MetadataObject, obj.ObjectName);
+                    Add(objectItem);
+                    for (int i = 0; i < obj.Aliases.Count; i++)
+                        objectItem.Aliases.Add(obj.Aliases[i].Clone(SQLContext));
+                }
             }
         }
 
