@@ -151,5 +151,85 @@ namespace CyviNix.Tests
             Assert.Equal("SELECT * FROM Orders WHERE 1 = 0", new MSSQLCESyntaxProvider().GetQueryToLoadFieldsForObject("", "Orders"));
             Assert.Equal("SELECT Id FROM Orders WHERE 1 = 0", new MSSQLAzureSyntaxProvider().GetQueryToLoadFieldsForObject("Id", "Orders"));
         }
+
+        // A provider that keeps the SQL it is given and answers with Answer (no reader when it is null).
+        class SqlRecordingProvider : MetadataTests.NoReaderProvider
+        {
+            public string Sql;
+            public DataTable Answer;
+            protected override IDataReader PrepareSQLDatasetInternal(string sql, bool schemaOnly) { Sql = sql; return Answer == null ? null : Answer.CreateDataReader(); }
+        }
+
+        // The table "orders" under the given XML namespace elements, loaded offline, with a recording provider.
+        static MetadataObject OfflineOrders(string open, string close, SqlRecordingProvider provider)
+        {
+            var context = new BaseSQLContext(null) { SyntaxProvider = new SQL92SyntaxProvider() };
+            context.MetadataContainer = new MetadataContainer(context) { OfflineMode = true };
+            context.MetadataContainer.XML = "<metadata>" + open + "<table name=\"orders\" />" + close + "</metadata>";
+            context.MetadataProvider = provider;
+            return context.MetadataContainer.Items.GetItemsRecursive<MetadataObject>(MetadataType.Objects).Single();
+        }
+
+        static DataTable Table(string[] columns, params object[][] rows)
+        {
+            DataTable table = new DataTable();
+            foreach (string column in columns)
+                table.Columns.Add(column);
+            foreach (object[] row in rows)
+                table.Rows.Add(row);
+            return table;
+        }
+
+        // Teradata's DBC.ColumnsV.Nullable is 'Y' for a nullable column and 'N' for a NOT NULL one.
+        [Fact]
+        public void TeradataFieldsAreNullableWhenTheNullableColumnSaysY()
+        {
+            var provider = new SqlRecordingProvider { Answer = Table(new[] { "NAME", "NULLABLE", "SERVERTYPE", "SIZE", "PRECISION", "SCALE", "DEFAULTVALUE", "DESCRIPTION" },
+                new object[] { "id", "N" }, new object[] { "note", "Y" }) };
+            MetadataObject orders = OfflineOrders("<schema name=\"sales\">", "</schema>", provider);
+            LoadMetadataHelpers.LoadFieldsTeradata(orders.Items, orders.MetadataContainer.LoadingOptions, new Dictionary<string, object> { { "TERADATA_DBSCHEMA2TABLES", false } });
+            Assert.False(orders.Items.Fields.FindItem("id").Nullable);
+            Assert.True(orders.Items.Fields.FindItem("note").Nullable);
+        }
+
+        // _v_objects names each object in its OBJNAME column.
+        [Fact]
+        public void NetezzaObjectsQuerySelectsTheObjectNameAsTableName()
+        {
+            var provider = new SqlRecordingProvider();
+            MetadataObject orders = OfflineOrders("<database name=\"shop\"><schema name=\"admin\">", "</schema></database>", provider);
+            LoadMetadataHelpers.LoadObjectsNetezza(orders.Schema.Items, orders.MetadataContainer.LoadingOptions, new Dictionary<string, object>());
+            Assert.StartsWith("select distinct OBJNAME TABLENAME,", provider.Sql);
+        }
+
+        [Fact]
+        public void HanaReferencingViewsAreLookedUpByTheObjectName()
+        {
+            var provider = new SqlRecordingProvider { Answer = Table(new[] { "SCHEMA_NAME", "UNQUALIFIED_NAME" }) };
+            MetadataObject orders = OfflineOrders("<schema name=\"sales\">", "</schema>", provider);
+            LoadMetadataHelpers.LoadReferencingObjectNamesHana(new UpdatableObjectList<MetadataQualifiedName>(), orders, orders.MetadataContainer.LoadingOptions, new Dictionary<string, object>());
+            Assert.Contains("VIEW_NAME LIKE 'orders'", provider.Sql);
+            Assert.Contains("LOCATE(VIEW_DEFINITION, 'orders')", provider.Sql);
+        }
+
+        [Fact]
+        public void Sql92ForeignKeyQueryComparesTheTableAndTheSchemaWithTheirColumns()
+        {
+            var provider = new SqlRecordingProvider { Answer = new DataTable() };
+            MetadataObject orders = OfflineOrders("<database name=\"shop\"><schema name=\"dbo\">", "</schema></database>", provider);
+            LoadMetadataHelpers.LoadForeignKeysSQL92(orders.Items, orders.MetadataContainer.LoadingOptions, new Dictionary<string, object>());
+            Assert.Contains("fk.name = 'orders'", provider.Sql);
+            Assert.Contains("r.pkey_qualifier = 'dbo'", provider.Sql);
+        }
+
+        // OBJECT_NAME(database_id, database_id) names an object, not the database; sys.databases has the name itself.
+        [Fact]
+        public void MsSqlLinkedServerDatabasesAreNamedFromSysDatabasesName()
+        {
+            var provider = new SqlRecordingProvider();
+            MetadataObject orders = OfflineOrders("<server name=\"srv\"><database name=\"shop\">", "</database></server>", provider);
+            LoadMetadataHelpers.LoadDatabasesMSSQL(orders.Server.Items, orders.MetadataContainer.LoadingOptions, new Dictionary<string, object>());
+            Assert.Contains("d.[name] AS DbName", provider.Sql);
+        }
     }
 }

@@ -38,7 +38,7 @@ namespace CyviNix.SyveVio
             if (version >= ServerVersionMSSQL2005)
             using (MetadataNamespacesFetcherFromQuery fetcher = new MetadataNamespacesFetcherFromQuery(databases, MetadataType.Database, loadingOptions))
             {
-                fetcher.Query = "SELECT d.[name], OBJECT_NAME(d.database_id, d.database_id) AS DbName, d.database_id, d.[comment] FROM " + srv.GetNameSQL(databases.Parent.SQLContext.SQLBuilderExpressionForServer) + ".master.sys.databases AS d ORDER BY d.name";
+                fetcher.Query = "SELECT d.[name], d.[name] AS DbName, d.database_id, d.[comment] FROM " + srv.GetNameSQL(databases.Parent.SQLContext.SQLBuilderExpressionForServer) + ".master.sys.databases AS d ORDER BY d.name";
                 fetcher.NameFieldName = "DbName";
                 fetcher.DescriptionFieldName = "comment";
                 fetcher.SystemNamespaces.Add("master");

@@ -36,7 +36,7 @@ WHERE fk.name = '{2}' AND pk.name = pkc.name AND fk.xtype = 'F' --AND pk.xtype =
 	AND pk.name = pkc.name AND r.pkeydb = '{3}' AND r.pkey_qualifier = '{1}'
 
 -- Param: {1} = schema
-          ", catalogNameSQL, EscapeSqlLiteral(tableName), EscapeSqlLiteral(schemaName), EscapeSqlLiteral(catalogName)); 
+          ", catalogNameSQL, EscapeSqlLiteral(schemaName), EscapeSqlLiteral(tableName), EscapeSqlLiteral(catalogName)); 
             fetch.FkFieldName = "SchemaName";
             fetch.PkDatabaseFieldName = "PK_DATABASE";
 

@@ -131,7 +131,7 @@ namespace CyviNix.SyveVio
 
                 MetadataObjectFetcherFromQuery objectsFromQuery = new MetadataObjectFetcherFromQuery(objects, loadingOptions);
 
-				objectsFromQuery.Query = String.Format(@"select distinct {0} TABLENAME, DATABASE, SCHEMA, OBJTYPE, DESCRIPTION " +
+				objectsFromQuery.Query = String.Format(@"select distinct OBJNAME TABLENAME, DATABASE, SCHEMA, OBJTYPE, DESCRIPTION " +
 					"from {0}_v_objects where DATABASE = '{1}' and SCHEMA = '{2}'",
 					databaseName, defaultDatabaseName, schemaName);
 

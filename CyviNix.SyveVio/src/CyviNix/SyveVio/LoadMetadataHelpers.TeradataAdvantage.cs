@@ -70,7 +70,7 @@ where DatabaseName = '" + EscapeSqlLiteral(tableNamespace.Name) + @"' and TableN
                 ScaleFieldName = "SCALE",
                 DefaultValueFieldName = "DEFAULTVALUE",
                 NullableFieldName = "NULLABLE",
-                NullableValue = "N",
+                NullableValue = "Y",
                 DescriptionFieldName = "DESCRIPTION"
 
             }.LoadFields(fields);
