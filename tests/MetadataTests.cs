@@ -136,5 +136,55 @@ namespace CyviNix.Tests
             LoadMetadataHelpers.LoadForeignKeysMsSql2005Query(orders.Items, c.LoadingOptions, new System.Collections.Generic.Dictionary<string, object>());
             Assert.Contains("OBJECT_ID('srv.shop.dbo.orders')", provider.Sql);
         }
+
+        // A provider that keeps the SQL it is given and returns an empty result with the given columns.
+        class EmptyResultProvider : SqlKeepingProvider
+        {
+            public string[] Columns = new string[0];
+            protected override System.Data.IDataReader PrepareSQLDatasetInternal(string sql, bool schemaOnly)
+            {
+                base.PrepareSQLDatasetInternal(sql, schemaOnly);
+                var table = new System.Data.DataTable();
+                foreach (var column in Columns) table.Columns.Add(column);
+                return table.CreateDataReader();
+            }
+        }
+
+        // With SQL naming the object name separator is a dot; it has no place before ORDER BY.
+        [Fact]
+        public void Db2ReferencingObjectsQueryIsValidWithDotSeparator()
+        {
+            var ctx = new BaseSQLContext(null) { SyntaxProvider = new DB2SyntaxProvider() };
+            ctx.MetadataContainer = new MetadataContainer(ctx) { OfflineMode = true };
+            ctx.MetadataContainer.XML = "<metadata><database name=\"shop\"><schema name=\"app\"><table name=\"orders\" /></schema></database></metadata>";
+            var provider = new EmptyResultProvider { Columns = new[] { "REFERENCED_NAME", "REFERENCED_OWNER" } };
+            ctx.MetadataProvider = provider;
+            var name = new MetadataQualifiedName();
+            name.Add("orders", MetadataType.Objects);
+            name.Add("app", MetadataType.Schema);
+            name.Add("shop", MetadataType.Database);
+            var orders = ctx.MetadataContainer.FindItem<MetadataObject>(name);
+            Assert.True(LoadMetadataHelpers.LoadReferencingObjectNamesDb2(new UpdatableObjectList<MetadataQualifiedName>(true), orders, ctx.MetadataContainer.LoadingOptions, new System.Collections.Generic.Dictionary<string, object>()));
+            Assert.Contains("TABLETYPE = 'R' ORDER BY", provider.Sql);
+        }
+
+        // An Oracle object on a database link is read over the link: ALL_TAB_COLUMNS@link.
+        [Fact]
+        public void OracleFieldsOfALinkedObjectAreReadOverTheLink()
+        {
+            var ctx = new BaseSQLContext(null) { SyntaxProvider = new OracleSyntaxProvider() };
+            ctx.MetadataContainer = new MetadataContainer(ctx) { OfflineMode = true };
+            ctx.MetadataContainer.XML = "<metadata><server name=\"REMOTE\"><schema name=\"SCOTT\"><table name=\"EMP\" /></schema></server></metadata>";
+            var provider = new SqlKeepingProvider();
+            ctx.MetadataProvider = provider;
+            var name = new MetadataQualifiedName();
+            name.Add("EMP", MetadataType.Objects);
+            name.Add("SCOTT", MetadataType.Schema);
+            name.Add("REMOTE", MetadataType.Server);
+            var emp = ctx.MetadataContainer.FindItem<MetadataObject>(name);
+            var props = new System.Collections.Generic.Dictionary<string, object> { { "CalcServerProps", false } };
+            LoadMetadataHelpers.LoadFieldsOracleQuery(emp.Items, ctx.MetadataContainer.LoadingOptions, props);
+            Assert.Contains("FROM ALL_TAB_COLUMNS@REMOTE s", provider.Sql);
+        }
     }
 }

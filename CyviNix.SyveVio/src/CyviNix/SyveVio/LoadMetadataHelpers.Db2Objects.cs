@@ -89,15 +89,15 @@ WHERE LEFT(SCHEMA_NAME, 1) <> 'Q'
             loader.Query = string.Format(@"
 SELECT TABLE_NAME AS NAME,
        CASE WHEN TABLE_TYPE = 'BASE TABLE' THEN 'TABLE'
-            WHEN TABLE_TYPE = 'A'          THEN 'TABLE'
-            WHEN TABLE_TYPE = 'L'          THEN 'VIEW'
-            WHEN TABLE_TYPE IN ('SYNONYM', 'ALIAS') THEN 'SYNONYM'
+            WHEN TABLE_TYPE = 'T'          THEN 'TABLE'
+            WHEN TABLE_TYPE IN ('V', 'L')  THEN 'VIEW'
+            WHEN TABLE_TYPE IN ('SYNONYM', 'ALIAS', 'A') THEN 'SYNONYM'
             ELSE TABLE_TYPE
        END AS TYPE,
        TABLE_TEXT AS DESCRIPTION
 FROM {0}QSYS2.SYSTABLES
 WHERE TABLE_SCHEMA = '{1}'
-  AND TABLE_TYPE IN ('L', 'A')               -- Exclude QDDS
+  AND TABLE_TYPE IN ('T', 'V', 'L', 'A')     -- Exclude QDDS
   AND LEFT(TABLE_NAME, 1) <> 'Q'             -- Exclude Q% System Tables
   AND TABLE_NAME NOT LIKE 'SYS%'             -- Exclude SYS% System Tables
   AND DEFINITION_TYPE IN ('D', 'Y', 'A', 'F')  -- Exclude other Files
@@ -204,9 +204,9 @@ WHERE ROUTINE_SCHEMA = '{1}'                   -- Schema name here
             loader.Query = string.Format(@"
 SELECT TABLE_NAME AS NAME,
        CASE WHEN TABLE_TYPE = 'BASE TABLE' THEN 'TABLE'
-            WHEN TABLE_TYPE = 'A'          THEN 'TABLE'
-            WHEN TABLE_TYPE = 'L'          THEN 'VIEW'
-            WHEN TABLE_TYPE = 'SYNONYM'    THEN 'SYNONYM'
+            WHEN TABLE_TYPE = 'T'          THEN 'TABLE'
+            WHEN TABLE_TYPE IN ('V', 'L')  THEN 'VIEW'
+            WHEN TABLE_TYPE IN ('SYNONYM', 'A') THEN 'SYNONYM'
        END AS TYPE
 FROM {0}QSYS2.SYSTABLES
 WHERE TABLE_SCHEMA = '{1}'

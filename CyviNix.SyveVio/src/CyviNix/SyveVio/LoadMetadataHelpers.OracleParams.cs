@@ -25,7 +25,7 @@ namespace CyviNix.SyveVio {
                       FROM all_arguments
                       WHERE OBJECT_NAME = '{0}'
                       AND OWNER = '{1}'
-                      AND POSITION = 0 GROUP BY ARGUMENT_NAME HAVING COUNT(*) = 1",
+                      AND ARGUMENT_NAME IS NOT NULL AND DATA_LEVEL = 0 GROUP BY ARGUMENT_NAME HAVING COUNT(*) = 1",
                 metadataObject.Name?.Replace("'", "''"), schema.Name?.Replace("'", "''"));
             try {
                 using (var dataReader = baseMetadataProvider.ExecSQL(sql, false)) {

@@ -61,7 +61,7 @@ namespace CyviNix.SyveVio
             {
                 databasePrefix = database.GetQualifiedNameSQL(null, forObject.SQLContext.SQLBuilderExpressionForServer) + ".";
             }
-            string sql = string.Format("SELECT NAME AS REFERENCED_NAME, CREATOR AS REFERENCED_OWNER FROM {0}SYSIBM.SYSTABLES WHERE TBNAME = '{1}' AND TBCREATOR = '{2}' AND TABLETYPE = 'R' {3}ORDER BY CREATOR, NAME", new object[]
+            string sql = string.Format("SELECT NAME AS REFERENCED_NAME, CREATOR AS REFERENCED_OWNER FROM {0}SYSIBM.SYSTABLES WHERE TBNAME = '{1}' AND TBCREATOR = '{2}' AND TABLETYPE = 'R' ORDER BY CREATOR, NAME", new object[]
             {
                 databasePrefix,
                 EscapeSqlLiteral(forObject.Name),
