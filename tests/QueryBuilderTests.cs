@@ -392,5 +392,58 @@ namespace CyviNix.Tests
                 property.SetValue(loaded, property.GetValue(options));
             Assert.True(loaded.ResolveColumnNamingConflictsAutomatically);
         }
+
+        [Fact]
+        public void ADataSourceRemovedFromItsGroupStaysWholeAndCanBeAddedBack()
+        {
+            Show(Join, qb =>
+            {
+                DataSourceGroup from = qb.ActiveSubQuery.ActiveUnionSubquery.FromClause;
+                DataSource orders = DataSources(qb).Single(d => d.DataSource.Alias == "o").DataSource;
+                from.Remove(orders);
+                Assert.Equal("o", orders.NameInQuery);
+                from.Add(orders);
+                Assert.Contains("ORDERS o", qb.SQL);
+            });
+        }
+
+        [Fact]
+        public void AFieldDroppedOnTheDesignPaneIsNotAddedWhenAHandlerAbortsIt()
+        {
+            Show(Join, qb =>
+            {
+                qb.DatasourceFieldAdding += (DataSource d, MetadataField f, ref bool abort) => abort = true;
+                var drag = new MetadataDragObject();
+                drag.MetadataDragged.Add(DataSources(qb).Single(d => d.DataSource.Alias == "c").DataSource.MetadataObject.Items.Fields.Single(f => f.Name == "CITY"));
+                string before = qb.SQL;
+                Raise(qb.ActiveSubQuery.ActiveUnionSubquery.DesignPane.GetControl(), "OnDragDrop", new DragEventArgs(new DataObject(drag), 0, 10, 10, DragDropEffects.Copy, DragDropEffects.Copy));
+                Assert.Equal(before, qb.SQL);
+            });
+        }
+
+        [Fact]
+        public void TheOverviewShowsTheTablesInTheSamePlaceWhenThePaneIsScrolledSideways()
+        {
+            Show(Join, qb =>
+            {
+                UnionSubQuery query = qb.ActiveSubQuery.ActiveUnionSubquery;
+                var pane = (ScrollableControl)query.DesignPane.GetControl();
+                DataSources(qb).Single(d => d.DataSource.Alias == "o").Left = pane.Width * 2;
+                pane.PerformLayout();
+                Func<int[]> paint = () =>
+                {
+                    using (var bitmap = new Bitmap(300, 300))
+                    {
+                        using (Graphics g = Graphics.FromImage(bitmap))
+                            DesignPaneOverview.PaintDataSources(g, query);
+                        return Enumerable.Range(0, 300 * 300).Select(i => bitmap.GetPixel(i % 300, i / 300).ToArgb()).ToArray();
+                    }
+                };
+                int[] unscrolled = paint();
+                pane.AutoScrollPosition = new Point(pane.Width, 0);
+                Assert.NotEqual(0, pane.AutoScrollPosition.X);
+                Assert.Equal(unscrolled, paint());
+            });
+        }
     }
 }

@@ -176,8 +176,6 @@ namespace CyviNix.SyveVio
             if (position != -1)
             {
                 Items.RemoveAt(position);
-                // Unlike TryRemoveItem, this disposes the removed item.
-                item.Dispose();
             }
             return position;
         }

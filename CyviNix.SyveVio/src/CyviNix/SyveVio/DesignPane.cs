@@ -368,8 +368,10 @@ namespace CyviNix.SyveVio
                                             this.UnionSubQuery.AddLinkedObjectsFor(curDataSource);
                                     }
                                 }
-                                bool allow = false;
-                                this.QueryBuilder.FireDataSourceFieldAddingEvent(curDataSource, (MetadataField)mdata, ref allow);
+                                bool abort = false;
+                                this.QueryBuilder.FireDataSourceFieldAddingEvent(curDataSource, (MetadataField)mdata, ref abort);
+                                if (abort)
+                                    continue;
                                 QueryColumnListItem qcItem = UnionSubQuery.QueryColumnList.AddField(curDataSource, (mdata as MetadataField).Name);
                                 qcItem.Select = true;
                                 this.QueryBuilder.FireDataSourceFieldAddedEvent(curDataSource, (MetadataField)mdata, qcItem);

@@ -45,7 +45,7 @@ namespace CyviNix.SyveVio
       {
         Rectangle rect = item.DSControl.Bounds;
 
-        rect.Offset(designPane.AutoScrollPosition.X, -designPane.AutoScrollPosition.Y);
+        rect.Offset(-designPane.AutoScrollPosition.X, -designPane.AutoScrollPosition.Y);
         rect.X = (int)(rect.X * scaleOverview);
         rect.Y = (int)(rect.Y * scaleOverview);
         rect.Width = (int)(rect.Width * scaleOverview);

@@ -145,6 +145,8 @@ namespace CyviNix.SyveVio
 
                     bool cancel = false;
                     FireDataSourceFieldAddingEvent(newDataSource, metadataField, ref cancel);
+                    if (cancel)
+                        return;
 
                     QueryColumnListItem item = updateRegion.QueryColumnList.AddField(newDataSource, metadataField.Name);
                     item.Select = true;
