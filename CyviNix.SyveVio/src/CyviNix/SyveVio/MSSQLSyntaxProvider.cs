@@ -600,8 +600,8 @@ namespace CyviNix.SyveVio
 
 					var orderBy = query.OrderBy != null
 						? query.OrderBy.GetSQL(ctx.SQLBuilderExpression)
-						: "No ORDER BY";
-					var orderByExpr = ctx.ParseSelectItem(", ROW_NUMBER() OVER(ORDER BY " + orderBy + ") ROW_NUMBER");
+						: "(SELECT NULL)";
+					var orderByExpr = ctx.ParseSelectItem("ROW_NUMBER() OVER(ORDER BY " + orderBy + ") ROW_NUMBER");
 					query.FirstUnionSubQuery().SelectItems.Add(orderByExpr);
 					query = WrapQuery(query);
 
@@ -723,7 +723,7 @@ namespace CyviNix.SyveVio
 
 		public override bool LoadParams(MetadataList @params, MetadataLoadingOptions loadingOptions)
 		{
-			return LoadMetadataHelpers.LoadParamsSQL99(@params, loadingOptions, ServerProps) || base.LoadFields(@params, loadingOptions);
+			return LoadMetadataHelpers.LoadParamsSQL99(@params, loadingOptions, ServerProps) || base.LoadParams(@params, loadingOptions);
 		}
 
 		public override bool LoadFields(MetadataList fields, MetadataLoadingOptions loadingOptions)
