@@ -160,7 +160,7 @@ namespace CyviNix.SyveVio
                     case MetadataType.View:
                     case MetadataType.Procedure:
                     case MetadataType.Synonym:
-                        if (!mfi.MatchesObject(item)) break;
+                        if (!mfi.MatchesPackage(item)) break;
                         
                         matchesInclusion = ((mfi.ObjectTypes & item.Type) != 0) 
                                 && Helpers.WildcardMatch(mfi.Object, item.Name, mfi.CaseSensitive)
