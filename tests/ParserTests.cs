@@ -138,5 +138,18 @@ namespace CyviNix.Tests
             var e = Assert.Throws<SQLParsingException>(() => ctx.ParseExpression("a /\nb )"));
             Assert.Contains("\")\" at line 2, pos 3", e.Message);
         }
+
+        // Oracle numbers rows with ROWNUM only as they pass its WHERE, so a page after the first skips the offset in a wrapper
+        // (Oracle's parser does not run here: Firebird's reads the query, the Oracle provider transforms it).
+        [Fact]
+        public void OracleOffsetIsSkippedOutsideTheRowNumbering()
+        {
+            var ctx = Context(typeof(FirebirdSyntaxProvider));
+            ctx.MetadataContainer = new MetadataContainer(ctx) { OfflineMode = true };
+            ctx.MetadataContainer.XML = "<metadata><table name=\"T\"><field name=\"A\" /><field name=\"B\" /><field name=\"C\" /></table></metadata>";
+            Same("SELECT \"__aggregated_query\".A A, \"__aggregated_query\".B B FROM (SELECT T.A A, T.B B, ROWNUM ROW_NUM FROM T " +
+                 "WHERE ROWNUM <= 15 AND T.C = 1) \"__aggregated_query\" WHERE \"__aggregated_query\".ROW_NUM > 10",
+                new OracleSyntaxProvider().TransformQueryLimits(ctx.ParseSubQuery("SELECT a, b FROM t WHERE c = 1"), "10", "5"), ctx);
+        }
     }
 }

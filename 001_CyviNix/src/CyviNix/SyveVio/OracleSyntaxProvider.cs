@@ -609,23 +609,25 @@ namespace CyviNix.SyveVio
 						if (countExpression != null || offsetExpression != null)
 						{
 							SQLExpressionAnd expressionAnd = new SQLExpressionAnd(c);
+							SQLExpressionOperatorBinary expressionBinaryOffset = null;
 							if (offsetExpression != null)
 							{
-								SQLExpressionOperatorBinary expressionBinaryOffset = new SQLExpressionOperatorBinary(c);
+								// ROWNUM counts only the rows that pass its own WHERE, so the offset is skipped
+								// in a wrapper, on the rows numbered as RN in this query
+								expressionBinaryOffset = new SQLExpressionOperatorBinary(c);
 								SQLExpressionColumn lExpressionColumn = new SQLExpressionColumn(c);
 								lExpressionColumn.Column = new SQLObjectColumn(c);
 								lExpressionColumn.Column.AddKeyword("RN");
 								expressionBinaryOffset.LExpression = lExpressionColumn;
-								expressionBinaryOffset.OperatorObj = new SQLOperator(c, ">=");
+								expressionBinaryOffset.OperatorObj = new SQLOperator(c, ">");
 								expressionBinaryOffset.RExpression = offsetExpression;
-								expressionAnd.Add(expressionBinaryOffset);
 							}
 							if (countExpression != null)
 							{
 								SQLExpressionOperatorBinary expressionBinary = new SQLExpressionOperatorBinary(c);
 								SQLExpressionColumn lExpressionColumn = new SQLExpressionColumn(c);
 								lExpressionColumn.Column = new SQLObjectColumn(c);
-								lExpressionColumn.Column.AddKeyword("RN");
+								lExpressionColumn.Column.AddKeyword("ROWNUM");
 								expressionBinary.LExpression = lExpressionColumn;
 								expressionBinary.OperatorObj = new SQLOperator(c, "<=");
 
@@ -657,7 +659,22 @@ namespace CyviNix.SyveVio
 							if (resultSubQuerySelectExp.Where != null)
 								expressionAnd.Add(resultSubQuerySelectExp.Where);
 
-							resultSubQuerySelectExp.Where = expressionAnd;
+							if (expressionAnd.Count > 0)
+								resultSubQuerySelectExp.Where = expressionAnd;
+
+							if (expressionBinaryOffset != null)
+							{
+								SQLSelectItemExpression rowNumber = new SQLSelectItemExpression(c);
+								SQLExpressionColumn rowNumberColumn = new SQLExpressionColumn(c);
+								rowNumberColumn.Column = new SQLObjectColumn(c);
+								rowNumberColumn.Column.AddKeyword("ROWNUM");
+								rowNumber.Expression = rowNumberColumn;
+								rowNumber.Alias = new SQLAliasExpressionAlias(c);
+								rowNumber.Alias.Alias = new AstTokenIdentifier(c, "RN");
+								resultSubQuerySelectExp.SelectItems.Add(rowNumber);
+								result = c.SyntaxProvider.WrapQuery(result);
+								((SQLSubQuerySelectExpression)result[0]).Where = expressionBinaryOffset;
+							}
 						}
 					}
 				}

@@ -753,16 +753,19 @@ namespace CyviNix.SyveVio
                     {
                         var sq = (SQLSubQuerySelectExpression)result[0];
                         var newWhere = new SQLExpressionAnd(context);
+                        SQLExpressionOperatorBinary offsetWhere = null;
                         if (lvLimitOffset != null)
                         {
+                            // ROWNUM counts only the rows that pass its own WHERE, so "ROWNUM > offset" there passes none:
+                            // the rows are numbered as ROW_NUM in this query and the offset is skipped in a wrapper
                             var expr = new SQLExpressionOperatorBinary(context);
                             var leftItem = new SQLExpressionColumn(context);
                             leftItem.Column = new SQLObjectColumn(context);
-                            leftItem.Column.AddKeyword("ROWNUM");
+                            leftItem.Column.Add(new AstTokenIdentifier(context, "ROW_NUM"));
                             expr.LExpression = leftItem;
                             expr.OperatorObj = new SQLOperator(context, ">");
                             expr.RExpression = lvLimitOffset;
-                            newWhere.Add(expr);
+                            offsetWhere = expr;
                         }
 
                         if (lvLimitCount != null)
@@ -805,7 +808,29 @@ namespace CyviNix.SyveVio
                         if (sq.Where != null)
                             newWhere.Add(sq.Where);
 
-                        sq.Where = newWhere;
+                        if (newWhere.Count > 0)
+                            sq.Where = newWhere;
+
+                        if (offsetWhere != null)
+                        {
+                            result.PrepareAndFixupRecursive(true);
+                            ExpandQueryColumns(sq);
+                            var rowNum = new SQLSelectItemExpression(context);
+                            var rowNumColumn = new SQLExpressionColumn(context);
+                            rowNumColumn.Column = new SQLObjectColumn(context);
+                            rowNumColumn.Column.AddKeyword("ROWNUM");
+                            rowNum.Expression = rowNumColumn;
+                            rowNum.Alias = new SQLAliasExpressionAlias(context) { Alias = new AstTokenIdentifier(context, "ROW_NUM") };
+                            sq.SelectItems.Add(rowNum);
+                            result = WrapQuery(result);
+                            result.FirstUnionSubQuery().Where = offsetWhere;
+
+                            // the wrapper selects the query's columns without ROW_NUM
+                            result.PrepareAndFixupRecursive(true);
+                            ExpandQueryColumns(result.FirstUnionSubQuery());
+                            if (result.FirstUnionSubQuery().SelectItems.Count > 1)
+                                result.FirstUnionSubQuery().SelectItems.Delete(result.FirstUnionSubQuery().SelectItems.Count - 1);
+                        }
                     }
                 }
 
