@@ -111,11 +111,12 @@ namespace CyviNix.Tests
             }
         }
 
-        // A provider that keeps the SQL it is given and returns no reader.
-        class SqlKeepingProvider : NoReaderProvider
+        // A provider that keeps the SQL it is given and answers with Answer (no reader when it is null).
+        internal class SqlKeepingProvider : NoReaderProvider
         {
             public string Sql;
-            protected override System.Data.IDataReader PrepareSQLDatasetInternal(string sql, bool schemaOnly) { Sql = sql; return null; }
+            public System.Data.DataTable Answer;
+            protected override System.Data.IDataReader PrepareSQLDatasetInternal(string sql, bool schemaOnly) { Sql = sql; return Answer == null ? null : Answer.CreateDataReader(); }
         }
 
         // SQL Server reads a four-part name as server.database.schema.table.
@@ -137,19 +138,6 @@ namespace CyviNix.Tests
             Assert.Contains("OBJECT_ID('srv.shop.dbo.orders')", provider.Sql);
         }
 
-        // A provider that keeps the SQL it is given and returns an empty result with the given columns.
-        class EmptyResultProvider : SqlKeepingProvider
-        {
-            public string[] Columns = new string[0];
-            protected override System.Data.IDataReader PrepareSQLDatasetInternal(string sql, bool schemaOnly)
-            {
-                base.PrepareSQLDatasetInternal(sql, schemaOnly);
-                var table = new System.Data.DataTable();
-                foreach (var column in Columns) table.Columns.Add(column);
-                return table.CreateDataReader();
-            }
-        }
-
         // With SQL naming the object name separator is a dot; it has no place before ORDER BY.
         [Fact]
         public void Db2ReferencingObjectsQueryIsValidWithDotSeparator()
@@ -157,7 +145,7 @@ namespace CyviNix.Tests
             var ctx = new BaseSQLContext(null) { SyntaxProvider = new DB2SyntaxProvider() };
             ctx.MetadataContainer = new MetadataContainer(ctx) { OfflineMode = true };
             ctx.MetadataContainer.XML = "<metadata><database name=\"shop\"><schema name=\"app\"><table name=\"orders\" /></schema></database></metadata>";
-            var provider = new EmptyResultProvider { Columns = new[] { "REFERENCED_NAME", "REFERENCED_OWNER" } };
+            var provider = new SqlKeepingProvider { Answer = new System.Data.DataTable { Columns = { "REFERENCED_NAME", "REFERENCED_OWNER" } } };
             ctx.MetadataProvider = provider;
             var name = new MetadataQualifiedName();
             name.Add("orders", MetadataType.Objects);

@@ -152,16 +152,8 @@ namespace CyviNix.Tests
             Assert.Equal("SELECT Id FROM Orders WHERE 1 = 0", new MSSQLAzureSyntaxProvider().GetQueryToLoadFieldsForObject("Id", "Orders"));
         }
 
-        // A provider that keeps the SQL it is given and answers with Answer (no reader when it is null).
-        class SqlRecordingProvider : MetadataTests.NoReaderProvider
-        {
-            public string Sql;
-            public DataTable Answer;
-            protected override IDataReader PrepareSQLDatasetInternal(string sql, bool schemaOnly) { Sql = sql; return Answer == null ? null : Answer.CreateDataReader(); }
-        }
-
         // The table "orders" under the given XML namespace elements, loaded offline, with a recording provider.
-        static MetadataObject OfflineOrders(string open, string close, SqlRecordingProvider provider)
+        static MetadataObject OfflineOrders(string open, string close, MetadataTests.SqlKeepingProvider provider)
         {
             var context = new BaseSQLContext(null) { SyntaxProvider = new SQL92SyntaxProvider() };
             context.MetadataContainer = new MetadataContainer(context) { OfflineMode = true };
@@ -184,7 +176,7 @@ namespace CyviNix.Tests
         [Fact]
         public void TeradataFieldsAreNullableWhenTheNullableColumnSaysY()
         {
-            var provider = new SqlRecordingProvider { Answer = Table(new[] { "NAME", "NULLABLE", "SERVERTYPE", "SIZE", "PRECISION", "SCALE", "DEFAULTVALUE", "DESCRIPTION" },
+            var provider = new MetadataTests.SqlKeepingProvider { Answer = Table(new[] { "NAME", "NULLABLE", "SERVERTYPE", "SIZE", "PRECISION", "SCALE", "DEFAULTVALUE", "DESCRIPTION" },
                 new object[] { "id", "N" }, new object[] { "note", "Y" }) };
             MetadataObject orders = OfflineOrders("<schema name=\"sales\">", "</schema>", provider);
             LoadMetadataHelpers.LoadFieldsTeradata(orders.Items, orders.MetadataContainer.LoadingOptions, new Dictionary<string, object> { { "TERADATA_DBSCHEMA2TABLES", false } });
@@ -196,7 +188,7 @@ namespace CyviNix.Tests
         [Fact]
         public void NetezzaObjectsQuerySelectsTheObjectNameAsTableName()
         {
-            var provider = new SqlRecordingProvider();
+            var provider = new MetadataTests.SqlKeepingProvider();
             MetadataObject orders = OfflineOrders("<database name=\"shop\"><schema name=\"admin\">", "</schema></database>", provider);
             LoadMetadataHelpers.LoadObjectsNetezza(orders.Schema.Items, orders.MetadataContainer.LoadingOptions, new Dictionary<string, object>());
             Assert.StartsWith("select distinct OBJNAME TABLENAME,", provider.Sql);
@@ -205,7 +197,7 @@ namespace CyviNix.Tests
         [Fact]
         public void HanaReferencingViewsAreLookedUpByTheObjectName()
         {
-            var provider = new SqlRecordingProvider { Answer = Table(new[] { "SCHEMA_NAME", "UNQUALIFIED_NAME" }) };
+            var provider = new MetadataTests.SqlKeepingProvider { Answer = Table(new[] { "SCHEMA_NAME", "UNQUALIFIED_NAME" }) };
             MetadataObject orders = OfflineOrders("<schema name=\"sales\">", "</schema>", provider);
             LoadMetadataHelpers.LoadReferencingObjectNamesHana(new UpdatableObjectList<MetadataQualifiedName>(), orders, orders.MetadataContainer.LoadingOptions, new Dictionary<string, object>());
             Assert.Contains("VIEW_NAME LIKE 'orders'", provider.Sql);
@@ -215,7 +207,7 @@ namespace CyviNix.Tests
         [Fact]
         public void Sql92ForeignKeyQueryComparesTheTableAndTheSchemaWithTheirColumns()
         {
-            var provider = new SqlRecordingProvider { Answer = new DataTable() };
+            var provider = new MetadataTests.SqlKeepingProvider { Answer = new DataTable() };
             MetadataObject orders = OfflineOrders("<database name=\"shop\"><schema name=\"dbo\">", "</schema></database>", provider);
             LoadMetadataHelpers.LoadForeignKeysSQL92(orders.Items, orders.MetadataContainer.LoadingOptions, new Dictionary<string, object>());
             Assert.Contains("fk.name = 'orders'", provider.Sql);
@@ -226,7 +218,7 @@ namespace CyviNix.Tests
         [Fact]
         public void MsSqlLinkedServerDatabasesAreNamedFromSysDatabasesName()
         {
-            var provider = new SqlRecordingProvider();
+            var provider = new MetadataTests.SqlKeepingProvider();
             MetadataObject orders = OfflineOrders("<server name=\"srv\"><database name=\"shop\">", "</database></server>", provider);
             LoadMetadataHelpers.LoadDatabasesMSSQL(orders.Server.Items, orders.MetadataContainer.LoadingOptions, new Dictionary<string, object>());
             Assert.Contains("d.[name] AS DbName", provider.Sql);
